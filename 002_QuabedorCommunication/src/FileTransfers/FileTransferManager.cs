@@ -1,0 +1,77 @@
+namespace Quabedor.Communication.FileTransfers
+{
+	/// <summary>
+	/// Factory for transfer objects. Each method casts its argument to the info type it expects and
+	/// throws InvalidCastException if it gets a different one.
+	/// </summary>
+	public class FileTransferManager
+	{
+		internal FileTransferManager()
+		{
+		}
+
+		public static IFileTransfer CreateSerialFileTransfer(IConnectionInfo commInfo)
+		{
+			SerialInfo serialInfo = (SerialInfo)commInfo;
+			SerialFileTransfer transfer = new SerialFileTransfer(serialInfo.CommPort, 
+				serialInfo.BaudRate, serialInfo.DataBits, serialInfo.StopBits, serialInfo.Parity, 
+				serialInfo.FlowControl);
+
+			return transfer;
+		}
+
+		public static IFileTransfer CreateNetworkFileTransfer(IConnectionInfo commInfo)
+		{
+			NetworkInfo networkInfo = (NetworkInfo)commInfo;
+			NetworkFileTransfer transfer = new NetworkFileTransfer(networkInfo.IPAddress, networkInfo.Port);
+
+			return transfer;
+		}
+
+		public static IFileTransfer CreateParallelFileTransfer(IConnectionInfo commInfo)
+		{
+			ParallelInfo parallelInfo = (ParallelInfo)commInfo;
+			ParallelFileTransfer transfer = new ParallelFileTransfer(parallelInfo.Port);
+
+			return transfer;
+		}
+
+		/// <summary>
+		/// Chooses the transfer by connection type: FTP for network, a ZModem transfer for serial,
+		/// USB and parallel by their own types. Any other type returns null.
+		/// </summary>
+		public static IFileTransfer CreateFileTransfer(IConnectionInfo commInfo)
+		{
+			if (commInfo.CommType == CommType.Network) {
+				NetworkInfo networkInfo = (NetworkInfo)commInfo;
+				FTPFileTransfer transfer = new FTPFileTransfer();
+				// Only the address is set; the FTP port stays at its default of 21, and user and
+				// password stay unset.
+				transfer.RemoteAddress = networkInfo.IPAddress;
+
+				return transfer;
+			}
+
+			if (commInfo.CommType == CommType.Serial) {
+				SerialInfo serialInfo = (SerialInfo)commInfo;
+				SaxZModemFileTransfer transfer = new SaxZModemFileTransfer(serialInfo);
+
+				return transfer;
+			}
+
+			if (commInfo.CommType == CommType.USB) {
+				USBInfo usbInfo = (USBInfo)commInfo;
+				USBFileTransfer transfer = new USBFileTransfer(usbInfo.WindowsPrinterName);
+				return transfer;
+			}
+
+			if (commInfo.CommType == CommType.Parallel) {
+				ParallelInfo parallelInfo = (ParallelInfo)commInfo;
+				ParallelFileTransfer transfer = new ParallelFileTransfer(parallelInfo.Port);
+				return transfer;
+			}
+
+			return null;
+		}
+	}
+}

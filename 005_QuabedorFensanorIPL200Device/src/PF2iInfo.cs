@@ -1,0 +1,42 @@
+using Quabedor.Fensanor.IPL200.Device;
+using Quabedor.Shared;
+using Quabedor.Fensanor.IPL260.Device;
+
+namespace Quabedor.Fensanor.IPL200.Device
+{
+	public class PF2iInfo : Quabedor.Fensanor.IPL260.Device.PF2iInfo
+	{
+		// Since we only need this info for construction, can make them private.
+		private Quabedor.Shared.PrintHead PrintHead203 =
+			new PrintHead (0, 0, 0);
+		private Quabedor.Shared.PrintHead PrintHead300 =
+			new PrintHead (0, 0, 0);
+		
+		public PF2iInfo() : 
+			base()
+		{
+		}
+		
+		public override string GetFirmware() 
+		{
+			// Regex pattern, not a literal: \s+ accepts one or more whitespace characters after
+			// "IPL", and the unescaped dot matches any character.
+			return "IPL\\s+2.10";
+		}
+
+		public override IDevice CreateDevice (string DataPath, 
+			Quabedor.Shared.IDeviceInfo deviceInfo, 
+			Quabedor.Shared.IConnectionInfo configuration)
+		{
+			// Keeps the connection settings; the two-argument overload builds the device without
+			// them.
+			return new PF2i(DataPath, deviceInfo, configuration, PrintHead203, PrintHead300);
+		}
+
+		public override Quabedor.Shared.IDevice CreateDevice (string DataPath, 
+			Quabedor.Shared.IDeviceInfo deviceInfo)
+		{
+			return new PF2i(DataPath, deviceInfo, PrintHead203, PrintHead300);
+		}
+	}
+}

@@ -1,0 +1,58 @@
+using Quabedor.Fensanor.FP8720.Configuration.Option;
+using Quabedor.Fensanor.Res;
+using Quabedor.Fingerprint.Core.Configuration;
+using Quabedor.Fingerprint.Core.Configuration.Option;
+using Quabedor.Fingerprint.Core.Configuration.Parameter;
+
+using Quabedor.Shared;
+
+namespace Quabedor.Fensanor.FP8720.Device
+{
+	/// <summary>
+	/// PX6i device on 8.72.0 firmware; everything comes from the FP8710 model except the option
+	/// set.
+	/// </summary>
+	public class PX6i : FP8710.Device.PX6i
+	{
+		/// ////////////////////////////////////////////////////////////////////////////
+		public PX6i(string workingDirectory, Quabedor.Shared.IDeviceInfo deviceInfo)
+			: base(workingDirectory, deviceInfo)
+		{
+		}
+
+		/// ////////////////////////////////////////////////////////////////////////////
+        public PX6i(string workingDirectory, Quabedor.Shared.IDeviceInfo deviceInfo, Quabedor.Shared.IConnectionInfo connectionInfo)
+			: base(workingDirectory, deviceInfo, connectionInfo)
+		{
+		}
+
+        /// <summary>
+        /// Icon for this model.
+        /// </summary>
+        public override string IconName { get { return "PX6i"; } }
+
+		// ////////////////////////////////////////////////////////////////////////////
+		protected override OptionSetBase CreateOptionSet()
+		{
+            // The unqualified name resolves to the 8.72.0 option set, so the WLAN-tied
+            // authentication rule applies.
+            return new PX6iOptionSet();
+		}
+
+		// ////////////////////////////////////////////////////////////////////////////
+		protected override Configset CreateConfigSet(string key)
+		{
+			// OptionSet
+			PX6iOptionSet option = new PX6iOptionSet();
+			// Each config set gets its own option set sharing this device's info; parameters start
+			// empty.
+			option.DeviceInfo = this.DeviceInfo;
+
+			// Parameters
+			ParameterCol parameters = new ParameterCol();
+
+			// OptionSet
+			return new Configset(key, option, parameters);
+		}
+	}
+}

@@ -1,0 +1,12 @@
+/*
+ * Slot type for options that name RtcHolder as their holder.
+ */
+namespace Quabedor.Fingerprint.Core.Configuration.Option
+{
+	public class RtcHolder : HolderBase
+	{
+		public RtcHolder()
+		{
+		}
+	}
+}

@@ -1,0 +1,12 @@
+/*
+ * Sets the PM4i 200 dpi default length to 1200.
+ */
+using Config = PriPca.Config;
+
+namespace Quabedor.Fingerprint.Core.Configuration.Parameter
+{ 
+	public class Length_PM4i200dpiParameter : LengthParameter
+	{
+		public override int DefaultValue{get {return 1200;}} 
+	} 
+}

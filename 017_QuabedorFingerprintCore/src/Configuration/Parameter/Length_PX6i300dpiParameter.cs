@@ -1,0 +1,12 @@
+/*
+ * Sets the PX6i 300 dpi default length to 1800.
+ */
+using Config = PriPca.Config;
+
+namespace Quabedor.Fingerprint.Core.Configuration.Parameter
+{ 
+	public class Length_PX6i300dpiParameter : LengthParameter
+	{
+		public override int DefaultValue{get {return 1800;}} 
+	} 
+}

@@ -1,0 +1,13 @@
+/*
+ * PF4i 300 dpi start position: default 36, maximum 1248, the same as its width maximum.
+ */
+using Config = PriPca.Config;
+
+namespace Quabedor.Fingerprint.Core.Configuration.Parameter
+{ 
+	public class Xstart_PF4i300dpiParameter : XstartParameter
+	{
+		public override int DefaultValue{get {return 36;}} 
+		public override int MaxValue{get {return 1248;}} 
+	} 
+}

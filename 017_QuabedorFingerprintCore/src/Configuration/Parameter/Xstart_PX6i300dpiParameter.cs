@@ -1,0 +1,13 @@
+/*
+ * PX6i 300 dpi start position: default 36, maximum 1984, the same as its width maximum.
+ */
+using Config = PriPca.Config;
+
+namespace Quabedor.Fingerprint.Core.Configuration.Parameter
+{ 
+	public class Xstart_PX6i300dpiParameter : XstartParameter
+	{
+		public override int DefaultValue{get {return 36;}} 
+		public override int MaxValue{get {return 1984;}} 
+	} 
+}

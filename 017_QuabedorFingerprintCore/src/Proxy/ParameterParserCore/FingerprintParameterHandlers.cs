@@ -1,0 +1,3 @@
+namespace Quabedor.Fingerprint.Core.Proxy.ParameterParserCore
+{
+}

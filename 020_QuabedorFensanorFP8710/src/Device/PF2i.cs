@@ -1,0 +1,55 @@
+namespace Quabedor.Fensanor.FP8710.Device
+{
+    using Quabedor.Fingerprint.Core.Configuration.Option;
+    using Quabedor.Fingerprint.Core.Configuration.Parameter;
+    using Quabedor.Fingerprint.Core.Configuration;
+    using Quabedor.Shared;
+    using Quabedor.Fingerprint.Core.Device;
+
+    /// <summary>
+    /// Device for this firmware; both constructors pass straight to the base.
+    /// </summary>
+    public class PF2i : Quabedor.Fensanor.FP8701.Device.PF2i
+    {
+        #region Constructor
+
+        public PF2i(string workingDirectory, IDeviceInfo deviceInfo)
+            : base(workingDirectory, deviceInfo)
+        {
+        }
+
+        public PF2i(string workingDirectory, IDeviceInfo deviceInfo, IConnectionInfo connectionInfo)
+            : base(workingDirectory, deviceInfo, connectionInfo)
+        {
+        }
+
+        #endregion
+
+        #region Configuration
+
+        protected override OptionSetBase CreateOptionSet()
+        {
+            return new Quabedor.Fensanor.FP8701.Configuration.Option.PF2iOptionSet();
+        }
+
+        /// <summary>
+        /// Each call builds a new option set and an empty parameter collection, so config sets
+        /// never share either one.
+        /// </summary>
+        protected override Configset CreateConfigSet(string key)
+        {
+            // Create option set
+            Quabedor.Fensanor.FP8701.Configuration.Option.PF2iOptionSet optionSet = new Quabedor.Fensanor.FP8701.Configuration.Option.PF2iOptionSet();
+            // The option set gets this device's info before it is wrapped under the given key.
+            optionSet.DeviceInfo = this.DeviceInfo;
+
+            // Create parameter collection
+            ParameterCol parameterCol = new ParameterCol();
+
+            // Return config set
+            return new Configset(key, optionSet, parameterCol);
+        }
+
+        #endregion
+    }
+}

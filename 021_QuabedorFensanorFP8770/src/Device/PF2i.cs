@@ -1,0 +1,62 @@
+using Quabedor.Fensanor.FP8760.Device;
+using Quabedor.Fensanor.FP8770.Configuration.Option;
+using Quabedor.Fingerprint.Core.Configuration.Option;
+using Quabedor.Fingerprint.Core.Configuration.Parameter;
+using Quabedor.Shared;
+
+namespace Quabedor.Fensanor.FP8770.Device
+{
+    #region Implementation
+    public class PF2i : Quabedor.Fensanor.FP8760.Device.PF2i
+    {
+        public PF2i(string workingDirectory, IDeviceInfo deviceInfo) : base(workingDirectory, deviceInfo) { }
+        public PF2i(string workingDirectory, IDeviceInfo deviceInfo, IConnectionInfo connectionInfo) : base(workingDirectory, deviceInfo, connectionInfo) { }
+
+        /// <summary>
+        /// This returns the option set of this namespace, so the newer memory, network and IPv6
+        /// settings apply.
+        /// </summary>
+        protected override Quabedor.Fingerprint.Core.Configuration.Option.OptionSetBase CreateOptionSet()
+        {
+            Quabedor.Fensanor.FP8770.Configuration.Option.PF2iOptionSet options = new Quabedor.Fensanor.FP8770.Configuration.Option.PF2iOptionSet();
+            return options;
+        }
+        protected override Quabedor.Fingerprint.Core.Configuration.Configset CreateConfigSet(string key)
+        {
+            // The option set is built fresh with the device info attached and paired with an empty
+            // parameter collection. It is not shared with CreateOptionSet.
+            Quabedor.Fensanor.FP8770.Configuration.Option.PF2iOptionSet options = new Quabedor.Fensanor.FP8770.Configuration.Option.PF2iOptionSet();
+            options.DeviceInfo = this.DeviceInfo;
+            ParameterCol parameters = new ParameterCol();
+            return new Fingerprint.Core.Configuration.Configset(key, options, parameters);
+        }
+    }
+
+    public class PF2iInfo : Quabedor.Fensanor.FP8760.Device.PF2iInfo
+    {
+        public PF2iInfo() : base() { }
+        public override string GetFirmware()
+        {
+            // This is a regular expression, not plain text. "\s+" allows any whitespace, and the
+            // unescaped dots match any character.
+            return @"Fingerprint\s+8.77.0";
+        }
+        /// <summary>
+        /// The deviceInfo argument is ignored. The new device gets this info object, so it always
+        /// uses this firmware pattern.
+        /// </summary>
+        public override IDevice CreateDevice(string dataPath, IDeviceInfo deviceInfo)
+        {
+            return new PF2i(dataPath, this);
+        }
+        public override IDevice CreateDevice(string dataPath, IDeviceInfo deviceInfo, IConnectionInfo connectionInfo)
+        {
+            return new PF2i(dataPath, this, connectionInfo);
+        }
+        public override object GetObject()
+        {
+            return this;
+        }
+    }
+    #endregion
+}

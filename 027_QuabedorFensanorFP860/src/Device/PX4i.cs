@@ -1,0 +1,57 @@
+/*
+ * Wraps an FpDevice for the PX4i model, supplying its icon name, a PX4i option set, and the
+ * assembly that holds this class as the device assembly.
+ */
+using Quabedor.Fingerprint.Core.Configuration.Parameter;
+using Quabedor.Fingerprint.Core.Configuration;
+using Quabedor.Fingerprint.Core.Device;
+using System.Reflection;
+using Quabedor.Shared;
+
+
+namespace Quabedor.Fensanor.FP860.Device
+{
+	public class PX4i : FpDevice
+	{
+		public PX4i(string workingDirectory, IDeviceInfo deviceInfo)
+			: base(workingDirectory, deviceInfo)
+		{
+		}
+
+		public PX4i(string workingDirectory, IDeviceInfo deviceInfo, IConnectionInfo connectionInfo) :base(workingDirectory, deviceInfo, connectionInfo)
+		{
+		}
+
+		public override string IconName
+		{
+			get
+			{
+				return "PX4i";
+			}
+		}
+
+		protected override Quabedor.Fingerprint.Core.Configuration.Option.OptionSetBase CreateOptionSet()
+		{
+			return new Quabedor.Fensanor.FP860.Configuration.Option.PX4iOptionSet();
+		}
+
+		/// <summary>
+		/// Builds a PX4i option set bound to this device's info, plus an empty parameter
+		/// collection, under the caller's key. Each call returns a new, independent set.
+		/// </summary>
+		protected override Quabedor.Fingerprint.Core.Configuration.Configset CreateConfigSet(string key)
+		{
+			Quabedor.Fensanor.FP860.Configuration.Option.PX4iOptionSet Opts = new Quabedor.Fensanor.FP860.Configuration.Option.PX4iOptionSet();
+			Opts.DeviceInfo = this.DeviceInfo;
+
+			ParameterCol Vars = new ParameterCol();
+
+			return new Configset(key, Opts, Vars);
+		}
+
+		protected override Assembly GetDeviceAssembly()
+		{
+			return Assembly.GetExecutingAssembly();
+		}
+	}
+}

@@ -1,0 +1,70 @@
+/*
+ * Moves the earlier device model onto the newer firmware, substituting the FP8720 option set,
+ * parameter collection and wireless entry, and reports its own icon name. CreateConfigSet pairs
+ * the option set with the FP8720 ParameterCol because its ManageParameters casts to it.
+ */
+using System;
+using Quabedor.Shared;
+using Quabedor.Fingerprint.Core;
+using Quabedor.Fingerprint.Core.Configuration;
+using Quabedor.Fingerprint.Core.Configuration.Option;
+using Quabedor.Fingerprint.Core.Configuration.Parameter;
+using Quabedor.Fingerprint.Core.UserInterface;
+
+namespace Quabedor.Fensanor.FP8720.Device
+{
+	public class PX6i : Quabedor.Fensanor.FP8710.Device.PX6i
+	{
+    #region constructors
+
+		public PX6i(string workingDirectory, Quabedor.Shared.IDeviceInfo deviceInfo) : base(workingDirectory, deviceInfo)
+		{}
+
+    public PX6i(string workingDirectory, Quabedor.Shared.IDeviceInfo deviceInfo, Quabedor.Shared.IConnectionInfo connectionInfo) : base(workingDirectory, deviceInfo, connectionInfo)
+		{}
+	  #endregion //constructors
+
+    #region public methods
+
+		public override Quabedor.Shared.IUiElement[] GetUiElements()
+    {
+			// The loop stops at the first element whose type has the simple name WlanSubsystem,
+			// which this namespace's class also has; count keeps that index.
+			IUiElement[] parentElements = base.GetUiElements();
+			int count = -1;
+			foreach(IUiElement item in parentElements)
+			{
+				count++;
+				if(item.GetType().Name.Equals(typeof(Quabedor.Fingerprint.Core.UserInterface.WlanSubsystem).Name)) break;
+			}
+			// With four elements and the wireless one at index 1, count stops at 1 and that slot
+			// is overwritten. With no match count finishes at Length - 1, which the test excludes,
+			// and an empty array leaves -1.
+			if(count != (parentElements.Length - 1) && count > -1) parentElements.SetValue(new Quabedor.Fensanor.FP8720.UserInterface.WlanSubsystem(this), count);
+			return parentElements;
+    }
+
+		public override string IconName
+		{
+			get{return "PX6i";}
+		}
+
+		protected override Quabedor.Fingerprint.Core.Configuration.Option.OptionSetBase CreateOptionSet()
+    {
+      return new Quabedor.Fensanor.FP8720.Configuration.Option.PX6iOptionSet();
+    }
+
+		protected override Configset CreateConfigSet(string key)
+    {
+		  OptionSetBase oOptionSet = new Quabedor.Fensanor.FP8720.Configuration.Option.PX6iOptionSet();
+      oOptionSet.DeviceInfo = base.DeviceInfo;
+
+      Quabedor.Fensanor.FP8720.Configuration.Parameter.ParameterCol oParameters = new Quabedor.Fensanor.FP8720.Configuration.Parameter.ParameterCol();
+
+			return new Configset(key, oOptionSet, oParameters);
+    }
+
+    #endregion //public methods
+
+  }
+}

@@ -1,0 +1,14 @@
+using Quabedor.AlnoVik.Configuration;
+
+namespace Quabedor.AlnoVik.FP1230.Configuration.Option
+{
+    /// <summary>
+    /// Inherits every option from PB21OptionSet and adds or overrides nothing.
+    /// </summary>
+    public class PB22OptionSet : PB21OptionSet
+    {
+        public PB22OptionSet()
+        {
+        }
+    }
+}

@@ -1,0 +1,7 @@
+namespace Quabedor.Discovery
+{
+	/// <summary>
+	/// Handles additional info parsed during discovery
+	/// </summary>
+	public delegate void AddionalInfoHandler(object sender, AdditionalInfoEventArgs e);
+}

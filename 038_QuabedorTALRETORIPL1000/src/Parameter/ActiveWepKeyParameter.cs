@@ -1,0 +1,80 @@
+/*
+ * Wraps the choice of active WEP key as an enumerated parameter whose printer texts are the digits
+ * 0 to 4. Empty printer text is read as "0", matching the ActiveWepKey_0 default, and the base
+ * class does the rest of the conversion. Implicit conversions build the parameter from an enum
+ * value or text and turn it back into text.
+ */
+using System;
+using Quabedor.TALRETOR.IPL1000.Shared;
+
+namespace Quabedor.TALRETOR.IPL1000.Parameter
+{
+	/// <summary>
+	/// Wrapper class for values supported in TALRETOR_OT's ActiveWepKeyParameter enumerated type.
+	/// </summary>
+	public class ActiveWepKeyParameter : EnumeratedBaseParameter
+	{
+		/// <summary>
+		/// Digit n sits at index n and pairs with ActiveWepKey_n.
+		/// </summary>
+		private string[] _printerValues = new string[] {"0", "1", "2", "3", "4"};
+		public ActiveWepKeyParameter()
+		{
+		}
+		public ActiveWepKeyParameter(int expression): base(expression)
+		{
+		}
+		public ActiveWepKeyParameter(string expression) : base(expression)
+		{
+		}
+		/// <summary>
+		/// A null argument throws at the Length check.
+		/// </summary>
+		public override void FromString(string printerValue)
+		{
+			if(printerValue.Length==0)
+				printerValue = "0";
+			base.FromString(printerValue);
+		}
+		public override string ToString()
+		{
+			return base.ToString();
+		}
+		protected override Type GetEnumType()
+		{
+			return typeof(enumedValueList);
+		}
+		public override int DefaultValue
+		{
+			get{return (int)enumedValueList.ActiveWepKey_0;}
+		}
+		protected override string[] GetPrinterValueArray()
+		{
+			return _printerValues;
+		}
+		public enum enumedValueList
+		{
+			ActiveWepKey_0 = 0,
+			ActiveWepKey_1 = 1,
+			ActiveWepKey_2 = 2,
+			ActiveWepKey_3 = 3,
+			ActiveWepKey_4 = 4,
+		}
+#region Operators
+		public static implicit operator ActiveWepKeyParameter(enumedValueList enumValue) 
+		{
+			return new ActiveWepKeyParameter((int)enumValue);
+		}
+
+		public static implicit operator ActiveWepKeyParameter(string enumValueName) 
+		{
+			return new ActiveWepKeyParameter(enumValueName);
+		}
+
+		public static implicit operator string(ActiveWepKeyParameter parameter) 
+		{
+			return parameter.ToString();
+		}
+#endregion		
+	}
+}

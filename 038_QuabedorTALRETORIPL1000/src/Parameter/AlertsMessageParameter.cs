@@ -1,0 +1,25 @@
+/*
+ * Alert message text whose default is the text it was constructed with, or empty when the
+ * parameterless constructor is used.
+ */
+namespace Quabedor.TALRETOR.IPL1000.Parameter
+{
+	public class AlertsMessageParameter : StringBaseParameter
+	{
+		string _defaultValue = "";
+
+		public AlertsMessageParameter()
+		{
+		}
+
+		public AlertsMessageParameter(string expression) : base(expression)
+		{
+			_defaultValue = expression;
+		}
+
+		public override string DefaultValue
+		{
+			get{return _defaultValue;}
+		}
+	}
+}

@@ -1,0 +1,63 @@
+/*
+ * Wraps the choice of what to do with the root certificate, mapping three printer texts to enum
+ * values by position. There is no FromString override, so empty text goes to the base unchanged.
+ * The class marks itself as neither protected nor read-only.
+ */
+using System;
+using Quabedor.TALRETOR.IPL1000.Shared;
+
+namespace Quabedor.TALRETOR.IPL1000.Parameter
+{
+	/// <summary>
+	/// Wrapper class for values supported in TALRETOR_OT's RootCertificateActionParameter enumerated type.
+	/// </summary>
+	public class RootCertificateActionParameter : EnumeratedBaseParameter
+	{
+		/// <summary>
+		/// Position n matches enum value n, and the printer texts keep their spaces.
+		/// </summary>
+		private string[] _printerValues = new string[] {"Current", "Factory Default", "Install New"};
+		public RootCertificateActionParameter()
+		{
+		}
+		public RootCertificateActionParameter(int expression): base(expression)
+		{
+		}
+		public RootCertificateActionParameter(string expression) : base(expression)
+		{
+		}
+		protected override Type GetEnumType()
+		{
+			return typeof(enumedValueList);
+		}
+		protected override string[] GetPrinterValueArray()
+		{
+			return _printerValues;
+		}
+		public override int DefaultValue
+		{
+			get{return (int)enumedValueList.CertAction_UseCurrent;}
+		}
+		public enum enumedValueList
+		{
+			CertAction_UseCurrent = 0,
+			CertAction_UseFactoryDefault = 1,
+			CertAction_InstallNew = 2,
+			
+		}
+
+		public override bool Protected
+		{
+			get
+			{
+				return false;
+			}
+		}
+	
+		public override bool ReadOnly
+		{
+			get{return false;}
+		}
+	
+	}
+}

@@ -1,0 +1,25 @@
+/*
+ * A root certificate password text setting, empty by default, that overrides Protected to report
+ * true.
+ */
+namespace Quabedor.TALRETOR.IPL1000.Parameter
+{
+	public class RootCertificatePasswordParameter : StringBaseParameter
+	{
+		public RootCertificatePasswordParameter()
+		{
+		}
+		public RootCertificatePasswordParameter(string expression) : base(expression)
+		{
+		}
+		public override string DefaultValue
+		{
+			get{return "";}
+		}
+	
+		public override bool Protected
+		{
+			get{return true;}
+		}
+	}
+}

@@ -1,0 +1,37 @@
+/*
+ * Pairs a setting name with the pattern that extracts its value; both are fixed at construction
+ * and can only be read.
+ */
+namespace Quabedor.TALRETOR.IPL1000
+{
+	public class RegExType
+	{
+		#region Privates
+		private string _name;
+		private string _regex;
+		#endregion
+		#region Constructor
+		public RegExType(string name, string regex)
+		{
+			_name		=	name;
+			_regex		=	regex;
+		}
+		#endregion
+		#region Properties
+		public string Name
+		{
+			get
+			{
+				return _name;
+			}
+		}
+		public string RegEx
+		{
+			get
+			{
+				return _regex;
+			}
+		}
+		#endregion
+	}
+}

@@ -1,0 +1,38 @@
+using Quabedor.Shared;
+
+namespace Quabedor.Fensanor.FP8740.Device
+{
+    public class PM4iInfo : FP8721.Device.PM4iInfo
+    {
+        public PM4iInfo() : base() { }
+
+
+        /// <summary>
+        /// Uses regular-expression syntax: \s+ allows one or more whitespace characters, e.g.
+        /// "Fingerprint  8.74.0".
+        /// </summary>
+        public override string GetFirmware()
+        {
+            return "Fingerprint\\s+8.74.0";
+        }
+
+
+        /// <summary>
+        /// The device is built with this FP8740 info object.
+        /// </summary>
+        public override IDevice CreateDevice(string dataPath, IDeviceInfo deviceInfo)
+        {
+            return new PM4i(dataPath, this);
+        }
+        public override IDevice CreateDevice(string dataPath, IDeviceInfo deviceInfo, IConnectionInfo connectionInfo)
+        {
+            return new PM4i(dataPath, this, connectionInfo);
+        }
+
+
+        public override object GetObject()
+        {
+            return this;
+        }
+    }
+}

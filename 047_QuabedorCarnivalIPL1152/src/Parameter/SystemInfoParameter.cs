@@ -1,0 +1,29 @@
+namespace Quabedor.Carnival.IPL1152.Parameter
+{
+    /// <summary>
+    /// This is the System Information mode parameter.
+    /// Please use the Value property, and the ToString() or
+    /// FromString(string) methods when you manage this PJL instruction.
+    /// </summary>
+    public class SystemInfoParameter : StringBaseParameter
+	{
+		/// <summary>
+		/// Empty by default; the value is only ever set from a string.
+		/// </summary>
+		public SystemInfoParameter(): base()
+		{
+		}
+
+		public SystemInfoParameter(string expression) : base(expression)
+		{
+		}
+
+		public override string DefaultValue
+		{
+			get
+			{
+				return "";
+			}
+		}
+	}
+}

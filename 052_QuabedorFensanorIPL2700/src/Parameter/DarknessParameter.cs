@@ -1,0 +1,28 @@
+namespace Quabedor.Fensanor.IPL2700.Parameter
+{
+    /// <summary>
+    /// Signed range of -10..10 with 0 as the default.
+    /// </summary>
+    public class DarknessParameter : IntegerBaseParameter
+    {
+        #region methods
+        public DarknessParameter() { }
+        public DarknessParameter(int expression) : base(expression) { }
+        public DarknessParameter(string expression) : base(expression) { }
+        #endregion
+        #region properties
+        public override int DefaultValue
+        {
+            get { return 0; }
+        }
+        public override int MinValue
+        {
+            get { return -10; }
+        }
+        public override int MaxValue
+        {
+            get { return 10; }
+        }
+        #endregion
+    }
+}

@@ -1,0 +1,35 @@
+namespace Quabedor.Carnival.FP1152.Configuration.Option
+{
+    using System;
+
+    using Quabedor.Fingerprint.Core.Configuration.Option;
+    using Quabedor.Fingerprint.Core.Configuration.Parameter;
+
+    public class PB50OptionSet : FP1150.Configuration.Option.PB50OptionSet
+    {
+        public PB50OptionSet() { }
+
+        public override void ManageParameters(ParameterCol parameters)
+        {
+            try
+            {
+                // Base rules run first, so the PAC settings below override whatever the base set
+                // for those parameters.
+                base.ManageParameters(parameters);
+                bool enable = false;
+                enable = IsWlanActive;
+                ((IntegerParameterBase)parameters.PACAction).Active = enable;
+                ((StringParameterBase)parameters.PACPath).Active = enable;
+                ((StringParameterBase)parameters.PACPassword).Active = enable;
+                ((StringParameterBase)parameters.PACName).Active = enable;
+                ((IntegerParameterBase)parameters.PACValidation).Active = enable;
+            }
+            catch (Exception e)
+            {
+                // Any failure, including a failed cast below, is rethrown as ApplicationException
+                // whose message holds the full original exception text.
+                throw new ApplicationException(string.Format("Error\n{0}", e.ToString()));
+            }
+        }
+    }
+}

@@ -1,0 +1,29 @@
+namespace Quabedor.Fingerprint.Core.Configuration.Parameter
+{
+using InternalResources = Quabedor.Fingerprint.Core.Resources;
+
+public class Ipv6AddressParameter
+	: StringParameterBase
+{
+	public Ipv6AddressParameter() : base()
+	{
+	}
+
+	public Ipv6AddressParameter( string expression )
+	{
+	}
+
+	public override string DefaultValue
+	{
+		get
+		{
+			return "";
+		}
+	}
+
+	public static implicit operator string ( Ipv6AddressParameter parameter )
+	{
+		return parameter.ToString();
+	}
+}
+}

@@ -1,0 +1,29 @@
+namespace Quabedor.Fingerprint.Core.Configuration.Parameter
+{
+using InternalResources = Quabedor.Fingerprint.Core.Resources;
+
+public class Ipv6NameServerParameter
+	: StringParameterBase
+{
+	public Ipv6NameServerParameter() : base()
+	{
+	}
+
+	public Ipv6NameServerParameter( string expression )
+	{
+	}
+
+	public override string DefaultValue
+	{
+		get
+		{
+			return "";
+		}
+	}
+
+	public static implicit operator string ( Ipv6NameServerParameter parameter )
+	{
+		return parameter.ToString();
+	}
+}
+}

@@ -1,0 +1,53 @@
+namespace Quabedor.Fingerprint.Core.Configuration.Parameter
+{
+using InternalResources = Quabedor.Fingerprint.Core.Resources;
+
+public class RfidVoidTextParameter
+	: StringParameterBase
+{
+	public RfidVoidTextParameter() : base()
+	{
+	}
+
+	public RfidVoidTextParameter( string expression )
+	{
+	}
+
+	public override string DefaultValue
+	{
+		get
+		{
+			return "VOID";
+		}
+	}
+
+	public override string ValidateExp
+	{
+		get
+		{
+			return @"";
+		}
+	}
+
+	public override bool Protected
+	{
+		get
+		{
+			return false;
+		}
+	}
+
+	public override bool ReadOnly
+	{
+		get
+		{
+			return false;
+		}
+	}
+
+	public static implicit operator string ( RfidVoidTextParameter parameter )
+	{
+		return parameter.ToString();
+	}
+}
+}

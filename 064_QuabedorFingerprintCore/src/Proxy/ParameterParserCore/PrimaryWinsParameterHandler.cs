@@ -1,0 +1,38 @@
+namespace Quabedor.Fingerprint.Core.Proxy.ParameterParserCore
+{
+    public class PrimaryWinsParameterHandler : ParameterHandlerBase
+    {
+        #region Constructors
+
+        public PrimaryWinsParameterHandler(IParameter parameter)
+            : base(parameter)
+        {
+        }
+
+        #endregion Constructors
+
+        #region Properties
+
+        public override string CaptureRegEx
+        {
+            get
+            {
+                // The value may be empty, so a blank address still matches and can be filled in.
+                string pattern = @"(?<tag>WINS_ADDR1) (?<value>[\w\.]*)";
+                return pattern;
+            }
+        }
+
+        public override string ReplaceRegEx
+        {
+            get
+            {
+                // Keeps the tag and space and writes the new address.
+                string replaceStr = "${tag} " + this.PropertyValue;
+                return replaceStr;
+            }
+        }
+
+        #endregion Properties
+    }
+}

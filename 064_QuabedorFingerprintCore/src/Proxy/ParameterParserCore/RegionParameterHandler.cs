@@ -1,0 +1,39 @@
+namespace Quabedor.Fingerprint.Core.Proxy.ParameterParserCore
+{
+    public class RegionParameterHandler : ParameterHandlerBase
+    {
+        #region Constructors
+
+        public RegionParameterHandler(IParameter parameter)
+            : base(parameter)
+        {
+        }
+
+        #endregion Constructors
+
+        #region Properties
+
+        public override string CaptureRegEx
+        {
+            get
+            {
+                // The value must be a word, a space, then a word in parentheses; any other form is
+                // not matched.
+                string pattern = "(?<tag>REGION) (?<value>\\w+ \\(\\w+\\))";
+                return pattern;
+            }
+        }
+
+        public override string ReplaceRegEx
+        {
+            get
+            {
+                // The new value must carry the same "word (word)" form to be found again.
+                string replaceStr = "${tag} " + this.PropertyValue;
+                return replaceStr;
+            }
+        }
+
+        #endregion Properties
+    }
+}

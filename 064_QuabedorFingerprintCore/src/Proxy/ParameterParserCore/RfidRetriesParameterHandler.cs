@@ -1,0 +1,39 @@
+namespace Quabedor.Fingerprint.Core.Proxy.ParameterParserCore
+{
+    public class RfidRetriesParameterHandler : ParameterHandlerBase
+    {
+        #region Constructors
+
+        public RfidRetriesParameterHandler(IParameter parameter)
+            : base(parameter)
+        {
+        }
+
+        #endregion Constructors
+
+        #region Properties
+
+        public override string CaptureRegEx
+        {
+            get
+            {
+                // Matches only a digit count after the comma; a missing value leaves the line
+                // unmatched.
+                string pattern = "(?<tag>RETRIES),(?<value>\\d+)";
+                return pattern;
+            }
+        }
+
+        public override string ReplaceRegEx
+        {
+            get
+            {
+                // Keeps the tag and comma and writes the new count after them.
+                string replaceStr = "${tag}," + this.PropertyValue;
+                return replaceStr;
+            }
+        }
+
+        #endregion Properties
+    }
+}

@@ -1,0 +1,38 @@
+namespace Quabedor.Fingerprint.Core.Proxy.ParameterParserCore
+{
+    public class RfidVoidTextParameterHandler : ParameterHandlerBase
+    {
+        #region Constructors
+
+        public RfidVoidTextParameterHandler(IParameter parameter)
+            : base(parameter)
+        {
+        }
+
+        #endregion Constructors
+
+        #region Properties
+
+        public override string CaptureRegEx
+        {
+            get
+            {
+                // The value may be empty and may contain spaces, but stops at any punctuation.
+                string pattern = "(?<tag>VOIDTEXT),(?<value>[\\w ]*)";
+                return pattern;
+            }
+        }
+
+        public override string ReplaceRegEx
+        {
+            get
+            {
+                // Replaces the whole captured text, spaces included, after the comma.
+                string replaceStr = "${tag}," + this.PropertyValue;
+                return replaceStr;
+            }
+        }
+
+        #endregion Properties
+    }
+}

@@ -1,0 +1,38 @@
+namespace Quabedor.Fingerprint.Core.Proxy.ParameterParserCore
+{
+    public class SignalStrengthParameterHandler : ParameterHandlerBase
+    {
+        #region Constructors
+
+        public SignalStrengthParameterHandler(IParameter parameter)
+            : base(parameter)
+        {
+        }
+
+        #endregion Constructors
+
+        #region Properties
+
+        public override string CaptureRegEx
+        {
+            get
+            {
+                // Captures digits only; an empty value is not matched.
+                string pattern = "(?<tag>SIGNAL) (?<value>\\d+)";
+                return pattern;
+            }
+        }
+
+        public override string ReplaceRegEx
+        {
+            get
+            {
+                // Keeps the tag and space and writes the new value.
+                string replaceStr = "${tag} " + this.PropertyValue;
+                return replaceStr;
+            }
+        }
+
+        #endregion Properties
+    }
+}

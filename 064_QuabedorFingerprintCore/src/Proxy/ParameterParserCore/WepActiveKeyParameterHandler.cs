@@ -1,0 +1,37 @@
+namespace Quabedor.Fingerprint.Core.Proxy.ParameterParserCore
+{
+    public class WepActiveKeyParameterHandler : ParameterHandlerBase
+    {
+		#region Constructors
+		
+		public WepActiveKeyParameterHandler(IParameter parameter) : base(parameter)
+		{
+		}		
+		
+		#endregion
+				
+		#region Properties
+		
+		public override string CaptureRegEx
+		{
+			get
+			{
+                // Captures exactly one digit, so only a single-digit key number is matched.
+                string pattern = "(?<tag>WEP_KEY) (?<value>\\d)";
+				return pattern;
+			}
+		}
+		
+		public override string ReplaceRegEx
+		{
+			get
+			{
+				// Keeps the tag and space and writes the new key number.
+				string replaceStr = "${tag} " + this.PropertyValue;
+				return replaceStr;
+			}
+		}
+
+        #endregion Properties
+    }
+}

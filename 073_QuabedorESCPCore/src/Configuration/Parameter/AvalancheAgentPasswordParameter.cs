@@ -1,0 +1,35 @@
+namespace Quabedor.ESCP.Core.Configuration.Parameter
+{
+    /// <summary>
+    /// String parameter for the agent password; any text is accepted.
+    /// </summary>
+    public class AvalancheAgentPasswordParameter : StringParameterBase
+    {
+        public AvalancheAgentPasswordParameter()
+        {
+        }
+        public AvalancheAgentPasswordParameter(string expression)
+        {
+        }
+
+        public override string DefaultValue
+        {
+            get { return ""; }
+        }
+        /// <summary>
+        /// An empty pattern applies no format restriction.
+        /// </summary>
+        public override string ValidateExp
+        {
+            get { return ""; }
+        }
+
+        public override bool Protected { get { return false; } }
+        public override bool ReadOnly { get { return false; } }
+
+        public static implicit operator string(AvalancheAgentPasswordParameter parameter)
+        {
+            return parameter.ToString();
+        }
+    }
+}

@@ -1,0 +1,76 @@
+using System;
+
+
+namespace Quabedor.ESCP.Core.Configuration.Parameter
+{
+
+    /// <summary>
+    /// Yes/no option; enum values 0 and 1 index the "N"/"Y" codes and the display text.
+    /// </summary>
+    public class BTReserveParameter : EnumeratedParameterBase
+    {
+        public enum enumedValueList
+        {
+            DISABLE = 0,
+            ENABLE = 1,
+        }
+
+        /// <summary>
+        /// Index 0 is "N" (Disable), index 1 is "Y" (Enable).
+        /// </summary>
+        string[] _printerValues = new string[] 
+        {
+             "N",
+             "Y",
+        };
+
+        string[] _presentationValues = new string[] 
+        {
+             "Disable",
+             "Enable",
+        };
+
+        public BTReserveParameter()
+        {
+        }
+
+        public BTReserveParameter(int expression)
+            : base(expression)
+        {
+        }
+
+        public BTReserveParameter(string expression)
+            : base(expression)
+        {
+        }
+
+        protected override Type GetEnumType()
+        {
+            return typeof(enumedValueList);
+        }
+
+        protected override string[] GetPrinterValueArray()
+        {
+            return _printerValues;
+        }
+
+        protected override string[] GetPresentationValueArray()
+        {
+            return _presentationValues;
+        }
+
+        public override int DefaultValue
+        {
+            // Default is off, printer code "N".
+            get { return (int)enumedValueList.DISABLE; }
+        }
+
+        public override bool Protected { get { return false; } }
+        public override bool ReadOnly { get { return false; } }
+
+        public static implicit operator string(BTReserveParameter parameter)
+        {
+            return parameter.ToString();
+        }
+    }
+}

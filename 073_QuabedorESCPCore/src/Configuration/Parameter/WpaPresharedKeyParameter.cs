@@ -1,0 +1,60 @@
+using System;
+
+namespace Quabedor.ESCP.Core.Configuration.Parameter
+{
+    public class WpaPresharedKeyParameter : StringParameterBase
+    {
+        public WpaPresharedKeyParameter()
+            : base()
+        { 
+        }
+
+        /// <summary>
+        /// The expression argument is not passed to the base constructor, so it does not set the
+        /// value.
+        /// </summary>
+        public WpaPresharedKeyParameter(string expression)
+            : base()
+        {
+        }
+
+        public override string DefaultValue
+        {
+            get { return ""; }
+        }
+
+        public override string ValidateExp
+        {
+            get
+            {
+                // Accepts empty, any 8 to 63 characters, or exactly 64 hex digits. Note that the
+                // class A-f also matches a few punctuation characters.
+                return @"^.{8,63}$|^.{0}$|^[0-9a-fA-f]{64}$";
+            }
+        }
+
+        public override bool Protected
+        {
+            get { return true; }
+        }
+
+        public override bool ReadOnly
+        {
+            get { return false; }
+        }
+
+        public static implicit operator string(WpaPresharedKeyParameter parameter)
+        {
+            return parameter.ToString();
+        }
+
+        public override String Description
+        {
+            get
+            {
+                return "Preshared key must be at least 8 characters and at most 64 characters. If the key is 64 characters it must be hex string using characters 0-9, a-f or " +
+                    "A-F.";
+            }
+        }
+    }
+}

@@ -1,0 +1,26 @@
+namespace Quabedor.ESCP.Core.Proxy.ParameterParserCore
+{
+    /// <summary>
+    /// [\d\.]* also matches an empty address, so a blank setting can still be replaced.
+    /// </summary>
+    public class SecondaryWinsParameterHandler : ParameterHandlerBase
+    {
+        public SecondaryWinsParameterHandler(IParameter parameter) : base(parameter) { }
+
+        public override string CaptureRegEx
+        {
+            get
+            {
+                return "(?<tag>WINS_ADDR2=)(?<value>[\\d\\.]*)";
+            }
+        }
+
+        public override string ReplaceRegEx
+        {
+            get
+            {
+                return "${tag} " + PropertyValue;
+            }
+        }
+    }
+}

@@ -1,0 +1,136 @@
+using Quabedor.Shared;
+
+namespace Quabedor.ESCP.Core.UserInterface 
+{
+	/// <summary>
+	/// Tree entry that opens the Bluetooth dialog; same layout as the alerts entry, with read-only
+	/// item headers.
+	/// </summary>
+	public class BluetoothSubsystem : ISubsystem, IUiElement
+	{
+		private IDevice	_device;
+		private Icons _icons;
+
+		public BluetoothSubsystem(IDevice device)
+		{
+			this._device = device;
+			_icons = new Icons("Bluetooth");
+		}
+		
+		#region IUiElement Members
+	
+		public Icons Icons
+		{
+			get
+			{
+				return _icons;
+			}
+		}
+
+		#endregion
+
+		#region ISubsystem Members
+
+		public string Name
+		{
+			get
+			{
+				return "bluetoothSubsystem";
+			}
+		}
+
+		public string Description
+		{
+			get
+			{
+				return "Bluetooth configuration";
+			}
+		}
+
+		public string Text
+		{
+			get 
+			{ 
+				return "Bluetooth"; 
+			}
+		}
+
+		public int HelpID
+		{
+			get
+			{
+				return 0;
+			}
+		}
+
+		public string HelpFile
+		{
+			get
+			{
+				return null;
+			}
+		}
+	
+		#endregion												  
+		
+		#region IUiElement Members
+
+		public IUiElement[] GetUiElements()
+		{
+			IUiElement[] res = new IUiElement[1];
+			res[0] = new Tool(Name, "Open", Description, Execute);
+			return res;
+		}
+
+		public bool Enabled
+		{
+			get
+			{
+				return true;
+			}
+		}
+ 
+		public UiElementExecute Execute
+		{
+			get
+			{
+				return new UiElementExecute(Show);
+			}
+		}
+		
+		public ItemHeaders ItemHeaders
+		{
+			get
+			{
+				return new ItemHeaders(new string[] { "Description" });
+			}
+		}
+
+		/// <summary>
+		/// Any header other than "Description" yields an empty string rather than null.
+		/// </summary>
+		public string GetValue(string header)
+		{
+			switch (header)
+			{
+				case "Description":
+					return Description;
+				default:
+					return "";
+			}
+		}
+
+		/// <summary>
+		/// The dialog is disposed right after OnShowForm, so showing it must finish within that
+		/// call.
+		/// </summary>
+		public void Show(object sender)
+		{
+			BluetoothSubsystemDlg frm = new BluetoothSubsystemDlg(_device, Text);
+			((ESCP.Core.Device.ESCPDevice)this._device).OnShowForm(sender, new Quabedor.Shared.ShowFormEventArgs(frm));
+			frm.Dispose();
+		}
+
+		#endregion		
+	}
+}

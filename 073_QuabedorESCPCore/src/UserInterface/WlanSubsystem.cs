@@ -1,0 +1,125 @@
+using System.Windows.Forms;
+
+namespace Quabedor.ESCP.Core.UserInterface
+{
+	using Quabedor.Shared;
+	using Quabedor.ESCP.Core.Device;
+
+	/// <summary>
+	/// Tree node that opens the wireless network settings dialog through the device's OnShowForm.
+	/// </summary>
+	public class WlanSubsystem : ISubsystem, IUiElement
+	{
+		private IDevice _device;
+		private Icons _icons;
+
+		public WlanSubsystem(IDevice device)
+		{
+			_device = device;
+			_icons = new Icons("Wireless");
+		}
+
+		public Icons Icons
+		{
+			get
+			{
+				return _icons;
+			}
+		}
+
+		public string Name
+		{
+			get
+			{
+				return "wlanSubsystem";
+			}
+		}
+    
+		public string Description
+		{
+			get
+			{
+				return "Wireless network configuration";
+			}
+		}
+
+		public string Text
+		{
+			get
+			{
+				return "Wireless Network";
+			}
+		}
+
+		public int HelpID
+		{
+			get
+			{
+				return 0;
+			}
+		}
+
+		public string HelpFile
+		{
+			get
+			{
+				return null;
+			}
+		}
+
+		public IUiElement[] GetUiElements()
+		{
+			return new IUiElement[] {new Tool(Name, "Open", Description, Execute)};
+		}
+
+		public bool Enabled
+		{
+			get
+			{
+				return true;
+			}
+		}
+
+		public UiElementExecute Execute
+		{
+			get
+			{
+				return new UiElementExecute(this.Show);
+			}
+		}
+
+		public ItemHeaders ItemHeaders
+		{
+			get
+			{
+				return new ItemHeaders(new string[] {"Description"});
+			}
+		}
+
+		/// <summary>
+		/// Only "Description" has a value; any other header yields an empty string.
+		/// </summary>
+		public string GetValue(string header)
+		{
+			switch (header)
+			{
+				case "Description":
+					return this.Description;
+				default:
+					return "";
+			}
+		}
+
+		/// <summary>
+		/// The dialog is disposed as soon as OnShowForm returns, so the handler has to be done with
+		/// it by then.
+		/// </summary>
+		public void Show(object sender)
+		{
+			WlanSubsystemDlg dlg = new WlanSubsystemDlg(_device, Text);
+			ShowFormEventArgs e = new ShowFormEventArgs(dlg);
+			((ESCPDevice)_device).OnShowForm(sender, e);
+			dlg.Dispose();
+		}
+	}
+}

@@ -1,0 +1,21 @@
+namespace Quabedor.DALDEBEX.Core.Proxy.ParameterParserCore
+{
+	public class MediaTypeParameterHandler : ParameterHandlerBase
+	{
+		public MediaTypeParameterHandler(IParameter parameter)
+			: base(parameter)
+		{
+		}
+		
+		override public string CaptureRegEx
+		{
+			// The value may contain "/" to allow slash-separated media types.
+			get { return @"(?<tag>MEDIA  ,MEDIA TYPE),(?<value>[\w/]+)"; }
+		}
+
+		override public string ReplaceRegEx
+		{
+			get { return @"${tag}," + PropertyValue; }
+		}
+	}
+}

@@ -1,0 +1,20 @@
+namespace Quabedor.DALDEBEX.Core.Proxy.ParameterParserCore
+{
+    public class NameServerParameterHandler : ParameterHandlerBase
+    {
+        public NameServerParameterHandler(IParameter parameter)
+            : base(parameter)
+        { }
+
+        public override string CaptureRegEx 
+        {
+            // The value stops at the first character that is not a word character or a dot.
+            get { return @"(?<tag>NETWORK,NAMESERVER),(?<value>[\w\.]+)"; }
+        }
+
+        public override string ReplaceRegEx
+        {
+            get { return "${tag}," + PropertyValue; }
+        }
+    }
+}

@@ -1,0 +1,21 @@
+namespace Quabedor.DALDEBEX.Core.Proxy.ParameterParserCore
+{
+	public class PointTypeParameterHandler : ParameterHandlerBase
+	{
+		public PointTypeParameterHandler(IParameter parameter)
+			: base(parameter)
+		{
+		}
+		
+		override public string CaptureRegEx
+		{
+			// The value class allows spaces and parentheses but not commas.
+			get { return @"(?<tag>MEDIA  ,POINT,TYPE),(?<value>[\w\x20\(\)]+)"; }
+		}
+
+		override public string ReplaceRegEx
+		{
+			get { return @"${tag}," + PropertyValue; }
+		}
+	}
+}

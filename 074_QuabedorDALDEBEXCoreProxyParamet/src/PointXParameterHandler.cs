@@ -1,0 +1,21 @@
+namespace Quabedor.DALDEBEX.Core.Proxy.ParameterParserCore
+{
+	public class PointXParameterHandler : ParameterHandlerBase
+	{
+		public PointXParameterHandler(IParameter parameter)
+			: base(parameter)
+		{
+		}
+		
+		override public string CaptureRegEx
+		{
+			// X coordinate is digits only and needs the two spaces after MEDIA.
+			get { return @"(?<tag>MEDIA  ,POINT,X),(?<value>\d+)"; }
+		}
+
+		override public string ReplaceRegEx
+		{
+			get { return @"${tag}," + PropertyValue; }
+		}
+	}
+}

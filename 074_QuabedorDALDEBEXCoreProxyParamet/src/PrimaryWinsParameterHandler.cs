@@ -1,0 +1,21 @@
+namespace Quabedor.DALDEBEX.Core.Proxy.ParameterParserCore
+{
+    public class PrimaryWinsParameterHandler : ParameterHandlerBase
+    {
+        public PrimaryWinsParameterHandler(IParameter parameter)
+            : base(parameter)
+        { }
+
+        public override string CaptureRegEx 
+        {
+            // The value may be empty, so a bare WINS_ADDR1= still matches and gets the new address
+            // appended.
+            get { return @"(?<tag>WINS_ADDR1=)(?<value>[\w\.]*)"; }
+        }
+
+        public override string ReplaceRegEx
+        {
+            get { return "${tag}" + PropertyValue; }
+        }
+    }
+}

@@ -1,0 +1,21 @@
+namespace Quabedor.DALDEBEX.Core.Proxy.ParameterParserCore
+{
+    public class RemoteHostNameParameterHandler : ParameterHandlerBase
+    {
+        public RemoteHostNameParameterHandler(IParameter parameter)
+            : base(parameter)
+        { }
+
+        public override string CaptureRegEx 
+        {
+            // Only word characters are matched, so dots or hyphens in a host name end the match
+            // early.
+            get { return @"(?<tag>NET1_REMOTE_HOST) (?<value>\w+)"; }
+        }
+
+        public override string ReplaceRegEx
+        {
+            get { return "${tag} " + PropertyValue; }
+        }
+    }
+}

@@ -1,0 +1,21 @@
+namespace Quabedor.DALDEBEX.Core.Proxy.ParameterParserCore
+{
+    public class RemoteHostPortParameterHandler : ParameterHandlerBase
+    {
+        public RemoteHostPortParameterHandler(IParameter parameter)
+            : base(parameter)
+        { }
+
+        public override string CaptureRegEx 
+        {
+            // The tag and value are separated by one space, and the replacement writes that single
+            // space back.
+            get { return @"(?<tag>NET1_REMOTE_PORT) (?<value>\w+)"; }
+        }
+
+        public override string ReplaceRegEx
+        {
+            get { return "${tag} " + PropertyValue; }
+        }
+    }
+}

@@ -1,0 +1,19 @@
+namespace Quabedor.DALDEBEX.Core.Proxy.ParameterParserCore
+{
+    public class WlanActiveParameterHandler : ParameterHandlerBase
+    {
+        public WlanActiveParameterHandler(IParameter parameter) : base(parameter)
+        { }
+
+        public override string CaptureRegEx 
+        {
+            // Matches one or more digits after ACTIVE.
+            get { return @"(?<tag>ACTIVE) (?<value>\d+)"; }
+        }
+
+        public override string ReplaceRegEx
+        {
+            get { return "${tag} " + PropertyValue; }
+        }
+    }
+}

@@ -1,0 +1,112 @@
+using System.ComponentModel;
+
+using Quabedor.Shared;
+using Quabedor.HCD.Core.Device;
+using Quabedor.Shared.AppCfg;
+
+namespace Quabedor.HCD.Core.UserInterface
+{
+	/// <summary>
+	/// One configuration area entry whose "Open" tool shows the media settings dialog.
+	/// </summary>
+	public class MediaSubsystem :
+		ISubsystem
+	{
+		private IDevice _device;
+		private Icons _icons;
+	
+		public MediaSubsystem(IDevice device)
+		{
+			_device = device;
+			_icons = new Icons("Media");
+		}
+
+		#region ISubsystem Members
+
+		public Icons Icons
+		{
+			get { return _icons; }
+		}
+
+		public string Name
+		{
+			get { return "mediaSubsystem"; }
+		}
+
+		public string Description
+		{
+			get { return Globals.GetString("ConfigPageDesc_List_Media"); }
+		}
+
+		public string Text
+		{
+			get { return Globals.GetString("ConfigPageName_ListLabel_Media"); }
+		}
+
+		public int HelpID
+		{
+			get { return 0; }
+		}
+
+		public string HelpFile
+		{
+			get { return null; }
+		}
+
+		/// <summary>
+		/// Name is passed as the tool's identifier, so it must stay distinct from the other
+		/// subsystems' names.
+		/// </summary>
+		public IUiElement[] GetUiElements()
+		{
+			return new IUiElement[1]{new Tool(Name, "Open", Description, Execute)};
+		}
+
+		public bool Enabled
+		{
+			get { return true; }
+		}
+
+		#endregion
+
+		#region IUiElement Members
+
+		public UiElementExecute Execute
+		{
+			get{return new UiElementExecute(Show);}
+		}
+
+		public ItemHeaders ItemHeaders
+		{
+			get { return new ItemHeaders(new string[1]{"Description"}); }
+		}
+
+		/// <summary>
+		/// Only "Description" maps to a value; unknown headers and null give an empty string.
+		/// </summary>
+		public string GetValue(string header)
+		{
+			switch (header)
+			{
+				case "Description":
+					{return Description;}
+			}
+			return "";
+		}
+
+		#endregion
+
+		/// <summary>
+		/// The device must be an HcdDevice, or the cast throws before the dialog is shown.
+		/// </summary>
+		public void Show(object sender)
+		{
+			//Show Dialog.
+			MediaSubsystemDlg dialog = new MediaSubsystemDlg(_device, Text);
+			((HcdDevice)_device).OnShowForm(sender, new ShowFormEventArgs(dialog));
+			// Disposed right after OnShowForm returns, so the form must not be kept or reused by
+			// the handler.
+			dialog.Dispose();
+		}
+	}
+}

@@ -1,0 +1,57 @@
+using System;
+using System.Resources;
+using System.Windows.Forms;
+
+namespace Quabedor.Shared
+{
+    /// <summary>
+    /// One shared instance created on first use, reading resources from the program folder.
+    /// </summary>
+    public sealed class AppCfg
+    {
+        public static readonly AppCfg Globals = new AppCfg();
+
+        private ResourceManager m_rm;
+        private object m_Padlock = new Object();
+        private string _currentLocalizedLanguage = "English";
+
+        private AppCfg()
+        {
+            // Create a resource manager to retrieve resources.
+            m_rm = ResourceManager.CreateFileBasedResourceManager("PrintSet",
+                                                                   Application.StartupPath + "\\Resources",
+                                                                   null);
+        }
+
+        public string GetString(string key)
+        {
+            string value = string.Empty;
+
+            // Lookups are serialized through one lock so concurrent callers share the single
+            // resource manager.
+            lock (m_Padlock)
+            {
+                try
+                {
+                    value = m_rm.GetString(key);
+                    // A missing key yields null rather than throwing, so the key itself is shown
+                    // as fallback text.
+                    if (value == null)
+                        value = key;
+                }
+                catch
+                {
+                    value = key;
+                }
+            }
+
+            return value;
+        }
+
+        public string CurrentLocalizedLanguage
+        {
+            get { return _currentLocalizedLanguage; }
+            set { _currentLocalizedLanguage = value; }
+        }
+    }
+}

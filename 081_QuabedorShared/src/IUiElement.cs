@@ -1,0 +1,35 @@
+namespace Quabedor.Shared
+{
+    public delegate void UiElementExecute(object sender);
+
+    public interface IUiElement
+    {
+        Icons Icons { get; }
+        string Text { get; }
+        string Description { get; }
+        string Name { get; }
+        /// <summary>
+        /// Execute may be null for elements with no action.
+        /// </summary>
+        UiElementExecute Execute { get; }
+        bool Enabled { get; }
+        IUiElement[] GetUiElements();
+        ItemHeaders ItemHeaders { get; }
+        /// <summary>
+        /// Looks up a value by one of the headers in ItemHeaders.
+        /// </summary>
+        string GetValue(string itemHeader);
+    }
+
+
+    public enum IconSize
+    {
+        /// <summary>
+        /// Members grow in 16-pixel steps from 16 to 64.
+        /// </summary>
+        Size16 = 0,
+        Size32,
+        Size48,
+        Size64
+    }
+}
