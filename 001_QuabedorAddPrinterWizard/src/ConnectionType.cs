@@ -3,8 +3,6 @@ using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
 using Quabedor.WizardTemplate;
-using Quabedor.USBAutoConnect;
-using Quabedor.Serial;
 using Quabedor.Discovery;
 using Quabedor.Shared;
 using System.Management;
@@ -262,23 +260,23 @@ namespace Quabedor.AddPrinterWizard
 
         private void ConnectionType_Load(object sender, System.EventArgs e)
 		{
-            Shared.Images.MultiIcon icons = new Shared.Images.MultiIcon("NetworkWiz");
+            Shared.MultiIcon icons = new Shared.MultiIcon("NetworkWiz");
             Icon icon = icons.buildIcon(2);
             this.networkPictureBox.Image = icon.ToBitmap();
 
-            icons = new Shared.Images.MultiIcon("Serial");
+            icons = new Shared.MultiIcon("Serial");
             icon = icons.buildIcon(2);
             this.serialPictureBox.Image = icon.ToBitmap();
 
-            icons = new Shared.Images.MultiIcon("Parallel");
+            icons = new Shared.MultiIcon("Parallel");
             icon = icons.buildIcon(2);
             this.parallelPictureBox.Image = icon.ToBitmap();
 
-            icons = new Shared.Images.MultiIcon("USB");
+            icons = new Shared.MultiIcon("USB");
             icon = icons.buildIcon(2);
             this.usbPictureBox.Image = icon.ToBitmap();
 
-            icons = new Shared.Images.MultiIcon("Disconnected");
+            icons = new Shared.MultiIcon("Disconnected");
             icon = icons.buildIcon(2);
             this.disconnectedPictureBox.Image = icon.ToBitmap();
 

@@ -12,7 +12,6 @@ using Quabedor.IPAddressControl;
 using Quabedor.NetworkAutoConnect;
 using Quabedor.Shared;
 using Quabedor.Shared.Help;
-using Quabedor.Shared.Images;
 using Quabedor.Shared.IPv6;
 
 namespace Quabedor.AddPrinterWizard
@@ -635,7 +634,7 @@ namespace Quabedor.AddPrinterWizard
 
 			try
 			{
-				findPictureBox.Image = Shared.Images.Image.loadFileResourceStream("SearchAni.gif");
+				findPictureBox.Image = Shared.Image.loadFileResourceStream("SearchAni.gif");
 				findPictureBox.Visible = true;
 
 				if (!printersListView.Visible)

@@ -322,19 +322,4 @@ namespace Quabedor.AddPrinterWizard
 				Wizard.SetWizardButtons(WizardButton.Back | WizardButton.Next);
 		}
 	}
-
-	public class DeviceSignaturesEventArgs : EventArgs
-	{
-		private string[] _signatures;
-
-		public DeviceSignaturesEventArgs()
-		{
-		}
-
-		public string[] Signatures
-		{
-			get { return _signatures; }
-			set { _signatures = value; }
-		}
-	}
 }

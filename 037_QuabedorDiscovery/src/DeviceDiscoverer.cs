@@ -239,7 +239,7 @@ namespace Quabedor.Discovery
 				foreach(UnicastEndpoint endPoint in endPoints)
 				{
 					MatchFilter mf = (MatchFilter)de.Value;
-					object[] paramArray = new object[] {endPoint.UnicastAddress, RequestType.Single, endPoint.ReadCommunity};
+					object[] paramArray = new object[] {endPoint.UnicastAddress, RequestType.Unicast, endPoint.ReadCommunity};
 					Request r = (Request)Activator.CreateInstance(mf.RequestType, paramArray);
 					r.Tag = mf;
 					_sm.QueueQuery(r);
@@ -253,7 +253,7 @@ namespace Quabedor.Discovery
 				foreach(UnicastEndpoint endPoint in endPoints)
 				{
 					MatchFilter mf = (MatchFilter)de.Value;
-					object[] paramArray = new object[] {endPoint.UnicastAddress, RequestType.Single, endPoint.ReadCommunity};
+					object[] paramArray = new object[] {endPoint.UnicastAddress, RequestType.Unicast, endPoint.ReadCommunity};
 					Request r = (Request)Activator.CreateInstance(mf.RequestType, paramArray);
 					r.Tag = mf;
 					_sm.QueueQuery(r);
@@ -487,7 +487,7 @@ namespace Quabedor.Discovery
 						newMf.Conditions.Add(newCondition);
 
 						//queue the new request
-						object[] paramArray = new object[] {e.Request.IpAddress, RequestType.Single, e.Request.ReadCommunity};
+						object[] paramArray = new object[] {e.Request.IpAddress, RequestType.Unicast, e.Request.ReadCommunity};
 						Request r = (Request)Activator.CreateInstance(newCondition.RequestType, paramArray);
 						// The new filter holds only the next condition, so its reply is checked
 						// against that step alone.

@@ -1,5 +1,6 @@
 using System;
 using System.IO.Ports;
+using Quabedor.Shared;
 using System.Collections;
 using System.Threading;
 
@@ -261,21 +262,21 @@ KILL""tmp:X.SUP""
 						switch ( strArr[1] )
 						{
 							case "NONE":
-								res.ConnectionData.Parity = Quabedor.SerialAutoConnect.Parity.None;
+								res.ConnectionData.Parity = Quabedor.Shared.Parity.None;
 								break;
 							case "EVEN":
-								res.ConnectionData.Parity = Quabedor.SerialAutoConnect.Parity.Even;
+								res.ConnectionData.Parity = Quabedor.Shared.Parity.Even;
 								break;
 							case "MARK":
-								res.ConnectionData.Parity = Quabedor.SerialAutoConnect.Parity.Mark;
+								res.ConnectionData.Parity = Quabedor.Shared.Parity.Mark;
 								break;
 
 							case "ODD":
-								res.ConnectionData.Parity = Quabedor.SerialAutoConnect.Parity.Odd;
+								res.ConnectionData.Parity = Quabedor.Shared.Parity.Odd;
 								break;
 
 							case "SPACE":
-								res.ConnectionData.Parity = Quabedor.SerialAutoConnect.Parity.Space;
+								res.ConnectionData.Parity = Quabedor.Shared.Parity.Space;
 								break;
 						}
 
@@ -293,11 +294,11 @@ KILL""tmp:X.SUP""
 						switch ( strArr[3] )
 						{
 							case "1":
-								res.ConnectionData.StopBits = StopBits.One;
+								res.ConnectionData.StopBits = Quabedor.Shared.StopBits.One;
 								break;
 
 							case "2":
-								res.ConnectionData.StopBits = StopBits.Two;
+								res.ConnectionData.StopBits = Quabedor.Shared.StopBits.Two;
 								break;
 						}
 

@@ -1,3 +1,5 @@
+using Quabedor.Shared;
+
 namespace Quabedor.SerialAutoConnect
 {
 	/// <summary>

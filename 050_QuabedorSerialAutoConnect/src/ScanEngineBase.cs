@@ -89,6 +89,7 @@ namespace Quabedor.SerialAutoConnect
 		{
 			get;
 		}
+		protected abstract void Flush();
 		protected abstract void WriteByte(byte outputByte);
 		protected abstract void WriteData(byte[] outputData);
 		public void Break()

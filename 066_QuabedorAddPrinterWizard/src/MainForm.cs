@@ -23,7 +23,7 @@ namespace Quabedor.AddPrinterWizard
 		public static event AddDevice OnAddDevice;
 		public static event GetDeviceSignatures GetDeviceSignatures;
 
-		public static Icons Icons = new Icons("AddPrinterWiz");
+		public static Quabedor.Shared.Icons Icons = new Quabedor.Shared.Icons("AddPrinterWiz");
 
 		private System.Windows.Forms.Button button1;
 		/// <summary>

@@ -11,7 +11,6 @@ using System.Windows.Forms;
 using Quabedor.Shared;
 using Quabedor.Communication;
 using Quabedor.Shared.AppCfg;
-using Quabedor.Shared.Provider;
 using Quabedor.WizardTemplate;
 using Quabedor.HCD.Core.Device;
 

@@ -5,7 +5,6 @@ using System.Data;
 using System.Windows.Forms;
 using Quabedor.Shared;
 using Quabedor.Shared.AppCfg;
-using Quabedor.Shared.Provider;
 using Quabedor.WizardTemplate;
 
 namespace Quabedor.AddPrinterWizard

@@ -2,7 +2,6 @@ using System;
 using System.Xml;
 
 using Quabedor.Shared.AppCfg;
-using Quabedor.Shared.Collections;
 using Quabedor.Shared;
 using Quabedor.Tools;
 using System.IO;

@@ -3,7 +3,6 @@ using System.Text;
 using System.IO;
 using System.Diagnostics;
 using Microsoft.Win32.SafeHandles;
-using CommStudio.Serial;
 using System.Threading;
 using Quabedor.Shared;
 using Quabedor.Shared.AppCfg;

@@ -2,6 +2,7 @@ using System;
 using System.Diagnostics;
 using Quabedor.Communication;
 using Quabedor.Shared;
+using AppCfg = Quabedor.Shared.AppCfg;
 
 namespace Quabedor.Communication
 {
@@ -203,13 +204,13 @@ namespace Quabedor.Communication
                 }
                 else if (_serialOptions.FlowControlXonXoff && !_serialOptions.FlowControlCtsRts)
                 {
-                    flow = FlowControl.XOnXOff;
+                    flow = FlowControl.Software;
                 }
 
 
                 else if (!_serialOptions.FlowControlXonXoff && _serialOptions.FlowControlCtsRts)
                 {
-                    flow = FlowControl.CtsRts;
+                    flow = FlowControl.Hardware;
                 }
                 return flow;
             }
@@ -220,11 +221,11 @@ namespace Quabedor.Communication
                 _serialOptions.FlowControlXonXoff = false;
                 _serialOptions.FlowControlCtsRts = false;
                 _serialOptions.FlowControlXonXoff = false;
-                if (((int)value & (int)FlowControl.CtsRts) == (int)FlowControl.CtsRts)
+                if (((int)value & (int)FlowControl.Hardware) == (int)FlowControl.Hardware)
                     _serialOptions.FlowControlCtsRts = true;
                 // XOnXOff alone turns off CtsRts even if the CtsRts bit was also set; only the
                 // Both test below keeps both on.
-                if (((int)value & (int)FlowControl.XOnXOff) == (int)FlowControl.XOnXOff)
+                if (((int)value & (int)FlowControl.Software) == (int)FlowControl.Software)
                 {
                     _serialOptions.FlowControlCtsRts = false;
                     _serialOptions.FlowControlXonXoff = true;

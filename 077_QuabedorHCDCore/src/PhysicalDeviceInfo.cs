@@ -1,5 +1,4 @@
 using Quabedor.Communication.Discovery;
-using Quabedor.HCD.Core.Configuration.Attributes;
 using Quabedor.HCD.Core.Configuration.Parameter;
 using Quabedor.HCD.Core.Configuration;
 

@@ -15,7 +15,6 @@ using Quabedor.DeviceSystem;
 using Quabedor.HCD.Core;
 using Quabedor.CustomTreeView;
 using Quabedor.Shared;
-using Quabedor.Application;
 using Quabedor.HCD.Core.Configuration.Parameter;
 
 using Quabedor.Communication.Discovery;

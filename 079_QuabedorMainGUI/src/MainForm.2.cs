@@ -5,21 +5,8 @@ using System.Net.Sockets;
 using Microsoft.Win32;
 using Quabedor;
 using Quabedor.Shared;
-using Quabedor.Exceptions;
-using Quabedor.Exceptions.Snmp;
-using Quabedor.CommunicationPacket;
 using Quabedor.HCD.Core;
-using Quabedor.HCD.Core.Devices;
-using Quabedor.HCD.Core.Programs;
-using Quabedor.HCD.Core.Programs.StartPanel;
-using Quabedor.HCD.Core.Programs.MonochromePanel;
-using Quabedor.HCD.Core.Programs.ColorPanel;
-using Quabedor.HCD.Core.Programs.FirmwareDownload;
-using Quabedor.HCD.Core.Programs.OnlineHelp;
 using Quabedor.Communication.Discovery;
-using Quabedor.MainGUI.Popup;
-using Quabedor.MainGUI.Tools;
-using Quabedor.MainGUI.Wizards;
 
 namespace Quabedor.MainGUI
 {

@@ -708,11 +708,6 @@ namespace Quabedor.MainGUI
 		}
 		#endregion
 		#region ... Data Interlock ...
-		/// <summary>
-		/// Its signature matches SelectionChanged, so that method can be marshalled through
-		/// Control.Invoke.
-		/// </summary>
-		internal delegate void SelectionChangedHandler(object sender, SelectionChangedEventArgs e);
 
 		/// <summary>
 		/// Handles the event change thread swicthing.
@@ -732,11 +727,6 @@ namespace Quabedor.MainGUI
 
         #endregion
 
-        /// <summary>
-        /// Looked up by name in each device's work directory; the export view shows this name as
-        /// the general setting file.
-        /// </summary>
-        private const String generalSettingFile = "settings.xml";
 
         private void Refresh(object sender, System.EventArgs e)
         {

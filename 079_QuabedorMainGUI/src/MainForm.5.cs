@@ -12,10 +12,8 @@ using Infragistics.Win.UltraWinStatusBar;
 using Infragistics.Win.UltraWinTree;
 using Quabedor.Shared;
 using Quabedor.Shared.AppCfg;
-using Quabedor.MainGUI.Wizards;
 using Quabedor.HCD.Core;
 using System.Xml.Serialization;
-using Quabedor.Printer;
 
 namespace Quabedor.MainGUI
 {
@@ -596,7 +594,6 @@ namespace Quabedor.MainGUI
             }
         }
 
-        private delegate void DeviceSystem_OnNodeAddedDelegate(object sender, NodeAddedEventArgs e);
 
         private void DeviceSystem_OnNodeAdded(object sender, Quabedor.DeviceSystem.NodeAddedEventArgs e)
         {

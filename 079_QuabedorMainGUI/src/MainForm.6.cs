@@ -1,19 +1,9 @@
 namespace Quabedor.MainGUI {
-   using Quabedor.Application;
-   using Quabedor.Application.Tasks;
    using Quabedor.Communication.Discovery;
    using Quabedor.DeviceSystem;
    using Quabedor.HCD.Core;
-   using Quabedor.HCD.Core.DiscoveryTask;
-   using Quabedor.HCD.Core.LabelEditor;
-   using Quabedor.HCD.Core.PrinterConfig;
-   using Quabedor.HCD.Core.Spots;
-   using Quabedor.HCD.GUI;
-   using Quabedor.HCD.GUI.AddPrinterWizard;
-   using Quabedor.HCD.GUI.Communication;
    using Quabedor.Shared;
    using Quabedor.Shared.AppCfg;
-   using Quabedor.Shared.Configuration;
    using Quabedor.Shared.Help;
    using Quabedor.Shared.Progress;
    using Infragistics.Shared;

@@ -11,7 +11,6 @@ namespace Quabedor.MainGUI
 	using Quabedor.HCD.Core;
 	using Quabedor.HCD.Core.Configuration.Parameter;
 	using Quabedor.CustomTreeView;
-	using Quabedor.Application;
 	using Quabedor.Communication.Discovery;
 	using Quabedor.Shared.AppCfg;
 	

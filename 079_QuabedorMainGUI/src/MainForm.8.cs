@@ -19,7 +19,6 @@ using Quabedor.CustomTreeView;
 using Quabedor.HCD.Core;
 using Quabedor.HCD.Core.Configuration;
 using Quabedor.HCD.Core.Configuration.Parameter;
-using Quabedor.HCD.Core.Configuration.Parameter.Setting;
 
 namespace Quabedor.MainGUI
 {

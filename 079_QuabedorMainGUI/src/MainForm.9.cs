@@ -1,7 +1,6 @@
 using Infragistics.Win;
 using Infragistics.Win.UltraWinStatusBar;
 using Infragistics.Win.UltraWinTree;
-using Quabedor.Application;
 using Quabedor.CustomTreeView;
 using Quabedor.HCD.Core;
 using Quabedor.HCD.Core.Configuration.Parameter;

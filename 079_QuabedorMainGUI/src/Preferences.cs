@@ -4,9 +4,7 @@ namespace Quabedor.MainGUI
 	using System.Windows.Forms;
 	using System.ComponentModel;
 	using Quabedor.CustomTreeView;
-    using Quabedor.Shared.Utility;
     using Quabedor.Shared.AppCfg;
-	using Quabedor.Application;
 	using Quabedor.Communication.Discovery;
 	using Quabedor.Shared;
 

@@ -1,11 +1,6 @@
 using System.Windows.Forms;
 using Infragistics.Win.UltraWinTree;
-using Quabedor.Application.TreeView.Items;
 using Quabedor.HCD.Core;
-using Quabedor.Application;
-using Quabedor.Application.TreeView;
-using Quabedor.Shared.Communication;
-using Quabedor.Wizards;
 
 namespace Quabedor.MainGUI
 {

@@ -2,20 +2,18 @@ using System;
 using System.Resources;
 using System.Windows.Forms;
 
-namespace Quabedor.Shared
+namespace Quabedor.Shared.AppCfg
 {
     /// <summary>
     /// One shared instance created on first use, reading resources from the program folder.
     /// </summary>
-    public sealed class AppCfg
+    public static class Globals
     {
-        public static readonly AppCfg Globals = new AppCfg();
+        private static ResourceManager m_rm;
+        private static object m_Padlock = new Object();
+        private static string _currentLocalizedLanguage = "English";
 
-        private ResourceManager m_rm;
-        private object m_Padlock = new Object();
-        private string _currentLocalizedLanguage = "English";
-
-        private AppCfg()
+        static Globals()
         {
             // Create a resource manager to retrieve resources.
             m_rm = ResourceManager.CreateFileBasedResourceManager("PrintSet",
@@ -23,7 +21,7 @@ namespace Quabedor.Shared
                                                                    null);
         }
 
-        public string GetString(string key)
+        public static string GetString(string key)
         {
             string value = string.Empty;
 
@@ -48,7 +46,7 @@ namespace Quabedor.Shared
             return value;
         }
 
-        public string CurrentLocalizedLanguage
+        public static string CurrentLocalizedLanguage
         {
             get { return _currentLocalizedLanguage; }
             set { _currentLocalizedLanguage = value; }

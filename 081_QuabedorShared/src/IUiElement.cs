@@ -30,6 +30,10 @@ namespace Quabedor.Shared
         Size16 = 0,
         Size32,
         Size48,
-        Size64
+        Size64,
+        // The names the tree, list view and toolbars ask for.
+        Small = Size16,
+        Small16 = Size16,
+        Large = Size32
     }
 }

@@ -1,5 +1,6 @@
 using System.Collections;
 using System.Drawing;
+using Quabedor.Shared.Images;
 
 namespace Quabedor.Shared
 {
@@ -26,6 +27,9 @@ namespace Quabedor.Shared
 			{
 				// Built lazily on first use; the named-file path below also calls this to fill
 				// missing sizes.
+				// A set without icons stands in while the file loads, so a missing file does not
+				// recurse back here.
+				_defaultIcons = new Icons(null, null, null);
 				_defaultIcons = new Icons("GenericPrinterIcon");
 			}
 			return _defaultIcons;

@@ -1,4 +1,4 @@
-using AppCfg;
+using Quabedor.Shared.AppCfg;
 using System.Text;
 using System.Drawing;
 using System.IO;

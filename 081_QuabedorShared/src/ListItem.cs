@@ -1,7 +1,6 @@
 using System;
 using System.Text;
 using System.Collections;
-using AppCfg;
 
 namespace Quabedor.Shared
 {

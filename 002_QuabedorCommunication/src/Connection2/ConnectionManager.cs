@@ -1,4 +1,5 @@
 using System;
+using Quabedor.Shared;
 
 namespace Quabedor.Communication.Connection2
 {

@@ -1,6 +1,7 @@
 using System;
 using System.Threading;
 using System.Timers;
+using Quabedor.Shared;
 
 namespace Quabedor.Communication.Connection2
 {

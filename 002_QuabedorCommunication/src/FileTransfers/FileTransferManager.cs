@@ -1,3 +1,5 @@
+using Quabedor.Shared;
+
 namespace Quabedor.Communication.FileTransfers
 {
 	/// <summary>

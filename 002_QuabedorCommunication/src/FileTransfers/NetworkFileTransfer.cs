@@ -2,6 +2,7 @@ using System.IO;
 using System.Threading;
 
 using Quabedor.Communication.Connection2;
+using Quabedor.Shared;
 
 namespace Quabedor.Communication.FileTransfers {
 	/// <summary>

@@ -62,18 +62,18 @@ namespace Quabedor.Communication.FileTransfers
 			ParallelInfo lptInfo = new ParallelInfo(_port);
 			if (lptInfo.WindowsPrinterName.Length == 0)
 			{
-				throw new FileTransferException(string.Format("Printer not found on {0}",_port), FileTransferStatus.Aborting);
+				throw new FileTransferException(string.Format("Printer not found on {0}",_port), (int)FileTransferStatus.Aborting);
 			}
 
 			if (_tasks.Count == 0)
 			{
-				throw new FileTransferException("No tasks is defined", FileTransferStatus.Aborting);
+				throw new FileTransferException("No tasks is defined", (int)FileTransferStatus.Aborting);
 			}
 
 			PrinterJob printerJob = new PrinterJob(lptInfo.WindowsPrinterName);
 			if (printerJob.PrintJobsCanceled() == false)
 			{
-				throw new FileTransferException(string.Format("Unable to remove existing print jobs for \"{0}\".  Please remove all the print jobs for \"{0}\" and try again.",lptInfo.WindowsPrinterName), FileTransferStatus.Aborting);
+				throw new FileTransferException(string.Format("Unable to remove existing print jobs for \"{0}\".  Please remove all the print jobs for \"{0}\" and try again.",lptInfo.WindowsPrinterName), (int)FileTransferStatus.Aborting);
 			}
 
 			if (_tasks.Count > 0)
@@ -145,7 +145,7 @@ namespace Quabedor.Communication.FileTransfers
 							// and is reported with its status.
 							if (printerJob.PrintJobsExist())
 							{
-								throw new FileTransferException(string.Format("Printer job \"{0}\" status:{1}", fileName, printerJob.PrintJobStatus(fileName)) , FileTransferStatus.Aborting);
+								throw new FileTransferException(string.Format("Printer job \"{0}\" status:{1}", fileName, printerJob.PrintJobStatus(fileName)) , (int)FileTransferStatus.Aborting);
 							}
 
 							task.SetCompleted();

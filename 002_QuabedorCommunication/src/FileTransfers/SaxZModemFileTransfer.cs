@@ -1,5 +1,6 @@
 using System;
 using System.Text.RegularExpressions;
+using Quabedor.Shared;
 
 namespace Quabedor.Communication.FileTransfers
 {
@@ -88,22 +89,22 @@ namespace Quabedor.Communication.FileTransfers
 				switch(_serialOptions.DataBits)
 				{
 					case 8:
-						return Quabedor.Communication.DataBits.Eight;
+						return Quabedor.Shared.DataBits.Eight;
 					case 7:
-						return Quabedor.Communication.DataBits.Seven;
+						return Quabedor.Shared.DataBits.Seven;
 					default:
 						throw new Exception("Data bits must be either seven or eight");
 				}
 			}
 			set
 			{
-				Quabedor.Communication.DataBits rb = value;
+				Quabedor.Shared.DataBits rb = value;
 				switch(rb)
 				{					
-					case Quabedor.Communication.DataBits.Seven:
+					case Quabedor.Shared.DataBits.Seven:
 						_serialOptions.DataBits = 7;
 						break;
-					case Quabedor.Communication.DataBits.Eight:
+					case Quabedor.Shared.DataBits.Eight:
 						_serialOptions.DataBits = 8;
 						break;
 					default:
@@ -118,24 +119,24 @@ namespace Quabedor.Communication.FileTransfers
 				switch(_serialOptions.StopBits)
 				{
 					case CommStudio.Connections.CommStopBits.One:
-						return Quabedor.Communication.StopBits.One;
+						return Quabedor.Shared.StopBits.One;
 					case CommStudio.Connections.CommStopBits.OnePointFive:
 						throw new Exception("Option not supported (1.5 stop bits)");
 					case CommStudio.Connections.CommStopBits.Two:
-						return Quabedor.Communication.StopBits.Two;
+						return Quabedor.Shared.StopBits.Two;
 					default:
 						throw new Exception("Option not supported (1.5 stop bits)");
 				}
 			}
 			set
 			{
-				Quabedor.Communication.StopBits stopBits = value;
+				Quabedor.Shared.StopBits stopBits = value;
 				switch(stopBits)
 				{
-					case Quabedor.Communication.StopBits.One:
+					case Quabedor.Shared.StopBits.One:
 						_serialOptions.StopBits = CommStudio.Connections.CommStopBits.One;
 						break;
-					case Quabedor.Communication.StopBits.Two:
+					case Quabedor.Shared.StopBits.Two:
 						_serialOptions.StopBits = CommStudio.Connections.CommStopBits.Two;
 						break;
 					default:
@@ -150,41 +151,41 @@ namespace Quabedor.Communication.FileTransfers
 				switch(_serialOptions.Parity)
 				{
 					case CommStudio.Connections.Parity.None:
-						return Quabedor.Communication.Parity.None;
+						return Quabedor.Shared.Parity.None;
 					case CommStudio.Connections.Parity.Even:
-						return Quabedor.Communication.Parity.Even;
+						return Quabedor.Shared.Parity.Even;
 					case CommStudio.Connections.Parity.Odd:
-						return Quabedor.Communication.Parity.Odd;
+						return Quabedor.Shared.Parity.Odd;
 					case CommStudio.Connections.Parity.Mark:
-						return Quabedor.Communication.Parity.Mark;
+						return Quabedor.Shared.Parity.Mark;
 					case CommStudio.Connections.Parity.Space:
-						return Quabedor.Communication.Parity.Space;
+						return Quabedor.Shared.Parity.Space;
 					default:
 						throw new Exception("Invalid option");
 				}
 			}
 			set
 			{
-				Quabedor.Communication.Parity p = value;
+				Quabedor.Shared.Parity p = value;
 				switch(p)
 				{
-					case Quabedor.Communication.Parity.None:
+					case Quabedor.Shared.Parity.None:
 						_serialOptions.Parity = CommStudio.Connections.Parity.None;
 						break;
 				
-					case Quabedor.Communication.Parity.Even:
+					case Quabedor.Shared.Parity.Even:
 						_serialOptions.Parity	= CommStudio.Connections.Parity.Even;					
 						break;
 				
-					case Quabedor.Communication.Parity.Odd:
+					case Quabedor.Shared.Parity.Odd:
 						_serialOptions.Parity	= CommStudio.Connections.Parity.Odd;					
 						break;
 				
-					case Quabedor.Communication.Parity.Mark:
+					case Quabedor.Shared.Parity.Mark:
 						_serialOptions.Parity	= CommStudio.Connections.Parity.Mark;						
 						break;
 				
-					case Quabedor.Communication.Parity.Space:
+					case Quabedor.Shared.Parity.Space:
 						_serialOptions.Parity	= CommStudio.Connections.Parity.Space;						
 						break;
 					default:
@@ -196,20 +197,18 @@ namespace Quabedor.Communication.FileTransfers
 		{
 			get
 			{
-				FlowControl flowControl = Quabedor.Communication.FlowControl.None;
+				FlowControl flowControl = Quabedor.Shared.FlowControl.None;
 				if(_serialOptions.FlowControlCtsRts)
 				{
-					flowControl = Quabedor.Communication.FlowControl.Hardware;
+					flowControl = Quabedor.Shared.FlowControl.Hardware;
 				}
 				if(_serialOptions.FlowControlXonXoff)
 				{
-					flowControl |= Quabedor.Communication.FlowControl.Software;
+					flowControl |= Quabedor.Shared.FlowControl.Software;
 				}
 				else
 				{
-					// Without XonXoff this XOR toggles the Software bit, so it sets that bit
-					// rather than clearing it whenever the bit was not already set.
-					flowControl ^= Quabedor.Communication.FlowControl.Software;
+					flowControl &= ~Quabedor.Shared.FlowControl.Software;
 				}
 				return flowControl;
 			}
@@ -218,11 +217,11 @@ namespace Quabedor.Communication.FileTransfers
 				_serialOptions.FlowControlCtsRts	= false;
 				_serialOptions.FlowControlXonXoff	= false;
 
-				if((value & Quabedor.Communication.FlowControl.Hardware) == Quabedor.Communication.FlowControl.Hardware)
+				if((value & Quabedor.Shared.FlowControl.Hardware) == Quabedor.Shared.FlowControl.Hardware)
 				{
 					_serialOptions.FlowControlCtsRts = true;
 				}
-				if((value & Quabedor.Communication.FlowControl.Software) == Quabedor.Communication.FlowControl.Software)
+				if((value & Quabedor.Shared.FlowControl.Software) == Quabedor.Shared.FlowControl.Software)
 				{
 					// Software flow control also turns on CTS/RTS, so the getter then reports
 					// Hardware as well.

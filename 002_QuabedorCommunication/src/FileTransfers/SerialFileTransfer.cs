@@ -2,6 +2,8 @@ using System;
 using System.IO;
 using System.Threading;
 using Quabedor.Communication.Connection2;
+using Quabedor.Shared;
+using Parity = Quabedor.Shared.Parity;
 
 
 using CommStudio.Connections;

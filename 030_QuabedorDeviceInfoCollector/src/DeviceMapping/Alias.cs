@@ -113,16 +113,16 @@ namespace Quabedor.DeviceInfoCollector.DeviceMapping
         /// </summary>
         public Quabedor.Discovery.Evaluation EvaluateRequest(Request request)
         {
-            // Port reply: a positive port number gives Invalid with the raw value, while zero or a
-            // negative number gives Fail. int.Parse throws on empty or non-numeric text, and on
+            // Port reply: a positive port number gives Success with the raw value, while zero or a
+            // negative number gives Error. int.Parse throws on empty or non-numeric text, and on
             // values outside the int range.
             if (request is RTelnetPortRequest)
             {
                 //rj45 (rjtelnet)
                 if (int.Parse((string)request.Value) > 0)
-                    return new Evaluation(request, ReturnLevel.Invalid, (string)request.Value, InfoType.Serialnumber);
+                    return new Evaluation(request, ReturnLevel.Success, (string)request.Value, InfoType.TCPPort);
                 else
-                    return new Evaluation(request, ReturnLevel.Fail, (string)request.Value, InfoType.Serialnumber);
+                    return new Evaluation(request, ReturnLevel.Error, (string)request.Value, InfoType.TCPPort);
 
             }
             else if (request is SysStatusRequest)
@@ -132,7 +132,7 @@ namespace Quabedor.DeviceInfoCollector.DeviceMapping
                 string render = "";
                 // Status codes 1 to 8 map to readable text. Code 1, and every value outside 1 to 8
                 // (for example 0 or 9), both render as "Unknown". The status branch always returns
-                // Invalid, whatever the code.
+                // Success, whatever the code.
                 switch (status)
                 {
                     case 1:
@@ -164,27 +164,27 @@ namespace Quabedor.DeviceInfoCollector.DeviceMapping
                         break;
                 }
 
-                return new Evaluation(request, ReturnLevel.Invalid, render, InfoType.JetStatus);
+                return new Evaluation(request, ReturnLevel.Success, render, InfoType.Status);
             }
             else if (request is SysDesc)
             {
                 // Builds the regex from Model at each call, so changing Model also changes what
                 // this check accepts. For example, "printer pb51" matches because the comparison
                 // ignores case. The reported value is the Model string, not the raw description.
-                return new Evaluation(request, new Regex(Model, RegExOption.IgnoreCase).IsMatch((string)request.Value) ? ReturnLevel.Invalid : ReturnLevel.Fail, Model, InfoType.Discovery);
+                return new Evaluation(request, new Regex(Model, RegExOption.IgnoreCase).IsMatch((string)request.Value) ? ReturnLevel.Success : ReturnLevel.Error, Model, InfoType.Model);
             }
             else if (request is InterpreterVersionRequest)
             {
                 // The interpreter reply is judged through AliasFactory using this model, not
                 // through the regex given to the condition. The raw reply is kept as the reported
                 // value.
-                return new Evaluation(request, AliasFactory.CanCreateAlias((string)request.Value, Model) ? ReturnLevel.Invalid : ReturnLevel.Fail, (string)request.Value, InfoType.Drivers);
+                return new Evaluation(request, AliasFactory.CanCreateAlias((string)request.Value, Model) ? ReturnLevel.Success : ReturnLevel.Error, (string)request.Value, InfoType.Firmware);
             }
             else if (request is NameRequest)
             {
-                // The device name is passed through unchanged and is always Invalid. No check is
+                // The device name is passed through unchanged and is always Success. No check is
                 // applied to it.
-                return new Evaluation(request, ReturnLevel.Invalid, (string)request.Value, InfoType.Nickname);
+                return new Evaluation(request, ReturnLevel.Success, (string)request.Value, InfoType.Name);
             }
             // Reached for any request type not listed above.
             return null;
@@ -348,7 +348,7 @@ namespace Quabedor.DeviceInfoCollector.DeviceMapping
         }
 
         /// <summary>
-        /// Same evaluation rules as PB51: a positive port gives Invalid, status codes outside 1 to
+        /// Same evaluation rules as PB51: a positive port gives Success, status codes outside 1 to
         /// 8 render as "Unknown", and unknown request types give null.
         /// </summary>
         public Quabedor.Discovery.Evaluation EvaluateRequest(Request request)
@@ -357,9 +357,9 @@ namespace Quabedor.DeviceInfoCollector.DeviceMapping
             {
                 //rj45 (rjtelnet)
                 if (int.Parse((string)request.Value) > 0)
-                    return new Evaluation(request, ReturnLevel.Invalid, (string)request.Value, InfoType.Serialnumber);
+                    return new Evaluation(request, ReturnLevel.Success, (string)request.Value, InfoType.TCPPort);
                 else
-                    return new Evaluation(request, ReturnLevel.Fail, (string)request.Value, InfoType.Serialnumber);
+                    return new Evaluation(request, ReturnLevel.Error, (string)request.Value, InfoType.TCPPort);
 
             }
             else if (request is SysStatusRequest)
@@ -398,22 +398,22 @@ namespace Quabedor.DeviceInfoCollector.DeviceMapping
                         break;
                 }
 
-                return new Evaluation(request, ReturnLevel.Invalid, render, InfoType.JetStatus);
+                return new Evaluation(request, ReturnLevel.Success, render, InfoType.Status);
             }
             else if (request is SysDesc)
             {
                 // The pattern comes from Model, so only descriptions containing "PB31" give
-                // Invalid.
-                return new Evaluation(request, new Regex(Model, RegExOption.IgnoreCase).IsMatch((string)request.Value) ? ReturnLevel.Invalid : ReturnLevel.Fail, Model, InfoType.Discovery);
+                // Success.
+                return new Evaluation(request, new Regex(Model, RegExOption.IgnoreCase).IsMatch((string)request.Value) ? ReturnLevel.Success : ReturnLevel.Error, Model, InfoType.Model);
             }
             else if (request is InterpreterVersionRequest)
             {
                 // The interpreter reply is checked with the PB31 model passed to AliasFactory.
-                return new Evaluation(request, AliasFactory.CanCreateAlias((string)request.Value, Model) ? ReturnLevel.Invalid : ReturnLevel.Fail, (string)request.Value, InfoType.Drivers);
+                return new Evaluation(request, AliasFactory.CanCreateAlias((string)request.Value, Model) ? ReturnLevel.Success : ReturnLevel.Error, (string)request.Value, InfoType.Firmware);
             }
             else if (request is NameRequest)
             {
-                return new Evaluation(request, ReturnLevel.Invalid, (string)request.Value, InfoType.Nickname);
+                return new Evaluation(request, ReturnLevel.Success, (string)request.Value, InfoType.Name);
             }
             return null;
         }
@@ -567,7 +567,7 @@ namespace Quabedor.DeviceInfoCollector.DeviceMapping
 
         /// <summary>
         /// Same rules as the other profiles. Non-numeric port or status text makes int.Parse throw
-        /// instead of returning Fail.
+        /// instead of returning Error.
         /// </summary>
         public Quabedor.Discovery.Evaluation EvaluateRequest(Request request)
         {
@@ -575,9 +575,9 @@ namespace Quabedor.DeviceInfoCollector.DeviceMapping
             {
                 //rj45 (rjtelnet)
                 if (int.Parse((string)request.Value) > 0)
-                    return new Evaluation(request, ReturnLevel.Invalid, (string)request.Value, InfoType.Serialnumber);
+                    return new Evaluation(request, ReturnLevel.Success, (string)request.Value, InfoType.TCPPort);
                 else
-                    return new Evaluation(request, ReturnLevel.Fail, (string)request.Value, InfoType.Serialnumber);
+                    return new Evaluation(request, ReturnLevel.Error, (string)request.Value, InfoType.TCPPort);
             }
             else if (request is SysStatusRequest)
             {
@@ -615,21 +615,21 @@ namespace Quabedor.DeviceInfoCollector.DeviceMapping
                         break;
                 }
 
-                return new Evaluation(request, ReturnLevel.Invalid, render, InfoType.JetStatus);
+                return new Evaluation(request, ReturnLevel.Success, render, InfoType.Status);
             }
             else if (request is SysDesc)
             {
                 // Matches against "PB32" taken from Model.
-                return new Evaluation(request, new Regex(Model, RegExOption.IgnoreCase).IsMatch((string)request.Value) ? ReturnLevel.Invalid : ReturnLevel.Fail, Model, InfoType.Discovery);
+                return new Evaluation(request, new Regex(Model, RegExOption.IgnoreCase).IsMatch((string)request.Value) ? ReturnLevel.Success : ReturnLevel.Error, Model, InfoType.Model);
             }
             else if (request is InterpreterVersionRequest)
             {
                 // The interpreter reply is checked with the PB32 model.
-                return new Evaluation(request, AliasFactory.CanCreateAlias((string)request.Value, Model) ? ReturnLevel.Invalid : ReturnLevel.Fail, (string)request.Value, InfoType.Drivers);
+                return new Evaluation(request, AliasFactory.CanCreateAlias((string)request.Value, Model) ? ReturnLevel.Success : ReturnLevel.Error, (string)request.Value, InfoType.Firmware);
             }
             else if (request is NameRequest)
             {
-                return new Evaluation(request, ReturnLevel.Invalid, (string)request.Value, InfoType.Nickname);
+                return new Evaluation(request, ReturnLevel.Success, (string)request.Value, InfoType.Name);
             }
             return null;
         }
@@ -781,8 +781,8 @@ namespace Quabedor.DeviceInfoCollector.DeviceMapping
         }
 
         /// <summary>
-        /// Same rules as the other profiles: a positive port gives Invalid, zero or less gives
-        /// Fail, and status codes outside 1 to 8 render as "Unknown".
+        /// Same rules as the other profiles: a positive port gives Success, zero or less gives
+        /// Error, and status codes outside 1 to 8 render as "Unknown".
         /// </summary>
         public Quabedor.Discovery.Evaluation EvaluateRequest(Request request)
         {
@@ -790,9 +790,9 @@ namespace Quabedor.DeviceInfoCollector.DeviceMapping
             {
                 //rj45 (rjtelnet)
                 if (int.Parse((string)request.Value) > 0)
-                    return new Evaluation(request, ReturnLevel.Invalid, (string)request.Value, InfoType.Serialnumber);
+                    return new Evaluation(request, ReturnLevel.Success, (string)request.Value, InfoType.TCPPort);
                 else
-                    return new Evaluation(request, ReturnLevel.Fail, (string)request.Value, InfoType.Serialnumber);
+                    return new Evaluation(request, ReturnLevel.Error, (string)request.Value, InfoType.TCPPort);
             }
             else if (request is SysStatusRequest)
             {
@@ -830,21 +830,21 @@ namespace Quabedor.DeviceInfoCollector.DeviceMapping
                         break;
                 }
 
-                return new Evaluation(request, ReturnLevel.Invalid, render, InfoType.JetStatus);
+                return new Evaluation(request, ReturnLevel.Success, render, InfoType.Status);
             }
             else if (request is SysDesc)
             {
                 // Matches against "PB21" taken from Model.
-                return new Evaluation(request, new Regex(Model, RegExOption.IgnoreCase).IsMatch((string)request.Value) ? ReturnLevel.Invalid : ReturnLevel.Fail, Model, InfoType.Discovery);
+                return new Evaluation(request, new Regex(Model, RegExOption.IgnoreCase).IsMatch((string)request.Value) ? ReturnLevel.Success : ReturnLevel.Error, Model, InfoType.Model);
             }
             else if (request is InterpreterVersionRequest)
             {
                 // The interpreter reply is checked with the PB21 model.
-                return new Evaluation(request, AliasFactory.CanCreateAlias((string)request.Value, Model) ? ReturnLevel.Invalid : ReturnLevel.Fail, (string)request.Value, InfoType.Drivers);
+                return new Evaluation(request, AliasFactory.CanCreateAlias((string)request.Value, Model) ? ReturnLevel.Success : ReturnLevel.Error, (string)request.Value, InfoType.Firmware);
             }
             else if (request is NameRequest)
             {
-                return new Evaluation(request, ReturnLevel.Invalid, (string)request.Value, InfoType.Nickname);
+                return new Evaluation(request, ReturnLevel.Success, (string)request.Value, InfoType.Name);
             }
             return null;
         }

@@ -45,7 +45,7 @@ namespace Quabedor.DeviceInfoCollector.DeviceMapping
   }
 
   #region IDeviceInfo Members
-  public Image Image
+  public System.Drawing.Image Image
   {
    get { return null; } 
   } 
@@ -110,25 +110,25 @@ namespace Quabedor.DeviceInfoCollector.DeviceMapping
   {
    // RTelnetPortRequest.Value must parse as an integer; int.Parse throws on null, empty or
    // non-numeric text and on values outside the Int32 range, so a bad reply aborts evaluation
-   // instead of yielding NoMatch. Any positive port counts as a match, so the "9100" pattern in
+   // instead of yielding Error. Any positive port counts as a match, so the "9100" pattern in
    // the constructor is not what decides this branch.
    if ( request is RTelnetPortRequest )
    {
-    if (  int.Parse(request.Value) > 0 )
+    if (  int.Parse((string)request.Value) > 0 )
     {
-     return new Evaluation(request,ReturnLevel.Match,request.Value,InfoType.Communication);
+     return new Evaluation(request,ReturnLevel.Success,(string)request.Value,InfoType.TCPPort);
     }
     else
     {
-     return new Evaluation(request,ReturnLevel.NoMatch,request.Value,InfoType.Communication);
+     return new Evaluation(request,ReturnLevel.Error,(string)request.Value,InfoType.TCPPort);
     }
    } 
    else if ( request is SysStatusRequest )
    {
     // int.Parse throws on non-numeric status text, even though the "[0-9]" condition pattern would
-    // accept a reply such as "3a". The status branch always returns Match; only the text changes,
+    // accept a reply such as "3a". The status branch always returns Success; only the text changes,
     // so an unexpected code still reports as identified.
-    int value = int.Parse(request.Value);
+    int value = int.Parse((string)request.Value);
     string status = "";
 
     // Codes 1 to 8 map to fixed labels, and every other value, including 0 and negatives, falls to
@@ -164,7 +164,7 @@ namespace Quabedor.DeviceInfoCollector.DeviceMapping
       break;
     }
 
-    return new Evaluation(request,ReturnLevel.Match,status,InfoType.Operation);
+    return new Evaluation(request,ReturnLevel.Success,status,InfoType.Status);
    }
    else if ( request is SysDescRequest )
    {
@@ -172,13 +172,13 @@ namespace Quabedor.DeviceInfoCollector.DeviceMapping
     // required condition and the evaluation will disagree. It is a substring match ignoring case,
     // so any description containing "talretor" matches. The value returned is the model name, not the
     // raw description.
-    if ( new Regex("TALRETOR",RegexOptions.IgnoreCase).IsMatch(request.Value) )
+    if ( new Regex("TALRETOR",RegexOptions.IgnoreCase).IsMatch((string)request.Value) )
     {
-     return new Evaluation(request,ReturnLevel.Match,this.Model,InfoType.General);
+     return new Evaluation(request,ReturnLevel.Success,this.Model,InfoType.Model);
     }
     else
     {
-     return new Evaluation(request,ReturnLevel.NoMatch,this.Model,InfoType.General); 
+     return new Evaluation(request,ReturnLevel.Error,this.Model,InfoType.Model); 
     }
    }
    else if ( request is InterpreterVersionRequest )
@@ -186,18 +186,18 @@ namespace Quabedor.DeviceInfoCollector.DeviceMapping
     // Matching here is left to AliasFactory against this model's name, not to the constructor's
     // "Fingerprint|IPL" pattern, so the two tests can disagree about the same interpreter version
     // string.
-    if ( AliasFactory.CanCreateAlias(request.Value,this.Model) )
+    if ( AliasFactory.CanCreateAlias((string)request.Value,this.Model) )
     {
-     return new Evaluation(request,ReturnLevel.Match,request.Value,InfoType.System);
+     return new Evaluation(request,ReturnLevel.Success,(string)request.Value,InfoType.Firmware);
     }
     else 
     {
-     return new Evaluation(request,ReturnLevel.NoMatch,request.Value,InfoType.System);
+     return new Evaluation(request,ReturnLevel.Error,(string)request.Value,InfoType.Firmware);
     }
    } 
    else if ( request is NameRequest )
    {
-    return new Evaluation(request, ReturnLevel.Match, request.Value, InfoType.Information );
+    return new Evaluation(request, ReturnLevel.Success, (string)request.Value, InfoType.Name );
    }
 
   // Request types not listed above yield null, so callers must treat null as "not evaluated by
@@ -300,7 +300,7 @@ namespace Quabedor.DeviceInfoCollector.DeviceMapping
   }
 
   #region IDeviceInfo Members
-  public Image Image
+  public System.Drawing.Image Image
   {
    get { return null; } 
   } 
@@ -357,18 +357,18 @@ namespace Quabedor.DeviceInfoCollector.DeviceMapping
   {
    if ( request is RTelnetPortRequest )
    {
-    if (  int.Parse(request.Value) > 0 )
+    if (  int.Parse((string)request.Value) > 0 )
     {
-     return new Evaluation(request,ReturnLevel.Match,request.Value,InfoType.Communication);
+     return new Evaluation(request,ReturnLevel.Success,(string)request.Value,InfoType.TCPPort);
     }
     else
     {
-     return new Evaluation(request,ReturnLevel.NoMatch,request.Value,InfoType.Communication);
+     return new Evaluation(request,ReturnLevel.Error,(string)request.Value,InfoType.TCPPort);
     }
    } 
    else if ( request is SysStatusRequest )
    {
-    int value = int.Parse(request.Value);
+    int value = int.Parse((string)request.Value);
     string status = "";
 
     switch(value)
@@ -402,35 +402,35 @@ namespace Quabedor.DeviceInfoCollector.DeviceMapping
       break;
     }
 
-    return new Evaluation(request,ReturnLevel.Match,status,InfoType.Operation);
+    return new Evaluation(request,ReturnLevel.Success,status,InfoType.Status);
    }
    else if ( request is SysDescRequest )
    {
     // Must stay in step with the "PD42" pattern in the constructor; the match is a
     // case-insensitive substring match.
-    if ( new Regex("PD42",RegexOptions.IgnoreCase).IsMatch(request.Value) )
+    if ( new Regex("PD42",RegexOptions.IgnoreCase).IsMatch((string)request.Value) )
     {
-     return new Evaluation(request,ReturnLevel.Match,this.Model,InfoType.General);
+     return new Evaluation(request,ReturnLevel.Success,this.Model,InfoType.Model);
     }
     else
     {
-     return new Evaluation(request,ReturnLevel.NoMatch,this.Model,InfoType.General); 
+     return new Evaluation(request,ReturnLevel.Error,this.Model,InfoType.Model); 
     }
    }
    else if ( request is InterpreterVersionRequest )
    {
-    if ( AliasFactory.CanCreateAlias(request.Value,this.Model) )
+    if ( AliasFactory.CanCreateAlias((string)request.Value,this.Model) )
     {
-     return new Evaluation(request,ReturnLevel.Match,request.Value,InfoType.System);
+     return new Evaluation(request,ReturnLevel.Success,(string)request.Value,InfoType.Firmware);
     }
     else 
     {
-     return new Evaluation(request,ReturnLevel.NoMatch,request.Value,InfoType.System);
+     return new Evaluation(request,ReturnLevel.Error,(string)request.Value,InfoType.Firmware);
     }
    } 
    else if ( request is NameRequest )
    {
-    return new Evaluation(request, ReturnLevel.Match, request.Value, InfoType.Information );
+    return new Evaluation(request, ReturnLevel.Success, (string)request.Value, InfoType.Name );
    }
 
    return null;  
@@ -517,7 +517,7 @@ namespace Quabedor.DeviceInfoCollector.DeviceMapping
   }
 
   #region IDeviceInfo Members
-  public Image Image
+  public System.Drawing.Image Image
   {
    get { return null; } 
   } 
@@ -582,18 +582,18 @@ namespace Quabedor.DeviceInfoCollector.DeviceMapping
   {
    if ( request is RTelnetPortRequest )
    {
-    if (  int.Parse(request.Value) > 0 )
+    if (  int.Parse((string)request.Value) > 0 )
     {
-     return new Evaluation(request,ReturnLevel.Match,request.Value,InfoType.Communication);
+     return new Evaluation(request,ReturnLevel.Success,(string)request.Value,InfoType.TCPPort);
     }
     else
     {
-     return new Evaluation(request,ReturnLevel.NoMatch,request.Value,InfoType.Communication);
+     return new Evaluation(request,ReturnLevel.Error,(string)request.Value,InfoType.TCPPort);
     }
    } 
    else if ( request is SysStatusRequest )
    {
-    int value = int.Parse(request.Value);
+    int value = int.Parse((string)request.Value);
     string status = "";
 
     switch(value)
@@ -627,35 +627,35 @@ namespace Quabedor.DeviceInfoCollector.DeviceMapping
       break;
     }
 
-    return new Evaluation(request,ReturnLevel.Match,status,InfoType.Operation);
+    return new Evaluation(request,ReturnLevel.Success,status,InfoType.Status);
    }
    else if ( request is SysDescRequest )
    {
     // Must stay in step with the "PF2i" pattern in the constructor. Ignoring case, "PF2I" also
     // matches.
-    if ( new Regex("PF2i",RegexOptions.IgnoreCase).IsMatch(request.Value) )
+    if ( new Regex("PF2i",RegexOptions.IgnoreCase).IsMatch((string)request.Value) )
     {
-     return new Evaluation(request,ReturnLevel.Match,this.Model,InfoType.General);
+     return new Evaluation(request,ReturnLevel.Success,this.Model,InfoType.Model);
     }
     else
     {
-     return new Evaluation(request,ReturnLevel.NoMatch,this.Model,InfoType.General); 
+     return new Evaluation(request,ReturnLevel.Error,this.Model,InfoType.Model); 
     }
    }
    else if ( request is InterpreterVersionRequest )
    {
-    if ( AliasFactory.CanCreateAlias(request.Value,this.Model) )
+    if ( AliasFactory.CanCreateAlias((string)request.Value,this.Model) )
     {
-     return new Evaluation(request,ReturnLevel.Match,request.Value,InfoType.System);
+     return new Evaluation(request,ReturnLevel.Success,(string)request.Value,InfoType.Firmware);
     }
     else 
     {
-     return new Evaluation(request,ReturnLevel.NoMatch,request.Value,InfoType.System);
+     return new Evaluation(request,ReturnLevel.Error,(string)request.Value,InfoType.Firmware);
     }
    } 
    else if ( request is NameRequest )
    {
-    return new Evaluation(request, ReturnLevel.Match, request.Value, InfoType.Information );
+    return new Evaluation(request, ReturnLevel.Success, (string)request.Value, InfoType.Name );
    }
 
    return null;  
@@ -742,7 +742,7 @@ namespace Quabedor.DeviceInfoCollector.DeviceMapping
   }
 
   #region IDeviceInfo Members
-  public Image Image
+  public System.Drawing.Image Image
   {
    get { return null; } 
   } 
@@ -808,18 +808,18 @@ namespace Quabedor.DeviceInfoCollector.DeviceMapping
   {
    if ( request is RTelnetPortRequest )
    {
-    if (  int.Parse(request.Value) > 0 )
+    if (  int.Parse((string)request.Value) > 0 )
     {
-     return new Evaluation(request,ReturnLevel.Match,request.Value,InfoType.Communication);
+     return new Evaluation(request,ReturnLevel.Success,(string)request.Value,InfoType.TCPPort);
     }
     else
     {
-     return new Evaluation(request,ReturnLevel.NoMatch,request.Value,InfoType.Communication);
+     return new Evaluation(request,ReturnLevel.Error,(string)request.Value,InfoType.TCPPort);
     }
    } 
    else if ( request is SysStatusRequest )
    {
-    int value = int.Parse(request.Value);
+    int value = int.Parse((string)request.Value);
     string status = "";
 
     switch(value)
@@ -853,35 +853,35 @@ namespace Quabedor.DeviceInfoCollector.DeviceMapping
       break;
     }
 
-    return new Evaluation(request,ReturnLevel.Match,status,InfoType.Operation);
+    return new Evaluation(request,ReturnLevel.Success,status,InfoType.Status);
    }
    else if ( request is SysDescRequest )
    {
     // Must stay in step with the "PF4i" pattern in the constructor; the match is a
     // case-insensitive substring match.
-    if ( new Regex("PF4i",RegexOptions.IgnoreCase).IsMatch(request.Value) )
+    if ( new Regex("PF4i",RegexOptions.IgnoreCase).IsMatch((string)request.Value) )
     {
-     return new Evaluation(request,ReturnLevel.Match,this.Model,InfoType.General);
+     return new Evaluation(request,ReturnLevel.Success,this.Model,InfoType.Model);
     }
     else
     {
-     return new Evaluation(request,ReturnLevel.NoMatch,this.Model,InfoType.General); 
+     return new Evaluation(request,ReturnLevel.Error,this.Model,InfoType.Model); 
     }
    }
    else if ( request is InterpreterVersionRequest )
    {
-    if ( AliasFactory.CanCreateAlias(request.Value,this.Model) )
+    if ( AliasFactory.CanCreateAlias((string)request.Value,this.Model) )
     {
-     return new Evaluation(request,ReturnLevel.Match,request.Value,InfoType.System);
+     return new Evaluation(request,ReturnLevel.Success,(string)request.Value,InfoType.Firmware);
     }
     else 
     {
-     return new Evaluation(request,ReturnLevel.NoMatch,request.Value,InfoType.System);
+     return new Evaluation(request,ReturnLevel.Error,(string)request.Value,InfoType.Firmware);
     }
    } 
    else if ( request is NameRequest )
    {
-    return new Evaluation(request, ReturnLevel.Match, request.Value, InfoType.Information );
+    return new Evaluation(request, ReturnLevel.Success, (string)request.Value, InfoType.Name );
    }
 
    return null;  

@@ -59,7 +59,7 @@ namespace Quabedor.DeviceInfoCollector.DeviceMapping
 		{
 			InterpreterVersionRequest request;
 			// The clone is always unicast, whatever type this request was.
-			request = new InterpreterVersionRequest(ipAddress, RequestType.UNICAST, this.Port, this.ReadCommunity, objectValue, objectType);
+			request = new InterpreterVersionRequest(ipAddress, RequestType.Unicast, this.Port, this.ReadCommunity, objectValue, objectType);
 			request.SetId(this.Id);
 			return request;
 		}

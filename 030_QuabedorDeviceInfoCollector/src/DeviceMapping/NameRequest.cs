@@ -59,7 +59,7 @@ namespace Quabedor.DeviceInfoCollector.DeviceMapping
 		{
 			NameRequest request;
 			// The clone is always unicast, whatever type this request was.
-			request = new NameRequest(ipAddress, RequestType.UNICAST, this.Port, this.ReadCommunity, objectValue, objectType);
+			request = new NameRequest(ipAddress, RequestType.Unicast, this.Port, this.ReadCommunity, objectValue, objectType);
 			request.SetId(this.Id);
 			return request;
 		}

@@ -34,7 +34,7 @@ namespace Quabedor.DeviceInfoCollector.DeviceMapping
 
 		#region IDeviceInfo Members
 
-		public Image Image
+		public System.Drawing.Image Image
 		{
 			get
 			{
@@ -109,11 +109,11 @@ namespace Quabedor.DeviceInfoCollector.DeviceMapping
 			if(request is RTelnetPortRequest)
 			{
 				// Any positive port counts as a match, so 515 matches as well as 9100. A port of
-				// zero or less gives NOMATCH.
+				// zero or less gives Error.
 				if(int.Parse((string)request.Value) > 0)
-					return new Evaluation(request, ReturnLevel.MATCH, (string)request.Value, InfoType.PORT);
+					return new Evaluation(request, ReturnLevel.Success, (string)request.Value, InfoType.TCPPort);
 				else
-					return new Evaluation(request, ReturnLevel.NOMATCH, (string)request.Value, InfoType.PORT);
+					return new Evaluation(request, ReturnLevel.Error, (string)request.Value, InfoType.TCPPort);
 			}
 			if(request is SysStatusRequest)
 			{
@@ -154,29 +154,29 @@ namespace Quabedor.DeviceInfoCollector.DeviceMapping
 						status = "Unknown";
 						break;
 				}
-				return new Evaluation(request, ReturnLevel.MATCH, status, InfoType.PRINTER_STATUS);
+				return new Evaluation(request, ReturnLevel.Success, status, InfoType.Status);
 			}
 			if(request is SysDescRequest)
 			{
 				// The same case-insensitive substring test as the first condition, so "pb50
 				// printer" matches.
 				if(new System.Text.RegularExpressions.Regex( @"PB50" , System.Text.RegularExpressions.RegexOptions.IgnoreCase).IsMatch((string)request.Value))
-					return new Evaluation(request, ReturnLevel.MATCH, this.Model, InfoType.LOOSE_MODEL_NAME);
+					return new Evaluation(request, ReturnLevel.Success, this.Model, InfoType.Model);
 				else
-					return new Evaluation(request, ReturnLevel.NOMATCH, this.Model, InfoType.LOOSE_MODEL_NAME);
+					return new Evaluation(request, ReturnLevel.Error, this.Model, InfoType.Model);
 			}
 			if(request is InterpreterVersionRequest)
 			{
 				// A match here depends on AliasFactory accepting the firmware string for this
 				// model, not on the interpreter pattern alone.
 				if(AliasFactory.CanCreateAlias((string)request.Value, this.Model))
-					return new Evaluation(request, ReturnLevel.MATCH, (string)request.Value, InfoType.FIRMWARE);
+					return new Evaluation(request, ReturnLevel.Success, (string)request.Value, InfoType.Firmware);
 				else
-					return new Evaluation(request, ReturnLevel.NOMATCH, (string)request.Value, InfoType.FIRMWARE);
+					return new Evaluation(request, ReturnLevel.Error, (string)request.Value, InfoType.Firmware);
 			}
 			if(request is NameRequest)
 			{
-				return new Evaluation(request, ReturnLevel.MATCH, (string)request.Value, InfoType.DEVICE_NAME);
+				return new Evaluation(request, ReturnLevel.Success, (string)request.Value, InfoType.Name);
 			}
 
 

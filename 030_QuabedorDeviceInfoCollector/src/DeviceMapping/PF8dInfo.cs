@@ -30,7 +30,7 @@ namespace Quabedor.DeviceInfoCollector.DeviceMapping
 				new EvaluatedCondition(typeof(SysStatusRequest),new System.Text.RegularExpressions.Regex("[0-9]", RegexOptions.IgnoreCase),new GetTopOwnerDelegate(GetObject)),
 				new InformationalCondition(typeof(NameRequest),null,new GetTopOwnerDelegate(GetObject))
 			};
-			_conditions.AddRange(mycondarray);
+			_conditions.AddRange(mycondarray, true);
 		}
 
 		public System.Drawing.Image Image
@@ -88,11 +88,11 @@ namespace Quabedor.DeviceInfoCollector.DeviceMapping
 				// The port value must parse as an integer; anything else throws.
 				if (Int32.Parse((string)request.Value) > 0)
 				{
-					return new Evaluation(request, ReturnLevel.Approved, (string)request.Value, InfoType.AllowedPort);
+					return new Evaluation(request, ReturnLevel.Success, (string)request.Value, InfoType.TCPPort);
 				}
 				else
 				{
-					return new Evaluation(request, ReturnLevel.ConditionNotMet, (string)request.Value, InfoType.AllowedPort);
+					return new Evaluation(request, ReturnLevel.Error, (string)request.Value, InfoType.TCPPort);
 				}
 			}
 			else if (request is SysStatusRequest)
@@ -131,35 +131,35 @@ namespace Quabedor.DeviceInfoCollector.DeviceMapping
 						result = "Unknown";
 						break;
 				}
-            return new Evaluation(request, ReturnLevel.Approved, result, InfoType.OperationalStatus);
+            return new Evaluation(request, ReturnLevel.Success, result, InfoType.Status);
 			}
 			else if (request is SysDescRequest)
 			{
 				if (new System.Text.RegularExpressions.Regex("PF8d", RegexOptions.IgnoreCase).IsMatch((string)request.Value))
 				{
-				return new Evaluation(request, ReturnLevel.Approved, Model, InfoType.PrinterID);
+				return new Evaluation(request, ReturnLevel.Success, Model, InfoType.Model);
 				}
 				else
 				{
-				return new Evaluation(request, ReturnLevel.ConditionNotMet, Model, InfoType.PrinterID);
+				return new Evaluation(request, ReturnLevel.Error, Model, InfoType.Model);
 				}
 			}
 			else if (request is InterpreterVersionRequest)
 			{
-				// Approved only when a supported definition for this model matches exactly or can
+				// Success only when a supported definition for this model matches exactly or can
 				// be aliased from the reported version.
 				if (AliasFactory.CanCreateAlias((string)request.Value, Model))
 				{
-					return new Evaluation(request, ReturnLevel.Approved, (string)request.Value, InfoType.InterpreterVersion);
+					return new Evaluation(request, ReturnLevel.Success, (string)request.Value, InfoType.Firmware);
 				}
 				else
 				{
-					return new Evaluation(request, ReturnLevel.ConditionNotMet, (string)request.Value, InfoType.InterpreterVersion);
+					return new Evaluation(request, ReturnLevel.Error, (string)request.Value, InfoType.Firmware);
 				}
 			}
 			else if (request is NameRequest)
 			{
-				return new Evaluation(request, ReturnLevel.Approved, (string)request.Value, InfoType.NameOfDevice);
+				return new Evaluation(request, ReturnLevel.Success, (string)request.Value, InfoType.Name);
 			}
 			return null;
 		}

@@ -109,18 +109,18 @@ namespace Quabedor.DeviceInfoCollector.DeviceMapping
 			if (request is RTelnetPortRequest)
 			{
 				// Int32.Parse throws on a null, empty or non-numeric answer. Zero and negative
-				// ports are Invalid. The result is tagged as Version.
+				// ports give Error.
 				if (Int32.Parse((string)request.Value) > 0)
 				{
-					return new Quabedor.Discovery.Evaluation(request, Quabedor.Discovery.ReturnLevel.Valid, (string)(request.Value), Quabedor.Discovery.InfoType.Version);
+					return new Quabedor.Discovery.Evaluation(request, Quabedor.Discovery.ReturnLevel.Success, (string)(request.Value), Quabedor.Discovery.InfoType.TCPPort);
 				}
-				return new Quabedor.Discovery.Evaluation(request, Quabedor.Discovery.ReturnLevel.Invalid, (string)(request.Value), Quabedor.Discovery.InfoType.Version);
+				return new Quabedor.Discovery.Evaluation(request, Quabedor.Discovery.ReturnLevel.Error, (string)(request.Value), Quabedor.Discovery.InfoType.TCPPort);
 			}
 			
 			if(request is SysStatusRequest)
 			{
 				// Throws if the status answer is not an integer. Codes with no named case fall to
-				// "Unknown", so every parsed status is reported Valid.
+				// "Unknown", so every parsed status is reported Success.
 				int Status = Int32.Parse((string)request.Value);
 				string ModuleStatus = "";
 				switch(Status) 
@@ -153,7 +153,7 @@ namespace Quabedor.DeviceInfoCollector.DeviceMapping
 						ModuleStatus = "Unknown";
 						break;
 				}
-				return new Quabedor.Discovery.Evaluation(request, Quabedor.Discovery.ReturnLevel.Valid, ModuleStatus, Quabedor.Discovery.InfoType.Status);
+				return new Quabedor.Discovery.Evaluation(request, Quabedor.Discovery.ReturnLevel.Success, ModuleStatus, Quabedor.Discovery.InfoType.Status);
 			}
 
 			if (request is Quabedor.Communication.Discovery.SysDescRequest)
@@ -163,9 +163,9 @@ namespace Quabedor.DeviceInfoCollector.DeviceMapping
 				System.Text.RegularExpressions.Regex regexModel = new System.Text.RegularExpressions.Regex("PX4i", System.Text.RegularExpressions.RegexOptions.IgnoreCase);
 				if (regexModel.IsMatch((string)request.Value))
 				{
-					return new Quabedor.Discovery.Evaluation(request, Quabedor.Discovery.ReturnLevel.Valid, this.Model, Quabedor.Discovery.InfoType.Model);
+					return new Quabedor.Discovery.Evaluation(request, Quabedor.Discovery.ReturnLevel.Success, this.Model, Quabedor.Discovery.InfoType.Model);
 				}
-				return new Quabedor.Discovery.Evaluation(request, Quabedor.Discovery.ReturnLevel.Invalid, this.Model, Quabedor.Discovery.InfoType.Model);
+				return new Quabedor.Discovery.Evaluation(request, Quabedor.Discovery.ReturnLevel.Error, this.Model, Quabedor.Discovery.InfoType.Model);
 			}
 
 			if (request is InterpreterVersionRequest)
@@ -173,15 +173,15 @@ namespace Quabedor.DeviceInfoCollector.DeviceMapping
 				// Check that we can create an device alias with this firmware.
 				if(AliasFactory.CanCreateAlias((string)request.Value, this.Model))
 				{
-					return new Quabedor.Discovery.Evaluation(request, Quabedor.Discovery.ReturnLevel.Valid, (string)(request.Value), Quabedor.Discovery.InfoType.Firmware);
+					return new Quabedor.Discovery.Evaluation(request, Quabedor.Discovery.ReturnLevel.Success, (string)(request.Value), Quabedor.Discovery.InfoType.Firmware);
 				}
-				return new Quabedor.Discovery.Evaluation(request, Quabedor.Discovery.ReturnLevel.Invalid, (string)(request.Value), Quabedor.Discovery.InfoType.Firmware);
+				return new Quabedor.Discovery.Evaluation(request, Quabedor.Discovery.ReturnLevel.Error, (string)(request.Value), Quabedor.Discovery.InfoType.Firmware);
 			}
 
 			if (request is NameRequest)
 			{
-				// Any name answer is accepted as Valid and passed through unchanged.
-				return new Quabedor.Discovery.Evaluation(request, Quabedor.Discovery.ReturnLevel.Valid, (string)(request.Value), Quabedor.Discovery.InfoType.DeviceName);
+				// Any name answer is accepted as Success and passed through unchanged.
+				return new Quabedor.Discovery.Evaluation(request, Quabedor.Discovery.ReturnLevel.Success, (string)(request.Value), Quabedor.Discovery.InfoType.Name);
 			}
 			return null;
 		}

@@ -48,9 +48,9 @@ namespace Quabedor.DeviceInfoCollector.DeviceMapping
 		/// </summary>
 		public override Request CreateUnicastRequestClone(string ipAddress, object objectValue, object objectType)
 		{
-			// The clone is always a Get and keeps this request's port and community. Only the
+			// The clone is always unicast and keeps this request's port and community. Only the
 			// address and the answer change.
-			RTelnetPortRequest request = new RTelnetPortRequest(ipAddress, RequestType.Get, this.Port, this.ReadCommunity, objectValue, objectType);
+			RTelnetPortRequest request = new RTelnetPortRequest(ipAddress, RequestType.Unicast, this.Port, this.ReadCommunity, objectValue, objectType);
 			// Copying the Id lets the clone's answer be matched back to the original request.
 			request.SetId(this.Id);
 			return request;
@@ -104,9 +104,9 @@ namespace Quabedor.DeviceInfoCollector.DeviceMapping
 		/// </summary>
 		public override Request CreateUnicastRequestClone(string ipAddress, object objectValue, object objectType)
 		{
-			// The clone is always a Get and keeps this request's port and community. Only the
+			// The clone is always unicast and keeps this request's port and community. Only the
 			// address and the answer change.
-			SysStatusRequest request = new SysStatusRequest(ipAddress, RequestType.Get, this.Port, this.ReadCommunity, objectValue, objectType);
+			SysStatusRequest request = new SysStatusRequest(ipAddress, RequestType.Unicast, this.Port, this.ReadCommunity, objectValue, objectType);
 			// Copying the Id lets the clone's answer be matched back to the original request.
 			request.SetId(this.Id);
 			return request;

@@ -1,6 +1,5 @@
 using System;
 using System.Xml;
-using Quabedor.Shared.Collections;
 using Quabedor.Tools;
 using Quabedor.Shared.AppCfg;
 

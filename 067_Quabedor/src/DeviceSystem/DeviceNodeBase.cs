@@ -1,6 +1,5 @@
 using System;
 using Quabedor.Shared;
-using Quabedor.Shared.Collections;
 using Quabedor.Tools;
 
 namespace Quabedor.DeviceSystem

@@ -1,6 +1,5 @@
 using System;
 using System.Collections;
-using Quabedor.Shared.Collections;
 
 namespace Quabedor.DeviceSystem
 {

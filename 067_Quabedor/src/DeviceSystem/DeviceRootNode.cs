@@ -71,7 +71,7 @@ namespace Quabedor.DeviceSystem
 			}
 			return doc.OuterXml;
 		}
-		public override Quabedor.Tools.ToolCollection Tools{get{return base.Tools;}}
+		public override Quabedor.ToolCollection Tools{get{return base.Tools;}}
 
 		public override void Relocate(DeviceNodeCollection nodes)
 		{

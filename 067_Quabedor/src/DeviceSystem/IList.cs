@@ -1,9 +1,5 @@
 using System.Collections;
 using Quabedor.Shared;
-using Quabedor.Shared.HCD;
-using Quabedor.Shared.Network;
-using Quabedor.Shared.SystemComponents;
-using Quabedor.Shared.Wireless;
 
 namespace Quabedor.DeviceSystem
 {

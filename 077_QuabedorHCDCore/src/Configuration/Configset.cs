@@ -2,7 +2,6 @@ using System;
 using System.IO;
 using System.Xml;
 using Quabedor.Shared.AppCfg;
-using Quabedor.HCD.Core.Communication.RequestResponseLibrary;
 using Quabedor.HCD.Core.Configuration.Parameter;
 using Quabedor.HCD.Core.Configuration.Resource;
 

@@ -176,7 +176,7 @@ namespace Quabedor.HCD.Core.Device
         /// Maps one answered query to an Evaluation; any request type not listed here gives null. A
         /// non-numeric value makes the int.Parse calls in the port and status branches throw.
         /// </summary>
-        public Evaluation EvaluateRequest(Request request)
+        public Evaluation EvaluateRequest(Quabedor.Communication.Discovery.Request request)
         {
             if (request is HCDVersionRequest)
             {

@@ -6,7 +6,6 @@ using System.Threading;
 
 using Quabedor.HCD.Core.Exceptions;
 using Quabedor.HCD.Core.Proxy;
-using Quabedor.HCD.Core.Utilities;
 using Quabedor.HCD.Core.Proxy.FileTransfers;
 using Quabedor.Communication;
 using Quabedor.Shared;

@@ -4,7 +4,6 @@ using System.Windows.Forms;
 using System.Collections;
 
 using Quabedor.Shared;
-using Quabedor.Shared.Attribute;
 using Quabedor.Shared.Progress;
 using Quabedor.Shared.Async;
 using Quabedor.Communication;
@@ -12,6 +11,7 @@ using Quabedor.HCD.Core.UserInterface;
 using Quabedor.HCD.Core.Configuration;
 using Quabedor.HCD.Core.Exceptions;
 using Quabedor.HCD.Core.Configuration.Parameter;
+using ChangeEventHandler = Quabedor.Shared.ChangeEventHandler;
 
 
 
@@ -36,7 +36,7 @@ namespace Quabedor.HCD.Core.Device
             {
                 if (!UserConfig.CompareEquals(DeviceConfig))
                 {
-                    String response = o(this, EventArgs.Empty);
+                    String response = OnShowWarningMessage(this, EventArgs.Empty);
 
                     // A response of "2" cancels the refresh. The async handler still receives a
                     // failed result, so the caller is not left waiting. It is cleared afterwards
@@ -334,7 +334,7 @@ namespace Quabedor.HCD.Core.Device
                             if (_repositorty.Pdi.Model == "" && _repositorty.Pdi.Firmware == "")
                             {
                                 Thread.Sleep(30);
-                                k(this, EventArgs.Empty);
+                                OnRemoveDevice(this, EventArgs.Empty);
                             }
                             // Aborts by the user are not shown as errors. Any other failure
                             // message is shown with an error icon.
@@ -350,7 +350,7 @@ namespace Quabedor.HCD.Core.Device
                         }
 
                         //make the screen turn to normal
-                        m(this, System.EventArgs.Empty);
+                        OnSetCursorDefault(this, System.EventArgs.Empty);
                     }
                 }
             }
@@ -1075,7 +1075,7 @@ namespace Quabedor.HCD.Core.Device
         public void Abort()
         {
             GetPrinterObj().Abort();
-            l(this, System.EventArgs.Empty);
+            OnSetCursorWait(this, System.EventArgs.Empty);
 
             if (GetPrinterObj().IsFileTransfer())
             {

@@ -9,10 +9,6 @@ using Quabedor.Shared.AppCfg;
 
 using Quabedor.HCD.Core.Configuration;
 using Quabedor.HCD.Core.Configuration.Parameter;
-using Quabedor.HCD.Core.Configuration.Parameter.DataTypes;
-using Quabedor.HCD.Core.Configuration.Parameter.DataTypes.Lists;
-using Quabedor.HCD.Core.Device.PhysicalDevice;
-using Quabedor.HCD.Core.SolInternalServices;
 
 using System.Threading;
 using Quabedor.HCD.Core.Exceptions;

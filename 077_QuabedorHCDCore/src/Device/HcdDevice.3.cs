@@ -6,7 +6,6 @@ using System.Threading;
 using Quabedor.HCD.Core.Configuration;
 using Quabedor.HCD.Core.Configuration.Parameter;
 using Quabedor.HCD.Core.Exceptions;
-using Quabedor.HCD.Core.Model;
 using Quabedor.HCD.Core.Proxy;
 using Quabedor.Shared;
 using Quabedor.Shared.Async;
@@ -97,7 +96,7 @@ namespace Quabedor.HCD.Core.Device
                     string text = ((EnumeratedParameterBase)this.DeviceConfig.Parameters[this.DeviceConfig.Parameters.keyValueOf(ParamType.PrinterCommandLanguage)]).EnumeratedFieldValues[num2];
                     string text2 = ((EnumeratedParameterBase)this.UserConfig.Parameters[this.UserConfig.Parameters.keyValueOf(ParamType.PrinterCommandLanguage)]).EnumeratedFieldValues[num];
                     // On USB, these language pairs make the printer drop off the bus, so no
-                    // read-back follows. The q event is raised first, before the write starts.
+                    // read-back follows. OnShowWarningMessage2 is raised first, before the write starts.
                     if (this.ConnectionInfo.CommType == CommType.USBDevice
                         && ((text == printerLanguageFP
                             || text == printerLanguageDP
@@ -115,7 +114,7 @@ namespace Quabedor.HCD.Core.Device
                                 && text2 != printerLanguageDaldeBexZSim))))
                     {
                         flag6 = true;
-                        q(this, EventArgs.Empty);
+                        OnShowWarningMessage2(this, EventArgs.Empty);
                     }
 
                     // Base time in seconds for the progress timers. The apply task uses twice this
@@ -457,7 +456,7 @@ namespace Quabedor.HCD.Core.Device
                         }
                         base.GetPrinterObj().RebootPrinter();
                         // When the combined DaldeBex/ZSim language is chosen, the code does not wait
-                        // for the reboot. The p event is raised instead, and the read-back is
+                        // for the reboot. OnShowWarningMessage1 is raised instead, and the read-back is
                         // skipped.
                         if (!flag4)
                         {
@@ -525,7 +524,7 @@ namespace Quabedor.HCD.Core.Device
                         }
                         else
                         {
-                            p(this, EventArgs.Empty);
+                            OnShowWarningMessage1(this, EventArgs.Empty);
                         }
                         ((Task)task4).Completed = true;
                         if (!flag4 && !flag5 && !flag6)
@@ -707,16 +706,16 @@ namespace Quabedor.HCD.Core.Device
                             }
                             else
                             {
-                                // After a successful USB language switch, the k event is raised,
-                                // which is the same event RemoveDevice fires.
+                                // After a successful USB language switch, OnRemoveDevice is
+                                // raised.
                                 if (flag6)
                                 {
                                     Thread.Sleep(30);
-                                    k(this, EventArgs.Empty);
+                                    OnRemoveDevice(this, EventArgs.Empty);
                                 }
                             }
                         }
-                        m(this, EventArgs.Empty);
+                        OnSetCursorDefault(this, EventArgs.Empty);
                     }
                 }
             }

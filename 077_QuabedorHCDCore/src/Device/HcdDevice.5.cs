@@ -6,10 +6,6 @@ using Quabedor.Shared;
 using Quabedor.Shared.Progress;
 using Quabedor.Shared.Utilities;
 using Quabedor.Shared.Async;
-using Quabedor.Shared.Utilities.Ftp;
-using Quabedor.Shared.Utilities.Scp;
-using Quabedor.Shared.Exceptions;
-using Quabedor.Shared.Configuration;
 using Quabedor.HCD.Core.Configuration;
 using Quabedor.HCD.Core.Exceptions;
 using Quabedor.HCD.Core.Configuration.Parameter;
@@ -292,8 +288,8 @@ namespace Quabedor.HCD.Core.Device
                     success = false;
                     ex = new Exception("Connection was lost.");
                 }
-                if (n != null)
-                    n(this, new AsyncResultEventArgs(success, ex));
+                if (AsyncResultEvent != null)
+                    AsyncResultEvent(this, new AsyncResultEventArgs(success, ex));
                 // Clearing the thread here lets a later UpdateFirmwareAsync or RebootDeviceAsync
                 // start a new worker.
                 if (_workerThread != null)

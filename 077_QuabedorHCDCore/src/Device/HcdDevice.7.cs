@@ -1,5 +1,4 @@
 using System;
-using Quabedor.HCD.Core.Communication.RS232;
 using Quabedor.Shared;
 using Quabedor.Communication;
 using Quabedor.Communication.Discovery;
@@ -9,14 +8,9 @@ using Quabedor;
 using Quabedor.HCD.Core.Configuration;
 using Quabedor.HCD.Core.Configuration.Parameter;
 using Exception=System.Exception;
-using Multicast = Quabedor.Discovery.Multicast;
-using TCP = Quabedor.Discovery.TCP;
-using Quabedor.Shared.Wireless;
 using Quabedor.WirelessWizard;
-using Quabedor.Shared.DevConfig;
 
 using Quabedor.HCD.Core.Device.Commands;
-using Quabedor.Shared.Wireless.Security.Certificates.Xml;
 
 using System.Net.Sockets;
 using System.Windows.Forms;

@@ -5,23 +5,10 @@ using System.Net.NetworkInformation;
 using System.Windows.Forms;
 using System.Xml;
 using Quabedor.Communication;
-using Quabedor.Communication.Base;
-using Quabedor.Communication.Exceptions;
-using Quabedor.HCD.Core.Communications.SWDP;
-using Quabedor.HCD.Core.Communications.Transport;
-using Quabedor.HCD.Core.Configuration.Actions;
 using Quabedor.HCD.Core.Configuration.Parameter;
-using Quabedor.HCD.Core.Connectivity;
-using Quabedor.HCD.Core.Functions;
-using Quabedor.HCD.Core.Requests;
-using Quabedor.HCD.Core.Resource;
-using Quabedor.HCD.Core.Reporting;
 using Quabedor.Shared;
 using Quabedor.Shared.AppCfg;
 using Quabedor.Shared.Async;
-using Quabedor.Shared.Connectivity;
-using Quabedor.Shared.Diagnostics;
-using Quabedor.Shared.Messaging;
 using Quabedor.Shared.Progress;
 using Quabedor.WirelessWizard;
 using Quabedor.Discovery;
@@ -29,8 +16,6 @@ using Quabedor.HCD.Core.Configuration;
 using System.Xml.Schema;
 using System.Linq;
 using System.Text;
-using Quabedor.FactoryDefaultWizard;
-using Quabedor.HCD.Core.Queries;
 
 namespace Quabedor.HCD.Core.Device
 {

@@ -12,17 +12,14 @@ using Quabedor.Discovery;
 using Quabedor.HCD.Core;
 using Quabedor.HCD.Core.Device;
 using Quabedor.HCD.Core.Exceptions;
-using Quabedor.HCD.Core.Device.Printer;
 using Quabedor.HCD.Core.Configuration;
 using Quabedor.HCD.Core.Configuration.Parameter;
 using Quabedor.Shared;
 using Quabedor.Shared.Async;
 using Quabedor.Shared.Progress;
 using Quabedor.WirelessWizard;
-using Quabedor.FactoryDefaultWizard;
 using Quabedor.Communication.Discovery;
 using System.Windows.Forms;
-using PQWizards;
 
 namespace Quabedor.HCD.Core.Device
 {

@@ -8,7 +8,6 @@ using Quabedor.Shared.Progress;
 using Quabedor.Shared;
 using Quabedor.HCD.Core.Configuration;
 using Quabedor.HCD.Core.Proxy;
-using Quabedor.HCD.Core.Configuration.DataAccess;
 using Quabedor.HCD.Core.Configuration.Parameter;
 using Quabedor.HCD.Core;
 using System.Windows.Forms;

@@ -5,7 +5,6 @@ using System.Xml.Schema;
 using System.Reflection;
 using Quabedor.HCD.Core.Configuration;
 using Quabedor.HCD.Core.Configuration.Parameter;
-using Quabedor.HCD.Core.Utilities;
 using Quabedor.Shared;
 using Quabedor.Shared.Utilities;
 

@@ -8,7 +8,6 @@ using Quabedor.HCD.Core;
 using System.Windows.Forms;
 using Quabedor.Shared;
 using Quabedor.Shared.AppCfg;
-using Quabedor.Shared.Utility;
 
 
 namespace Quabedor.HCD.Core.UserInterface

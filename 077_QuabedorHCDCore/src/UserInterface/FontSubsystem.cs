@@ -10,7 +10,6 @@ using Quabedor.HCD.Core;
 using Quabedor.HCD.Core.Device;
 using Quabedor.HCD.Core.Configuration.Parameter;
 using Quabedor.HCD.Core.Configuration.Resource;
-using Quabedor.HCD.Core.Communication.Status;
 
 namespace Quabedor.HCD.Core.UserInterface
 {

@@ -4,6 +4,7 @@ using Quabedor.Shared;
 
 using Quabedor.HCD.Core;
 using Quabedor.HCD.Core.Configuration.Resource;
+using Image = Quabedor.HCD.Core.Configuration.Resource.Image;
 using Quabedor.HCD.Core.Device;
 
 namespace Quabedor.HCD.Core.UserInterface

@@ -1,7 +1,6 @@
 using Quabedor.Communication;
 using Quabedor.HCD.Core;
 using Quabedor.Shared;
-using Quabedor.User_Interface;
 using System.Drawing.Design;
 using System.ComponentModel;
 using System.ComponentModel.Design;

@@ -5,7 +5,6 @@ using Quabedor.Shared;
 using Quabedor.Shared.AppCfg;
 
 using Quabedor.HCD.Core.Device;
-using Quabedor.HCD.Core.Device.File_Management;
 
 namespace Quabedor.HCD.Core.UserInterface
 {

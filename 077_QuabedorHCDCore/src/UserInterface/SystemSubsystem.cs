@@ -1,6 +1,5 @@
 using Quabedor.Shared;
 
-using Quabedor.HCD.Core.Communication;
 using Quabedor.HCD.Core.Configuration;
 using Quabedor.HCD.Core.Configuration.Parameter;
 using Quabedor.HCD.Core.Device;

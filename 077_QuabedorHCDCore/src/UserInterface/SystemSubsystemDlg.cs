@@ -16,7 +16,6 @@ using Quabedor.HCD.Core.Device;
 using Quabedor.HCD.Core.Configuration;
 using Quabedor.HCD.Core.UserInterface;
 
-using Quabedor.HCD.Core.Device.File_Management;
 
 
 namespace Quabedor.HCD.Core.UserInterface

@@ -3,7 +3,6 @@ using System.Collections;
 using System.Timers;
 
 
-using AppCfg = Quabedor.Shared.Forms.AppCfg;
 
 namespace Quabedor.Shared.Progress
 {

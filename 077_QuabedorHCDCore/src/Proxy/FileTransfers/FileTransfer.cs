@@ -7,7 +7,6 @@ using System.Windows.Forms;
 using System.Text.RegularExpressions;
 using Quabedor.Shared.Progress;
 using Quabedor.HCD.Core.Exceptions;
-using Quabedor.HCD.Core.Proxy.HardwareAssets;
 using System.Threading;
 namespace Quabedor.HCD.Core.Proxy.FileTransfers
 {
