@@ -260,23 +260,23 @@ namespace Quabedor.AddPrinterWizard
 
         private void ConnectionType_Load(object sender, System.EventArgs e)
 		{
-            Shared.MultiIcon icons = new Shared.MultiIcon("NetworkWiz");
+            Shared.Images.MultiIcon icons = new Shared.Images.MultiIcon("NetworkWiz");
             Icon icon = icons.buildIcon(2);
             this.networkPictureBox.Image = icon.ToBitmap();
 
-            icons = new Shared.MultiIcon("Serial");
+            icons = new Shared.Images.MultiIcon("Serial");
             icon = icons.buildIcon(2);
             this.serialPictureBox.Image = icon.ToBitmap();
 
-            icons = new Shared.MultiIcon("Parallel");
+            icons = new Shared.Images.MultiIcon("Parallel");
             icon = icons.buildIcon(2);
             this.parallelPictureBox.Image = icon.ToBitmap();
 
-            icons = new Shared.MultiIcon("USB");
+            icons = new Shared.Images.MultiIcon("USB");
             icon = icons.buildIcon(2);
             this.usbPictureBox.Image = icon.ToBitmap();
 
-            icons = new Shared.MultiIcon("Disconnected");
+            icons = new Shared.Images.MultiIcon("Disconnected");
             icon = icons.buildIcon(2);
             this.disconnectedPictureBox.Image = icon.ToBitmap();
 
@@ -407,27 +407,27 @@ namespace Quabedor.AddPrinterWizard
 
 			if (networkRadioButton.Checked)
 			{
-				Globals.ConnectionType = CommType.COMM_NET;
+				Globals.ConnectionType = CommType.Network;
 				m_NextPage = "NetworkType";
 			}
 			else if (serialRadioButton.Checked)
 			{
-				Globals.ConnectionType = CommType.COMM_COM;
+				Globals.ConnectionType = CommType.Serial;
 				m_NextPage = "SerialParameters";
 			}
 			else if (disconnectedRadioButton.Checked)
 			{
-				Globals.ConnectionType = CommType.COMM_DISCONNECTED;
+				Globals.ConnectionType = CommType.Disconnected;
 				m_NextPage = "PrinterModel";
 			}
             else if (usbRadioButton.Checked)
             {
-                Globals.ConnectionType = CommType.COMM_USB;
+                Globals.ConnectionType = CommType.USB;
                 m_NextPage = "USBPrinterModel";
             }
             else if (parallelRadioButton.Checked)
             {
-                Globals.ConnectionType = CommType.COMM_LPT;
+                Globals.ConnectionType = CommType.Parallel;
                 m_NextPage = "ParallelPrinter";
             }
 

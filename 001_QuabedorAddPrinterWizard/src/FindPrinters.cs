@@ -12,6 +12,7 @@ using Quabedor.IPAddressControl;
 using Quabedor.NetworkAutoConnect;
 using Quabedor.Shared;
 using Quabedor.Shared.Help;
+using Quabedor.Shared.Images;
 using Quabedor.Shared.IPv6;
 
 namespace Quabedor.AddPrinterWizard
@@ -634,7 +635,7 @@ namespace Quabedor.AddPrinterWizard
 
 			try
 			{
-				findPictureBox.Image = Shared.Image.loadFileResourceStream("SearchAni.gif");
+				findPictureBox.Image = Shared.Images.Image.loadFileResourceStream("SearchAni.gif");
 				findPictureBox.Visible = true;
 
 				if (!printersListView.Visible)
@@ -716,13 +717,13 @@ namespace Quabedor.AddPrinterWizard
                     {
                         switch (deviceFoundInfo.Evaluations.Item(i).InfoType)
                         {
-                            case InfoType.MODEL:
+                            case InfoType.Model:
                                 printerModel = deviceFoundInfo.Evaluations.Item(i).Message;
                                 break;
-                            case InfoType.FIRMWARE:
+                            case InfoType.Firmware:
                                 printerFirmware = deviceFoundInfo.Evaluations.Item(i).Message.Replace("FP", "Fingerprint");
                                 break;
-                            case InfoType.PORT:
+                            case InfoType.TCPPort:
                                 port = deviceFoundInfo.Evaluations.Item(i).Message;
                                 break;
                             default:
@@ -850,7 +851,7 @@ namespace Quabedor.AddPrinterWizard
 			if (deviceInfo is Quabedor.Shared.Identification.IIdentification)
 			{
 				Quabedor.Shared.Identification.IIdentification identifyable = (Quabedor.Shared.Identification.IIdentification) deviceInfo;
-				AutoConnect autoconnect = new AutoConnect(ipAddress, port);
+				Quabedor.NetworkAutoConnect.AutoConnect autoconnect = new Quabedor.NetworkAutoConnect.AutoConnect(ipAddress, port);
                 Shared.Identification.IdentificationQuerySet idQuerySet = identifyable.QuerySet;
 
 			    try
@@ -1006,10 +1007,10 @@ namespace Quabedor.AddPrinterWizard
                     {
                         switch (e.DeviceInfo.Evaluations.Item(i).InfoType)
                         {
-                            case InfoType.MODEL:
+                            case InfoType.Model:
                                 printerModel = e.DeviceInfo.Evaluations.Item(i).Message;
                                 break;
-                            case InfoType.FIRMWARE:
+                            case InfoType.Firmware:
                                 printerFirmware = e.DeviceInfo.Evaluations.Item(i).Message.Replace("FP",
                                                                                                    "Fingerprint");
                                 break;
@@ -1064,7 +1065,7 @@ namespace Quabedor.AddPrinterWizard
 		{
 			try
 			{
-				if (e.InfoType == InfoType.LIBSERVICENAME)
+				if (e.InfoType == InfoType.Name)
 				{
 					
 					foreach (ListViewItem item in printersListView.Items)
@@ -1086,7 +1087,7 @@ namespace Quabedor.AddPrinterWizard
 						}
 					}
 				}
-				else if (e.InfoType == InfoType.FOUNDBYCOMMUNITY)
+				else if (e.InfoType == InfoType.Status)
 				{
 					foreach (ListViewItem item in printersListView.Items)
 					{

@@ -307,7 +307,7 @@ namespace Quabedor.AddPrinterWizard
 			// Language.
 			switch(Globals.ConnectionType)
 			{
-				case CommType.TCPIP:
+				case CommType.Network:
 					NetworkInfo networkInfo = (NetworkInfo)Globals.SelectedPrinter.ConnectionInfo;
 					printerinfoLabel.Text = "Name: " + Globals.SelectedPrinter.NetworkName + "\nIP Address: " + networkInfo.IPAddress + "\nModel: " + Globals.SelectedPrinter.DeviceInfo.Model + "\nLanguage: " 
 						+ Globals.SelectedPrinter.DeviceInfo.Firmware;
@@ -352,7 +352,7 @@ namespace Quabedor.AddPrinterWizard
 
 				switch(Globals.ConnectionType)
 				{
-					case CommType.TCPIP:
+					case CommType.Network:
 						// Close is requested before the hand-over, so the wizard is closing while
 						// the host adds the device.
 						ParentForm.Close();

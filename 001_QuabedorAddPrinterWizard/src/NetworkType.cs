@@ -150,10 +150,10 @@ namespace Quabedor.AddPrinterWizard {
 		private void NetworkType_Load(object sender, System.EventArgs e)
 		{
 			// Runtime-built icons replace the designer images for both options.
-			Shared.MultiIcon mi = new Shared.MultiIcon("NetworkWiz");
+			Shared.Images.MultiIcon mi = new Shared.Images.MultiIcon("NetworkWiz");
 			Icon ic = mi.buildIcon(2);
 			networkPictureBox.Image = ic.ToBitmap();
-			mi = new Shared.MultiIcon("Serial");
+			mi = new Shared.Images.MultiIcon("Serial");
 			ic = mi.buildIcon(2);
 			initialPictureBox.Image = ic.ToBitmap();
 			// Every Load starts with the already-networked option selected.

@@ -2,6 +2,7 @@ using System;
 using System.Drawing;
 using System.ComponentModel;
 using System.Windows.Forms;
+using Quabedor.Shared.Images;
 
 namespace Quabedor.AddPrinterWizard
 {
@@ -127,7 +128,7 @@ namespace Quabedor.AddPrinterWizard
 		/// </summary>
 		private void SerialCableInfo_Load(object sender, System.EventArgs e)
 		{
-			infoPictureBox.Image = Quabedor.Shared.Image.loadFileResourceStream("SerialCable.png");
+			infoPictureBox.Image = Quabedor.Shared.Images.Image.loadFileResourceStream("SerialCable.png");
 
 			base.Wizard.SetWizardButtons(WizardTemplate.WizardButton.Next | WizardTemplate.WizardButton.Back);
 		}

@@ -3,7 +3,6 @@ using System.Drawing;
 using System.Windows.Forms;
 using System.Text;
 using Quabedor.WizardTemplate;
-using Quabedor.Shared.Command;
 using Quabedor.Shared.AppCfg;
 
 namespace Quabedor.PQWizard

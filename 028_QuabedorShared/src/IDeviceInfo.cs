@@ -9,7 +9,7 @@ namespace Quabedor.Shared
         String GetAlias();
         String GetFirmware();
         String description {get; }
-        Image Image { get; }
+        System.Drawing.Image Image { get; }
         String Firmware { get; }
         String Model { get; }
         String DeviceId { get; }

@@ -10,6 +10,7 @@ using System.ComponentModel;
 using System.Windows.Forms;
 using Quabedor.DeviceInfoCollector;
 using Quabedor.WizardTemplate;
+using SupportedDevicesEventArgs = Quabedor.AddPrinterWizard.SupportedDevicesEventArgs;
 
 namespace Quabedor.FWWizard
 {

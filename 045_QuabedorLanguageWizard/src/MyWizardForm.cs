@@ -5,7 +5,6 @@ using System.ComponentModel;
 using System.Resources;
 
 using Quabedor.WizardTemplate;
-using Quabedor.Shared.Interfaces;
 using Quabedor.Shared;
 
 namespace Quabedor.LanguageWizard

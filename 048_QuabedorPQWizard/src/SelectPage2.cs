@@ -18,8 +18,6 @@ using Quabedor.WizardTemplate;
 using Quabedor.Shared.Async;
 using Quabedor.Shared.Progress;
 using Quabedor.Shared.Help;
-using Quabedor.Shared.TestMetrics;
-using Quabedor.Shared.Task;
 
 namespace Quabedor.PQWizard
 {

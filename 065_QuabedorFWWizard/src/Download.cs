@@ -184,7 +184,7 @@ namespace Quabedor.FWWizard
 		{
             /* Get progress information for firmware update from device class.
              */
-			IProgressProvider prov = Globals.gobjDevice;
+			IProgressProvider prov = (IProgressProvider)Globals.gobjDevice;
 
 			prov.AddTask += new ProgressProviderEventHandler(_prov_AddTask);
 			prov.KillTask += new ProgressProviderEventHandler(_prov_KillTask);

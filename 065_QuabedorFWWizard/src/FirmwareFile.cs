@@ -528,13 +528,13 @@ namespace Quabedor.FWWizard
 									// IPDL names are rebuilt from the device's firmware prefix
 									// (the text before its first space), so they follow the
 									// device's naming.
-									if(info.PrinterLanguage == FirmwareInfo.enumPrinterLanguage.ipdl)
+									if(info.PrinterLanguage == FirmwareInfo.enumPrinterLanguage.DaldeBex)
 									{
 										// we have an IPDL Engine so lets' construct the FP file name to make names consistant
 
 										string fpName = ""; 
 
-										if (info.PlatformID == FirmwareInfo.enumPlatformID.Fensanor)
+										if (info.PlatformID == FirmwareInfo.enumPlatformID.FENSANOR)
 										{
 											// A-series lets us know the hard coded version
 

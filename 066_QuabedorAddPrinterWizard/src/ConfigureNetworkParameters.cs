@@ -528,9 +528,9 @@ namespace Quabedor.AddPrinterWizard
 				NetworkInfo ni = new NetworkInfo(ipAddress, int.Parse(port));
 				Globals.SelectedPrinter	= new SelectedPrinterInfo();
 				Globals.SelectedPrinter.DeviceInfo=new DeviceInfo();
-				Globals.SelectedPrinter.DeviceInfo.Firmware=firmware;
-				Globals.SelectedPrinter.DeviceInfo.Model=model;
-				Globals.SelectedPrinter.DeviceInfo.DeviceId=deviceid;
+				((DeviceInfo)Globals.SelectedPrinter.DeviceInfo).Firmware=firmware;
+				((DeviceInfo)Globals.SelectedPrinter.DeviceInfo).Model=model;
+				((DeviceInfo)Globals.SelectedPrinter.DeviceInfo).DeviceId=deviceid;
 
 				Globals.SelectedPrinter.ConnectionInfo=ni;
 				Globals.SelectedPrinter.ManagedDevice=managed_device_exist;

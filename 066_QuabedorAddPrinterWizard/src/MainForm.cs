@@ -112,7 +112,7 @@ namespace Quabedor.AddPrinterWizard
 
 			DeviceSignaturesEventArgs dse = null;
 
-			SerialInfo testInfo = new SerialInfo("com2", 115200, DataBits.DataBits8, StopBits.Stopbit1, Quabedor.Shared.Parity.None, FlowControl.FlowXOnXOff);
+			SerialInfo testInfo = new SerialInfo("com2", 115200, DataBits.Eight, StopBits.One, Quabedor.Shared.Parity.None, FlowControl.Software);
 
             testInfo.BaudRate = 115200;		
 

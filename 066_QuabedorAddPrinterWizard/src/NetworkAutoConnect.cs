@@ -20,8 +20,8 @@ namespace Quabedor.AddPrinterWizard
         /// Message and title for the empty-serial warning, resolved once when the instance is
         /// created.
         /// </summary>
-        string strError = Globals.GetString("HCDDevice_Update_DeviceSerialNumberMismatchException_Part3");
-        string strTitle = Globals.GetString("General_String_Warning");
+        string strError = Quabedor.Shared.AppCfg.Globals.GetString("HCDDevice_Update_DeviceSerialNumberMismatchException_Part3");
+        string strTitle = Quabedor.Shared.AppCfg.Globals.GetString("General_String_Warning");
         private string _response = string.Empty;
 
         private object _responseLock = new object();
@@ -127,7 +127,7 @@ namespace Quabedor.AddPrinterWizard
                                         // empty value.
                                         CustomMessageBox1.ShowBox(strError,
                                             strTitle,
-                                            "warning", Globals.GetString("Dialog_Button_OK"));
+                                            "warning", Quabedor.Shared.AppCfg.Globals.GetString("Dialog_Button_OK"));
                                     }
                                 }
                             }
@@ -164,7 +164,7 @@ namespace Quabedor.AddPrinterWizard
                             {
                                 CustomMessageBox1.ShowBox(strError,
                                     strTitle,
-                                    "warning", Globals.GetString("Dialog_Button_OK"));
+                                    "warning", Quabedor.Shared.AppCfg.Globals.GetString("Dialog_Button_OK"));
                             }
                         }
                     }
@@ -331,7 +331,7 @@ namespace Quabedor.AddPrinterWizard
             }
             catch (Exception ex)
             {
-                MessageBox.Show(ex.Message, Globals.GetString("Error"), MessageBoxButtons.OK, MessageBoxIcon.Error);
+                MessageBox.Show(ex.Message, Quabedor.Shared.AppCfg.Globals.GetString("Error"), MessageBoxButtons.OK, MessageBoxIcon.Error);
             }
         }
 
@@ -419,7 +419,7 @@ namespace Quabedor.AddPrinterWizard
                                     {
                                         CustomMessageBox1.ShowBox(strError,
                                             strTitle,
-                                            "warning", Globals.GetString("Dialog_Button_OK"));
+                                            "warning", Quabedor.Shared.AppCfg.Globals.GetString("Dialog_Button_OK"));
                                     }
 
                                     // Set even when the serial number is empty, so
@@ -472,7 +472,7 @@ namespace Quabedor.AddPrinterWizard
                             {
                                 CustomMessageBox1.ShowBox(strError,
                                     strTitle,
-                                    "warning", Globals.GetString("Dialog_Button_OK"));
+                                    "warning", Quabedor.Shared.AppCfg.Globals.GetString("Dialog_Button_OK"));
                             }
 
                             _isSystemInforSuccess = true;

@@ -261,7 +261,7 @@ namespace Quabedor.AddPrinterWizard
                     }
                     else
                     {
-                        Quabedor.Shared.MultiIcon m = new Quabedor.Shared.MultiIcon("SearchFinished");
+                        Quabedor.Shared.Images.MultiIcon m = new Quabedor.Shared.Images.MultiIcon("SearchFinished");
 
                         Icon i = m.buildIcon(2);
                         findPictureBox.Image = i.ToBitmap();
@@ -336,7 +336,7 @@ namespace Quabedor.AddPrinterWizard
             if (SaveUSBDevices.Count == _nConnectedEventCnt)
             {
                 this.Cursor = Cursors.Default;
-                Quabedor.Shared.MultiIcon m = new Quabedor.Shared.MultiIcon("SearchFinished");
+                Quabedor.Shared.Images.MultiIcon m = new Quabedor.Shared.Images.MultiIcon("SearchFinished");
 
                 Icon i = m.buildIcon(2);
                 findPictureBox.Image = i.ToBitmap();
@@ -412,9 +412,9 @@ namespace Quabedor.AddPrinterWizard
                 Globals.SelectedPrinter.Firmware = e.Firmware;
                 Globals.SelectedPrinter.Model = e.Model;
                 Globals.SelectedPrinter.DeviceInfo = new DeviceInfo();
-                Globals.SelectedPrinter.DeviceInfo.Firmware = e.Firmware;
-                Globals.SelectedPrinter.DeviceInfo.Model = e.Model;
-                Globals.SelectedPrinter.DeviceInfo.DeviceId = e.SerialNo;
+                ((DeviceInfo)Globals.SelectedPrinter.DeviceInfo).Firmware = e.Firmware;
+                ((DeviceInfo)Globals.SelectedPrinter.DeviceInfo).Model = e.Model;
+                ((DeviceInfo)Globals.SelectedPrinter.DeviceInfo).DeviceId = e.SerialNo;
                 // VidPid and CPU are blanked before they are copied into USBInfo.
                 e.VidPid = "";
                 e.CPU = "";

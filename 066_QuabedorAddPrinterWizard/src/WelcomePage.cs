@@ -173,7 +173,7 @@ namespace Quabedor.AddPrinterWizard
             m_titleLabel.Text = Quabedor.Shared.AppCfg.Globals.GetString("APWizard_Label_Welcome");
             infoLabel.Text = Quabedor.Shared.AppCfg.Globals.GetString("APWizard_Label_Instruction");
             continueLabel.Text = Quabedor.Shared.AppCfg.Globals.GetString("Wizard_Label_Continue");
-            Quabedor.Shared.MultiIcon m = new Quabedor.Shared.MultiIcon("AddPrinterWiz");
+            Quabedor.Shared.Images.MultiIcon m = new Quabedor.Shared.Images.MultiIcon("AddPrinterWiz");
             Icon i = m.buildIcon(6);
             greetingsPictureBox.Image = i.ToBitmap();
 

@@ -240,14 +240,18 @@ namespace Quabedor
 				if (File.Exists(strPath))
 				{
 					string userName = WindowsIdentity.GetCurrent().Name;
-					// The rules are added only to the in-memory FileSecurity object; nothing here
-					// writes them back to the file.
-					FileSecurity fileSecurity = File.GetAccessControl(strPath);
-
 					StreamReader sr = File.OpenText(strPath);
 					String input;
-					fileSecurity.AddAccessRule ( new FileSystemAccessRule (userName, FileSystemRights.Read, AccessControlType.Allow) );
-					fileSecurity.AddAccessRule ( new FileSystemAccessRule (userName, FileSystemRights.Write, AccessControlType.Allow) );
+					// The rules are added only to the in-memory FileSecurity object; nothing here
+					// writes them back to the file. Where the platform has no Windows access
+					// control (Mono), there is nothing to add them to.
+					try
+					{
+						FileSecurity fileSecurity = File.GetAccessControl(strPath);
+						fileSecurity.AddAccessRule ( new FileSystemAccessRule (userName, FileSystemRights.Read, AccessControlType.Allow) );
+						fileSecurity.AddAccessRule ( new FileSystemAccessRule (userName, FileSystemRights.Write, AccessControlType.Allow) );
+					}
+					catch (SystemException) { }
 					
 					while((input=sr.ReadLine())!=null)
 					{

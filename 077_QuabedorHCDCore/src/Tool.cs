@@ -1,4 +1,5 @@
 using Quabedor.Shared;
+using AppCfg = Quabedor.Shared.AppCfg;
 
 namespace Quabedor.HCD.Core
 {

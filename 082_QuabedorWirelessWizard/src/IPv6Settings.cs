@@ -1,5 +1,6 @@
 using System;
 using Quabedor.Shared;
+using AppCfg = Quabedor.Shared.AppCfg;
 using Quabedor.Shared.IPv6;
 using System.Drawing;
 using System.ComponentModel;

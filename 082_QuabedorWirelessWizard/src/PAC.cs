@@ -1,5 +1,6 @@
 using System;
 using Quabedor.Shared;
+using AppCfg = Quabedor.Shared.AppCfg;
 using System.Drawing;
 using System.ComponentModel;
 using System.Windows.Forms;

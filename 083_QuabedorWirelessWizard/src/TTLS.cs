@@ -4,8 +4,6 @@ using System.ComponentModel;
 using System.Windows.Forms;
 
 using Quabedor.WizardTemplate;
-using Quabedor.TelmelioJetAdmin;
-using Quabedor.TelmelioJetAdmin.Utilities;
 
 namespace Quabedor.WirelessWizard
 {

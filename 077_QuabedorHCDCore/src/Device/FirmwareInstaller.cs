@@ -11,6 +11,7 @@ using Quabedor.Communication;
 using Quabedor.Shared;
 using Quabedor.Shared.Progress;
 using Quabedor.Shared.Utilities;
+using AppCfg = Quabedor.Shared.AppCfg;
 
 
 namespace Quabedor.HCD.Core.Device
@@ -34,7 +35,7 @@ namespace Quabedor.HCD.Core.Device
 			}
 		}
 		private string _flakefFileName = "tmp:KERNAL.TMP";
-		private FirmwareInfo.enumPrinterLanguage _printerLanguage = FirmwareInfo.enumPrinterLanguage.unknown;
+		private FirmwareInfo.enumPrinterLanguage _printerLanguage = FirmwareInfo.enumPrinterLanguage.UNKNOWN;
 		private int _waitForRestart = 30;
 
 		private string _fwFile;

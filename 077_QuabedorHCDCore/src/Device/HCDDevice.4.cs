@@ -12,6 +12,7 @@ using Quabedor.HCD.Core.Configuration;
 using Quabedor.HCD.Core.Exceptions;
 using Quabedor.HCD.Core.Configuration.Parameter;
 using ChangeEventHandler = Quabedor.Shared.ChangeEventHandler;
+using Parameter = Quabedor.HCD.Core.Configuration.Parameter;
 
 
 
@@ -97,7 +98,7 @@ namespace Quabedor.HCD.Core.Device
                             break;
                     }
                 }
-                if (ConnectionInfo.CommType == CommType.USBSerialChip)
+                if (ConnectionInfo.CommType == CommType.USB)
                 {
                     sleepTime = 60;
                 }
@@ -344,7 +345,7 @@ namespace Quabedor.HCD.Core.Device
                             }
                             else
                             {
-                                base.OnMessage(this, new Quabedor.Shared.MessageEventArgs(exception.Message, Shared.AppCfg.Globals.GetString("HCDDevice_Update_Message"),
+                                this.OnMessage(this, new Quabedor.Shared.MessageEventArgs(exception.Message, Shared.AppCfg.Globals.GetString("HCDDevice_Update_Message"),
                                     MessageEventArgs.Buttons.OK, MessageEventArgs.DefaultButtons.Button1, MessageEventArgs.Icons.Error));
                             }
                         }
@@ -858,7 +859,7 @@ namespace Quabedor.HCD.Core.Device
                                           model,
                                           ((NetworkInfo)_repositorty.ConnectionInfo).IPAddress.ToString());
                     }
-                    else if (_repositorty.ConnectionInfo.CommType == CommType.USBSerialChip)
+                    else if (_repositorty.ConnectionInfo.CommType == CommType.USB)
                     {
                         result =
                             string.Format("{0}@{1}",
@@ -872,7 +873,7 @@ namespace Quabedor.HCD.Core.Device
                                           model,
                                           ((SerialInfo)_repositorty.ConnectionInfo).CommPort.ToString());
                     }
-                    else if (_repositorty.ConnectionInfo.CommType == CommType.Offline)
+                    else if (_repositorty.ConnectionInfo.CommType == CommType.Disconnected)
                     {
                         result =
                             string.Format("{0} ({1})",
@@ -907,7 +908,7 @@ namespace Quabedor.HCD.Core.Device
 
             // Store the device in which we are operating.
             deviceObj = this;
-            if ((this.PreferConnectedMode && this.ConnectionInfo.CommType != CommType.Offline) || DebugSwitches.FPReviewSwitch.Enabled)
+            if ((this.PreferConnectedMode && this.ConnectionInfo.CommType != CommType.Disconnected) || DebugSwitches.FPReviewSwitch.Enabled)
             {
                 uiList.Add(new Tool(
                         "apply",

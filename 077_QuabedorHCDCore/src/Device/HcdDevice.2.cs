@@ -140,7 +140,7 @@ namespace Quabedor.HCD.Core.Device
                     USBInfo usbInfo = (USBInfo)_repositorty.ConnectionInfo;
                     connectionText = string.Format(Globals.GetString("HCDDevice_ConnectionStatusText_USBConnection") + " ({0})", usbInfo.WindowsPrinterName);
                 }
-                else if (_repositorty.ConnectionInfo.CommType == CommType.None)
+                else if (_repositorty.ConnectionInfo.CommType == CommType.Disconnected)
                 {
                     connectionText = Globals.GetString("General_String_Disconnected");
                 }
@@ -190,7 +190,7 @@ namespace Quabedor.HCD.Core.Device
 
 
                 //Check if Connection info is different
-                if (ConnectionInfo.CommType != CommType.None && !GetPrinterObj().ConnectionInfo.CommType.Equals(ConnectionInfo.CommType ))
+                if (ConnectionInfo.CommType != CommType.Disconnected && !GetPrinterObj().ConnectionInfo.CommType.Equals(ConnectionInfo.CommType ))
                     _repositorty.ConnectionInfo = GetPrinterObj().ConnectionInfo;            
 
                 // Copying must follow the CompareEquals check above, since after the copy the two

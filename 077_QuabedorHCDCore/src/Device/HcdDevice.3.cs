@@ -39,13 +39,13 @@ namespace Quabedor.HCD.Core.Device
                 ITask task = null;
                 task = new TaskPlaceholder();
                 arrayList.Add(task);
-                base.OnAddTask(this, new ProgressProviderEventArgs(task));
+                this.OnAddTask(this, new ProgressProviderEventArgs(task));
                 task = new TaskPlaceholder();
                 arrayList.Add(task);
-                base.OnAddTask(this, new ProgressProviderEventArgs(task));
+                this.OnAddTask(this, new ProgressProviderEventArgs(task));
                 task = new TaskPlaceholder();
                 arrayList.Add(task);
-                base.OnAddTask(this, new ProgressProviderEventArgs(task));
+                this.OnAddTask(this, new ProgressProviderEventArgs(task));
                 // flag3 means the language differs and a reboot is needed. flag4 means the new
                 // language is the combined DaldeBex/ZSim value. flag5 means the USB system mode
                 // changes to composite. flag6 means a USB language switch that drops the link.
@@ -59,21 +59,21 @@ namespace Quabedor.HCD.Core.Device
                 {
                     Task task2 = new TimerDrivenTask("apply", 5, new Task.AbortDelegate(this.Abort));
                     arrayList.Add(task2);
-                    base.OnAddTask(this, new ProgressProviderEventArgs(task2));
-                    ((Task)task2).Started = true;
-                    flag2 = base.GetPrinterObj().Command.IsPortOpen();
+                    this.OnAddTask(this, new ProgressProviderEventArgs(task2));
+                    ((TimerDrivenTask)task2).Started = true;
+                    flag2 = this.GetPrinterObj().Command.IsPortOpen();
                     if (!flag2)
                     {
-                        base.GetPrinterObj().Command.PortOpen();
+                        this.GetPrinterObj().Command.PortOpen();
                     }
-                    if (!base.GetPrinterObj().CanConnect())
+                    if (!this.GetPrinterObj().CanConnect())
                     {
                         throw new ConnectionException();
                     }
                     // The stored serial number is passed in and checked below. A blank stored
                     // number accepts any printer; any other mismatch aborts before anything is
                     // written.
-                    PhysicalDeviceInfo physicalDeviceInfo = base.GetPrinterObj().GetPhysicalDeviceInfo(this._deviceConfig, this._repositorty.Pdi.SerialNo);
+                    PhysicalDeviceInfo physicalDeviceInfo = this.GetPrinterObj().GetPhysicalDeviceInfo(this._deviceConfig, this._repositorty.Pdi.SerialNo);
                     if (physicalDeviceInfo.SerialNo.Equals(this._repositorty.Pdi.SerialNo) || this._repositorty.Pdi.SerialNo == "")
                     {
                         this._repositorty.Pdi = physicalDeviceInfo;
@@ -97,7 +97,7 @@ namespace Quabedor.HCD.Core.Device
                     string text2 = ((EnumeratedParameterBase)this.UserConfig.Parameters[this.UserConfig.Parameters.keyValueOf(ParamType.PrinterCommandLanguage)]).EnumeratedFieldValues[num];
                     // On USB, these language pairs make the printer drop off the bus, so no
                     // read-back follows. OnShowWarningMessage2 is raised first, before the write starts.
-                    if (this.ConnectionInfo.CommType == CommType.USBDevice
+                    if (this.ConnectionInfo.CommType == CommType.USB
                         && ((text == printerLanguageFP
                             || text == printerLanguageDP
                             || text == printerLanguageZSim
@@ -121,7 +121,7 @@ namespace Quabedor.HCD.Core.Device
                     // value and the refresh task uses it once. It stays 20 for any connection type
                     // not listed.
                     int num3 = 20;
-                    if (this.ConnectionInfo.CommType == CommType.SerialDevice)
+                    if (this.ConnectionInfo.CommType == CommType.Serial)
                     {
                         SerialInfo serialInfo = (SerialInfo)this.ConnectionInfo;
                         int i = 0;
@@ -166,13 +166,13 @@ namespace Quabedor.HCD.Core.Device
                     }
                     else
                     {
-                        if (this.ConnectionInfo.CommType == CommType.USBDevice)
+                        if (this.ConnectionInfo.CommType == CommType.USB)
                         {
                             num3 = 60;
                         }
                         else
                         {
-                            if (this.ConnectionInfo.CommType == CommType.EthernetDevice)
+                            if (this.ConnectionInfo.CommType == CommType.Network)
                             {
                                 num3 = 65;
                             }
@@ -180,8 +180,8 @@ namespace Quabedor.HCD.Core.Device
                     }
                     Task task3 = new TimerDrivenTask("apply setting", num3 * 2, new Task.AbortDelegate(this.Abort));
                     arrayList.Add(task3);
-                    base.OnAddTask(this, new ProgressProviderEventArgs(task3));
-                    ((Task)task3).Started = true;
+                    this.OnAddTask(this, new ProgressProviderEventArgs(task3));
+                    ((TimerDrivenTask)task3).Started = true;
                     try
                     {
                         // The reboot decision compares raw parameter values, not display names.
@@ -198,7 +198,7 @@ namespace Quabedor.HCD.Core.Device
                         }
                         // SystemMode may be absent from the user configuration, so it is checked
                         // for null before its value is compared.
-                        if (this.ConnectionInfo.CommType == CommType.USBDevice && (EnumeratedParameterBase)this.UserConfig.Parameters[this.UserConfig.Parameters.keyValueOf(ParamType.SystemMode)] != null && ((IParameter)this.UserConfig.Parameters[this.UserConfig.Parameters.keyValueOf(ParamType.SystemMode)]).Value != ((IParameter)this.DeviceConfig.Parameters[this.DeviceConfig.Parameters.keyValueOf(ParamType.SystemMode)]).Value)
+                        if (this.ConnectionInfo.CommType == CommType.USB && (EnumeratedParameterBase)this.UserConfig.Parameters[this.UserConfig.Parameters.keyValueOf(ParamType.SystemMode)] != null && ((IParameter)this.UserConfig.Parameters[this.UserConfig.Parameters.keyValueOf(ParamType.SystemMode)]).Value != ((IParameter)this.DeviceConfig.Parameters[this.DeviceConfig.Parameters.keyValueOf(ParamType.SystemMode)]).Value)
                         {
                             string value4 = ((EnumeratedParameterBase)this.UserConfig.Parameters[this.UserConfig.Parameters.keyValueOf(ParamType.SystemMode)]).Value;
                             string[] positions4 = ((EnumeratedParameterBase)this.UserConfig.Parameters[this.UserConfig.Parameters.keyValueOf(ParamType.SystemMode)]).Positions;
@@ -212,35 +212,35 @@ namespace Quabedor.HCD.Core.Device
                         // the resource files are removed and written. RemoveFilesFromPrinter and
                         // WriteResources run with the port closed; the port is reopened only
                         // before WriteParameters.
-                        base.GetPrinterObj().EndConnection();
-                        flag2 = base.GetPrinterObj().Command.IsPortOpen();
+                        this.GetPrinterObj().EndConnection();
+                        flag2 = this.GetPrinterObj().Command.IsPortOpen();
                         if (flag2)
                         {
-                            base.GetPrinterObj().Command.PortClose();
+                            this.GetPrinterObj().Command.PortClose();
                         }
                         Thread.Sleep(2000);
-                        base.GetPrinterObj().RemoveFilesFromPrinter(this.UserConfig);
+                        this.GetPrinterObj().RemoveFilesFromPrinter(this.UserConfig);
                         string value5 = ((EnumeratedParameterBase)this.DeviceConfig.Parameters[this.DeviceConfig.Parameters.keyValueOf(ParamType.PrinterCommandLanguage)]).Value;
                         int num6 = Array.IndexOf<string>(((EnumeratedParameterBase)this.DeviceConfig.Parameters[this.DeviceConfig.Parameters.keyValueOf(ParamType.PrinterCommandLanguage)]).Positions, value5);
                         // The display name of the language the printer is running now, not the
                         // requested one, is passed to WriteResources.
                         string item = ((EnumeratedParameterBase)this.DeviceConfig.Parameters[this.DeviceConfig.Parameters.keyValueOf(ParamType.PrinterCommandLanguage)]).EnumeratedFieldValues[num6];
-                        base.GetPrinterObj().WriteResources(this.UserConfig, this.HardwarePlatform, this.IPLAliasFileName, this.DaldeBexAliasFileName, this.ESCPAliasFileName, this.XSIMAliasFileName, this.CSimAliasFileName, this.ESCPImageAliasFileName, this.XSimImageAliasFileName, item);
-                        flag2 = base.GetPrinterObj().Command.IsPortOpen();
+                        this.GetPrinterObj().WriteResources(this.UserConfig, this.HardwarePlatform, this.IPLAliasFileName, this.DaldeBexAliasFileName, this.ESCPAliasFileName, this.XSIMAliasFileName, this.CSimAliasFileName, this.ESCPImageAliasFileName, this.XSimImageAliasFileName, item);
+                        flag2 = this.GetPrinterObj().Command.IsPortOpen();
                         if (!flag2)
                         {
-                            base.GetPrinterObj().Command.PortOpen();
+                            this.GetPrinterObj().Command.PortOpen();
                         }
-                        if (!base.GetPrinterObj().CanConnect())
+                        if (!this.GetPrinterObj().CanConnect())
                         {
                             throw new ConnectionLostException();
                         }
-                        base.GetPrinterObj().WriteParameters(this.UserConfig, this.DeviceConfig);
-                        base.GetPrinterObj().EndConnection();
-                        flag2 = base.GetPrinterObj().Command.IsPortOpen();
+                        this.GetPrinterObj().WriteParameters(this.UserConfig, this.DeviceConfig);
+                        this.GetPrinterObj().EndConnection();
+                        flag2 = this.GetPrinterObj().Command.IsPortOpen();
                         if (flag2)
                         {
-                            base.GetPrinterObj().Command.PortClose();
+                            this.GetPrinterObj().Command.PortClose();
                         }
                         // Changed flags are cleared only after the parameters have been written
                         // without an exception.
@@ -257,14 +257,14 @@ namespace Quabedor.HCD.Core.Device
                         // connection built from the user configuration is prepared so the link can
                         // be retried with those settings.
                         IConnectionInfo anotherConnectionInfo = null;
-                        if (this.ConnectionInfo.CommType == CommType.SerialDevice)
+                        if (this.ConnectionInfo.CommType == CommType.Serial)
                         {
                             SerialInfo serialInfo2 = ExtractSerialInfo(this.UserConfig, 1, ((SerialInfo)this.ConnectionInfo).CommPort.ToString());
                             anotherConnectionInfo = serialInfo2;
                         }
                         else
                         {
-                            if (this.ConnectionInfo.CommType == CommType.EthernetDevice)
+                            if (this.ConnectionInfo.CommType == CommType.Network)
                             {
                                 NetworkInfo networkInfo = null;
                                 // Ethernet takes priority over wireless. With neither present, the
@@ -285,7 +285,7 @@ namespace Quabedor.HCD.Core.Device
                             }
                             else
                             {
-                                if (this.ConnectionInfo.CommType == CommType.USBDevice)
+                                if (this.ConnectionInfo.CommType == CommType.USB)
                                 {
                                     USBInfo uSBInfo = ExtractUSBInfo(this.UserConfig);
                                     anotherConnectionInfo = uSBInfo;
@@ -296,10 +296,10 @@ namespace Quabedor.HCD.Core.Device
                         Thread.Sleep(50000);
                         try
                         {
-                            flag2 = base.GetPrinterObj().Command.IsPortOpen();
+                            flag2 = this.GetPrinterObj().Command.IsPortOpen();
                             if (!flag2)
                             {
-                                base.GetPrinterObj().Command.PortOpen();
+                                this.GetPrinterObj().Command.PortOpen();
                             }
                         }
                         catch (Exception ex3)
@@ -323,7 +323,7 @@ namespace Quabedor.HCD.Core.Device
                             // replaced so every later step uses the new link.
                             while (j < 3)
                             {
-                                if (base.ChangeConnection(anotherConnectionInfo))
+                                if (this.ChangeConnection(anotherConnectionInfo))
                                 {
                                     this.ConnectionInfo = anotherConnectionInfo;
                                     flag7 = true;
@@ -346,14 +346,14 @@ namespace Quabedor.HCD.Core.Device
                         // ConnectionLostException thrown from the try block, such as a CanConnect
                         // failure before WriteParameters.
                         IConnectionInfo anotherConnectionInfo2 = null;
-                        if (this.ConnectionInfo.CommType == CommType.SerialDevice)
+                        if (this.ConnectionInfo.CommType == CommType.Serial)
                         {
                             SerialInfo serialInfo3 = ExtractSerialInfo(this.UserConfig, 1, ((SerialInfo)this.ConnectionInfo).CommPort.ToString());
                             anotherConnectionInfo2 = serialInfo3;
                         }
                         else
                         {
-                            if (this.ConnectionInfo.CommType == CommType.EthernetDevice)
+                            if (this.ConnectionInfo.CommType == CommType.Network)
                             {
                                 NetworkInfo networkInfo2 = null;
                                 if (this.HasEthernet)
@@ -371,7 +371,7 @@ namespace Quabedor.HCD.Core.Device
                             }
                             else
                             {
-                                if (this.ConnectionInfo.CommType == CommType.USBDevice)
+                                if (this.ConnectionInfo.CommType == CommType.USB)
                                 {
                                     USBInfo uSBInfo2 = ExtractUSBInfo(this.UserConfig);
                                     anotherConnectionInfo2 = uSBInfo2;
@@ -381,10 +381,10 @@ namespace Quabedor.HCD.Core.Device
                         Thread.Sleep(50000);
                         try
                         {
-                            flag2 = base.GetPrinterObj().Command.IsPortOpen();
+                            flag2 = this.GetPrinterObj().Command.IsPortOpen();
                             if (!flag2)
                             {
-                                base.GetPrinterObj().Command.PortOpen();
+                                this.GetPrinterObj().Command.PortOpen();
                             }
                         }
                         catch (Exception ex4)
@@ -403,7 +403,7 @@ namespace Quabedor.HCD.Core.Device
                             int j = 0;
                             while (j < 3)
                             {
-                                if (base.ChangeConnection(anotherConnectionInfo2))
+                                if (this.ChangeConnection(anotherConnectionInfo2))
                                 {
                                     this.ConnectionInfo = anotherConnectionInfo2;
                                     flag8 = true;
@@ -429,7 +429,7 @@ namespace Quabedor.HCD.Core.Device
                         ((Task)task3).Completed = true;
                     }
                     // This SerialInfo is built and then discarded.
-                    if (this.ConnectionInfo.CommType == CommType.SerialDevice)
+                    if (this.ConnectionInfo.CommType == CommType.Serial)
                     {
                         new SerialInfo(((SerialInfo)this.ConnectionInfo).CommPort, ((SerialInfo)this.ConnectionInfo).BaudRate, ((SerialInfo)this.ConnectionInfo).DataBits, ((SerialInfo)this.ConnectionInfo).StopBits, ((SerialInfo)this.ConnectionInfo).Parity, ((SerialInfo)this.ConnectionInfo).FlowControl);
                     }
@@ -440,21 +440,21 @@ namespace Quabedor.HCD.Core.Device
                         int num7 = 0;
                         Task task4 = new TimerDrivenTask("Printer is rebooting", 200, new Task.AbortDelegate(this.Abort));
                         arrayList.Add(task4);
-                        base.OnAddTask(this, new ProgressProviderEventArgs(task4));
-                        ((Task)task4).Started = true;
-                        flag2 = base.GetPrinterObj().Command.IsPortOpen();
+                        this.OnAddTask(this, new ProgressProviderEventArgs(task4));
+                        ((TimerDrivenTask)task4).Started = true;
+                        flag2 = this.GetPrinterObj().Command.IsPortOpen();
                         if (!flag2)
                         {
-                            base.GetPrinterObj().Command.PortOpen();
+                            this.GetPrinterObj().Command.PortOpen();
                         }
                         // The printer must answer before the reboot command is sent. Otherwise the
                         // reboot is skipped and DeviceNotResponsdingException goes to the outer
                         // handler as a plain failure.
-                        if (!base.GetPrinterObj().CanConnect())
+                        if (!this.GetPrinterObj().CanConnect())
                         {
                             throw new DeviceNotResponsdingException();
                         }
-                        base.GetPrinterObj().RebootPrinter();
+                        this.GetPrinterObj().RebootPrinter();
                         // When the combined DaldeBex/ZSim language is chosen, the code does not wait
                         // for the reboot. OnShowWarningMessage1 is raised instead, and the read-back is
                         // skipped.
@@ -465,13 +465,13 @@ namespace Quabedor.HCD.Core.Device
                             // seconds on serial or USB.
                             if (this.HardwarePlatform != "3")
                             {
-                                if (this.ConnectionInfo.CommType == CommType.EthernetDevice)
+                                if (this.ConnectionInfo.CommType == CommType.Network)
                                 {
                                     Thread.Sleep(150000);
-                                    flag2 = base.GetPrinterObj().Command.IsPortOpen();
+                                    flag2 = this.GetPrinterObj().Command.IsPortOpen();
                                     if (!flag2)
                                     {
-                                        base.GetPrinterObj().Command.PortOpen();
+                                        this.GetPrinterObj().Command.PortOpen();
                                         Thread.Sleep(1000);
                                     }
                                 }
@@ -480,19 +480,19 @@ namespace Quabedor.HCD.Core.Device
                                     Thread.Sleep(120000);
                                     // On serial, the port is cycled even if it still reports open,
                                     // so the handle is not left stale after the printer restarts.
-                                    if (this.ConnectionInfo.CommType == CommType.SerialDevice)
+                                    if (this.ConnectionInfo.CommType == CommType.Serial)
                                     {
-                                        flag2 = base.GetPrinterObj().Command.IsPortOpen();
+                                        flag2 = this.GetPrinterObj().Command.IsPortOpen();
                                         if (flag2)
                                         {
-                                            base.GetPrinterObj().Command.PortClose();
+                                            this.GetPrinterObj().Command.PortClose();
                                             Thread.Sleep(3000);
-                                            base.GetPrinterObj().Command.PortOpen();
+                                            this.GetPrinterObj().Command.PortOpen();
                                             Thread.Sleep(1000);
                                         }
                                         else
                                         {
-                                            base.GetPrinterObj().Command.PortOpen();
+                                            this.GetPrinterObj().Command.PortOpen();
                                             Thread.Sleep(1000);
                                         }
                                     }
@@ -510,7 +510,7 @@ namespace Quabedor.HCD.Core.Device
                                 {
                                     try
                                     {
-                                        if (base.GetPrinterObj().CanConnect2(0))
+                                        if (this.GetPrinterObj().CanConnect2(0))
                                         {
                                             break;
                                         }
@@ -537,11 +537,11 @@ namespace Quabedor.HCD.Core.Device
                     {
                         task = new TaskPlaceholder();
                         arrayList.Add(task);
-                        base.OnAddTask(this, new ProgressProviderEventArgs(task));
+                        this.OnAddTask(this, new ProgressProviderEventArgs(task));
                     }
                     if (!flag4 && !flag5 && !flag6)
                     {
-                        if (this.ConnectionInfo.CommType == CommType.EthernetDevice)
+                        if (this.ConnectionInfo.CommType == CommType.Network)
                         {
                             // On Ethernet, the code waits with no timeout until the
                             // secure-communication settings stop reporting a change, before it
@@ -553,16 +553,16 @@ namespace Quabedor.HCD.Core.Device
                         }
                         Task task5 = new TimerDrivenTask("Refreshing settings", num3, new Task.AbortDelegate(this.Abort));
                         arrayList.Add(task5);
-                        base.OnAddTask(this, new ProgressProviderEventArgs(task5));
-                        ((Task)task5).Started = true;
+                        this.OnAddTask(this, new ProgressProviderEventArgs(task5));
+                        ((TimerDrivenTask)task5).Started = true;
                         try
                         {
-                            flag2 = base.GetPrinterObj().Command.IsPortOpen();
+                            flag2 = this.GetPrinterObj().Command.IsPortOpen();
                             if (!flag2)
                             {
-                                base.GetPrinterObj().Command.PortOpen();
+                                this.GetPrinterObj().Command.PortOpen();
                             }
-                            if (!base.GetPrinterObj().CanConnect())
+                            if (!this.GetPrinterObj().CanConnect())
                             {
                                 throw new ConnectionException();
                             }
@@ -614,11 +614,11 @@ namespace Quabedor.HCD.Core.Device
                         "\r",
                         Globals.GetString("HCDDevice_Update_UseAPWizardToReconnect")
                     });
-                    base.OnMessage(this, new MessageEventArgs(message, Globals.GetString("HCDDevice_Update_Message")));
+                    this.OnMessage(this, new MessageEventArgs(message, Globals.GetString("HCDDevice_Update_Message")));
                 }
                 catch (ConnectionException)
                 {
-                    base.OnMessage(this, new MessageEventArgs(Globals.GetString("CommandException_ConnectionException"), Globals.GetString("HCDDevice_Update_Message")));
+                    this.OnMessage(this, new MessageEventArgs(Globals.GetString("CommandException_ConnectionException"), Globals.GetString("HCDDevice_Update_Message")));
                 }
                 catch (Exception ex9)
                 {
@@ -636,7 +636,7 @@ namespace Quabedor.HCD.Core.Device
                             // still runs.
                             if (!flag4 && !flag5 && !flag6)
                             {
-                                base.GetPrinterObj().EndConnection();
+                                this.GetPrinterObj().EndConnection();
                             }
                         }
                         catch
@@ -647,16 +647,16 @@ namespace Quabedor.HCD.Core.Device
                     {
                         // A serial port is closed without checking whether it is open; other link
                         // types are checked first.
-                        if (this.ConnectionInfo.CommType == CommType.SerialDevice)
+                        if (this.ConnectionInfo.CommType == CommType.Serial)
                         {
-                            base.GetPrinterObj().Command.PortClose();
+                            this.GetPrinterObj().Command.PortClose();
                         }
                         else
                         {
-                            flag2 = base.GetPrinterObj().Command.IsPortOpen();
+                            flag2 = this.GetPrinterObj().Command.IsPortOpen();
                             if (flag2)
                             {
-                                base.GetPrinterObj().Command.PortClose();
+                                this.GetPrinterObj().Command.PortClose();
                             }
                         }
                         this.PendingChanges = !flag;
@@ -681,7 +681,7 @@ namespace Quabedor.HCD.Core.Device
                         this._workerThread = null;
                         foreach (ITask task8 in arrayList)
                         {
-                            base.OnKillTask(this, new ProgressProviderEventArgs(task8));
+                            this.OnKillTask(this, new ProgressProviderEventArgs(task8));
                         }
                         if (this._currentAsyncResultHandler != null)
                         {
@@ -700,7 +700,7 @@ namespace Quabedor.HCD.Core.Device
                                 {
                                     if (!ex.Message.Contains("Thread was being aborted"))
                                     {
-                                        base.OnMessage(this, new MessageEventArgs(ex.Message, Globals.GetString("HCDDevice_Update_Message"), MessageEventArgs.Buttons.Ok, MessageEventArgs.DefaultButtons.Button1, MessageEventArgs.Icons.Stop));
+                                        this.OnMessage(this, new MessageEventArgs(ex.Message, Globals.GetString("HCDDevice_Update_Message"), MessageEventArgs.Buttons.OK, MessageEventArgs.DefaultButtons.Button1, MessageEventArgs.Icons.Stop));
                                     }
                                 }
                             }
@@ -722,14 +722,14 @@ namespace Quabedor.HCD.Core.Device
         }
 
         /// <summary>
-        /// Blocks the caller until every handler of k has run, while keeping the Windows Forms
-        /// message loop pumping. If k has more than one handler, BeginInvoke throws.
+        /// Blocks the caller until every handler of OnRemoveDevice has run, while keeping the Windows Forms
+        /// message loop pumping. If OnRemoveDevice has more than one handler, BeginInvoke throws.
         /// </summary>
         public static void RemoveDevice(EventArgs e)
         {
-            if (HcdDevice.k != null)
+            if (HcdDevice.OnRemoveDevice != null)
             {
-                IAsyncResult asyncResult = HcdDevice.k.BeginInvoke(null, e, new AsyncCallback(HcdDevice.UpdateDevice), null);
+                IAsyncResult asyncResult = HcdDevice.OnRemoveDevice.BeginInvoke(null, e, new AsyncCallback(HcdDevice.UpdateDevice), null);
                 while (!asyncResult.IsCompleted)
                 {
                     Thread.Sleep(100);

@@ -9,6 +9,7 @@ using Quabedor.Shared.Async;
 using Quabedor.HCD.Core.Configuration;
 using Quabedor.HCD.Core.Exceptions;
 using Quabedor.HCD.Core.Configuration.Parameter;
+using Parameter = Quabedor.HCD.Core.Configuration.Parameter;
 
 namespace Quabedor.HCD.Core.Device
 {
@@ -400,28 +401,28 @@ namespace Quabedor.HCD.Core.Device
 
                 if (base.DeviceInfo.GetPlatform() == "Fensanor")
                 {
-                    if (fi.PlatformID == FirmwareInfo.enumPlatformID.Fensanor)
+                    if (fi.PlatformID == FirmwareInfo.enumPlatformID.FENSANOR)
                        FirmwareVersion = fi.FullName; 
                     else
                         FirmwareVersion = "";
                 }
                 else if (base.DeviceInfo.GetPlatform() == "Delta")
                 {
-                    if (fi.PlatformID == FirmwareInfo.enumPlatformID.Delta)
+                    if (fi.PlatformID == FirmwareInfo.enumPlatformID.DELTA)
                         FirmwareVersion = fi.FullName;
                     else
                         FirmwareVersion = "";
                 }
                 else if (base.DeviceInfo.GetPlatform() == "Carnival")
                 {
-                    if (fi.PlatformID == FirmwareInfo.enumPlatformID.Carnival)
+                    if (fi.PlatformID == FirmwareInfo.enumPlatformID.CARNIVAL)
                         FirmwareVersion = fi.FullName;
                     else
                         FirmwareVersion = "";
                 }
                 else if (base.DeviceInfo.GetPlatform() == "LidoRhodes")
                 {
-                    if (fi.PlatformID == FirmwareInfo.enumPlatformID.LidoRhodes)
+                    if (fi.PlatformID == FirmwareInfo.enumPlatformID.LIDOANDRHODES)
                         FirmwareVersion = fi.FullName;
                     else
                         FirmwareVersion = "";
@@ -442,14 +443,14 @@ namespace Quabedor.HCD.Core.Device
             get
             {
                 if (base.DeviceInfo.GetPlatform() == "Fensanor")
-                    return FirmwareInfo.enumPlatformID.Fensanor;
+                    return FirmwareInfo.enumPlatformID.FENSANOR;
                 else if (base.DeviceInfo.GetPlatform() == "Delta")
-                    return FirmwareInfo.enumPlatformID.Delta;
+                    return FirmwareInfo.enumPlatformID.DELTA;
                 else if (base.DeviceInfo.GetPlatform() == "Carnival")
-                    return FirmwareInfo.enumPlatformID.Carnival;
+                    return FirmwareInfo.enumPlatformID.CARNIVAL;
                 else if (base.DeviceInfo.GetPlatform() == "LidoRhodes")
-                    return FirmwareInfo.enumPlatformID.LidoRhodes;
-                else return FirmwareInfo.enumPlatformID.NotFound;
+                    return FirmwareInfo.enumPlatformID.LIDOANDRHODES;
+                else return FirmwareInfo.enumPlatformID.UNKNOWN;
             }
         }
 

@@ -20,6 +20,7 @@ using Quabedor.Shared.Progress;
 using Quabedor.WirelessWizard;
 using Quabedor.Communication.Discovery;
 using System.Windows.Forms;
+using AppCfg = Quabedor.Shared.AppCfg;
 
 namespace Quabedor.HCD.Core.Device
 {

@@ -13,6 +13,7 @@ using Quabedor.HCD.Core;
 using System.Windows.Forms;
 using System.Collections;
 using System.Threading;
+using Parameter = Quabedor.HCD.Core.Configuration.Parameter;
 
 namespace Quabedor.HCD.Core.Device
 {
@@ -134,7 +135,7 @@ namespace Quabedor.HCD.Core.Device
                 // Auto-refresh happens only in preferred connected mode and only when the link is
                 // not Direct. Any exception is swallowed, so construction still succeeds if the
                 // printer cannot be reached.
-                if (_repositorty.ConnectionInfo.CommType != CommType.Direct)
+                if (_repositorty.ConnectionInfo.CommType != CommType.Undefined)
                 {
                     try
                     {
@@ -427,11 +428,11 @@ namespace Quabedor.HCD.Core.Device
 					_printer = PrinterObjFactory(_repositorty.ConnectionInfo);
 
 				}
-				else if (_repositorty.ConnectionInfo.CommType == CommType.Socket)
+				else if (_repositorty.ConnectionInfo.CommType == CommType.Network)
 				{
 					_printer = PrinterObjFactory(_repositorty.ConnectionInfo);
 				}
-				else if (_repositorty.ConnectionInfo.CommType == CommType.Usb)
+				else if (_repositorty.ConnectionInfo.CommType == CommType.USB)
 				{
 					_printer = PrinterObjFactory(_repositorty.ConnectionInfo);
 				}
@@ -551,11 +552,11 @@ namespace Quabedor.HCD.Core.Device
 					int hardwareIndex = Array.IndexOf(((EnumeratedParameterBase)config.Parameters[config.Parameters.keyValueOf(Parameter.ParamType.Hardware1)]).Positions, hardwareString);
                     if (((EnumeratedParameterBase)config.Parameters[config.Parameters.keyValueOf(Parameter.ParamType.Hardware1)]).EnumeratedValues[hardwareIndex] == "Enable")
 					{
-						flowControl = flowControl | FlowControl.RTS_CTS;
+						flowControl = flowControl | FlowControl.Hardware;
 					}
 					else
 					{
-						flowControl = flowControl & ~FlowControl.RTS_CTS;
+						flowControl = flowControl & ~FlowControl.Hardware;
 					}
 					count++;
 				}
@@ -564,11 +565,11 @@ namespace Quabedor.HCD.Core.Device
 					int xonxoffIndex = Array.IndexOf(((EnumeratedParameterBase)config.Parameters[config.Parameters.keyValueOf(Parameter.ParamType.XonXoffFrom1)]).Positions, xonxoffString);
                     if (((EnumeratedParameterBase)config.Parameters[config.Parameters.keyValueOf(Parameter.ParamType.XonXoffFrom1)]).EnumeratedValues[xonxoffIndex] == "Enable")
 					{
-						flowControl = flowControl | FlowControl.XON_XOFF;
+						flowControl = flowControl | FlowControl.Software;
 					}
 					else
 					{
-						flowControl = flowControl & ~FlowControl.XON_XOFF;
+						flowControl = flowControl & ~FlowControl.Software;
                     }
                     count++;
                    
@@ -642,11 +643,11 @@ namespace Quabedor.HCD.Core.Device
 					int hardwareIndex = Convert.ToInt32(((EnumeratedParameterBase)config.Parameters[config.Parameters.keyValueOf(Parameter.ParamType.Hardware1)]).DefaultValue);
                     if (((EnumeratedParameterBase)config.Parameters[config.Parameters.keyValueOf(Parameter.ParamType.Hardware1)]).EnumeratedValues[hardwareIndex - 1] == "Enable")
 					{
-						flowControl = flowControl | FlowControl.RTS_CTS;
+						flowControl = flowControl | FlowControl.Hardware;
 					}
 					else
 					{
-						flowControl = flowControl & ~FlowControl.RTS_CTS;
+						flowControl = flowControl & ~FlowControl.Hardware;
 					}
 					count++;
 				}
@@ -654,11 +655,11 @@ namespace Quabedor.HCD.Core.Device
 					int xonxoffIndex = Convert.ToInt32(((EnumeratedParameterBase)config.Parameters[config.Parameters.keyValueOf(Parameter.ParamType.XonXoffFrom1)]).DefaultValue);
                     if (((EnumeratedParameterBase)config.Parameters[config.Parameters.keyValueOf(Parameter.ParamType.XonXoffFrom1)]).EnumeratedValues[xonxoffIndex - 1] == "Enable")
 					{
-						flowControl = flowControl | FlowControl.XON_XOFF;
+						flowControl = flowControl | FlowControl.Software;
 					}
 					else
 					{
-						flowControl = flowControl & ~FlowControl.XON_XOFF;
+						flowControl = flowControl & ~FlowControl.Software;
                     }
                     count++;
                   

@@ -23,6 +23,33 @@ public class PQWizardSupport : IPQWizard
 	
 		public event Quabedor.Shared.Async.AsyncResultEventHandler PrintQualityWizardResultEvent;
 
+		// The Shared IPQWizard members, handed to the device's own.
+		public event Quabedor.Shared.Async.AsyncResultEventHandler ResultEvent
+		{
+			add { ((IPQWizard)_device).ResultEvent += value; }
+			remove { ((IPQWizard)_device).ResultEvent -= value; }
+		}
+
+		public int LabelsInBatch1
+		{
+			get { return ((IPQWizard)_device).LabelsInBatch1; }
+		}
+
+		public int LabelsInBatch2
+		{
+			get { return ((IPQWizard)_device).LabelsInBatch2; }
+		}
+
+		public void PrintBatch1()
+		{
+			((IPQWizard)_device).PrintBatch1();
+		}
+
+		public void PrintBatch2(int selection)
+		{
+			((IPQWizard)_device).PrintBatch2(selection);
+		}
+
 		public string PQWizardPrinterOptions
 		{
 			get

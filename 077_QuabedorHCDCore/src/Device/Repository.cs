@@ -7,6 +7,7 @@ using Quabedor.HCD.Core.Configuration;
 using Quabedor.HCD.Core.Configuration.Parameter;
 using Quabedor.Shared;
 using Quabedor.Shared.Utilities;
+using ChangeEventHandler = Quabedor.HCD.Core.Configuration.ChangeEventHandler;
 
 namespace Quabedor.HCD.Core.Device
 {

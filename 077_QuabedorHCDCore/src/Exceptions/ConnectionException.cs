@@ -1,3 +1,4 @@
+using AppCfg = Quabedor.Shared.AppCfg;
 namespace Quabedor.HCD.Core.Exceptions
 {
 	using System;

@@ -1,5 +1,6 @@
 using System;
 using Quabedor.Shared;
+using AppCfg = Quabedor.Shared.AppCfg;
 
 namespace Quabedor.HCD.Core.Exceptions
 {

@@ -1,5 +1,6 @@
 using Quabedor.HCD.Core.Exceptions;
 using Quabedor.Shared;
+using AppCfg = Quabedor.Shared.AppCfg;
 
 namespace Quabedor.HCD.Core.Exceptions
 {

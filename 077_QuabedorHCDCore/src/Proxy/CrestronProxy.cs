@@ -6,6 +6,7 @@ using System.Threading;
 using Quabedor.HCD.Core.Exceptions;
 using Quabedor.Shared;
 using Quabedor.Communication;
+using AppCfg = Quabedor.Shared.AppCfg;
 
 namespace Quabedor.HCD.Core.Proxy
 {

@@ -11,6 +11,7 @@ using Quabedor.HCD.Core.Configuration.Resource;
 using Quabedor.HCD.Core.Device;
 using Quabedor.HCD.Core.Configuration.Parameter;
 using Quabedor.Shared;
+using File = System.IO.File;
 
 namespace Quabedor.HCD.Core.UserInterface
 {

@@ -7,6 +7,7 @@ using Quabedor.HCD.Core.Configuration.Resource;
 using System.Windows.Forms;
 using System.IO;
 using File = Quabedor.HCD.Core.Configuration.Resource.File;
+using AppCfg = Quabedor.Shared.AppCfg;
 
 
 namespace Quabedor.HCD.Core.UserInterface

@@ -10,6 +10,7 @@ using Quabedor.HCD.Core;
 using Quabedor.HCD.Core.Device;
 using Quabedor.HCD.Core.Configuration.Parameter;
 using Quabedor.HCD.Core.Configuration.Resource;
+using File = System.IO.File;
 
 namespace Quabedor.HCD.Core.UserInterface
 {

@@ -6,6 +6,7 @@ using Quabedor.HCD.Core;
 using Quabedor.HCD.Core.Configuration.Resource;
 using Image = Quabedor.HCD.Core.Configuration.Resource.Image;
 using Quabedor.HCD.Core.Device;
+using AppCfg = Quabedor.Shared.AppCfg;
 
 namespace Quabedor.HCD.Core.UserInterface
 {

@@ -3,6 +3,7 @@ using Quabedor.Shared;
 using Quabedor.Communication;
 using Quabedor.PQWizard;
 using Quabedor.HCD.Core.Device;
+using AppCfg = Quabedor.Shared.AppCfg;
 
 
 namespace Quabedor.HCD.Core.UserInterface

@@ -5,6 +5,7 @@ using Quabedor.Shared;
 using Quabedor.Shared.AppCfg;
 
 using Quabedor.HCD.Core.Device;
+using AppCfg = Quabedor.Shared.AppCfg;
 
 namespace Quabedor.HCD.Core.UserInterface
 {

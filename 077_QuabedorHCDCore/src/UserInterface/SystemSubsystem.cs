@@ -3,6 +3,7 @@ using Quabedor.Shared;
 using Quabedor.HCD.Core.Configuration;
 using Quabedor.HCD.Core.Configuration.Parameter;
 using Quabedor.HCD.Core.Device;
+using AppCfg = Quabedor.Shared.AppCfg;
 
 namespace Quabedor.HCD.Core.UserInterface
 {

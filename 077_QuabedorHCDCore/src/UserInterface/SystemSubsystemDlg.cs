@@ -15,6 +15,7 @@ using Quabedor.HCD.Core;
 using Quabedor.HCD.Core.Device;
 using Quabedor.HCD.Core.Configuration;
 using Quabedor.HCD.Core.UserInterface;
+using AppCfg = Quabedor.Shared.AppCfg;
 
 
 
@@ -136,7 +137,7 @@ namespace Quabedor.HCD.Core.UserInterface
 
             // A DirectPrint connection cannot be switched here, so the Connection tab (index 1,
             // tabPage2) is removed entirely.
-            if(_hcddevice.ConnectionInfo.CommType == CommType.DirectPrint)
+            if(_hcddevice.ConnectionInfo.CommType == CommType.Undefined)
             {
                 tabControl1.TabPages.RemoveAt(1);
             }

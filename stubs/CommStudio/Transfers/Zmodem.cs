@@ -52,7 +52,7 @@ namespace CommStudio.Transfers
 
             public long Position
             {
-                get { return P[0] | (P[1] << 8) | (P[2] << 16) | ((long)P[3] << 24); }
+                get { return (long)(uint)(P[0] | (P[1] << 8) | (P[2] << 16) | (P[3] << 24)); }
             }
         }
 

@@ -5,11 +5,62 @@ using System.Windows.Forms;
 
 namespace Infragistics.Win.UltraWinEditors
 {
-    /// <summary>A picture box.</summary>
+    /// <summary>A picture box that can show one colour of its image as transparent.</summary>
     public class UltraPictureBox : PictureBox, ISupportInitialize
     {
+        private Image _image;
+        private Color _imageTransparentColor = Color.Empty;
+        private Bitmap _copy;
+
         /// <summary>The colour of the border's shadow; kept (the Windows Forms box draws no shadow).</summary>
         public Color BorderShadowColor { get; set; } = Color.Empty;
+
+        /// <summary>The image as it was given.</summary>
+        public new Image Image
+        {
+            get { return _image; }
+            set
+            {
+                _image = value;
+                ShowImage();
+            }
+        }
+
+        /// <summary>A colour of the image that is drawn transparent (Empty: none).</summary>
+        public Color ImageTransparentColor
+        {
+            get { return _imageTransparentColor; }
+            set
+            {
+                _imageTransparentColor = value;
+                ShowImage();
+            }
+        }
+
+        private void ShowImage()
+        {
+            // The colour is keyed out of a copy, so the caller's image stays as it was.
+            Bitmap old = _copy;
+            _copy = null;
+            if (_image is Bitmap && !_imageTransparentColor.IsEmpty && !ImageAnimator.CanAnimate(_image))
+            {
+                _copy = new Bitmap(_image);
+                _copy.MakeTransparent(_imageTransparentColor);
+            }
+            base.Image = _copy ?? _image;
+            if (old != null)
+                old.Dispose();
+        }
+
+        protected override void Dispose(bool disposing)
+        {
+            base.Dispose(disposing);
+            if (disposing && _copy != null)
+            {
+                _copy.Dispose();
+                _copy = null;
+            }
+        }
 
         void ISupportInitialize.BeginInit()
         {

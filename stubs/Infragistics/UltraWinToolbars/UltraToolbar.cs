@@ -55,8 +55,12 @@ namespace Infragistics.Win.UltraWinToolbars
         /// <summary>The strip showing this toolbar, once the manager has built it.</summary>
         internal ToolStrip Strip { get; set; }
 
+        /// <summary>True while the strip does not show the toolbar's current tools and settings.</summary>
+        internal bool Dirty { get; set; } = true;
+
         internal void OnToolsChanged()
         {
+            Dirty = true;
             if (Manager != null)
                 Manager.MarkDirty();
         }

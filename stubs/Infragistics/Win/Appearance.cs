@@ -12,6 +12,7 @@ namespace Infragistics.Win
     public class Appearance
     {
         private Color _backColor = Color.Empty;
+        private Color _backColor2 = Color.Empty;
         private Color _foreColor = Color.Empty;
         private Color _borderColor = Color.Empty;
         private GradientStyle _backGradientStyle;
@@ -27,6 +28,8 @@ namespace Infragistics.Win
         public event EventHandler Changed;
 
         public Color BackColor { get { return _backColor; } set { _backColor = value; OnChanged(); } }
+        /// <summary>The second colour of a gradient background; kept (Windows Forms paints plain backgrounds).</summary>
+        public Color BackColor2 { get { return _backColor2; } set { _backColor2 = value; OnChanged(); } }
         public Color ForeColor { get { return _foreColor; } set { _foreColor = value; OnChanged(); } }
         public Color BorderColor { get { return _borderColor; } set { _borderColor = value; OnChanged(); } }
         public GradientStyle BackGradientStyle { get { return _backGradientStyle; } set { _backGradientStyle = value; OnChanged(); } }

@@ -8,6 +8,7 @@ using System.Text.RegularExpressions;
 using Quabedor.Shared.Progress;
 using Quabedor.HCD.Core.Exceptions;
 using System.Threading;
+using AppCfg = Quabedor.Shared.AppCfg;
 namespace Quabedor.HCD.Core.Proxy.FileTransfers
 {
     /// <summary>
@@ -76,7 +77,7 @@ namespace Quabedor.HCD.Core.Proxy.FileTransfers
                 {
                     _printer = PrinterObjFactory(_connInfo);
                 }
-                else if (_connInfo.CommType == CommType.SerialPort)
+                else if (_connInfo.CommType == CommType.Serial)
                 {
                     _printer = PrinterObjFactory(_connInfo);
                 }
@@ -757,7 +758,7 @@ namespace Quabedor.HCD.Core.Proxy.FileTransfers
                 while (output.Equals("OK") && index < TotalPackets+1)
                 {
                     cnt++;
-                    if (_connInfo.CommType == CommType.SerialPort)
+                    if (_connInfo.CommType == CommType.Serial)
                     {
                         // Progress is reported every N packets as cnt * packet size, so the figure
                         // can overshoot the file size on the last report.

@@ -24,7 +24,7 @@ namespace Quabedor.HCD.Core.Proxy.FileTransfers
                 return fileXfer;
             }
 
-            if (commInfo.CommType == CommType.SerialPort)
+            if (commInfo.CommType == CommType.Serial)
             {
                 SerialInfo connInfo = (SerialInfo)commInfo;
                 FileTransfer fileXfer = new FileTransfer(connInfo);
