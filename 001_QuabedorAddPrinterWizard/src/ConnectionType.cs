@@ -408,7 +408,7 @@ namespace Quabedor.AddPrinterWizard
 			if (networkRadioButton.Checked)
 			{
 				Globals.ConnectionType = CommType.Network;
-				m_NextPage = "NetworkType";
+				m_NextPage = "PrinterDetectionMethod";
 			}
 			else if (serialRadioButton.Checked)
 			{

@@ -16,9 +16,10 @@ namespace Quabedor.PQWizard
             // Globals.LastPage and the page return values are compared with page Name strings.
             // Renaming a page changes those comparisons.
             Controls.AddRange(new Control[] { new WelcomePage(), 
-									  new PrintTestLabels(),
-									  new PrintTestLabels2(),		        
-                                      new SelectTheBestLabel(),  
+									  new TestPrintPage1(),
+									  new SelectPage1(),
+									  new TestPrintPage2(),
+                                      new SelectPage2(),  
 									  new FinishedPage()});
         }
 

@@ -10,7 +10,7 @@ namespace Quabedor.Shared
 	/// Maps USB printers to installed Windows printers by reading device and printer keys under
 	/// HKLM.
 	/// </summary>
-	public class UsbRegPrinter
+	public partial class UsbRegPrinter
 	{
 		public UsbRegPrinter()
 		{

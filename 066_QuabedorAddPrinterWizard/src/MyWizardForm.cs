@@ -26,9 +26,12 @@ namespace Quabedor.AddPrinterWizard
 					new WelcomePage(),
 					new ConnectionType(),
 					new PrinterDetectionMethod(),
+					new PrinterModel(),
+					new ParallelPrinter(),
                     new USBPrinterModel(),
 					new SerialParameters(),
 					new AutoConnect(),
+					new PrinterLanguage(),
 					new FinishedPage()
 				}
 				);	

@@ -116,7 +116,7 @@ namespace Quabedor.AddPrinterWizard
                                 Quabedor.HCD.Core.Configuration.SystemInfo sysInfo = new Quabedor.HCD.Core.Configuration.SystemInfo();
                                 if (sysInfo.Read(result))
                                 {
-                                    serialNumber = sysInfo[SystemInfoType.SerialNo];
+                                    serialNumber = sysInfo[SystemInfoType.SerialNumber];
                                     commandLanguage = sysInfo[SystemInfoType.CommandLanguage];
 
                                     // Ticket# 27470 - null serial number
@@ -156,7 +156,7 @@ namespace Quabedor.AddPrinterWizard
                         Quabedor.HCD.Core.Configuration.SystemInfo sysInfo = new Quabedor.HCD.Core.Configuration.SystemInfo();
                         if (sysInfo.Read(result))
                         {
-                            serialNumber = sysInfo[SystemInfoType.SerialNo];
+                            serialNumber = sysInfo[SystemInfoType.SerialNumber];
                             commandLanguage = sysInfo[SystemInfoType.CommandLanguage];
 
                             // Ticket# 27470 - null serial number
@@ -408,7 +408,7 @@ namespace Quabedor.AddPrinterWizard
                                 Quabedor.HCD.Core.Configuration.SystemInfo sysInfo = new Quabedor.HCD.Core.Configuration.SystemInfo();
                                 if (sysInfo.Read(result))
                                 {
-                                    serialNumber = sysInfo[SystemInfoType.SerialNo];
+                                    serialNumber = sysInfo[SystemInfoType.SerialNumber];
                                     commandLanguage = sysInfo[SystemInfoType.CommandLanguage];
                                     firmware = sysInfo[SystemInfoType.FirmwareVersion];
                                     model = sysInfo[SystemInfoType.ModelName];
@@ -461,7 +461,7 @@ namespace Quabedor.AddPrinterWizard
                         Quabedor.HCD.Core.Configuration.SystemInfo sysInfo = new Quabedor.HCD.Core.Configuration.SystemInfo();
                         if (sysInfo.Read(result))
                         {
-                            serialNumber = sysInfo[SystemInfoType.SerialNo];
+                            serialNumber = sysInfo[SystemInfoType.SerialNumber];
                             commandLanguage = sysInfo[SystemInfoType.CommandLanguage];
                             firmware = sysInfo[SystemInfoType.FirmwareVersion];
                             model = sysInfo[SystemInfoType.ModelName];

@@ -108,8 +108,8 @@ namespace Quabedor.AddPrinterWizard
 								{
 									_currPrinter.Model = systeminfo[SystemInfoType.ModelName];
 									_currPrinter.SerialNo = systeminfo[SystemInfoType.SerialNumber];
-									_currPrinter.Firmware = systeminfo[SystemInfoType.FirmvareVersion];
-									_currPrinter.Language = systeminfo[SystemInfoType.Feature];
+									_currPrinter.Firmware = systeminfo[SystemInfoType.FirmwareVersion];
+									_currPrinter.Language = systeminfo[SystemInfoType.CommandLanguage];
 									_currPrinter.Connected = true;
 									// An empty serial number still counts as connected, but the
 									// user is warned.

@@ -13,7 +13,7 @@ namespace Quabedor.Shared
     /// Lists online USB label printers of two brands by matching SetupAPI print ports against WMI
     /// printers.
     /// </summary>
-    public class UsbRegPrinter
+    public partial class UsbRegPrinter
     {
 
         //return these info in USB device discovery

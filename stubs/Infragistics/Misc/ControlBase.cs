@@ -15,13 +15,13 @@ namespace Infragistics.Win.Misc
     }
 
     /// <summary>A Misc control that can size itself to its content.</summary>
-    public interface AutoSizeControlBase : ControlBase
+    public interface AutoSizeControlBase
     {
         bool AutoSize { get; set; }
     }
 
     /// <summary>The base of the button controls.</summary>
-    public interface UltraButtonBase : AutoSizeControlBase
+    public interface UltraButtonBase
     {
         ImeMode ImeMode { get; set; }
     }

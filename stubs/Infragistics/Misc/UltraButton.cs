@@ -6,23 +6,14 @@ using System.Windows.Forms;
 namespace Infragistics.Win.Misc
 {
     /// <summary>A push button.</summary>
-    public class UltraButton : Button, UltraButtonBase, ISupportInitialize
+    public class UltraButton : Button, AutoSizeControlBase, UltraButtonBase, ISupportInitialize
     {
-        private bool _wrapText = true;
-
         /// <summary>The back colour as the designer writes it.</summary>
         [Browsable(false)]
         public Color BackColorInternal
         {
             get { return BackColor; }
             set { BackColor = value; }
-        }
-
-        /// <summary>Kept; a Windows Forms button wraps its text as it needs to.</summary>
-        public bool WrapText
-        {
-            get { return _wrapText; }
-            set { _wrapText = value; }
         }
 
         void ISupportInitialize.BeginInit()

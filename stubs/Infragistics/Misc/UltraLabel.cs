@@ -7,7 +7,7 @@ using System.Windows.Forms;
 namespace Infragistics.Win.Misc
 {
     /// <summary>A label with an Infragistics <see cref="Infragistics.Win.Appearance"/>.</summary>
-    public class UltraLabel : Label, AutoSizeControlBase, ISupportInitialize
+    public class UltraLabel : Label, ControlBase, AutoSizeControlBase, ISupportInitialize
     {
         private Infragistics.Win.Appearance _appearance;
         private bool _wrapText = true;

@@ -20,11 +20,6 @@ namespace Infragistics.Win.UltraWinDataSource
 
         /// <summary>The value a new row gets for this field.</summary>
         public object DefaultValue { get; set; }
-
-        public override string ToString()
-        {
-            return Key;
-        }
     }
 
     /// <summary>The fields of a band.</summary>
@@ -57,10 +52,6 @@ namespace Infragistics.Win.UltraWinDataSource
     /// <summary>A designer-made description of in-memory data; the callers only lay out its band.</summary>
     public class UltraDataSource : Component, ISupportInitialize
     {
-        public UltraDataSource()
-        {
-        }
-
         public UltraDataSource(IContainer container)
         {
             if (container != null)

@@ -51,12 +51,6 @@ namespace Infragistics.Win.UltraWinEditors
             }
         }
 
-        /// <summary>The checked item, or null.</summary>
-        public ValueListItem CheckedItem
-        {
-            get { return _checkedIndex >= 0 ? _items[_checkedIndex] : null; }
-        }
-
         /// <summary>The DataValue of the checked item (null when none is checked).</summary>
         public object Value
         {

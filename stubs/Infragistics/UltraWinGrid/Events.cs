@@ -16,14 +16,9 @@ namespace Infragistics.Win.UltraWinGrid
 
     public delegate void RowEventHandler(object sender, RowEventArgs e);
 
+    /// <summary>A changed row is about to be written to the data.</summary>
     public class CancelableRowEventArgs : CancelEventArgs
     {
-        public CancelableRowEventArgs(UltraGridRow row)
-        {
-            Row = row;
-        }
-
-        public UltraGridRow Row { get; }
     }
 
     public delegate void CancelableRowEventHandler(object sender, CancelableRowEventArgs e);
@@ -40,38 +35,23 @@ namespace Infragistics.Win.UltraWinGrid
 
     public delegate void CellEventHandler(object sender, CellEventArgs e);
 
+    /// <summary>The grid has made its columns for a new data source.</summary>
     public class InitializeLayoutEventArgs : EventArgs
     {
-        public InitializeLayoutEventArgs(UltraGridLayout layout)
-        {
-            Layout = layout;
-        }
-
-        public UltraGridLayout Layout { get; }
     }
 
     public delegate void InitializeLayoutEventHandler(object sender, InitializeLayoutEventArgs e);
 
+    /// <summary>The rows were scrolled, or their area resized.</summary>
     public class RowScrollRegionEventArgs : EventArgs
     {
-        public RowScrollRegionEventArgs(RowScrollRegion rowScrollRegion)
-        {
-            RowScrollRegion = rowScrollRegion;
-        }
-
-        public RowScrollRegion RowScrollRegion { get; }
     }
 
     public delegate void RowScrollRegionEventHandler(object sender, RowScrollRegionEventArgs e);
 
+    /// <summary>The columns were scrolled, or their area resized.</summary>
     public class ColScrollRegionEventArgs : EventArgs
     {
-        public ColScrollRegionEventArgs(ColScrollRegion colScrollRegion)
-        {
-            ColScrollRegion = colScrollRegion;
-        }
-
-        public ColScrollRegion ColScrollRegion { get; }
     }
 
     public delegate void ColScrollRegionEventHandler(object sender, ColScrollRegionEventArgs e);
@@ -79,12 +59,6 @@ namespace Infragistics.Win.UltraWinGrid
     /// <summary>A column was moved or resized.</summary>
     public class AfterColPosChangedEventArgs : EventArgs
     {
-        public AfterColPosChangedEventArgs(UltraGridColumn column)
-        {
-            Column = column;
-        }
-
-        public UltraGridColumn Column { get; }
     }
 
     public delegate void AfterColPosChangedEventHandler(object sender, AfterColPosChangedEventArgs e);

@@ -10,12 +10,10 @@ namespace Infragistics.Win.UltraWinGrid
     /// </summary>
     public class UltraGridLayout
     {
-        private readonly UltraGrid _grid;
         private readonly BandsCollection _bands;
 
         internal UltraGridLayout(UltraGrid grid)
         {
-            _grid = grid;
             _bands = new BandsCollection(grid);
         }
 
@@ -44,11 +42,6 @@ namespace Infragistics.Win.UltraWinGrid
         public BandsCollection Bands
         {
             get { return _bands; }
-        }
-
-        public UltraGrid Grid
-        {
-            get { return _grid; }
         }
     }
 
@@ -127,11 +120,6 @@ namespace Infragistics.Win.UltraWinGrid
             _band = new UltraGridBand(grid);
         }
 
-        public int Count
-        {
-            get { return 1; }
-        }
-
         public UltraGridBand this[int index]
         {
             get
@@ -146,11 +134,8 @@ namespace Infragistics.Win.UltraWinGrid
     /// <summary>The rows of one table and their columns.</summary>
     public class UltraGridBand
     {
-        private readonly UltraGrid _grid;
-
         internal UltraGridBand(UltraGrid grid)
         {
-            _grid = grid;
             Columns = new ColumnsCollection(grid);
         }
 

@@ -26,12 +26,6 @@ namespace Infragistics.Win.UltraWinGrid
         /// <summary>The cells of the row, found by column key.</summary>
         public CellsCollection Cells { get; }
 
-        /// <summary>The position of the row in the grid.</summary>
-        public int Index
-        {
-            get { return GridRow.Index; }
-        }
-
         /// <summary>
         /// Deletes the row. With <paramref name="displayPrompt"/> the user is asked first.
         /// Returns whether the row was deleted.
@@ -49,17 +43,6 @@ namespace Infragistics.Win.UltraWinGrid
             }
             _grid.Rows.Remove(GridRow);
             return true;
-        }
-
-        public override bool Equals(object obj)
-        {
-            UltraGridRow other = obj as UltraGridRow;
-            return other != null && other.GridRow == GridRow;
-        }
-
-        public override int GetHashCode()
-        {
-            return GridRow.GetHashCode();
         }
     }
 
@@ -82,11 +65,6 @@ namespace Infragistics.Win.UltraWinGrid
                 return column == null ? null : new UltraGridCell(_row.Grid, _row.GridRow.Cells[column.Index]);
             }
         }
-
-        public UltraGridCell this[int index]
-        {
-            get { return new UltraGridCell(_row.Grid, _row.GridRow.Cells[index]); }
-        }
     }
 
     /// <summary>A cell of the grid.</summary>
@@ -107,11 +85,6 @@ namespace Infragistics.Win.UltraWinGrid
             get { return _grid.DisplayLayout.Bands[0].Columns.For(GridCell.OwningColumn); }
         }
 
-        public UltraGridRow Row
-        {
-            get { return new UltraGridRow(_grid, GridCell.OwningRow); }
-        }
-
         /// <summary>The cell's value (DBNull for an empty bound field).</summary>
         public object Value
         {
@@ -127,31 +100,17 @@ namespace Infragistics.Win.UltraWinGrid
             Rectangle r = _grid.GetCellDisplayRectangle(GridCell.ColumnIndex, GridCell.RowIndex, false);
             if (r.IsEmpty)
                 return null;
-            return new CellUIElement(_grid, r, this);
-        }
-
-        public override bool Equals(object obj)
-        {
-            UltraGridCell other = obj as UltraGridCell;
-            return other != null && other.GridCell == GridCell;
-        }
-
-        public override int GetHashCode()
-        {
-            return GridCell.GetHashCode();
+            return new CellUIElement(_grid, r);
         }
     }
 
     /// <summary>The drawn part of a cell.</summary>
     public class CellUIElement : UIElement
     {
-        internal CellUIElement(Control grid, Rectangle rect, UltraGridCell cell)
+        internal CellUIElement(Control grid, Rectangle rect)
             : base(grid, rect)
         {
-            Cell = cell;
         }
-
-        public UltraGridCell Cell { get; }
     }
 
     /// <summary>The area the rows scroll in; the grid has one.</summary>

@@ -17,7 +17,7 @@ namespace Infragistics.Win.UltraWinTabControl
         private bool _visible = true;
 
         /// <summary>The tab control whose <see cref="UltraTabControl.Tabs"/> holds this tab.</summary>
-        public UltraTabControl TabControl { get; internal set; }
+        internal UltraTabControl TabControl { get; set; }
 
         /// <summary>A name to find the tab by in <see cref="UltraTabControl.Tabs"/>.</summary>
         public string Key { get; set; }

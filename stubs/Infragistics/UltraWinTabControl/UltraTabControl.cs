@@ -9,14 +9,10 @@ namespace Infragistics.Win.UltraWinTabControl
 {
     public class SelectedTabChangedEventArgs : EventArgs
     {
-        public SelectedTabChangedEventArgs(UltraTab previousSelectedTab, UltraTab tab)
+        public SelectedTabChangedEventArgs(UltraTab tab)
         {
-            PreviousSelectedTab = previousSelectedTab;
             Tab = tab;
         }
-
-        /// <summary>The tab that was selected before.</summary>
-        public UltraTab PreviousSelectedTab { get; }
 
         /// <summary>The tab that is selected now.</summary>
         public UltraTab Tab { get; }
@@ -82,7 +78,6 @@ namespace Infragistics.Win.UltraWinTabControl
                 UltraTabPageControl page = base.SelectedTab as UltraTabPageControl;
                 return page == null ? null : page.Tab;
             }
-            set { SelectedTab = value; }
         }
 
         /// <summary>The selected tab, or null. Setting it selects the tab's page.</summary>
@@ -91,8 +86,12 @@ namespace Infragistics.Win.UltraWinTabControl
             get { return ActiveTab; }
             set
             {
-                if (value != null && value.TabPage != null && TabPages.Contains(value.TabPage))
-                    base.SelectedTab = value.TabPage;
+                if (value == null || value.TabPage == null || !TabPages.Contains(value.TabPage))
+                    return;
+                base.SelectedTab = value.TabPage;
+                // Without a window handle the tab control raises no SelectedIndexChanged.
+                ShowSharedControls();
+                RaiseSelectedTabChanged();
             }
         }
 
@@ -200,10 +199,9 @@ namespace Infragistics.Win.UltraWinTabControl
             UltraTab tab = ActiveTab;
             if (tab == _lastSelected)
                 return;
-            UltraTab previous = _lastSelected;
             _lastSelected = tab;
             if (tab != null)
-                SelectedTabChanged?.Invoke(this, new SelectedTabChangedEventArgs(previous, tab));
+                SelectedTabChanged?.Invoke(this, new SelectedTabChangedEventArgs(tab));
         }
 
         void ISupportInitialize.BeginInit()

@@ -21,7 +21,6 @@ namespace Infragistics.Win
         private Alpha _themedElementAlpha;
         private TextTrimming _textTrimming;
         private HAlign _textHAlign;
-        private VAlign _textVAlign;
         private object _image;
 
         /// <summary>Raised when any setting changes.</summary>
@@ -38,7 +37,6 @@ namespace Infragistics.Win
         public Alpha ThemedElementAlpha { get { return _themedElementAlpha; } set { _themedElementAlpha = value; OnChanged(); } }
         public TextTrimming TextTrimming { get { return _textTrimming; } set { _textTrimming = value; OnChanged(); } }
         public HAlign TextHAlign { get { return _textHAlign; } set { _textHAlign = value; OnChanged(); } }
-        public VAlign TextVAlign { get { return _textVAlign; } set { _textVAlign = value; OnChanged(); } }
 
         /// <summary>The horizontal text alignment by name ("Left", "Center", "Right").</summary>
         public string TextHAlignAsString
@@ -71,7 +69,7 @@ namespace Infragistics.Win
             Label label = control as Label;
             if (label != null)
             {
-                if (_textHAlign != HAlign.Default || _textVAlign != VAlign.Default)
+                if (_textHAlign != HAlign.Default)
                     label.TextAlign = ToContentAlignment(label.TextAlign);
                 if (image != null)
                     label.Image = image;
@@ -82,39 +80,31 @@ namespace Infragistics.Win
             ButtonBase button = control as ButtonBase;
             if (button != null)
             {
-                if (_textHAlign != HAlign.Default || _textVAlign != VAlign.Default)
+                if (_textHAlign != HAlign.Default)
                     button.TextAlign = ToContentAlignment(button.TextAlign);
                 if (image != null)
                     button.Image = image;
             }
         }
 
-        /// <summary>The text alignment as a ContentAlignment, keeping the parts left at Default from <paramref name="current"/>.</summary>
+        /// <summary>
+        /// <paramref name="current"/> with its horizontal part replaced by <see cref="TextHAlign"/>
+        /// (unchanged when that is Default).
+        /// </summary>
         internal ContentAlignment ToContentAlignment(ContentAlignment current)
         {
+            // ContentAlignment: 0x1,0x2,0x4 is the top row, 0x10.. the middle, 0x100.. the bottom.
             int cur = (int)current;
-            // ContentAlignment: rows of 0x1,0x2,0x4 (top), 0x10.. (middle), 0x100.. (bottom).
             int row = cur >= 0x100 ? 2 : cur >= 0x10 ? 1 : 0;
-            int col = (cur >> (row * 4)) == 4 ? 2 : (cur >> (row * 4)) == 2 ? 1 : 0;
-            if (_textHAlign == HAlign.Left) col = 0;
-            else if (_textHAlign == HAlign.Center) col = 1;
-            else if (_textHAlign == HAlign.Right) col = 2;
-            if (_textVAlign == VAlign.Top) row = 0;
-            else if (_textVAlign == VAlign.Middle) row = 1;
-            else if (_textVAlign == VAlign.Bottom) row = 2;
-            return (ContentAlignment)((1 << col) << (row * 4));
-        }
-
-        /// <summary>The horizontal alignment as a HorizontalAlignment (for text boxes).</summary>
-        internal HorizontalAlignment ToHorizontalAlignment(HorizontalAlignment current)
-        {
+            int col;
             switch (_textHAlign)
             {
-                case HAlign.Left: return HorizontalAlignment.Left;
-                case HAlign.Center: return HorizontalAlignment.Center;
-                case HAlign.Right: return HorizontalAlignment.Right;
+                case HAlign.Left: col = 0; break;
+                case HAlign.Center: col = 1; break;
+                case HAlign.Right: col = 2; break;
                 default: return current;
             }
+            return (ContentAlignment)((1 << col) << (row * 4));
         }
     }
 }

@@ -21,9 +21,8 @@ namespace Infragistics.Win
     public enum GradientStyle
     {
         Default = 0,
-        None = 1,
-        Vertical = 2,
-        Horizontal = 3,
+        Vertical = 1,
+        Horizontal = 2,
     }
 
     public enum GradientAlignment
@@ -48,25 +47,15 @@ namespace Infragistics.Win
         Right = 3,
     }
 
-    public enum VAlign
-    {
-        Default = 0,
-        Top = 1,
-        Middle = 2,
-        Bottom = 3,
-    }
-
     public enum TextTrimming
     {
         Default = 0,
-        None = 1,
-        EllipsisCharacter = 2,
+        EllipsisCharacter = 1,
     }
 
     public enum HeaderStyle
     {
         Default = 0,
-        Standard = 1,
-        WindowsXPCommand = 2,
+        WindowsXPCommand = 1,
     }
 }
