@@ -742,7 +742,7 @@ namespace Quabedor.AddPrinterWizard
                     IAsyncResult createResult = createAliasDelegate.BeginInvoke(printerFirmware, printerModel, ref deviceInfo, createAliasCallBack, null);
                     while (!createResult.IsCompleted)
                     {
-                        Application.DoEvents();
+                        System.Windows.Forms.Application.DoEvents();
                         System.Threading.Thread.Sleep(100);
                     }
                     createAliasDelegate.EndInvoke(ref deviceInfo, createResult);
@@ -757,7 +757,7 @@ namespace Quabedor.AddPrinterWizard
                     IAsyncResult result = runAutoConnectDelegate.BeginInvoke(deviceInfo, ref id, ref runException, deviceFoundInfo.IpAddress, int.Parse(port), runCallback, null);
                     while (!result.IsCompleted)
                     {
-                        Application.DoEvents();
+                        System.Windows.Forms.Application.DoEvents();
                         System.Threading.Thread.Sleep(100);
                     }
 

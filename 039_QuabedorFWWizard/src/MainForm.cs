@@ -93,7 +93,7 @@ namespace Quabedor.FWWizard
 		[STAThread]
 		static void Main()
 		{
-			Application.Run(new MainForm());
+			System.Windows.Forms.Application.Run(new MainForm());
 		}
 
 		private void button1_Click(object sender, System.EventArgs e)
@@ -108,7 +108,7 @@ namespace Quabedor.FWWizard
 			MyWizardForm form = new MyWizardForm();
 			form.ShowDialog();
 			// The standalone run ends as soon as the wizard is closed.
-			Application.Exit();
+			System.Windows.Forms.Application.Exit();
 		}
 
 		//entry point
@@ -141,7 +141,7 @@ namespace Quabedor.FWWizard
 				while(!r.IsCompleted) 
 				{
 					System.Threading.Thread.Sleep(100);
-					Application.DoEvents();
+					System.Windows.Forms.Application.DoEvents();
 				}
 			}
 

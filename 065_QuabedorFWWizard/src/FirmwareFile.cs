@@ -308,7 +308,7 @@ namespace Quabedor.FWWizard
 				// remembered.
 				try
 				{
-					Settings userSettings = new Settings("Firmwares.xml");
+					Settings userSettings = Quabedor.Application.Instance.Settings;
 					userSettings.FirmwaresDirectory = CurrentPath;
 					userSettings.SaveSettings();
 
@@ -710,8 +710,7 @@ namespace Quabedor.FWWizard
 			// load firmwares directory, if any
 			try
 			{
-				Settings userSettings = new Settings("Firmwares.xml");
-				userSettings.LoadSettings();
+				Settings userSettings = Quabedor.Application.Instance.Settings;
 				folderLabel.Text = userSettings.FirmwaresDirectory;
 				// The CurrentPath setter reloads the list and turns Next off whenever the folder
 				// differs, overriding the button state set above.

@@ -93,7 +93,7 @@ namespace Quabedor.AddPrinterWizard
         [STAThread]
 		static void Main() 
 		{
-			Application.Run(new MainForm());
+			System.Windows.Forms.Application.Run(new MainForm());
 		}
 
 		private void button1_Click(object sender, System.EventArgs e)
@@ -163,7 +163,7 @@ namespace Quabedor.AddPrinterWizard
                 while (!cookie.IsCompleted) // while the method is executing...
                 {
                     System.Threading.Thread.Sleep(100);
-                    Application.DoEvents();
+                    System.Windows.Forms.Application.DoEvents();
                 }
 			}
 		}

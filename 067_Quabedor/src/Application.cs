@@ -13,6 +13,7 @@ using Quabedor.DeviceInfoCollector;
 using Quabedor.DeviceSystem;
 using Quabedor.AddPrinterWizard;
 using System.Globalization;
+using AppCfg = Quabedor.Shared.AppCfg;
 
 namespace Quabedor
 {
@@ -448,7 +449,7 @@ namespace Quabedor
                 
                 // The inner device is always built from this DeviceInfo; the Assembly and Type
                 // attributes read above do not take part in construction.
-                Quabedor.Shared.IDeviceInfo devInfo = new Quabedor.HCD.Core.Device.DeviceInfo();
+                Quabedor.HCD.Core.Device.DeviceInfo devInfo = new Quabedor.HCD.Core.Device.DeviceInfo();
                 devInfo.Firmware = firmware;
                 devInfo.Model = model;
 
@@ -814,10 +815,11 @@ namespace Quabedor
 			if (this.InnerDevice is IFWWizard)
 			{
 				IFWWizard temp = (IFWWizard)this.InnerDevice;
-                // A firmware wizard is offered only when SupportsFirmwareUpgrade is not the
-                // literal "false" and the device has a connection that is not DisconnectedInfo;
-                // the null check comes last, which is harmless because "is" is false for null.
-                if (temp.SupportsFirmwareUpgrade != "false"
+                // A firmware wizard is offered only when an HCD device's SupportsFirmwareUpgrade
+                // (the only device that reports it) is not the literal "false" and the device has
+                // a connection that is not DisconnectedInfo; the null check comes last, which is
+                // harmless because "is" is false for null.
+                if ((!(temp is Quabedor.HCD.Core.Device.HcdDevice) || ((Quabedor.HCD.Core.Device.HcdDevice)temp).SupportsFirmwareUpgrade != "false")
                     && temp.ConnectionInfo is DisconnectedInfo == false
                     && temp.ConnectionInfo != null)
 				{
@@ -825,7 +827,7 @@ namespace Quabedor
                     // so that we do not add a tool for them
                     if (temp.Firmware.ToString().IndexOf("DaldeBex") != -1 && (temp.Model.ToString().IndexOf("TALRETOR") !=-1 || temp.Model.ToString().IndexOf("PD42") !=-1) || temp.Firmware.ToString().IndexOf("IPL") != -1)
                     {
-                        if (temp.ConnectionInfo.CommType != CommType.NONE)
+                        if (temp.ConnectionInfo.CommType != CommType.Disconnected)
                         {
                             Tool tool1 = new FirmwareWizardTool(this);
                             this.Tools.Add(tool1.Id, tool1);

@@ -4,7 +4,7 @@ using Quabedor.AddPrinterWizard;
 namespace Quabedor
 {
 	/// <summary>
-	/// Joins the features that raise static events (the add-printer wizard) to the application:
+	/// Joins the features that raise static events (the add-printer and firmware wizards) to the application:
 	/// they ask for the supported devices and the signatures of the managed devices, and hand
 	/// back the printers to add.
 	/// </summary>
@@ -15,6 +15,8 @@ namespace Quabedor
 			MainForm.OnGetSupportedDevices += new GetSupportedDevices(AddPrinterWizard_OnGetSupportedDevices);
 			MainForm.GetDeviceSignatures += new GetDeviceSignatures(AddPrinterWizard_GetDeviceSignatures);
 			MainForm.OnAddDevice += new AddDevice(AddPrinterWizard_OnAddDevice);
+			// The firmware wizard lists the firmware files of the supported devices.
+			Quabedor.FWWizard.MainForm.OnGetSupportedDevices += new Quabedor.FWWizard.GetSupportedDevices(AddPrinterWizard_OnGetSupportedDevices);
 		}
 
 		private void AddPrinterWizard_OnGetSupportedDevices(object sender, SupportedDevicesEventArgs e)

@@ -62,6 +62,7 @@ namespace Quabedor
         private string _printerNameSuffix = "SERIALNUMBER";
         private string _importIPOption = "NotImport";
         private string _modelName = "No";
+        private string _firmwaresDirectory = "";
 
 		#endregion
 
@@ -174,6 +175,10 @@ namespace Quabedor
             element = doc.CreateElement("ImportIPOption");
             root.AppendChild(element);
             element.InnerText = this.ImportIPOption;
+
+            element = doc.CreateElement("FirmwaresDirectory");
+            root.AppendChild(element);
+            element.InnerText = this.FirmwaresDirectory;
 
 			element=doc.CreateElement("Version");
 			root.AppendChild(element);
@@ -361,6 +366,9 @@ namespace Quabedor
                 list = doc.GetElementsByTagName("ImportIPOption");
                 strPath = list[0].InnerText;
                 this.ImportIPOption = strPath;
+
+                list = doc.GetElementsByTagName("FirmwaresDirectory");
+                this.FirmwaresDirectory = list[0].InnerText;
 			}
 
 			catch(NullReferenceException e)
@@ -483,6 +491,15 @@ namespace Quabedor
             {
                 this._modelName = value;
             }
+        }
+
+        /// <summary>
+        /// The folder the firmware wizard last took a firmware file from.
+        /// </summary>
+        public string FirmwaresDirectory
+        {
+            get { return _firmwaresDirectory; }
+            set { _firmwaresDirectory = value; }
         }
 
         public string ImportIPOption

@@ -32,7 +32,7 @@ namespace Quabedor
 		/// Because Ids are unique per instance, the same Tool present in two source collections
 		/// fails to add a second time.
 		/// </summary>
-		public static ToolCollection Combine(ToolCollection[] toolCollections)
+		public static ToolCollection Combine(params ToolCollection[] toolCollections)
 		{
 			ToolCollection collection = new ToolCollection();
 			

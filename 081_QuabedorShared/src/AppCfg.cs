@@ -17,7 +17,7 @@ namespace Quabedor.Shared.AppCfg
         {
             // Create a resource manager to retrieve resources.
             m_rm = ResourceManager.CreateFileBasedResourceManager("PrintSet",
-                                                                   Application.StartupPath + "\\Resources",
+                                                                   System.Windows.Forms.Application.StartupPath + "\\Resources",
                                                                    null);
         }
 

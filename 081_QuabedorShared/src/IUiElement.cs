@@ -34,6 +34,9 @@ namespace Quabedor.Shared
         // The names the tree, list view and toolbars ask for.
         Small = Size16,
         Small16 = Size16,
-        Large = Size32
+        Large = Size32,
+        // The greyed variants the toolbars show for a disabled tool use the same set.
+        SmallSilver = Size16,
+        LargeSilver = Size32
     }
 }

@@ -23,15 +23,15 @@ namespace Quabedor.Shared
             try
             {
                 string ImagePath = "";
-                if (Directory.Exists(Application.StartupPath + @"\Resources"))
+                if (Directory.Exists(System.Windows.Forms.Application.StartupPath + @"\Resources"))
                 {
-                    ImagePath = Application.StartupPath + @"\Resources\" + ImageName;
+                    ImagePath = System.Windows.Forms.Application.StartupPath + @"\Resources\" + ImageName;
                 }
                 else
                 {
                     // The localized message is built from two fragments placed around the folder
                     // path.
-                    string szMsg = string.Format((Globals.GetString("Settings_ApplicationDataDirectory_DirectoryNotFound_Start") + " {0} " + Globals.GetString("Settings_ApplicationDataDirectory_DirectoryNotFound_End")), (Application.StartupPath + @"\Resources"));
+                    string szMsg = string.Format((Globals.GetString("Settings_ApplicationDataDirectory_DirectoryNotFound_Start") + " {0} " + Globals.GetString("Settings_ApplicationDataDirectory_DirectoryNotFound_End")), (System.Windows.Forms.Application.StartupPath + @"\Resources"));
                     CustomMessageBox1.ShowBox(szMsg, Globals.GetString("Image_LoadImage_LoadImageError"), Globals.GetString("Dialog_Button_OK"));
                     return null;
                 }
@@ -40,7 +40,7 @@ namespace Quabedor.Shared
                 {
                     // If the generic image is also missing, File.Open throws and the catch returns
                     // null.
-                    ImagePath = Application.StartupPath + @"\" + @"Resources\GenericPrinterImage.png";
+                    ImagePath = System.Windows.Forms.Application.StartupPath + @"\" + @"Resources\GenericPrinterImage.png";
                 }
 
                 FileStream Stream = File.Open(ImagePath, FileMode.Open, FileAccess.Read);
@@ -65,20 +65,20 @@ namespace Quabedor.Shared
             try
             {
                 string ImagePath = "";
-                if (Directory.Exists(Application.StartupPath + @"\Resources"))
+                if (Directory.Exists(System.Windows.Forms.Application.StartupPath + @"\Resources"))
                 {
-                    ImagePath = Application.StartupPath + @"\Resources\" + ImageName;
+                    ImagePath = System.Windows.Forms.Application.StartupPath + @"\Resources\" + ImageName;
                 }
                 else
                 {
-                    string szMsg = string.Format(Globals.GetString("Settings_ApplicationDataDirectory_DirectoryNotFound_Start") + " {0} " + Globals.GetString("Settings_ApplicationDataDirectory_DirectoryNotFound_End"), (Application.StartupPath + @"\Resources"));
+                    string szMsg = string.Format(Globals.GetString("Settings_ApplicationDataDirectory_DirectoryNotFound_Start") + " {0} " + Globals.GetString("Settings_ApplicationDataDirectory_DirectoryNotFound_End"), (System.Windows.Forms.Application.StartupPath + @"\Resources"));
                     CustomMessageBox1.ShowBox(szMsg, Globals.GetString("Image_LoadImage_LoadImageError"), Globals.GetString("Dialog_Button_OK"));
                     return null;
                 }
 
                 if (!File.Exists(ImagePath))
                 {
-                    ImagePath = Application.StartupPath + @"\Resources\GenericPrinterImage.png";
+                    ImagePath = System.Windows.Forms.Application.StartupPath + @"\Resources\GenericPrinterImage.png";
                 }
 
                 FileStream Stream = File.Open(ImagePath, FileMode.Open, FileAccess.Read);

@@ -16,7 +16,7 @@ namespace Quabedor.Shared
 		/// </summary>
 		int _firstHeaderWidth = 150;
 
-		public ItemHeaders(string[] headers)
+		public ItemHeaders(params string[] headers)
 		{
 			// Throws on duplicate header names before any state is set.
 			ValidateHeaders(headers);

@@ -74,7 +74,7 @@ namespace Quabedor.WirelessWizard
 		[STAThread]
 		static void Main() 
 		{
-			Application.Run(new MainForm());
+			System.Windows.Forms.Application.Run(new MainForm());
 		}
 
 		private void button1_Click(object sender, System.EventArgs e)
@@ -92,7 +92,7 @@ namespace Quabedor.WirelessWizard
             MyWizardForm wizard = new MyWizardForm();
 			wizard.ShowDialog();
 
-            Application.Exit();
+            System.Windows.Forms.Application.Exit();
         }
 
 		/// <summary>

@@ -9,33 +9,13 @@ namespace Quabedor.IPAddressControl
 	public delegate void FieldChangedEventHandler(object sender, FieldChangedEventArgs e);
 
 	/// <summary>
-	/// Tells which of the four fields of an IPAddressControl changed and its new text.
+	/// Raised by an IPAddressControl each time one of its four fields changes; the control's Text
+	/// holds the new address.
 	/// </summary>
 	public class FieldChangedEventArgs : EventArgs
 	{
-		private int _fieldId;
-		private string _text;
-
-		public FieldChangedEventArgs(int fieldId, string text)
+		public FieldChangedEventArgs()
 		{
-			_fieldId = fieldId;
-			_text = text;
-		}
-
-		/// <summary>
-		/// Index of the field, 0 (leftmost) to 3.
-		/// </summary>
-		public int FieldId
-		{
-			get { return _fieldId; }
-		}
-
-		/// <summary>
-		/// Text of the field after the change.
-		/// </summary>
-		public string Text
-		{
-			get { return _text; }
 		}
 	}
 }

@@ -263,7 +263,7 @@ namespace Quabedor.IPAddressControl
 			}
 
 			if (FieldChangedEvent != null)
-				FieldChangedEvent(this, new FieldChangedEventArgs(index, field.Text));
+				FieldChangedEvent(this, new FieldChangedEventArgs());
 
 			if (_settingText)
 				return;

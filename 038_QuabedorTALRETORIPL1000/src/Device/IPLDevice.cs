@@ -78,7 +78,7 @@ namespace Quabedor.TALRETOR.IPL1000.Device
         /// while a job runs is dropped rather than queued.
         /// </summary>
         Thread _workerThread = null;
-        string _workingDirectory = Application.StartupPath;
+        string _workingDirectory = System.Windows.Forms.Application.StartupPath;
         /// <summary>
         /// Joined directly to WorkingDirectory, which is why it starts with a backslash: a working
         /// directory D gives the path D\device.xml.

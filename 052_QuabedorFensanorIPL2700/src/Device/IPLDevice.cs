@@ -56,7 +56,7 @@ namespace Quabedor.Fensanor.IPL2700.Device
 		/// </summary>
 		private Thread _workerThread=null;
 		private IConnectionInfo _connectionInfo= new DisconnectedInfo();
-		private string _workingDirectory = Application.StartupPath;
+		private string _workingDirectory = System.Windows.Forms.Application.StartupPath;
 
 		/// <summary>
 		/// The leading backslash is there because the name is appended straight to

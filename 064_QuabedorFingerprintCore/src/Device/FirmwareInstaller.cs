@@ -5,7 +5,6 @@ using System.Text.RegularExpressions;
 using System.Threading;
 using System.Net.Sockets;
 
-using Quabedor.Communication;
 using Quabedor.Communication.FileTransfers;
 using Quabedor.Communication.Connection2;
 using Quabedor.Shared;
@@ -17,6 +16,8 @@ using Quabedor.Fingerprint.Core.Exceptions;
 
 namespace Quabedor.Fingerprint.Core.Device
 {
+  using FirmwareInfo = Quabedor.Shared.Utilities.FirmwareInfo;
+
   /// <summary>
   /// Firmware and bootloader installer for printers
   /// </summary>
@@ -34,7 +35,7 @@ namespace Quabedor.Fingerprint.Core.Device
     }
 
 		private string _fwFile;
-    private Quabedor.Communication.IConnectionInfo _connInfo;
+    private Quabedor.Shared.IConnectionInfo _connInfo;
     private IConnection _conn;
     private string _username;
     private string _password;
@@ -51,13 +52,6 @@ namespace Quabedor.Fingerprint.Core.Device
 
     public event Quabedor.Shared.Async.AsyncResultEventHandler AsyncResultEvent;
 
-    /// <summary>
-    /// Only stores the connection info. No connection is opened until Connection is first read.
-    /// </summary>
-    public FirmwareInstaller( Quabedor.Communication.IConnectionInfo connInfo ) 
-    {
-			_connInfo = connInfo;
-		}
     /// <summary>
     /// Converts the shared connection info once, so every later step reads one _connInfo type.
     /// </summary>
@@ -252,7 +246,7 @@ namespace Quabedor.Fingerprint.Core.Device
     private int CalcTransferTime( long fileSize )
     {
       int estimatedTTime = 0;
-      if ( _connInfo.CommType == CommType.FTP )
+      if ( _connInfo.CommType == CommType.Network )
       {
         estimatedTTime = (int) fileSize / 307200; // 2.5 Mb / sec
       }
@@ -263,7 +257,7 @@ namespace Quabedor.Fingerprint.Core.Device
       else if ( _connInfo.CommType == CommType.Serial )
       {
         SerialInfo connInfo = (SerialInfo) _connInfo;
-        int bits = (int)( connInfo.DataBits + connInfo.StopBits + ( connInfo.Parity == Parity.None ? 0 : 1 ));
+        int bits = (int)( (int)connInfo.DataBits + (int)connInfo.StopBits + ( connInfo.Parity == Parity.None ? 0 : 1 ));
         estimatedTTime = (int) fileSize / connInfo.BaudRate / bits;
       }
       return estimatedTTime;
@@ -276,7 +270,7 @@ namespace Quabedor.Fingerprint.Core.Device
     {
       // Connection types other than FTP, USB and Serial upload nothing and return without an
       // error.
-      if ( _connInfo.CommType == CommType.FTP )
+      if ( _connInfo.CommType == CommType.Network )
       {
         UploadFW_FTP();
       }
@@ -314,11 +308,11 @@ namespace Quabedor.Fingerprint.Core.Device
         {
           // A bootloader goes to /tmp under its own file name, with the Windows path cut at the
           // last backslash. Firmware goes to the FLASH target.
-          fileTransfer.Tasks.Add( new FTPTransferTask( _fwFile, String.Concat( "/tmp/", _fwFile.Substring( _fwFile.LastIndexOf( '\\' ) + 1) ), FileTransferDirections.ToDevice ));
+          fileTransfer.Tasks.Add( new FTPTransferTask( _fwFile, String.Concat( "/tmp/", _fwFile.Substring( _fwFile.LastIndexOf( '\\' ) + 1) ), FileTransferDirections.Up ));
         }
         else
         {
-          fileTransfer.Tasks.Add( new FTPTransferTask( _fwFile, "FLASH", FileTransferDirections.ToDevice ));
+          fileTransfer.Tasks.Add( new FTPTransferTask( _fwFile, "FLASH", FileTransferDirections.Up ));
         }
         ((FTPFileTransfer)fileTransfer).User     = _username;
         ((FTPFileTransfer)fileTransfer).Password = _password;
@@ -386,7 +380,7 @@ namespace Quabedor.Fingerprint.Core.Device
         // {0}. This command runs before the file data is sent.
         string initCmd = String.Format("run\"su -p {1} {0}\"\rrun\"dlk -c\"\r", _username, _password); 
 
-        fileTransfer.Tasks.Add( new USBTransferTask( _fwFile, FileTransferDirections.ToDevice, initCmd ));
+        fileTransfer.Tasks.Add( new USBTransferTask( _fwFile, FileTransferDirections.Up, initCmd ));
 
         fileTransfer.Transfer();
       }
@@ -468,7 +462,7 @@ namespace Quabedor.Fingerprint.Core.Device
           // name, {2} the password and {1} the user name.
           initCmd = String.Format( "run\"su -p {2} {1}\"\rrun\"dlk -z {0}\"\r", _fwFile.Substring( _fwFile.LastIndexOf( '\\' ) + 1 ), _username, _password );
         }
-        fileTransfer.Tasks.Add( new ZModemTransferTask( _fwFile, FileTransferDirections.ToDevice, initCmd ));
+        fileTransfer.Tasks.Add( new ZModemTransferTask( _fwFile, FileTransferDirections.Up, initCmd ));
 
         fileTransfer.Transfer();
       }

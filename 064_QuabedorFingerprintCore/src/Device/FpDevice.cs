@@ -11,8 +11,6 @@ namespace Quabedor.Fingerprint.Core.Device {
     using Quabedor.Fingerprint.Core.Configuration;
     using Quabedor.Fingerprint.Core.Configuration.Option;
     using System.Reflection;
-    using Quabedor.Fingerprint.Core.Proxy.Communications.Socket;
-    using Quabedor.Fingerprint.Core.Thread;
     using System.Collections;
     using System.Windows.Forms;
 	using System.IO;
@@ -312,12 +310,12 @@ namespace Quabedor.Fingerprint.Core.Device {
                         // Flow control is built up with OR. Hardware handshaking and software
                         // handshaking from the host each add their own flag, and if both are
                         // enabled the result holds both.
-                        flowCtrl |= (((IParameter)propertyInfo.GetValue(config.Parameters, null)).ToString()).Equals("ENABLE") ? FlowControl.Hard : FlowControl.No;
+                        flowCtrl |= (((IParameter)propertyInfo.GetValue(config.Parameters, null)).ToString()).Equals("ENABLE") ? FlowControl.Hardware : FlowControl.None;
                         uartFoundCnt++;
                     }
                     else if (propertyInfo.Name.Equals(string.Format("XonXoffHandshakeFromHost{0}", uartNo.ToString())))
                     {
-                        flowCtrl |= (((IParameter)propertyInfo.GetValue(config.Parameters, null)).ToString()).Equals("ENABLE") ? FlowControl.Soft : FlowControl.No;
+                        flowCtrl |= (((IParameter)propertyInfo.GetValue(config.Parameters, null)).ToString()).Equals("ENABLE") ? FlowControl.Software : FlowControl.None;
                         uartFoundCnt++;
                     }
 					
@@ -896,7 +894,7 @@ namespace Quabedor.Fingerprint.Core.Device {
                                     this.DeviceConfig.Parameters.A8021xActive.Value == 0) {
                                     
                                     rebootMessage = "This printer has to be rebooted\rto make the new configuartion active.\rPress 'Ok' to reboot now.";
-                                    eventArgs = new MessageEventArgs(rebootMessage, "Message", MessageEventArgs.Buttons.OKCancel, MessageEventArgs.DefaultButtons.First, MessageEventArgs.Icons.Warning);
+                                    eventArgs = new MessageEventArgs(rebootMessage, "Message", MessageEventArgs.Buttons.OKCancel, MessageEventArgs.DefaultButtons.Button1, MessageEventArgs.Icons.Warning);
                                     this.OnMessage(this, eventArgs);
                                     if (eventArgs.Result == MessageEventArgs.Results.OK) {
                                         reqForceRebootNoSound = new Request("SOUND 10000,50:REBOOT\r", true);
@@ -979,7 +977,7 @@ namespace Quabedor.Fingerprint.Core.Device {
                             this._currentAsyncResultHandler.BeginInvoke(this, new AsyncResultEventArgs(isOk, err), new AsyncCallback(ScanResultReceived), null);
                             this._currentAsyncResultHandler = null;
                         } else if (err != null) {
-                            this.OnMessage(this, new MessageEventArgs(err.Message, "Message", MessageEventArgs.Buttons.OK, MessageEventArgs.DefaultButtons.First, MessageEventArgs.Icons.Warning));
+                            this.OnMessage(this, new MessageEventArgs(err.Message, "Message", MessageEventArgs.Buttons.OK, MessageEventArgs.DefaultButtons.Button1, MessageEventArgs.Icons.Warning));
                         }
                     }
                 }
@@ -1352,7 +1350,7 @@ namespace Quabedor.Fingerprint.Core.Device {
                             _currentAsyncResultHandler.BeginInvoke(this, new AsyncResultEventArgs(isOk, err), new AsyncCallback(ScanResultReceived), null);
                             _currentAsyncResultHandler = null;
                         } else if (err != null) {
-                            OnMessage(this, new MessageEventArgs(err.Message, "Message", MessageEventArgs.Buttons.OK, MessageEventArgs.DefaultButtons.First, MessageEventArgs.Icons.Warning));
+                            OnMessage(this, new MessageEventArgs(err.Message, "Message", MessageEventArgs.Buttons.OK, MessageEventArgs.DefaultButtons.Button1, MessageEventArgs.Icons.Warning));
                         }
                     }
                 }
@@ -1397,7 +1395,7 @@ namespace Quabedor.Fingerprint.Core.Device {
                     }
                 }
                 catch (Exception e) {
-                    this.OnMessage(this, new MessageEventArgs(e.Message, "Message", MessageEventArgs.Buttons.OK, MessageEventArgs.DefaultButtons.First, MessageEventArgs.Icons.Warning));
+                    this.OnMessage(this, new MessageEventArgs(e.Message, "Message", MessageEventArgs.Buttons.OK, MessageEventArgs.DefaultButtons.Button1, MessageEventArgs.Icons.Warning));
                 } finally {
                     try {
                         try {

@@ -16,7 +16,7 @@ namespace Quabedor.Fingerprint.Core.Discovery
 		/// This constructor is used for unicast gets.
 		/// </summary>
 		/// <param name="ipAddress"></param>
-		/// <param name="queryType">Must be RequestType.GET</param>
+		/// <param name="queryType">Must be RequestType.Unicast</param>
 		/// <param name="port">161</param>
 		/// <param name="readCommunity">"public"</param>
 		public InterpreterVersionRequest( string ipAddress, RequestType queryType, int port, string readCommunity ) :
@@ -45,7 +45,7 @@ namespace Quabedor.Fingerprint.Core.Discovery
 		}
 
 		/// <summary>
-		/// Creates a new RequestInterpreterVersion of RequestType.GET for the new ipAddress with objectValue.  
+		/// Creates a new RequestInterpreterVersion of RequestType.Unicast for the new ipAddress with objectValue.  
 		/// </summary>
 		/// <param name="ipAddress"></param>
 		/// <param name="objectValue"></param>
@@ -54,7 +54,7 @@ namespace Quabedor.Fingerprint.Core.Discovery
 		public override Quabedor.Communication.Discovery.Request CreateUnicastRequestClone( string ipAddress, 
 			object objectValue, object objectType )
 		{
-			InterpreterVersionRequest request = new InterpreterVersionRequest( ipAddress, RequestType.GET, Port, 
+			InterpreterVersionRequest request = new InterpreterVersionRequest( ipAddress, RequestType.Unicast, Port, 
 				ReadCommunity, objectValue, objectType );
 			request.SetId( Id );
 			return request;

@@ -34,7 +34,7 @@ namespace Quabedor.Fingerprint.Core.Discovery
 		/// </summary>
 		public override Request CreateUnicastRequestClone(string ipAddress, object objectValue, object objectType)
 		{
-			Name100iRequest request = new Name100iRequest(ipAddress, RequestType.UnicastGet, this.Port, this.ReadCommunity, objectValue, objectType);
+			Name100iRequest request = new Name100iRequest(ipAddress, RequestType.Unicast, this.Port, this.ReadCommunity, objectValue, objectType);
 			request.SetId(this.Id);
 			return request;
 		}

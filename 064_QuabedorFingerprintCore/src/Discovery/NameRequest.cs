@@ -33,7 +33,7 @@ namespace Quabedor.Fingerprint.Core.Discovery
 		/// </summary>
 		public override Request CreateUnicastRequestClone(string ipAddress, object objectValue, object objectType)
 		{
-			NameRequest request = new NameRequest(ipAddress, RequestType.UnicastGet, this.Port, this.ReadCommunity, objectValue, objectType);
+			NameRequest request = new NameRequest(ipAddress, RequestType.Unicast, this.Port, this.ReadCommunity, objectValue, objectType);
 			request.SetId(this.Id);
 			return request;
 		}

@@ -34,7 +34,7 @@ namespace Quabedor.Fingerprint.Core.Discovery
 		/// </summary>
 		public override Request CreateUnicastRequestClone(string ipAddress, object objectValue, object objectType)
 		{
-			RTelnetPortRequest request = new RTelnetPortRequest(ipAddress, RequestType.UnicastGet, this.Port, this.ReadCommunity, objectValue, objectType);
+			RTelnetPortRequest request = new RTelnetPortRequest(ipAddress, RequestType.Unicast, this.Port, this.ReadCommunity, objectValue, objectType);
 			request.SetId(this.Id);
 			return request;
 		}

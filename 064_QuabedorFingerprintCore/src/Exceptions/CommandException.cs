@@ -1,5 +1,5 @@
 using System;
-using Quabedor.Fingerprint.Core.Proxy.Command;
+using static Quabedor.Fingerprint.Core.Proxy.Command;
 
 namespace Quabedor.Fingerprint.Core.Exceptions
 {

@@ -3,7 +3,6 @@ using System.Text;
 using System.Text.RegularExpressions;
 using System.IO.Ports;
 using System.Threading;
-using Quabedor.Communication;
 using Quabedor.Communication.Connection2;
 using Quabedor.Shared;
 using Quabedor.Fingerprint.Core;
@@ -37,7 +36,7 @@ namespace Quabedor.Fingerprint.Core.Proxy
 
 		public Command(Quabedor.Shared.IConnectionInfo connInfo)
 		{
-			Quabedor.Communication.IConnectionInfo info = Util.ConvertConnInfo(connInfo);
+			Quabedor.Shared.IConnectionInfo info = Util.ConvertConnInfo(connInfo);
 			
 			_conn = ConnectionManager.CreateConnection(info);
 			_conn.PortOpen += new PortOpenHandler(_conn_PortOpen);
@@ -114,7 +113,7 @@ namespace Quabedor.Fingerprint.Core.Proxy
 			return resp.Text;
 		}
 
-		public Quabedor.Fingerprint.Core.Response Execute(Request request)
+		public Response Execute(Request request)
 		{
 			// calculate the header and response timeout
 			int pollingInterval = 50;
@@ -137,7 +136,7 @@ namespace Quabedor.Fingerprint.Core.Proxy
 			System.Timers.Timer headerTimer = null;
 
 			bool wasOpen = false;
-			Quabedor.Fingerprint.Core.Response response = null;
+			Response response = null;
 			try
 			{
 				// create a new header and response timer

@@ -5,7 +5,7 @@ using System.Collections;
 using Quabedor.Shared.Progress;
 using Quabedor.Shared.Async;
 
-using Quabedor.Communication;
+using Quabedor.Shared;
 
 using Quabedor.Communication.FileTransfers;
 
@@ -27,7 +27,7 @@ namespace Quabedor.Fingerprint.Core.Proxy
 
 		public event AsyncResultEventHandler AsyncResultEvent;
 		
-		private IConnectionInfo _connInfo;
+		private Quabedor.Shared.IConnectionInfo _connInfo;
 		private Hashtable _progressTaskHashtable = new Hashtable();
 		private Hashtable _filesHashtable = new Hashtable();
 
@@ -37,11 +37,6 @@ namespace Quabedor.Fingerprint.Core.Proxy
 		private ITask _currentFileTranfserTask;
 		private AbortDelegate _abortHandler;
 		
-		public FileTransfer(IConnectionInfo connInfo)
-		{
-			_connInfo = connInfo;
-		}
-
 		public FileTransfer(Quabedor.Shared.IConnectionInfo connInfo)
 		{
 			_connInfo = Util.ConvertConnInfo(connInfo);
@@ -162,7 +157,7 @@ namespace Quabedor.Fingerprint.Core.Proxy
 		{
 			int t = 0;
 
-			if(_connInfo.CommType == CommType.FTP)
+			if(_connInfo.CommType == CommType.Network)
 			{
 				t = (int)fileSize/307200;
 			}
@@ -173,7 +168,7 @@ namespace Quabedor.Fingerprint.Core.Proxy
 				int bitLengthPerData = 
 					(int)serialInfo.DataBits +
 					(int)serialInfo.StopBits +
-					((serialInfo.Parity == Communication.Parity.None) ? 0 : 1);
+					((serialInfo.Parity == Parity.None) ? 0 : 1);
 				t = (int)fileSize/serialInfo.BaudRate/bitLengthPerData;
 			}
 			else if(_connInfo.CommType == CommType.USB)
@@ -190,7 +185,7 @@ namespace Quabedor.Fingerprint.Core.Proxy
 		/// </summary>
 		private void TransferFiles()
 		{
-			if(_connInfo.CommType == CommType.FTP)
+			if(_connInfo.CommType == CommType.Network)
 				Transfer_FTP();
 			else if(_connInfo.CommType == CommType.Serial)
 				Transfer_ZModem();
@@ -233,7 +228,7 @@ namespace Quabedor.Fingerprint.Core.Proxy
 					fileTransfer.Tasks.Add(
 						new USBTransferTask(
 						file.SourceFullName,
-						FileTransferDirections.ToRemote,
+						FileTransferDirections.Up,
 						cmdLine));
 				}
 
@@ -303,7 +298,7 @@ namespace Quabedor.Fingerprint.Core.Proxy
 						new FTPTransferTask(
 							file.SourceFullName,
 							file.Name,
-							FileTransferDirections.ToRemote));
+							FileTransferDirections.Up));
 				}
 
 				((FTPFileTransfer)fileTransfer).User = _username;
@@ -378,7 +373,7 @@ namespace Quabedor.Fingerprint.Core.Proxy
 					fileTransfer.Tasks.Add(
 						new ZModemTransferTask(
 						file.SourceFullName,
-						FileTransferDirections.ToRemote,
+						FileTransferDirections.Up,
 						cmdLine));
 				}
 

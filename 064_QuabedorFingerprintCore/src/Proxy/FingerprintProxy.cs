@@ -1,6 +1,6 @@
 using System;
 using System.IO.Ports;
-using Quabedor.Fingerprint.Core.Proxy.Command;
+using static Quabedor.Fingerprint.Core.Proxy.Command;
 
 namespace Quabedor.Fingerprint.Core.Proxy
 {

@@ -11,21 +11,21 @@ namespace Quabedor.Fingerprint.Core.Proxy
 	public class Util
 	{
 		/// <summary>
-		/// Convert Quabedor.Shared.IConnectionInfo to Quabedor.Communication.IConnectionInfo
+		/// Convert Quabedor.Shared.IConnectionInfo to Quabedor.Shared.IConnectionInfo
 		/// </summary>
 		/// <param name="connInfo">Quabedor.Shared.IConnectionInfo</param>
-		/// <returns>Quabedor.Communication.IConnectionInfo</returns>
-		public static Quabedor.Communication.IConnectionInfo ConvertConnInfo(Quabedor.Shared.IConnectionInfo connInfo)
+		/// <returns>Quabedor.Shared.IConnectionInfo</returns>
+		public static Quabedor.Shared.IConnectionInfo ConvertConnInfo(Quabedor.Shared.IConnectionInfo connInfo)
 		{
 			// Stays null for any CommType other than Network, Serial or USB, so callers get null
 			// back for those.
-			Quabedor.Communication.IConnectionInfo info = null;
+			Quabedor.Shared.IConnectionInfo info = null;
 			
 			if (connInfo.CommType == Quabedor.Shared.CommType.Network)
 			{
 				Quabedor.Shared.NetworkInfo n = (Quabedor.Shared.NetworkInfo)connInfo;
 
-				info = new Quabedor.Communication.NetworkInfo(n.IPAddress, n.Port);
+				info = new Quabedor.Shared.NetworkInfo(n.IPAddress, n.Port);
 			}
 			else if (connInfo.CommType == Quabedor.Shared.CommType.Serial)
 			{
@@ -34,17 +34,17 @@ namespace Quabedor.Fingerprint.Core.Proxy
 				// Each serial setting is mapped by its member name, not its number, so both enums
 				// must share names; a name absent on the communication side makes Enum.Parse
 				// throw.
-				info = new Quabedor.Communication.SerialInfo(s.CommPort, s.BaudRate, 
-					(Quabedor.Communication.DataBits)Enum.Parse(typeof(Quabedor.Communication.DataBits), s.DataBits.ToString()), 
-					(Quabedor.Communication.StopBits)Enum.Parse(typeof(Quabedor.Communication.StopBits), s.StopBits.ToString()), 
-					(Quabedor.Communication.Parity)Enum.Parse(typeof(Quabedor.Communication.Parity), s.Parity.ToString()), 
-					(Quabedor.Communication.FlowControl)Enum.Parse(typeof(Quabedor.Communication.FlowControl), s.FlowControl.ToString()));
+				info = new Quabedor.Shared.SerialInfo(s.CommPort, s.BaudRate, 
+					(Quabedor.Shared.DataBits)Enum.Parse(typeof(Quabedor.Shared.DataBits), s.DataBits.ToString()), 
+					(Quabedor.Shared.StopBits)Enum.Parse(typeof(Quabedor.Shared.StopBits), s.StopBits.ToString()), 
+					(Quabedor.Shared.Parity)Enum.Parse(typeof(Quabedor.Shared.Parity), s.Parity.ToString()), 
+					(Quabedor.Shared.FlowControl)Enum.Parse(typeof(Quabedor.Shared.FlowControl), s.FlowControl.ToString()));
 			}
 			else if(connInfo.CommType == Quabedor.Shared.CommType.USB)
 			{
 				Quabedor.Shared.USBInfo u = (Quabedor.Shared.USBInfo)connInfo;
 
-				info = new Quabedor.Communication.USBInfo(u.WindowsPrinterName);
+				info = new Quabedor.Shared.USBInfo(u.WindowsPrinterName);
 			}
 
 			return info;

@@ -10,7 +10,6 @@ using Infragistics.Win.UltraWinTabControl;
 using Quabedor.Fingerprint.Core.Configuration;
 using Quabedor.Fingerprint.Core.Configuration.Parameter;
 using Quabedor.Fingerprint.Core.Device;
-using Quabedor.Fingerprint.Core.Properties;
 using Quabedor.Shared;
 using Quabedor.Shared.IPv6;
 #endregion

@@ -5,7 +5,6 @@ using System.Drawing;
 using System.Text;
 using System.Windows.Forms;
 using Quabedor.Shared;
-using Quabedor.Shared.IO;
 using Quabedor.Shared.Images;
 using Quabedor.Fingerprint.Core.Configuration;
 using Quabedor.Fingerprint.Core.Device;

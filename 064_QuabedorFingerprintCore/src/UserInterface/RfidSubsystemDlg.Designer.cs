@@ -10,7 +10,6 @@ namespace Quabedor.Fingerprint.Core.UserInterface
     using Infragistics.Win.Misc;
     using Quabedor.Fingerprint.Core.Device;
     using Quabedor.Fingerprint.Core.Configuration;
-    using Quabedor.Fingerprint.Core.Database;
     using Infragistics.Win.UltraWinEditors;
 
     public class RfidSubsystemDlg : SubsystemDlgBase

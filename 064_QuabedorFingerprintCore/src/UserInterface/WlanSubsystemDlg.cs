@@ -6,11 +6,9 @@ using System.Windows.Forms;
 using Infragistics.Win.UltraWinEditors;
 using Quabedor.Shared.Utilities;
 using Quabedor.Fingerprint.Core.Configuration.Parameter;
-using Quabedor.Utilities.XmlSerialize;
 using Quabedor.Fingerprint.Core.Configuration;
 using Quabedor.Fingerprint.Core.Device;
 using Quabedor.Fingerprint.Core.Discovery;
-using Quabedor.Fingerprint.Core.Structs;
 
 
 namespace Quabedor.Fingerprint.Core.UserInterface

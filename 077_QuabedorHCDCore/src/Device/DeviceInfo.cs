@@ -7,6 +7,7 @@ using System;
 using System.Drawing;
 using System.Text.RegularExpressions;
 using Quabedor.Communication.Discovery;
+using CiscoDeviceStatus = Quabedor.DeviceInfoCollector.DeviceMapping.CiscoDeviceStatus;
 
 namespace Quabedor.HCD.Core.Device
 {
@@ -181,12 +182,12 @@ namespace Quabedor.HCD.Core.Device
             if (request is HCDVersionRequest)
             {
                 // Any "digits.digits" anywhere in the answer passes, e.g. "v2.10b"; with no such
-                // match the answer is marked REQUIRED.
+                // match the answer is marked Error.
                 if (new Regex(@"\d+\.\d+", RegexOptions.IgnoreCase).IsMatch((string)request.Value))
                 {
-                    return new Evaluation(request, ReturnLevel.OK, (string)(request.Value), InfoType.Status, GetFirmware());
+                    return new Evaluation(request, ReturnLevel.Success, (string)(request.Value), InfoType.Status);
                 }
-                return new Evaluation(request, ReturnLevel.REQUIRED, (string)(request.Value), InfoType.Status, GetFirmware());
+                return new Evaluation(request, ReturnLevel.Error, (string)(request.Value), InfoType.Status);
             }
 
             if (request is RTelnetPortRequest)
@@ -194,14 +195,14 @@ namespace Quabedor.HCD.Core.Device
                 // Zero or a negative port counts as not answered.
                 if (int.Parse((string)request.Value) > 0)
                 {
-                    return new Evaluation(request, ReturnLevel.OK, (string)(request.Value), InfoType.RTelnetPort);
+                    return new Evaluation(request, ReturnLevel.Success, (string)(request.Value), InfoType.TCPPort);
                 }
-                return new Evaluation(request, ReturnLevel.REQUIRED, (string)(request.Value), InfoType.RTelnetPort);
+                return new Evaluation(request, ReturnLevel.Error, (string)(request.Value), InfoType.TCPPort);
             }
 
             if (request is ModelRequest)
             {
-                return new Evaluation(request, ReturnLevel.OK, (string)(request.Value), InfoType.Model, Model);
+                return new Evaluation(request, ReturnLevel.Success, (string)(request.Value), InfoType.Model);
             }
 
             if (request is SysStatusRequest)
@@ -209,52 +210,52 @@ namespace Quabedor.HCD.Core.Device
                 int status = int.Parse((string)request.Value);
                 string theStatus = "";
 
-                // Values that no SysStatus member covers fall back to the Unknown label, the same
-                // as s_Unknown.
+                // Values that no case covers fall back to the Unknown label, the same
+                // as CiscoDeviceStatus.Unknown.
                 switch (status)
                 {
-                    case (int)SysStatus.s_Unknown:
+                    case (int)CiscoDeviceStatus.Unknown:
                         theStatus = strStatus1;
                         break;
-                    case (int)SysStatus.s_Other:
+                    case (int)CiscoDeviceStatus.Other:
                         theStatus = strStatus2;
                         break;
-                    case (int)SysStatus.s_Running:
+                    case (int)CiscoDeviceStatus.Running:
                         theStatus = strStatus3;
                         break;
-                    case (int)SysStatus.s_Idle:
+                    case (int)CiscoDeviceStatus.Idle:
                         theStatus = strStatus4;
                         break;
-                    case (int)SysStatus.s_Warning:
+                    case (int)CiscoDeviceStatus.Warning:
                         theStatus = strStatus5;
                         break;
-                    case (int)SysStatus.s_Testing:
+                    case (int)CiscoDeviceStatus.Testing:
                         theStatus = strStatus6;
                         break;
-                    case (int)SysStatus.s_Down:
+                    case (int)CiscoDeviceStatus.Down:
                         theStatus = strStatus7;
                         break;
-                    case (int)SysStatus.s_Setup:
+                    case (int)CiscoDeviceStatus.Setup:
                         theStatus = strStatus8;
                         break;
-                    case (int)SysStatus.s_Busy:
+                    case (int)CiscoDeviceStatus.Setup + 1: // Busy, the code after Setup, has no CiscoDeviceStatus name
                         theStatus = strStatus9;
                         break;
                     default:
                         theStatus = strStatus1;
                         break;
                 }
-                return new Evaluation(request, ReturnLevel.OK, theStatus, InfoType.Status);
+                return new Evaluation(request, ReturnLevel.Success, theStatus, InfoType.Status);
             }
 
             if (request is FirmwareVersionRequest)
             {
-                return new Evaluation(request, ReturnLevel.OK, (string)request.Value, InfoType.DcmFirmware, GetFirmware());
+                return new Evaluation(request, ReturnLevel.Success, (string)request.Value, InfoType.Firmware);
             }
 
             if (request is NameRequest)
             {
-                return new Evaluation(request, ReturnLevel.OK, (string)(request.Value), InfoType.Name);
+                return new Evaluation(request, ReturnLevel.Success, (string)(request.Value), InfoType.Name);
             }
 
             if (request is SecuredChannelRequest)
@@ -289,26 +290,26 @@ namespace Quabedor.HCD.Core.Device
                         break;
                 }
 
-                return new Evaluation(request, ReturnLevel.OK, value, InfoType.Security, value);
+                return new Evaluation(request, ReturnLevel.Success, value, InfoType.Custom);
 
             }
 
             if (request is HCDPortNumberRequest)
             {
-                // An empty port answer is accepted as OK with no port, while 0 and higher pass and
-                // negative values are REQUIRED.
+                // An empty port answer is accepted as Success with no port, while 0 and higher pass and
+                // negative values are Error.
                 if (string.IsNullOrEmpty((string)request.Value))
                 {
-                    return new Evaluation(request, ReturnLevel.OK, string.Empty, InfoType.PortNumber, string.Empty);
+                    return new Evaluation(request, ReturnLevel.Success, string.Empty, InfoType.Custom);
                 }
 
                 if (int.Parse((string)request.Value) >= 0)
                 {
-                    return new Evaluation(request, ReturnLevel.OK, (string)(request.Value), InfoType.PortNumber, (string)(request.Value));
+                    return new Evaluation(request, ReturnLevel.Success, (string)(request.Value), InfoType.Custom);
                 }
                 else
                 {
-                    return new Evaluation(request, ReturnLevel.REQUIRED, (string)(request.Value), InfoType.PortNumber, (string)(request.Value));
+                    return new Evaluation(request, ReturnLevel.Error, (string)(request.Value), InfoType.Custom);
                 }
             }
 

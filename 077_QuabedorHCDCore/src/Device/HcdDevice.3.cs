@@ -733,7 +733,7 @@ namespace Quabedor.HCD.Core.Device
                 while (!asyncResult.IsCompleted)
                 {
                     Thread.Sleep(100);
-                    Application.DoEvents();
+                    System.Windows.Forms.Application.DoEvents();
                 }
             }
         }

@@ -78,12 +78,13 @@ namespace Quabedor.HCD.Core.Device
             UpdateFirmwareAsync();
         }
         /// <summary>
-        /// Returns the text after the last backslash. Example: "C:\fw\a.bin" gives "a.bin". A path
-        /// with no backslash is returned whole, because LastIndexOf returns -1.
+        /// Returns the text after the last backslash or slash. Example: "C:\fw\a.bin" and
+        /// "/home/u/fw/a.bin" give "a.bin". A path with neither is returned whole, because
+        /// LastIndexOfAny returns -1.
         /// </summary>
         private string GetFileName(string szPath)
         {
-            int iIndex = szPath.LastIndexOf("\\");
+            int iIndex = szPath.LastIndexOfAny(new char[] { '\\', '/' });
             string szFileName = szPath.Substring(iIndex + 1);
             return szFileName;
         }

@@ -10,7 +10,6 @@ using Quabedor.Shared;
 using Quabedor.Shared.AppCfg;
 using Quabedor.Shared.Async;
 using Quabedor.Shared.Progress;
-using Quabedor.WirelessWizard;
 using Quabedor.Discovery;
 using Quabedor.HCD.Core.Configuration;
 using System.Xml.Schema;

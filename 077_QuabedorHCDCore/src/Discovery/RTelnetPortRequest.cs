@@ -28,12 +28,12 @@ namespace Quabedor.HCD.Core.Discovery
 		}
 
 		/// <summary>
-		/// The clone is always a SetRequest to one address, keeping the original tag and id so
+		/// The clone is always a unicast request to one address, keeping the original tag and id so
 		/// replies can be matched.
 		/// </summary>
 		public override Request CreateUnicastRequestClone(string ipAddress, object objectValue, object objectType)
 		{
-			RTelnetPortRequest retval = new RTelnetPortRequest(ipAddress, RequestType.SetRequest, this.Port, base.ReadCommunity, objectValue, objectType);
+			RTelnetPortRequest retval = new RTelnetPortRequest(ipAddress, RequestType.Unicast, this.Port, base.ReadCommunity, objectValue, objectType);
 			retval.Tag = base.Tag;
 			retval.SetId(base.Id);
 			return retval;

@@ -385,10 +385,13 @@ namespace Quabedor.HCD.Core.Proxy
 					if (res is Quabedor.HCD.Core.Configuration.Resource.Font)
 					{
 						string fontId = ((Quabedor.HCD.Core.Configuration.Resource.Font)res).FontID;
+						// A further size of a font is named "file##id" (see DlgCreateFont); its file
+						// goes under the part before "##".
+						string fileName = res.Name.Contains("##") ? res.Name.Substring(0, res.Name.IndexOf("##")) : res.Name;
 						if (fontId != null && fontId.Length > 0)
-							transferFiles.AddFile(new FontFile(res.Name, fontId, res.Path, res.Size, "Font"));
+							transferFiles.AddFile(new FontFile(fileName, fontId, res.Path, res.Size, "Font"));
 						else
-							transferFiles.AddFile(new Quabedor.HCD.Core.Configuration.Resource.File(res.Name, res.Path, res.Size, "Font"));
+							transferFiles.AddFile(new Quabedor.HCD.Core.Configuration.Resource.File(fileName, res.Path, res.Size, "Font"));
 					}
 					else if (res is Quabedor.HCD.Core.Configuration.Resource.Image)
 					{

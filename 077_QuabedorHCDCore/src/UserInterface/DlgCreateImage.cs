@@ -105,8 +105,8 @@ namespace Quabedor.HCD.Core.UserInterface
                 }
             }
             string szPath = txtSelectedImage.Text.Trim();
-            // Takes the text after the last backslash, e.g. "C:\img\logo.pcx" gives "logo.pcx"; a
-            // path with no backslash is returned whole.
+            // Takes the text after the last backslash or slash, e.g. "C:\img\logo.pcx" gives "logo.pcx"; a
+            // path with neither is returned whole.
             string szImageName = GetFileName(szPath);
             // The extension is stored upper-case without its dot, e.g. "logo.pcx" gives "PCX".
             string extension = Path.GetExtension(szPath).ToUpper().Replace(".", "");
@@ -368,7 +368,7 @@ namespace Quabedor.HCD.Core.UserInterface
 
         private string GetFileName(string szPath)
         {
-            int iPos = szPath.LastIndexOf("\\");
+            int iPos = szPath.LastIndexOfAny(new char[] { '\\', '/' });
             string strTemp = szPath.Substring(iPos + 1);
             return strTemp;
         }

@@ -4,7 +4,7 @@ namespace Quabedor.HCD.Core.UserInterface
 	using Quabedor.HCD.Core.Configuration.Parameter;
 	using Quabedor.HCD.Core.Device;
 	using Quabedor.Shared;
-	using Quabedor.Shared.AppCfg;
+	using AppCfg = Quabedor.Shared.AppCfg;
 	using System;
 	using System.Drawing;
 	using System.Windows.Forms;

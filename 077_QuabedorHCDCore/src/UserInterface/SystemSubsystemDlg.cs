@@ -3,6 +3,7 @@ using System.ComponentModel;
 using System.Drawing;
 
 using Quabedor.Shared;
+using Quabedor.Shared.Images;
 using Quabedor.Shared.AppCfg;
 
 // PqWizard
@@ -102,7 +103,7 @@ namespace Quabedor.HCD.Core.UserInterface
         private void SystemSubsystemDlg_Load(object sender, EventArgs e)
         {
             HcdDevice _hcddevice = (HcdDevice)_device;
-            DeviceConfig devConfig = _hcddevice.UserConfig;
+            Configset devConfig = _hcddevice.UserConfig;
 
             int newPrinterStdioOld;
 
@@ -503,7 +504,7 @@ namespace Quabedor.HCD.Core.UserInterface
         protected override void RelateControlAndParameters()
         {
             HcdDevice _hcddevice = (HcdDevice)_device;
-            DeviceConfig devConfig = _hcddevice.UserConfig;
+            Configset devConfig = _hcddevice.UserConfig;
             SystemInfo printerSI = new SystemInfo();
             printerSI = _hcddevice.StoredConfig.SI;
             if (printerSI[SystemInfoType.ModelName] != "")
@@ -751,7 +752,7 @@ namespace Quabedor.HCD.Core.UserInterface
         protected override void OKButton_Click(object sender, System.EventArgs e)
         {
             HcdDevice _hcddevice = (HcdDevice)_device;
-            DeviceConfig devConfig = _hcddevice.UserConfig;
+            Configset devConfig = _hcddevice.UserConfig;
             if (SetNewConnection())
             {
                 Close();

@@ -30,7 +30,7 @@ namespace Quabedor.Shared.Images
 
 		public MultiIcon(string IconName)
 		{
-			string path = Path.Combine(Path.Combine(Application.StartupPath, "Resources"), IconName + ".ico");
+			string path = Path.Combine(Path.Combine(System.Windows.Forms.Application.StartupPath, "Resources"), IconName + ".ico");
 			if (File.Exists(path))
 			{
 				using (FileStream stream = File.OpenRead(path))

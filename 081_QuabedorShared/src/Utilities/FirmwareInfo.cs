@@ -24,7 +24,15 @@ namespace Quabedor.Shared.Utilities
 			LIDOANDRHODES = 6,
 			GALLAREX = 7,
 			PHOENIX = 8,
-			KILIMANJARO = 9
+			KILIMANJARO = 9,
+			/// <summary>
+			/// The names the device code compares against; each stands for the member above.
+			/// </summary>
+			Unknown = UNKNOWN,
+			Fensanor = FENSANOR,
+			Carnival = CARNIVAL,
+			Delta = DELTA,
+			LidoRhodes = LIDOANDRHODES
 		}
 
 		public enum enumPrinterLanguage
@@ -37,7 +45,16 @@ namespace Quabedor.Shared.Utilities
 			/// <summary>
 			/// Takes the next value after DaldeBex, which is 5.
 			/// </summary>
-			MULTILANGUAGE
+			MULTILANGUAGE,
+			/// <summary>
+			/// No language change: the restart is watched for the "HELLO" greeting.
+			/// </summary>
+			None = 6,
+			/// <summary>
+			/// A ZPL printer reports its restart with "VR!F:" instead of "HELLO".
+			/// </summary>
+			ZPL = 7,
+			Unknown = UNKNOWN
 		}
 
 		/// <summary>

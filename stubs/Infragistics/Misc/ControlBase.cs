@@ -7,7 +7,7 @@ namespace Infragistics.Win.Misc
     // (WrapText, AutoSize, ImeMode). The stand-in controls derive from the Windows Forms
     // controls, so these bases are interfaces that those controls implement.
 
-    /// <summary>What every Misc control offers when cast to its base.</summary>
+    /// <summary>A Misc control whose text can wrap (the label).</summary>
     public interface ControlBase
     {
         /// <summary>Whether the text may wrap onto more lines.</summary>

@@ -276,7 +276,7 @@ namespace Infragistics.Win.UltraWinGrid
         {
             _layoutPending = false;
             ApplyLayout();
-            InitializeLayout?.Invoke(this, new InitializeLayoutEventArgs(_layout));
+            InitializeLayout?.Invoke(this, new InitializeLayoutEventArgs());
         }
 
         protected override void OnColumnAdded(DataGridViewColumnEventArgs e)
@@ -361,7 +361,7 @@ namespace Infragistics.Win.UltraWinGrid
             _rowWasDirty = true;
             if (BeforeRowUpdate != null)
             {
-                CancelableRowEventArgs args = new CancelableRowEventArgs(new UltraGridRow(this, Rows[e.RowIndex]));
+                CancelableRowEventArgs args = new CancelableRowEventArgs();
                 BeforeRowUpdate(this, args);
                 if (args.Cancel)
                 {
@@ -389,36 +389,30 @@ namespace Infragistics.Win.UltraWinGrid
         protected override void OnColumnDisplayIndexChanged(DataGridViewColumnEventArgs e)
         {
             base.OnColumnDisplayIndexChanged(e);
-            RaiseAfterColPosChanged(e.Column);
+            AfterColPosChanged?.Invoke(this, new AfterColPosChangedEventArgs());
         }
 
         protected override void OnColumnWidthChanged(DataGridViewColumnEventArgs e)
         {
             base.OnColumnWidthChanged(e);
-            RaiseAfterColPosChanged(e.Column);
-        }
-
-        private void RaiseAfterColPosChanged(DataGridViewColumn column)
-        {
-            if (AfterColPosChanged != null)
-                AfterColPosChanged(this, new AfterColPosChangedEventArgs(_layout.Bands[0].Columns.For(column)));
+            AfterColPosChanged?.Invoke(this, new AfterColPosChangedEventArgs());
         }
 
         protected override void OnScroll(ScrollEventArgs e)
         {
             base.OnScroll(e);
             if (e.ScrollOrientation == ScrollOrientation.HorizontalScroll)
-                AfterColRegionScroll?.Invoke(this, new ColScrollRegionEventArgs(_colScrollRegion));
+                AfterColRegionScroll?.Invoke(this, new ColScrollRegionEventArgs());
             else
-                AfterRowRegionScroll?.Invoke(this, new RowScrollRegionEventArgs(_rowScrollRegion));
+                AfterRowRegionScroll?.Invoke(this, new RowScrollRegionEventArgs());
         }
 
         protected override void OnSizeChanged(EventArgs e)
         {
             base.OnSizeChanged(e);
             // One scroll region each way, as big as the grid.
-            AfterColRegionSize?.Invoke(this, new ColScrollRegionEventArgs(_colScrollRegion));
-            AfterRowRegionSize?.Invoke(this, new RowScrollRegionEventArgs(_rowScrollRegion));
+            AfterColRegionSize?.Invoke(this, new ColScrollRegionEventArgs());
+            AfterRowRegionSize?.Invoke(this, new RowScrollRegionEventArgs());
         }
 
         protected override void OnDataError(bool displayErrorDialogIfNoHandler, DataGridViewDataErrorEventArgs e)

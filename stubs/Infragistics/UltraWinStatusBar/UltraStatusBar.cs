@@ -11,6 +11,8 @@ namespace Infragistics.Win.UltraWinStatusBar
         public UltraStatusBar()
         {
             SizingGrip = false;
+            // Keeps its height while the text is empty.
+            MinimumSize = new System.Drawing.Size(0, 22);
             _label = new ToolStripStatusLabel();
             _label.Spring = true;
             _label.TextAlign = System.Drawing.ContentAlignment.MiddleLeft;

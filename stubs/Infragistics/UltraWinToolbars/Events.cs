@@ -1,6 +1,5 @@
 // Stand-in for the Infragistics control library, written from the callers in this project.
 using System;
-using System.ComponentModel;
 
 namespace Infragistics.Win.UltraWinToolbars
 {

@@ -92,6 +92,14 @@ namespace Infragistics.Win.UltraWinToolbars
         {
             string caption = tool.DisplayCaption;
             Image image = tool.InstanceProps.AppearancesSmall.Image ?? tool.InstanceProps.AppearancesLarge.Image;
+            if (toolbar != null && image != null && toolbar.Manager != null)
+            {
+                // Toolbar images are drawn at the manager's ImageSizeSmall, scaled here once.
+                Size size = toolbar.Manager.ImageSizeSmall;
+                if (!size.IsEmpty && image.Size != size)
+                    image = new Bitmap(image, size);
+                item.ImageScaling = ToolStripItemImageScaling.None;
+            }
             item.Text = caption;
             item.Image = image;
             item.Enabled = tool.SharedProps.Enabled;

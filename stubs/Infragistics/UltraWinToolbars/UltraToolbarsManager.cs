@@ -311,7 +311,7 @@ namespace Infragistics.Win.UltraWinToolbars
                 // Docked controls are laid out from the last one back, so the first row goes last.
                 top.Controls.SetChildIndex(strip, ordered.Count - 1 - i);
                 if (toolbar.Visible)
-                    extent += strip.PreferredSize.Height;
+                    extent += strip.AutoSize ? strip.PreferredSize.Height : strip.Height;
             }
             top.ResumeLayout();
 
@@ -337,6 +337,16 @@ namespace Infragistics.Win.UltraWinToolbars
                     strip.ForeColor = appearance.ForeColor;
             }
             ToolStripBuilder.FillItems(this, toolbar, strip.Items, toolbar.Tools, strip is MenuStrip);
+            if (!(strip is MenuStrip))
+            {
+                // A toolbar is made tall enough for its images itself: Mono's ToolStrip does not
+                // grow with ImageScalingSize.
+                bool hasImage = false;
+                foreach (ToolStripItem item in strip.Items)
+                    hasImage |= item.Image != null;
+                strip.AutoSize = false;
+                strip.Height = hasImage ? Math.Max(25, strip.ImageScalingSize.Height + 7) : 25;
+            }
             strip.Visible = toolbar.Visible;
             strip.ResumeLayout();
         }

@@ -211,6 +211,20 @@ namespace Infragistics.Win.UltraWinTree
             }
         }
 
+        /// <summary>Selects a node without raising AfterSelect.</summary>
+        internal void SelectQuietly(TreeNode node)
+        {
+            _quietCount++;
+            try
+            {
+                SelectedNode = node;
+            }
+            finally
+            {
+                _quietCount--;
+            }
+        }
+
         /// <summary>Shows the images of a node (and its children) that just joined the tree.</summary>
         internal void OnNodeAttached(UltraTreeNode node)
         {

@@ -138,11 +138,15 @@ namespace Infragistics.Win.UltraWinTree
         public void Reposition(TreeNodesCollection nodes)
         {
             UltraTree tree = TreeView as UltraTree;
+            bool selected = Selected;
             if (tree != null)
                 tree.RemoveQuietly(this);
             else
                 base.Remove();
             nodes.Add(this);
+            // A moved node that was selected stays selected.
+            if (selected && tree != null && TreeView == tree)
+                tree.SelectQuietly(this);
         }
 
         /// <summary>Takes the node out of the tree (after the tree's BeforeDelete, which may cancel).</summary>

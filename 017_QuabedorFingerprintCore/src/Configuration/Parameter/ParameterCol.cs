@@ -241,6 +241,72 @@ namespace Quabedor.Fingerprint.Core.Configuration.Parameter
 		private SetupKeyParameter _setupKey = new SetupKeyParameter();
 
 		private HpJetAdminParameter _hpJetAdmin = new HpJetAdminParameter();
+
+		/// <summary>
+		/// The settings the newer printers add (power, Bluetooth, 802.1x, IPv6, band and more).
+		/// </summary>
+		private AdHocParameter _adHoc = new AdHocParameter();
+		private AuthenticationParameter _authentication = new AuthenticationParameter();
+		private AuthenticationWithoutAutoParameter _authenticationWithoutAuto = new AuthenticationWithoutAutoParameter();
+		private BTAuthenticateParameter _bTAuthenticate = new BTAuthenticateParameter();
+		private BTConnectParameter _bTConnect = new BTConnectParameter();
+		private BTDeviceAddressParameter _bTDeviceAddress = new BTDeviceAddressParameter();
+		private BTDeviceNameParameter _bTDeviceName = new BTDeviceNameParameter();
+		private BTDiscoverParameter _bTDiscover = new BTDiscoverParameter();
+		private BTEncryptParameter _bTEncrypt = new BTEncryptParameter();
+		private BTPassKeyParameter _bTPassKey = new BTPassKeyParameter();
+		private BTReserveParameter _bTReserve = new BTReserveParameter();
+		private BandParameter _band = new BandParameter();
+		private BatteryChargingStatusParameter _batteryChargingStatus = new BatteryChargingStatusParameter();
+		private BatteryStatusParameter _batteryStatus = new BatteryStatusParameter();
+		private BatteryVoltageParameter _batteryVoltage = new BatteryVoltageParameter();
+		private CPUBoardRevParameter _cPUBoardRev = new CPUBoardRevParameter();
+		private ClientCertificateActionParameter _clientCertificateAction = new ClientCertificateActionParameter();
+		private ClientCertificateNameParameter _clientCertificateName = new ClientCertificateNameParameter();
+		private ClientCertificatePasswordParameter _clientCertificatePassword = new ClientCertificatePasswordParameter();
+		private ClientCertificatePathParameter _clientCertificatePath = new ClientCertificatePathParameter();
+		private ClientKeyActionParameter _clientKeyAction = new ClientKeyActionParameter();
+		private ClientKeyNameParameter _clientKeyName = new ClientKeyNameParameter();
+		private ClientKeyPasswordParameter _clientKeyPassword = new ClientKeyPasswordParameter();
+		private ClientKeyPathParameter _clientKeyPath = new ClientKeyPathParameter();
+		private ClipDefaultParameter _clipDefault = new ClipDefaultParameter();
+		private ComInterfaceParameter _comInterface = new ComInterfaceParameter();
+		private DTOnlyParameter _dTOnly = new DTOnlyParameter();
+		private DisplayContrastParameter _displayContrast = new DisplayContrastParameter();
+		private DisplayOrientationParameter _displayOrientation = new DisplayOrientationParameter();
+		private EmulationParameter _emulation = new EmulationParameter();
+		private EmulationAdjustBaseParameter _emulationAdjustBase = new EmulationAdjustBaseParameter();
+		private EmulationAdjustStopParameter _emulationAdjustStop = new EmulationAdjustStopParameter();
+		private Ipv6AddressParameter _ipv6Address = new Ipv6AddressParameter();
+		private Ipv6NameServerParameter _ipv6NameServer = new Ipv6NameServerParameter();
+		private Ipv6SelectionParameter _ipv6Selection = new Ipv6SelectionParameter();
+		private LanguagesParameter _languages = new LanguagesParameter();
+		private LastNetworkTypeParameter _lastNetworkType = new LastNetworkTypeParameter();
+		private LastTcomTimeParameter _lastTcomTime = new LastTcomTimeParameter();
+		private LowPowerParameter _lowPower = new LowPowerParameter();
+		private ModeParameter _mode = new ModeParameter();
+		private MultiNetConnectionParameter _multiNetConnection = new MultiNetConnectionParameter();
+		private NetworkTypeParameter _networkType = new NetworkTypeParameter();
+		private PACActionParameter _pACAction = new PACActionParameter();
+		private PACNameParameter _pACName = new PACNameParameter();
+		private PACPasswordParameter _pACPassword = new PACPasswordParameter();
+		private PACPathParameter _pACPath = new PACPathParameter();
+		private PACValidationParameter _pACValidation = new PACValidationParameter();
+		private PowerModeParameter _powerMode = new PowerModeParameter();
+		private Region2Parameter _region2 = new Region2Parameter();
+		private RemoteHostNameParameter _remoteHostName = new RemoteHostNameParameter();
+		private RemoteHostPortParameter _remoteHostPort = new RemoteHostPortParameter();
+		private RfidFieldStrengthParameter _rfidFieldStrength = new RfidFieldStrengthParameter();
+		private RoamingParameter _roaming = new RoamingParameter();
+		private RoamingWithoutRoamingOffParameter _roamingWithoutRoamingOff = new RoamingWithoutRoamingOffParameter();
+		private SleepTimerParameter _sleepTimer = new SleepTimerParameter();
+		private StandbyTimerParameter _standbyTimer = new StandbyTimerParameter();
+		private UsbKeyboardParameter _usbKeyboard = new UsbKeyboardParameter();
+		private ValidateServerCertificateParameter _validateServerCertificate = new ValidateServerCertificateParameter();
+		private ValidateServerPACParameter _validateServerPAC = new ValidateServerPACParameter();
+		private WepOnOffParameter _wepOnOff = new WepOnOffParameter();
+		private Wpa2EnableParameter _wpa2Enable = new Wpa2EnableParameter();
+		private WpaWpa2MixedParameter _wpaWpa2Mixed = new WpaWpa2MixedParameter();
 		
 		/// <summary>
 		/// Set by any parameter change since construction or the last ResetChangedStatus, including
@@ -794,6 +860,102 @@ namespace Quabedor.Fingerprint.Core.Configuration.Parameter
 			finally
 			{
 				// Ends the batch even when parsing failed, so later changes raise events again.
+				EndBatchUpdate();
+			}
+		}
+
+		/// <summary>
+		/// Sets every active parameter back to its default value.
+		/// </summary>
+		public void ResetValueToDefault()
+		{
+			foreach (IParameter param in GetParameters())
+			{
+				if (param.Active)
+					param.SetDefault();
+			}
+		}
+
+		/// <summary>
+		/// Loads a profile exported from another printer. Values that identify this printer
+		/// (its name, clock and MAC address) and values only the printer reports (read-only ones)
+		/// are kept. The fixed IPv4 and IPv6 addresses are taken only when importIPOption is not
+		/// "NotImport" and the imported selection is manual.
+		/// </summary>
+		public void ImportXml(string xml, bool objectRestore, string importIPOption)
+		{
+			try
+			{
+				BeginBatchUpdate();
+
+				XmlDocument doc = new XmlDocument();
+				doc.XmlResolver = null;
+				doc.LoadXml(xml);
+
+				XmlNode node = doc.SelectSingleNode("//Parameters");
+				if (node != null)
+				{
+					Hashtable parameterHash = GetParameterHashtable();
+					string ipSelection = "";
+					string ipv6Selection = "";
+
+					// The selections are read first, because they may follow the addresses.
+					for (XmlNode n = node.FirstChild; n != null; n = n.NextSibling)
+					{
+						if (n.Name != "Parameter" || n.Attributes.GetNamedItem("Name") == null || n.FirstChild == null)
+							continue;
+						string name = n.Attributes.GetNamedItem("Name").Value;
+						if (name == "IpSelection")
+							ipSelection = n.FirstChild.Value;
+						else if (name == "Ipv6Selection")
+							ipv6Selection = n.FirstChild.Value;
+					}
+
+					for (node = node.FirstChild; node != null; node = node.NextSibling)
+					{
+						if (node.Name != "Parameter")
+							continue;
+						try
+						{
+							string name = node.Attributes.GetNamedItem("Name").Value;
+							bool changed = XmlConvert.ToBoolean(node.Attributes.GetNamedItem("Changed").Value);
+							string parameterValue = null;
+							if (node.FirstChild != null)
+								parameterValue = node.FirstChild.Value;
+
+							if (name == "PrinterName" || name == "SetClock" || name == "MacAddressHex")
+								continue;
+							if ((name == "IpAddress" || name == "Netmask" || name == "DefaultRouter") &&
+								(importIPOption == "NotImport" || ipSelection.ToUpper() != "MANUAL"))
+								continue;
+							if (name == "Ipv6Address" &&
+								(importIPOption == "NotImport" || ipv6Selection.ToUpper() != "MANUAL"))
+								continue;
+
+							IParameter param = (IParameter)parameterHash[name];
+							if (param == null || param.ReadOnly)
+								continue;
+
+							if (param.Protected && parameterValue != null)
+								parameterValue = Crypto.Decrypt(parameterValue, "ENCRYPTION_KEY_PLACEHOLDER");
+							if (param.IsValid(parameterValue))
+							{
+								param.FromString(parameterValue);
+								if (objectRestore && !changed)
+									param.ResetChangedStatus();
+							}
+						}
+						catch (Exception)
+						{
+						}
+					}
+				}
+			}
+			catch (Exception)
+			{
+			}
+			finally
+			{
 				EndBatchUpdate();
 			}
 		}
@@ -2223,6 +2385,502 @@ namespace Quabedor.Fingerprint.Core.Configuration.Parameter
 			get
 			{
 				return _hpJetAdmin;
+			}
+		}
+
+		public AdHocParameter AdHoc
+		{
+			get
+			{
+				return _adHoc;
+			}
+		}
+
+		public AuthenticationParameter Authentication
+		{
+			get
+			{
+				return _authentication;
+			}
+		}
+
+		public AuthenticationWithoutAutoParameter AuthenticationWithoutAuto
+		{
+			get
+			{
+				return _authenticationWithoutAuto;
+			}
+		}
+
+		public BTAuthenticateParameter BTAuthenticate
+		{
+			get
+			{
+				return _bTAuthenticate;
+			}
+		}
+
+		public BTConnectParameter BTConnect
+		{
+			get
+			{
+				return _bTConnect;
+			}
+		}
+
+		public BTDeviceAddressParameter BTDeviceAddress
+		{
+			get
+			{
+				return _bTDeviceAddress;
+			}
+		}
+
+		public BTDeviceNameParameter BTDeviceName
+		{
+			get
+			{
+				return _bTDeviceName;
+			}
+		}
+
+		public BTDiscoverParameter BTDiscover
+		{
+			get
+			{
+				return _bTDiscover;
+			}
+		}
+
+		public BTEncryptParameter BTEncrypt
+		{
+			get
+			{
+				return _bTEncrypt;
+			}
+		}
+
+		public BTPassKeyParameter BTPassKey
+		{
+			get
+			{
+				return _bTPassKey;
+			}
+		}
+
+		public BTReserveParameter BTReserve
+		{
+			get
+			{
+				return _bTReserve;
+			}
+		}
+
+		public BandParameter Band
+		{
+			get
+			{
+				return _band;
+			}
+		}
+
+		public BatteryChargingStatusParameter BatteryChargingStatus
+		{
+			get
+			{
+				return _batteryChargingStatus;
+			}
+		}
+
+		public BatteryStatusParameter BatteryStatus
+		{
+			get
+			{
+				return _batteryStatus;
+			}
+		}
+
+		public BatteryVoltageParameter BatteryVoltage
+		{
+			get
+			{
+				return _batteryVoltage;
+			}
+		}
+
+		public CPUBoardRevParameter CPUBoardRev
+		{
+			get
+			{
+				return _cPUBoardRev;
+			}
+		}
+
+		public ClientCertificateActionParameter ClientCertificateAction
+		{
+			get
+			{
+				return _clientCertificateAction;
+			}
+		}
+
+		public ClientCertificateNameParameter ClientCertificateName
+		{
+			get
+			{
+				return _clientCertificateName;
+			}
+		}
+
+		public ClientCertificatePasswordParameter ClientCertificatePassword
+		{
+			get
+			{
+				return _clientCertificatePassword;
+			}
+		}
+
+		public ClientCertificatePathParameter ClientCertificatePath
+		{
+			get
+			{
+				return _clientCertificatePath;
+			}
+		}
+
+		public ClientKeyActionParameter ClientKeyAction
+		{
+			get
+			{
+				return _clientKeyAction;
+			}
+		}
+
+		public ClientKeyNameParameter ClientKeyName
+		{
+			get
+			{
+				return _clientKeyName;
+			}
+		}
+
+		public ClientKeyPasswordParameter ClientKeyPassword
+		{
+			get
+			{
+				return _clientKeyPassword;
+			}
+		}
+
+		public ClientKeyPathParameter ClientKeyPath
+		{
+			get
+			{
+				return _clientKeyPath;
+			}
+		}
+
+		public ClipDefaultParameter ClipDefault
+		{
+			get
+			{
+				return _clipDefault;
+			}
+		}
+
+		public ComInterfaceParameter ComInterface
+		{
+			get
+			{
+				return _comInterface;
+			}
+		}
+
+		public DTOnlyParameter DTOnly
+		{
+			get
+			{
+				return _dTOnly;
+			}
+		}
+
+		public DisplayContrastParameter DisplayContrast
+		{
+			get
+			{
+				return _displayContrast;
+			}
+		}
+
+		public DisplayOrientationParameter DisplayOrientation
+		{
+			get
+			{
+				return _displayOrientation;
+			}
+		}
+
+		public EmulationParameter Emulation
+		{
+			get
+			{
+				return _emulation;
+			}
+		}
+
+		public EmulationAdjustBaseParameter EmulationAdjustBase
+		{
+			get
+			{
+				return _emulationAdjustBase;
+			}
+		}
+
+		public EmulationAdjustStopParameter EmulationAdjustStop
+		{
+			get
+			{
+				return _emulationAdjustStop;
+			}
+		}
+
+		public Ipv6AddressParameter Ipv6Address
+		{
+			get
+			{
+				return _ipv6Address;
+			}
+		}
+
+		public Ipv6NameServerParameter Ipv6NameServer
+		{
+			get
+			{
+				return _ipv6NameServer;
+			}
+		}
+
+		public Ipv6SelectionParameter Ipv6Selection
+		{
+			get
+			{
+				return _ipv6Selection;
+			}
+		}
+
+		public LanguagesParameter Languages
+		{
+			get
+			{
+				return _languages;
+			}
+		}
+
+		public LastNetworkTypeParameter LastNetworkType
+		{
+			get
+			{
+				return _lastNetworkType;
+			}
+		}
+
+		public LastTcomTimeParameter LastTcomTime
+		{
+			get
+			{
+				return _lastTcomTime;
+			}
+		}
+
+		public LowPowerParameter LowPower
+		{
+			get
+			{
+				return _lowPower;
+			}
+		}
+
+		public ModeParameter Mode
+		{
+			get
+			{
+				return _mode;
+			}
+		}
+
+		public MultiNetConnectionParameter MultiNetConnection
+		{
+			get
+			{
+				return _multiNetConnection;
+			}
+		}
+
+		public NetworkTypeParameter NetworkType
+		{
+			get
+			{
+				return _networkType;
+			}
+		}
+
+		public PACActionParameter PACAction
+		{
+			get
+			{
+				return _pACAction;
+			}
+		}
+
+		public PACNameParameter PACName
+		{
+			get
+			{
+				return _pACName;
+			}
+		}
+
+		public PACPasswordParameter PACPassword
+		{
+			get
+			{
+				return _pACPassword;
+			}
+		}
+
+		public PACPathParameter PACPath
+		{
+			get
+			{
+				return _pACPath;
+			}
+		}
+
+		public PACValidationParameter PACValidation
+		{
+			get
+			{
+				return _pACValidation;
+			}
+		}
+
+		public PowerModeParameter PowerMode
+		{
+			get
+			{
+				return _powerMode;
+			}
+		}
+
+		public Region2Parameter Region2
+		{
+			get
+			{
+				return _region2;
+			}
+		}
+
+		public RemoteHostNameParameter RemoteHostName
+		{
+			get
+			{
+				return _remoteHostName;
+			}
+		}
+
+		public RemoteHostPortParameter RemoteHostPort
+		{
+			get
+			{
+				return _remoteHostPort;
+			}
+		}
+
+		public RfidFieldStrengthParameter RfidFieldStrength
+		{
+			get
+			{
+				return _rfidFieldStrength;
+			}
+		}
+
+		public RoamingParameter Roaming
+		{
+			get
+			{
+				return _roaming;
+			}
+		}
+
+		public RoamingWithoutRoamingOffParameter RoamingWithoutRoamingOff
+		{
+			get
+			{
+				return _roamingWithoutRoamingOff;
+			}
+		}
+
+		public SleepTimerParameter SleepTimer
+		{
+			get
+			{
+				return _sleepTimer;
+			}
+		}
+
+		public StandbyTimerParameter StandbyTimer
+		{
+			get
+			{
+				return _standbyTimer;
+			}
+		}
+
+		public UsbKeyboardParameter UsbKeyboard
+		{
+			get
+			{
+				return _usbKeyboard;
+			}
+		}
+
+		public ValidateServerCertificateParameter ValidateServerCertificate
+		{
+			get
+			{
+				return _validateServerCertificate;
+			}
+		}
+
+		public ValidateServerPACParameter ValidateServerPAC
+		{
+			get
+			{
+				return _validateServerPAC;
+			}
+		}
+
+		public WepOnOffParameter WepOnOff
+		{
+			get
+			{
+				return _wepOnOff;
+			}
+		}
+
+		public Wpa2EnableParameter Wpa2Enable
+		{
+			get
+			{
+				return _wpa2Enable;
+			}
+		}
+
+		public WpaWpa2MixedParameter WpaWpa2Mixed
+		{
+			get
+			{
+				return _wpaWpa2Mixed;
 			}
 		}
 	}

@@ -1,7 +1,6 @@
 namespace Quabedor.Fingerprint.Core.Configuration.Parameter
 {
 using System;
-using InternalResources = Quabedor.Fingerprint.Core.Resources;
 
 public class AdHocParameter
 	: EnumeratedParameterBase

@@ -1,6 +1,5 @@
 namespace Quabedor.Fingerprint.Core.Configuration.Parameter
 {
-using InternalResources = Quabedor.Fingerprint.Core.Resources;
 
 public class Ipv6NameServerParameter
 	: StringParameterBase

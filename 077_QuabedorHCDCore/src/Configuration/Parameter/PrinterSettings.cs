@@ -39,6 +39,17 @@ namespace Quabedor.HCD.Core.Configuration.Parameter
 				ht[i]=value;
 			}
 		}
+		/// <summary>
+		/// The setting stored under the Description of a ParamType member (see keyValueOf), or
+		/// null when the device does not have it.
+		/// </summary>
+		public IParameter this[ParamType type]
+		{
+			get
+			{
+				return (IParameter)this[keyValueOf(type)];
+			}
+		}
 
 		/// <summary>
 		/// Copies the flags and puts the same parameter objects under the same keys, so both

@@ -117,10 +117,10 @@ namespace Quabedor.HCD.Core.Proxy.FileTransfers
 
         private string GetFileName(String szPath)
         {
-            // If there is no backslash, LastIndexOf returns -1 and Substring(0) yields the whole
-            // string. Example: "C:\\fonts\\A.TTF" gives "A.TTF"; forward slashes are not treated
-            // as separators.
-            int index = szPath.LastIndexOf("\\");
+            // If there is no backslash or slash, LastIndexOfAny returns -1 and Substring(0) yields
+            // the whole string. Example: "C:\\fonts\\A.TTF" and "/home/u/fonts/A.TTF" both give
+            // "A.TTF".
+            int index = szPath.LastIndexOfAny(new char[] { '\\', '/' });
             string filename = szPath.Substring(index + 1);
             return filename;
         }
