@@ -15,6 +15,7 @@ using Quabedor.DeviceSystem;
 using Quabedor.HCD.Core;
 using Quabedor.CustomTreeView;
 using Quabedor.Shared;
+using AppCfg = Quabedor.Shared.AppCfg;
 using Quabedor.HCD.Core.Configuration.Parameter;
 
 using Quabedor.Communication.Discovery;

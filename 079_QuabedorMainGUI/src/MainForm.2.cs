@@ -15,7 +15,7 @@ namespace Quabedor.MainGUI
 		private void MainForm_Load(object sender, System.EventArgs e)
 		{
 			Infragistics.Win.UltraWinToolbars.UltraToolbar bt = this.ultraToolbarsManager1.Toolbars["GeneralTools"];
-			foreach (Quabedor.MainGUI.Tool b in Application.Instance.Tools)
+			foreach (Quabedor.Tool b in Application.Instance.Tools)
 			{
 				// The tool is registered with the manager under b.Id first, because AddTool on a
 				// toolbar only adds an instance of a tool the manager already holds with that key;
@@ -47,7 +47,7 @@ namespace Quabedor.MainGUI
 				Infragistics.Win.UltraWinToolbars.UltraToolbar subB = this.ultraToolbarsManager1.Toolbars["mainMenu"];
 				// Only the add-printer wizard tool also appears in the File menu, inserted at
 				// index 0 so it is the first entry.
-				if (b is Quabedor.MainGUI.Tools.AddPrinterWizardTool)
+				if (b is Quabedor.AddPrinterWizardTool)
 				{
 					Infragistics.Win.UltraWinToolbars.PopupMenuTool popFile = (Infragistics.Win.UltraWinToolbars.PopupMenuTool)subB.Tools["popFile"];
 					rootB = (Infragistics.Win.UltraWinToolbars.ButtonTool)popFile.Tools.InsertTool(0, b.Id);
@@ -148,7 +148,7 @@ namespace Quabedor.MainGUI
 					btn.SharedProps.Enabled = false;
 					break;
 
-				case Settings.Languages.SimplifiedChinese:
+				case Settings.Languages.SimlifiedChinese:
 					btn = (Infragistics.Win.UltraWinToolbars.ButtonTool)this.ultraToolbarsManager1.Tools["btnSimlifiedChinese"];
 					btn.SharedProps.Enabled = false;
 					break;

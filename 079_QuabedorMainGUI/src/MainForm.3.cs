@@ -557,7 +557,7 @@ namespace Quabedor.MainGUI
 								{
 									if (myHcdInfo.getHcdDevice(currentDeviceID).ConnectionInfo != null)
 									{
-										if (myHcdInfo.getHcdDevice(currentDeviceID).ConnectionInfo.CommType == Quabedor.Shared.CommType.IP)
+										if (myHcdInfo.getHcdDevice(currentDeviceID).ConnectionInfo.CommType == Quabedor.Shared.CommType.Network)
 										{
                                             if (_snmpDeviceManagement != null)
                                             {
@@ -654,7 +654,7 @@ namespace Quabedor.MainGUI
                                     {
                                         if (myHcdInfo.getHcdDevice(currentDeviceID).ConnectionInfo != null)
                                         {
-                                            if (myHcdInfo.getHcdDevice(currentDeviceID).ConnectionInfo.CommType == Quabedor.Shared.CommType.IP)
+                                            if (myHcdInfo.getHcdDevice(currentDeviceID).ConnectionInfo.CommType == Quabedor.Shared.CommType.Network)
                                             {
                                                 if (_snmpDeviceManagement != null)
                                                 {

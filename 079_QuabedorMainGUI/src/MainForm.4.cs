@@ -547,45 +547,45 @@ namespace Quabedor.MainGUI
 			if (myHcdInfo.getHcdDevice(currentDeviceID) != null)
 			{
 				SI = myHcdInfo.getHcdDevice(currentDeviceID).DeviceConfig.SI;
-				if (SI[SystemInfoType.PrinterModel] != "")
+				if (SI[SystemInfoType.ModelName] != "")
 				{
                     // Byte counts are turned into whole megabytes by integer division, which
                     // truncates, so 67108864 bytes shows as 64. Convert.ToInt32 throws
                     // OverflowException on raw values above Int32.MaxValue.
-                    int flashSize = System.Convert.ToInt32(SI[SystemInfoType.SDrivePartitionSize]) / (1024 * 1024);
-                    int ramSize = System.Convert.ToInt32(SI[SystemInfoType.MemorySize]) / (1024 * 1024);
-					int flashUsed = (System.Convert.ToInt32(SI[SystemInfoType.SDrivePartitionSize]) + System.Convert.ToInt32(SI[SystemInfoType.SDrivePartitionUsed])) / (1024 * 1024);
-                    int ramUsed = (System.Convert.ToInt32(SI[SystemInfoType.MemorySize]) + System.Convert.ToInt32(SI[SystemInfoType.MemoryUsed])) / (1024 * 1024);
+                    int flashSize = System.Convert.ToInt32(SI[SystemInfoType.FlashAvailableMemInfo]) / (1024 * 1024);
+                    int ramSize = System.Convert.ToInt32(SI[SystemInfoType.RAMAvailableMemInfo]) / (1024 * 1024);
+					int flashUsed = (System.Convert.ToInt32(SI[SystemInfoType.FlashAvailableMemInfo]) + System.Convert.ToInt32(SI[SystemInfoType.FlashUsedMemInfo])) / (1024 * 1024);
+                    int ramUsed = (System.Convert.ToInt32(SI[SystemInfoType.RAMAvailableMemInfo]) + System.Convert.ToInt32(SI[SystemInfoType.RAMUsedMemInfo])) / (1024 * 1024);
 
-					labelArray[1].Text = SI[SystemInfoType.PrinterModel];
-					labelArray[3].Text = SI[SystemInfoType.ConfigNumber];
+					labelArray[1].Text = SI[SystemInfoType.ModelName];
+					labelArray[3].Text = SI[SystemInfoType.PartNumber];
 					labelArray[5].Text = SI[SystemInfoType.SerialNumber];
-					labelArray[7].Text = SI[SystemInfoType.PrintheadResolution] + " dpi";
-					labelArray[9].Text = SI[SystemInfoType.Language];
+					labelArray[7].Text = SI[SystemInfoType.PrintHeadResolution] + " dpi";
+					labelArray[9].Text = SI[SystemInfoType.CommandLanguage];
 					labelArray[11].Text = (SI[SystemInfoType.FirmwareVersion]);
-					labelArray[13].Text = (SI[SystemInfoType.EthernetModule]);
-					labelArray[15].Text = (SI[SystemInfoType.WifiModule]);
-					labelArray[17].Text = SI[SystemInfoType.BlueToothModule];
+					labelArray[13].Text = (SI[SystemInfoType.EthernetMACAddress]);
+					labelArray[15].Text = (SI[SystemInfoType.WifiMACAddress]);
+					labelArray[17].Text = SI[SystemInfoType.BluetoothMACAddress];
 					labelArray[19].Text = ramUsed.ToString() + " MB" + " / " + ramSize.ToString() + " MB " + Globals.GetString("System_Memory_RAM_Flash_Free");
 					labelArray[21].Text = flashUsed.ToString() + " MB" + " / " + flashSize.ToString() + " MB " + Globals.GetString("System_Memory_RAM_Flash_Free");
-					labelArray[23].Text = SI[SystemInfoType.BatterVoltage];
+					labelArray[23].Text = SI[SystemInfoType.BatteryLifePercent];
 
 					// An empty module string is shown as the localized "absent" text.
-					if (SI[SystemInfoType.EthernetModule] == "")
+					if (SI[SystemInfoType.EthernetMACAddress] == "")
 					{
 						labelArray[13].Text = Globals.GetString("Printer_Information_Absent");
 					}
-					if (SI[SystemInfoType.WifiModule] == "")
+					if (SI[SystemInfoType.WifiMACAddress] == "")
 					{
 						labelArray[15].Text = Globals.GetString("Printer_Information_Absent");
 					}
-					if (SI[SystemInfoType.BlueToothModule] == "")
+					if (SI[SystemInfoType.BluetoothMACAddress] == "")
 					{
 						labelArray[17].Text = Globals.GetString("Printer_Information_Absent");
 					}
 					// Without a battery voltage, both the caption and the value are cleared,
 					// leaving an empty row.
-					if (SI[SystemInfoType.BatterVoltage] == "")
+					if (SI[SystemInfoType.BatteryLifePercent] == "")
 					{
 						labelArray[22].Text = "";
 						labelArray[23].Text = "";

@@ -65,7 +65,7 @@ namespace Quabedor.MainGUI
             int portNum = 1;
             int commPort = 1;
 
-            if (myHcdInfo.getHcdDevice(currentDeviceID).ConnectionInfo.CommType == CommType.SERIAL)
+            if (myHcdInfo.getHcdDevice(currentDeviceID).ConnectionInfo.CommType == CommType.Serial)
             {
                 commPort = (myHcdInfo.getHcdDevice(currentDeviceID).ConnectionInfo as SerialInfo).CommPort;
 
@@ -142,7 +142,7 @@ namespace Quabedor.MainGUI
                 }
 
                 // Determine if the communication type its use Serial, Ethernet or Wireless
-                if (myHcdInfo.getHcdDevice(currentDeviceID).ConnectionInfo.CommType == CommType.SERIAL)
+                if (myHcdInfo.getHcdDevice(currentDeviceID).ConnectionInfo.CommType == CommType.Serial)
                 {
                     // oldConnection ends up as Serial, USB, EthernetIPv4, EthernetIPv6,
                     // WirelessIPv4 or WirelessIPv6. A comm type other than these three leaves it
@@ -161,7 +161,7 @@ namespace Quabedor.MainGUI
                     this.radioBtnUSB.Checked = true;
                     oldConnection = "USB";
                 }
-                else if (myHcdInfo.getHcdDevice(currentDeviceID).ConnectionInfo.CommType == CommType.TCPIP)
+                else if (myHcdInfo.getHcdDevice(currentDeviceID).ConnectionInfo.CommType == CommType.Network)
                 {
                     // Ethernet is checked up front as the fallback for every TCP/IP case,
                     // including a device that reports neither interface.

@@ -4,6 +4,7 @@ namespace Quabedor.MainGUI {
    using Quabedor.HCD.Core;
    using Quabedor.Shared;
    using Quabedor.Shared.AppCfg;
+   using AppCfg = Quabedor.Shared.AppCfg;
    using Quabedor.Shared.Help;
    using Quabedor.Shared.Progress;
    using Infragistics.Shared;
@@ -140,8 +141,8 @@ namespace Quabedor.MainGUI {
       /// </summary>
       private void ShowProgressForm() {
          // If the work has already finished, no dialog is shown.
-         if(Shared.Application.Instance.ProgressManager.IsRunning) {
-            ProgressForm progressForm_f = new ProgressForm(Shared.Application.Instance.ProgressManager);
+         if(Quabedor.Application.Instance.ProgressManager.IsRunning) {
+            ProgressForm progressForm_f = new ProgressForm(Quabedor.Application.Instance.ProgressManager);
             // ShowDialog blocks until the dialog closes, so it is disposed only afterwards.
             progressForm_f.ShowDialog(this);
             progressForm_f.Dispose();
@@ -455,7 +456,7 @@ namespace Quabedor.MainGUI {
          if (node != null) {
             // Only the first DeviceRemovalTool found is invoked, and nothing happens if no device
             // node is selected.
-            foreach(Quabedor.Shared.Tool tool in node.Tools) {
+            foreach(Quabedor.Tool tool in node.Tools) {
                if(tool is DeviceRemovalTool){
                   ((DeviceRemovalTool)tool).Invoke();
                   break;

@@ -47,14 +47,14 @@ namespace Quabedor.MainGUI
 
 				PrinterSettings settings = myHcdInfo.getHcdDevice(currentDeviceID).UserConfig.Parameters;
 				//check valid channel network
-				if (settingKey == settings.keyValueOf(ParamType.NETRADIOREGION))
+				if (settingKey == settings.keyValueOf(ParamType.Channel))
 				{
-					int keyN = Convert.ToInt16(((EnumeratedParameterBase)htUser[settings.keyValueOf(ParamType.NETWORKTYPE)]).Value);
-					int indexN = Array.IndexOf(((EnumeratedParameterBase)htUser[settings.keyValueOf(ParamType.NETWORKTYPE)]).Positions, keyN.ToString());
+					int keyN = Convert.ToInt16(((EnumeratedParameterBase)htUser[settings.keyValueOf(ParamType.NetworkType)]).Value);
+					int indexN = Array.IndexOf(((EnumeratedParameterBase)htUser[settings.keyValueOf(ParamType.NetworkType)]).Positions, keyN.ToString());
 					// The mode is compared against EnumeratedFieldValues, not the displayed
 					// EnumeratedValues used for the tree text, so these literals must match the
 					// field values.
-					string valueN = ((EnumeratedParameterBase)htUser[settings.keyValueOf(ParamType.NETWORKTYPE)]).EnumeratedFieldValues[indexN];
+					string valueN = ((EnumeratedParameterBase)htUser[settings.keyValueOf(ParamType.NetworkType)]).EnumeratedFieldValues[indexN];
 					// In infrastructure mode, any change to this setting is refused and the node
 					// text is put back to the current value.
 					if (valueN == "Infrastructure")
@@ -68,11 +68,11 @@ namespace Quabedor.MainGUI
 					}
 					else
 					{
-						if (htUser[settings.keyValueOf(ParamType.WLANMODE)] != null)
+						if (htUser[settings.keyValueOf(ParamType.Band)] != null)
 						{
-							int keyM = Convert.ToInt16(((EnumeratedParameterBase)htUser[settings.keyValueOf(ParamType.WLANMODE)]).Value);
-							int indexM = Array.IndexOf(((EnumeratedParameterBase)htUser[settings.keyValueOf(ParamType.WLANMODE)]).Positions, keyM.ToString());
-							string valueM = ((EnumeratedParameterBase)htUser[settings.keyValueOf(ParamType.WLANMODE)]).EnumeratedFieldValues[indexM];
+							int keyM = Convert.ToInt16(((EnumeratedParameterBase)htUser[settings.keyValueOf(ParamType.Band)]).Value);
+							int indexM = Array.IndexOf(((EnumeratedParameterBase)htUser[settings.keyValueOf(ParamType.Band)]).Positions, keyM.ToString());
+							string valueM = ((EnumeratedParameterBase)htUser[settings.keyValueOf(ParamType.Band)]).EnumeratedFieldValues[indexM];
 							if (valueM == "2.4 GHz")
 							{
 								// The chosen text is parsed as a number, so every value of this
@@ -132,14 +132,14 @@ namespace Quabedor.MainGUI
 
 				//check valid format
 				//date
-				if (((StringParameterBase)htUser[settingKey]).Type == StringParameterBase.StringType.DATE)
+				if (((StringParameterBase)htUser[settingKey]).Type == StringParameterBase.StringType.Date)
 				{
 					// Date format codes: 1 is day first, 2 is month first, 3 is year first. Any
 					// other code accepts the input unchecked. Without a date format setting, day
 					// first is assumed.
-					if (htUser[settings.keyValueOf(ParamType.SETDATEFORMAT)] != null)
+					if (htUser[settings.keyValueOf(ParamType.DateFormat)] != null)
 					{
-						int keyM = Convert.ToInt16(((EnumeratedParameterBase)htUser[settings.keyValueOf(ParamType.SETDATEFORMAT)]).Value);
+						int keyM = Convert.ToInt16(((EnumeratedParameterBase)htUser[settings.keyValueOf(ParamType.DateFormat)]).Value);
 						if (keyM == 1)
 						{
 							if (!regDateDayFirst.IsMatch(settingValue))
@@ -182,13 +182,13 @@ namespace Quabedor.MainGUI
 				}
 				//check valid format
 				//time
-				else if (((StringParameterBase)htUser[settingKey]).Type == StringParameterBase.StringType.TIME)
+				else if (((StringParameterBase)htUser[settingKey]).Type == StringParameterBase.StringType.Time)
 				{
 					// Time format codes: 1 is 24-hour and 2 is 12-hour. Other codes skip the
 					// check, and a missing time format setting means 24-hour.
-					if (htUser[settings.keyValueOf(ParamType.SETTIMEFORMAT)] != null)
+					if (htUser[settings.keyValueOf(ParamType.TimeFormat)] != null)
 					{
-						int keyM = Convert.ToInt16(((EnumeratedParameterBase)htUser[settings.keyValueOf(ParamType.SETTIMEFORMAT)]).Value);
+						int keyM = Convert.ToInt16(((EnumeratedParameterBase)htUser[settings.keyValueOf(ParamType.TimeFormat)]).Value);
 						if (keyM == 1)
 						{
 							if (!regTime24.IsMatch(settingValue))
@@ -243,7 +243,7 @@ namespace Quabedor.MainGUI
 								settingsTree.RecoverParentNodesColor(changedNode);
 							}
 
-							if (((StringParameterBase)htUser[settingKey]).Type == StringParameterBase.StringType.PASSWORD)
+							if (((StringParameterBase)htUser[settingKey]).Type == StringParameterBase.StringType.Password)
 							{
 								// Passwords are shown as one asterisk per character, so "abc"
 								// becomes "***". After a refused edit, the mask has the length of
@@ -258,7 +258,7 @@ namespace Quabedor.MainGUI
 						}
 						else
 						{
-							if (((StringParameterBase)htUser[settingKey]).Type == StringParameterBase.StringType.PASSWORD)
+							if (((StringParameterBase)htUser[settingKey]).Type == StringParameterBase.StringType.Password)
 							{
 								string passwordMask = "";
 								for (int i = 0; i < ((StringParameterBase)htUser[settingKey]).Value.Length; i++)
@@ -281,7 +281,7 @@ namespace Quabedor.MainGUI
 					catch
 					{
 
-						if (((StringParameterBase)htUser[settingKey]).Type == StringParameterBase.StringType.PASSWORD)
+						if (((StringParameterBase)htUser[settingKey]).Type == StringParameterBase.StringType.Password)
 						{
 							string passwordMask = "";
 							for (int i = 0; i < ((StringParameterBase)htUser[settingKey]).Value.Length; i++)

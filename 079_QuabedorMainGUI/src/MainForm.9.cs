@@ -389,26 +389,26 @@ namespace Quabedor.MainGUI
             PrinterSettings printerSettings = (myHcdInfo).getHcdDevice(currentDeviceID).UserConfig.Parameters;
 
             //Channel + network mode verify
-            if ((htUser[printerSettings.keyValueOf(ParamType.NetworkAuthMode)] != null) && (htUser[printerSettings.keyValueOf(ParamType.NetworkMode)] != null))
+            if ((htUser[printerSettings.keyValueOf(ParamType.NetworkType)] != null) && (htUser[printerSettings.keyValueOf(ParamType.Band)] != null))
             {
                 // The band and channel check runs only when the field value of the auth-mode
                 // parameter is not "Infrastructure". It compares EnumeratedFieldValues, not the
                 // EnumeratedValues display text used in the edit table.
-                int val = Convert.ToInt16((((EnumeratedParameterBase)htUser[printerSettings.keyValueOf(ParamType.NetworkAuthMode)]).Value));               
-                int idx = Array.IndexOf(((EnumeratedParameterBase)htUser[printerSettings.keyValueOf(ParamType.NetworkAuthMode)]).Positions, val.ToString());
-                string nwMode = ((EnumeratedParameterBase)htUser[printerSettings.keyValueOf(ParamType.NetworkAuthMode)]).EnumeratedFieldValues[idx];
+                int val = Convert.ToInt16((((EnumeratedParameterBase)htUser[printerSettings.keyValueOf(ParamType.NetworkType)]).Value));               
+                int idx = Array.IndexOf(((EnumeratedParameterBase)htUser[printerSettings.keyValueOf(ParamType.NetworkType)]).Positions, val.ToString());
+                string nwMode = ((EnumeratedParameterBase)htUser[printerSettings.keyValueOf(ParamType.NetworkType)]).EnumeratedFieldValues[idx];
                 if (nwMode != "Infrastructure")
                 {
-                    int val2 = Convert.ToInt16((((EnumeratedParameterBase)htUser[printerSettings.keyValueOf(ParamType.NetworkMode)]).Value));                    
-                    int idx2 = Array.IndexOf(((EnumeratedParameterBase)htUser[printerSettings.keyValueOf(ParamType.NetworkMode)]).Positions, val2.ToString());
-                    string displayVal = ((EnumeratedParameterBase)htUser[printerSettings.keyValueOf(ParamType.NetworkMode)]).EnumeratedFieldValues[idx2];
+                    int val2 = Convert.ToInt16((((EnumeratedParameterBase)htUser[printerSettings.keyValueOf(ParamType.Band)]).Value));                    
+                    int idx2 = Array.IndexOf(((EnumeratedParameterBase)htUser[printerSettings.keyValueOf(ParamType.Band)]).Positions, val2.ToString());
+                    string displayVal = ((EnumeratedParameterBase)htUser[printerSettings.keyValueOf(ParamType.Band)]).EnumeratedFieldValues[idx2];
 
                     // Once both entries above are present, the NetworkChannel entry must also be
                     // in htUser, and its field value must be numeric text because it goes through
                     // Convert.ToInt16.
-                    int val3 = Convert.ToInt16((((EnumeratedParameterBase)htUser[printerSettings.keyValueOf(ParamType.NetworkChannel)]).Value));
-                    int idx3 = Array.IndexOf(((EnumeratedParameterBase)htUser[printerSettings.keyValueOf(ParamType.NetworkChannel)]).Positions, val3.ToString());
-                    int channel = Convert.ToInt16(((EnumeratedParameterBase)htUser[printerSettings.keyValueOf(ParamType.NetworkChannel)]).EnumeratedFieldValues[idx3]);
+                    int val3 = Convert.ToInt16((((EnumeratedParameterBase)htUser[printerSettings.keyValueOf(ParamType.Channel)]).Value));
+                    int idx3 = Array.IndexOf(((EnumeratedParameterBase)htUser[printerSettings.keyValueOf(ParamType.Channel)]).Positions, val3.ToString());
+                    int channel = Convert.ToInt16(((EnumeratedParameterBase)htUser[printerSettings.keyValueOf(ParamType.Channel)]).EnumeratedFieldValues[idx3]);
                     // For example, 2.4 GHz with channel 14 is rejected, and so is 5 GHz with
                     // channel 11. Any other band text skips the check.
                     if (displayVal == "2.4 GHz")
@@ -431,12 +431,12 @@ namespace Quabedor.MainGUI
             }
 
             //Date and time format verify
-            if (htUser[printerSettings.keyValueOf(ParamType.CurrentDate)] != null)
+            if (htUser[printerSettings.keyValueOf(ParamType.Date)] != null)
             {
-                String dateVal = ((StringParameterBase)htUser[printerSettings.keyValueOf(ParamType.CurrentDate)]).Value;
-                if (htUser[printerSettings.keyValueOf(ParamType.SYSTEM_DATE_FORMAT)] != null)
+                String dateVal = ((StringParameterBase)htUser[printerSettings.keyValueOf(ParamType.Date)]).Value;
+                if (htUser[printerSettings.keyValueOf(ParamType.DateFormat)] != null)
                 {                    
-                    int val = Convert.ToInt16((((EnumeratedParameterBase)htUser[printerSettings.keyValueOf(ParamType.SYSTEM_DATE_FORMAT)]).Value));
+                    int val = Convert.ToInt16((((EnumeratedParameterBase)htUser[printerSettings.keyValueOf(ParamType.DateFormat)]).Value));
                     // Format values other than 1, 2 or 3 leave the date unchecked. The date is
                     // checked only when both the date and its format are present.
                     if (val == 1)//DD-MM-YYYY
@@ -465,12 +465,12 @@ namespace Quabedor.MainGUI
                     }
                 }
             }
-            if (htUser[printerSettings.keyValueOf(ParamType.CurrentTime)] != null)
+            if (htUser[printerSettings.keyValueOf(ParamType.Time)] != null)
             {
-                String timeVal = ((StringParameterBase)htUser[printerSettings.keyValueOf(ParamType.CurrentTime)]).Value;
-                if (htUser[printerSettings.keyValueOf(ParamType.SYSTEM_TIME_FORMAT)] != null)
+                String timeVal = ((StringParameterBase)htUser[printerSettings.keyValueOf(ParamType.Time)]).Value;
+                if (htUser[printerSettings.keyValueOf(ParamType.TimeFormat)] != null)
                 {
-                    int val = Convert.ToInt16((((EnumeratedParameterBase)htUser[printerSettings.keyValueOf(ParamType.SYSTEM_TIME_FORMAT)]).Value));
+                    int val = Convert.ToInt16((((EnumeratedParameterBase)htUser[printerSettings.keyValueOf(ParamType.TimeFormat)]).Value));
                     // Format values other than 1 or 2 leave the time unchecked.
                     if (val == 1)//24
                     {

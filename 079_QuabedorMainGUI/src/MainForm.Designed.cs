@@ -286,7 +286,7 @@ namespace Quabedor.MainGUI
 				{
 					return;
 				}
-				if (myHcdInfo.getHcdDevice(currentDeviceID).ConnectionInfo.CommType == Quabedor.Shared.CommType.Ethernet)
+				if (myHcdInfo.getHcdDevice(currentDeviceID).ConnectionInfo.CommType == Quabedor.Shared.CommType.Network)
 				{
 					// The cast relies on an Ethernet connection's ConnectionInfo being a
 					// NetworkInfo.
@@ -352,7 +352,7 @@ namespace Quabedor.MainGUI
 			// that enters the Ethernet branch: the "Unsupported" return and the end of the branch.
 			Quabedor.Shared.SecureCommunicationInfo.Instance.HasChanged = true;
 
-			if (myHcdInfo.getHcdDevice(currentDeviceID).ConnectionInfo.CommType == Quabedor.Shared.CommType.Ethernet)
+			if (myHcdInfo.getHcdDevice(currentDeviceID).ConnectionInfo.CommType == Quabedor.Shared.CommType.Network)
 			{
 				// An "Unsupported" status switches the secure channel off and clears the flag
 				// without prompting the user.

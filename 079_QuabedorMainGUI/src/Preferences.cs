@@ -95,10 +95,10 @@ namespace Quabedor.MainGUI
 			
 			// Settings are stored as strings, and the "Yes", DEFAULT_SUFFIX and "NotImport"
 			// comparisons below must match what btnOk_Click writes.
-			string chnPNCfg= Application.Instance.Settings.ChangePrinterName;
-			string prefix = Application.Instance.Settings.PrinterNamePrefix;
-			string suffix = Application.Instance.Settings.PrinterNameSuffix;
-			string mName= Application.Instance.Settings.ModelName;
+			string chnPNCfg= Quabedor.Application.Instance.Settings.ChangePrinterName;
+			string prefix = Quabedor.Application.Instance.Settings.PrinterNamePrefix;
+			string suffix = Quabedor.Application.Instance.Settings.PrinterNameSuffix;
+			string mName= Quabedor.Application.Instance.Settings.ModelName;
 
 			Text = Globals.GetString("MainPage_Menu_Preferences");
 			chkBoxChangePrinterName.Text = Globals.GetString("Preferences_ChkBox_ChangePrinterName");
@@ -299,7 +299,7 @@ namespace Quabedor.MainGUI
 		
 			// import IP addresses from Discovery
 			
-			string importIP = Application.Instance.Settings.ImportIPOption;
+			string importIP = Quabedor.Application.Instance.Settings.ImportIPOption;
 			// Empty and "NotImport" both mean do not import. Any other stored value selects
 			// import.
 			if (importIP == "")
@@ -589,51 +589,51 @@ namespace Quabedor.MainGUI
 		{	// save setting to apiCfg
 			if (chkBoxChangePrinterName.Checked == true)
 			{
-				Application.Instance.Settings.ChangePrinterName = "Yes";
+				Quabedor.Application.Instance.Settings.ChangePrinterName = "Yes";
 
 				if (rdoBtnModelName.Checked == true)
 				{
-					Application.Instance.Settings.ModelName ="Yes";
+					Quabedor.Application.Instance.Settings.ModelName ="Yes";
 
 				}
 				else
 				{
-					Application.Instance.Settings.ModelName ="No";
+					Quabedor.Application.Instance.Settings.ModelName ="No";
 				}
 			}
 			else
 			{
-				Application.Instance.Settings.ChangePrinterName ="No";
+				Quabedor.Application.Instance.Settings.ChangePrinterName ="No";
 			}
 			
 			if (rdoBtnText.Checked == true)
 			{
-				Application.Instance.Settings.PrinterNamePrefix = txtText.Text;
+				Quabedor.Application.Instance.Settings.PrinterNamePrefix = txtText.Text;
 			}
 
 			if (rdoBtnMACBDA.Checked == true)
 			{
-				Application.Instance.Settings.PrinterNameSuffix = "MACBDA";
+				Quabedor.Application.Instance.Settings.PrinterNameSuffix = "MACBDA";
 			}
 			else
 			{
 				// This literal must equal DEFAULT_SUFFIX for Load to restore the serial-number
 				// choice.
-				Application.Instance.Settings.PrinterNameSuffix = "SERIALNUMBER";
+				Quabedor.Application.Instance.Settings.PrinterNameSuffix = "SERIALNUMBER";
 			}
 
 			if (rdoBtnNotImportIP.Checked == true)
 			{
-				Application.Instance.Settings.ImportIPOption = "NotImport";
+				Quabedor.Application.Instance.Settings.ImportIPOption = "NotImport";
 			}
 			else
 			{
-				Application.Instance.Settings.ImportIPOption = "Import";
+				Quabedor.Application.Instance.Settings.ImportIPOption = "Import";
 			}
 
 			// The settings are saved before the dialog closes. Cancel writes nothing, so edits
 			// made in the controls are discarded.
-			Application.Instance.Settings.SaveSettings();
+			Quabedor.Application.Instance.Settings.SaveSettings();
 
 			Close();
 		}

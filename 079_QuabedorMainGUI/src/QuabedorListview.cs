@@ -5,6 +5,8 @@ using System.ComponentModel;
 using Quabedor.DeviceSystem;
 using Quabedor.Shared;
 using Quabedor.Shared.AppCfg;
+using List = Quabedor.DeviceSystem.List;
+using ListItem = Quabedor.DeviceSystem.ListItem;
 using Infragistics.Win.UltraWinToolbars;
 using Infragistics.Shared;
 using System.Collections;

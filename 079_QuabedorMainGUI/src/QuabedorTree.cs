@@ -11,6 +11,7 @@ using Quabedor.DeviceSystem;
 
 using DS = Quabedor.DeviceSystem;
 using Quabedor.Shared;
+using List = Quabedor.DeviceSystem.List;
 using Infragistics.Win.UltraWinTree;
 using Infragistics.Win.UltraWinToolbars;
 using Infragistics.Win;

@@ -34,6 +34,7 @@ namespace Quabedor.Shared
 		public string WindowsPrinterName
 		{
 			get { return _windowsPrinterName; }
+			set { _windowsPrinterName = value; }
 		}
 
 		public override string ToString()

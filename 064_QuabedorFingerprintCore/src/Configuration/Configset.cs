@@ -76,7 +76,7 @@ namespace Quabedor.Fingerprint.Core.Configuration
 
 			_options.Change	+= new ChangeEventHandler(_options_Change);
 			_parameters.Change += new ChangeEventHandler(_parameters_Change);
-			_resources.Change += new ChangeEventHandler(_resources_Change);
+			_resources.Change += delegate(object sender, Resource.ChangeEventArgs e) { _resources_Change(sender, new ChangeEventArgs(e.Resource)); };
 
 			ResetChangedStatus();
 		}

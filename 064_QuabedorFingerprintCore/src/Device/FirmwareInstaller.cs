@@ -766,6 +766,87 @@ namespace Quabedor.Fingerprint.Core.Device
     {
     }
 
+    /// <summary>
+    /// Restarts the printer (when sendRebootCmd is set) and waits for it to come back. With
+    /// doRefresh the wait ends when the printer greets with "HELLO" (or the ZPL restart reply),
+    /// checked by Reboot_DataReceive; the connection is reopened once _waitForRestart seconds have
+    /// passed, because a network or USB link drops while the printer restarts. Without doRefresh
+    /// the wait is the fixed _waitForRestart seconds. A printer that has not answered after four
+    /// times that long throws DeviceException.
+    /// </summary>
+    private void RebootDevice( bool sendRebootCmd, bool doRefresh )
+    {
+      _rebootSuccess = false;
+      ((TimerDrivenTask) _rebootTask).Started = true;
+      DateTime start = DateTime.Now;
+      bool handlerAdded = false;
+      try
+      {
+        Command command = new Command( this.Connection );
+        _abortHandler = new AbortDelegate( command.Abort );
+
+        if ( doRefresh )
+        {
+          // Attached before the reboot is sent, so an early greeting is not missed.
+          Connection.DataReceive += new DataReceiveHandler( Reboot_DataReceive );
+          handlerAdded = true;
+        }
+
+        if ( sendRebootCmd )
+        {
+          if ( !command.IsPortOpen() )
+            command.PortOpen();
+          command.Execute( new Request( "REBOOT\r", true ));
+        }
+
+        while ( true )
+        {
+          Thread.Sleep( 250 );
+
+          if ( _userAbort )
+          {
+            _userAbort = false;
+            throw new UserAbortException( "User abort." );
+          }
+
+          double seconds = ( DateTime.Now - start ).TotalSeconds;
+          if ( !doRefresh )
+          {
+            if ( seconds >= _waitForRestart )
+              break;
+            continue;
+          }
+
+          if ( _rebootSuccess )
+            break;
+
+          if ( seconds > _waitForRestart * 4 )
+            throw new DeviceException( "The printer did not restart." );
+
+          if ( seconds > _waitForRestart && !Connection.IsOpen() )
+          {
+            // Opening fails while the printer is still starting; the next pass tries again.
+            try
+            {
+              Connection.Open();
+            }
+            catch
+            {
+            }
+          }
+        }
+      }
+      finally
+      {
+        _abortHandler = null;
+        if ( handlerAdded )
+          Connection.DataReceive -= new DataReceiveHandler( Reboot_DataReceive );
+        if ( Connection.IsOpen() )
+          Connection.Close();
+        _rebootTask.Completed = true;
+      }
+    }
+
     private bool _rebootSuccess = false;
     private void Reboot_DataReceive( object sender, DataReceiveEventArgs e )
     {

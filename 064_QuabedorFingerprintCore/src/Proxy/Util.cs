@@ -11,7 +11,7 @@ namespace Quabedor.Fingerprint.Core.Proxy
 	public class Util
 	{
 		/// <summary>
-		/// Convert Quabedor.Shared.IConnectionInfo to Quabedor.Shared.IConnectionInfo
+		/// Copy a Quabedor.Shared.IConnectionInfo (network, serial or USB) for the connection layer
 		/// </summary>
 		/// <param name="connInfo">Quabedor.Shared.IConnectionInfo</param>
 		/// <returns>Quabedor.Shared.IConnectionInfo</returns>
@@ -31,9 +31,7 @@ namespace Quabedor.Fingerprint.Core.Proxy
 			{
 				Quabedor.Shared.SerialInfo s = (Quabedor.Shared.SerialInfo)connInfo;
 
-				// Each serial setting is mapped by its member name, not its number, so both enums
-				// must share names; a name absent on the communication side makes Enum.Parse
-				// throw.
+				// Each serial setting is mapped by its member name, not its number.
 				info = new Quabedor.Shared.SerialInfo(s.CommPort, s.BaudRate, 
 					(Quabedor.Shared.DataBits)Enum.Parse(typeof(Quabedor.Shared.DataBits), s.DataBits.ToString()), 
 					(Quabedor.Shared.StopBits)Enum.Parse(typeof(Quabedor.Shared.StopBits), s.StopBits.ToString()), 

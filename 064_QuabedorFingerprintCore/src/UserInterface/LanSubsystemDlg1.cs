@@ -1887,7 +1887,7 @@ namespace Quabedor.Fingerprint.Core.UserInterface
 
             // A serial connection counts as disconnected but still shows the stored speed. With no
             // connection at all, the speed shows as 0.
-            if (((FpDevice)_device).ConnectionInfo.CommType == CommType.None)
+            if (((FpDevice)_device).ConnectionInfo.CommType == CommType.Disconnected)
             {
                 lblConnected.Text = "Disconnected";
                 lblSpeed.Text = String.Format("{0} Mbps", 0);

@@ -232,8 +232,8 @@ namespace Quabedor.Fingerprint.Core.UserInterface
 
 		private void MailSubsystemDlg_Load(object sender, System.EventArgs e)
 		{
-			// Test mail is unavailable over an Embedded connection.
-			btnSendMail.Enabled = this._device.CurrentConnection.CommType != Quabedor.Shared.CommType.Embedded;
+			// Test mail is unavailable without a connection.
+			btnSendMail.Enabled = this._device.CurrentConnection.CommType != Quabedor.Shared.CommType.Disconnected;
 		}
 
 		private void MailSubsystemDlg_Closing(object sender, System.ComponentModel.CancelEventArgs e)
@@ -266,7 +266,7 @@ namespace Quabedor.Fingerprint.Core.UserInterface
 		///	</summary>
 		private void _device_CanAcceptChanged()
 		{
-			this.AcceptButton.Enabled = ((Quabedor.Shared.IDialog)this._device).CanAccept();
+			this.AcceptButton.Enabled = ((IDialog)this._device).CanAccept();
 		}
 
 		///	<summary>
@@ -274,7 +274,7 @@ namespace Quabedor.Fingerprint.Core.UserInterface
 		///	</summary>
 		private void _device_CanApplyChanged()
 		{
-			this.ApplyButton.Enabled = ((Quabedor.Shared.IDialog)this._device).CanApply();
+			this.ApplyButton.Enabled = ((IDialog)this._device).CanApply();
 			UpdateGeneralInfo();
 		}
 

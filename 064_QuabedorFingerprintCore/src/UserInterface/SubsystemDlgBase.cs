@@ -164,7 +164,7 @@ namespace Quabedor.Fingerprint.Core.UserInterface
 
 			// Apply is disabled while offline; ApplyButton_Click still falls back to Accept in
 			// that state.
-			ApplyButton.Enabled = device.CurrentConnection.CommType != CommType.Offline;
+			ApplyButton.Enabled = device.CurrentConnection.CommType != CommType.Disconnected;
 		}
 
 		protected override void Dispose( bool disposing )
@@ -358,7 +358,7 @@ namespace Quabedor.Fingerprint.Core.UserInterface
 
 		protected virtual void ApplyButton_Click(object sender, System.EventArgs e)
 		{
-			if (_device.CurrentConnection.CommType != CommType.Offline)
+			if (_device.CurrentConnection.CommType != CommType.Disconnected)
 			{
 				Configuration.Configset config = ((FpDevice)_device).UserConfig;
 

@@ -1700,13 +1700,13 @@ namespace Quabedor.Fingerprint.Core.UserInterface
             {
                 ParameterCol param = ((FpDevice)_device).UserConfig.Parameters;
 
-                if (((FpDevice)_device).ConnectionInfo.CommType == Quabedor.Shared.CommType.Offline)
+                if (((FpDevice)_device).ConnectionInfo.CommType == Quabedor.Shared.CommType.Disconnected)
                 {
                     lblConnected.Text = "Disconnected";
                     lblSignalStrength.Text = string.Format("{0}%",0);
                     lblSpeed.Text = string.Format("{0} Mbps",0);
                 }
-                else if (((FpDevice)_device).ConnectionInfo.CommType == Quabedor.Shared.CommType.RawSocket)
+                else if (((FpDevice)_device).ConnectionInfo.CommType == Quabedor.Shared.CommType.Serial)
                 {
                     lblConnected.Text = "Disconnected";
                     lblSignalStrength.Text = string.Format("{0}%", param.SignalStrength.ToString());
@@ -1715,7 +1715,7 @@ namespace Quabedor.Fingerprint.Core.UserInterface
                         lblSpeed.Text = string.Format("{0} Mbps", param.Speed.ToString());
                     }
                 }
-                else if (((FpDevice)_device).ConnectionInfo.CommType == Quabedor.Shared.CommType.SLP)
+                else if (((FpDevice)_device).ConnectionInfo.CommType == Quabedor.Shared.CommType.USB)
                 {
                     lblConnected.Text = "Disconnected";
                     lblSignalStrength.Text = string.Format("{0}%", param.SignalStrength.ToString());
@@ -1724,7 +1724,7 @@ namespace Quabedor.Fingerprint.Core.UserInterface
                         lblSpeed.Text = string.Format("{0} Mbps", param.Speed.ToString());
                     }
                 }
-                else if (((FpDevice)_device).ConnectionInfo.CommType == Quabedor.Shared.CommType.LPD)
+                else if (((FpDevice)_device).ConnectionInfo.CommType == Quabedor.Shared.CommType.Network)
                 {
                     // Over LPD, boards 2 and 5 report "Disconnected" when the network type is 1.
                     // Every other LPD case reports "Connected".
@@ -1790,13 +1790,13 @@ namespace Quabedor.Fingerprint.Core.UserInterface
                 this.SuspendLayout();
                 ParameterCol param = ((FpDevice)_device).DeviceConfig.Parameters;
 
-                if (((FpDevice)_device).ConnectionInfo.CommType == Quabedor.Shared.CommType.Offline)
+                if (((FpDevice)_device).ConnectionInfo.CommType == Quabedor.Shared.CommType.Disconnected)
                 {
                     lblConnected.Text = "Disconnected";
                     lblSignalStrength.Text = string.Format("{0}%", 0);
                     lblSpeed.Text = string.Format("{0} Mbps", 0);
                 }
-                else if (((FpDevice)_device).ConnectionInfo.CommType == Quabedor.Shared.CommType.RawSocket || ((FpDevice)_device).ConnectionInfo.CommType == Quabedor.Shared.CommType.SLP)
+                else if (((FpDevice)_device).ConnectionInfo.CommType == Quabedor.Shared.CommType.Serial || ((FpDevice)_device).ConnectionInfo.CommType == Quabedor.Shared.CommType.USB)
                 {
                     lblConnected.Text = "Disconnected";
                     lblSignalStrength.Text = string.Format("{0}%", param.SignalStrength.ToString());
@@ -1805,7 +1805,7 @@ namespace Quabedor.Fingerprint.Core.UserInterface
                         lblSpeed.Text = string.Format("{0} Mbps", param.Speed.ToString());
                     }
                 }
-                else if (((FpDevice)_device).ConnectionInfo.CommType == Quabedor.Shared.CommType.LPD)
+                else if (((FpDevice)_device).ConnectionInfo.CommType == Quabedor.Shared.CommType.Network)
                 {
                     if (param.CPUBoardRev.Active)
                     {

@@ -81,5 +81,23 @@ namespace Quabedor.DeviceSystem
 		{
 			return _innerList.GetValue(itemHeader);
 		}
+
+		/// <summary>
+		/// The list's entries, its elements other than tools, each wrapped for the list view.
+		/// </summary>
+		public System.Collections.IEnumerator GetEnumerator()
+		{
+			System.Collections.ArrayList entries = new System.Collections.ArrayList();
+			foreach (IUiElement element in Elements)
+			{
+				if (element is ITool)
+					continue;
+				if (element is Quabedor.Shared.IList)
+					entries.Add(new List((Quabedor.Shared.IList)element));
+				else if (element is IListItem)
+					entries.Add(new ListItem((IListItem)element));
+			}
+			return entries.GetEnumerator();
+		}
 	}
 }

@@ -8,15 +8,15 @@ namespace Infragistics.Win.UltraWinEditors
     /// <summary>A picture box that can show one colour of its image as transparent.</summary>
     public class UltraPictureBox : PictureBox, ISupportInitialize
     {
-        private Image _image;
+        private object _image;
         private Color _imageTransparentColor = Color.Empty;
         private Bitmap _copy;
 
         /// <summary>The colour of the border's shadow; kept (the Windows Forms box draws no shadow).</summary>
         public Color BorderShadowColor { get; set; } = Color.Empty;
 
-        /// <summary>The image as it was given.</summary>
-        public new Image Image
+        /// <summary>The image as it was given (the designers assign resource objects).</summary>
+        public new object Image
         {
             get { return _image; }
             set
@@ -42,12 +42,13 @@ namespace Infragistics.Win.UltraWinEditors
             // The colour is keyed out of a copy, so the caller's image stays as it was.
             Bitmap old = _copy;
             _copy = null;
-            if (_image is Bitmap && !_imageTransparentColor.IsEmpty && !ImageAnimator.CanAnimate(_image))
+            Image image = _image as Image;
+            if (image is Bitmap && !_imageTransparentColor.IsEmpty && !ImageAnimator.CanAnimate(image))
             {
-                _copy = new Bitmap(_image);
+                _copy = new Bitmap(image);
                 _copy.MakeTransparent(_imageTransparentColor);
             }
-            base.Image = _copy ?? _image;
+            base.Image = _copy ?? image;
             if (old != null)
                 old.Dispose();
         }
