@@ -1,7 +1,6 @@
 using System;
 using System.Collections;
 using System.ComponentModel;
-using Quabedor.Fensanor.FP800.Configuration.Parameter;
 using Quabedor.Fingerprint.Core.Configuration.Option;
 using Quabedor.Fingerprint.Core.Configuration.Parameter;
 

@@ -1,3 +1,5 @@
+using Quabedor.AlnoVik.FP1240.Configuration.Option;
+
 namespace Quabedor.AlnoVik.FP1200.Configuration.Option
 {
     /// <summary>

@@ -1,4 +1,4 @@
-using Quabedor.AlnoVik.Configuration;
+using Quabedor.AlnoVik.FP1240.Configuration.Option;
 
 namespace Quabedor.AlnoVik.FP1230.Configuration.Option
 {

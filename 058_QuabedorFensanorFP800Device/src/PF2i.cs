@@ -8,6 +8,7 @@
 namespace Quabedor.Fensanor.FP800.Device
 {
     using System.Reflection;
+    using Quabedor.Fingerprint.Core.Device;
     using Quabedor.Fingerprint.Core.Configuration;
     using Quabedor.Fingerprint.Core.Configuration.Option;
     using Quabedor.Shared;

@@ -14,11 +14,10 @@ namespace Quabedor.Fensanor.FP800.Device
 	using System.Collections.Generic;
 
     using Quabedor.Shared;
-    using Quabedor.Fensanor.FP800.Communication.Query;
+    using Quabedor.Fensanor.FP860.Device;
     using Quabedor.Shared.Identification;
     using Quabedor.Discovery;
     using System.Text.RegularExpressions;
-    using Quabedor.Bridge;
     using System.Drawing;
     using Quabedor.Communication.Discovery;
     using Quabedor.Fingerprint.Core.Discovery;
@@ -106,7 +105,7 @@ namespace Quabedor.Fensanor.FP800.Device
         /// <summary>
         /// Gets the image of the device.
         /// </summary>
-        public Image Image
+        public System.Drawing.Image Image
         {
             // The picture is looked up by the file name PM4i.png each time the property is read.
             get { return Quabedor.Shared.Images.Image.loadFileResourceStream("PM4i.png"); }
@@ -198,9 +197,9 @@ namespace Quabedor.Fensanor.FP800.Device
                 // and nothing here catches it. For example, "9100" gives Name level with that
                 // port, while "0" or "-1" gives Fail.
                 if (int.Parse((string)request.Value) > 0)
-                    return new Quabedor.Discovery.Evaluation(request, ReturnLevel.Name, (string)request.Value, InfoType.Port);
+                    return new Quabedor.Discovery.Evaluation(request, ReturnLevel.Success, (string)request.Value, InfoType.TCPPort);
                 else
-                    return new Quabedor.Discovery.Evaluation(request, ReturnLevel.Fail, (string)request.Value, InfoType.Port);
+                    return new Quabedor.Discovery.Evaluation(request, ReturnLevel.Error, (string)request.Value, InfoType.TCPPort);
             }
             else
                 if (request is SysStatusRequest)
@@ -245,7 +244,7 @@ namespace Quabedor.Fensanor.FP800.Device
                     }
                     // The status branch always returns Name level, so no status code makes the
                     // evaluation fail.
-                    return new Quabedor.Discovery.Evaluation(request, ReturnLevel.Name, strStatus, InfoType.Status);
+                    return new Quabedor.Discovery.Evaluation(request, ReturnLevel.Success, strStatus, InfoType.Status);
                 }
             
             else
@@ -254,9 +253,9 @@ namespace Quabedor.Fensanor.FP800.Device
                     // This repeats the model condition's test; on either outcome the fixed Model
                     // text is reported, not the reply.
                     if (new System.Text.RegularExpressions.Regex("PM4i", System.Text.RegularExpressions.RegexOptions.IgnoreCase).IsMatch((string)request.Value))
-                        return new Quabedor.Discovery.Evaluation(request, ReturnLevel.Name, this.Model, InfoType.Model);
+                        return new Quabedor.Discovery.Evaluation(request, ReturnLevel.Success, this.Model, InfoType.Model);
                     else
-                        return new Quabedor.Discovery.Evaluation(request, ReturnLevel.Fail, this.Model, InfoType.Model);
+                        return new Quabedor.Discovery.Evaluation(request, ReturnLevel.Error, this.Model, InfoType.Model);
                 }
                 else
                     if (request is InterpreterVersionRequest)
@@ -265,15 +264,15 @@ namespace Quabedor.Fensanor.FP800.Device
                         // with two spaces matches through \s+, and the raw reply is reported
                         // either way.
                         if (new System.Text.RegularExpressions.Regex(GetFirmware(), System.Text.RegularExpressions.RegexOptions.IgnoreCase).IsMatch((string)request.Value))
-                            return new Quabedor.Discovery.Evaluation(request, ReturnLevel.Name, (string)request.Value, InfoType.Firmware);
+                            return new Quabedor.Discovery.Evaluation(request, ReturnLevel.Success, (string)request.Value, InfoType.Firmware);
                         else
-                            return new Quabedor.Discovery.Evaluation(request, ReturnLevel.Fail, (string)request.Value, InfoType.Firmware);
+                            return new Quabedor.Discovery.Evaluation(request, ReturnLevel.Error, (string)request.Value, InfoType.Firmware);
                     }
                     else
                         if (request is NameRequest)
                         {
                             // Any name reply is accepted as it is, including an empty one.
-                            return new Quabedor.Discovery.Evaluation(request, ReturnLevel.Name, (string)request.Value, InfoType.Name);
+                            return new Quabedor.Discovery.Evaluation(request, ReturnLevel.Success, (string)request.Value, InfoType.Name);
                         }
             // Reached for request types not handled above, and for a null request, since every is
             // check is false for null.

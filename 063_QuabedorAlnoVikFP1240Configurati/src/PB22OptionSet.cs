@@ -1,10 +1,3 @@
-using Fingerprint;
-using Fingerprint.Matching;
-using Fingerprint.Imaging;
-using Fingerprint.Configuration;
-using Fingerprint.Configuration.Option;
-using Fingerprint.SecuGen;
-using Fingerprint.SecuGen.Configuration.Option;
 
 namespace Quabedor.AlnoVik.FP1240.Configuration.Option
 {

@@ -190,7 +190,7 @@ mono printer.exe [options]
   --ftp-user U --ftp-password P   FTP login (default: any)
   --ftp-root DIR       also write uploaded files into DIR
   --verbose            print traffic on standard error
-Runs until standard input closes or Ctrl+C.";
+Runs until Ctrl+C (or until it is killed).";
 
         /// <summary>Reads a command line; throws ArgumentException on an unknown option or a bad value.</summary>
         public static PrinterOptions Parse(string[] args)

@@ -1,9 +1,8 @@
 using System.Drawing;
 using System.Text.RegularExpressions;
 using Quabedor.Communication.Discovery;
-using Quabedor.Communication.Discovery.Snmp;
 using Quabedor.Discovery;
-using Quabedor.ESCP.Core.Discovery;
+using Quabedor.Fingerprint.Core.Discovery;
 using Quabedor.Shared;
 using Quabedor.Shared.Identification;
 
@@ -58,7 +57,7 @@ namespace Quabedor.Carnival.ESCP1132.Device
             get { return ""; }
         }
 
-        public Image Image
+        public System.Drawing.Image Image
         {
             get
             {

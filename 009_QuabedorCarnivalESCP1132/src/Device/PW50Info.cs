@@ -1,7 +1,6 @@
 using Quabedor.Communication.Discovery;
-using Quabedor.Communication.Discovery.Snmp;
 using Quabedor.Discovery;
-using Quabedor.ESCP.Core.Discovery;
+using Quabedor.Fingerprint.Core.Discovery;
 using Quabedor.Shared;
 using Quabedor.Shared.Identification;
 

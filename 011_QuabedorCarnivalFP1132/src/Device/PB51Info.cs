@@ -4,7 +4,7 @@ using System.Text.RegularExpressions;
 using Quabedor.Communication.Discovery;
 using Quabedor.Discovery;
 using Quabedor.Fingerprint.Core.Discovery;
-using Quabedor.Carnival.FP1120;
+using Quabedor.Fensanor.FP860.Device;
 using Quabedor.Shared;
 using Quabedor.Shared.Identification;
 
@@ -58,7 +58,7 @@ namespace Quabedor.Carnival.FP1132.Device
             }
         }
 
-        public Image Image
+        public System.Drawing.Image Image
         {
             get
             {
@@ -127,11 +127,11 @@ namespace Quabedor.Carnival.FP1132.Device
                 // A port of 0 or below counts as not observed.
                 if (int.Parse((string)request.Value) > 0)
                 {
-                    return new Evaluation((Request)request, (ReturnLevel)ReturnLevel.OBSERVED, (string)request.Value, (InfoType)InfoType.CONNECTION);
+                    return new Evaluation((Request)request, (ReturnLevel)ReturnLevel.Success, (string)request.Value, (InfoType)InfoType.TCPPort);
                 }
                 else
                 {
-                    return new Evaluation((Request)request, (ReturnLevel)ReturnLevel.NOT_OBSERVED, (string)request.Value, (InfoType)InfoType.CONNECTION);
+                    return new Evaluation((Request)request, (ReturnLevel)ReturnLevel.Error, (string)request.Value, (InfoType)InfoType.TCPPort);
                 }
             }
             if (request is SysStatusRequest)
@@ -169,7 +169,7 @@ namespace Quabedor.Carnival.FP1132.Device
                         text = "Unknown";
                         break;
                 }
-                return new Evaluation((Request)request, (ReturnLevel)ReturnLevel.OBSERVED, text, (InfoType)InfoType.PRINT_ENGINE);
+                return new Evaluation((Request)request, (ReturnLevel)ReturnLevel.Success, text, (InfoType)InfoType.Status);
             }
             else if (request is SysDescRequest)
             {
@@ -177,9 +177,9 @@ namespace Quabedor.Carnival.FP1132.Device
                 // way; only the level differs.
                 if (new Regex("PB51", RegexOptions.IgnoreCase).IsMatch((string)request.Value))
                 {
-                    return new Evaluation((Request)request, (ReturnLevel)ReturnLevel.OBSERVED, this.Model, (InfoType)InfoType.MODEL);
+                    return new Evaluation((Request)request, (ReturnLevel)ReturnLevel.Success, this.Model, (InfoType)InfoType.Model);
                 }
-                return new Evaluation((Request)request, (ReturnLevel)ReturnLevel.NOT_OBSERVED, this.Model, (InfoType)InfoType.MODEL);
+                return new Evaluation((Request)request, (ReturnLevel)ReturnLevel.Error, this.Model, (InfoType)InfoType.Model);
             }
             else if (request is InterpreterVersionRequest)
             {
@@ -187,14 +187,14 @@ namespace Quabedor.Carnival.FP1132.Device
                 // the pattern.
                 if (new Regex(this.GetFirmware(), RegexOptions.IgnoreCase).IsMatch((string)request.Value))
                 {
-                    return new Evaluation((Request)request, (ReturnLevel)ReturnLevel.OBSERVED, (string)request.Value, (InfoType)InfoType.FIRMWARE);
+                    return new Evaluation((Request)request, (ReturnLevel)ReturnLevel.Success, (string)request.Value, (InfoType)InfoType.Firmware);
                 }
-                return new Evaluation((Request)request, (ReturnLevel)ReturnLevel.NOT_OBSERVED, (string)request.Value, (InfoType)InfoType.FIRMWARE);
+                return new Evaluation((Request)request, (ReturnLevel)ReturnLevel.Error, (string)request.Value, (InfoType)InfoType.Firmware);
             }
             else if (request is NameRequest)
             {
                 // Names are always accepted as observed.
-                return new Evaluation((Request)request, (ReturnLevel)ReturnLevel.OBSERVED, (string)request.Value, (InfoType)InfoType.NAME);
+                return new Evaluation((Request)request, (ReturnLevel)ReturnLevel.Success, (string)request.Value, (InfoType)InfoType.Name);
             }
             else
             {

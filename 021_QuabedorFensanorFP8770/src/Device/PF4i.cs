@@ -27,7 +27,7 @@ namespace Quabedor.Fensanor.FP8770.Device
             // parameter collection. It is not shared with CreateOptionSet.
             Quabedor.Fensanor.FP8770.Configuration.Option.PF4iOptionSet options = new Quabedor.Fensanor.FP8770.Configuration.Option.PF4iOptionSet();
             options.DeviceInfo = this.DeviceInfo;
-            ParameterCol parameters = new ParameterCol();
+            ParameterCol parameters = new Quabedor.Fensanor.FP8720.Configuration.Parameter.ParameterCol();
             return new Fingerprint.Core.Configuration.Configset(key, options, parameters);
         }
     }

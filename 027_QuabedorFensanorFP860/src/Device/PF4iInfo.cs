@@ -141,9 +141,9 @@ namespace Quabedor.Fensanor.FP860.Device
 				// Any positive port is Good, for example "9100" or "23". A value of "0" or a
 				// negative number is Bad.
 				if (Int32.Parse((string)request.Value) > 0)
-					return new Evaluation(request, ReturnLevel.Good, (string)request.Value, InfoType.Configuration);
+					return new Evaluation(request, ReturnLevel.Success, (string)request.Value, InfoType.TCPPort);
 				else
-					return new Evaluation(request, ReturnLevel.Bad, (string)request.Value, InfoType.Configuration);
+					return new Evaluation(request, ReturnLevel.Error, (string)request.Value, InfoType.TCPPort);
 			}
 			else if (request is SysStatusRequest)
 			{
@@ -199,7 +199,7 @@ namespace Quabedor.Fensanor.FP860.Device
 							break;
 						}
 				}
-				return new Evaluation(request, ReturnLevel.Good, statusText, InfoType.Status);
+				return new Evaluation(request, ReturnLevel.Success, statusText, InfoType.Status);
 			}
 			else if (request is SysDescRequest)
 			{
@@ -207,9 +207,9 @@ namespace Quabedor.Fensanor.FP860.Device
 				// description is Good. The reported value is the fixed Model text, not the
 				// printer's reply.
 				if (new Regex("PF4i", RegexOptions.IgnoreCase).IsMatch((string)request.Value))
-					return new Evaluation(request, ReturnLevel.Good, this.Model, InfoType.ModelName);
+					return new Evaluation(request, ReturnLevel.Success, this.Model, InfoType.Model);
 				else
-					return new Evaluation(request, ReturnLevel.Bad, this.Model, InfoType.ModelName);
+					return new Evaluation(request, ReturnLevel.Error, this.Model, InfoType.Model);
 			}
 			else if (request is InterpreterVersionRequest)
 			{
@@ -217,13 +217,13 @@ namespace Quabedor.Fensanor.FP860.Device
 				// containing Fingerprint, whitespace and 8.60 is Good and the raw reply is
 				// reported.
 				if (new Regex(GetFirmware(), RegexOptions.IgnoreCase).IsMatch((string)request.Value))
-					return new Evaluation(request, ReturnLevel.Good, (string)request.Value, InfoType.Firmware);
+					return new Evaluation(request, ReturnLevel.Success, (string)request.Value, InfoType.Firmware);
 				else
-					return new Evaluation(request, ReturnLevel.Bad, (string)request.Value, InfoType.Firmware);
+					return new Evaluation(request, ReturnLevel.Error, (string)request.Value, InfoType.Firmware);
 			}
 			else if (request is NameRequest)
 			{
-				return new Evaluation(request, ReturnLevel.Good, (string)request.Value, InfoType.Description);
+				return new Evaluation(request, ReturnLevel.Success, (string)request.Value, InfoType.Name);
 			}
 			else
 				return null;

@@ -116,9 +116,9 @@ namespace Quabedor.Fensanor.FP860.Device
 				// Any positive port number counts: "9100" is Positive and "0" or "-1" is Negative.
 				// Text that is not an integer makes Int32.Parse throw a FormatException.
 				if (Int32.Parse((string)request.Value) > 0)
-					return new Evaluation(request, ReturnLevel.Positive, (string)request.Value, InfoType.DeviceSetting);
+					return new Evaluation(request, ReturnLevel.Success, (string)request.Value, InfoType.TCPPort);
 				else
-					return new Evaluation(request, ReturnLevel.Negative, (string)request.Value, InfoType.DeviceSetting);
+					return new Evaluation(request, ReturnLevel.Error, (string)request.Value, InfoType.TCPPort);
 			}
 			if (request is SysStatusRequest)
 			{
@@ -138,30 +138,30 @@ namespace Quabedor.Fensanor.FP860.Device
 					case 8: statusString = "Setup"; break;
 					default: statusString = "Unknown"; break;
 				}
-				return new Evaluation(request, ReturnLevel.Positive, statusString, InfoType.Status);
+				return new Evaluation(request, ReturnLevel.Success, statusString, InfoType.Status);
 			}
 			if (request is SysDescRequest)
 			{
 				// The model text may appear anywhere in the reply, in any case. Either way, the
 				// value reported is Model rather than the reply.
 				if (new Regex("PX4i", RegexOptions.IgnoreCase).IsMatch((string)request.Value))
-					return new Evaluation(request, ReturnLevel.Positive, this.Model, InfoType.Type);
+					return new Evaluation(request, ReturnLevel.Success, this.Model, InfoType.Model);
 				else
-					return new Evaluation(request, ReturnLevel.Negative, this.Model, InfoType.Type);
+					return new Evaluation(request, ReturnLevel.Error, this.Model, InfoType.Model);
 			}
 			if (request is InterpreterVersionRequest)
 			{
 				// Uses the same pattern as the constructor's required condition and passes the
 				// reply text on as the value.
 				if (new Regex(GetFirmware(), RegexOptions.IgnoreCase).IsMatch((string)request.Value))
-					return new Evaluation(request, ReturnLevel.Positive, (string)request.Value, InfoType.SystemSetting);
+					return new Evaluation(request, ReturnLevel.Success, (string)request.Value, InfoType.Firmware);
 				else
-					return new Evaluation(request, ReturnLevel.Negative, (string)request.Value, InfoType.SystemSetting);
+					return new Evaluation(request, ReturnLevel.Error, (string)request.Value, InfoType.Firmware);
 			}
 			if (request is NameRequest)
 			{
 				// Names are always accepted as they stand.
-				return new Evaluation(request, ReturnLevel.Positive, (string)request.Value, InfoType.Name);
+				return new Evaluation(request, ReturnLevel.Success, (string)request.Value, InfoType.Name);
 			}
 			return null;
 		}

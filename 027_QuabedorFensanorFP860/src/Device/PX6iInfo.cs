@@ -115,9 +115,9 @@ namespace Quabedor.Fensanor.FP860.Device
 				// Only a positive port counts: "9100" is Positive, while "0" or "-5" is Negative.
 				// Non-integer text makes Int32.Parse throw a FormatException.
 				if (Int32.Parse((string)request.Value) > 0)
-					return new Evaluation(request, ReturnLevel.Positive, (string)request.Value, InfoType.DeviceSetting);
+					return new Evaluation(request, ReturnLevel.Success, (string)request.Value, InfoType.TCPPort);
 				else
-					return new Evaluation(request, ReturnLevel.Negative, (string)request.Value, InfoType.DeviceSetting);
+					return new Evaluation(request, ReturnLevel.Error, (string)request.Value, InfoType.TCPPort);
 			}
 			if (request is SysStatusRequest)
 			{
@@ -137,30 +137,30 @@ namespace Quabedor.Fensanor.FP860.Device
 					case 8: statusString = "Setup"; break;
 					default: statusString = "Unknown"; break;
 				}
-				return new Evaluation(request, ReturnLevel.Positive, statusString, InfoType.Status);
+				return new Evaluation(request, ReturnLevel.Success, statusString, InfoType.Status);
 			}
 			if (request is SysDescRequest)
 			{
 				// The reply matches when it contains the model text in any case. The value
 				// reported is always Model, not the reply itself.
 				if (new Regex("PX6i", RegexOptions.IgnoreCase).IsMatch((string)request.Value))
-					return new Evaluation(request, ReturnLevel.Positive, this.Model, InfoType.Type);
+					return new Evaluation(request, ReturnLevel.Success, this.Model, InfoType.Model);
 				else
-					return new Evaluation(request, ReturnLevel.Negative, this.Model, InfoType.Type);
+					return new Evaluation(request, ReturnLevel.Error, this.Model, InfoType.Model);
 			}
 			if (request is InterpreterVersionRequest)
 			{
 				// Repeats the constructor's firmware pattern and passes on the raw reply as the
 				// value.
 				if (new Regex(GetFirmware(), RegexOptions.IgnoreCase).IsMatch((string)request.Value))
-					return new Evaluation(request, ReturnLevel.Positive, (string)request.Value, InfoType.SystemSetting);
+					return new Evaluation(request, ReturnLevel.Success, (string)request.Value, InfoType.Firmware);
 				else
-					return new Evaluation(request, ReturnLevel.Negative, (string)request.Value, InfoType.SystemSetting);
+					return new Evaluation(request, ReturnLevel.Error, (string)request.Value, InfoType.Firmware);
 			}
 			if (request is NameRequest)
 			{
 				// Names are always accepted unchanged.
-				return new Evaluation(request, ReturnLevel.Positive, (string)request.Value, InfoType.Name);
+				return new Evaluation(request, ReturnLevel.Success, (string)request.Value, InfoType.Name);
 			}
 			return null;
 		}

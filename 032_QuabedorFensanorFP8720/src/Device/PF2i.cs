@@ -10,7 +10,6 @@ using Quabedor.Fingerprint.Core.Configuration;
 using Quabedor.Fingerprint.Core.Configuration.Option;
 using Quabedor.Fingerprint.Core.Configuration.Parameter;
 using Quabedor.Fingerprint.Core.UserInterface;
-using Quabedor.Fensanor.FP8710.Configuration.Link;
 
 namespace Quabedor.Fensanor.FP8720.Device
 {

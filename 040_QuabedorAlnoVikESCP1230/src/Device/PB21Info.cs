@@ -15,7 +15,7 @@ using Quabedor.Communication.Discovery;
 
 using Quabedor.Shared;
 
-using Quabedor.ESCP.Core.Discovery;
+using Quabedor.Fingerprint.Core.Discovery;
 
 using Quabedor.ESCP.Core.Device;
 

@@ -191,11 +191,11 @@ namespace Quabedor.Delta.FP1010.Device
     {
       if (request is RTelnetPortRequest) {
         // int.Parse throws on an empty or non-numeric value; a port of zero or below gives
-        // ReturnLevel.None.
+        // ReturnLevel.Error.
         if (int.Parse((string)request.Value) > 0) {
-          return new Evaluation(request, ReturnLevel.Yes, (string)request.Value, InfoType.AcceptRemoteAccessPort);
+          return new Evaluation(request, ReturnLevel.Success, (string)request.Value, InfoType.TCPPort);
         } else {
-          return new Evaluation(request, ReturnLevel.None, (string)request.Value, InfoType.AcceptRemoteAccessPort);
+          return new Evaluation(request, ReturnLevel.Error, (string)request.Value, InfoType.TCPPort);
         }
       } else if (request is SysStatusRequest) {
         // Codes 1 to 8 have names; any other number, including 0, reads "Unknown", and the level
@@ -231,27 +231,27 @@ namespace Quabedor.Delta.FP1010.Device
             statusName="Unknown";
             break;
         }
-        return new Evaluation(request, ReturnLevel.Yes, statusName, InfoType.Status);
+        return new Evaluation(request, ReturnLevel.Success, statusName, InfoType.Status);
       
       } else if (request is SysDescRequest) {
         // Same test as the first discovery condition, so change both together. The model name is
         // returned either way; only the level differs.
         Regex regExp = new Regex("TALRETOR", RegexOptions.IgnoreCase);
         if (regExp.IsMatch((string)request.Value)) {
-          return new Evaluation(request, ReturnLevel.Yes, this.Model, InfoType.DeviceName);
+          return new Evaluation(request, ReturnLevel.Success, this.Model, InfoType.Model);
         } else {
-          return new Evaluation(request, ReturnLevel.None, this.Model, InfoType.DeviceName);
+          return new Evaluation(request, ReturnLevel.Error, this.Model, InfoType.Model);
         }
       } else if (request is InterpreterVersionRequest) {
         // Built from GetFirmware on each call, the same pattern the second condition compiled.
         Regex regExp = new Regex(this.GetFirmware(), RegexOptions.IgnoreCase);
         if (regExp.IsMatch((string)request.Value)) {
-          return new Evaluation(request, ReturnLevel.Yes, (string)request.Value, InfoType.Firmware);
+          return new Evaluation(request, ReturnLevel.Success, (string)request.Value, InfoType.Firmware);
         } else {
-          return new Evaluation(request, ReturnLevel.None, (string)request.Value, InfoType.Firmware);
+          return new Evaluation(request, ReturnLevel.Error, (string)request.Value, InfoType.Firmware);
         }
       } else if (request is NameRequest) {
-        return new Evaluation(request, ReturnLevel.Yes, (string)request.Value, InfoType.SystemName);
+        return new Evaluation(request, ReturnLevel.Success, (string)request.Value, InfoType.Name);
       }
 
 

@@ -32,7 +32,7 @@ namespace Quabedor.Fensanor.FP8740.Device
             var option = new Fensanor.FP8740.Configuration.Option.PM4iOptionSet();
             option.DeviceInfo = this.DeviceInfo;
 
-            var parm = new Fingerprint.Core.Configuration.Parameter.ParameterCol();
+            var parm = new FP8720.Configuration.Parameter.ParameterCol();
 
             return new Fingerprint.Core.Configuration.Configset(key, option, parm);
         }

@@ -14,12 +14,9 @@ using Infragistics.Win;
 using Infragistics.Win.UltraWinTabControl;
 
 using Quabedor.Fingerprint.Core;
-using Quabedor.Fingerprint.Core.Flash;
 using Quabedor.Fingerprint.Core.UserInterface;
 
-using Quabedor.Fensanor.Command;
 using Quabedor.Fensanor.FP8701.UserInterface;
-using Quabedor.Fensanor.FP8701.Profiles;
 
 namespace Quabedor.Fensanor.FP8701.UserInterface
 {

@@ -1,6 +1,7 @@
 using System;
 using System.Text.RegularExpressions;
-using Quabedor.ESCP.Core.Exceptions;
+using Quabedor.Fingerprint.Core.Exceptions;
+using PhysicalDeviceInfo = Quabedor.Fingerprint.Core.PhysicalDeviceInfo;
 using Quabedor.ESCP.Core.Configuration;
 using System.Collections;
 using System.Threading;
@@ -38,7 +39,7 @@ namespace Quabedor.ESCP.Core.Device
         {
             get;
         }
-        protected abstract OptionSetBase CreateOptionSet();
+        protected abstract Configuration.Option.OptionSetBase CreateOptionSet();
         protected abstract Configset CreateConfigSet(string key);
         protected abstract Assembly GetDeviceAssembly();
 
@@ -1805,6 +1806,17 @@ namespace Quabedor.ESCP.Core.Device
             get
             {
                 return _repositorty.DeviceInfo.Firmware.ToString();
+            }
+        }
+
+        /// <summary>
+        /// ESC/P printers report no HCD version, so this is empty.
+        /// </summary>
+        public override string HCDVersion
+        {
+            get
+            {
+                return string.Empty;
             }
         }
 

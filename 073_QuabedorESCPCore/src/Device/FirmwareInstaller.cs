@@ -11,7 +11,7 @@ using Quabedor.Shared.Async;
 using Quabedor.Shared.Progress;
 using Quabedor.Shared.Utilities;
 using Quabedor.ESCP.Core.Proxy;
-using Quabedor.ESCP.Core.Exceptions;
+using Quabedor.Fingerprint.Core.Exceptions;
 
 namespace Quabedor.ESCP.Core.Device
 {
@@ -20,18 +20,14 @@ namespace Quabedor.ESCP.Core.Device
 		#region Declarations
 
         #region Constructors
-        public FirmwareInstaller(IConnectionInfo connInfo)
-		{
-            _connInfo = connInfo;
-		}
         public FirmwareInstaller(Quabedor.Shared.IConnectionInfo connInfo)
         {
-            _connInfo = Proxy.Util.ConvertConnInfo(connInfo);
+            _connInfo = Quabedor.Fingerprint.Core.Proxy.Util.ConvertConnInfo(connInfo);
         }
         #endregion
 
         #region Properties
-        internal IConnection Connection
+        internal Quabedor.Communication.Connection2.IConnection Connection
         {
             get
             {
@@ -67,8 +63,8 @@ namespace Quabedor.ESCP.Core.Device
         delegate void AbortDelegate();
 
 		string _fwFile;
-        IConnectionInfo _connInfo;
-        IConnection _conn;
+        Quabedor.Shared.IConnectionInfo _connInfo;
+        Quabedor.Communication.Connection2.IConnection _conn;
         string _username;
         string _password;       
         bool _userAbort;
@@ -300,7 +296,7 @@ namespace Quabedor.ESCP.Core.Device
         {
             int calcTime = 0;
 
-            if (_connInfo.CommType == CommType.TCPIP)
+            if (_connInfo.CommType == CommType.Network)
             {
                 // Whole seconds at 300 KB/s, rounded down; a 3,145,728 byte file gives 3145728 /
                 // 307200 = 10.
@@ -330,7 +326,7 @@ namespace Quabedor.ESCP.Core.Device
         /// </summary>
 		private void UploadFW()
 		{
-            if (_connInfo.CommType == CommType.TCPIP)
+            if (_connInfo.CommType == CommType.Network)
             {
                 UploadFW_Network();
             }
@@ -814,7 +810,7 @@ namespace Quabedor.ESCP.Core.Device
         /// On data received, search for reboot to continue,
         /// Language 3:VR!F: and for a reboot:HELLO.
         /// </summary>
-        private void Reboot_DataReceive(object sender, DataReceiveEventArgs e)
+        private void Reboot_DataReceive(object sender, Quabedor.Communication.Connection2.DataReceiveEventArgs e)
 		{
             // Chunks are appended rather than replaced, so a marker split across two reads is
             // still found.

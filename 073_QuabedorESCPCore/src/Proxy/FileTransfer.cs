@@ -8,7 +8,7 @@ using Quabedor.Shared.Progress;
 using Quabedor.Communication;
 using Quabedor.Communication.FileTransfers;
 using Quabedor.ESCP.Core.Configuration.Resource;
-using Quabedor.ESCP.Core.Exceptions;
+using Quabedor.Fingerprint.Core.Exceptions;
 using File = Quabedor.ESCP.Core.Configuration.Resource.File;
 
 namespace Quabedor.ESCP.Core.Proxy
@@ -31,7 +31,7 @@ namespace Quabedor.ESCP.Core.Proxy
 		private const int WINCOM_FTP_SPEED = 307200;
 		private const int WINCOM_USB_SPEED = 153600;
 
-		private Quabedor.Communication.IConnectionInfo _connInfo;
+		private Quabedor.Shared.IConnectionInfo _connInfo;
         private Hashtable _progressTaskHashtable = new Hashtable();
 		private Hashtable _filesHashtable = new Hashtable();
         private String _username;
@@ -62,16 +62,12 @@ namespace Quabedor.ESCP.Core.Proxy
 			{}
 		}
 
-		public FileTransfer(Quabedor.Communication.IConnectionInfo connInfo) 
-		{
-			_connInfo = connInfo;
-		}
 		/// <summary>
 		/// Converts shared connection info to the communication layer's form before storing it.
 		/// </summary>
 		public FileTransfer(Quabedor.Shared.IConnectionInfo connInfo) 
 		{
-			_connInfo = Util.ConvertConnInfo(connInfo);
+			_connInfo = Quabedor.Fingerprint.Core.Proxy.Util.ConvertConnInfo(connInfo);
 		}
 
 		/// <summary>
@@ -177,19 +173,19 @@ namespace Quabedor.ESCP.Core.Proxy
         private int CalcTransferTime(long fileSize)
         {
             int secs = 0;
-            if (_connInfo.CommType == Quabedor.Communication.CommType.TCPIP)
+            if (_connInfo.CommType == Quabedor.Shared.CommType.Network)
             {
                 secs = (int)fileSize / WINCOM_FTP_SPEED;
             }
-            else if (_connInfo.CommType == Quabedor.Communication.CommType.Serial)
+            else if (_connInfo.CommType == Quabedor.Shared.CommType.Serial)
             {
                 SerialInfo sinfo = (SerialInfo)_connInfo;
                 // Bits per byte on the wire: data bits plus stop bits, plus one when parity is
                 // used.
-                int framesize = (int)sinfo.DataBits + (int)sinfo.StopBits + ((sinfo.Parity == Quabedor.Communication.Parity.NONE)? 0: 1);
+                int framesize = (int)sinfo.DataBits + (int)sinfo.StopBits + ((sinfo.Parity == Quabedor.Shared.Parity.None)? 0: 1);
                 secs = ((int)fileSize / ((sinfo.BaudRate / framesize)));
             }
-            else if (_connInfo.CommType == Quabedor.Communication.CommType.USB)
+            else if (_connInfo.CommType == Quabedor.Shared.CommType.USB)
             {
                 secs = (int)fileSize / WINCOM_USB_SPEED;
             }
@@ -202,11 +198,11 @@ namespace Quabedor.ESCP.Core.Proxy
 		/// </summary>
 		private void TransferFiles()
 		{
-            if (_connInfo.CommType == Quabedor.Communication.CommType.TCPIP)
+            if (_connInfo.CommType == Quabedor.Shared.CommType.Network)
                 Transfer_FTP();
-            else if (_connInfo.CommType == Quabedor.Communication.CommType.Serial)
+            else if (_connInfo.CommType == Quabedor.Shared.CommType.Serial)
                 Transfer_ZModem();
-            else if (_connInfo.CommType == Quabedor.Communication.CommType.USB)
+            else if (_connInfo.CommType == Quabedor.Shared.CommType.USB)
                 Transfer_USB();
      
         }

@@ -4,7 +4,7 @@ using Quabedor.Communication;
 using Quabedor.Shared.Progress;
 using Quabedor.Communication.Connection2;
 using System.Text.RegularExpressions;
-using Quabedor.ESCP.Core.Exceptions;
+using Quabedor.Fingerprint.Core.Exceptions;
 
 using System.IO;
 
@@ -450,7 +450,7 @@ namespace Quabedor.ESCP.Core.Proxy
 		{
 			this._portOpen = _conn.IsOpen();
 		}
-		void _conn_DataReceive(object sender, DataReceiveEventArgs e)
+		void _conn_DataReceive(object sender, Quabedor.Communication.Connection2.DataReceiveEventArgs e)
 		{
 			_buffer.Append(e.Data);
 		}
@@ -588,7 +588,7 @@ namespace Quabedor.ESCP.Core.Proxy
 		#endregion
 
 		#region DataTracking Events Handlers
-		private void _conn_DataSent(object sender, DataSendEventArgs e)
+		private void _conn_DataSent(object sender, Quabedor.Communication.Connection2.DataSendEventArgs e)
 		{
 			_dataSent = e.BytesSent;
 			_dataTotal = e.BytesTotal;

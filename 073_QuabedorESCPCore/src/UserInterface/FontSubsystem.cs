@@ -7,8 +7,6 @@ using System.Text.RegularExpressions ;
 using Quabedor.Shared;
 using Quabedor.ESCP.Core.Configuration;
 using Quabedor.ESCP.Core.Configuration.Resource;
-using Quabedor.ESCP.Core.Configuration.Nvram;
-using Quabedor.ESCP.Core.Configuration.Types;
 using Quabedor.ESCP.Core.Device;
 
 namespace Quabedor.ESCP.Core.UserInterface

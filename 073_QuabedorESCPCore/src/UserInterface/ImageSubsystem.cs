@@ -7,6 +7,7 @@ using Quabedor.Shared;
 using Quabedor.ESCP.Core.Device;
 using Quabedor.ESCP.Core.Configuration;
 using Quabedor.ESCP.Core.Configuration.Resource;
+using Image = Quabedor.ESCP.Core.Configuration.Resource.Image;
 
 namespace Quabedor.ESCP.Core.UserInterface
 {

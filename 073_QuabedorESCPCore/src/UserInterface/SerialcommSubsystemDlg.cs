@@ -1,5 +1,3 @@
-using Communication;
-using Communication.Discovery;
 using Quabedor.ESCP.Core.Device;
 using Infragistics.Win.Misc;
 using System;
@@ -8,11 +6,8 @@ using System.ComponentModel;
 using System.Drawing;
 using System.Net.NetworkInformation;
 using System.Windows.Forms;
-using Quabedor.ESCP.Core.Shared;
 using Quabedor.Shared;
-using Quabedor.ESCP.Core.Constants;
 using Quabedor.ESCP.Core.Configuration;
-using Quabedor.ESCP.Core.Helpers;
 
 namespace Quabedor.ESCP.Core.UserInterface
 {

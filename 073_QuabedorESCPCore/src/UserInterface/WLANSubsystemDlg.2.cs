@@ -2,14 +2,9 @@ using System;
 using System.Windows.Forms;
 
 using Quabedor.Shared;
-using Quabedor.ESCP.Core.Messaging;
 using Quabedor.ESCP.Core.Configuration;
-using Quabedor.ESCP.Core.Configuration.Validation;
-using Quabedor.ESCP.Core.Configuration.Communication;
 using Quabedor.ESCP.Core.Configuration.Parameter;
 using Quabedor.ESCP.Core.Device;
-using Quabedor.ESCP.Core.Communication;
-using Quabedor.Configuration;
 
 using Infragistics.Win;
 using Infragistics.Win.Misc;

@@ -6,7 +6,6 @@ using System.Windows.Forms;
 using Quabedor.Shared;
 using Quabedor.ESCP.Core.Device;
 using Quabedor.ESCP.Core.Configuration;
-using Quabedor.ESCP.Core.Factory;
 
 using Infragistics.Win.UltraWinTabControl;
 using Infragistics.Win.Misc;

@@ -38,6 +38,7 @@ namespace CommStudio.Transfers
         const int MaxSubpacket = 8192;
         const int HeaderTimeout = 10000;
         const int Retries = 10;
+        const int HandshakeTries = 5;
 
         readonly Connection _conn;
         readonly Transfer _transfer;
@@ -93,7 +94,7 @@ namespace CommStudio.Transfers
                     break;
                 if (h != null && (h.Type == ZCAN || h.Type == ZABORT))
                     throw new IOException("The receiver ended the session.");
-                if (++tries > Retries)
+                if (++tries > HandshakeTries)
                     throw new TimeoutException("No ZMODEM receiver answered.");
                 if (h == null)
                     SendHexHeader(ZRQINIT, Pos(0));
@@ -110,8 +111,13 @@ namespace CommStudio.Transfers
             {
                 if (tries > Retries)
                     throw new TimeoutException("The receiver did not take the file header.");
-                SendBinaryHeader(ZFILE, new byte[] { 0, 0, ZMCLOB, ZCBIN });
-                SendSubpacket(info, info.Length, ZCRCW);
+                if (tries == 0 || h == null || h.Type == ZNAK)
+                {
+                    // What came before is stale now (a second ZRINIT, say).
+                    _conn.Flush(true, 0);
+                    SendBinaryHeader(ZFILE, new byte[] { 0, 0, ZMCLOB, ZCBIN });
+                    SendSubpacket(info, info.Length, ZCRCW);
+                }
                 h = TryReadHeader(HeaderTimeout);
                 if (h == null)
                     continue;
@@ -132,15 +138,18 @@ namespace CommStudio.Transfers
             }
             _transfer.FileBegun();
 
-            // Data, then ZEOF, until the receiver answers ZEOF with ZRINIT.
+            // Data, then ZEOF, until the receiver answers ZEOF with ZRINIT. Each frame or ZEOF
+            // waits for its one answer, so what is waiting before it is sent is stale and dropped.
+            // The position in an answer is where the receiver is; errors count answers that do
+            // not move it forward.
             int errors = 0;
             while (true)
             {
                 if (errors > Retries)
                     throw new IOException("Too many errors sending the file.");
-                long sent = 0;
+                _conn.Flush(true, 0);
                 if (pos < length)
-                    sent = SendFrame(file, pos, length, frameSize, subpacketSize);
+                    SendFrame(file, pos, length, frameSize, subpacketSize);
                 else
                     SendBinaryHeader(ZEOF, Pos(length));
                 h = TryReadHeader(HeaderTimeout);
@@ -151,24 +160,12 @@ namespace CommStudio.Transfers
                 }
                 if (h.Type == ZRINIT && pos >= length)
                     break;
+                long before = pos;
                 switch (h.Type)
                 {
                     case ZACK:
-                        if (sent > 0 && h.Position == pos + sent)
-                        {
-                            pos += sent;
-                            errors = 0;
-                        }
-                        else
-                        {
-                            pos = Math.Min(h.Position, length);
-                            errors++;
-                        }
-                        _transfer.SetPosition(pos);
-                        break;
                     case ZRPOS:
                         pos = Math.Min(h.Position, length);
-                        errors++;
                         _transfer.SetPosition(pos);
                         break;
                     case ZSKIP:
@@ -179,17 +176,18 @@ namespace CommStudio.Transfers
                     case ZABORT:
                     case ZFERR:
                         throw new IOException("The receiver ended the session.");
-                    default:
-                        errors++;
-                        break;
                 }
+                if (pos > before)
+                    errors = 0;
+                else
+                    errors++;
             }
             EndFile();
             EndSession();
         }
 
-        /// <summary>Sends ZDATA and one frame from pos; returns the bytes it held.</summary>
-        long SendFrame(FileStream file, long pos, long length, int frameSize, int subpacketSize)
+        /// <summary>Sends ZDATA and one frame from pos.</summary>
+        void SendFrame(FileStream file, long pos, long length, int frameSize, int subpacketSize)
         {
             file.Position = pos;
             SendBinaryHeader(ZDATA, Pos(pos));
@@ -213,7 +211,7 @@ namespace CommStudio.Transfers
                 SendSubpacket(buffer, n, last ? ZCRCW : ZCRCG);
                 _transfer.SetPosition(pos + sent);
                 if (last)
-                    return sent;
+                    return;
             }
         }
 
@@ -385,7 +383,7 @@ namespace CommStudio.Transfers
             byte[] h = { (byte)type, p[0], p[1], p[2], p[3] };
             ushort crc = Crc16(h, h.Length, 0);
             StringBuilder s = new StringBuilder();
-            s.Append("**\x18B");
+            s.Append("**").Append((char)ZDLE).Append((char)ZHEX);
             foreach (byte b in h)
                 s.Append(b.ToString("x2"));
             s.Append((crc >> 8).ToString("x2")).Append((crc & 0xff).ToString("x2"));

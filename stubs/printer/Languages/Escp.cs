@@ -107,7 +107,7 @@ namespace Quabedor.StandIn.Printer.Languages
                 return;
             byte[] bytes = text.ToArray();
             text.SetLength(0);
-            _text.Receive(bytes, 0, bytes.Length);
+            _text.Feed(bytes, 0, bytes.Length);
         }
 
         /// <summary>One command: the text between the braces.</summary>
@@ -165,7 +165,7 @@ namespace Quabedor.StandIn.Printer.Languages
                 return Options.ProductName + "\r\n";
             if (lower == "ifstat")
                 return PrinterShell.Ifstat(Options);
-            return command + ": not found\r\n";
+            return FileShell(command) ?? command + ": not found\r\n";
         }
     }
 }

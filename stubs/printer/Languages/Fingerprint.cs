@@ -2,7 +2,8 @@
 // end with CR or LF; statements on a line are split at ':' outside quotes. Understood:
 // IMMEDIATE ON/OFF (IMMEDIATEON), INPUT ON/OFF, PRINT / ? of an expression (string literals,
 // CHR$(n), VERSION$(0) the firmware, VERSION$(1) the model, joined with +), RUN "command" (the
-// printer's shell: lsdev, uname -p, setup sw, ifstat, echo) and SETUP "path,...,value", which is
+// printer's shell: lsdev, uname -p, setup sw, ifstat, echo, rz (a ZMODEM upload),
+// rm, cd, su) and SETUP "path,...,value", which is
 // kept in the settings and listed again by run "setup sw". Other statements (a label program,
 // commands later issues add) are recorded and not answered.
 using System;
@@ -144,7 +145,7 @@ namespace Quabedor.StandIn.Printer.Languages
                 return PrinterShell.Ifstat(Options);
             if (lower.StartsWith("echo "))
                 return c.Substring(5) + "\r\n";
-            return c + ": not found\r\n";
+            return FileShell(c) ?? c + ": not found\r\n";
         }
 
         /// <summary>VERSION$(n) of this printer.</summary>

@@ -1,7 +1,7 @@
 // Stand-in printer for tests and manual runs (it replaces a real printer): IPL. Commands come in
 // frames from STX (0x02) to ETX (0x03); bytes outside a frame are no command. Understood:
 // ESC .y,<command> runs the printer's shell (echo, "= text" which prints the text, uname -p,
-// lsdev, setup sw, ifstat); ESC M and ESC M1 give "<model>,<version>". Other frames (label
+// lsdev, setup sw, ifstat, rz (a ZMODEM upload), rm, cd, su); ESC M and ESC M1 give "<model>,<version>". Other frames (label
 // formats, commands later issues add) are recorded and not answered.
 using System;
 using System.Text;
@@ -94,7 +94,7 @@ namespace Quabedor.StandIn.Printer.Languages
                 return PrinterShell.Ifstat(Options);
             if (lower == "setup sw" || lower == "setup")
                 return SetupListing();
-            return c + ": not found\r\n";
+            return FileShell(c) ?? c + ": not found\r\n";
         }
 
         protected virtual string SetupListing()

@@ -82,7 +82,70 @@ namespace Quabedor.StandIn.Printer.Languages
 
         protected PrinterOptions Options { get { return Printer.Options; } }
 
+        ZmodemReceiver _zmodem;
+
+        /// <summary>
+        /// What the connection hands in: to the ZMODEM receive while one runs (see
+        /// StartZmodemReceive), else to Receive.
+        /// </summary>
+        public void Feed(byte[] data, int offset, int count)
+        {
+            ZmodemReceiver zmodem = _zmodem;
+            if (zmodem != null && zmodem.Active)
+                zmodem.Feed(data, offset, count);
+            else
+                Receive(data, offset, count);
+        }
+
+        /// <summary>The language's parser; called with every chunk, in order, on one thread.</summary>
         public abstract void Receive(byte[] data, int offset, int count);
+
+        /// <summary>
+        /// Starts the printer's rz: the bytes that come next are a ZMODEM upload, kept in the
+        /// printer's file store under path (null: the name the sender gives).
+        /// </summary>
+        protected void StartZmodemReceive(string path)
+        {
+            Record("rz " + path);
+            var receiver = new ZmodemReceiver(Printer, Channel, _send, path, () => { });
+            _zmodem = receiver;
+            receiver.Start();
+        }
+
+        /// <summary>
+        /// The shell commands every printer's shell has for files: rz [-r] [path] (ZMODEM
+        /// receive), rm path, cd path, su (accepted). Null when command is none of them.
+        /// </summary>
+        protected string FileShell(string command)
+        {
+            string[] words = command.Split(new[] { ' ' }, StringSplitOptions.RemoveEmptyEntries);
+            if (words.Length == 0)
+                return null;
+            switch (words[0].ToLowerInvariant())
+            {
+                case "rz":
+                    {
+                        string path = null;
+                        for (int i = 1; i < words.Length; i++)
+                            if (!words[i].StartsWith("-")) path = words[i];
+                        StartZmodemReceive(path == null ? null : Ftp.FileStore.Resolve(_cwd, path));
+                        return "";
+                    }
+                case "rm":
+                    for (int i = 1; i < words.Length; i++)
+                        if (!words[i].StartsWith("-")) Printer.Files.Delete(Ftp.FileStore.Resolve(_cwd, words[i]));
+                    return "";
+                case "cd":
+                    if (words.Length > 1)
+                        _cwd = Ftp.FileStore.Resolve(_cwd, words[1]);
+                    return "";
+                case "su":
+                    return "";
+            }
+            return null;
+        }
+
+        string _cwd = "/c";
 
         /// <summary>Sends text to the host (ISO-8859-1).</summary>
         protected void Reply(string text)

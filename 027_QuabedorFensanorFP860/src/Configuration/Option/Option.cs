@@ -269,7 +269,7 @@ namespace Quabedor.Fensanor.FP860.Configuration.Option
         /// 203.2 * 25.4 = 56 mm, because one dot at 203.2 dpi is exactly 0.125 mm.
         /// </summary>
         public double WidthMillimeter    { get { return (WidthDots / ResolutionDotsPerInch) * 25.4; } }
-        public int PrintSpeedMin    { get { return 100; } }
+        public virtual int PrintSpeedMin    { get { return 100; } }
         public int PrintSpeedMax    { get { return 200; } }
         /// <summary>
         /// In every printhead the default speed lies between PrintSpeedMin and PrintSpeedMax; here
@@ -303,7 +303,7 @@ namespace Quabedor.Fensanor.FP860.Configuration.Option
         /// 832 dots at 0.125 mm each give 104 mm.
         /// </summary>
         public double WidthMillimeter    { get { return (WidthDots / ResolutionDotsPerInch) * 25.4; } }
-        public int PrintSpeedMin    { get { return 100; } }
+        public virtual int PrintSpeedMin    { get { return 100; } }
         public int PrintSpeedMax    { get { return 200; } }
         public int PrintSpeedDefault    { get { return 100; } }
         public int XstartDefault    { get { return 24; } }
@@ -333,7 +333,7 @@ namespace Quabedor.Fensanor.FP860.Configuration.Option
         /// the same model.
         /// </summary>
         public double WidthMillimeter    { get { return (WidthDots / ResolutionDotsPerInch) * 25.4; } }
-        public int PrintSpeedMin    { get { return 100; } }
+        public virtual int PrintSpeedMin    { get { return 100; } }
         public int PrintSpeedMax    { get { return 150; } }
         public int PrintSpeedDefault    { get { return 100; } }
         /// <summary>
@@ -366,7 +366,7 @@ namespace Quabedor.Fensanor.FP860.Configuration.Option
         /// 832 dots give 104 mm, the same as PF4i200.
         /// </summary>
         public double WidthMillimeter    { get { return (WidthDots / ResolutionDotsPerInch) * 25.4; } }
-        public int PrintSpeedMin    { get { return 100; } }
+        public virtual int PrintSpeedMin    { get { return 100; } }
         public int PrintSpeedMax    { get { return 200; } }
         public int PrintSpeedDefault    { get { return 100; } }
         public int XstartDefault    { get { return 24; } }
@@ -394,7 +394,7 @@ namespace Quabedor.Fensanor.FP860.Configuration.Option
         /// Like PF4i300, 1248 dots at 300 dpi give about 105.66 mm.
         /// </summary>
         public double WidthMillimeter    { get { return (WidthDots / ResolutionDotsPerInch) * 25.4; } }
-        public int PrintSpeedMin    { get { return 100; } }
+        public virtual int PrintSpeedMin    { get { return 100; } }
         /// <summary>
         /// The maximum speed of 150 is below the 200 of the PM4i 203 dpi head, while the minimum
         /// and default are the same.
@@ -427,7 +427,7 @@ namespace Quabedor.Fensanor.FP860.Configuration.Option
         /// 896 dots at 0.125 mm give 112 mm.
         /// </summary>
         public double WidthMillimeter    { get { return (WidthDots / ResolutionDotsPerInch) * 25.4; } }
-        public int PrintSpeedMin    { get { return 100; } }
+        public virtual int PrintSpeedMin    { get { return 100; } }
         public int PrintSpeedMax    { get { return 300; } }
         /// <summary>
         /// The default of 200 sits inside the 100 to 300 range.
@@ -459,7 +459,7 @@ namespace Quabedor.Fensanor.FP860.Configuration.Option
         /// 1322 * 25.4 / 300 gives about 111.93 mm.
         /// </summary>
         public double WidthMillimeter    { get { return (WidthDots / ResolutionDotsPerInch) * 25.4; } }
-        public int PrintSpeedMin    { get { return 100; } }
+        public virtual int PrintSpeedMin    { get { return 100; } }
         public int PrintSpeedMax    { get { return 300; } }
         public int PrintSpeedDefault    { get { return 200; } }
         public int XstartDefault    { get { return 36; } }
@@ -492,7 +492,7 @@ namespace Quabedor.Fensanor.FP860.Configuration.Option
         /// 1344 dots at 0.125 mm give 168 mm, the widest of the 203 dpi heads.
         /// </summary>
         public double WidthMillimeter    { get { return (WidthDots / ResolutionDotsPerInch) * 25.4; } }
-        public int PrintSpeedMin    { get { return 100; } }
+        public virtual int PrintSpeedMin    { get { return 100; } }
         /// <summary>
         /// The maximum of 225 is shared by both PX6i heads.
         /// </summary>
@@ -524,7 +524,7 @@ namespace Quabedor.Fensanor.FP860.Configuration.Option
         /// 1984 * 25.4 / 300 gives about 167.98 mm, almost the same as the 203 dpi PX6i head.
         /// </summary>
         public double WidthMillimeter    { get { return (WidthDots / ResolutionDotsPerInch) * 25.4; } }
-        public int PrintSpeedMin    { get { return 100; } }
+        public virtual int PrintSpeedMin    { get { return 100; } }
         public int PrintSpeedMax    { get { return 225; } }
         public int PrintSpeedDefault    { get { return 200; } }
         public int XstartDefault    { get { return 36; } }

@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Collections;
 
-using Quabedor.ESCP.Core.Utility;
 using Quabedor.ESCP.Core.Configuration.Parameter;
 using Quabedor.ESCP.Core.Configuration.Option;
 

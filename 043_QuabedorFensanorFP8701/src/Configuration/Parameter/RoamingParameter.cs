@@ -7,7 +7,6 @@
 using System;
 using Quabedor.Fingerprint.Core;
 using Quabedor.Fingerprint.Core.Proxy.ParameterParserCore;
-using Quabedor.Fingerprint.Core.Proxy.ParameterParserValidation;
 
 namespace Quabedor.Fensanor.FP8701.Configuration.Parameter
 {

@@ -4,9 +4,7 @@
  * handled parameter's PropertyValue.
  */
 using Quabedor.Fingerprint.Core;
-using Quabedor.Fingerprint.Core.Descriptions;
 using Quabedor.Fingerprint.Core.Proxy.ParameterParserCore;
-using Quabedor.Fingerprint.Core.Proxy.ParameterParserValidation;
 
 namespace Quabedor.Fensanor.FP8701.Configuration.Parameter
 {

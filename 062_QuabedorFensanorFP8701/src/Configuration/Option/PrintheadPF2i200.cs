@@ -1,5 +1,3 @@
-using Quabedor.Fingerprint.Core.Configuration.Command;
-using Quabedor.Fingerprint.Core.Interface;
 
 namespace Quabedor.Fensanor.FP8701.Configuration.Option
 {

@@ -1,4 +1,3 @@
-using Quabedor.Fingerprint.Core.Configuration.Command;
 
 namespace Quabedor.Fensanor.FP8701.Configuration.Option
 {

@@ -24,8 +24,9 @@ namespace Quabedor.ESCP.Core.Configuration.Parameter
 
 
         /// <summary>
-        /// DefaultValue is a plain field and still 0 here, so this only assigns when 0 lies within
-        /// MinValue..MaxValue, both also still 0; derived classes set their real limits afterwards.
+        /// A derived class that overrides DefaultValue, MinValue and MaxValue gets its default here;
+        /// one that sets them in its own constructor still has 0 for all three, so this only
+        /// assigns 0, and that class sets its real limits afterwards.
         /// </summary>
         public DoubleParameterBase()
         {
@@ -85,19 +86,19 @@ namespace Quabedor.ESCP.Core.Configuration.Parameter
             }
         }
 
-        public double DefaultValue
+        public virtual double DefaultValue
         {
             get { return defaultValue; }
             set { defaultValue = value; }
         }
 
-        public double MinValue
+        public virtual double MinValue
         {
             get { return minValue; }
             set { minValue = value; }
         }
 
-        public double MaxValue
+        public virtual double MaxValue
         {
             get { return maxValue; }
             set { maxValue = value; }
@@ -230,7 +231,7 @@ namespace Quabedor.ESCP.Core.Configuration.Parameter
             _changed = false;
         }
 
-        public bool Protected
+        public virtual bool Protected
         {
             get
             {
@@ -242,7 +243,7 @@ namespace Quabedor.ESCP.Core.Configuration.Parameter
             }
         }
 
-        public bool ReadOnly
+        public virtual bool ReadOnly
         {
             get
             {

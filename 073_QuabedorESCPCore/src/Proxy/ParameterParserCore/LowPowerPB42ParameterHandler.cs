@@ -1,4 +1,3 @@
-using Quabedor.ESCP.Core.Common;
 using Quabedor.ESCP.Core.Configuration;
 using Quabedor.ESCP.Core.Configuration.Parameter;
 

@@ -1,0 +1,51 @@
+using System;
+using Quabedor.Fensanor.IPL2700.Shared;
+
+namespace Quabedor.Fensanor.IPL2700.Parameter
+{
+	/// <summary>
+	/// Wireless network mode: ADHOC or INFRA (infrastructure); the radio channel is sent only in ad-hoc mode (index 0).
+	/// </summary>
+	public class AdHocParameter : EnumeratedBaseParameter
+	{
+		/// <summary>
+		/// Printer values, index for index with enumedValueList.
+		/// </summary>
+		private string[] _printerValues = new string[] {"ADHOC", "INFRA"};
+
+		public AdHocParameter()
+		{
+		}
+		public AdHocParameter(int expression) : base(expression)
+		{
+		}
+		public AdHocParameter(string expression) : base(expression)
+		{
+		}
+		protected override Type GetEnumType()
+		{
+			return typeof(enumedValueList);
+		}
+		protected override string[] GetPrinterValueArray()
+		{
+			return _printerValues;
+		}
+		public override int DefaultValue
+		{
+			get { return (int)enumedValueList.INFRA; }
+		}
+		public enum enumedValueList
+		{
+			ADHOC = 0,
+			INFRA = 1,
+		}
+		public static implicit operator AdHocParameter(enumedValueList enumValue)
+		{
+			return new AdHocParameter((int)enumValue);
+		}
+		public static implicit operator string(AdHocParameter parameter)
+		{
+			return parameter.ToString();
+		}
+	}
+}

@@ -1,0 +1,31 @@
+using System;
+
+namespace Quabedor.Fensanor.IPL2700.Parameter
+{
+	/// <summary>
+	/// The ad-hoc radio channel. Range 1..14, default 1.
+	/// </summary>
+	public class ChannelParameter : IntegerBaseParameter
+	{
+		public ChannelParameter() { }
+		public ChannelParameter(int expression) : base(expression) { }
+		public ChannelParameter(string expression) : base(expression) { }
+
+		public override int DefaultValue
+		{
+			get { return 1; }
+		}
+		public override int MinValue
+		{
+			get { return 1; }
+		}
+		public override int MaxValue
+		{
+			get { return 14; }
+		}
+		public static implicit operator string(ChannelParameter parameter)
+		{
+			return parameter.ToString();
+		}
+	}
+}

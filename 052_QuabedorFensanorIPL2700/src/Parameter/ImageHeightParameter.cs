@@ -1,0 +1,47 @@
+// Joined from 033_QuabedorDeltaIPL1060/src/Parameter/ImageHeightParameter.cs (Quabedor.Delta.IPL1060) for the callers of this family.
+namespace Quabedor.Fensanor.IPL2700.Parameter
+{
+	/// <summary>
+	/// Summary description for ImageHeight.
+	/// </summary>
+	public class ImageHeightParameter: DecimalBaseParameter
+	{
+		public ImageHeightParameter():base()
+		{
+		}
+
+		public ImageHeightParameter(decimal expression):base(expression)
+		{
+		}
+
+		public ImageHeightParameter(string expression):base(expression)
+		{
+		}
+
+		public override decimal DefaultValue
+		{
+			get 
+			{
+				// Height is a decimal bounded to 0.1 through 5.0, with 1.0 as the starting value.
+				return 1.0m; 
+			}
+		}
+		
+		public override decimal MinValue
+		{
+			get 
+			{
+				// This lower bound keeps the height above zero.
+				return 0.1m; 
+			}
+		}
+		
+		public override decimal MaxValue
+		{
+			get 
+			{
+				return 5.0m; 
+			}
+		}
+	}
+}

@@ -1,0 +1,51 @@
+using System;
+using Quabedor.Fensanor.IPL2700.Shared;
+
+namespace Quabedor.Fensanor.IPL2700.Parameter
+{
+	/// <summary>
+	/// What to do with the PAC file: keep the current one or install a new one.
+	/// </summary>
+	public class PACActionParameter : EnumeratedBaseParameter
+	{
+		/// <summary>
+		/// Printer values, index for index with enumedValueList.
+		/// </summary>
+		private string[] _printerValues = new string[] {"Current", "Install New"};
+
+		public PACActionParameter()
+		{
+		}
+		public PACActionParameter(int expression) : base(expression)
+		{
+		}
+		public PACActionParameter(string expression) : base(expression)
+		{
+		}
+		protected override Type GetEnumType()
+		{
+			return typeof(enumedValueList);
+		}
+		protected override string[] GetPrinterValueArray()
+		{
+			return _printerValues;
+		}
+		public override int DefaultValue
+		{
+			get { return (int)enumedValueList.PACAction_UseCurrent; }
+		}
+		public enum enumedValueList
+		{
+			PACAction_UseCurrent = 0,
+			PACAction_InstallNew = 1,
+		}
+		public static implicit operator PACActionParameter(enumedValueList enumValue)
+		{
+			return new PACActionParameter((int)enumValue);
+		}
+		public static implicit operator string(PACActionParameter parameter)
+		{
+			return parameter.ToString();
+		}
+	}
+}

@@ -1,0 +1,17 @@
+// Joined from 033_QuabedorDeltaIPL1060/src/PrinterCore/UserBreakException.cs (Quabedor.Delta.IPL1060) for the callers of this family.
+using System;
+
+namespace Quabedor.Fensanor.IPL2770.PrinterCore{
+	/// <summary>
+	/// Custom execption that wraps user break. 
+	/// </summary>
+	public class UserBreakException:ApplicationException{
+		/// <summary>
+		/// Derives from ApplicationException, so handlers can tell a user break apart from system
+		/// errors.
+		/// </summary>
+		public UserBreakException() : base(){}
+		public UserBreakException(string message) : base(message){}
+		public UserBreakException(string message, Exception inner) : base(message,inner){}
+	}
+}

@@ -1,0 +1,56 @@
+namespace Quabedor.ESCP.Core.Configuration.Parameter
+{
+	/// <summary>
+	/// Read-only client certificate name with no pattern, so any string is valid.
+	/// </summary>
+	public class ClientCertificateNameParameter : StringParameterBase
+	{						
+		public ClientCertificateNameParameter() : base()
+		{}
+
+		/// <summary>
+		/// The argument is ignored, and the value begins as the empty default.
+		/// </summary>
+		public ClientCertificateNameParameter(string expression) : base()
+		{}
+          
+		public static implicit operator string(ClientCertificateNameParameter parameter)
+		{
+			return parameter.ToString();
+		}
+
+		     
+		public override string DefaultValue
+		{
+			get
+			{
+				return "";
+			}
+		}
+
+		public override string ValidateExp
+		{
+			get
+			{
+				// No limit on client name
+				return "";
+			}
+		}
+
+		public override bool Protected
+		{
+			get
+			{
+				return false;
+			}
+		}
+
+		public override bool ReadOnly
+		{
+			get
+			{
+				return true;
+			}
+		} 				
+	}
+}

@@ -1,0 +1,55 @@
+namespace Quabedor.ESCP.Core.Configuration.Parameter
+{
+	/// <summary>
+	/// Protected client certificate password, from 0 to 96 characters with no newline. An empty
+	/// string passes.
+	/// </summary>
+	public class ClientCertificatePasswordParameter : StringParameterBase
+	{						
+		public ClientCertificatePasswordParameter() : base()
+		{}
+
+		/// <summary>
+		/// The constructor argument is ignored, and the value begins as the empty default.
+		/// </summary>
+		public ClientCertificatePasswordParameter(string expression) : base()
+		{}
+
+		public static implicit operator string(ClientCertificatePasswordParameter properties)
+		{
+			return properties.ToString();
+		}
+
+		public override string DefaultValue
+		{
+			get
+			{
+				return "";
+			}
+		}
+
+		public override string ValidateExp
+		{
+			get
+			{
+				return @"^.{0,96}$";
+			}
+		}
+
+		public override bool Protected
+		{
+			get
+			{
+				return true;
+			}
+		}
+
+		public override bool ReadOnly
+		{
+			get
+			{
+				return false;
+			}
+		} 				
+	}
+}

@@ -1,0 +1,54 @@
+namespace Quabedor.ESCP.Core.Configuration.Parameter
+{
+	/// <summary>
+	/// Protected client certificate path, from 0 to 96 characters with no newline.
+	/// </summary>
+	public class ClientCertificatePathParameter : StringParameterBase
+	{						
+		public ClientCertificatePathParameter() : base()
+		{}
+
+		/// <summary>
+		/// The argument is ignored, and the value begins as the empty default.
+		/// </summary>
+		public ClientCertificatePathParameter(string expression) : base()
+		{}
+
+		public static implicit operator string(ClientCertificatePathParameter parameter)
+		{
+			return parameter.ToString();
+		}
+
+		public override string DefaultValue
+		{
+			get
+			{
+				return "";
+			}
+		}
+
+		public override string ValidateExp
+		{
+			get
+			{
+				return @"^.{0,96}$";
+			}
+		}
+
+		public override bool Protected
+		{
+			get
+			{
+				return true;
+			}
+		}
+
+		public override bool ReadOnly
+		{
+			get
+			{
+				return false;
+			}
+		} 				
+	}
+}

@@ -1,0 +1,55 @@
+namespace Quabedor.ESCP.Core.Configuration.Parameter
+{
+	/// <summary>
+	/// Protected client key password, from 0 to 96 characters with no newline.
+	/// </summary>
+	public class ClientKeyPasswordParameter : StringParameterBase
+	{						
+		public ClientKeyPasswordParameter() : base()
+		{}
+
+		/// <summary>
+		/// The argument is ignored, and the value begins as the empty default.
+		/// </summary>
+		public ClientKeyPasswordParameter(string expression) : base()
+		{}
+
+		public static implicit operator string(ClientKeyPasswordParameter properties)
+		{
+			return properties.ToString();
+		}
+
+		public override string DefaultValue
+		{
+			get
+			{
+				return "";
+			}
+		}
+
+		public override string ValidateExp
+		{
+			get
+			{
+				return @"^.{0,96}$";
+			}
+		}
+
+
+		public override bool Protected
+		{
+			get
+			{
+				return true;
+			}
+		}
+
+		public override bool ReadOnly
+		{
+			get
+			{
+				return false;
+			}
+		} 				
+	}
+}

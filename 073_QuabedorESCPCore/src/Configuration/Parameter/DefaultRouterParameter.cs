@@ -1,0 +1,56 @@
+namespace Quabedor.ESCP.Core.Configuration.Parameter
+{
+	/// <summary>
+	/// IPv4 default router of the printer (SETUP "NETWORK,DEFAULT ROUTER").
+	/// </summary>
+	public class DefaultRouterParameter : StringParameterBase
+	{
+        public DefaultRouterParameter()
+            : base()
+        {
+        }
+
+		public DefaultRouterParameter(string expression)
+            : base()
+        {
+            FromString(expression);
+        }
+
+		public override string DefaultValue
+        {
+            get 
+            {
+				return "0.0.0.0"; 
+            }
+        }
+		
+		public override string ValidateExp
+        {
+            get 
+            {
+                return @"^(?:(?:25[0-5]|2[0-4][0-9]|[01]?[0-9][0-9]?)\.){3}(?:25[0-5]|2[0-4][0-9]|[01]?[0-9][0-9]?)$"; 
+            }
+        }
+
+        public override bool Protected
+        {
+            get
+            {
+                return false; 
+            }
+        }
+
+        public override bool ReadOnly
+        {
+            get
+            {
+                return false; 
+            }
+        }
+		
+        public static implicit operator string(DefaultRouterParameter parameter)
+        {
+            return parameter.ToString();
+        }
+	}
+}

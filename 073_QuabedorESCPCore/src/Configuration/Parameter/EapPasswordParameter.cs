@@ -1,0 +1,54 @@
+namespace Quabedor.ESCP.Core.Configuration.Parameter
+{
+	/// <summary>
+	/// Protected password, from 0 to 96 characters with no newline.
+	/// </summary>
+	public class EapPasswordParameter : StringParameterBase
+	{						
+		public EapPasswordParameter() : base()
+		{}
+
+		/// <summary>
+		/// The argument is ignored, and the value begins as the empty default.
+		/// </summary>
+		public EapPasswordParameter(string expression) : base()
+		{}
+          
+		public static implicit operator string(EapPasswordParameter parameter)
+		{
+			return parameter.ToString();
+		}
+
+		public override string DefaultValue
+		{
+			get
+			{
+				return "";
+			}
+		}
+
+		public override string ValidateExp
+		{
+			get
+			{
+				return @"^.{0,96}$";
+			}
+		}
+
+		public override bool Protected
+		{
+			get
+			{
+				return true;
+			}
+		}
+
+		public override bool ReadOnly
+		{
+			get
+			{
+				return false;
+			}
+		} 				
+	}
+}

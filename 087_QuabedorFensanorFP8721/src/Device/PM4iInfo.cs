@@ -1,0 +1,35 @@
+using Quabedor.Shared;
+
+namespace Quabedor.Fensanor.FP8721.Device
+{
+    /// <summary>
+    /// Identifies the PM4i running 8.72.1 firmware and creates this release's PM4i device.
+    /// </summary>
+    public class PM4iInfo : FP8720.Device.PM4iInfo
+    {
+        public PM4iInfo() : base() { }
+
+        /// <summary>
+        /// Regular expression: \s+ allows any run of whitespace, e.g. "Fingerprint  8.72.1".
+        /// </summary>
+        public override string GetFirmware()
+        {
+            return @"Fingerprint\s+8.72.1";
+        }
+
+        public override IDevice CreateDevice(string dataPath, IDeviceInfo deviceInfo)
+        {
+            return new PM4i(dataPath, this);
+        }
+
+        public override IDevice CreateDevice(string dataPath, IDeviceInfo deviceInfo, IConnectionInfo connectionInfo)
+        {
+            return new PM4i(dataPath, this, connectionInfo);
+        }
+
+        public override object GetObject()
+        {
+            return this;
+        }
+    }
+}

@@ -1,0 +1,40 @@
+using Quabedor.Shared;
+
+namespace Quabedor.Fensanor.FP8760.Device
+{
+    /// <summary>
+    /// PF4i device on 8.76.0 firmware: everything comes from the FP8740 model except the option set,
+    /// which is this release's.
+    /// </summary>
+    public class PF4i : FP8740.Device.PF4i
+    {
+        public PF4i(string workingDirectory, IDeviceInfo deviceInfo)
+            : base(workingDirectory, deviceInfo)
+        {
+        }
+
+        public PF4i(string workingDirectory, IDeviceInfo deviceInfo, IConnectionInfo connectionInfo)
+            : base(workingDirectory, deviceInfo, connectionInfo)
+        {
+        }
+
+        protected override Fingerprint.Core.Configuration.Option.OptionSetBase CreateOptionSet()
+        {
+            return new Fensanor.FP8760.Configuration.Option.PF4iOptionSet();
+        }
+
+        /// <summary>
+        /// A fresh option set bound to this device's info, paired with the parameter collection
+        /// that the FP8740 option rules it inherits work on.
+        /// </summary>
+        protected override Fingerprint.Core.Configuration.Configset CreateConfigSet(string key)
+        {
+            var option = new Fensanor.FP8760.Configuration.Option.PF4iOptionSet();
+            option.DeviceInfo = this.DeviceInfo;
+
+            var parm = new Fensanor.FP8720.Configuration.Parameter.ParameterCol();
+
+            return new Fingerprint.Core.Configuration.Configset(key, option, parm);
+        }
+    }
+}
