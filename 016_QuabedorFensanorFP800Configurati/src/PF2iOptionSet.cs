@@ -45,7 +45,7 @@ namespace Quabedor.Fensanor.FP800.Configuration.Option
 		public override IOption[] GetSupportedOptions()
 		{
 			OptionsList list = new OptionsList();
-			OptionsList all = GetOptionsInAssembly();
+			OptionsList all = GetOptionsInNamespace(typeof(PF2iOptionSet).Namespace);
 
 			foreach (IOption item in all)
 			{	

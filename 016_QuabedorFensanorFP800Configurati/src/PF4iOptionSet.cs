@@ -41,7 +41,7 @@ namespace Quabedor.Fensanor.FP800.Configuration.Option
 		public override IOption[] GetSupportedOptions()
 		{
 			OptionsList supportedOptions = new OptionsList();
-			OptionsList assembledOptions = GetOptionsInAssembly();
+			OptionsList assembledOptions = GetOptionsInNamespace(typeof(PF4iOptionSet).Namespace);
 			//There are two different printheads for the FP8xx assembly
 			//Only compatible printheadoptions are supported.
 			foreach( IOption option in assembledOptions ) {

@@ -54,7 +54,7 @@ namespace Quabedor.Fensanor.FP800.Configuration.Option
 			OptionsList optionList = new OptionsList();
 
 			//get all the option in this assembly
-			OptionsList assemblyOptions = GetOptionsInAssembly();
+			OptionsList assemblyOptions = GetOptionsInNamespace(typeof(PM4iOptionSet).Namespace);
 
             foreach (IOption option in assemblyOptions)
 			{

@@ -38,7 +38,7 @@ namespace Quabedor.Fensanor.FP800.Configuration.Option
 		public override Quabedor.Fingerprint.Core.Configuration.Option.IOption[] GetSupportedOptions()
 		{
 			Quabedor.Fingerprint.Core.Configuration.Option.OptionsList allOptions = new Quabedor.Fingerprint.Core.Configuration.Option.OptionsList();
-			Quabedor.Fingerprint.Core.Configuration.Option.OptionsList supportedOptions = GetOptionsInAssembly();
+			Quabedor.Fingerprint.Core.Configuration.Option.OptionsList supportedOptions = GetOptionsInNamespace(typeof(PX4iOptionSet).Namespace);
 			foreach(Quabedor.Fingerprint.Core.Configuration.Option.IOption o in supportedOptions)
 			{
 				if (o is Quabedor.Fingerprint.Core.Configuration.Option.IPrinthead)

@@ -1,4 +1,5 @@
 using System;
+using Quabedor.Fensanor.IPL2700.Parameter;
 
 namespace Quabedor.Fensanor.IPL260.Parameter
 {

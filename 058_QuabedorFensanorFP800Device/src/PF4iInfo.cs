@@ -3,7 +3,7 @@
  * acts as the factory for its device object. The constructor builds five discovery conditions
  * keyed by request type, each with a match pattern and the GetObject delegate that hands back this
  * instance. EvaluateRequest then turns each reply into an Evaluation tagged as model, firmware,
- * port, status or name, at Name level or as Fail. The pattern from GetFirmware feeds the firmware
+ * port, status or name, at Success level or as Error. The pattern from GetFirmware feeds the firmware
  * condition, the firmware check in EvaluateRequest and the Firmware text, so all three change
  * together. After identification, CreateDevice builds the matching device class bound to this
  * instance.
@@ -194,7 +194,7 @@ namespace Quabedor.Fensanor.FP800.Device
             if (request is RTelnetPortRequest)
             {
                 // The reply must be integer text; int.Parse throws on empty or non-numeric values
-                // and nothing here catches it. For example, "9100" gives Name level with that
+                // and nothing here catches it. For example, "9100" gives Success level with that
                 // port, while "0" or "-1" gives Fail.
                 if (int.Parse((string)request.Value) > 0)
                     return new Quabedor.Discovery.Evaluation(request, ReturnLevel.Success, (string)request.Value, InfoType.TCPPort);
@@ -242,7 +242,7 @@ namespace Quabedor.Fensanor.FP800.Device
                             strStatus = "Unknown";
                             break;
                     }
-                    // The status branch always returns Name level, so no status code makes the
+                    // The status branch always returns Success level, so no status code makes the
                     // evaluation fail.
                     return new Quabedor.Discovery.Evaluation(request, ReturnLevel.Success, strStatus, InfoType.Status);
                 }

@@ -41,7 +41,7 @@ namespace Quabedor.AlnoVik.FP1240.Configuration.Option
 		public override IOption[] GetSupportedOptions()
 		{
 			OptionsList result = new OptionsList();
-            OptionsList list = GetOptionsInAssembly();
+            OptionsList list = GetOptionsInNamespace(typeof(PB21OptionSet).Namespace);
 			foreach (IOption opt in list)
 			{
 				if (opt is IPrinthead)
@@ -56,7 +56,7 @@ namespace Quabedor.AlnoVik.FP1240.Configuration.Option
 				} 
 				else result.Add(opt);
 			}
-			return result.ToArray();
+			return (IOption[])result.ToArray();
 		}
 
 		public override IOption[] GetInstallableOptions()

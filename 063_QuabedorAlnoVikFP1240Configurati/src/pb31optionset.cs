@@ -33,7 +33,7 @@ namespace Quabedor.AlnoVik.FP1240.Configuration.Option
 		public override IOption[] GetSupportedOptions()
 		{
 			OptionsList listOfSupportedOptions = new OptionsList();
-			OptionsList listOfOptionsInAssembly = OptionSetBase.GetOptionsInAssembly();
+			OptionsList listOfOptionsInAssembly = OptionSetBase.GetOptionsInNamespace(typeof(PB31OptionSet).Namespace);
 
 			foreach (IOption option in listOfOptionsInAssembly)
 			{
@@ -50,7 +50,7 @@ namespace Quabedor.AlnoVik.FP1240.Configuration.Option
 				else { listOfSupportedOptions.Add(option); }
 			}
 
-			return listOfSupportedOptions.ToArray();
+			return (IOption[])listOfSupportedOptions.ToArray();
 		}
 
 		/// <summary>

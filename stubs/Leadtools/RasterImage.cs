@@ -1,7 +1,6 @@
 // Stand-in for LEADTOOLS' RasterImage and RasterImageFormat (namespace Leadtools), written from
 // this project's callers (046 ImageConverter); not the vendor's code.
 // A RasterImage holds a System.Drawing bitmap; RasterCodecs (Codecs.cs) loads and saves it.
-using System;
 using System.Drawing;
 
 namespace Leadtools
@@ -12,7 +11,7 @@ namespace Leadtools
         Pcx
     }
 
-    public class RasterImage : IDisposable
+    public class RasterImage
     {
         internal RasterImage(Bitmap bitmap)
         {
@@ -20,10 +19,5 @@ namespace Leadtools
         }
 
         internal Bitmap Bitmap { get; private set; }
-
-        public void Dispose()
-        {
-            Bitmap.Dispose();
-        }
     }
 }

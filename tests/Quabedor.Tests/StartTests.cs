@@ -1,3 +1,4 @@
+using System;
 using System.IO;
 using System.Linq;
 using System.Windows.Forms;
@@ -14,7 +15,8 @@ namespace Quabedor.Tests
 		[Fact]
 		public void TheMainWindowOpensWithAnEmptyPrintersTreeAndSavesOnExit()
 		{
-			string home = TestHome.Folder;
+			InProgram.Run(() =>
+			{
 			Quabedor.Application app = Quabedor.Application.Instance;
 			app.Settings.EnsureDirectoriesExist();
 			app.Settings.LoadSettings();
@@ -32,7 +34,8 @@ namespace Quabedor.Tests
 			form.Close();
 			app.Save();
 			Assert.True(File.Exists(Path.Combine(app.Settings.ApplicationDataDirectory, "settings.xml")));
-			Assert.StartsWith(home, app.Settings.ApplicationDataDirectory);
+			Assert.StartsWith(Environment.GetEnvironmentVariable("XDG_CONFIG_HOME"), app.Settings.ApplicationDataDirectory);
+			});
 		}
 
 		private static System.Collections.Generic.IEnumerable<Control> Descendants(Control parent)

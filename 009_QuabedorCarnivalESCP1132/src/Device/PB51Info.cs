@@ -111,9 +111,9 @@ namespace Quabedor.Carnival.ESCP1132.Device
                 // int.Parse throws if the value is not an integer string. A port of 0 or less is
                 // reported as an error.
                 if (int.Parse(request.Value as string) > 0)
-                    return new Evaluation(request, ReturnLevel.valid, request.Value as string, InfoType.capability);
+                    return new Evaluation(request, ReturnLevel.Success, request.Value as string, InfoType.TCPPort);
                 else
-                    return new Evaluation(request, ReturnLevel.error, request.Value as string, InfoType.capability);
+                    return new Evaluation(request, ReturnLevel.Error, request.Value as string, InfoType.TCPPort);
             }
             if (request is SysStatusRequest)
             {
@@ -132,28 +132,28 @@ namespace Quabedor.Carnival.ESCP1132.Device
 					case 8: value = "Setup"; break;
 					default: value = "Unknown"; break;
                 }
-                return new Evaluation(request, ReturnLevel.valid, value, InfoType.status);
+                return new Evaluation(request, ReturnLevel.Success, value, InfoType.Status);
             }
             if (request is SysDescRequest)
             {
                 // On a mismatch the expected model is reported, not the received text.
                 if (new Regex("PB51", RegexOptions.IgnoreCase).IsMatch(request.Value as string))
-                    return new Evaluation(request, ReturnLevel.valid, Model, InfoType.model);
+                    return new Evaluation(request, ReturnLevel.Success, Model, InfoType.Model);
                 else
-                    return new Evaluation(request, ReturnLevel.error, Model, InfoType.model);
+                    return new Evaluation(request, ReturnLevel.Error, Model, InfoType.Model);
             }
             if (request is InterpreterVersionRequest)
             {
                 // Uses the same firmware pattern as the discovery condition, so the two stay in
                 // step.
                 if (new Regex(GetFirmware(), RegexOptions.IgnoreCase).IsMatch(request.Value as string))
-                    return new Evaluation(request, ReturnLevel.valid, request.Value as string, InfoType.firmware);
+                    return new Evaluation(request, ReturnLevel.Success, request.Value as string, InfoType.Firmware);
                 else
-                    return new Evaluation(request, ReturnLevel.error, request.Value as string, InfoType.firmware);
+                    return new Evaluation(request, ReturnLevel.Error, request.Value as string, InfoType.Firmware);
             }
             if (request is NameRequest)
             {
-                return new Evaluation(request, ReturnLevel.valid, request.Value as string, InfoType.alias);
+                return new Evaluation(request, ReturnLevel.Success, request.Value as string, InfoType.Name);
             }
 
             // Any other request type returns null, and callers must handle that.

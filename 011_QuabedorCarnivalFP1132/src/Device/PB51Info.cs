@@ -4,7 +4,7 @@ using System.Text.RegularExpressions;
 using Quabedor.Communication.Discovery;
 using Quabedor.Discovery;
 using Quabedor.Fingerprint.Core.Discovery;
-using Quabedor.Fensanor.FP860.Device;
+using Quabedor.Carnival.FP1120;
 using Quabedor.Shared;
 using Quabedor.Shared.Identification;
 

@@ -24,7 +24,7 @@ namespace Quabedor.Delta.FP1060.Option
 
             list.Add(new WirelessNetworkInterface());
 
-            return list.ToArray();
+            return (IOption[])list.ToArray();
         }
 
         /// <summary>

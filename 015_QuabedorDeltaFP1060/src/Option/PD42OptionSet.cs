@@ -16,7 +16,7 @@ namespace Quabedor.Delta.FP1060.Option
             // one more option than its base.
             OptionsList options = new OptionsList(base.GetSupportedOptions());
             options.Add(new WirelessNetworkInterface());
-            return options.ToArray();
+            return (IOption[])options.ToArray();
         }
 
         public override void ManageParameters(ParameterCol parameters)

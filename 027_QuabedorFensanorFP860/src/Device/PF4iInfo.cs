@@ -1,8 +1,8 @@
 /*
  * Describes the PF4i model to the tool: how network discovery recognises it, which serial settings
  * and detection strings it uses, which queries identify it, and how to create its device object.
- * The constructor builds the discovery condition list once. Answered requests are then graded Good
- * or Bad by EvaluateRequest against the same model and firmware patterns. GetFirmware feeds the
+ * The constructor builds the discovery condition list once. Answered requests are then graded Success
+ * or Error by EvaluateRequest against the same model and firmware patterns. GetFirmware feeds the
  * version condition, the version check and the readable Firmware text, so overriding it changes
  * all three.
  */
@@ -35,7 +35,7 @@ namespace Quabedor.Fensanor.FP860.Device
 			DiscoveryCondition portCondition = new EvaluatedCondition(typeof(RTelnetPortRequest), new Regex("9100", RegexOptions.IgnoreCase), new GetTopOwnerDelegate(this.GetObject));
 			DiscoveryCondition oidCondition = new EvaluatedCondition(typeof(SysStatusRequest), new Regex("[0-9]", RegexOptions.IgnoreCase), new GetTopOwnerDelegate(this.GetObject));
 			// The name condition carries a null pattern, and EvaluateRequest always rates a
-			// NameRequest Good, so the name is only reported.
+			// NameRequest Success, so the name is only reported.
 			DiscoveryCondition addedCondition = new InformationalCondition(typeof(NameRequest), null, new GetTopOwnerDelegate(this.GetObject));
 
 			// Add conditions
@@ -138,8 +138,8 @@ namespace Quabedor.Fensanor.FP860.Device
 		{
 			if (request is RTelnetPortRequest)
 			{
-				// Any positive port is Good, for example "9100" or "23". A value of "0" or a
-				// negative number is Bad.
+				// Any positive port is Success, for example "9100" or "23". A value of "0" or a
+				// negative number is Error.
 				if (Int32.Parse((string)request.Value) > 0)
 					return new Evaluation(request, ReturnLevel.Success, (string)request.Value, InfoType.TCPPort);
 				else
@@ -150,7 +150,7 @@ namespace Quabedor.Fensanor.FP860.Device
 				int status = Int32.Parse((string)request.Value);
 				string statusText = "";
 				// Codes 1 to 8 map to names, and any other code falls back to "Unknown". For
-				// example, "4" gives "Idle". A status answer is always graded Good.
+				// example, "4" gives "Idle". A status answer is always graded Success.
 				switch (status)
 				{
 					case 1:
@@ -204,7 +204,7 @@ namespace Quabedor.Fensanor.FP860.Device
 			else if (request is SysDescRequest)
 			{
 				// The match is a case-insensitive substring search, so "pf4i" inside a longer
-				// description is Good. The reported value is the fixed Model text, not the
+				// description is Success. The reported value is the fixed Model text, not the
 				// printer's reply.
 				if (new Regex("PF4i", RegexOptions.IgnoreCase).IsMatch((string)request.Value))
 					return new Evaluation(request, ReturnLevel.Success, this.Model, InfoType.Model);
@@ -214,7 +214,7 @@ namespace Quabedor.Fensanor.FP860.Device
 			else if (request is InterpreterVersionRequest)
 			{
 				// Uses the same pattern as the constructor's version condition, so a reply
-				// containing Fingerprint, whitespace and 8.60 is Good and the raw reply is
+				// containing Fingerprint, whitespace and 8.60 is Success and the raw reply is
 				// reported.
 				if (new Regex(GetFirmware(), RegexOptions.IgnoreCase).IsMatch((string)request.Value))
 					return new Evaluation(request, ReturnLevel.Success, (string)request.Value, InfoType.Firmware);

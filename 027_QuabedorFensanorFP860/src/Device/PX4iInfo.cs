@@ -113,7 +113,7 @@ namespace Quabedor.Fensanor.FP860.Device
 		{
 			if (request is RTelnetPortRequest)
 			{
-				// Any positive port number counts: "9100" is Positive and "0" or "-1" is Negative.
+				// Any positive port number counts: "9100" is Success and "0" or "-1" is Error.
 				// Text that is not an integer makes Int32.Parse throw a FormatException.
 				if (Int32.Parse((string)request.Value) > 0)
 					return new Evaluation(request, ReturnLevel.Success, (string)request.Value, InfoType.TCPPort);
@@ -124,7 +124,7 @@ namespace Quabedor.Fensanor.FP860.Device
 			{
 				int status = Int32.Parse((string)request.Value);
 				string statusString = "";
-				// The status is always graded Positive, and only the label changes. For example,
+				// The status is always graded Success, and only the label changes. For example,
 				// "3" gives Running, while 1, 0 or 42 all give Unknown.
 				switch (status)
 				{

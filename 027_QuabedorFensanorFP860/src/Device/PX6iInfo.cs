@@ -112,7 +112,7 @@ namespace Quabedor.Fensanor.FP860.Device
 		{
 			if (request is RTelnetPortRequest)
 			{
-				// Only a positive port counts: "9100" is Positive, while "0" or "-5" is Negative.
+				// Only a positive port counts: "9100" is Success, while "0" or "-5" is Error.
 				// Non-integer text makes Int32.Parse throw a FormatException.
 				if (Int32.Parse((string)request.Value) > 0)
 					return new Evaluation(request, ReturnLevel.Success, (string)request.Value, InfoType.TCPPort);
@@ -123,7 +123,7 @@ namespace Quabedor.Fensanor.FP860.Device
 			{
 				int status = Int32.Parse((string)request.Value);
 				string statusString = "";
-				// Always Positive, with a label chosen by code. For example, "8" gives Setup,
+				// Always Success, with a label chosen by code. For example, "8" gives Setup,
 				// while 1, 0 or 99 all give Unknown.
 				switch (status)
 				{

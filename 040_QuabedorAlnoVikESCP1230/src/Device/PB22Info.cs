@@ -141,16 +141,16 @@ namespace Quabedor.AlnoVik.ESCP1230.Device
         {
             if (request is RTelnetPortRequest)
             {
-                // Any positive port counts, not only 9100. Zero or a negative port is Unsupported.
+                // Any positive port counts, not only 9100. Zero or a negative port is an Error.
                 if (int.Parse((string)request.Value) > 0)
-                    return new Evaluation(request, ReturnLevel.Required, (string)request.Value, InfoType.PortBased);
+                    return new Evaluation(request, ReturnLevel.Success, (string)request.Value, InfoType.TCPPort);
                 else
-                    return new Evaluation(request, ReturnLevel.Unsupported, (string)request.Value, InfoType.PortBased);
+                    return new Evaluation(request, ReturnLevel.Error, (string)request.Value, InfoType.TCPPort);
             }
             else if (request is SysStatusRequest)
             {
                 // Codes 1 to 8 map to names, and anything else, e.g. "12" or "-1", becomes
-                // "Unknown". Status is Required whatever the code.
+                // "Unknown". Status is a Success whatever the code.
                 int statusID = int.Parse((string)request.Value);
                 string statusValue = "";
                 switch (statusID)
@@ -183,29 +183,29 @@ namespace Quabedor.AlnoVik.ESCP1230.Device
                         statusValue = "Unknown";
                         break;
                 }
-                return new Evaluation(request, ReturnLevel.Required, statusValue, InfoType.DeviceStatus);
+                return new Evaluation(request, ReturnLevel.Success, statusValue, InfoType.Status);
             }
             else if (request is SysDescRequest)
             {
                 // Unanchored match. The evaluation carries the constant Model, not the reported
                 // description.
                 if (new Regex("PB22", RegexOptions.IgnoreCase).IsMatch((string)request.Value))
-                    return new Evaluation(request, ReturnLevel.Required, Model, InfoType.Model);
+                    return new Evaluation(request, ReturnLevel.Success, Model, InfoType.Model);
                 else
-                    return new Evaluation(request, ReturnLevel.Unsupported, Model, InfoType.Model);
+                    return new Evaluation(request, ReturnLevel.Error, Model, InfoType.Model);
             }
             else if (request is InterpreterVersionRequest)
             {
                 // The pattern is rebuilt from GetFirmware on each call, so it follows an override.
                 if (new Regex(GetFirmware(), RegexOptions.IgnoreCase).IsMatch((string)request.Value))
-                    return new Evaluation(request, ReturnLevel.Required, (string)request.Value, InfoType.Firmware);
+                    return new Evaluation(request, ReturnLevel.Success, (string)request.Value, InfoType.Firmware);
                 else
-                    return new Evaluation(request, ReturnLevel.Unsupported, (string)request.Value, InfoType.Firmware);
+                    return new Evaluation(request, ReturnLevel.Error, (string)request.Value, InfoType.Firmware);
             }
             else if (request is NameRequest)
             {
-                // The name is passed through unchecked and always Required.
-                return new Evaluation(request, ReturnLevel.Required, (string)request.Value, InfoType.Description);
+                // The name is passed through unchecked and always a Success.
+                return new Evaluation(request, ReturnLevel.Success, (string)request.Value, InfoType.Name);
             }
             return null;
 

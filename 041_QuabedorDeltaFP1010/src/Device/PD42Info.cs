@@ -199,7 +199,7 @@ namespace Quabedor.Delta.FP1010.Device
         }
       } else if (request is SysStatusRequest) {
         // Codes 1 to 8 have names; any other number, including 0, reads "Unknown", and the level
-        // is Yes in every case.
+        // is Success in every case.
         int status = int.Parse((string)request.Value);
         string statusName="";
         switch (status) {

@@ -38,7 +38,7 @@ namespace Quabedor.Delta.FP1010.Option
 		{
 			// Every option type found in this assembly counts as supported, so adding an
 			// OptionBase class here offers it on this model.
-			return (IOption[])OptionSetBase.GetOptionsInAssembly().ToArray();
+			return (IOption[])OptionSetBase.GetOptionsInNamespace(typeof(PD41OptionSet).Namespace).ToArray();
 		
 		}
 		#endregion

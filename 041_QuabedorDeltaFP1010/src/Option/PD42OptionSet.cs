@@ -30,7 +30,7 @@ namespace Quabedor.Delta.FP1010.Option {
 
 
     public override IOption[] GetSupportedOptions() {
-      return (IOption[])GetOptionsInAssembly().ToArray();
+      return (IOption[])GetOptionsInNamespace(typeof(PD42OptionSet).Namespace).ToArray();
     }
 
     /// <summary>

@@ -8,6 +8,7 @@
 using Quabedor.Shared;
 using Quabedor.Fingerprint.Core;
 using Quabedor.Fingerprint.Core.Device;
+using Quabedor.Fingerprint.Core.UserInterface;
 
 
 namespace Quabedor.Delta.FP1010.UserInterface
@@ -61,7 +62,7 @@ namespace Quabedor.Delta.FP1010.UserInterface
             IUiElement[] l_UiElements = new IUiElement[1];
             // The Tool receives Name, the caption Open, Description and the delegate from Execute.
             // Activating the tool therefore ends in Show.
-            l_UiElements[0] = new Tool( Name, "Open", Description, Execute );
+            l_UiElements[0] = new Fingerprint.Core.Tool( Name, "Open", Description, Execute );
             return l_UiElements;
         }
 

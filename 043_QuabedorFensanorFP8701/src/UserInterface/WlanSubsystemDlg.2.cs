@@ -7,9 +7,14 @@ using System;
 using System.Drawing;
 using System.ComponentModel;
 using System.Windows.Forms;
+using FingerprintManager;
 using System.Resources;
 using Quabedor.Fingerprint.Core;
 using Quabedor.Fingerprint.Core.UserInterface;
+using Quabedor.Fingerprint.Core.ModelData.Subsystem;
+using Quabedor.Fingerprint.Core.BusinessObject.SubsystemSettingsOperation;
+using Quabedor.Fingerprint.Core.ModelData.Ssid;
+using Quabedor.Fingerprint.Core.exceptions;
 using Infragistics.Win.UltraWinEditors;
 
 namespace Quabedor.Fensanor.FP8701.UserInterface

@@ -18,10 +18,14 @@ using Infragistics.Win.Misc;
 
 using Quabedor.Fingerprint.Core;
 using Quabedor.Fingerprint.Core.Device;
+using Quabedor.Fingerprint.Core.Common;
 using Quabedor.Fingerprint.Core.Configuration;
 using Quabedor.Fingerprint.Core.Configuration.Parameter;
+using Quabedor.Fingerprint.Core.Configuration.UI;
+using Quabedor.Fingerprint.Core.Configuration.Csp;
 using Quabedor.Fingerprint.Core.UserInterface;
 using Quabedor.Shared;
+using Quabedor.Shared.PrinterModel;
 
 // Wlan Subsystem UI
 // -----------------

@@ -15,6 +15,7 @@ using System.Windows.Forms;
 using Quabedor.Fingerprint.Core;
 using Quabedor.Fingerprint.Core.Configuration;
 using Quabedor.Fingerprint.Core.Configuration.Parameter;
+using Quabedor.Fingerprint.Core.Data;
 using Quabedor.Fingerprint.Core.Device;
 using Quabedor.Fingerprint.Core.UserInterface;
 

@@ -14,9 +14,12 @@ using Infragistics.Win;
 using Infragistics.Win.UltraWinTabControl;
 
 using Quabedor.Fingerprint.Core;
+using Quabedor.Fingerprint.Core.Flash;
 using Quabedor.Fingerprint.Core.UserInterface;
 
+using Quabedor.Fensanor.Command;
 using Quabedor.Fensanor.FP8701.UserInterface;
+using Quabedor.Fensanor.FP8701.Profiles;
 
 namespace Quabedor.Fensanor.FP8701.UserInterface
 {

@@ -10,7 +10,6 @@ using Quabedor.Fensanor.IPL2700.UserInterface;
 using Quabedor.Shared;
 using Quabedor.Shared.Progress;
 using Quabedor.Shared.Async;
-using Quabedor.Shared.Wizard;
 using Quabedor.Shared.Utilities;
 using Quabedor.Communication;
 using Quabedor.Communication.Connection2;
@@ -131,7 +130,7 @@ namespace Quabedor.Fensanor.IPL2700.Device
 			// Only a real connection triggers the first read or write.
 			if (_connectionInfo!=null && _connectionInfo.GetType()!=typeof(DisconnectedInfo))
 			{
-				if (File.Exists(WorkingDirectory + _fileName))
+				if (System.IO.File.Exists(WorkingDirectory + _fileName))
 				{
 					firstwriteprinter = true; 
 				}
@@ -149,7 +148,7 @@ namespace Quabedor.Fensanor.IPL2700.Device
 			
 			// Model and Firmware come from the device info and overwrite whatever the file holds,
 			// so a file copied from another model still reports this device.
-			if (File.Exists(WorkingDirectory + _fileName))
+			if (System.IO.File.Exists(WorkingDirectory + _fileName))
 			{
 				_userConfig.DeSerialize(WorkingDirectory + _fileName);
 				_userConfig.Model = this.Model;
@@ -206,14 +205,14 @@ namespace Quabedor.Fensanor.IPL2700.Device
 		{
 			get
 			{
-				if (this.Connection is NetworkConnection)
+				if (this.Connection is Communication.Connection2.NetworkConnection)
 				{
-					Quabedor.Communication.NetworkInfo ni = (Quabedor.Communication.NetworkInfo) ((NetworkConnection) this.Connection).GetSettings();
+					Quabedor.Shared.NetworkInfo ni = (Quabedor.Shared.NetworkInfo) ((Communication.Connection2.NetworkConnection) this.Connection).GetSettings();
 					_connectionInfo= new Quabedor.Shared.NetworkInfo(ni.IPAddress, ni.Port);
 				}
-				else if (this.Connection is SerialConnection)
+				else if (this.Connection is Communication.Connection2.SerialConnection)
 				{
-					Quabedor.Communication.SerialInfo si = (Quabedor.Communication.SerialInfo) ((SerialConnection) this.Connection).GetSettings();
+					Quabedor.Shared.SerialInfo si = (Quabedor.Shared.SerialInfo) ((Communication.Connection2.SerialConnection) this.Connection).GetSettings();
 					_connectionInfo= new Quabedor.Shared.SerialInfo(si.CommPort, si.BaudRate, si.DataBits, si.StopBits, si.Parity, si.FlowControl);
 				}
 				else if (this.Connection== null)
@@ -2090,17 +2089,17 @@ namespace Quabedor.Fensanor.IPL2700.Device
 
 				if (this._connection != null)
 				{
-					if (_connection.Type() == ConnectionTypes.Serial)
+					if (_connection.Type() == Communication.Connection2.ConnectionTypes.Serial)
 					{
-						SerialConnection serialConnection = (SerialConnection) this._connection;
-						Quabedor.Communication.SerialInfo serialInfo = (Quabedor.Communication.SerialInfo) serialConnection.GetSettings();
+						Communication.Connection2.SerialConnection serialConnection = (Communication.Connection2.SerialConnection) this._connection;
+						Quabedor.Shared.SerialInfo serialInfo = (Quabedor.Shared.SerialInfo) serialConnection.GetSettings();
 
 						description += string.Format("Serial connection (com{1}: {0})", serialInfo.BaudRate, serialInfo.CommPort);
 					}
-					else if (_connection.Type() == ConnectionTypes.Network)
+					else if (_connection.Type() == Communication.Connection2.ConnectionTypes.Network)
 					{
-						NetworkConnection networkConnection = (NetworkConnection) this._connection;
-						Quabedor.Communication.NetworkInfo networkInfo = (Quabedor.Communication.NetworkInfo) networkConnection.GetSettings();
+						Communication.Connection2.NetworkConnection networkConnection = (Communication.Connection2.NetworkConnection) this._connection;
+						Quabedor.Shared.NetworkInfo networkInfo = (Quabedor.Shared.NetworkInfo) networkConnection.GetSettings();
 
 						description += string.Format("Network connection ({0})", networkInfo.IPAddress);
 					} 
@@ -2141,16 +2140,16 @@ namespace Quabedor.Fensanor.IPL2700.Device
 
 					if (this._connection != null)
 					{
-						if (_connection.Type() == ConnectionTypes.Serial)
+						if (_connection.Type() == Communication.Connection2.ConnectionTypes.Serial)
 						{
-							SerialConnection serialConnection = (SerialConnection) this._connection;
-							Quabedor.Communication.SerialInfo serialInfo = (Quabedor.Communication.SerialInfo) serialConnection.GetSettings();
+							Communication.Connection2.SerialConnection serialConnection = (Communication.Connection2.SerialConnection) this._connection;
+							Quabedor.Shared.SerialInfo serialInfo = (Quabedor.Shared.SerialInfo) serialConnection.GetSettings();
 							connectInfo = string.Format("COM{0}", serialInfo.CommPort);
 						}	
-						else if (_connection.Type() == ConnectionTypes.Network)
+						else if (_connection.Type() == Communication.Connection2.ConnectionTypes.Network)
 						{
-							NetworkConnection networkConnection = (NetworkConnection) this._connection;
-							Quabedor.Communication.NetworkInfo networkInfo = (Quabedor.Communication.NetworkInfo) networkConnection.GetSettings();
+							Communication.Connection2.NetworkConnection networkConnection = (Communication.Connection2.NetworkConnection) this._connection;
+							Quabedor.Shared.NetworkInfo networkInfo = (Quabedor.Shared.NetworkInfo) networkConnection.GetSettings();
 							connectInfo = networkInfo.IPAddress.ToString();
 						}
 					}
@@ -2384,7 +2383,7 @@ namespace Quabedor.Fensanor.IPL2700.Device
 		/// Setting this also hands the connection to the command object and saves the connection
 		/// text into device.xml. Workers that assign _connection directly skip this save.
 		/// </summary>
-		public IConnection Connection
+		public Communication.Connection2.IConnection Connection
 		{
 			set
 			{
@@ -3066,7 +3065,7 @@ namespace Quabedor.Fensanor.IPL2700.Device
 		private IConnectionInfo ChangeParamterSer()
 		{
 			Parameters par = _userConfig.Parameters;
-			Quabedor.Shared.SerialInfo seriPrint = new Quabedor.Shared.SerialInfo("1", 9600, Quabedor.Shared.DataBits.Eight, Quabedor.Shared.StopBits.Two, Quabedor.Shared.Parity.None, Quabedor.Shared.FlowControl.XonXoff);
+			Quabedor.Shared.SerialInfo seriPrint = new Quabedor.Shared.SerialInfo("1", 9600, Quabedor.Shared.DataBits.Eight, Quabedor.Shared.StopBits.Two, Quabedor.Shared.Parity.None, Quabedor.Shared.FlowControl.Software);
 			seriPrint.CommPort = _userConfig.CommPort;
 			seriPrint.BaudRate = int.Parse(par.Baudrate.ToString());
 			
@@ -3110,7 +3109,7 @@ namespace Quabedor.Fensanor.IPL2700.Device
 			}
 			else
 			{
-				seriPrint.FlowControl = Quabedor.Shared.FlowControl.XonXoff;
+				seriPrint.FlowControl = Quabedor.Shared.FlowControl.Software;
 			}
 		
 			return seriPrint;
@@ -3154,16 +3153,16 @@ namespace Quabedor.Fensanor.IPL2700.Device
 			string connectinfo="";
 			if (this._connection!=null)
 			{
-				if (this._connection.Type() == ConnectionTypes.Network)
+				if (this._connection.Type() == Communication.Connection2.ConnectionTypes.Network)
 				{
-					NetworkConnection networkConnection =(NetworkConnection) this._connection;
-					Quabedor.Communication.NetworkInfo networkInfo =(Quabedor.Communication.NetworkInfo) networkConnection.GetSettings();
+					Communication.Connection2.NetworkConnection networkConnection =(Communication.Connection2.NetworkConnection) this._connection;
+					Quabedor.Shared.NetworkInfo networkInfo =(Quabedor.Shared.NetworkInfo) networkConnection.GetSettings();
 					connectinfo = "Network:" + networkInfo;
 				}
 				else 
 				{
-					SerialConnection serialConnection =(SerialConnection) this._connection;
-					Quabedor.Communication.SerialInfo serialInfo =(Quabedor.Communication.SerialInfo) serialConnection.GetSettings();
+					Communication.Connection2.SerialConnection serialConnection =(Communication.Connection2.SerialConnection) this._connection;
+					Quabedor.Shared.SerialInfo serialInfo =(Quabedor.Shared.SerialInfo) serialConnection.GetSettings();
 					connectinfo = "Serial:" + serialInfo;
 					
 					_userConfig.CommPort = serialInfo.CommPort;
@@ -3228,12 +3227,12 @@ namespace Quabedor.Fensanor.IPL2700.Device
 			if (connectinfo.Length>0)
 			{
 				string[] connecttype = connectinfo.Replace(" ", "").Replace("\n", ":").Split(':');
-				IConnection connection = null;
+				Communication.Connection2.IConnection connection = null;
 				if (connecttype[0].Equals("Network"))
 				{
 					bool changed = _userConfig.GetChangeStatus();
 					
-					connection=new NetworkConnection(connecttype[2], int.Parse(connecttype[4]));
+					connection=new Communication.Connection2.NetworkConnection(connecttype[2], int.Parse(connecttype[4]));
 					
 					_userConfig.Parameters.IPAddress.FromString(connecttype[2]);
 					_userConfig.Parameters.PortNumber.FromString(connecttype[4]);
@@ -3245,7 +3244,7 @@ namespace Quabedor.Fensanor.IPL2700.Device
 				}
 				else if (connecttype[0].Equals("Serial"))
 				{
-					Quabedor.Communication.SerialInfo si = new Quabedor.Communication.SerialInfo("1", 9600, Quabedor.Communication.DataBits.Eight, Quabedor.Communication.StopBits.Two, Quabedor.Communication.Parity.None, Quabedor.Communication.FlowControl.XonXoff);
+					Quabedor.Shared.SerialInfo si = new Quabedor.Shared.SerialInfo("1", 9600, Quabedor.Shared.DataBits.Eight, Quabedor.Shared.StopBits.Two, Quabedor.Shared.Parity.None, Quabedor.Shared.FlowControl.Software);
 			
 					// Accepts "COM3" or "3"; both give port 3.
 					si.CommPort = int.Parse(connecttype[2].ToLower().Replace("com", ""));
@@ -3255,57 +3254,57 @@ namespace Quabedor.Fensanor.IPL2700.Device
 					// name are accepted.
 					if (connecttype[6]== "7" || connecttype[6]== "Seven")
 					{
-						si.DataBits =  Quabedor.Communication.DataBits.Seven;
+						si.DataBits =  Quabedor.Shared.DataBits.Seven;
 					}
 					else
 					{
-						si.DataBits =  Quabedor.Communication.DataBits.Eight;
+						si.DataBits =  Quabedor.Shared.DataBits.Eight;
 					}
 
 					if (connecttype[8]== "2" || connecttype[8]== "Two")
 					{
-						si.StopBits = Quabedor.Communication.StopBits.Two;
+						si.StopBits = Quabedor.Shared.StopBits.Two;
 					}
 					else
 					{
-						si.StopBits = Quabedor.Communication.StopBits.One;
+						si.StopBits = Quabedor.Shared.StopBits.One;
 					}
 					
 					if (connecttype[10].ToLower()== "even")
 					{
-						si.Parity =  Quabedor.Communication.Parity.Even;
+						si.Parity =  Quabedor.Shared.Parity.Even;
 					}
 					else if (connecttype[10].ToLower()== "space")
 					{
-						si.Parity =  Quabedor.Communication.Parity.Space;
+						si.Parity =  Quabedor.Shared.Parity.Space;
 					}
 					else if (connecttype[10].ToLower()== "none")
 					{
-						si.Parity =  Quabedor.Communication.Parity.None;
+						si.Parity =  Quabedor.Shared.Parity.None;
 					}
 					else
 					{
-						si.Parity =  Quabedor.Communication.Parity.Odd;
+						si.Parity =  Quabedor.Shared.Parity.Odd;
 					}
 					
 					if (connecttype[12].ToLower()== "hardware")
 					{
-						si.FlowControl =  Quabedor.Communication.FlowControl.Hardware;
+						si.FlowControl =  Quabedor.Shared.FlowControl.Hardware;
 					}
 					else if (connecttype[12].ToLower()== "none")
 					{
-						si.FlowControl =  Quabedor.Communication.FlowControl.None;
+						si.FlowControl =  Quabedor.Shared.FlowControl.None;
 					}
 					else if (connecttype[12].ToLower()== "both")
 					{
-						si.FlowControl =  Quabedor.Communication.FlowControl.Both;
+						si.FlowControl =  Quabedor.Shared.FlowControl.Both;
 					}
 					else
 					{
-						si.FlowControl =  Quabedor.Communication.FlowControl.XonXoff;
+						si.FlowControl =  Quabedor.Shared.FlowControl.Software;
 					}
 					
-					connection = new SerialConnection(si.CommPort, si.BaudRate, si.DataBits, si.StopBits, si.Parity, si.FlowControl);	
+					connection = new Communication.Connection2.SerialConnection(si.CommPort, si.BaudRate, si.DataBits, si.StopBits, si.Parity, si.FlowControl);	
 				} 
 				Connection = connection;
 			}
@@ -3885,7 +3884,7 @@ namespace Quabedor.Fensanor.IPL2700.Device
 		public string Export()
 		{
 			string responce = UserConfig.Export().Replace(UserConfig.FileName, @"\"+Text+".xml");
-			File.Copy(UserConfig.Export(), responce, true);
+			System.IO.File.Copy(UserConfig.Export(), responce, true);
 			return responce;
 		}
 		#endregion

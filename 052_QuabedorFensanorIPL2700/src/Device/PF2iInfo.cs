@@ -62,7 +62,7 @@ namespace Quabedor.Fensanor.IPL2700.Device
                 return ret;
             }
         }
-        public Image Image { get { return Quabedor.Shared.Images.Image.LoadImage("PF2i.png"); } }
+        public System.Drawing.Image Image { get { return Quabedor.Shared.Images.Image.LoadImage("PF2i.png"); } }
         public string description { get { return ""; } }
 
         #endregion
@@ -99,9 +99,9 @@ namespace Quabedor.Fensanor.IPL2700.Device
                 // The port reply must be an integer string; int.Parse throws on empty or
                 // non-numeric text, and zero or negative ports are rated Error.
                 if(int.Parse((string)request.Value) > 0)
-                    return new Evaluation(request, ReturnLevel.OK, (string)request.Value, InfoType.Port);
+                    return new Evaluation(request, ReturnLevel.Success, (string)request.Value, InfoType.TCPPort);
                 else
-                    return new Evaluation(request, ReturnLevel.Error, (string)request.Value, InfoType.Port);
+                    return new Evaluation(request, ReturnLevel.Error, (string)request.Value, InfoType.TCPPort);
             }
 
             if (request is Shared.SysStatusRequest)
@@ -140,7 +140,7 @@ namespace Quabedor.Fensanor.IPL2700.Device
                         status = "Unknown";
                         break;
                 }
-                return new Evaluation(request, ReturnLevel.OK, status, InfoType.SysStatus);
+                return new Evaluation(request, ReturnLevel.Success, status, InfoType.Status);
             }
 
             if (request is SysDescRequest)
@@ -148,20 +148,20 @@ namespace Quabedor.Fensanor.IPL2700.Device
                 // The model is always reported, even when the description does not mention PF2i,
                 // and only the level shows the mismatch.
                 if (new Regex("PF2i", RegexOptions.IgnoreCase).IsMatch((string)request.Value))
-                    return new Evaluation(request, ReturnLevel.OK, Model, InfoType.Model);
+                    return new Evaluation(request, ReturnLevel.Success, Model, InfoType.Model);
                 else
                     return new Evaluation(request, ReturnLevel.Error, Model, InfoType.Model);
             }
             if (request is Shared.InterpreterVersionRequest)
             {
                 if (new Regex(GetFirmware(), RegexOptions.IgnoreCase).IsMatch((string)request.Value))
-                    return new Evaluation(request, ReturnLevel.OK, (string)request.Value, InfoType.Firmware);
+                    return new Evaluation(request, ReturnLevel.Success, (string)request.Value, InfoType.Firmware);
                 else
                     return new Evaluation(request, ReturnLevel.Error, (string)request.Value, InfoType.Firmware);
             }
 
             if (request is Shared.NameRequest)
-                    return new Evaluation(request, ReturnLevel.OK, (string)request.Value, InfoType.ClientInfo);
+                    return new Evaluation(request, ReturnLevel.Success, (string)request.Value, InfoType.Name);
 
             return null;
         }

@@ -7,17 +7,9 @@ using Quabedor.Discovery;
 using Quabedor.Shared;
 using Quabedor.Fensanor.IPL2700.Shared;
 using Quabedor.Communication.Discovery;
-using Quabedor.Shared.Wizard;
-using Quabedor.Shared.Interface;
-using Quabedor.Shared.Graphics;
 using Img = Quabedor.Shared.Images.Image;
 using Quabedor.Shared.Identification;
 
-using Dev = Quabedor.CommStub;
-using Com = Quabedor.Fensanor.IPL2700.Com;  
-using Quabedor.Fensanor.IPL2700.Wizard;
-using FactoryDefaultWizard = Quabedor.Fensanor.IPL2700.Wizard.FactoryDefaultWizard;
-using Quabedor.Fensanor.IPL2700.Analyse;
 using System.Windows.Forms;
 using System.Drawing.Imaging;
 
@@ -125,7 +117,7 @@ namespace Quabedor.Fensanor.IPL2700.Device
 		}
 #endregion
 
-		public Image Image
+		public System.Drawing.Image Image
 		{
 			get
 			{
@@ -198,9 +190,9 @@ namespace Quabedor.Fensanor.IPL2700.Device
 				// rated None. The condition's "9100" pattern only matches the text and does not
 				// limit the port number.
 				if(int.Parse((string)request.Value) > 0)
-					return new Evaluation(request, ReturnLevel.Optimal, (string)request.Value, InfoType.MgmtPort);
+					return new Evaluation(request, ReturnLevel.Success, (string)request.Value, InfoType.TCPPort);
 				else
-					return new Evaluation(request, ReturnLevel.None, (string)request.Value, InfoType.MgmtPort);
+					return new Evaluation(request, ReturnLevel.Error, (string)request.Value, InfoType.TCPPort);
 			}
 			
 			if(request is SysStatusRequest)
@@ -243,7 +235,7 @@ namespace Quabedor.Fensanor.IPL2700.Device
 
 				// The status evaluation is always Optimal, so any numeric status counts as a match
 				// whatever state it names.
-				return new Evaluation(request, ReturnLevel.Optimal, status, InfoType.PrinterStatus);
+				return new Evaluation(request, ReturnLevel.Success, status, InfoType.Status);
 			}
 
 			if(request is SysDescRequest)
@@ -251,25 +243,25 @@ namespace Quabedor.Fensanor.IPL2700.Device
 				// Uses the same case-insensitive "PM4i" test as the first condition, so this
 				// evaluation and that condition always agree.
 				if(new Regex("PM4i", RegexOptions.IgnoreCase).IsMatch((string)request.Value))
-					return new Evaluation(request, ReturnLevel.Optimal, Model, InfoType.Model);
+					return new Evaluation(request, ReturnLevel.Success, Model, InfoType.Model);
 				else
-					return new Evaluation(request, ReturnLevel.None, Model, InfoType.Model);
+					return new Evaluation(request, ReturnLevel.Error, Model, InfoType.Model);
 			}	
 
 			if(request is InterpreterVersionRequest)
 			{
 				if(new Regex(GetFirmware(), RegexOptions.IgnoreCase).IsMatch((string)request.Value))
-					return new Evaluation(request, ReturnLevel.Optimal, 
+					return new Evaluation(request, ReturnLevel.Success, 
 						(string)request.Value, InfoType.Firmware);
 				else
-					return new Evaluation(request, ReturnLevel.None, 
+					return new Evaluation(request, ReturnLevel.Error, 
 						(string)request.Value, InfoType.Firmware);
 			}
 
 			if(request is NameRequest)
 			{
-				return new Evaluation(request, ReturnLevel.Optimal, 
-					(string)request.Value, InfoType.Alias);
+				return new Evaluation(request, ReturnLevel.Success, 
+					(string)request.Value, InfoType.Name);
 			}
 
 			// Null means this class does not evaluate that request type.

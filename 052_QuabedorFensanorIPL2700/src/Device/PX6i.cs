@@ -2,9 +2,6 @@ using System.Drawing;
 
 using Quabedor.Shared;
 using Quabedor.Shared.Identification;
-using Com = Quabedor.Fensanor.IPL2700.Com;
-using Quabedor.Fensanor.IPL2700.Wizard;
-using Quabedor.Fensanor.IPL2700.Analyse;
 using Img = Quabedor.Shared.Images.Image;
 
 namespace Quabedor.Fensanor.IPL2700.Device

@@ -15,7 +15,7 @@ namespace Quabedor.Fensanor.IPL2700.File
 		long _fileSize = 0;
 
 		FormatNumberParameter _FormatNumber = new FormatNumberParameter();
-		FormatNameParameter _FormatName = new FormatNameParameter();
+		FormatFriendlyNameParameter _FormatFriendlyName = new FormatFriendlyNameParameter();
 		FormatPathParameter _FormatPath = new FormatPathParameter();
 		FormatDeleteParameter _FormatDelete = new FormatDeleteParameter();
 		FormatToFileParameter _FormatToFile = new FormatToFileParameter();
@@ -31,7 +31,7 @@ namespace Quabedor.Fensanor.IPL2700.File
 		public Format(int number, string name, string type, int size)
 		{
 			this.FormatNumber.FromString(number.ToString());
-			this.FormatName.FromString(name);
+			this.FormatFriendlyName.FromString(name);
 			this.FormatPath.FromString(name);
 			this.FileSize = size;
 			InitParameter();
@@ -71,7 +71,7 @@ namespace Quabedor.Fensanor.IPL2700.File
 		}
 
 		public FormatNumberParameter FormatNumber { get { return _FormatNumber; } }
-		public FormatNameParameter FormatName { get { return _FormatName; } }
+		public FormatFriendlyNameParameter FormatFriendlyName { get { return _FormatFriendlyName; } }
 		public FormatPathParameter FormatPath { get { return _FormatPath; } }
 		public FormatDeleteParameter FormatDelete { get { return _FormatDelete; } }
 		public FormatToFileParameter FormatToFile { get { return _FormatToFile; } }

@@ -146,14 +146,14 @@ namespace Quabedor.Fensanor.IPL2700.File
         }
 
         /// <summary>
-        /// Compares FormatName case-sensitively; returns the first match or null.
+        /// Compares FormatFriendlyName case-sensitively; returns the first match or null.
         /// </summary>
         public Format Locate(string name)
         {
             Format temp = null;
             foreach (Format img in _list)
             {
-                if (img.FormatName.ToString() == name)
+                if (img.FormatFriendlyName.ToString() == name)
                 {
                     temp = img;
                     break;

@@ -13,6 +13,7 @@ namespace Quabedor.Fensanor.IPL2700.File
 	{
 		bool _changed = false;
 		long _fileSize = 0;
+		private string _downloadFileName = "";
 
 		ImageNumberParameter _ImageNumber = new ImageNumberParameter();
 		ImageFriendlyNameParameter _ImageFriendlyName = new ImageFriendlyNameParameter();
@@ -68,6 +69,15 @@ namespace Quabedor.Fensanor.IPL2700.File
 					param.Change -= new ParameterEventHandler(param_Change);
 				}
 			}
+		}
+
+		/// <summary>
+		/// Name of the file the image was saved to for a download (set by IPLPrinter).
+		/// </summary>
+		public string DownloadFileName
+		{
+			get { return _downloadFileName; }
+			set { _downloadFileName = value; }
 		}
 
 		public long FileSize

@@ -1,5 +1,6 @@
 // Joined from 038_QuabedorTALRETORIPL1000/src/Shared/HelpMethod.cs (Quabedor.TALRETOR.IPL1000) for the callers of this family.
 using System;
+using Quabedor.Shared.Utilities;
 using System.IO;
 using System.Text;
 using System.Reflection;

@@ -1,7 +1,6 @@
 using System.Reflection;
 
 using Quabedor.Shared;
-using Quabedor.Fensanor.IPL2700.ASCIICodes;
 using Quabedor.Fensanor.IPL2700.ParameterHandler;
 
 namespace Quabedor.Fensanor.IPL2700.Shared

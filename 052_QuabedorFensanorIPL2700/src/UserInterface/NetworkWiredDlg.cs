@@ -4,7 +4,6 @@ using System.ComponentModel;
 using System.Windows.Forms;
 using Quabedor.Fensanor.IPL2700.Shared;
 using Quabedor.Fensanor.IPL2700.Parameter;
-using Quabedor.Fensanor.IPL2700.Devices;
 
 namespace Quabedor.Fensanor.IPL2700.UserInterface
 {
@@ -1745,7 +1744,7 @@ namespace Quabedor.Fensanor.IPL2700.UserInterface
 		{
 			if ( _device.Connection != null )
 			{
-				if ( _device.Connection.Type() == Communication.Connection2.ConnectionTypes.Direct)
+				if ( _device.Connection.Type() == Communication.Connection2.ConnectionTypes.Serial)
 				{
 					ultraLabel5.Text = "Connected"; 
 					// An empty LineSpeed falls back to Speed, so a speed is shown either way.

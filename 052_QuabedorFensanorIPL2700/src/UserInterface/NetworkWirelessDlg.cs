@@ -1320,7 +1320,7 @@ namespace Quabedor.Fensanor.IPL2700.UserInterface
 				ultraLabelState.Text = "";
 				picSignalStrengthValue.Image = Quabedor.Shared.Images.Image.LoadImage("Wsignal_0.png");
 			} 
-			else if(_device.Connection.Type() == Quabedor.Communication.Connection2.ConnectionTypes.Ethernet) 
+			else if(_device.Connection.Type() == Quabedor.Communication.Connection2.ConnectionTypes.Network) 
 			{
 				ultraLabelConnected.Text = "Connected";
 				ultraLabelSpeed.Text = _device.UserConfig.Parameters.Speed.ToString() + " Mbps";

@@ -6,6 +6,7 @@
  */
 using Quabedor.Shared;
 using Quabedor.Fingerprint.Core.Device;
+using Quabedor.Fingerprint.Core.UserInterface;
 
 namespace Quabedor.Fensanor.FP8710.UserInterface
 {

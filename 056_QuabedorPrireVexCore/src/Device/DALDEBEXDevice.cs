@@ -7,9 +7,10 @@ using System.Windows.Forms;
 
 using Quabedor.PrireVex.Core.UserInterface;
 using Quabedor.PrireVex.Core.Proxy;
-using Quabedor.PrireVex.Core.Exceptions;
+using Quabedor.Fingerprint.Core.Exceptions;
 using Quabedor.Shared.Utilities;
 using Quabedor.Shared;
+using PhysicalDeviceInfo = Quabedor.Fingerprint.Core.PhysicalDeviceInfo;
 using Quabedor.Shared.Async;
 using Quabedor.Shared.Progress;
 using Quabedor.PrireVex.Core.Configuration;
@@ -84,7 +85,7 @@ namespace Quabedor.PrireVex.Core.Device {
 						Thread.Sleep(1000);
 						// Automatic naming is applied only to this refresh started by the
 						// constructor.
-						if (Core.Application.Instance.Settings.ChangePrinterName=="Yes")
+						if (Quabedor.Application.Instance.Settings.ChangePrinterName=="Yes")
 						{
 							_updatePrinterName=true;
 						}	
@@ -950,17 +951,17 @@ namespace Quabedor.PrireVex.Core.Device {
 							string newPrinterName="";
 							string strPrefix = "";
 							string strSuffix ="";
-							if (Core.Application.Instance.Settings.PrinterNamePrefix =="") {
-								Core.Application.Instance.Settings.PrinterNamePrefix = "Text-INTERMEC";
+							if (Quabedor.Application.Instance.Settings.PrinterNamePrefix =="") {
+								Quabedor.Application.Instance.Settings.PrinterNamePrefix = "Text-INTERMEC";
 							}
-							if (Core.Application.Instance.Settings.PrinterNameSuffix=="") {
-								Core.Application.Instance.Settings.PrinterNameSuffix="MACBDA";
+							if (Quabedor.Application.Instance.Settings.PrinterNameSuffix=="") {
+								Quabedor.Application.Instance.Settings.PrinterNameSuffix="MACBDA";
 							}	
 
 						
-							if (Core.Application.Instance.Settings.PrinterNamePrefix.StartsWith("Text")) {
-								strPrefix = Core.Application.Instance.Settings.PrinterNamePrefix.Substring(5);
-								if (Core.Application.Instance.Settings.PrinterNameSuffix=="MACBDA") {
+							if (Quabedor.Application.Instance.Settings.PrinterNamePrefix.StartsWith("Text")) {
+								strPrefix = Quabedor.Application.Instance.Settings.PrinterNamePrefix.Substring(5);
+								if (Quabedor.Application.Instance.Settings.PrinterNameSuffix=="MACBDA") {
 									if (_repositorty.Pdi.Mac.Trim()!="" && _repositorty.Pdi.Mac.Trim().Length > 6) {
 										strSuffix = _repositorty.Pdi.Mac.Trim().Replace(":","").Substring(6,6);
 									}
@@ -995,7 +996,7 @@ namespace Quabedor.PrireVex.Core.Device {
 							else 
 							{
 								strPrefix = _repositorty.Pdi.Model;
-								if (Core.Application.Instance.Settings.PrinterNameSuffix=="MACBDA") {
+								if (Quabedor.Application.Instance.Settings.PrinterNameSuffix=="MACBDA") {
 									if (_repositorty.Pdi.Mac.Trim()!="" && _repositorty.Pdi.Mac.Trim().Length > 6) {
 										strSuffix = _repositorty.Pdi.Mac.Trim().Replace(":","").Substring(6,6);
 									}
@@ -1236,6 +1237,13 @@ namespace Quabedor.PrireVex.Core.Device {
 		public override string Firmware {
 			get {return _repositorty.DeviceInfo.Firmware.ToString();}
 		}
+
+		/// <summary>
+		/// DaldeBex printers have no HCD interface, so they report no HCD version.
+		/// </summary>
+		public override string HCDVersion {
+			get {return string.Empty;}
+		}
 		#endregion
 
 		#region --Status--
@@ -1312,7 +1320,7 @@ namespace Quabedor.PrireVex.Core.Device {
 				// This is recomputed on every read, so reading Text also overwrites
 				// _newPrinterName and may write default prefix and suffix values into the
 				// settings.
-				if (Core.Application.Instance.Settings.ChangePrinterName == "Yes")
+				if (Quabedor.Application.Instance.Settings.ChangePrinterName == "Yes")
 				{
 					_newPrinterName = GetPrinterName();
 				}	
@@ -1323,7 +1331,7 @@ namespace Quabedor.PrireVex.Core.Device {
 
 				
 				if (_userConfig.Parameters.PrinterName.ToString().Length > 0) {
-					if (Core.Application.Instance.Settings.ChangePrinterName=="Yes") {
+					if (Quabedor.Application.Instance.Settings.ChangePrinterName=="Yes") {
 						if (_userConfig.Parameters.PrinterName.ToString() != _newPrinterName){
 							text = _newPrinterName;
 						}
@@ -1368,19 +1376,19 @@ namespace Quabedor.PrireVex.Core.Device {
 			string newPrinterName="";
 			string strPrefix = "";
 			string strSuffix ="";
-			if (Core.Application.Instance.Settings.PrinterNamePrefix =="") {
-				Core.Application.Instance.Settings.PrinterNamePrefix = "Text-INTERMEC";
+			if (Quabedor.Application.Instance.Settings.PrinterNamePrefix =="") {
+				Quabedor.Application.Instance.Settings.PrinterNamePrefix = "Text-INTERMEC";
 			}
-			if (Core.Application.Instance.Settings.PrinterNameSuffix=="") {
-				Core.Application.Instance.Settings.PrinterNameSuffix="MACBDA";
+			if (Quabedor.Application.Instance.Settings.PrinterNameSuffix=="") {
+				Quabedor.Application.Instance.Settings.PrinterNameSuffix="MACBDA";
 			}	
 
-			if (Core.Application.Instance.Settings.PrinterNamePrefix.StartsWith("Text")) 
+			if (Quabedor.Application.Instance.Settings.PrinterNamePrefix.StartsWith("Text")) 
 			{
-				strPrefix = Core.Application.Instance.Settings.PrinterNamePrefix.Substring(5);
+				strPrefix = Quabedor.Application.Instance.Settings.PrinterNamePrefix.Substring(5);
 				// With the "MACBDA" suffix the MAC part is preferred and the serial number is the
 				// fallback. Any other suffix value reverses that order.
-				if (Core.Application.Instance.Settings.PrinterNameSuffix=="MACBDA") 
+				if (Quabedor.Application.Instance.Settings.PrinterNameSuffix=="MACBDA") 
 				{
 					if (_repositorty.Pdi.Mac.Trim()!="" && _repositorty.Pdi.Mac.Trim().Length > 6) {
 						// Removes the colons and keeps characters 7 to 12. For example,
@@ -1433,7 +1441,7 @@ namespace Quabedor.PrireVex.Core.Device {
 				{
 					strPrefix = this.Model;
 				}	
-				if (Core.Application.Instance.Settings.PrinterNameSuffix=="MACBDA") 
+				if (Quabedor.Application.Instance.Settings.PrinterNameSuffix=="MACBDA") 
 				{
 					if (_repositorty.Pdi.Mac.Trim()!="" && _repositorty.Pdi.Mac.Trim().Length > 6) {
 						strSuffix = _repositorty.Pdi.Mac.Trim().Replace(":","").Substring(6,6);
@@ -1505,11 +1513,11 @@ namespace Quabedor.PrireVex.Core.Device {
 			result.Add (new SystemSubsystem (this));
 			
 			if ((PreferConnectedMode && ConnectionInfo.CommType != CommType.Disconnected) || DebugSwitches.FPReviewSwitch.Enabled) {
-				result.Add (new Tool ("apply", "Apply", "Apply settings to your printer", new UiElementExecute (this.Apply), new Shared.Icons("Apply")));
+				result.Add (new Quabedor.Fingerprint.Core.Tool ("apply", "Apply", "Apply settings to your printer", new UiElementExecute (this.Apply), new Shared.Icons("Apply")));
 				if (ConnectionInfo.CommType != CommType.Parallel ) {
-					result.Add (new Tool ("refresh", "Refresh", "Refresh setting for your printer", new UiElementExecute(this.Refresh), new Shared.Icons("Refresh")));
+					result.Add (new Quabedor.Fingerprint.Core.Tool ("refresh", "Refresh", "Refresh setting for your printer", new UiElementExecute(this.Refresh), new Shared.Icons("Refresh")));
 				}
-				result.Add (new Tool ("printconfiguration", "Print configuration", "Print your printer's configuration",  new UiElementExecute(this.PrintConfiguration), new Shared.Icons("Refresh")));
+				result.Add (new Quabedor.Fingerprint.Core.Tool ("printconfiguration", "Print configuration", "Print your printer's configuration",  new UiElementExecute(this.PrintConfiguration), new Shared.Icons("Refresh")));
 				result.Add (new FactoryDefaultWizTool (this));
 			}
 			
@@ -1840,7 +1848,7 @@ namespace Quabedor.PrireVex.Core.Device {
 				// loads repository
 				_repositorty.LoadXml (xmlString);
 			} else {
-                string strOptions = Core.Application.Instance.Settings.ImportIPOption;
+                string strOptions = Quabedor.Application.Instance.Settings.ImportIPOption;
                 if (strOptions == "")
                     strOptions = "NotImport";
 

@@ -10,7 +10,7 @@ using Communication = Quabedor.Communication;
 using FileTransfers = Quabedor.Communication.FileTransfers;
 using ComConn = Quabedor.Communication;
 using ComConn2 = Quabedor.Communication.Connection2;
-using Quabedor.PrireVex.Core.Exceptions;
+using Quabedor.Fingerprint.Core.Exceptions;
 using Quabedor.PrireVex.Core.Proxy;
 using Quabedor.Shared.Async;
 using Quabedor.Shared.Progress;
@@ -45,7 +45,7 @@ namespace Quabedor.PrireVex.Core.Device
         private string _bootload;
         private string _ethernetFW;
 
-        private ComConn.IConnectionInfo _connInfo;
+        private Quabedor.Shared.IConnectionInfo _connInfo;
         private ComConn2.IConnection _conn;
         private int _waitForRestart = 30;
         private string _username;
@@ -66,14 +66,9 @@ namespace Quabedor.PrireVex.Core.Device
         /// The connection itself is not opened here; it is created lazily by the Connection
         /// property.
         /// </summary>
-        public FirmwareInstaller( ComConn.IConnectionInfo connInfo )
-        {
-            _connInfo = connInfo;
-        }
-
         public FirmwareInstaller( Quabedor.Shared.IConnectionInfo connInfo )
         {
-            _connInfo = Proxy.Util.ConvertConnInfo( connInfo );
+            _connInfo = Quabedor.Fingerprint.Core.Proxy.Util.ConvertConnInfo( connInfo );
         }
 
         /// <summary>
@@ -171,7 +166,7 @@ namespace Quabedor.PrireVex.Core.Device
                 _reboot1Task = new TimerDrivenTask( "Restarting device.", 35, new Task.AbortDelegate( Abort ) );
                 addTask( _reboot1Task );
 
-                if ( _connInfo.CommType == Communication.CommType.Network )
+                if ( _connInfo.CommType == Quabedor.Shared.CommType.Network )
                 {
                     // _ethernetFW is only set when the package held a matching entry. Without one,
                     // FileInfo throws here, and Flash reports it as a failure.
@@ -202,7 +197,7 @@ namespace Quabedor.PrireVex.Core.Device
                 killTask( _reboot1Task );
                 // The network-only tasks are removed only for network connections, which matches
                 // where they were added.
-                if ( _connInfo.CommType == Communication.CommType.Network )
+                if ( _connInfo.CommType == Quabedor.Shared.CommType.Network )
                 {
                     killTask( _uploadEthernetFWTask );
                     killTask( _reboot3Task );
@@ -261,7 +256,7 @@ namespace Quabedor.PrireVex.Core.Device
         /// </summary>
         private void UploadFW()
         {
-            if ( _connInfo.CommType == Communication.CommType.Network )
+            if ( _connInfo.CommType == Quabedor.Shared.CommType.Network )
             {
                 ReadyForFirmwareUpgrade();
                 UploadBootload_Network();
@@ -278,7 +273,7 @@ namespace Quabedor.PrireVex.Core.Device
                     UploadEthernetFW_Network();
                 }
             }
-            else if ( _connInfo.CommType == Communication.CommType.Usb )
+            else if ( _connInfo.CommType == Quabedor.Shared.CommType.USB )
             {
                 ReadyForFirmwareUpgrade();
                 UploadBootload_USB();
@@ -288,7 +283,7 @@ namespace Quabedor.PrireVex.Core.Device
                     UploadFW_USB();
                 }
             }
-            else if ( _connInfo.CommType == Communication.CommType.Serial )
+            else if ( _connInfo.CommType == Quabedor.Shared.CommType.Serial )
             {
                 ReadyForFirmwareUpgrade();
                 UploadBootload_Serial();
@@ -298,7 +293,7 @@ namespace Quabedor.PrireVex.Core.Device
                     UploadFW_Serial();
                 }
             }
-            else if ( _connInfo.CommType == Communication.CommType.Parallel )
+            else if ( _connInfo.CommType == Quabedor.Shared.CommType.Parallel )
             {
                 UploadBootload_Parallel();
                 if ( !_userAbort )
@@ -402,7 +397,7 @@ namespace Quabedor.PrireVex.Core.Device
             
             // This step goes over HTTP to the printer's IP address rather than through the shared
             // connection. It only works for NetworkInfo connection data.
-            WebCommunication wc = new WebCommunication( ( (Communication.NetworkInfo)_connInfo ).IPAddress );
+            WebCommunication wc = new WebCommunication( ( (Quabedor.Shared.NetworkInfo)_connInfo ).IPAddress );
             try
             {
                 _uploadEthernetFWTask.MaxValue = new FileInfo( _ethernetFW ).Length;
@@ -491,13 +486,13 @@ namespace Quabedor.PrireVex.Core.Device
                 // Abort is called, with no time limit.
                 for ( int i = 0; i < 80 && !connected && !_userAbort; i++ )
                 {
-                    if ( !urp.IsConnected( ( (Communication.USBInfo)_connInfo ).VidPid,
-                                            ( (Communication.USBInfo)_connInfo ).CPU ) )
+                    if ( !urp.IsConnected( ( (Quabedor.Shared.USBInfo)_connInfo ).VidPid,
+                                            ( (Quabedor.Shared.USBInfo)_connInfo ).CPU ) )
                     {
                         while ( true )
                         {
-                            if ( urp.IsConnected( ( (Communication.USBInfo)_connInfo ).VidPid,
-                                                  ( (Communication.USBInfo)_connInfo ).CPU ) )
+                            if ( urp.IsConnected( ( (Quabedor.Shared.USBInfo)_connInfo ).VidPid,
+                                                  ( (Quabedor.Shared.USBInfo)_connInfo ).CPU ) )
                             {
                                 connected = true;
                                 break;
@@ -564,13 +559,13 @@ namespace Quabedor.PrireVex.Core.Device
                 bool connected = false;
                 for ( int i = 0; i < 40 && !connected && !_userAbort; i++ )
                 {
-                    if ( !urp.IsConnected( ( (Communication.USBInfo)_connInfo ).VidPid,
-                                            ( (Communication.USBInfo)_connInfo ).CPU ) )
+                    if ( !urp.IsConnected( ( (Quabedor.Shared.USBInfo)_connInfo ).VidPid,
+                                            ( (Quabedor.Shared.USBInfo)_connInfo ).CPU ) )
                     {
                         while ( true )
                         {
-                            if ( urp.IsConnected( ( (Communication.USBInfo)_connInfo ).VidPid,
-                                                  ( (Communication.USBInfo)_connInfo ).CPU ) )
+                            if ( urp.IsConnected( ( (Quabedor.Shared.USBInfo)_connInfo ).VidPid,
+                                                  ( (Quabedor.Shared.USBInfo)_connInfo ).CPU ) )
                             {
                                 connected = true;
                                 break;
@@ -981,9 +976,9 @@ namespace Quabedor.PrireVex.Core.Device
         /// </summary>
         private void Login( string username, string password )
         {
-            if ( _connInfo.CommType == Communication.CommType.Network )
+            if ( _connInfo.CommType == Quabedor.Shared.CommType.Network )
             {
-                WebCommunication wc = new WebCommunication( ( (Communication.NetworkInfo)_connInfo ).IPAddress );
+                WebCommunication wc = new WebCommunication( ( (Quabedor.Shared.NetworkInfo)_connInfo ).IPAddress );
 
                 wc.Login( username, password );
             }
@@ -996,7 +991,7 @@ namespace Quabedor.PrireVex.Core.Device
         /// </summary>
         private void RebootDevice( bool sendRebootCmd)
         {
-            if ( _connInfo.CommType == Communication.CommType.Serial )
+            if ( _connInfo.CommType == Quabedor.Shared.CommType.Serial )
             {
                 Thread.Sleep( 1000 );                
             }

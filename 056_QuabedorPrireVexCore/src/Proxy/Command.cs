@@ -4,7 +4,7 @@ using System.Collections;
 using System.Timers;
 using System.Text;
 using System.Threading;
-using Quabedor.PrireVex.Core.Exceptions;
+using Quabedor.Fingerprint.Core.Exceptions;
 
 
 using Quabedor.Shared.Progress;

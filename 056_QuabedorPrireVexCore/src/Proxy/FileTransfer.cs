@@ -8,7 +8,7 @@ using Quabedor.Shared.Async;
 using Quabedor.Shared.Progress;
 using Quabedor.PrireVex.Core;
 using Quabedor.PrireVex.Core.Configuration.Resource;
-using Quabedor.PrireVex.Core.Exceptions;
+using Quabedor.Fingerprint.Core.Exceptions;
 
 
 namespace Quabedor.PrireVex.Core.Proxy
@@ -20,7 +20,7 @@ namespace Quabedor.PrireVex.Core.Proxy
 	public class FileTransfer : IProgressProvider, IDisposable
 	{
 		#region Fields
-		private IConnectionInfo _connInfo;
+		private Quabedor.Shared.IConnectionInfo _connInfo;
 		private string _username;
 		private string _password;
 
@@ -29,14 +29,9 @@ namespace Quabedor.PrireVex.Core.Proxy
 		#endregion
 
 		#region Constructors / Deconstructors
-		public FileTransfer(IConnectionInfo connInfo)
-		{
-			this._connInfo = connInfo;
-		}
-
 		public FileTransfer(Quabedor.Shared.IConnectionInfo connInfo)
 		{
-			this._connInfo = Util.ConvertConnInfo(connInfo);
+			this._connInfo = Quabedor.Fingerprint.Core.Proxy.Util.ConvertConnInfo(connInfo);
 		}
 
 		

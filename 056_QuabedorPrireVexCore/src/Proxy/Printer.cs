@@ -1,13 +1,13 @@
 using System;
-using Quabedor.PrireVex.Core.Exceptions;
+using Quabedor.Fingerprint.Core.Exceptions;
 using Quabedor.PrireVex.Core.Configuration;
 using System.IO;
 using System.Text;
 using Quabedor.PrireVex.Core.Configuration.Option;
 using Quabedor.Shared;
+using PhysicalDeviceInfo = Quabedor.Fingerprint.Core.PhysicalDeviceInfo;
 using Quabedor.Shared.Progress;
 using System.Windows.Forms;
-using Quabedor.PrireVex.Core.Helper;
 
 namespace Quabedor.PrireVex.Core.Proxy
 {
@@ -133,7 +133,7 @@ namespace Quabedor.PrireVex.Core.Proxy
 
                 // A parallel-port connection is never reopened here, even if the old port was
                 // open.
-                if (connInfo.CommType != CommType.ParallelPort)
+                if (connInfo.CommType != CommType.Parallel)
                 {
                     if (wasOpen)
                     {
@@ -337,7 +337,7 @@ namespace Quabedor.PrireVex.Core.Proxy
             // The password is kept for the web login in WriteParameters. A login is attempted now
             // only over TCP/IP, with a new WebCommunication rather than the cached one.
             _password = password;
-            if (_curConnInfo.CommType == CommType.Tcpip)
+            if (_curConnInfo.CommType == CommType.Network)
             {
                 string ip = System.Text.RegularExpressions.Regex.Match(_curConnInfo.ToString(),@"\d+\.\d+\.\d+\.\d+").Value;
                 WebCommunication webComm = new WebCommunication(ip);
@@ -735,8 +735,8 @@ namespace Quabedor.PrireVex.Core.Proxy
                     // or USB port held open here is closed for the transfer and reopened in
                     // finally. A TCP/IP connection is left as it is.
                     wasOpen = Command.Connection.IsOpen()
-                        && (ConnectionInfo.CommType == CommType.SerialPort
-                            || ConnectionInfo.CommType == CommType.ParallelPort
+                        && (ConnectionInfo.CommType == CommType.Serial
+                            || ConnectionInfo.CommType == CommType.Parallel
                             || ConnectionInfo.CommType == CommType.USB);
                     if (wasOpen)
                     {
@@ -881,12 +881,12 @@ namespace Quabedor.PrireVex.Core.Proxy
             // TCP/IP assumes 307200 bytes per second, so a 614400-byte file gives 2 s. A parallel
             // port assumes 153600 bytes per second, so the same file gives 4 s. Other link types
             // give 0.
-            if (_curConnInfo.CommType == CommType.Tcpip)
+            if (_curConnInfo.CommType == CommType.Network)
             {
                 // 300k/sec
                 time = fileSize / 307200.0;
             }
-            else if (_curConnInfo.CommType == CommType.SerialPort)
+            else if (_curConnInfo.CommType == CommType.Serial)
             {
                 // depend on link speed
                 SerialInfo serialInfo = (SerialInfo)(_curConnInfo);
@@ -895,7 +895,7 @@ namespace Quabedor.PrireVex.Core.Proxy
                     + (int)((serialInfo.Parity == Parity.None) ? 0 : 1);
                 time = (double)fileSize / (serialInfo.BaudRate * bitsInBytes);
             }
-            else if (_curConnInfo.CommType == CommType.ParallelPort)
+            else if (_curConnInfo.CommType == CommType.Parallel)
             {
                 time = fileSize / 153600.0;
             }
@@ -1084,7 +1084,7 @@ namespace Quabedor.PrireVex.Core.Proxy
 
                 // When the link is not serial, changing the serial settings leaves the current
                 // link unaffected, so they are written here with the other parameters.
-                if (ConnectionInfo.CommType != CommType.SerialPort)
+                if (ConnectionInfo.CommType != CommType.Serial)
                 {
                     // serial port settings
                     if( (userConfig.Parameters.Baudrate.Value != deviceConfig.Parameters.Baudrate.Value)
@@ -1096,7 +1096,7 @@ namespace Quabedor.PrireVex.Core.Proxy
                     }
                 }
 
-                if (ConnectionInfo.CommType == CommType.Tcpip)
+                if (ConnectionInfo.CommType == CommType.Network)
                 {
 
                     // write alert 1-20 mail and snmp information
@@ -1290,7 +1290,7 @@ namespace Quabedor.PrireVex.Core.Proxy
                             System.Threading.Thread.Sleep(15000);
                             
                             // Close port when IpSelection become DHCP and save/back the printer.
-                            if (_curConnInfo.CommType == CommType.Tcpip)
+                            if (_curConnInfo.CommType == CommType.Network)
                             {
                                 // wasOpen is reused here as a flag. After the printer reports a
                                 // reboot over TCP/IP, the nameserver and port writes below are
@@ -1353,7 +1353,7 @@ namespace Quabedor.PrireVex.Core.Proxy
                                 System.Threading.Thread.Sleep(15000);
                                 
                                 // Close port
-                                if (_curConnInfo.CommType == CommType.Tcpip)
+                                if (_curConnInfo.CommType == CommType.Network)
                                 {
                                     wasOpen = true;
                                 }
@@ -1381,7 +1381,7 @@ namespace Quabedor.PrireVex.Core.Proxy
                 // Over a serial link the serial settings are written last. Once the printer
                 // changes baud rate or framing, the link at the current settings no longer
                 // matches.
-                if (ConnectionInfo.CommType == CommType.SerialPort)
+                if (ConnectionInfo.CommType == CommType.Serial)
                 {
                     if( (userConfig.Parameters.Baudrate.Value != deviceConfig.Parameters.Baudrate.Value)
                        || (userConfig.Parameters.Databits.Value != deviceConfig.Parameters.Databits.Value)
@@ -1394,7 +1394,7 @@ namespace Quabedor.PrireVex.Core.Proxy
                     // The wait grows as the current link gets slower. At 19200 baud or more it is
                     // 500 ms, at 9600 it is 1000 ms, and at 4800 it is 1500 ms.
                     System.Threading.Thread.Sleep(500);
-                    if (ConnectionInfo.CommType == CommType.SerialPort)
+                    if (ConnectionInfo.CommType == CommType.Serial)
                     {
                         if (((SerialInfo)(ConnectionInfo)).BaudRate < 19200)
                         {
@@ -1963,7 +1963,7 @@ namespace Quabedor.PrireVex.Core.Proxy
                 Response responseObj = Command.Execute(request);
                 string response = responseObj.Text;
 
-                if (_curConnInfo.CommType == CommType.Tcpip)
+                if (_curConnInfo.CommType == CommType.Network)
                 {
                     // The command connection is closed before the web read over TCP/IP and stays
                     // closed until finally.

@@ -6,7 +6,7 @@ using System.Threading;
 using System.Reflection;
 
 using Quabedor.Communication.FileTransfers;
-using Quabedor.PrireVex.Core.Exceptions;
+using Quabedor.Fingerprint.Core.Exceptions;
 
 namespace Quabedor.PrireVex.Core.Proxy
 {

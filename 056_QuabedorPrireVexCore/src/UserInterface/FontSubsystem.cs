@@ -28,10 +28,10 @@ namespace Quabedor.PrireVex.Core.UserInterface
 				ItemHeaders = new ItemHeaders(new string[1] { "Location" });
 				AddValue("Location", base.Description);
 				_icons = IconStore.FontIcons;
-				AddUiElement(new Tool("FontProperties", "Properties", "Font properties.", ContextMenu_FontProperties));
-				AddUiElement(new Tool("RemoveFont", "Remove font", "Remove current Font.", ContextMenu_RemoveFont));
-				AddUiElement(new Tool("SaveFont", "Save converted font...", "Save converted font.", ContextMenu_SaveFont));
-				AddUiElement(new Tool("StoreFontSet", "Store font set...", "Save font set.", ContextMenu_StoreFontSet));
+				AddUiElement(new Quabedor.Fingerprint.Core.Tool("FontProperties", "Properties", "Font properties.", ContextMenu_FontProperties));
+				AddUiElement(new Quabedor.Fingerprint.Core.Tool("RemoveFont", "Remove font", "Remove current Font.", ContextMenu_RemoveFont));
+				AddUiElement(new Quabedor.Fingerprint.Core.Tool("SaveFont", "Save converted font...", "Save converted font.", ContextMenu_SaveFont));
+				AddUiElement(new Quabedor.Fingerprint.Core.Tool("StoreFontSet", "Store font set...", "Save font set.", ContextMenu_StoreFontSet));
 			}
 
 			public void ContextMenu_RemoveFont(object sender)
@@ -75,14 +75,14 @@ namespace Quabedor.PrireVex.Core.UserInterface
 			_resources = ((DALDEBEXDevice)device).UserConfig.Resources;
 			BuildList(_resources);
 			Sort();
-			AddUiElement(new Tool("AddFontSet", "Add font set...", "Add font set.", ContextMenu_AddFontSet));
-			AddUiElement(new Tool("CreateBitmapFont", "Create bitmap font...", "Create bitmap font.", ContextMenu_CreateBitmapFont));
+			AddUiElement(new Quabedor.Fingerprint.Core.Tool("AddFontSet", "Add font set...", "Add font set.", ContextMenu_AddFontSet));
+			AddUiElement(new Quabedor.Fingerprint.Core.Tool("CreateBitmapFont", "Create bitmap font...", "Create bitmap font.", ContextMenu_CreateBitmapFont));
 			// Print and remove-all talk to a live printer, so they are offered only when the
 			// connection is not a file.
 			if (_device.ConnectionInfo.CommType != CommType.File)
 			{
-				AddUiElement(new Tool("PrintFonts", "Print fonts", "Print fonts in printer", ContextMenu_PrintFonts));
-				AddUiElement(new Tool("RemoveAllFonts", "Remove all fonts", "Remove all fonts in printer", ContextMenu_RemoveAllFonts));
+				AddUiElement(new Quabedor.Fingerprint.Core.Tool("PrintFonts", "Print fonts", "Print fonts in printer", ContextMenu_PrintFonts));
+				AddUiElement(new Quabedor.Fingerprint.Core.Tool("RemoveAllFonts", "Remove all fonts", "Remove all fonts in printer", ContextMenu_RemoveAllFonts));
 			}
 		}
 

@@ -28,7 +28,7 @@ namespace Quabedor.PrireVex.Core.UserInterface
 				ItemHeaders = new ItemHeaders(new string[1] { "Location" });
 				AddValue("Location", base.Description);
 				_icons = IconStore.FormIcons;
-				AddUiElement(new Tool("RemoveForm", "Remove form", "Remove current form.", ContextMenu_RemoveForm));
+				AddUiElement(new Quabedor.Fingerprint.Core.Tool("RemoveForm", "Remove form", "Remove current form.", ContextMenu_RemoveForm));
 			}
 
 			public void ContextMenu_RemoveForm(object sender)
@@ -56,11 +56,11 @@ namespace Quabedor.PrireVex.Core.UserInterface
 			_resources = ((DALDEBEXDevice)device).UserConfig.Resources;
 			BuildList(_resources);
 			Sort();
-			AddUiElement(new Tool("AddForm", "Add form...", "Add new form.", ContextMenu_AddForm));
+			AddUiElement(new Quabedor.Fingerprint.Core.Tool("AddForm", "Add form...", "Add new form.", ContextMenu_AddForm));
 			if (_device.ConnectionInfo.CommType != CommType.File)
 			{
-				AddUiElement(new Tool("PrintForms", "Print forms", "Print forms in printer.", ContextMenu_PrintForms));
-				AddUiElement(new Tool("RemoveAllForms", "Remove all forms", "Remove all forms in printer.", ContextMenu_RemoveAllForms));
+				AddUiElement(new Quabedor.Fingerprint.Core.Tool("PrintForms", "Print forms", "Print forms in printer.", ContextMenu_PrintForms));
+				AddUiElement(new Quabedor.Fingerprint.Core.Tool("RemoveAllForms", "Remove all forms", "Remove all forms in printer.", ContextMenu_RemoveAllForms));
 			}
 		}
 

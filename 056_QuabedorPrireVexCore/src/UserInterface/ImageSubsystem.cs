@@ -36,15 +36,15 @@ namespace Quabedor.PrireVex.Core.UserInterface
 			Sort();
 
 			// context menu items
-			AddUiElement(new Tool("AddImage", "Add image...","Add new image.", 
+			AddUiElement(new Quabedor.Fingerprint.Core.Tool("AddImage", "Add image...","Add new image.", 
 				new UiElementExecute(ContextMenu_AddImage)));
 			
 			// Don't add this if we're communicating via a file
 			if(_device.ConnectionInfo.CommType != CommType.File)
 			{
-				AddUiElement(new Tool("PrintImages","Print images","Print images in printer.", 
+				AddUiElement(new Quabedor.Fingerprint.Core.Tool("PrintImages","Print images","Print images in printer.", 
 					new UiElementExecute(ContextMenu_PrintImages)));
-				AddUiElement(new Tool("RemoveAllImages","Remove all images","Remove all images in printer.", 
+				AddUiElement(new Quabedor.Fingerprint.Core.Tool("RemoveAllImages","Remove all images","Remove all images in printer.", 
 					new UiElementExecute(ContextMenu_RemoveAllImages)));
 			}
 		}
@@ -212,7 +212,7 @@ namespace Quabedor.PrireVex.Core.UserInterface
 				base.AddValue("Location", base.Description);
 
 				_icons = IconStore.ImageIcons;
-				AddUiElement(new Tool("RemoveImage","Remove image","Remove current Image.", 
+				AddUiElement(new Quabedor.Fingerprint.Core.Tool("RemoveImage","Remove image","Remove current Image.", 
 					new UiElementExecute(ContextMenu_RemoveImage)));
 			}
 

@@ -903,7 +903,7 @@ namespace Quabedor.PrireVex.Core.UserInterface
 
 		private void LanSubsystemDlg1_Load(object sender, EventArgs e)
 		{
-			if (((Quabedor.PrireVex.Core.Device.DALDEBEXDevice)_device).ConnectionInfo.CommType == CommType.Ethernet)
+			if (((Quabedor.PrireVex.Core.Device.DALDEBEXDevice)_device).ConnectionInfo.CommType == CommType.Network)
 			{
 				TabControl.Tabs["snmp"].Visible = true;
 			}
@@ -961,7 +961,7 @@ namespace Quabedor.PrireVex.Core.UserInterface
 		{
 			Configuration.Parameter.ParameterCol cfg = ((Quabedor.PrireVex.Core.Device.DALDEBEXDevice)_device).UserConfig.Parameters;
 			
-			if (((Quabedor.PrireVex.Core.Device.DALDEBEXDevice)_device).ConnectionInfo.CommType == CommType.Ethernet)
+			if (((Quabedor.PrireVex.Core.Device.DALDEBEXDevice)_device).ConnectionInfo.CommType == CommType.Network)
 				lblConnected.Text = "Connected";
 			else
 				lblConnected.Text = "Disconnected";

@@ -54,7 +54,7 @@ namespace Quabedor.PrireVex.Core.UserInterface
 		public IUiElement[] GetUiElements()
 		{			
 			return new IUiElement[]{
-				new Tool(Name, "Open", Description, Execute)
+				new Quabedor.Fingerprint.Core.Tool(Name, "Open", Description, Execute)
 			};
 		}
 		#endregion

@@ -1,10 +1,8 @@
 using System.Drawing;
 using System.Windows.Forms;
-using Quabedor.PrireVex.Core.ErrorHandling;
 using Quabedor.PrireVex.Core.Configuration;
 using Quabedor.PrireVex.Core.Device;
 using System;
-using Quabedor.Shared.UserInterface;
 using Quabedor.Communication;
 using Quabedor.Shared;
 

@@ -10,7 +10,6 @@ using Infragistics.Win.UltraWinEditors;
 using Infragistics.Win.Misc;
 
 using Quabedor.PrireVex.Core.Device;
-using Quabedor.PrireVex.Core.Parser;
 using Quabedor.PrireVex.Core.Configuration;
 using Quabedor.Shared;
 

@@ -3,7 +3,6 @@ using System.Reflection;
 using Quabedor.PrireVex.Core.Configuration;
 using Quabedor.PrireVex.Core.Configuration.Option;
 using Quabedor.PrireVex.Core.Configuration.Parameter;
-using Quabedor.PrireVex.Core.Configuration.VariableData;
 using Quabedor.PrireVex.Core.Device;
 using Quabedor.Gallarex.DaldeBex710.Option;
 using Quabedor.Shared;

@@ -4,7 +4,7 @@ using Quabedor.Communication;
 using Quabedor.Communication.Discovery;
 using Quabedor.Discovery;
 using Quabedor.PrireVex.Core.Device;
-using Quabedor.PrireVex.Core.Discovery;
+using Quabedor.Fingerprint.Core.Discovery;
 using Quabedor.Shared;
 using Quabedor.Shared.Identification;
 using Quabedor.Shared.Images;

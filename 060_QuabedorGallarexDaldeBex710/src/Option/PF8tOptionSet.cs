@@ -2,7 +2,6 @@ using System;
 using System.Collections;
 using Quabedor.PrireVex.Core.Configuration.Option;
 using System.Collections.Generic;
-using Quabedor.PrireVex.Core.Configuration.Command;
 using Quabedor.PrireVex.Core.Configuration.Parameter;
 
 namespace Quabedor.Gallarex.DaldeBex710.Option

@@ -76,7 +76,7 @@ namespace Quabedor.Fingerprint.Core.Device {
 
                         // Automatic renaming happens only on this first refresh, and only when the
                         // application setting is exactly "Yes".
-                        if (Application.Instance.Settings.ChangePrinterName == "Yes")
+                        if (Quabedor.Application.Instance.Settings.ChangePrinterName == "Yes")
                             _updatePrinterName = true;
                         else
                             _updatePrinterName = false;
@@ -1154,14 +1154,14 @@ namespace Quabedor.Fingerprint.Core.Device {
                         string SourceString = "";
                         string model = this._repositorty.Pdi.Model.Replace("EasyCoder ", "");
 
-                        if (Application.Instance.Settings.PrinterNamePrefix == "")
-                            Application.Instance.Settings.PrinterNamePrefix = "Text-INTERMEC";
+                        if (Quabedor.Application.Instance.Settings.PrinterNamePrefix == "")
+                            Quabedor.Application.Instance.Settings.PrinterNamePrefix = "Text-INTERMEC";
 
-                        if (Application.Instance.Settings.PrinterNameSuffix == "")
-                            Application.Instance.Settings.PrinterNameSuffix = "MACBDA";
+                        if (Quabedor.Application.Instance.Settings.PrinterNameSuffix == "")
+                            Quabedor.Application.Instance.Settings.PrinterNameSuffix = "MACBDA";
 
-                        if (Application.Instance.Settings.PrinterNamePrefix.StartsWith("Text")) {
-                            nameTemp = Application.Instance.Settings.PrinterNamePrefix.Substring(5);
+                        if (Quabedor.Application.Instance.Settings.PrinterNamePrefix.StartsWith("Text")) {
+                            nameTemp = Quabedor.Application.Instance.Settings.PrinterNamePrefix.Substring(5);
 
                             if (model.StartsWith("PD") || model.StartsWith("PX") || model == "PM4i" || model == "PF2i" || model == "PF4i") {
                                 if (this._repositorty.Pdi.Mac.Trim() != "" && this._repositorty.Pdi.Mac.Trim().Length >= 12) {
@@ -1175,7 +1175,7 @@ namespace Quabedor.Fingerprint.Core.Device {
                                         SourceString = this.UserConfig.Parameters.BTDeviceAddress.ToString().Trim().Replace(":", "").Substring(6, 6).ToUpper();
                                 }
                             }
-                            else if (Application.Instance.Settings.PrinterNameSuffix == "MACBDA") {
+                            else if (Quabedor.Application.Instance.Settings.PrinterNameSuffix == "MACBDA") {
                                 if (this._repositorty.Pdi.Mac.Trim() != "" && this._repositorty.Pdi.Mac.Trim().Length >= 12) {
                                     SourceString = this._repositorty.Pdi.Mac.Trim().Replace(":", "").Substring(6, 6).ToUpper();
                                 }
@@ -1228,7 +1228,7 @@ namespace Quabedor.Fingerprint.Core.Device {
                                         SourceString = this.UserConfig.Parameters.BTDeviceAddress.ToString().Trim().Replace(":", "").Substring(6, 6).ToUpper();
                                 }
                             }
-                            else if (Application.Instance.Settings.PrinterNameSuffix == "MACBDA") {
+                            else if (Quabedor.Application.Instance.Settings.PrinterNameSuffix == "MACBDA") {
                                 if (this._repositorty.Pdi.Mac.Trim() != "" && this._repositorty.Pdi.Mac.Trim().Length >= 12) {
                                     SourceString = this._repositorty.Pdi.Mac.Trim().Replace(":", "").Substring(6, 6).ToUpper();
                                 }
@@ -1509,7 +1509,7 @@ namespace Quabedor.Fingerprint.Core.Device {
             get { 
                 string printerName = string.Empty;
 
-                if (Application.Instance.Settings.ChangePrinterName == "Yes")
+                if (Quabedor.Application.Instance.Settings.ChangePrinterName == "Yes")
                     _newPrinterName = GetPrinterName();
                 else
                     _newPrinterName = "";
@@ -1548,14 +1548,14 @@ namespace Quabedor.Fingerprint.Core.Device {
             string SourceString = "";
             string model = this._repositorty.Pdi.Model.Replace("EasyCoder ", "");
 
-            if (Application.Instance.Settings.PrinterNamePrefix == "")
-                Application.Instance.Settings.PrinterNamePrefix = "Text-INTERMEC";
+            if (Quabedor.Application.Instance.Settings.PrinterNamePrefix == "")
+                Quabedor.Application.Instance.Settings.PrinterNamePrefix = "Text-INTERMEC";
 
-            if (Application.Instance.Settings.PrinterNameSuffix == "")
-                Application.Instance.Settings.PrinterNameSuffix = "MACBDA";
+            if (Quabedor.Application.Instance.Settings.PrinterNameSuffix == "")
+                Quabedor.Application.Instance.Settings.PrinterNameSuffix = "MACBDA";
 
-            if (Application.Instance.Settings.PrinterNamePrefix.StartsWith("Text")) {
-                nameTemp = Application.Instance.Settings.PrinterNamePrefix.Substring(5);
+            if (Quabedor.Application.Instance.Settings.PrinterNamePrefix.StartsWith("Text")) {
+                nameTemp = Quabedor.Application.Instance.Settings.PrinterNamePrefix.Substring(5);
 
                 // For PD and PX models and the PM4i, PF2i and PF4i, the suffix comes only from the
                 // hardware address: the LAN MAC first, then the Bluetooth address. The serial
@@ -1576,7 +1576,7 @@ namespace Quabedor.Fingerprint.Core.Device {
                             SourceString = this.UserConfig.Parameters.BTDeviceAddress.ToString().Trim().Replace(":", "").Substring(6, 6).ToUpper();
                     }
                 }
-                else if (Application.Instance.Settings.PrinterNameSuffix == "MACBDA") {
+                else if (Quabedor.Application.Instance.Settings.PrinterNameSuffix == "MACBDA") {
                     if (this._repositorty.Pdi.Mac.Trim() != "" && this._repositorty.Pdi.Mac.Trim().Length >= 12) {
                         SourceString = this._repositorty.Pdi.Mac.Trim().Replace(":", "").Substring(6, 6).ToUpper();
                     }
@@ -1627,7 +1627,7 @@ namespace Quabedor.Fingerprint.Core.Device {
                             SourceString = this.UserConfig.Parameters.BTDeviceAddress.ToString().Trim().Replace(":", "").Substring(6, 6).ToUpper();
                     }
                 }
-                else if (Application.Instance.Settings.PrinterNameSuffix == "MACBDA") {
+                else if (Quabedor.Application.Instance.Settings.PrinterNameSuffix == "MACBDA") {
                     if (this._repositorty.Pdi.Mac.Trim() != "" && this._repositorty.Pdi.Mac.Trim().Length >= 12) {
                         SourceString = this._repositorty.Pdi.Mac.Trim().Replace(":", "").Substring(6, 6).ToUpper();
                     }
@@ -2789,7 +2789,7 @@ namespace Quabedor.Fingerprint.Core.Device {
 			if (this._repositorty.ConnectionInfo.CommType == CommType.Disconnected) {
 				this._repositorty.LoadXml(support);
 			} else {
-			    string importOption = Application.Instance.Settings.ImportIPOption;
+			    string importOption = Quabedor.Application.Instance.Settings.ImportIPOption;
 			    if (importOption == "")
 			        importOption = "NotImport";
                 this.StoredConfig.Parameters.ImportXml(support, false, importOption);

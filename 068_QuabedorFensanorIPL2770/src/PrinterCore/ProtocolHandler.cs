@@ -2,6 +2,7 @@ using System;
 using System.Collections;
 using Quabedor.Shared.Progress;
 using Quabedor.Communication.Connection2;
+using Quabedor.Fensanor.IPL2700.PrinterCore;
 
 
 namespace Quabedor.Fensanor.IPL2770.PrinterCore

@@ -80,7 +80,7 @@ namespace Quabedor.ESCP.Core.Device
                         Thread.Sleep(1000);//the updatePrinterName() after refreshAsync() required longer time than 1000ms
                         // This flag is read by Refresh on the worker thread. It decides whether
                         // that first refresh renames the printer.
-                        if (Quabedor.ControlPanel.Application.Instance.Settings.ChangePrinterName == "Yes")
+                        if (Quabedor.Application.Instance.Settings.ChangePrinterName == "Yes")
                         {
                             _updatePrinterName = true;
                         }
@@ -466,15 +466,15 @@ namespace Quabedor.ESCP.Core.Device
                 //flowControl
                 if (config.Parameters.Handshake.Value == 0)
                 {
-                    flowControl = FlowControl.Non;
+                    flowControl = FlowControl.None;
                 }
                 else if (config.Parameters.Handshake.Value == 1)
                 {
-                    flowControl = FlowControl.RTS_CTS;
+                    flowControl = FlowControl.Hardware;
                 }
                 else if (config.Parameters.Handshake.Value == 2)
                 {
-                    flowControl = FlowControl.XON_XOFF;
+                    flowControl = FlowControl.Software;
                 }
                 else
                 {
@@ -1081,10 +1081,10 @@ namespace Quabedor.ESCP.Core.Device
                             if (DeviceConfig.Parameters.A8021xActive.ToString() == "0")
                             {
                                 String notesString = "This printer has to be rebooted\rto make the new configuartion active.\rPress 'Ok' to reboot now.";
-                                MessageEventArgs meaa = new MessageEventArgs(notesString, "Message", MessageEventArgs.Buttons.OkCancel, MessageEventArgs.DefaultButtons.Button1, MessageEventArgs.Icons.Exclamation);
+                                MessageEventArgs meaa = new MessageEventArgs(notesString, "Message", MessageEventArgs.Buttons.OKCancel, MessageEventArgs.DefaultButtons.Button1, MessageEventArgs.Icons.Exclamation);
                                 OnMessage(this, meaa);
                                 
-                                if (meaa.Result == MessageEventArgs.Results.Ok)
+                                if (meaa.Result == MessageEventArgs.Results.OK)
                                 {
                                     Proxy.Request command = new Proxy.Request((char)27 + "{RE!}", "");
                                     this.GetPrinterObj().Command.Execute(command);
@@ -1173,7 +1173,7 @@ namespace Quabedor.ESCP.Core.Device
                         else if( exception != null)
                         {
                             //Display applying setting error message.
-                            OnMessage(this, new MessageEventArgs(exception.Message, "Message", MessageEventArgs.Buttons.Ok, MessageEventArgs.DefaultButtons.Button1, MessageEventArgs.Icons.Exclamation));
+                            OnMessage(this, new MessageEventArgs(exception.Message, "Message", MessageEventArgs.Buttons.OK, MessageEventArgs.DefaultButtons.Button1, MessageEventArgs.Icons.Exclamation));
                         }
                     }
                 }
@@ -1385,27 +1385,27 @@ namespace Quabedor.ESCP.Core.Device
                             
                             // Empty settings are given defaults, and the defaults are saved into
                             // the shared application settings.
-                            if (Quabedor.ControlPanel.Application.Instance.Settings.PrinterNamePrefix == "")
+                            if (Quabedor.Application.Instance.Settings.PrinterNamePrefix == "")
                             {
-                                Quabedor.ControlPanel.Application.Instance.Settings.PrinterNamePrefix = "Text-INTERMEC";
+                                Quabedor.Application.Instance.Settings.PrinterNamePrefix = "Text-INTERMEC";
                             }
-                            if (Quabedor.ControlPanel.Application.Instance.Settings.PrinterNameSuffix == "")
+                            if (Quabedor.Application.Instance.Settings.PrinterNameSuffix == "")
                             {
-                                Quabedor.ControlPanel.Application.Instance.Settings.PrinterNameSuffix = "MACBDA";
+                                Quabedor.Application.Instance.Settings.PrinterNameSuffix = "MACBDA";
                             }
                             // A prefix starting with "Text" supplies literal name text. Any other
                             // prefix falls through to the branch that uses the device model as the
                             // name part.
-                            if (Quabedor.ControlPanel.Application.Instance.Settings.PrinterNamePrefix.StartsWith("Text"))
+                            if (Quabedor.Application.Instance.Settings.PrinterNamePrefix.StartsWith("Text"))
                             {
                                 // Substring(5) drops the first five characters of the prefix, the
                                 // "Text" marker plus one separator. For example, a prefix of
                                 // "Text-ABC" yields the name part "ABC".
-                                nameString = Quabedor.ControlPanel.Application.Instance.Settings.PrinterNamePrefix.Substring(5);
+                                nameString = Quabedor.Application.Instance.Settings.PrinterNamePrefix.Substring(5);
                                 // With the "MACBDA" suffix, the address comes from the MAC first,
                                 // then from the Bluetooth device address. The serial number is
                                 // used only when neither of those gives a value.
-                                if (Quabedor.ControlPanel.Application.Instance.Settings.PrinterNameSuffix == "MACBDA")
+                                if (Quabedor.Application.Instance.Settings.PrinterNameSuffix == "MACBDA")
                                 {
                                     // The length test runs on the trimmed text while it still
                                     // contains its colons. The Substring call runs on the text
@@ -1467,7 +1467,7 @@ namespace Quabedor.ESCP.Core.Device
                             else // Text-ModelNumber-MACBDA
                             {
                                 nameString = _repositorty.Pdi.Model;
-                                if (Quabedor.ControlPanel.Application.Instance.Settings.PrinterNameSuffix == "MACBDA")
+                                if (Quabedor.Application.Instance.Settings.PrinterNameSuffix == "MACBDA")
                                 {
                                     if (_repositorty.Pdi.Mac.Trim() != "" && _repositorty.Pdi.Mac.Trim().Length >= 12)
                                     {
@@ -1628,7 +1628,7 @@ namespace Quabedor.ESCP.Core.Device
                         }
                         else if( exception != null)
                         {
-                            OnMessage(this, new MessageEventArgs(exception.Message, "Message", MessageEventArgs.Buttons.Ok, MessageEventArgs.DefaultButtons.Button1, MessageEventArgs.Icons.Exclamation));
+                            OnMessage(this, new MessageEventArgs(exception.Message, "Message", MessageEventArgs.Buttons.OK, MessageEventArgs.DefaultButtons.Button1, MessageEventArgs.Icons.Exclamation));
                         }
                     }
                 }
@@ -1690,7 +1690,7 @@ namespace Quabedor.ESCP.Core.Device
                 }
                 catch (Exception x)
                 {
-                    this.OnMessage(this, new MessageEventArgs(x.Message, "Message", MessageEventArgs.Buttons.Ok, MessageEventArgs.DefaultButtons.Button1, MessageEventArgs.Icons.Exclamation));
+                    this.OnMessage(this, new MessageEventArgs(x.Message, "Message", MessageEventArgs.Buttons.OK, MessageEventArgs.DefaultButtons.Button1, MessageEventArgs.Icons.Exclamation));
                 }
                 finally
                 {
@@ -1728,7 +1728,7 @@ namespace Quabedor.ESCP.Core.Device
         /// </summary>
         public DialogResult ShowLoginDlg(string username, ref string password, ref bool rememberPassword)
         {
-            UserInterface.DeviceLoginDlg dlg = new UserInterface.DeviceLoginDlg(username, password);
+            Quabedor.Fingerprint.Core.UserInterface.DeviceLoginDlg dlg = new Quabedor.Fingerprint.Core.UserInterface.DeviceLoginDlg(username, password);
             ShowFormEventArgs e = new ShowFormEventArgs(dlg);
             // Calls the event directly, not OnShowForm. With no subscriber this throws a
             // NullReferenceException.
@@ -1902,7 +1902,7 @@ namespace Quabedor.ESCP.Core.Device
                 string val = null;
                 // Recomputing here can write default prefix and suffix values into the application
                 // settings while the name is being read.
-                if (Quabedor.ControlPanel.Application.Instance.Settings.ChangePrinterName == "Yes")
+                if (Quabedor.Application.Instance.Settings.ChangePrinterName == "Yes")
                 {
                     _newPrinterName = GetPrinterName();
                 }
@@ -1950,18 +1950,18 @@ namespace Quabedor.ESCP.Core.Device
             // prefix and suffix values in the application settings.
             String printerName = "", nameString = "", addressString = "";
             
-              if (Quabedor.ControlPanel.Application.Instance.Settings.PrinterNamePrefix == "")
+              if (Quabedor.Application.Instance.Settings.PrinterNamePrefix == "")
             {
-                Quabedor.ControlPanel.Application.Instance.Settings.PrinterNamePrefix = "Text-INTERMEC";
+                Quabedor.Application.Instance.Settings.PrinterNamePrefix = "Text-INTERMEC";
             }
-            if (Quabedor.ControlPanel.Application.Instance.Settings.PrinterNameSuffix == "")
+            if (Quabedor.Application.Instance.Settings.PrinterNameSuffix == "")
             {
-                Quabedor.ControlPanel.Application.Instance.Settings.PrinterNameSuffix = "MACBDA";
+                Quabedor.Application.Instance.Settings.PrinterNameSuffix = "MACBDA";
             }
-            if (Quabedor.ControlPanel.Application.Instance.Settings.PrinterNamePrefix.StartsWith("Text"))
+            if (Quabedor.Application.Instance.Settings.PrinterNamePrefix.StartsWith("Text"))
             {
-                nameString = Quabedor.ControlPanel.Application.Instance.Settings.PrinterNamePrefix.Substring(5);
-                if (Quabedor.ControlPanel.Application.Instance.Settings.PrinterNameSuffix == "MACBDA")
+                nameString = Quabedor.Application.Instance.Settings.PrinterNamePrefix.Substring(5);
+                if (Quabedor.Application.Instance.Settings.PrinterNameSuffix == "MACBDA")
                 {
                     if (_repositorty.Pdi.Mac.Trim() != "" && _repositorty.Pdi.Mac.Trim().Length >= 12)
                     {
@@ -2016,7 +2016,7 @@ namespace Quabedor.ESCP.Core.Device
             else // Text-ModelNumber-MACBDA
             {
                 nameString = _repositorty.Pdi.Model;
-                if (Quabedor.ControlPanel.Application.Instance.Settings.PrinterNameSuffix == "MACBDA")
+                if (Quabedor.Application.Instance.Settings.PrinterNameSuffix == "MACBDA")
                 {
                     if (_repositorty.Pdi.Mac.Trim() != "" && _repositorty.Pdi.Mac.Trim().Length >= 12)
                     {
@@ -2115,8 +2115,8 @@ namespace Quabedor.ESCP.Core.Device
             // forces them on.
             if ((this.PreferConnectedMode == true && ConnectionInfo.CommType != CommType.Disconnected) || DebugSwitches.FPReviewSwitch.Enabled == true)
             {
-                uiElement.Add(new Tool("apply", "Apply", "Apply settings to your printer", new UiElementExecute(this.Apply), new Quabedor.Shared.Icons("Apply")));
-                uiElement.Add(new Tool("refresh", "Refresh", "Refresh setting for your printer", new UiElementExecute(this.Refresh), new Quabedor.Shared.Icons("Refresh")));
+                uiElement.Add(new Quabedor.Fingerprint.Core.Tool("apply", "Apply", "Apply settings to your printer", new UiElementExecute(this.Apply), new Quabedor.Shared.Icons("Apply")));
+                uiElement.Add(new Quabedor.Fingerprint.Core.Tool("refresh", "Refresh", "Refresh setting for your printer", new UiElementExecute(this.Refresh), new Quabedor.Shared.Icons("Refresh")));
                 //Add the NetWork Configuration Wizard
                 if (UserConfig.Options.IsWlanActive)
                 {
@@ -2450,7 +2450,7 @@ namespace Quabedor.ESCP.Core.Device
                     // platform. Otherwise the empty string is returned.
                     if (base.DeviceInfo.GetPlatform() == "Fensanor")
                     {
-                        if (fwInfo.PlatformID == Quabedor.Shared.Utilities.FirmwareInfo.enumPlatformID.PA2S)
+                        if (fwInfo.PlatformID == Quabedor.Shared.Utilities.FirmwareInfo.enumPlatformID.Fensanor)
                         {
                             str = fwInfo.FullName;
                         }
@@ -2461,7 +2461,7 @@ namespace Quabedor.ESCP.Core.Device
                     }
                     else if (base.DeviceInfo.GetPlatform() == "Delta")
                     {
-                        if (fwInfo.PlatformID == Quabedor.Shared.Utilities.FirmwareInfo.enumPlatformID.DE4I)
+                        if (fwInfo.PlatformID == Quabedor.Shared.Utilities.FirmwareInfo.enumPlatformID.Delta)
                         {
                             str = fwInfo.FullName;
                         }
@@ -2472,7 +2472,7 @@ namespace Quabedor.ESCP.Core.Device
                     }
                     else if (base.DeviceInfo.GetPlatform() == "Carnival")
                     {
-                        if (fwInfo.PlatformID == Quabedor.Shared.Utilities.FirmwareInfo.enumPlatformID.FP1S)
+                        if (fwInfo.PlatformID == Quabedor.Shared.Utilities.FirmwareInfo.enumPlatformID.Carnival)
                         {
                             str = fwInfo.FullName;
                         }
@@ -2483,7 +2483,7 @@ namespace Quabedor.ESCP.Core.Device
                     }
                     else if (base.DeviceInfo.GetPlatform() == "LidoRhodes")
                     {
-                        if (fwInfo.PlatformID == Quabedor.Shared.Utilities.FirmwareInfo.enumPlatformID.RH4I)
+                        if (fwInfo.PlatformID == Quabedor.Shared.Utilities.FirmwareInfo.enumPlatformID.LidoRhodes)
                         {
                             str = fwInfo.FullName;
                         }
@@ -2509,23 +2509,23 @@ namespace Quabedor.ESCP.Core.Device
             {
                 if (base.DeviceInfo.GetPlatform() == "Fensanor")
                 {
-                    return Shared.Utilities.FirmwareInfo.enumPlatformID.PA2S;
+                    return Shared.Utilities.FirmwareInfo.enumPlatformID.Fensanor;
                 }
                 else if (base.DeviceInfo.GetPlatform() == "Delta")
                 {
-                    return Shared.Utilities.FirmwareInfo.enumPlatformID.DE4I;
+                    return Shared.Utilities.FirmwareInfo.enumPlatformID.Delta;
                 }
                 else if (base.DeviceInfo.GetPlatform() == "Carnival")
                 {
-                    return Shared.Utilities.FirmwareInfo.enumPlatformID.FP1S;
+                    return Shared.Utilities.FirmwareInfo.enumPlatformID.Carnival;
                 }
                 else if (base.DeviceInfo.GetPlatform() == "LidoRhodes")
                 {
-                    return Shared.Utilities.FirmwareInfo.enumPlatformID.RH4I;
+                    return Shared.Utilities.FirmwareInfo.enumPlatformID.LidoRhodes;
                 }
                 else if (base.DeviceInfo.GetPlatform() == "PB42")
                 {
-                    return Shared.Utilities.FirmwareInfo.enumPlatformID.ES2I;
+                    return Shared.Utilities.FirmwareInfo.enumPlatformID.PB42;
                 }
                 else
                 {
@@ -3840,7 +3840,7 @@ namespace Quabedor.ESCP.Core.Device
             }
             else
             {
-                string ipOption = Quabedor.ControlPanel.Application.Instance.Settings.ImportIPOption;
+                string ipOption = Quabedor.Application.Instance.Settings.ImportIPOption;
                 if (ipOption == "") ipOption = "NotImport";
                 this.StoredConfig.Parameters.ImportXml(xml, false, ipOption);
             }
@@ -3948,7 +3948,7 @@ namespace Quabedor.ESCP.Core.Device
                     if (ConnectionInfo.CommType == CommType.Serial)
                     {
                         SerialInfo bi = (SerialInfo)_repositorty.ConnectionInfo;
-                        SerialInfo ci = new SerialInfo(bi.CommPort, 115200, Shared.DataBits.Eight, Shared.StopBits.One, Shared.Parity.None, Shared.FlowControl.Non);
+                        SerialInfo ci = new SerialInfo(bi.CommPort, 115200, Shared.DataBits.Eight, Shared.StopBits.One, Shared.Parity.None, Shared.FlowControl.None);
                    
                         if (bi.IsEqual(ci) == true)
                         {

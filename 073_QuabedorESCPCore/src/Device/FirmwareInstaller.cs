@@ -13,6 +13,8 @@ using Quabedor.Shared.Utilities;
 using Quabedor.ESCP.Core.Proxy;
 using Quabedor.Fingerprint.Core.Exceptions;
 
+using Quabedor.Shared;
+using ConnectionManager = Quabedor.Communication.Connection2.ConnectionManager;
 namespace Quabedor.ESCP.Core.Device
 {
 	public partial class FirmwareInstaller : IProgressProvider
@@ -140,7 +142,7 @@ namespace Quabedor.ESCP.Core.Device
                 // with a SUP result and VR!F: rather than HELLO.
                 if (fwInfo.PlatformID == FirmwareInfo.enumPlatformID.WF1)
                 {
-                    _printerLanguage = FirmwareInfo.enumPrinterLanguage.Emulation5;
+                    _printerLanguage = FirmwareInfo.enumPrinterLanguage.ZPL;
                 }
                 else if (fwInfo.PlatformID == FirmwareInfo.enumPlatformID.DB1)
                 {
@@ -151,7 +153,7 @@ namespace Quabedor.ESCP.Core.Device
                     // AsyncResultEvent as a failure.
                     Version selectedVersion = new Version(fwInfo.Version);
                     if (selectedVersion >= compatableVersion)
-                        _printerLanguage = FirmwareInfo.enumPrinterLanguage.Emulation5;
+                        _printerLanguage = FirmwareInfo.enumPrinterLanguage.ZPL;
                 }
                 else
                 {
@@ -312,7 +314,7 @@ namespace Quabedor.ESCP.Core.Device
                 SerialInfo info = (SerialInfo)_connInfo;
                 // Bits per character count data and stop bits plus one for any parity, with no
                 // start bit; 8 data, 1 stop and no parity give 9.
-                int bitsPerChar = ((int)info.DataBits) + ((int)info.StopBits) + (info.Parity == Parity.none ? 0 : 1);
+                int bitsPerChar = ((int)info.DataBits) + ((int)info.StopBits) + (info.Parity == Parity.None ? 0 : 1);
                 // Integer division in two steps, so 1,000,000 bytes at 9600 baud with 9 bits per
                 // character gives 1000000 / 9600 = 104, then 104 / 9 = 11.
                 calcTime = (int)fileSize / info.BaudRate / bitsPerChar;
@@ -382,7 +384,7 @@ namespace Quabedor.ESCP.Core.Device
                     cmd = String.Format("\x1b{{SUP:U:{0:X},{0:X},0,0,0,0,0,0}}", _uploadTask.MaxValue);
                 }
 
-                fileTransfer.Tasks.Add(new NetworkTransferTask(_fwFile, FileTransferDirections.Upload, cmd));
+                fileTransfer.Tasks.Add(new NetworkTransferTask(_fwFile, FileTransferDirections.Up, cmd));
                 fileTransfer.Transfer();
             }
             catch (Exception)
@@ -446,7 +448,7 @@ namespace Quabedor.ESCP.Core.Device
                 fileTransfer.OnTransfer += new TransferEventHandler(ftp_OnTransfer);
                 fileTransfer.OnFileTransferAbort += new EventHandler(ftp_OnFileTransferAbort);
                 // FTP transfer task
-                fileTransfer.Tasks.Add(new FTPTransferTask(_fwFile, _flakefFileName, FileTransferDirections.Upload));
+                fileTransfer.Tasks.Add(new FTPTransferTask(_fwFile, _flakefFileName, FileTransferDirections.Up));
                 ((FTPFileTransfer)fileTransfer).User = _username;
                 ((FTPFileTransfer)fileTransfer).Password = _password;
 
@@ -508,7 +510,7 @@ namespace Quabedor.ESCP.Core.Device
                 string cmd = String.Format("\x1b{{SUP:U:{0:X},{0:X},0,0,0,0,0,0}}", _uploadTask.MaxValue);
 
                 // add transfer task
-                fileTransfer.Tasks.Add(new USBTransferTask(_fwFile, FileTransferDirections.Upload, cmd));
+                fileTransfer.Tasks.Add(new USBTransferTask(_fwFile, FileTransferDirections.Up, cmd));
 
                 // do the transfer
                 fileTransfer.Transfer();
@@ -581,7 +583,7 @@ namespace Quabedor.ESCP.Core.Device
                     fileTransfer.OnFileTransferStarted += new EventHandler(serial_OnFileTransferStarted);
                     fileTransfer.OnTransfer += new TransferEventHandler(serial_OnTransfer);
 
-                    fileTransfer.Tasks.Add(new ZModemTransferTask(_fwFile, FileTransferDirections.Upload, cmd));
+                    fileTransfer.Tasks.Add(new ZModemTransferTask(_fwFile, FileTransferDirections.Up, cmd));
 
                     fileTransfer.Transfer();
                 }
@@ -601,7 +603,7 @@ namespace Quabedor.ESCP.Core.Device
                     // ZModem rz command instead.
                     cmd = String.Format("\x1b{{SUP:U:{0:X},{0:X},0,0,0,0,0,0}}", _uploadTask.MaxValue);
 
-                    fileTransfer.Tasks.Add(new SerialTransferTask(_fwFile, FileTransferDirections.Upload, cmd));
+                    fileTransfer.Tasks.Add(new SerialTransferTask(_fwFile, FileTransferDirections.Up, cmd));
 
                     fileTransfer.Transfer();
                 }
@@ -815,7 +817,7 @@ namespace Quabedor.ESCP.Core.Device
             // Chunks are appended rather than replaced, so a marker split across two reads is
             // still found.
             data += Encoding.ASCII.GetString(e.Data);
-            if (_printerLanguage != FirmwareInfo.enumPrinterLanguage.Emulation5)
+            if (_printerLanguage != FirmwareInfo.enumPrinterLanguage.ZPL)
             {
                 // Devices not on Emulation5 announce a restart with HELLO only; no result code is
                 // parsed for them.

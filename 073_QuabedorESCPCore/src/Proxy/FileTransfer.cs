@@ -274,7 +274,7 @@ namespace Quabedor.ESCP.Core.Proxy
 
                     }
 
-                    fileTransfer.Tasks.Add(new USBTransferTask(file.SourceFullPath, FileTransferDirections.Upload, shell) );
+                    fileTransfer.Tasks.Add(new USBTransferTask(file.SourceFullPath, FileTransferDirections.Up, shell) );
                 }
 
 				//Transfer the Files
@@ -341,7 +341,7 @@ namespace Quabedor.ESCP.Core.Proxy
 				//Populate Tasks
 				foreach (File file in _filesHashtable.Values)
 				{
-					fileTransfer.Tasks.Add(new FTPTransferTask(file.SourceFullPath, file.Name, FileTransferDirections.Upload));
+					fileTransfer.Tasks.Add(new FTPTransferTask(file.SourceFullPath, file.Name, FileTransferDirections.Up));
 				}
 
 				//Hook up Login info
@@ -425,7 +425,7 @@ namespace Quabedor.ESCP.Core.Proxy
                             "\x1B{SYS:RUN:rm " + dstFile + "}\r" +                            //remove the dst file
                             "\x1B{SYS:RUN:rz -r " + dstFile + "}\r";                          //send the file
                     }
-					fileTransfer.Tasks.Add(new ZModemTransferTask(file.SourceFullPath, FileTransferDirections.Upload, shell));
+					fileTransfer.Tasks.Add(new ZModemTransferTask(file.SourceFullPath, FileTransferDirections.Up, shell));
 				}
 
 				//Transfer the Files

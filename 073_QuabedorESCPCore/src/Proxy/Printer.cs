@@ -130,7 +130,7 @@ namespace Quabedor.ESCP.Core.Proxy
 
 				this._curConnInfo = connInfo;
 
-				if (connInfo.CommType != Quabedor.Shared.CommType.NULL)
+				if (connInfo.CommType != Quabedor.Shared.CommType.Undefined)
 				{
 					if (isOpen) this.Command.PortOpen();
 				}
@@ -247,7 +247,7 @@ namespace Quabedor.ESCP.Core.Proxy
                 // extPattern tells Execute when the reply is complete. resPattern, which has a
                 // named group, is then used to pull the version out of that reply.
                 extPattern = @"{QST:VR:.*\(\w+\s+(\d+(\.\d+)+(\s|\w)*)\)}";
-				res = this.Command.Execute(new Quabedor.ESCP.Core.Request("\x001B{QST:VR}", extPattern, 2000));
+				res = this.Command.Execute(new Quabedor.ESCP.Core.Proxy.Request("\x001B{QST:VR}", extPattern, 2000));
 				resText = res.Text;
 				string fwVersion = string.Empty;
                 Match matchFWVer = Regex.Match(resText, resPattern);
@@ -261,7 +261,7 @@ namespace Quabedor.ESCP.Core.Proxy
 				}
 
 				// model
-				res = this.Command.Execute(new Quabedor.ESCP.Core.Request("\x001B{IR?}", "{IR!P:.+}", 2000));
+				res = this.Command.Execute(new Quabedor.ESCP.Core.Proxy.Request("\x001B{IR?}", "{IR!P:.+}", 2000));
 				resText = res.Text;
 				this._model = string.Empty;
 				// The model must be followed by ';', '|' or '}'. For example, "PB21;" yields PB21,
@@ -275,7 +275,7 @@ namespace Quabedor.ESCP.Core.Proxy
 				// serial number
 				resPattern = @"{QST:SN:(?<sn>[\w-]+)}";
 				extPattern = @"{QST:SN:([\w-]+)}";
-				res = this.Command.Execute(new Quabedor.ESCP.Core.Request("\x001B{QST:SN}", extPattern, 2000));
+				res = this.Command.Execute(new Quabedor.ESCP.Core.Proxy.Request("\x001B{QST:SN}", extPattern, 2000));
 				resText = res.Text;
 				string sn = null;
 				Match matchSN = Regex.Match(resText, resPattern);
@@ -966,7 +966,7 @@ namespace Quabedor.ESCP.Core.Proxy
 						// The transfer opens its own link from the same connection info. An open
 						// serial port held here would block it, so it is closed and reopened
 						// around the transfer.
-						bool reopenPort = this.Command.Connection.IsOpen() && this.ConnectionInfo.CommType == Quabedor.Shared.CommType.SERIAL;
+						bool reopenPort = this.Command.Connection.IsOpen() && this.ConnectionInfo.CommType == Quabedor.Shared.CommType.Serial;
 						if (reopenPort)
 						{
 							this.Command.PortClose();
@@ -1743,7 +1743,7 @@ namespace Quabedor.ESCP.Core.Proxy
 						holder.UnInstall();
 					}
 				}
-                if (ConnectionInfo.CommType == Quabedor.Shared.CommType.TCP)
+                if (ConnectionInfo.CommType == Quabedor.Shared.CommType.Network)
                 {
                     Hashtable li = new Hashtable();
                     Hashtable qr = new Hashtable();
@@ -1863,7 +1863,7 @@ namespace Quabedor.ESCP.Core.Proxy
 					// WLAN (Wireless LAN)
 					// connect SU
 
-					if (ConnectionInfo.CommType == Quabedor.Shared.CommType.TCP)
+					if (ConnectionInfo.CommType == Quabedor.Shared.CommType.Network)
 					{
                         text = this.Command.Execute(new Request("\x001B{SYS:RUN:su -p pass admin}", ".*{SYS:RUN:0}", 3000)).Text;
 					}
@@ -1874,7 +1874,7 @@ namespace Quabedor.ESCP.Core.Proxy
 
 					// ssid
 
-					if (ConnectionInfo.CommType == Quabedor.Shared.CommType.TCP)
+					if (ConnectionInfo.CommType == Quabedor.Shared.CommType.Network)
 					{
 						text = this.Command.Execute(new Request("\x001B{SYS:RUN:snmptrap -mw}", ".*{SYS:RUN:0}", 5000)).Text;
 					}
@@ -1885,7 +1885,7 @@ namespace Quabedor.ESCP.Core.Proxy
 
 
 					// wake up radio
-					if (ConnectionInfo.CommType == Quabedor.Shared.CommType.TCP)
+					if (ConnectionInfo.CommType == Quabedor.Shared.CommType.Network)
 					{
 						text += this.Command.Execute(new Request("\x001B{QST:NW}", "{QST:NW:.+}", 3000)).Text;
 
@@ -1896,7 +1896,7 @@ namespace Quabedor.ESCP.Core.Proxy
 					}
 
 					//.mibconf
-					if (ConnectionInfo.CommType == Quabedor.Shared.CommType.TCP)
+					if (ConnectionInfo.CommType == Quabedor.Shared.CommType.Network)
 					{
                         text += this.Command.Execute(new Request("\x001B{SYS:RUN:cat /c/ADMIN/.mibconf}", ".*{SYS:RUN:0}", 5000)).Text;
 					}
@@ -1906,7 +1906,7 @@ namespace Quabedor.ESCP.Core.Proxy
 					}
 
 					//setup sw
-					if (ConnectionInfo.CommType == Quabedor.Shared.CommType.TCP)
+					if (ConnectionInfo.CommType == Quabedor.Shared.CommType.Network)
 					{
                         text += this.Command.Execute(new Request("\x001B{SYS:RUN:setup sw}", ".*{SYS:RUN:0}", 5000)).Text;
 					}
@@ -1916,7 +1916,7 @@ namespace Quabedor.ESCP.Core.Proxy
 
 					//TC (TCP/IP Settings)
 					
-					if (ConnectionInfo.CommType == Quabedor.Shared.CommType.TCP)
+					if (ConnectionInfo.CommType == Quabedor.Shared.CommType.Network)
 					{
 						text += this.Command.Execute(new Request("\x001B{QST:TC}", "{QST:TC:.+}", 25000)).Text;
 					}
@@ -1955,7 +1955,7 @@ namespace Quabedor.ESCP.Core.Proxy
 					// reply is cut before its "{SYS" status.
 					text += "\r\nLANGUAGES:";
 					string tmpStr = "";
-					if (ConnectionInfo.CommType == Quabedor.Shared.CommType.TCP)
+					if (ConnectionInfo.CommType == Quabedor.Shared.CommType.Network)
 					{
 						tmpStr = this.Command.Execute(new Request("\x001B{SYS:RUN:getlanguage -s}", ".*{SYS:RUN:0}", 3000)).Text;
 					}
@@ -1973,7 +1973,7 @@ namespace Quabedor.ESCP.Core.Proxy
 					// PAC
 					text += "\rPAC:";
 					string tmpStr = "";
-					if (ConnectionInfo.CommType == Quabedor.Shared.CommType.TCP)
+					if (ConnectionInfo.CommType == Quabedor.Shared.CommType.Network)
 					{
 						tmpStr = this.Command.Execute(new Request("\x001B{SYS:RUN:8021x get PAC}", ".*{SYS:RUN:0}", 3000)).Text;
 					}
@@ -1985,7 +1985,7 @@ namespace Quabedor.ESCP.Core.Proxy
 
 					// AcquirePAC 0 = OFF, 1 = ON  Note: Default is OFF
 					text += "\rACQUIREPac:";
-					if (ConnectionInfo.CommType == Quabedor.Shared.CommType.TCP)
+					if (ConnectionInfo.CommType == Quabedor.Shared.CommType.Network)
 					{
 						tmpStr = this.Command.Execute(new Request("\x001B{SYS:RUN:8021x get ACQUIRE_PAC}", ".*{SYS:RUN:0}", 3000)).Text;
 					}

@@ -9,6 +9,12 @@ using Quabedor.Fingerprint.Core.Exceptions;
 using System.IO;
 
 
+using PortOpenHandler = Quabedor.Communication.Connection2.PortOpenHandler;
+using PortCloseHandler = Quabedor.Communication.Connection2.PortCloseHandler;
+using USBConnection = Quabedor.Communication.Connection2.USBConnection;
+using DataReceiveHandler = Quabedor.Communication.Connection2.DataReceiveHandler;
+using DataSendHandler = Quabedor.Communication.Connection2.DataSendHandler;
+using ErrorHandler = Quabedor.Communication.Connection2.ErrorHandler;
 namespace Quabedor.ESCP.Core.Proxy
 {
 	public class Command : IProgressProvider, IDisposable
@@ -190,7 +196,7 @@ namespace Quabedor.ESCP.Core.Proxy
 		}
 		public Command(Quabedor.Shared.IConnectionInfo connInfo)
 		{
-			Quabedor.Communication.IConnectionInfo _ci = Util.ConvertConnInfo(connInfo);
+			Quabedor.Shared.IConnectionInfo _ci = Quabedor.Fingerprint.Core.Proxy.Util.ConvertConnInfo(connInfo);
 			_conn = Quabedor.Communication.Connection2.ConnectionManager.CreateConnection(_ci);
 			_conn.PortOpen += new PortOpenHandler(_conn_PortOpen);
 			_conn.PortClose += new PortCloseHandler(_conn_PortClose);

@@ -78,7 +78,7 @@ namespace Quabedor.ESCP.Core.UserInterface
 		public IUiElement[] GetUiElements()
 		{
 			IUiElement[] res = new IUiElement[1];
-			res[0] = new Tool(Name, "Open", Description, Execute);
+			res[0] = new Quabedor.Fingerprint.Core.Tool(Name, "Open", Description, Execute);
 			return res;
 		}
 

@@ -36,7 +36,7 @@ namespace Quabedor.ESCP.Core.UserInterface
 			BuildList(_resources);
 			Sort();
 
-            this.AddUiElement(new Tool("AddFont", "Add Font...", "Add new Font.", new Quabedor.Shared.UiElementExecute(ContextMenu_AddFont)));
+            this.AddUiElement(new Quabedor.Fingerprint.Core.Tool("AddFont", "Add Font...", "Add new Font.", new Quabedor.Shared.UiElementExecute(ContextMenu_AddFont)));
 
 		}
 
@@ -312,7 +312,7 @@ namespace Quabedor.ESCP.Core.UserInterface
 
                 if (allowReomve)
                 {
-                    this.AddUiElement(new Tool("RemoveFont", "Removes current Font...", "Remove current Font.", new Quabedor.Shared.UiElementExecute(ContextMenu_RemoveFont)));
+                    this.AddUiElement(new Quabedor.Fingerprint.Core.Tool("RemoveFont", "Removes current Font...", "Remove current Font.", new Quabedor.Shared.UiElementExecute(ContextMenu_RemoveFont)));
                 }
 			}
 

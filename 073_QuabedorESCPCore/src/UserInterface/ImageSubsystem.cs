@@ -32,7 +32,7 @@ namespace Quabedor.ESCP.Core.UserInterface
             _resources = _device.UserConfig.Resources;
             BuildList(_resources);
             Sort();
-            AddUiElement(new Tool("AddImage", "Add Image...", "Add new Image.", new UiElementExecute(ContextMenu_AddImage)));
+            AddUiElement(new Quabedor.Fingerprint.Core.Tool("AddImage", "Add Image...", "Add new Image.", new UiElementExecute(ContextMenu_AddImage)));
         }
 
         /// <summary>
@@ -280,7 +280,7 @@ namespace Quabedor.ESCP.Core.UserInterface
                 _icons = IconStore.ImageIcons;
 
                 if(image.ResourceStatus != ResourceBase.ResourceState.NOTINSTALLED)
-                    AddUiElement(new Tool("RemoveImage", "Removes current Image...", "Remove current Image.", new UiElementExecute(ContextMenu_RemoveImage)));
+                    AddUiElement(new Quabedor.Fingerprint.Core.Tool("RemoveImage", "Removes current Image...", "Remove current Image.", new UiElementExecute(ContextMenu_RemoveImage)));
             }
 
             public override Icons Icons

@@ -70,7 +70,7 @@ namespace Quabedor.ESCP.Core.UserInterface
 
         public IUiElement[] GetUiElements()
         {
-            return new IUiElement[] {new Tool(Name, "Open", Description, Execute)};
+            return new IUiElement[] {new Quabedor.Fingerprint.Core.Tool(Name, "Open", Description, Execute)};
         } 
 
         public bool Enabled

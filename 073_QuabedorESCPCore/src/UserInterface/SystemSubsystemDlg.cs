@@ -1090,7 +1090,7 @@ namespace Quabedor.ESCP.Core.UserInterface
                 cmbCommPort.SelectedIndex = 0;
             // get usb ports
 
-            if (escp.ConnectionInfo.CommType == CommType.Hid)
+            if (escp.ConnectionInfo.CommType == CommType.USB)
             {
                 // For a live USB connection the name, VidPid and CPU come from that connection,
                 // not from the stored configuration.
@@ -1121,7 +1121,7 @@ namespace Quabedor.ESCP.Core.UserInterface
                 rbSerialConn.Checked = true;
             else if (escp.ConnectionInfo.CommType == CommType.Network)
                 rbNetworkConn.Checked = true;
-            else if (escp.ConnectionInfo.CommType == CommType.Hid)
+            else if (escp.ConnectionInfo.CommType == CommType.USB)
             {
                 if (rbUSBConn.Enabled == true)
                     rbUSBConn.Checked = true;
@@ -1265,7 +1265,7 @@ namespace Quabedor.ESCP.Core.UserInterface
             }
             else if (rbUSBConn.Checked)
             {
-                if (escp.ConnectionInfo.CommType != CommType.Hid)
+                if (escp.ConnectionInfo.CommType != CommType.USB)
                     if (!escp.ChangeConnection(_usbInfo))
                     {
                         escp.ChangeConnection(new Shared.DisconnectedInfo());

@@ -209,7 +209,10 @@ namespace CommStudio.Connections
                     return;
                 }
                 if (n <= 0)
-                    continue; // no byte within the device's read time
+                {
+                    Thread.Sleep(10); // no byte within the device's read time
+                    continue;
+                }
                 lock (_lock)
                 {
                     for (int i = 0; i < n; i++)

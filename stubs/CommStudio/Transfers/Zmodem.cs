@@ -379,7 +379,7 @@ namespace CommStudio.Transfers
         }
 
         void SendHexHeader(int type, byte[] p)
-        {Console.Error.WriteLine(DateTime.Now.ToString("ss.fff")+" >hex "+type+" "+BitConverter.ToString(p));
+        {
             byte[] h = { (byte)type, p[0], p[1], p[2], p[3] };
             ushort crc = Crc16(h, h.Length, 0);
             StringBuilder s = new StringBuilder();
@@ -398,7 +398,7 @@ namespace CommStudio.Transfers
         }
 
         void SendBinaryHeader(int type, byte[] p)
-        {Console.Error.WriteLine(DateTime.Now.ToString("ss.fff")+" >bin "+type+" "+BitConverter.ToString(p));
+        {
             byte[] h = { (byte)type, p[0], p[1], p[2], p[3] };
             ushort crc = Crc16(h, h.Length, 0);
             MemoryStream m = new MemoryStream();
@@ -503,7 +503,6 @@ namespace CommStudio.Transfers
                         h = ReadBinaryHeader(deadline);
                     else if (c == ZHEX)
                         h = ReadHexHeader(deadline);
-                    Console.Error.WriteLine(DateTime.Now.ToString("ss.fff")+" <hdr "+(h==null?"bad":h.Type+" "+BitConverter.ToString(h.P)));
                     if (h != null)
                         return h;
                 }

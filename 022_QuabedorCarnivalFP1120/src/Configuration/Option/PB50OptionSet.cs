@@ -39,7 +39,7 @@
 		public override IOption[] GetSupportedOptions()
 		{
 			OptionsList optionsToBeIncluded = new OptionsList();
-			OptionsList options = GetOptionsInAssembly();
+			OptionsList options = GetOptionsInNamespace(typeof(PB50OptionSet).Namespace);
 
 			foreach(IOption option in options)
 			{

@@ -44,14 +44,14 @@ namespace Quabedor.Fensanor.FP860.Configuration.Option
         }
 
         /// <summary>
-        /// Keeps every option from GetOptionsInAssembly except printheads whose type name lacks the
+        /// Keeps every option from GetOptionsInNamespace except printheads whose type name lacks the
         /// text PF2i. For example, PrintheadPF2i200 passes, while a printhead class named for
         /// another model is dropped.
         /// </summary>
         public override IOption[] GetSupportedOptions()
         {
             OptionsList optionsList = new OptionsList();
-            OptionsList optionsInAssembly = OptionSetBase.GetOptionsInAssembly();
+            OptionsList optionsInAssembly = OptionSetBase.GetOptionsInNamespace(typeof(PF2iOptionSet).Namespace);
             foreach (IOption o in optionsInAssembly)
             {
                 if (o is IPrinthead)

@@ -58,7 +58,7 @@ namespace Quabedor.Fensanor.FP860.Configuration.Option
 			// The result holds every option of the assembly that passes the filter below, whether
 			// or not it is installed, and installing it is left to GetInstallableOptions.
 			OptionsList supportedOptionList = new OptionsList();
-			OptionsList allOptionsList = OptionSetBase.GetOptionsInAssembly();
+			OptionsList allOptionsList = OptionSetBase.GetOptionsInNamespace(typeof(PF4iOptionSet).Namespace);
 
 			foreach (IOption option in allOptionsList)
 			{

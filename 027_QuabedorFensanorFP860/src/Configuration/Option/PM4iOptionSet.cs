@@ -48,7 +48,7 @@ namespace Quabedor.Fensanor.FP860.Configuration.Option
 		public override IOption[] GetSupportedOptions()
 		{
 			OptionsList supportedOptions = new OptionsList();
-			OptionsList allOptions=GetOptionsInAssembly();
+			OptionsList allOptions=GetOptionsInNamespace(typeof(PM4iOptionSet).Namespace);
 			foreach (IOption o in allOptions) 
 			{
 				// special treatment for printhead!

@@ -43,14 +43,14 @@ namespace Quabedor.Fensanor.FP860.Configuration.Option
 		}
 
 		/// <summary>
-		/// Builds a fresh list on each call from every option type GetOptionsInAssembly finds,
+		/// Builds a fresh list on each call from every option type GetOptionsInNamespace finds,
 		/// keeping printheads only when they belong to this model.
 		/// </summary>
 		public override Quabedor.Fingerprint.Core.Configuration.Option.IOption[] GetSupportedOptions()
 		{
 			Fingerprint.Core.Configuration.Option.OptionsList rlist = new Fingerprint.Core.Configuration.Option.OptionsList();
 
-			Fingerprint.Core.Configuration.Option.OptionsList optionsInAssembly = GetOptionsInAssembly();
+			Fingerprint.Core.Configuration.Option.OptionsList optionsInAssembly = GetOptionsInNamespace(typeof(PX4iOptionSet).Namespace);
 			foreach (Fingerprint.Core.Configuration.Option.IOption option in optionsInAssembly)
 			{
 				if (option is Fingerprint.Core.Configuration.Option.IPrinthead)
@@ -68,7 +68,7 @@ namespace Quabedor.Fensanor.FP860.Configuration.Option
 					rlist.Add(option);
 				}
 			}
-			return rlist.ToArray();
+			return (Fingerprint.Core.Configuration.Option.IOption[])rlist.ToArray();
 		}
 
 		/// <summary>

@@ -69,9 +69,9 @@ namespace Quabedor.Fensanor.FP860.Configuration.Option
     public override IOption[] GetSupportedOptions()
     {
       OptionsList list = new OptionsList();
-      // all holds every option GetOptionsInAssembly returns; each one is tested once and kept in
+      // all holds every option GetOptionsInNamespace returns; each one is tested once and kept in
       // that order.
-      OptionsList all = GetOptionsInAssembly();
+      OptionsList all = GetOptionsInNamespace(typeof(PX6iOptionSet).Namespace);
 
       foreach( IOption opt in all )
       {

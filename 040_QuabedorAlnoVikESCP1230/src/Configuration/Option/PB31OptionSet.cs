@@ -44,7 +44,7 @@ namespace Quabedor.AlnoVik.ESCP1230.Configuration.Option
 		#region- IOptionSet Methods -
 		public override IOption[] GetSupportedOptions()
 		{
-			return GetOptionsInAssembly().ToArray();
+			return (IOption[])GetOptionsInAssembly().ToArray();
 		}
 
 		/// <summary>

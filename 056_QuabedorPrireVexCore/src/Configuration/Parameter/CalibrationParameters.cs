@@ -1,5 +1,4 @@
 using System;
-using Quabedor.PrireVex.Core.Configuration.Parameter.LineProtocols;
 
 namespace Quabedor.PrireVex.Core.Configuration.Parameter
 {

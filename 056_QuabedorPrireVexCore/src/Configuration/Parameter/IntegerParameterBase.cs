@@ -52,7 +52,7 @@ namespace Quabedor.PrireVex.Core.Configuration.Parameter
 		#endregion
 		#region Events
 
-		public event Quabedor.PrireVex.Core.Configuration.Parameter.ParameterEventHandler Change;
+		public event Quabedor.PrireVex.Core.ParameterEventHandler Change;
 
 		/// <summary>
 		/// OK

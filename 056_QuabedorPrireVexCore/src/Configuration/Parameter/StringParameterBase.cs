@@ -81,7 +81,7 @@ namespace Quabedor.PrireVex.Core.Configuration.Parameter
 		/// <summary>
 		/// OK
 		/// </summary>
-		public event Quabedor.PrireVex.Core.Configuration.Parameter.ParameterEventHandler Change;
+		public event Quabedor.PrireVex.Core.ParameterEventHandler Change;
 
 		/// <summary>
 		/// OK

@@ -1,4 +1,3 @@
-using Quabedor.PrireVex.Core.MVCInterfaces;
 using Quabedor.PrireVex.Core.Proxy;
 
 namespace Quabedor.PrireVex.Core.Configuration.Resource

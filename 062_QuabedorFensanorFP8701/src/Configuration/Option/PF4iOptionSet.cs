@@ -46,7 +46,7 @@ namespace Quabedor.Fensanor.FP8701.Configuration.Option
             options.Add(new PrintheadPF4i200());
             options.Add(new PrintheadPF4i300());
 
-            return options.ToArray();
+            return (IOption[])options.ToArray();
         }
 
 

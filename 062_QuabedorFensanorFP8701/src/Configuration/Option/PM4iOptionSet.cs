@@ -61,7 +61,7 @@ namespace Quabedor.Fensanor.FP8701.Configuration.Option
             optionsList.Add(new PrintheadPM4i200());
             optionsList.Add(new PrintheadPM4i300());
             
-            return optionsList.ToArray();
+            return (IOption[])optionsList.ToArray();
         }
 
         /// <summary>

@@ -627,7 +627,7 @@ namespace Quabedor.ESCP.Core.Configuration.Parameter
 					if(param.Protected && param.ToString().Length>0)
 					{
 						// Encrypt protected parameters
-						xmlWriter.WriteString(Configuration.Crypto.Encrypt(param.ToString(),"SECRET_KEY_PLACEHOLDER"));
+						xmlWriter.WriteString(Quabedor.Fingerprint.Core.Crypto.Encrypt(param.ToString(),"SECRET_KEY_PLACEHOLDER"));
 					}
 					else
 					{
@@ -695,7 +695,7 @@ namespace Quabedor.ESCP.Core.Configuration.Parameter
 								{
 									// Decrypt data for the protected parameters
 									if(param.Protected && strValue!=null)
-										strValue = Configuration.Crypto.Decrypt(strValue, "SECRET_KEY_PLACEHOLDER");
+										strValue = Quabedor.Fingerprint.Core.Crypto.Decrypt(strValue, "SECRET_KEY_PLACEHOLDER");
 
 									if(param.IsValid(strValue))
 									{
@@ -806,7 +806,7 @@ namespace Quabedor.ESCP.Core.Configuration.Parameter
 									{
 										// Decrypt data for the protected parameters
 										if(param.Protected && strValue!=null)
-											strValue = Configuration.Crypto.Decrypt(strValue, "SECRET_KEY_PLACEHOLDER");
+											strValue = Quabedor.Fingerprint.Core.Crypto.Decrypt(strValue, "SECRET_KEY_PLACEHOLDER");
 
 										if(param.IsValid(strValue))
 										{

@@ -1,0 +1,53 @@
+/*
+ * Sends a version request to a Carnival printer and takes the model name out of the reply, as the
+ * Fensanor model query does for its models.
+ */
+using System.Text.RegularExpressions;
+using Quabedor.Shared.Identification;
+
+namespace Quabedor.Carnival.FP1120
+{
+    public class ModelQuery : Query
+    {
+        private IIdentification _origin = null;
+
+        public ModelQuery(IIdentification origin)
+        {
+            this._origin = origin;
+        }
+
+        public override string Command
+        {
+            get
+            {
+                return string.Format("\nPRINT VERSION$(1)\n");
+            }
+        }
+
+        /// <summary>
+        /// Keeps the first model name of this family found in the reply (CRLF pairs removed).
+        /// </summary>
+        public override bool Parse(string data)
+        {
+            string search = data.Replace("\r\n", "");
+
+            Regex rx = new Regex("(?:PB50)|(?:PB51)");
+            Match match = rx.Match(search);
+            if (match.Success)
+            {
+                this._value = match.Value;
+                return true;
+            }
+
+            return false;
+        }
+
+        public override IIdentification Origin
+        {
+            get
+            {
+                return _origin;
+            }
+        }
+    }
+}

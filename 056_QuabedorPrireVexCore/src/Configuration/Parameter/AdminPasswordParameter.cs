@@ -1,0 +1,36 @@
+namespace Quabedor.PrireVex.Core.Configuration.Parameter
+{
+	/// <summary>
+	/// The administrator password the web pages of the printer ask for. It is kept on the PC only and never read from the printer.
+	/// </summary>
+	public class AdminPasswordParameter : StringParameterBase
+	{
+		public AdminPasswordParameter() { }
+		public AdminPasswordParameter(string expression) { FromString(expression); }
+
+		public override string DefaultValue
+		{
+			get { return ""; }
+		}
+
+		public override string ValidateExp
+		{
+			get { return ""; }
+		}
+
+		public override bool Protected
+		{
+			get { return true; }
+		}
+
+		public override bool ReadOnly
+		{
+			get { return false; }
+		}
+
+		public static implicit operator string(AdminPasswordParameter parameter)
+		{
+			return parameter.ToString();
+		}
+	}
+}

@@ -1,0 +1,36 @@
+namespace Quabedor.PrireVex.Core.Configuration.Parameter
+{
+	/// <summary>
+	/// Subnet mask of the print server.
+	/// </summary>
+	public class NetmaskParameter : StringParameterBase
+	{
+		public NetmaskParameter() { }
+		public NetmaskParameter(string expression) { FromString(expression); }
+
+		public override string DefaultValue
+		{
+			get { return "255.255.255.0"; }
+		}
+
+		public override string ValidateExp
+		{
+			get { return @"^(?:(?:25[0-5]|2[0-4][0-9]|[01]?[0-9][0-9]?)\.){3}(?:25[0-5]|2[0-4][0-9]|[01]?[0-9][0-9]?)$"; }
+		}
+
+		public override bool Protected
+		{
+			get { return false; }
+		}
+
+		public override bool ReadOnly
+		{
+			get { return false; }
+		}
+
+		public static implicit operator string(NetmaskParameter parameter)
+		{
+			return parameter.ToString();
+		}
+	}
+}

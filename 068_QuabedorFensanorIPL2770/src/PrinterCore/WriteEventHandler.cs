@@ -1,8 +1,0 @@
-// Joined from 052_QuabedorFensanorIPL2700/src/PrinterCore/IIPLDevice.cs (Quabedor.Fensanor.IPL2700) for the callers of this family.
-namespace Quabedor.Fensanor.IPL2770.PrinterCore
-{
-	/// <summary>
-	/// Signature for handlers of printer write notifications.
-	/// </summary>
-	public delegate void WriteEventHandler(object sender, WriteEventArgs e);
-}

@@ -1,0 +1,14 @@
+namespace Quabedor.Fensanor.IPL260.Device
+{
+	/// <summary>
+	/// The PF4i with IPL 2.60 firmware; everything else is the IPL 2.70 description.
+	/// </summary>
+	public class PF4iInfo : Quabedor.Fensanor.IPL2700.Device.PF4iInfo
+	{
+		public PF4iInfo() : base()
+		{
+		}
+
+		public override string GetFirmware() { return @"IPL\s+2.60"; }
+	}
+}

@@ -1,0 +1,66 @@
+using System.Reflection;
+using Quabedor.Fingerprint.Core.Configuration;
+using Quabedor.Fingerprint.Core.Configuration.Option;
+using Quabedor.Fingerprint.Core.Configuration.Parameter;
+using Quabedor.Fingerprint.Core.Configuration.Resource;
+using Quabedor.AlnoVik.FP1240.Configuration.Option;
+using Quabedor.Shared;
+using Quabedor.Fingerprint.Core.Device;
+
+namespace Quabedor.AlnoVik.FP1240.Device
+{
+    public class PB21 : FpDevice
+    {
+        public PB21(string workingDirectory, IDeviceInfo deviceInfo) : 
+                base((string)workingDirectory, deviceInfo)
+        {
+        }
+
+        public PB21(string workingDirectory, IDeviceInfo deviceInfo, IConnectionInfo connectionInfo) : 
+                base((string)workingDirectory, deviceInfo, connectionInfo)
+        {
+        }
+
+        #region IDevice Members
+
+        public override string IconName
+        {
+            get
+            {
+                // The icon name matches Model and the PB21.png image name.
+                return ("PB21");
+            }
+        }
+
+        #endregion
+
+        protected override OptionSetBase CreateOptionSet()
+        {
+            return (OptionSetBase)new PB21OptionSet();
+        }
+
+        /// <summary>
+        /// Each call builds a fresh option set, bound to this device's info, and an empty parameter
+        /// collection.
+        /// </summary>
+        protected override Configset CreateConfigSet(string key)
+        {
+            PB21OptionSet optionSet = new PB21OptionSet();
+            optionSet.DeviceInfo = base.DeviceInfo;
+            ParameterCol parameters = new ParameterCol();
+            
+            Configset configSet = new Configset(key, optionSet, parameters);
+            
+            // Every config set carries the "/d/" folder resource.
+            configSet.Resources.Add(new Folder("/d/", 0, "Folder"));
+
+            return configSet;
+        }
+
+        protected override Assembly GetDeviceAssembly()
+        {
+            // Returns the assembly that contains PB21, whichever assembly makes the call.
+            return (Assembly.GetExecutingAssembly());
+        }
+    }
+}
