@@ -1448,6 +1448,8 @@ namespace Quabedor.Fingerprint.Core.Device {
         public override string Id { get { return _repositorty.Pdi.SerialNo; } }
         public override string Model { get { return _repositorty.DeviceInfo.Model.ToString(); } }
         public override string Firmware { get { return _repositorty.DeviceInfo.Firmware.ToString(); } }
+        // Fingerprint printers report no HCD version.
+        public override string HCDVersion { get { return string.Empty; } }
         public override string Status {
             get { 
                 string status=null;

@@ -160,6 +160,7 @@ namespace Quabedor.Fingerprint.Core.Configuration.Parameter
 		private AlertRibbonLowParameter _AlertRibbonLow = new AlertRibbonLowParameter();
 		private AlertPauseModeParameter _AlertPauseMode = new AlertPauseModeParameter();
 		private AlertSetupModeParameter _AlertSetupMode = new AlertSetupModeParameter();
+		private AlertDoorOpenParameter _AlertDoorOpen = new AlertDoorOpenParameter();
 		private AlertErrorConditionParameter _AlertErrorCondition = new AlertErrorConditionParameter();
 		private AlertApplicationBreakParameter _AlertApplicationBreak = new AlertApplicationBreakParameter();
 		private AlertPrintJobCompleteParameter _AlertPrintJobComplete = new AlertPrintJobCompleteParameter();
@@ -1884,6 +1885,13 @@ namespace Quabedor.Fingerprint.Core.Configuration.Parameter
 			get
 			{
 				return _AlertSetupMode;
+			}
+		}
+		public AlertDoorOpenParameter AlertDoorOpen
+		{
+			get
+			{
+				return _AlertDoorOpen;
 			}
 		}
 		public AlertErrorConditionParameter AlertErrorCondition

@@ -924,6 +924,23 @@ namespace Quabedor.Fingerprint.Core.Configuration.Option
 			return ol;
 		}
 
+		/// <summary>
+		/// The options one model part declares: every concrete option in that namespace. With all
+		/// families in one assembly, GetOptionsInAssembly would offer every family's options.
+		/// </summary>
+		public static OptionsList GetOptionsInNamespace(string optionNamespace)
+		{
+			OptionsList ol = new OptionsList();
+			foreach (System.Type type in typeof(OptionSetBase).Assembly.GetTypes())
+			{
+				if (type.IsSubclassOf(typeof(OptionBase)) && !type.IsAbstract && type.Namespace == optionNamespace)
+				{
+					ol.Add((IOption)System.Activator.CreateInstance(type));
+				}
+			}
+			return ol;
+		}
+
 		public abstract void ManageParameters(Quabedor.Fingerprint.Core.Configuration.Parameter.ParameterCol parameters);
 	}
 	#endregion
