@@ -1,4 +1,7 @@
 using System;
+using Quabedor.Fingerprint.Core;
+using Quabedor.Fingerprint.Core.Configuration.Parameter;
+using Quabedor.Fingerprint.Core.Proxy.ParameterParserCore;
 
 namespace Quabedor.DALDEBEX.Core.Proxy.ParameterParserCore
 {

@@ -1,3 +1,7 @@
+using Quabedor.Fingerprint.Core;
+using Quabedor.Fingerprint.Core.Configuration.Parameter;
+using Quabedor.Fingerprint.Core.Proxy.ParameterParserCore;
+
 namespace Quabedor.DALDEBEX.Core.Proxy.ParameterParserCore
 {
 	public class PointTypeParameterHandler : ParameterHandlerBase

@@ -1,5 +1,8 @@
 using System;
 using System.Text.RegularExpressions;
+using Quabedor.Fingerprint.Core;
+using Quabedor.Fingerprint.Core.Configuration.Parameter;
+using Quabedor.Fingerprint.Core.Proxy.ParameterParserCore;
 
 namespace Quabedor.DALDEBEX.Core.Proxy.ParameterParserCore
 {

@@ -1,3 +1,7 @@
+using Quabedor.Fingerprint.Core;
+using Quabedor.Fingerprint.Core.Configuration.Parameter;
+using Quabedor.Fingerprint.Core.Proxy.ParameterParserCore;
+
 /*
  * Finds the print speed entry in configuration text and rewrites it with the parameter's current
  * value.

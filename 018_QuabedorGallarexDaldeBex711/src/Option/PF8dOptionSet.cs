@@ -40,7 +40,7 @@ namespace Quabedor.Gallarex.DaldeBex711.Option
             supportedOptions.Add(new USBInterface());
             supportedOptions.Add(new WiredNetworkInterface());
 
-            return supportedOptions.ToArray();
+            return (IOption[])supportedOptions.ToArray();
         }
     }
 }

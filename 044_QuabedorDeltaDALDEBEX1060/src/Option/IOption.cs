@@ -2,7 +2,7 @@ namespace Quabedor.Delta.DALDEBEX1060.Option
 {
 	using System;      
 	using System.Text.RegularExpressions;
-	using Quabedor.DALDEBEX.Core.Configuration.Option;
+	using Quabedor.Fingerprint.Core.Configuration.Option;
 
 
 	/// <summary>

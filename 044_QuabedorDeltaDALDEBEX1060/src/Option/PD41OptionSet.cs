@@ -3,7 +3,7 @@ namespace Quabedor.Delta.DALDEBEX1060.Option
 	using System;
 	using System.Collections;
 
-	using Quabedor.DALDEBEX.Core.Configuration.Option;
+	using Quabedor.Fingerprint.Core.Configuration.Option;
 	using Quabedor.DALDEBEX.Core.Configuration.Parameter;
 
 
@@ -34,7 +34,7 @@ namespace Quabedor.Delta.DALDEBEX1060.Option
 
 		public	override	IOption[]	GetSupportedOptions()
 		{
-			return (IOption[]) GetOptionsInAssembly().ToArray();
+			return (IOption[]) GetOptionsInNamespace(typeof(PD41OptionSet).Namespace).ToArray();
 		}
 		
 

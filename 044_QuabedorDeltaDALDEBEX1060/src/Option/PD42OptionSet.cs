@@ -3,7 +3,7 @@ using System.Collections;
 
 using Quabedor.Delta.DALDEBEX1060.Option;
 
-using Quabedor.DALDEBEX.Core.Configuration.Option;
+using Quabedor.Fingerprint.Core.Configuration.Option;
 using Quabedor.DALDEBEX.Core.Configuration.Parameter;
 
 // hier wird die Hardware konfiguriert: Printer, UART(s), ...
@@ -44,7 +44,7 @@ namespace Quabedor.Delta.DALDEBEX1060.Option
 		}
 		public override IOption[] GetSupportedOptions()
 		{
-			return OptionSetBase.GetOptionsInAssembly().ToArray();
+			return OptionSetBase.GetOptionsInNamespace(typeof(PD42OptionSet).Namespace).ToArray();
 		}
 		/// <summary>
 		/// Returns at most one candidate per option type, taken from the free holders only. Memory

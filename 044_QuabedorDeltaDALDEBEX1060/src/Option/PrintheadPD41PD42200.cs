@@ -1,7 +1,7 @@
 using System;
 using System.Text.RegularExpressions;
 
-using Quabedor.DALDEBEX.Core.Configuration.Option;
+using Quabedor.Fingerprint.Core.Configuration.Option;
 
 namespace Quabedor.Delta.DALDEBEX1060.Option
 {

@@ -338,7 +338,7 @@ namespace Quabedor.PrireVex.Core.Device {
 				strParity ="Odd";
 			}
 			parity=(Parity) Enum.Parse(typeof(Parity), strParity.ToString(), true);
-			flowcontrol = FlowControl.RTS_CTS;
+			flowcontrol = FlowControl.Hardware;
 
 			SerialInfo updatedSerialInfo = new SerialInfo (commPortName, baudRate, databits, stopbits, parity, flowcontrol);
 			return updatedSerialInfo;	
@@ -1176,7 +1176,7 @@ namespace Quabedor.PrireVex.Core.Device {
 		/// </summary>
 		public DialogResult ShowLoginDlg (string username, ref string password, ref bool rememberPassword) {
 
-			DeviceLoginDlg loginDlg = new DeviceLoginDlg (username, password);
+			Quabedor.Fingerprint.Core.UserInterface.DeviceLoginDlg loginDlg = new Quabedor.Fingerprint.Core.UserInterface.DeviceLoginDlg (username, password);
 			ShowFormEventArgs ea = new ShowFormEventArgs (loginDlg);
 
 			m_showForm.Invoke (this, ea);
@@ -1951,7 +1951,7 @@ namespace Quabedor.PrireVex.Core.Device {
 						Thread.Sleep (8000);
 						if (ConnectionInfo.CommType == CommType.Serial) {
 							SerialInfo curSerialInfo = (SerialInfo) _repositorty.ConnectionInfo;
-							SerialInfo factSerialInfo = new SerialInfo (curSerialInfo.CommPort, 9600, DataBits.Eight, StopBits.One, Parity.None, FlowControl.RTS_CTS);
+							SerialInfo factSerialInfo = new SerialInfo (curSerialInfo.CommPort, 9600, DataBits.Eight, StopBits.One, Parity.None, FlowControl.Hardware);
 							
 							// The extra 25 s wait and the reconnect only happen when the current
 							// serial settings differ from the factory settings. If they already

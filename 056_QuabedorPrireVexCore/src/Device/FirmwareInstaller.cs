@@ -320,7 +320,7 @@ namespace Quabedor.PrireVex.Core.Device
                 string cmd = String.Format( _boardFWCmd, new FileInfo( _boardFW ).Length );
 
                 ft.Tasks.Add( new FileTransfers.NetworkTransferTask( _boardFW,
-                                                                     FileTransfers.FileTransferDirections.Upload,
+                                                                     FileTransfers.FileTransferDirections.Up,
                                                                      cmd ) );
                 ft.Transfer();
 
@@ -364,7 +364,7 @@ namespace Quabedor.PrireVex.Core.Device
                 string cmd = String.Format( _bootloadCmd, new FileInfo( _bootload ).Length );
 
                 ft.Tasks.Add( new FileTransfers.NetworkTransferTask( _bootload,
-                                                                     FileTransfers.FileTransferDirections.Upload,
+                                                                     FileTransfers.FileTransferDirections.Up,
                                                                      cmd ) );
                 ft.Transfer();
 
@@ -470,7 +470,7 @@ namespace Quabedor.PrireVex.Core.Device
                 string cmd = String.Format( _boardFWCmd, new FileInfo( _boardFW ).Length );
 
                 ft.Tasks.Add( new FileTransfers.USBTransferTask( _boardFW,
-                                                                 FileTransfers.FileTransferDirections.Upload,
+                                                                 FileTransfers.FileTransferDirections.Up,
                                                                  cmd ) );
                 ft.Transfer();
 
@@ -548,7 +548,7 @@ namespace Quabedor.PrireVex.Core.Device
                 string cmd = String.Format( _bootloadCmd, new FileInfo( _bootload ).Length );
 
                 ft.Tasks.Add( new FileTransfers.USBTransferTask( _bootload,
-                                                                 FileTransfers.FileTransferDirections.Upload,
+                                                                 FileTransfers.FileTransferDirections.Up,
                                                                  cmd ) );
                 ft.Transfer();
 
@@ -647,7 +647,7 @@ namespace Quabedor.PrireVex.Core.Device
                 string cmd = String.Format( _boardFWCmd, new FileInfo( _boardFW ).Length );
 
                 ft.Tasks.Add( new FileTransfers.SerialTransferTask( _boardFW,
-                                                                    FileTransfers.FileTransferDirections.Upload,
+                                                                    FileTransfers.FileTransferDirections.Up,
                                                                     cmd ) );
                 ft.Transfer();
 
@@ -707,7 +707,7 @@ namespace Quabedor.PrireVex.Core.Device
                 string cmd = String.Format( _bootloadCmd, new FileInfo( _bootload ).Length );
 
                 ft.Tasks.Add( new FileTransfers.SerialTransferTask( _bootload,
-                                                                    FileTransfers.FileTransferDirections.Upload,
+                                                                    FileTransfers.FileTransferDirections.Up,
                                                                     cmd ) );
                 ft.Transfer();
 
@@ -791,7 +791,7 @@ namespace Quabedor.PrireVex.Core.Device
                 string cmd = String.Format( _boardFWCmd, new FileInfo( _boardFW ).Length );
 
                 ft.Tasks.Add( new FileTransfers.ParallelTransferTask( _boardFW,
-                                                                      FileTransfers.FileTransferDirections.Upload,
+                                                                      FileTransfers.FileTransferDirections.Up,
                                                                       cmd ) );
                 ft.Transfer();
 
@@ -858,7 +858,7 @@ namespace Quabedor.PrireVex.Core.Device
                 string cmd = String.Format( _bootloadCmd, new FileInfo( _bootload ).Length );
 
                 ft.Tasks.Add( new FileTransfers.ParallelTransferTask( _bootload,
-                                                                      FileTransfers.FileTransferDirections.Upload,
+                                                                      FileTransfers.FileTransferDirections.Up,
                                                                       cmd ) );
                 ft.Transfer();
 

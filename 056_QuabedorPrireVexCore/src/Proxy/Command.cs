@@ -189,7 +189,7 @@ namespace Quabedor.PrireVex.Core.Proxy
 
 		public Command(Quabedor.Shared.IConnectionInfo connInfo)
 		{
-			Quabedor.Communication.IConnectionInfo TempConn = Util.ConvertConnInfo(connInfo);
+			Quabedor.Shared.IConnectionInfo TempConn = Quabedor.Fingerprint.Core.Proxy.Util.ConvertConnInfo(connInfo);
 			_conn = ConnectionManager.CreateConnection(TempConn);
 			_conn.PortOpen += new PortOpenHandler(_conn_PortOpen);
 			_conn.PortClose += new PortCloseHandler(_conn_PortClose);

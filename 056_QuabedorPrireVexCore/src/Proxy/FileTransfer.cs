@@ -4,6 +4,7 @@ using System.IO;
 
 using Quabedor.Communication;
 using Quabedor.Communication.FileTransfers;
+using Quabedor.Shared;
 using Quabedor.Shared.Async;
 using Quabedor.Shared.Progress;
 using Quabedor.PrireVex.Core;
@@ -248,7 +249,7 @@ namespace Quabedor.PrireVex.Core.Proxy
 					}
 					fileTransfer.Tasks.Add(
 						new USBTransferTask(file.SourceFullName, 
-												FileTransferDirections.ClientToServer,
+												FileTransferDirections.Up,
 												cmd));
 				}
 				
@@ -319,7 +320,7 @@ namespace Quabedor.PrireVex.Core.Proxy
 					fileTransfer.Tasks.Add(
 						new FTPTransferTask(file.SourceFullName,
 												remotePath_dest,
-												FileTransferDirections.ClientToServer));
+												FileTransferDirections.Up));
 				}
 				((FTPFileTransfer)fileTransfer).User = this._username;
 				((FTPFileTransfer)fileTransfer).Password = this._password;
@@ -401,7 +402,7 @@ namespace Quabedor.PrireVex.Core.Proxy
 
 					fileTransfer.Tasks.Add(
 						new ZModemTransferTask(file.SourceFullName,
-												FileTransferDirections.ClientToServer,
+												FileTransferDirections.Up,
 													cmd));
 				}
 
@@ -448,7 +449,7 @@ namespace Quabedor.PrireVex.Core.Proxy
 					}
 					fileTransfer.Tasks.Add(
 						new NetworkTransferTask(file.SourceFullName,
-												FileTransferDirections.ClientToServer,
+												FileTransferDirections.Up,
 												remotePath_dest));
 
 				}
@@ -513,7 +514,7 @@ namespace Quabedor.PrireVex.Core.Proxy
 					}
 					fileTransfer.Tasks.Add(
 						new SerialTransferTask(file.SourceFullName,
-												FileTransferDirections.ClientToServer,
+												FileTransferDirections.Up,
 												remotePath_dest));
 				}
 
@@ -577,7 +578,7 @@ namespace Quabedor.PrireVex.Core.Proxy
 					}
 					fileTransfer.Tasks.Add(
 						new USBTransferTask(file.SourceFullName,
-												FileTransferDirections.ClientToServer,
+												FileTransferDirections.Up,
 												remotePath_dest));
 				}
 
@@ -622,7 +623,7 @@ namespace Quabedor.PrireVex.Core.Proxy
 					}
 					fileTransfer.Tasks.Add(
 						new ParallelTransferTask(file.SourceFullName,
-													FileTransferDirections.ClientToServer,
+													FileTransferDirections.Up,
 													remotePath_dest));
 				}
 

@@ -1452,9 +1452,9 @@ namespace Quabedor.PrireVex.Core.Proxy
                 if (!wasOpen)
                     Command.PortOpen();
 
-                // A Library connection skips the CanConnect probe. Any other link is probed first
+                // A parallel connection (it sends no reply) skips the CanConnect probe. Any other link is probed first
                 // with "^ee".
-                if (_curConnInfo.CommType == CommType.Library)
+                if (_curConnInfo.CommType == CommType.Parallel)
                 {
                     Command.Execute(new Request("GI\r", true));
                 }
@@ -1497,7 +1497,7 @@ namespace Quabedor.PrireVex.Core.Proxy
                 if (!wasOpen)
                     Command.PortOpen();
 
-                if (_curConnInfo.CommType == CommType.Library)
+                if (_curConnInfo.CommType == CommType.Parallel)
                 {
                     Command.Execute(new Request("EI\r", true));
                 }
@@ -1538,7 +1538,7 @@ namespace Quabedor.PrireVex.Core.Proxy
                 if (!wasOpen)
                     Command.PortOpen();
 
-                if (_curConnInfo.CommType == CommType.Library)
+                if (_curConnInfo.CommType == CommType.Parallel)
                 {
                     Command.Execute(new Request("FI\r", true));
                 }
@@ -1579,7 +1579,7 @@ namespace Quabedor.PrireVex.Core.Proxy
                 if (!wasOpen)
                     Command.PortOpen();
 
-                if (_curConnInfo.CommType == CommType.Library)
+                if (_curConnInfo.CommType == CommType.Parallel)
                 {
                     // "*" targets every item. The 1 s pause follows the request before the port is
                     // restored.
@@ -1626,7 +1626,7 @@ namespace Quabedor.PrireVex.Core.Proxy
                 if (!wasOpen)
                     Command.PortOpen();
 
-                if (_curConnInfo.CommType == CommType.Library)
+                if (_curConnInfo.CommType == CommType.Parallel)
                 {
                     Command.Execute(new Request("EK\"*\"\r", true));
                     System.Threading.Thread.Sleep(1000);
@@ -1671,7 +1671,7 @@ namespace Quabedor.PrireVex.Core.Proxy
                 if (!wasOpen)
                     Command.PortOpen();
 
-                if (_curConnInfo.CommType == CommType.Library)
+                if (_curConnInfo.CommType == CommType.Parallel)
                 {
                     Command.Execute(new Request("FK\"*\"\r", true));
                     System.Threading.Thread.Sleep(1000);

@@ -1030,7 +1030,7 @@ namespace Quabedor.PrireVex.Core.UserInterface
 		// Selection button - choose range
 		private void btnSelect_Click(object sender, System.EventArgs e)
 		{
-			DlgCharSelect dcs = new DlgCharSelect(bSelected);
+			Quabedor.HCD.Core.UserInterface.DlgCharSelect dcs = new Quabedor.HCD.Core.UserInterface.DlgCharSelect(bSelected);
 			dcs.FormClosed += new FormClosedEventHandler(form2_FormClosed);
 			dcs.DrawFont(cmbFont.Text, fs);
 			dcs.CodePage = cmbCodePage.Text;

@@ -78,8 +78,8 @@ namespace Quabedor.PrireVex.Core.UserInterface
 			AddUiElement(new Quabedor.Fingerprint.Core.Tool("AddFontSet", "Add font set...", "Add font set.", ContextMenu_AddFontSet));
 			AddUiElement(new Quabedor.Fingerprint.Core.Tool("CreateBitmapFont", "Create bitmap font...", "Create bitmap font.", ContextMenu_CreateBitmapFont));
 			// Print and remove-all talk to a live printer, so they are offered only when the
-			// connection is not a file.
-			if (_device.ConnectionInfo.CommType != CommType.File)
+			// device is not disconnected.
+			if (_device.ConnectionInfo.CommType != CommType.Disconnected)
 			{
 				AddUiElement(new Quabedor.Fingerprint.Core.Tool("PrintFonts", "Print fonts", "Print fonts in printer", ContextMenu_PrintFonts));
 				AddUiElement(new Quabedor.Fingerprint.Core.Tool("RemoveAllFonts", "Remove all fonts", "Remove all fonts in printer", ContextMenu_RemoveAllFonts));
@@ -136,7 +136,7 @@ namespace Quabedor.PrireVex.Core.UserInterface
 				if (openFileDialog.ShowDialog() == DialogResult.OK)
 				{
 					string fileName = openFileDialog.FileName;
-					if (!File.Exists(fileName))
+					if (!System.IO.File.Exists(fileName))
 					{
 						return;
 					}
@@ -353,11 +353,11 @@ namespace Quabedor.PrireVex.Core.UserInterface
 					{
 						text += ".prn";
 					}
-					if (File.Exists(text))
+					if (System.IO.File.Exists(text))
 					{
 						// Clears read-only and other attributes so an existing file can be
 						// overwritten.
-						File.SetAttributes(text, FileAttributes.Normal);
+						System.IO.File.SetAttributes(text, FileAttributes.Normal);
 					}
 					FontConvert fontConvert = new FontConvert();
 					fontConvert.TrueTypeFont = font.SelectedFont;
@@ -400,9 +400,9 @@ namespace Quabedor.PrireVex.Core.UserInterface
 					{
 						text += ".ifg";
 					}
-					if (File.Exists(text))
+					if (System.IO.File.Exists(text))
 					{
-						File.SetAttributes(text, FileAttributes.Normal);
+						System.IO.File.SetAttributes(text, FileAttributes.Normal);
 					}
 					StreamWriter streamWriter = new StreamWriter(text);
 					string text2 = string.Empty;

@@ -57,7 +57,7 @@ namespace Quabedor.PrireVex.Core.UserInterface
 			BuildList(_resources);
 			Sort();
 			AddUiElement(new Quabedor.Fingerprint.Core.Tool("AddForm", "Add form...", "Add new form.", ContextMenu_AddForm));
-			if (_device.ConnectionInfo.CommType != CommType.File)
+			if (_device.ConnectionInfo.CommType != CommType.Disconnected)
 			{
 				AddUiElement(new Quabedor.Fingerprint.Core.Tool("PrintForms", "Print forms", "Print forms in printer.", ContextMenu_PrintForms));
 				AddUiElement(new Quabedor.Fingerprint.Core.Tool("RemoveAllForms", "Remove all forms", "Remove all forms in printer.", ContextMenu_RemoveAllForms));

@@ -39,8 +39,8 @@ namespace Quabedor.PrireVex.Core.UserInterface
 			AddUiElement(new Quabedor.Fingerprint.Core.Tool("AddImage", "Add image...","Add new image.", 
 				new UiElementExecute(ContextMenu_AddImage)));
 			
-			// Don't add this if we're communicating via a file
-			if(_device.ConnectionInfo.CommType != CommType.File)
+			// Don't add this if we're disconnected
+			if(_device.ConnectionInfo.CommType != CommType.Disconnected)
 			{
 				AddUiElement(new Quabedor.Fingerprint.Core.Tool("PrintImages","Print images","Print images in printer.", 
 					new UiElementExecute(ContextMenu_PrintImages)));
@@ -61,7 +61,7 @@ namespace Quabedor.PrireVex.Core.UserInterface
 					// and are not real images to list.
 					if(!resource.RemoveFromPrinter)	// if not an indicator for image to remove
 					{
-						ImageSSItem image = new ImageSSItem((Image)resource, this);
+						ImageSSItem image = new ImageSSItem((Configuration.Resource.Image)resource, this);
 						AddUiElement(image);
 					}
 				}
@@ -70,7 +70,7 @@ namespace Quabedor.PrireVex.Core.UserInterface
 				{
 					// Host files are shown through a placeholder Image with size 0 and location
 					// "Host" so one item type can list both kinds.
-					Image imageFile = new Image(resource.Name, 0, "Host");
+					Configuration.Resource.Image imageFile = new Configuration.Resource.Image(resource.Name, 0, "Host");
 					ImageSSItem image = new ImageSSItem(imageFile, this);
 					AddUiElement(image);
 				}

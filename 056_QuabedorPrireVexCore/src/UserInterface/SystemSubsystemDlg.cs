@@ -649,7 +649,7 @@ namespace Quabedor.PrireVex.Core.UserInterface
 		{
 			// The option types must be gathered before the option lists and the printhead are read
 			// below.
-			OptionSetBase.GetOptionsInAssembly();
+			OptionSetBase.GetOptionsInNamespace(typeof(OptionSetBase).Namespace);
 			DALDEBEXDevice device = _device as DALDEBEXDevice;
 
 			lblAlias.Visible = false;
@@ -1077,7 +1077,7 @@ namespace Quabedor.PrireVex.Core.UserInterface
 			// Reading pulls the device configuration over the newly chosen link so the dialog
 			// reflects the real printer.
 			if(refresh)
-				_device.Read();
+				((IDialog)_device).Read();
 
 		}
 
@@ -1088,7 +1088,7 @@ namespace Quabedor.PrireVex.Core.UserInterface
 				// The dialog is closed before Accept runs, and RefreshIfNecessary runs even when
 				// SetConnection failed and the dialog stays open.
 				Close();
-				_device.Accept();
+				((IDialog)_device).Accept();
 			}
 			RefreshIfNecessary();
 
@@ -1102,11 +1102,11 @@ namespace Quabedor.PrireVex.Core.UserInterface
 				// only accepted locally and a refresh is considered.
 				if(_device.CurrentConnection.CommType != CommType.Disconnected)
 				{
-					_device.Apply();	 
+					((IDialog)_device).Apply();	 
 				}
 				else
 				{
-					_device.Accept();
+					((IDialog)_device).Accept();
 					RefreshIfNecessary();
 				}
 			}

@@ -53,7 +53,7 @@ namespace Quabedor.Gallarex.DaldeBex710.Device
 				);
 
 			// The platform condition must stay first, because GetFirstCondition returns item 0.
-			_conditions.AddRange(new DiscoveryCondition[] { platformCondition, firmwareCondition, telnetPortCondition, printerStatusCondition,nameCondition });
+			_conditions.AddRange(new DiscoveryCondition[] { platformCondition, firmwareCondition, telnetPortCondition, printerStatusCondition,nameCondition }, true);
 		}
 
 		
@@ -132,8 +132,8 @@ namespace Quabedor.Gallarex.DaldeBex710.Device
 				// Required.
 				int evaluatedPort = Int32.Parse((string)request.Value);
 				if(evaluatedPort > 0)
-					return new Evaluation(request, ReturnLevel.Required, (string) request.Value, InfoType.Port);
-				return new Evaluation(request, ReturnLevel.Unrequired, (string) request.Value, InfoType.Port);
+					return new Evaluation(request, ReturnLevel.Success, (string) request.Value, InfoType.TCPPort);
+				return new Evaluation(request, ReturnLevel.Error, (string) request.Value, InfoType.TCPPort);
 			}
       
 			if(request is SysStatusRequest)
@@ -184,7 +184,7 @@ namespace Quabedor.Gallarex.DaldeBex710.Device
 				}
 
 				// The status is always Required, whatever value came back.
-				return new Evaluation(request, ReturnLevel.Required, returnstring, InfoType.Status);
+				return new Evaluation(request, ReturnLevel.Success, returnstring, InfoType.Status);
 			}
 
 			if (request is SysDescRequest)
@@ -192,11 +192,11 @@ namespace Quabedor.Gallarex.DaldeBex710.Device
 				Regex pattern = new Regex("PF8d", RegexOptions.IgnoreCase);
 				if (pattern.IsMatch((string)request.Value))
 				{
-					return new Evaluation(request, ReturnLevel.Required, Model, InfoType.Alias);
+					return new Evaluation(request, ReturnLevel.Success, Model, InfoType.Model);
 				}
 				else
 				{
-					return new Evaluation(request, ReturnLevel.Unrequired, Model, InfoType.Alias);
+					return new Evaluation(request, ReturnLevel.Error, Model, InfoType.Model);
 				}
 			}
 			if (request is InterpreterVersionRequest)
@@ -204,18 +204,18 @@ namespace Quabedor.Gallarex.DaldeBex710.Device
 				Regex pattern = new Regex(GetFirmware(), System.Text.RegularExpressions.RegexOptions.IgnoreCase);
 				if (pattern.IsMatch((string)request.Value))
 				{
-					return new Evaluation(request, ReturnLevel.Required, Firmware, InfoType.Firmware);
+					return new Evaluation(request, ReturnLevel.Success, Firmware, InfoType.Firmware);
 				}
 				else
 				{
 					// On mismatch the raw reported firmware is passed on instead of the expected
 					// text.
-					return new Evaluation(request, ReturnLevel.Unrequired, (string) request.Value, InfoType.Firmware);
+					return new Evaluation(request, ReturnLevel.Error, (string) request.Value, InfoType.Firmware);
 				}
 			}
 			if (request is NameRequest)
 			{
-				return new Evaluation(request, ReturnLevel.Required, (string) request.Value, InfoType.Name);
+				return new Evaluation(request, ReturnLevel.Success, (string) request.Value, InfoType.Name);
 			}
 			// Request types not handled here yield null.
 			return null;

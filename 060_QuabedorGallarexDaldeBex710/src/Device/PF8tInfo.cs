@@ -140,11 +140,11 @@ namespace Quabedor.Gallarex.DaldeBex710.Device
                 // counts as fail.
                 if (Int32.Parse((string)request.Value) > 0)
                 {
-                    return new Evaluation(request, ReturnLevel.success, (string)request.Value, InfoType.networking_parameters);
+                    return new Evaluation(request, ReturnLevel.Success, (string)request.Value, InfoType.TCPPort);
                 }
                 else
                 {
-                    return new Evaluation(request, ReturnLevel.fail, (string)request.Value, InfoType.networking_parameters);
+                    return new Evaluation(request, ReturnLevel.Error, (string)request.Value, InfoType.TCPPort);
                 }
             }
             if (request is SysStatusRequest)
@@ -196,7 +196,7 @@ namespace Quabedor.Gallarex.DaldeBex710.Device
                         strStatus = "Unknown";
                         break;
                 }
-                return new Evaluation(request, ReturnLevel.success, strStatus, InfoType.printer_status);
+                return new Evaluation(request, ReturnLevel.Success, strStatus, InfoType.Status);
             }
             if (request is SysDescRequest)
             {
@@ -204,30 +204,30 @@ namespace Quabedor.Gallarex.DaldeBex710.Device
                 // the two must be changed together.
                 if (new Regex("PF8t", RegexOptions.IgnoreCase).IsMatch((string)request.Value))
                 {
-                    return new Evaluation(request, ReturnLevel.success, Model, InfoType.model_name);
+                    return new Evaluation(request, ReturnLevel.Success, Model, InfoType.Model);
                 }
                 else
                 {
-                    return new Evaluation(request, ReturnLevel.fail, Model, InfoType.model_name);
+                    return new Evaluation(request, ReturnLevel.Error, Model, InfoType.Model);
                 }
             }
             if (request is InterpreterVersionRequest)
             {
                 if (new Regex(GetFirmware(), RegexOptions.IgnoreCase).IsMatch((string)request.Value))
                 {
-                    return new Evaluation(request, ReturnLevel.success, Firmware, InfoType.firmware_version);
+                    return new Evaluation(request, ReturnLevel.Success, Firmware, InfoType.Firmware);
                 }
                 else
                 {
                     // On failure the raw reported version is returned instead of the expected
                     // firmware, so it can be shown to the user.
-                    return new Evaluation(request, ReturnLevel.fail, (string)request.Value, InfoType.firmware_version);
+                    return new Evaluation(request, ReturnLevel.Error, (string)request.Value, InfoType.Firmware);
                 }
             }
             // informational requests
             if (request is NameRequest)
             {
-                return new Evaluation(request, ReturnLevel.success, (string)request.Value, InfoType.device_name);
+                return new Evaluation(request, ReturnLevel.Success, (string)request.Value, InfoType.Name);
             }
 
             // Any other request type returns null, and callers must allow for that.
@@ -239,7 +239,7 @@ namespace Quabedor.Gallarex.DaldeBex710.Device
         }
         public DiscoveryCondition GetFirstCondition()
         {
-            return _conditions[0];
+            return _conditions.Item(0);
         }
         public DiscoveryConditionCol Conditions
         {

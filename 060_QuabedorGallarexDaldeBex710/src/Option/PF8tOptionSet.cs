@@ -26,7 +26,7 @@ namespace Quabedor.Gallarex.DaldeBex710.Option
 
     public override IOption[] GetSupportedOptions()
     {
-      return  (IOption[]) OptionSetBase.GetOptionsInAssembly().ToArray();
+      return  (IOption[]) OptionSetBase.GetOptionsInNamespace(typeof(PF8tOptionSet).Namespace).ToArray();
     }
 
 		/// <summary>

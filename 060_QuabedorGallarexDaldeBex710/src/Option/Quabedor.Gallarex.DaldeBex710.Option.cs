@@ -88,7 +88,7 @@ namespace Quabedor.Gallarex.DaldeBex710.Option
             options.Add(new USBInterface());
             options.Add(new WiredNetworkInterface());
 
-            return options.ToArray();
+            return (WRAPPER.Option.IOption[])options.ToArray();
         }
 
         public override WRAPPER.Option.IOption[] GetInstallableOptions()

@@ -26,13 +26,21 @@ namespace Quabedor.Shared.Utilities
 			PHOENIX = 8,
 			KILIMANJARO = 9,
 			/// <summary>
+			/// Platforms the ESC/P firmware installer tells apart: WF1 firmware always restarts
+			/// as ZPL (VR!F:), DB1 firmware does so from 11.5.0 on.
+			/// </summary>
+			WF1 = 10,
+			DB1 = 11,
+			/// <summary>
 			/// The names the device code compares against; each stands for the member above.
 			/// </summary>
 			Unknown = UNKNOWN,
 			Fensanor = FENSANOR,
 			Carnival = CARNIVAL,
 			Delta = DELTA,
-			LidoRhodes = LIDOANDRHODES
+			LidoRhodes = LIDOANDRHODES,
+			Gallarex = GALLAREX,
+			NotApplicable = UNKNOWN
 		}
 
 		public enum enumPrinterLanguage

@@ -357,6 +357,20 @@ namespace Quabedor.PrireVex.Core.Configuration.Option
 			}
 			return list;
 		}
+
+		/// <summary>
+		/// The options one part declares: every concrete option in that namespace. With the core and
+		/// the models in one assembly, GetOptionsInAssembly would offer every model's options.
+		/// </summary>
+		public static OptionsList GetOptionsInNamespace(string optionNamespace) {
+			OptionsList list= new OptionsList();
+			foreach (System.Type type in typeof(OptionSetBase).Assembly.GetTypes()) {
+				if (type.IsSubclassOf(typeof(OptionBase)) && !type.IsAbstract && type.Namespace == optionNamespace) {
+					list.Add((IOption)System.Activator.CreateInstance(type));
+				}
+			}
+			return list;
+		}
 		#endregion
 		#region Virtual methods
 

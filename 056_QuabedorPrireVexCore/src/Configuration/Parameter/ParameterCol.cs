@@ -516,7 +516,7 @@ namespace Quabedor.PrireVex.Core.Configuration.Parameter
 					xw.WriteAttributeString("Changed", XmlConvert.ToString(param.Changed));
 					if(param.Protected && param.ToString().Length > 0)
 					{
-						xw.WriteString(Crypto.Encrypt(param.ToString(), "CRYPTO_KEY_PLACEHOLDER"));
+						xw.WriteString(Quabedor.Fingerprint.Core.Crypto.Encrypt(param.ToString(), "CRYPTO_KEY_PLACEHOLDER"));
 					}
 					else
 					{
@@ -588,7 +588,7 @@ namespace Quabedor.PrireVex.Core.Configuration.Parameter
 								{
 									if(param.Protected && value != null)
 									{
-										value = Crypto.Decrypt(value, "CRYPTO_KEY_PLACEHOLDER");
+										value = Quabedor.Fingerprint.Core.Crypto.Decrypt(value, "CRYPTO_KEY_PLACEHOLDER");
 									}
 									if(param.IsValid(value))
 									{
@@ -711,7 +711,7 @@ namespace Quabedor.PrireVex.Core.Configuration.Parameter
 									{
 										if(param.Protected && value != null)
 										{
-											value = Crypto.Decrypt(value, "CRYPTO_KEY_PLACEHOLDER");
+											value = Quabedor.Fingerprint.Core.Crypto.Decrypt(value, "CRYPTO_KEY_PLACEHOLDER");
 										}
 										if(param.IsValid(value))
 										{

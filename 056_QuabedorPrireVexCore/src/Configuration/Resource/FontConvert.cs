@@ -442,7 +442,7 @@ namespace Quabedor.PrireVex.Core.Configuration.Resource
 
             g.Clear(Color.Black);
             // TextRenderer assumes system DPI = 96, so, it's scale-free.
-            Font f = Font.FromLogFont(this._logfont);
+            System.Drawing.Font f = System.Drawing.Font.FromLogFont(this._logfont);
 
             if (_spaceCharWidth == -1)
             {

@@ -47,6 +47,7 @@ namespace Quabedor.PrireVex.Core.Configuration.Resource
         public virtual string Description
         {
             get { return _description; }
+            set { _description = value; }
         }
 
         public bool HaveHostSideInfo

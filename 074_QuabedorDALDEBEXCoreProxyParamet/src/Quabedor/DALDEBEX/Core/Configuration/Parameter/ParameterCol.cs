@@ -5,6 +5,9 @@ using System.Reflection;
 using System.Security.Cryptography;
 using System.Text;
 using System.Xml;
+using Quabedor.Fingerprint.Core;
+using Quabedor.Fingerprint.Core.Configuration;
+using Quabedor.Fingerprint.Core.Configuration.Parameter;
 
 namespace Quabedor.DALDEBEX.Core.Configuration.Parameter
 {

@@ -4,6 +4,9 @@
  * the default level and leaves the setting editable.
  */
 using System;
+using Quabedor.Fingerprint.Core;
+using Quabedor.Fingerprint.Core.Configuration;
+using Quabedor.Fingerprint.Core.Configuration.Parameter;
 
 namespace Quabedor.DALDEBEX.Core.Configuration.Parameter
 {
