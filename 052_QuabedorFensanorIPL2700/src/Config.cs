@@ -25,6 +25,7 @@ namespace Quabedor.Fensanor.IPL2700
 		int _CommPort = 1;
 		string _MemoryRAM = "";
 		string _MemoryFlash = "";
+		string _MACAddress = "";
 
 		/// <summary>
 		/// Both directory and file names are joined by plain concatenation, which is why the file
@@ -150,6 +151,12 @@ namespace Quabedor.Fensanor.IPL2700
 		{
 			get { return _MemoryFlash; }
 			set { _MemoryFlash = value; }
+		}
+
+		public string MACAddress
+		{
+			get { return _MACAddress; }
+			set { _MACAddress = value; }
 		}
 
 		public string WorkingDirectory

@@ -22,6 +22,10 @@ namespace Quabedor.Fensanor.IPL2700
 		/// in GetChangeStatus.
 		/// </summary>
 		RootCertificateFile _rootcertificatefile = new RootCertificateFile();
+		/// <summary>
+		/// The PAC file to install, a file name held like the certificate's
+		/// </summary>
+		RootCertificateFile _rootpacfile = new RootCertificateFile();
 
         Fonts _fonts = new Fonts();
         Formats _formats = new Formats();
@@ -43,6 +47,7 @@ namespace Quabedor.Fensanor.IPL2700
 			// Init
 			_firmware.Change += new ParameterEventHandler(param_Change);
 			_rootcertificatefile.Change += new ParameterEventHandler(param_Change);
+			_rootpacfile.Change += new ParameterEventHandler(param_Change);
 
 		}
 
@@ -54,8 +59,10 @@ namespace Quabedor.Fensanor.IPL2700
 		{
 			_firmware.Change -= new ParameterEventHandler(param_Change);
 			_rootcertificatefile.Change -= new ParameterEventHandler(param_Change);
+			_rootpacfile.Change -= new ParameterEventHandler(param_Change);
 			_firmware = null;
 			_rootcertificatefile = null;
+			_rootpacfile = null;
 
             _fonts.Dispose();
             _fonts = null;
@@ -338,6 +345,11 @@ namespace Quabedor.Fensanor.IPL2700
 			get { return _rootcertificatefile; }
 		}
 
+		public RootCertificateFile RootPAC
+		{
+			get { return _rootpacfile; }
+		}
+
 		public Fonts Fonts
 		{
 			get { return _fonts; }
@@ -370,7 +382,7 @@ namespace Quabedor.Fensanor.IPL2700
 		{
             // Recomputed on every call, so a flag set earlier by param_Change is overwritten by
             // the current child states.
-            _changed = RootCertificate.Changed | Firmware.Changed | _fonts.GetChangeStatus() | _images.GetChangeStatus() | _formats.GetChangeStatus();
+            _changed = RootCertificate.Changed | RootPAC.Changed | Firmware.Changed | _fonts.GetChangeStatus() | _images.GetChangeStatus() | _formats.GetChangeStatus();
 			return _changed;
 		}
 
@@ -385,6 +397,7 @@ namespace Quabedor.Fensanor.IPL2700
 			_formats.ResetChangedStatus();
 			Firmware.ResetChangedStatus();
 			RootCertificate.ResetChangedStatus();
+			RootPAC.ResetChangedStatus();
 		}
 
 

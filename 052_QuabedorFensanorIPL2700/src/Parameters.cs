@@ -87,6 +87,9 @@ namespace Quabedor.Fensanor.IPL2700
     private PrintSpeedParameter printspeed = new PrintSpeedParameter();
     private PwrupEmulationParameter pwrupemulation = new PwrupEmulationParameter();
     private CutterParameter cutter = new CutterParameter();
+    private ComInterfaceParameter cominterface = new ComInterfaceParameter();
+    private UsbKeyboardParameter usbkeyboard = new UsbKeyboardParameter();
+    private CPUBoardRevParameter cpuboardrev = new CPUBoardRevParameter();
     private MediaTypeParameter mediatype = new MediaTypeParameter();
     private PaperTypeParameter papertype = new PaperTypeParameter();
     private TestFeedModeParameter testfeedmode = new TestFeedModeParameter();
@@ -168,6 +171,11 @@ namespace Quabedor.Fensanor.IPL2700
     private IPAddressParameter ipaddress = new IPAddressParameter();
     private IPSelectionParameter ipselection = new IPSelectionParameter();
     private NameServerParameter nameserver = new NameServerParameter();
+    private NetworkTypeParameter networktype = new NetworkTypeParameter();
+    private LastNetworkTypeParameter lastnetworktype = new LastNetworkTypeParameter();
+    private IPv6AddressParameter ipv6address = new IPv6AddressParameter();
+    private IPv6SelectionParameter ipv6selection = new IPv6SelectionParameter();
+    private IPv6NameServerParameter ipv6nameserver = new IPv6NameServerParameter();
     private NetmaskParameter netmask = new NetmaskParameter();
     private PortNumberParameter portnumber = new PortNumberParameter();
     private PrimaryWINSServerParameter primarywinsserver = new PrimaryWINSServerParameter();
@@ -295,6 +303,11 @@ namespace Quabedor.Fensanor.IPL2700
         case "IPAddressParameter": return false;
         case "IPSelectionParameter": return false;
         case "NameServerParameter": return false;
+        case "LastNetworkTypeParameter": return false;
+        case "NetworkTypeParameter": return false;
+        case "IPv6AddressParameter": return false;
+        case "IPv6SelectionParameter": return false;
+        case "IPv6NameServerParameter": return false;
         case "NetmaskParameter": return false;
         case "PortNumberParameter": return false;
         // The WLAN group. SignalStrength, Speed, APMac, State and the security-level WPA settings
@@ -474,6 +487,9 @@ namespace Quabedor.Fensanor.IPL2700
     public PrintSpeedParameter PrintSpeed { get { return printspeed; } }
     public PwrupEmulationParameter PwrupEmulation { get { return pwrupemulation; } }
     public CutterParameter Cutter { get { return cutter; } }
+    public ComInterfaceParameter ComInterface { get { return cominterface; } }
+    public UsbKeyboardParameter UsbKeyboard { get { return usbkeyboard; } }
+    public CPUBoardRevParameter CPUBoardRev { get { return cpuboardrev; } }
     public MediaTypeParameter MediaType { get { return mediatype; } }
     public PaperTypeParameter PaperType { get { return papertype; } }
     public TestFeedModeParameter TestFeedMode { get { return testfeedmode; } }
@@ -575,6 +591,11 @@ namespace Quabedor.Fensanor.IPL2700
     public IPAddressParameter IPAddress { get { return ipaddress; } }
     public IPSelectionParameter IPSelection { get { return ipselection; } }
     public NameServerParameter NameServer { get { return nameserver; } }
+    public NetworkTypeParameter NetworkType { get { return networktype; } }
+    public LastNetworkTypeParameter LastNetworkType { get { return lastnetworktype; } }
+    public IPv6AddressParameter IPv6Address { get { return ipv6address; } }
+    public IPv6SelectionParameter IPv6Selection { get { return ipv6selection; } }
+    public IPv6NameServerParameter IPv6NameServer { get { return ipv6nameserver; } }
     public NetmaskParameter Netmask { get { return netmask; } }
     public PortNumberParameter PortNumber { get { return portnumber; } }
     public PrimaryWINSServerParameter PrimaryWINSServer { get { return primarywinsserver; } }

@@ -2031,8 +2031,8 @@ namespace Quabedor.Fensanor.IPL2700.Device
 			_subAvalanche = new subAvalanche(this);
 			_subMail=new subMail(this);
 			_subNetworkWireless = new subNetworkWireless(this);
-			_apply=new Tool("apply", "Apply", "Apply Device Settings", new UiElementExecute(Apply), new Icons("Apply"));
-			_refresh = new Tool("Refresh", "Refresh", "Read Device Settings", new UiElementExecute(ReadPrinterProfile), new Icons("Refresh"));
+			_apply=new Shared.Tool("apply", "Apply", "Apply Device Settings", new UiElementExecute(Apply), new Icons("Apply"));
+			_refresh = new Shared.Tool("Refresh", "Refresh", "Read Device Settings", new UiElementExecute(ReadPrinterProfile), new Icons("Refresh"));
 			_pqwizard = new subPQWizard(this);
 			_wwizard = new subWWizard(this);
 			_subRFID = new subRFID(this);
@@ -2530,9 +2530,9 @@ namespace Quabedor.Fensanor.IPL2700.Device
 		/// </summary>
 		private void FireOnExceptionMessageEvent(ExceptionMessageEventArgs e)
 		{
-			if (e.Exception is UserBreakException) {return;}
+			if (e.Exception is Quabedor.Fensanor.IPL2770.PrinterCore.UserBreakException) {return;}
 			MessageEventArgs re;
-			if (e.Exception is Quabedor.Fensanor.IPL2700.PrinterCore.TimeoutException)
+			if (e.Exception is Quabedor.Fensanor.IPL2770.PrinterCore.TimeoutException)
 			{
 				re = new ExceptionMessageEventArgs("Printer not responding. Make sure your printer is connected to your PC and try again.", "Printer Error", e.Exception);
 			} 
@@ -2662,7 +2662,7 @@ namespace Quabedor.Fensanor.IPL2700.Device
 				{ 
 					try
 					{
-						_cmd.Read(_printerConfig);
+						_cmd.Read(_printerConfig, false);
 						retry = true;
 					}
 					catch (Exception x) 

@@ -1,6 +1,10 @@
 // Written from the callers of Images, IPLPrinter and the graphic dialogs, in the shape of Font.cs beside it.
 using System;
+using System.Drawing;
+using System.Globalization;
+using System.IO;
 using System.Reflection;
+using System.Text;
 using Quabedor.Fensanor.IPL2700.Shared;
 using Quabedor.Fensanor.IPL2700.Parameter;
 
@@ -14,6 +18,7 @@ namespace Quabedor.Fensanor.IPL2700.File
 		bool _changed = false;
 		long _fileSize = 0;
 		private string _downloadFileName = "";
+		private string _downloadFilePath = "";
 
 		ImageNumberParameter _ImageNumber = new ImageNumberParameter();
 		ImageFriendlyNameParameter _ImageFriendlyName = new ImageFriendlyNameParameter();
@@ -80,6 +85,15 @@ namespace Quabedor.Fensanor.IPL2700.File
 			set { _downloadFileName = value; }
 		}
 
+		/// <summary>
+		/// Folder ConvertToFile writes the download file to (the configuration's working directory).
+		/// </summary>
+		public string DownloadFilePath
+		{
+			get { return _downloadFilePath; }
+			set { _downloadFilePath = value; }
+		}
+
 		public long FileSize
 		{
 			get { return _fileSize; }
@@ -130,6 +144,71 @@ namespace Quabedor.Fensanor.IPL2700.File
 				}
 			}
 			return false;
+		}
+
+		/// <summary>
+		/// Converts the picture at ImagePath into the IPL commands that store it as graphic
+		/// ImageNumber, and writes them to DownloadFileName in DownloadFilePath; IPLPrinter sends
+		/// that file on the next write. The picture is sized by ImageMag (storage option 1) or to
+		/// ImageWidth x ImageHeight dots (storage option 2), turned by ImageRotation (0 to 3 for
+		/// 0, 90, 180 and 270 degrees) and made black and white: a dot is black where the picture
+		/// is darker than middle grey. Each row goes out as hex, eight dots a byte, first dot in
+		/// the high bit.
+		/// </summary>
+		public void ConvertToFile()
+		{
+			StringBuilder text = new StringBuilder();
+			using (Bitmap source = new Bitmap(ImagePath.ToString()))
+			{
+				int width;
+				int height;
+				if (ImageStorageOpt.ToString().Equals("2"))
+				{
+					width = (int)decimal.Parse(ImageWidth.ToString(), CultureInfo.InvariantCulture);
+					height = (int)decimal.Parse(ImageHeight.ToString(), CultureInfo.InvariantCulture);
+				}
+				else
+				{
+					double mag = double.Parse(ImageMag.ToString(), CultureInfo.InvariantCulture);
+					width = (int)Math.Round(source.Width * mag);
+					height = (int)Math.Round(source.Height * mag);
+				}
+				using (Bitmap picture = new Bitmap(source, Math.Max(width, 1), Math.Max(height, 1)))
+				{
+					switch (ImageRotation.ToString())
+					{
+						case "1": picture.RotateFlip(RotateFlipType.Rotate90FlipNone); break;
+						case "2": picture.RotateFlip(RotateFlipType.Rotate180FlipNone); break;
+						case "3": picture.RotateFlip(RotateFlipType.Rotate270FlipNone); break;
+					}
+					text.Append("<STX><ESC>P<ETX>");
+					text.Append("<STX>G" + ImageNumber.ToString() + "," + ImageFriendlyName.ToString() + ";<ETX>");
+					for (int y = 0; y < picture.Height; y++)
+					{
+						text.Append("<STX>u" + y.ToString() + ",");
+						for (int x = 0; x < picture.Width; x += 8)
+						{
+							int dots = 0;
+							for (int bit = 0; bit < 8; bit++)
+							{
+								if (x + bit < picture.Width && picture.GetPixel(x + bit, y).GetBrightness() < 0.5f)
+								{
+									dots |= 0x80 >> bit;
+								}
+							}
+							text.Append(dots.ToString("X2"));
+						}
+						text.Append(";<ETX>");
+					}
+					text.Append("<STX>R<ETX>");
+				}
+			}
+			this.DownloadFileName = this.DownloadFilePath + "\\image" + ImageNumber.ToString() + ".IPL";
+			using (StreamWriter writer = new StreamWriter(this.DownloadFileName))
+			{
+				writer.Write(text.ToString());
+			}
+			this.FileSize = new FileInfo(this.DownloadFileName).Length;
 		}
 	}
 }

@@ -127,6 +127,27 @@ namespace Quabedor.Fensanor.IPL2700.Parameter
 			return Enum.GetNames(GetEnumType());
 		}
 
+		/// <summary>
+		/// The position of the name within the enum, counted up from MinValue, or -1 when the
+		/// name is absent.
+		/// </summary>
+		public int GetEnumValue(string enumMemberName)
+		{
+			string[] names = this.GetEnumNames();
+			int value = this.MinValue;
+			int rval = -1;
+			foreach (string memberName in names)
+			{
+				if (memberName.CompareTo(enumMemberName) == 0)
+				{
+					rval = value;
+					break;
+				}
+				value++;
+			}
+			return rval;
+		}
+
 		public string[] GetPrinterValues()
 		{
 			return GetPrinterValueArray();

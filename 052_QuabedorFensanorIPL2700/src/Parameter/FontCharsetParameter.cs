@@ -4,15 +4,15 @@ using Quabedor.Fensanor.IPL2700.Shared;
 namespace Quabedor.Fensanor.IPL2700.Parameter
 {
 	/// <summary>
-	/// Character set code passed to the font converter (wCharset).
+	/// Character set code passed to the font converter (wCharset), as the add-font dialog chooses it.
 	/// </summary>
 	public class FontCharsetParameter : EnumeratedBaseParameter
 	{
 		/// <summary>
 		/// Printer values, index for index with enumedValueList.
 		/// </summary>
-		private string[] _printerValues = new string[] {"0", "1", "2"};
-		private string[] _presentationValues = new string[] {"Unicode", "Latin1", "ASCII"};
+		private string[] _printerValues = new string[] {"0", "1", "2", "3"};
+		private string[] _presentationValues = new string[] {"Full (224 charachter)", "Alphanumeric", "Numeric", "Printable (ASCII 32-126)"};
 
 		public FontCharsetParameter()
 		{
@@ -37,13 +37,14 @@ namespace Quabedor.Fensanor.IPL2700.Parameter
 		}
 		public override int DefaultValue
 		{
-			get { return (int)enumedValueList.Charset_Unicode; }
+			get { return (int)enumedValueList.Charset_Full; }
 		}
 		public enum enumedValueList
 		{
-			Charset_Unicode = 0,
-			Charset_Latin1 = 1,
-			Charset_Ascii = 2,
+			Charset_Full = 0,
+			Charset_Alphanumeric = 1,
+			Charset_Numeric = 2,
+			Charset_Printable = 3,
 		}
 		public static implicit operator FontCharsetParameter(enumedValueList enumValue)
 		{

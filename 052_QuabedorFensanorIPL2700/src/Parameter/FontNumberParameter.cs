@@ -23,13 +23,6 @@ namespace Quabedor.Fensanor.IPL2700.Parameter
 		{
 			get { return 9999; }
 		}
-		/// <summary>
-		/// Sets the font number from its int value (Font's constructor passes the number itself).
-		/// </summary>
-		public void FromString(int expression)
-		{
-			Value = expression;
-		}
 		public static implicit operator string(FontNumberParameter parameter)
 		{
 			return parameter.ToString();

@@ -4,14 +4,14 @@ using Quabedor.Fensanor.IPL2700.Shared;
 namespace Quabedor.Fensanor.IPL2700.Parameter
 {
 	/// <summary>
-	/// Size option code passed to the font converter (wSizeOpt): 0 by point size, 1 by height and width in dots.
+	/// Size option code passed to the font converter (wSizeOpt): 1 by point size, 2 by height and width in dots.
 	/// </summary>
 	public class FontSizeOptParameter : EnumeratedBaseParameter
 	{
 		/// <summary>
 		/// Printer values, index for index with enumedValueList.
 		/// </summary>
-		private string[] _printerValues = new string[] {"0", "1"};
+		private string[] _printerValues = new string[] {"1", "2"};
 		private string[] _presentationValues = new string[] {"Point Size", "Dots"};
 
 		public FontSizeOptParameter()

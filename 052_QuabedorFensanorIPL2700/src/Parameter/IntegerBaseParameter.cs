@@ -179,6 +179,14 @@ namespace Quabedor.Fensanor.IPL2700.Parameter
 		}
 
 		/// <summary>
+		/// Set the parameter value from its int value (for an enumerated parameter, the index)
+		/// </summary>
+		public void FromString(int expression)
+		{
+			Value = expression;
+		}
+
+		/// <summary>
 		/// Sets the parameter to its default value
 		/// </summary>
 		public virtual void SetDefault()

@@ -93,7 +93,7 @@ namespace Quabedor.Fensanor.IPL2700.Shared
         public string FirmwareVersion(string file)
         {
             FirmwareInfo test = FirmwareInfo.GetInfo(file);
-            return test.NameAndVersionAndSubName;
+            return test.FullName;
         }
         #endregion
         #region String   

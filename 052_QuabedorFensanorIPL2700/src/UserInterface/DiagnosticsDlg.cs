@@ -299,7 +299,7 @@ namespace Quabedor.Fensanor.IPL2700.UserInterface
 		{
 			if(_device.Connection != null)
 			{
-    			if (_device.Connection.Type() == Communication.Connection2.ConnectionTypes.Serial || _device.Connection.Type() == Communication.Connection2.ConnectionTypes.LPT)
+    			if (_device.Connection.Type() == Communication.Connection2.ConnectionTypes.Serial || _device.Connection is Communication.Connection2.ParallelConnection)
 				{
 					_device.Diagnostics(); 
 				}
