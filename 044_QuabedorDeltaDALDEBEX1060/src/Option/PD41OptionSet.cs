@@ -11,7 +11,7 @@ namespace Quabedor.Delta.DALDEBEX1060.Option
 	/// The holder order is fixed. Index 0 must be the printhead holder because the constructor
 	/// installs into it by position.
 	/// </summary>
-	public class PD41OptionSet : OptionSetBase
+	public class PD41OptionSet : Quabedor.DALDEBEX.Core.Configuration.Option.OptionSetBase
 	{ 
 		public	PD41OptionSet ()
 		{ 

@@ -5,6 +5,7 @@ using Quabedor.Delta.DALDEBEX1060.Option;
 
 using Quabedor.Fingerprint.Core.Configuration.Option;
 using Quabedor.DALDEBEX.Core.Configuration.Parameter;
+using Quabedor.Fingerprint.Core.Configuration.Parameter;
 
 // hier wird die Hardware konfiguriert: Printer, UART(s), ...
 
@@ -13,7 +14,7 @@ namespace Quabedor.Delta.DALDEBEX1060.Option
 	/// <summary>
 	/// Summary description for PD42OptionSet.
 	/// </summary>
-	public class PD42OptionSet : OptionSetBase
+	public class PD42OptionSet : Quabedor.DALDEBEX.Core.Configuration.Option.OptionSetBase
 	{
 		/// <summary>
 		/// Holders are added in a fixed order. The printhead holder must stay first because the
@@ -44,7 +45,7 @@ namespace Quabedor.Delta.DALDEBEX1060.Option
 		}
 		public override IOption[] GetSupportedOptions()
 		{
-			return OptionSetBase.GetOptionsInNamespace(typeof(PD42OptionSet).Namespace).ToArray();
+			return (IOption[]) OptionSetBase.GetOptionsInNamespace(typeof(PD42OptionSet).Namespace).ToArray();
 		}
 		/// <summary>
 		/// Returns at most one candidate per option type, taken from the free holders only. Memory
@@ -95,7 +96,7 @@ namespace Quabedor.Delta.DALDEBEX1060.Option
 		/// hardware. Both printhead blocks swallow their own errors. Any other failure is rethrown
 		/// as ApplicationException.
 		/// </summary>
-		public override void ManageParameters(ParameterCol parameters)
+		public override void ManageParameters(Quabedor.DALDEBEX.Core.Configuration.Parameter.ParameterCol parameters)
 		{
 			// If the printhead cannot be read, the inner catch leaves the earlier defaults and
 			// Width limit as they were. Otherwise Width is capped at the head's dot count, e.g.

@@ -8,7 +8,7 @@ namespace Quabedor.Delta.DALDEBEX1060.Option
 	/// <summary>
 	/// Summary description for PrintheadPD41PD42200.
 	/// </summary>
-	public class PrintheadPD41PD42200 : OptionBase, IPrinthead
+	public class PrintheadPD41PD42200 : OptionBase, Quabedor.DALDEBEX.Core.Configuration.Option.IPrinthead
 	{
 		public override string Name { get { return "Printhead 203 dpi";} }
 		public override string Contribution	{ get {	return "PH200DPI";	} }

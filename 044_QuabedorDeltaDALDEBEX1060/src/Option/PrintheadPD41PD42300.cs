@@ -8,7 +8,7 @@ namespace Quabedor.Delta.DALDEBEX1060.Option
 	/// <summary>
 	/// Summary description for PrintheadPD41PD42300.
 	/// </summary>
-	public class PrintheadPD41PD42300 : OptionBase, IPrinthead
+	public class PrintheadPD41PD42300 : OptionBase, Quabedor.DALDEBEX.Core.Configuration.Option.IPrinthead
 	{
 		/// <summary>
 		/// Describes the 300 dpi head and decides from a query reply whether the connected printer

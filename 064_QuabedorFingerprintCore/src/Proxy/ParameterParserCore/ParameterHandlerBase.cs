@@ -34,7 +34,7 @@ namespace Quabedor.Fingerprint.Core.Proxy.ParameterParserCore
         /// Capture the parameter value from the printer response.
         /// </summary>
         /// <param name="expression">printer response</param>
-        public void Capture(string expression)
+        public virtual void Capture(string expression)
         {
             // perform the capture regular expression
             Match match = Regex.Match(expression, CaptureRegEx);

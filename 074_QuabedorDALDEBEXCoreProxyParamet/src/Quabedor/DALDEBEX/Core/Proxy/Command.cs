@@ -5,10 +5,10 @@ using System.Text.RegularExpressions;
 using System.Threading;
 using System.Timers;
 using System.Runtime.CompilerServices;
-using Quabedor.Communication;
 using Quabedor.Communication.Connection2;
 using Quabedor.Shared.Progress;
 using Quabedor.DALDEBEX.Core.Exceptions;
+using Quabedor.Fingerprint.Core.Exceptions;
 using Timer = System.Timers.Timer;
 
 namespace Quabedor.DALDEBEX.Core.Proxy
@@ -58,7 +58,7 @@ namespace Quabedor.DALDEBEX.Core.Proxy
 		/// <param name="connInfo"></param>
 		public Command(Quabedor.Shared.IConnectionInfo connInfo)
 		{
-			Communication.IConnectionInfo connInfoT = Util.ConvertConnInfo(connInfo);
+			Quabedor.Shared.IConnectionInfo connInfoT = Quabedor.Fingerprint.Core.Proxy.Util.ConvertConnInfo(connInfo);
 			_conn = ConnectionManager.CreateConnection(connInfoT);
 			_conn.PortOpen += new PortOpenHandler(_conn_PortOpen);
 			_conn.PortClose += new PortCloseHandler(_conn_PortClose);
@@ -433,20 +433,20 @@ namespace Quabedor.DALDEBEX.Core.Proxy
 					if(_headerTimeout)
 					{
 						throw new 
-							Exceptions.ProtocolException(
+							Fingerprint.Core.Exceptions.ProtocolException(
 							"Header timout.");
 					}
 
 					if(_responseTimeout)
 					{
 						throw new 
-							Exceptions.DeviceNotResponsdingException();
+							Fingerprint.Core.Exceptions.DeviceNotResponsdingException();
 					}
 
 					if(_waitForUSBReplyTimeout)
 					{
 						throw new 
-							Exceptions.DeviceNotResponsdingException();
+							Fingerprint.Core.Exceptions.DeviceNotResponsdingException();
 					}
 
 					//bail if the user wants out

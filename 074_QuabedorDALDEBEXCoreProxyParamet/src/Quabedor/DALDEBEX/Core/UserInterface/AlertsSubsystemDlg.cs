@@ -7,8 +7,8 @@ using Quabedor.DALDEBEX.Core.Configuration;
 using Quabedor.DALDEBEX.Core.Configuration.Parameter;
 using Quabedor.DALDEBEX.Core.UserInterface;
 using Quabedor.Shared;
-using Quabedor.Shared.Common;
-using Shared;
+using Quabedor.Fingerprint.Core;
+using Quabedor.Fingerprint.Core.Configuration.Parameter;
 using Quabedor.DALDEBEX.Core.Device;
 
 namespace Quabedor.DALDEBEX.Core.UserInterface

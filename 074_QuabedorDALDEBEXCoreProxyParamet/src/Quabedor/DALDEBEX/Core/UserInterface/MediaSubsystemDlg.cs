@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using Quabedor.Shared;
 using Quabedor.DALDEBEX.Core.Device;
 using Quabedor.DALDEBEX.Core.Configuration;
+using Quabedor.Fingerprint.Core;
 
 namespace Quabedor.DALDEBEX.Core.UserInterface
 {

@@ -6,6 +6,7 @@ namespace Quabedor.DALDEBEX.Core.UserInterface
     using System.Windows.Forms;
     using Infragistics.Win.UltraWinTabControl;
     using Quabedor.DALDEBEX.Core.Configuration;
+    using Quabedor.Fingerprint.Core;
 
     /// <summary>
     /// Serialcomm subsystem dialog.

@@ -10,6 +10,10 @@ namespace Quabedor.DALDEBEX.Core.UserInterface
     using Quabedor.Shared;
     using Quabedor.Shared.Images;
     using Quabedor.Shared.Utilities;
+    using Quabedor.Fingerprint.Core;
+    using Quabedor.Fingerprint.Core.Configuration.Parameter;
+    using Quabedor.Fingerprint.Core.UserInterface;
+    using ParameterCol = Quabedor.DALDEBEX.Core.Configuration.Parameter.ParameterCol;
     using System.Windows.Forms;
     using System.ComponentModel;
 
