@@ -803,6 +803,80 @@ namespace Quabedor.ESCP.Core.Device
 		{
 		}
 
+        /// <summary>
+        /// Waits for the device to come back after a firmware upload. With doRefresh the wait ends
+        /// when Reboot_DataReceive sees the restart reply (HELLO, or {SUP:U:0} and VR!F: for ZPL);
+        /// the connection is reopened once _waitForRestart seconds have passed, because the link
+        /// drops while the printer restarts. A SUP:U failure code, or no reply after four times
+        /// _waitForRestart, throws DeviceException. Without doRefresh the wait is the fixed
+        /// _waitForRestart seconds.
+        /// </summary>
+        private void WaitForRebootDevice(bool doRefresh)
+        {
+            _rebootSuccess = false;
+            _updateError = false;
+            data = "";
+            ((TimerDrivenTask)_rebootTask).Started = true;
+            DateTime start = DateTime.Now;
+            bool handlerAdded = false;
+            try
+            {
+                if (doRefresh)
+                {
+                    Connection.DataReceive += new Quabedor.Communication.Connection2.DataReceiveHandler(Reboot_DataReceive);
+                    handlerAdded = true;
+                }
+
+                while (true)
+                {
+                    Thread.Sleep(250);
+
+                    if (_userAbort)
+                    {
+                        _userAbort = false;
+                        throw new UserAbortException("User abort.");
+                    }
+
+                    double seconds = (DateTime.Now - start).TotalSeconds;
+                    if (!doRefresh)
+                    {
+                        if (seconds >= _waitForRestart)
+                            break;
+                        continue;
+                    }
+
+                    if (_updateError)
+                        throw new DeviceException("The device reported a failed firmware update.");
+
+                    if (_rebootSuccess)
+                        break;
+
+                    if (seconds > _waitForRestart * 4)
+                        throw new DeviceException("The printer did not restart.");
+
+                    if (seconds > _waitForRestart && !Connection.IsOpen())
+                    {
+                        // Opening fails while the printer is still starting; the next pass tries again.
+                        try
+                        {
+                            Connection.Open();
+                        }
+                        catch
+                        {
+                        }
+                    }
+                }
+            }
+            finally
+            {
+                if (handlerAdded)
+                    Connection.DataReceive -= new Quabedor.Communication.Connection2.DataReceiveHandler(Reboot_DataReceive);
+                if (Connection.IsOpen())
+                    Connection.Close();
+                _rebootTask.Completed = true;
+            }
+        }
+
         /////////////////////////////////////////////////////////////////////////////////////////////////
         // string data is a member variable used to store data from 
         // Reboot_DataReceive.

@@ -553,8 +553,32 @@ namespace Quabedor.ESCP.Core.Proxy
 			this.Command.Execute(new Request("{Ea.}", "{D@.}", 6000));
 		}
 
+		/// <summary>
+		/// Sends a test mail through the given server. The values go to the printer's mail
+		/// settings file the way WriteParameters writes them (/c/ADMIN/.mibconf, built in
+		/// /tmp/mibconf), with TESTMAIL=yes; the printer's own file is saved first and put back
+		/// afterwards, so only the test uses the given values.
+		/// </summary>
 		public void TestMail(string smtpSelect, string smtpSrvAddress, string smtpSrvPort, string mailSender, string mailReceiver)
 		{
+			this.Command.Execute(new Request("\x001B{SYS:RUN:cp /c/ADMIN/.mibconf /tmp/mibconf.sav}", "{SYS:RUN:\\d}"));
+			try
+			{
+				this.Command.Execute(new Request("\x001B{SYS:RUN:cp /c/ADMIN/.mibconf /tmp/mibconf}", "{SYS:RUN:\\d}"));
+				this.Command.Execute(new Request("\x001B{SYS:RUN:= &SMTP_INP=" + ConvertToMibconf(smtpSelect) + " >> /tmp/mibconf}", "{SYS:RUN:\\d}"));
+				this.Command.Execute(new Request("\x001B{SYS:RUN:= &SMTP_ADDR=" + ConvertToMibconf(smtpSrvAddress) + " >> /tmp/mibconf}", "{SYS:RUN:\\d}"));
+				this.Command.Execute(new Request("\x001B{SYS:RUN:= &SMTP_PORT=" + ConvertToMibconf(smtpSrvPort) + " >> /tmp/mibconf}", "{SYS:RUN:\\d}"));
+				this.Command.Execute(new Request("\x001B{SYS:RUN:= &ALERT_SND=" + ConvertToMibconf(mailSender) + " >> /tmp/mibconf}", "{SYS:RUN:\\d}"));
+				this.Command.Execute(new Request("\x001B{SYS:RUN:= &ALERT_REC=" + ConvertToMibconf(mailReceiver) + " >> /tmp/mibconf}", "{SYS:RUN:\\d}"));
+				this.Command.Execute(new Request("\x001B{SYS:RUN:= &TESTMAIL=yes >> /tmp/mibconf}", "{SYS:RUN:\\d}"));
+				this.Command.Execute(new Request("\x001B{SYS:RUN:cp /tmp/mibconf /c/ADMIN/.mibconf}", "{SYS:RUN:\\d}"));
+				this.Command.Execute(new Request("\x001B{SYS:RUN:rm /tmp/mibconf}", "{SYS:RUN:\\d}"));
+			}
+			finally
+			{
+				this.Command.Execute(new Request("\x001B{SYS:RUN:cp /tmp/mibconf.sav /c/ADMIN/.mibconf}", "{SYS:RUN:\\d}"));
+				this.Command.Execute(new Request("\x001B{SYS:RUN:rm /tmp/mibconf.sav}", "{SYS:RUN:\\d}"));
+			}
 		}
         
 		public FileSystemListParser.FileSystemItem[] GetFileSystem()
@@ -771,11 +795,11 @@ namespace Quabedor.ESCP.Core.Proxy
 				}
 			}
 
-			// FREE and REMOVE entries are never uploaded. A resource whose source file is missing
+			// RESIDENT and REMOVE entries are never uploaded. A resource whose source file is missing
 			// is skipped without error.
 			foreach (ResourceBase r in config.Resources)
 			{
-				if (r.ResourceStatus != ResourceBase.ResourceState.FREE
+				if (r.ResourceStatus != ResourceBase.ResourceState.RESIDENT
 					 && r.ResourceStatus != ResourceBase.ResourceState.REMOVE)
 				{
 					//skip installed resources unless everything was cleared
@@ -1632,7 +1656,7 @@ namespace Quabedor.ESCP.Core.Proxy
 					try
 					{
 						int size = 0;
-						if (font.ResourceStatus != ResourceBase.ResourceState.FREE)
+						if (font.ResourceStatus != ResourceBase.ResourceState.RESIDENT)
 						{
 							// The local source path is taken from the user's config so that a
 							// later write can find the file.
@@ -1679,7 +1703,7 @@ namespace Quabedor.ESCP.Core.Proxy
 					try
 					{
 						int size = 0;
-						if (image.ResourceStatus != ResourceBase.ResourceState.FREE)
+						if (image.ResourceStatus != ResourceBase.ResourceState.RESIDENT)
 						{
 							ResourceBase res2 = UserConfig.Resources.GetItem(image.GetID());
 							if (res2 != null)

@@ -42,7 +42,7 @@ namespace Quabedor.ESCP.Core.UserInterface
 
 		/// <summary>
 		/// The first loop adds changed fonts other than those marked REMOVE, the second adds
-		/// resident UNCHANGED fonts, which can never be removed.
+		/// RESIDENT fonts, which can never be removed.
 		/// </summary>
 		private void BuildList(Quabedor.ESCP.Core.Configuration.Resource.ResourceCol resources)
 		{
@@ -71,7 +71,7 @@ namespace Quabedor.ESCP.Core.UserInterface
             // do the non-service fonts first
             foreach (Quabedor.ESCP.Core.Configuration.Resource.ResourceBase item in resources)
 			{
-				if ((item as Quabedor.ESCP.Core.Configuration.Resource.Font) != null && item.ResourceStatus != ResourceBase.ResourceState.UNCHANGED && item.ResourceStatus != ResourceBase.ResourceState.REMOVE)
+				if ((item as Quabedor.ESCP.Core.Configuration.Resource.Font) != null && item.ResourceStatus != ResourceBase.ResourceState.RESIDENT && item.ResourceStatus != ResourceBase.ResourceState.REMOVE)
 				{
 					// NOTINSTALLED fonts always stay removable, whatever the firmware says.
 					FontSSItem i = new FontSubsystem.FontSSItem((Quabedor.ESCP.Core.Configuration.Resource.Font)item, this, limitDLFonts || item.ResourceStatus == ResourceBase.ResourceState.NOTINSTALLED);
@@ -82,7 +82,7 @@ namespace Quabedor.ESCP.Core.UserInterface
             // do the service fonts second
             foreach (Quabedor.ESCP.Core.Configuration.Resource.ResourceBase item in resources)
 			{
-				if ((item as Quabedor.ESCP.Core.Configuration.Resource.Font) != null && item.ResourceStatus == ResourceBase.ResourceState.UNCHANGED)
+				if ((item as Quabedor.ESCP.Core.Configuration.Resource.Font) != null && item.ResourceStatus == ResourceBase.ResourceState.RESIDENT)
 				{
                     FontSSItem i = new FontSubsystem.FontSSItem((Quabedor.ESCP.Core.Configuration.Resource.Font)item, this, false);
 					this.AddUiElement(i);
@@ -279,7 +279,7 @@ namespace Quabedor.ESCP.Core.UserInterface
 				this.ItemHeaders.FirstHeaderWidth = 75;
 				// Shows the short name alongside its byte value in hex.
 				this.AddValue("Short name", string.Format("{0} ({1})", font.ShortName.ToString(), ((byte)font.ShortName).ToString("x")));
-				if(font.ResourceStatus == ResourceBase.ResourceState.UNCHANGED) {
+				if(font.ResourceStatus == ResourceBase.ResourceState.RESIDENT) {
 					this.AddValue("Size", "");
 				}
 				else if(font.Size >= 1048576)
@@ -295,7 +295,7 @@ namespace Quabedor.ESCP.Core.UserInterface
 					this.AddValue("Size", "N/A");
 				}
 
-                if (font.ResourceStatus == ResourceBase.ResourceState.UNCHANGED)
+                if (font.ResourceStatus == ResourceBase.ResourceState.RESIDENT)
                 {
                     this.AddValue("Source", "Resident on printer");
                 }

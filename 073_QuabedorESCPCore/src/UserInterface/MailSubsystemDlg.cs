@@ -513,9 +513,9 @@ namespace Quabedor.ESCP.Core.UserInterface
 
         private void MailSubsystemDlg_Load(object sender, System.EventArgs e)
         {
-            // The test mail button is disabled over a console-line connection and stays as set
+            // The test mail button is disabled while disconnected and stays as set
             // here for the life of the dialog.
-            btnSendMail.Enabled = (_device.CurrentConnection.CommType != CommType.FlagConsoleLine);
+            btnSendMail.Enabled = (_device.CurrentConnection.CommType != CommType.Disconnected);
         }
 
         private void MailSubsystemDlg_Closing(object sender, System.ComponentModel.CancelEventArgs e)

@@ -253,6 +253,48 @@ namespace Quabedor.ESCP.Core.UserInterface
 
 		}
 
+		/// <summary>
+		/// Adds one row to a two-column table: the label text and a control related to the
+		/// parameter, a drop-down list for an enumerated parameter and a text box for any other.
+		/// Parameters the printer model does not have (not Active) get no row. Read-only
+		/// parameters are shown in a read-only box.
+		/// </summary>
+		protected Control AddParameterRow(TableLayoutPanel table, string text, IParameter param)
+		{
+			if (!param.Active)
+				return null;
+
+			Control ctl;
+			if (param is EnumeratedParameterBase)
+			{
+				ComboBox list = new ComboBox();
+				list.DropDownStyle = ComboBoxStyle.DropDownList;
+				list.Width = 200;
+				ctl = list;
+			}
+			else
+			{
+				TextBox box = new TextBox();
+				box.Width = 200;
+				box.ReadOnly = param.ReadOnly;
+				if (text.IndexOf("password", StringComparison.OrdinalIgnoreCase) >= 0)
+					box.PasswordChar = '*';
+				ctl = box;
+			}
+
+			Label label = new Label();
+			label.Text = text;
+			label.AutoSize = true;
+			label.Anchor = AnchorStyles.Left;
+
+			int row = table.RowCount;
+			table.RowCount = row + 1;
+			table.Controls.Add(label, 0, row);
+			table.Controls.Add(ctl, 1, row);
+			_relations.Add(ctl, param);
+			return ctl;
+		}
+
 
 		private void Form_Load(object sender, System.EventArgs e)
 		{

@@ -21,7 +21,7 @@ namespace Quabedor.ESCP.Core.UserInterface
         protected override void RelateControlAndParameters()
         {
 
-            Configset configset = (Configset)_device.UserConfig;
+            Configset configset = (Configset)((ESCPDevice)_device).UserConfig;
 
             _relations.Add( Ssid,                               configset.Parameters.Ssid );
             _relations.Add( RegionCode,                         configset.Parameters.Region );
@@ -149,11 +149,11 @@ namespace Quabedor.ESCP.Core.UserInterface
         {
             try
             {
-                ParameterCol param = _device.UserConfig.Parameters;
+                ParameterCol param = ((ESCPDevice)_device).UserConfig.Parameters;
 
                 // Over USB the wireless link is reported as disconnected with 0% signal and 0
                 // Mbps, but the signal image is still drawn from the stored SignalStrength.
-                if (_device.ConnectionInfo.CommType == CommType.USB)
+                if (((ESCPDevice)_device).ConnectionInfo.CommType == CommType.USB)
                 {
                     lblConnected.Text = "Disconnected";
                     lblSignalStrength.Text = string.Format("{0}%", 0);
@@ -163,9 +163,9 @@ namespace Quabedor.ESCP.Core.UserInterface
                 {
                     // For any other connection type than these three, the connected label keeps
                     // its previous text.
-                    if(_device.ConnectionInfo.CommType == CommType.SWIFI || _device.ConnectionInfo.CommType == CommType.ESIMI)
+                    if(((ESCPDevice)_device).ConnectionInfo.CommType == CommType.Serial || ((ESCPDevice)_device).ConnectionInfo.CommType == CommType.Disconnected)
                         lblConnected.Text = "Disconnected";
-                    else if (_device.ConnectionInfo.CommType == CommType.NOIF)
+                    else if (((ESCPDevice)_device).ConnectionInfo.CommType == CommType.Network)
                         lblConnected.Text = "Connected";
                     lblSignalStrength.Text = string.Format("{0}%", param.SignalStrength.ToString());
                     if (!param.Band.Active || param.Band.ToString() == "")
@@ -207,9 +207,9 @@ namespace Quabedor.ESCP.Core.UserInterface
                     // SuspendLayout runs inside the inner try, so the outer finally calls
                     // ResumeLayout even when an exception is swallowed.
                     this.SuspendLayout();
-                    ParameterCol param = _device.DeviceConfig.Parameters;
+                    ParameterCol param = ((ESCPDevice)_device).DeviceConfig.Parameters;
 
-                    if (_device.ConnectionInfo.CommType == CommType.USB)
+                    if (((ESCPDevice)_device).ConnectionInfo.CommType == CommType.USB)
                     {
                         lblConnected.Text = "Disconnected";
                         lblSignalStrength.Text = string.Format("{0}%", 0);
@@ -217,9 +217,9 @@ namespace Quabedor.ESCP.Core.UserInterface
                     }
                     else
                     {
-                        if (_device.ConnectionInfo.CommType == CommType.SWIFI || _device.ConnectionInfo.CommType == CommType.ESIMI)
+                        if (((ESCPDevice)_device).ConnectionInfo.CommType == CommType.Serial || ((ESCPDevice)_device).ConnectionInfo.CommType == CommType.Disconnected)
                             lblConnected.Text = "Disconnected";
-                        else if (_device.ConnectionInfo.CommType == CommType.NOIF)
+                        else if (((ESCPDevice)_device).ConnectionInfo.CommType == CommType.Network)
                             lblConnected.Text = "Connected";
                         lblSignalStrength.Text = string.Format("{0}%", param.SignalStrength.ToString());
                         if (!param.Band.Active || param.Band.ToString() == "")

@@ -27,7 +27,7 @@ namespace Quabedor.ESCP.Core.UserInterface
             if (openFileDialog1.ShowDialog(this) == DialogResult.OK)
             {
                 PACPath.Text = openFileDialog1.FileName;
-                _device.UserConfig.Parameters.PACPath.FromString(openFileDialog1.FileName);
+                ((ESCPDevice)_device).UserConfig.Parameters.PACPath.FromString(openFileDialog1.FileName);
             }
         }
 
@@ -43,7 +43,7 @@ namespace Quabedor.ESCP.Core.UserInterface
                 if (CertPassword.Text.Length > 0 && !CertificateUtil.IsValidPassword((CertificatePath.Text).ToString(), CertPassword.Text.ToString()))
                 {
                     CertPassword.Text = "";
-                    _device.UserConfig.Parameters.CertificatePassword.FromString("");
+                    ((ESCPDevice)_device).UserConfig.Parameters.CertificatePassword.FromString("");
                     e.Cancel = true;
                     errorProvider.SetError(CertPassword, "Given password was not excepted.");
                 }
@@ -107,7 +107,7 @@ namespace Quabedor.ESCP.Core.UserInterface
             chkValidateServerCert.Tag = ((UltraCheckEditor)sender).Checked ? "1" : "0";
             if (chkValidateServerCert.Checked)
             {
-                _device.UserConfig.Parameters.CertValidation.FromString("1");
+                ((ESCPDevice)_device).UserConfig.Parameters.CertValidation.FromString("1");
                 // Enabling the certificate group makes page 4 no longer the last page in
                 // SetFlowButtons, so SetFlowButtons must run after it.
                 CertificateGroup.Enabled = true;
@@ -115,7 +115,7 @@ namespace Quabedor.ESCP.Core.UserInterface
             }
             else
             {
-                _device.UserConfig.Parameters.CertValidation.FromString("0");
+                ((ESCPDevice)_device).UserConfig.Parameters.CertValidation.FromString("0");
                 CertificateGroup.Enabled = false;
             }
 
@@ -134,12 +134,12 @@ namespace Quabedor.ESCP.Core.UserInterface
             if (chkAcqPAC.Checked)
             {
 
-                _device.UserConfig.Parameters.PACValidation.FromString("ON");
+                ((ESCPDevice)_device).UserConfig.Parameters.PACValidation.FromString("ON");
 
             }
             else
             {
-                _device.UserConfig.Parameters.PACValidation.FromString("OFF");
+                ((ESCPDevice)_device).UserConfig.Parameters.PACValidation.FromString("OFF");
 
             }
 
@@ -154,7 +154,7 @@ namespace Quabedor.ESCP.Core.UserInterface
         {
             // The device reported a new certificate name, so it is copied into the user settings
             // to keep both in step.
-            _device.UserConfig.Parameters.CertificateName.FromString(_device.DeviceConfig.Parameters.CertificateName.ToString());
+            ((ESCPDevice)_device).UserConfig.Parameters.CertificateName.FromString(((ESCPDevice)_device).DeviceConfig.Parameters.CertificateName.ToString());
             UpdateCertificateDetails();
         }
 
@@ -175,9 +175,9 @@ namespace Quabedor.ESCP.Core.UserInterface
 			{
                 #region Wireless Events
 
-                _device.DeviceConfig.Parameters.CertificateName.Change += new ParameterEventHandler(CertificateName_Change);
-                _device.DeviceConfig.Parameters.Speed.Change += new ParameterEventHandler(GeneralInfo_Change);
-                _device.DeviceConfig.Parameters.SignalStrength.Change += new ParameterEventHandler(GeneralInfo_Change);
+                ((ESCPDevice)_device).DeviceConfig.Parameters.CertificateName.Change += new ParameterEventHandler(CertificateName_Change);
+                ((ESCPDevice)_device).DeviceConfig.Parameters.Speed.Change += new ParameterEventHandler(GeneralInfo_Change);
+                ((ESCPDevice)_device).DeviceConfig.Parameters.SignalStrength.Change += new ParameterEventHandler(GeneralInfo_Change);
 
                 #endregion
 			}
@@ -191,9 +191,9 @@ namespace Quabedor.ESCP.Core.UserInterface
         {
             if (!DesignMode)
             {
-                _device.DeviceConfig.Parameters.CertificateName.Change -= new ParameterEventHandler(CertificateName_Change);
-                _device.DeviceConfig.Parameters.Speed.Change -= new ParameterEventHandler(GeneralInfo_Change);
-                _device.DeviceConfig.Parameters.SignalStrength.Change -= new ParameterEventHandler(GeneralInfo_Change);
+                ((ESCPDevice)_device).DeviceConfig.Parameters.CertificateName.Change -= new ParameterEventHandler(CertificateName_Change);
+                ((ESCPDevice)_device).DeviceConfig.Parameters.Speed.Change -= new ParameterEventHandler(GeneralInfo_Change);
+                ((ESCPDevice)_device).DeviceConfig.Parameters.SignalStrength.Change -= new ParameterEventHandler(GeneralInfo_Change);
             }
         }
 
@@ -206,7 +206,7 @@ namespace Quabedor.ESCP.Core.UserInterface
         /// </summary>
         private void WirelessFactoryDefaultButton_Click(object sender, System.EventArgs e)
         {
-            Configset userConfig = _device.UserConfig;
+            Configset userConfig = ((ESCPDevice)_device).UserConfig;
 
             // Store selection
             string enableStr = "";
@@ -227,8 +227,8 @@ namespace Quabedor.ESCP.Core.UserInterface
             SetFlowButtons();
 
             // Roaming and PowerMode are reset on DeviceConfig, not UserConfig.
-            _device.DeviceConfig.Parameters.Roaming.SetDefault();
-            _device.DeviceConfig.Parameters.PowerMode.SetDefault();
+            ((ESCPDevice)_device).DeviceConfig.Parameters.Roaming.SetDefault();
+            ((ESCPDevice)_device).DeviceConfig.Parameters.PowerMode.SetDefault();
         }
 
         private void CertificateFactoryDefaultButton_Click(object sender, System.EventArgs e)
@@ -252,7 +252,7 @@ namespace Quabedor.ESCP.Core.UserInterface
         /// </summary>
         private void chkAdhoc_CheckedChanged(object sender, System.EventArgs e)
         {
-            Configset userConfig = _device.UserConfig;
+            Configset userConfig = ((ESCPDevice)_device).UserConfig;
             if (userConfig.Parameters.Band.Active && userConfig.Parameters.Band.ToString() != "")
             {
                 chkAdhoc.Tag = ((UltraCheckEditor)sender).Checked ? "DIRECT" : "INFRA";
@@ -307,7 +307,7 @@ namespace Quabedor.ESCP.Core.UserInterface
         /// </summary>
         private void SetChannels()
         {
-            Configset userConfig = _device.UserConfig;
+            Configset userConfig = ((ESCPDevice)_device).UserConfig;
             if (RegionCode.SelectedIndex >= 0)
             {
                 if (userConfig.Parameters.Band.Active && userConfig.Parameters.Band.ToString() != "")
@@ -419,7 +419,7 @@ namespace Quabedor.ESCP.Core.UserInterface
                     }
                     int ci = 0;
                     string[] chs = new string[chscnt];
-                    foreach (string p in _device.UserConfig.Parameters.Channel.GetPresentationValues())
+                    foreach (string p in ((ESCPDevice)_device).UserConfig.Parameters.Channel.GetPresentationValues())
                     {
                         chs[ci] = p;
                         ci++;
@@ -467,7 +467,7 @@ namespace Quabedor.ESCP.Core.UserInterface
         /// </summary>
         private void SetFlowButtons()
         {
-            Configset userConfig = _device.UserConfig;
+            Configset userConfig = ((ESCPDevice)_device).UserConfig;
             bool v = false;
             if (_currTabPage == 1)
             {
@@ -599,7 +599,7 @@ namespace Quabedor.ESCP.Core.UserInterface
         /// </summary>
         protected override void ApplyButton_Click(object sender, System.EventArgs e)
         {
-            Configset userConfig = _device.UserConfig;
+            Configset userConfig = ((ESCPDevice)_device).UserConfig;
             if (ValidateControls() == true)
             {
                 // SetFlowButtons sets this text, so "Apply" means the current page was judged to
@@ -729,7 +729,7 @@ namespace Quabedor.ESCP.Core.UserInterface
         /// </summary>
         private void BackButton_Click(object sender, System.EventArgs e)
         {
-            Configset userConfig = _device.UserConfig;
+            Configset userConfig = ((ESCPDevice)_device).UserConfig;
             // PrimaryWireless: CheckIfNicIsPrimaryWireless
             if (userConfig.Parameters.Band.Active && userConfig.Parameters.Band.ToString() != "")
             {
@@ -830,7 +830,7 @@ namespace Quabedor.ESCP.Core.UserInterface
         /// </summary>
         private bool ValidateControls()
         {
-            Configset userConfig = _device.UserConfig;
+            Configset userConfig = ((ESCPDevice)_device).UserConfig;
             bool v = true;
             _strError = string.Empty;
 
@@ -1063,7 +1063,7 @@ namespace Quabedor.ESCP.Core.UserInterface
                 EnableClientCertificatePath(false);
                 // The action values are 0 to keep the certificate or key already on the device and
                 // 1 to upload the chosen file.
-                _device.UserConfig.Parameters.ClientCertificateAction.Value = 0;
+                ((ESCPDevice)_device).UserConfig.Parameters.ClientCertificateAction.Value = 0;
             }
         }
 
@@ -1072,7 +1072,7 @@ namespace Quabedor.ESCP.Core.UserInterface
             if (rbClientCertUpload.Checked == true)
             {
                 EnableClientCertificatePath(true);
-                _device.UserConfig.Parameters.ClientCertificateAction.Value = 1;
+                ((ESCPDevice)_device).UserConfig.Parameters.ClientCertificateAction.Value = 1;
             }
         }
 
@@ -1081,7 +1081,7 @@ namespace Quabedor.ESCP.Core.UserInterface
             if (rbClientKeyCurrent.Checked == true)
             {
                 EnableClientKeyPath(false);
-                _device.UserConfig.Parameters.ClientKeyAction.Value = 0;
+                ((ESCPDevice)_device).UserConfig.Parameters.ClientKeyAction.Value = 0;
             }
         }
 
@@ -1090,7 +1090,7 @@ namespace Quabedor.ESCP.Core.UserInterface
             if (rbClientKeyUpload.Checked == true)
             {
                 EnableClientKeyPath(true);
-                _device.UserConfig.Parameters.ClientKeyAction.Value = 1;
+                ((ESCPDevice)_device).UserConfig.Parameters.ClientKeyAction.Value = 1;
             }
         }
         #endregion

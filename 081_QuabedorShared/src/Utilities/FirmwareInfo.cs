@@ -39,6 +39,7 @@ namespace Quabedor.Shared.Utilities
 			Carnival = CARNIVAL,
 			Delta = DELTA,
 			LidoRhodes = LIDOANDRHODES,
+			Undefined = UNKNOWN,
 			Gallarex = GALLAREX,
 			NotApplicable = UNKNOWN
 		}

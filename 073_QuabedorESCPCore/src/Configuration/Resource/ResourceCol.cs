@@ -149,7 +149,7 @@ namespace Quabedor.ESCP.Core.Configuration.Resource
 		/// </summary>
 		public void SortAddedResFirst()
 		{ 
-			// Stable partition: items with the ADDED state come first, then the others, and each
+			// Stable partition: items with the RESIDENT state come first, then the others, and each
 			// group keeps its original relative order.
 			ArrayList resources = new ArrayList(_list);
 			_list.Clear();
@@ -157,7 +157,7 @@ namespace Quabedor.ESCP.Core.Configuration.Resource
 			//Add all resources that are marked as added
 			foreach(ResourceBase res in resources)
 			{
-				if(res.ResourceStatus == ResourceBase.ResourceState.ADDED)
+				if(res.ResourceStatus == ResourceBase.ResourceState.RESIDENT)
 				{
 					_list.Add(res);
 				}
@@ -166,7 +166,7 @@ namespace Quabedor.ESCP.Core.Configuration.Resource
 			//Add all previous resources
 			foreach(ResourceBase res in resources)
 			{
-				if(res.ResourceStatus != ResourceBase.ResourceState.ADDED)
+				if(res.ResourceStatus != ResourceBase.ResourceState.RESIDENT)
 				{
 					_list.Add(res);
 				}
@@ -242,7 +242,7 @@ namespace Quabedor.ESCP.Core.Configuration.Resource
 		{
 			bool val = false;
 
-			// Items in the ADDED state are skipped. An empty collection, or one holding only ADDED
+			// Items in the RESIDENT state are skipped. An empty collection, or one holding only RESIDENT
 			// items, therefore compares as not equal, because val stays false.
 			if (this.GetType() == obj.GetType())
 			{
@@ -254,7 +254,7 @@ namespace Quabedor.ESCP.Core.Configuration.Resource
 					{
 						foreach (ResourceBase res in this)
 						{
-							if (res.ResourceStatus != ResourceBase.ResourceState.ADDED)
+							if (res.ResourceStatus != ResourceBase.ResourceState.RESIDENT)
 							{
 								//The resource must exist in the other collection.
 								if (!col.ExistsByID(res.GetID()))
@@ -266,7 +266,7 @@ namespace Quabedor.ESCP.Core.Configuration.Resource
 								//This resource exists.  Check the state.
 								if (res.ResourceStatus == ResourceBase.ResourceState.INSTALLED)
 								{
-									// Equality needs every non-ADDED item to be in the INSTALLED
+									// Equality needs every non-RESIDENT item to be in the INSTALLED
 									// state and to have a matching ID in the other collection.
 									// Counts must also match, but the other collection's own
 									// states are never checked.
@@ -315,9 +315,9 @@ namespace Quabedor.ESCP.Core.Configuration.Resource
 			foreach (ResourceBase res in _list)
 			{
 
-				// Only ADDED items are compared here, and the name comparison ignores case. This
-				// is the reverse of DownloadFontExists, which skips ADDED items.
-				if (res.ResourceStatus == ResourceBase.ResourceState.ADDED)
+				// Only RESIDENT items are compared here, and the name comparison ignores case. This
+				// is the reverse of DownloadFontExists, which skips RESIDENT items.
+				if (res.ResourceStatus == ResourceBase.ResourceState.RESIDENT)
 				{
 					if (res.Name.ToUpper().Equals(fHeader.Name.ToUpper()) || res.ShortName == fHeader.CharName)
 					{
@@ -348,7 +348,7 @@ namespace Quabedor.ESCP.Core.Configuration.Resource
 			{
 				if (res is Core.Configuration.Resource.Font)
 				{
-					if (res.ResourceStatus != ResourceBase.ResourceState.ADDED)
+					if (res.ResourceStatus != ResourceBase.ResourceState.RESIDENT)
 					{
 						if (res.Name.ToUpper().Equals(fHeader.Name.ToUpper()) || res.ShortName == fHeader.CharName)
 						{
@@ -377,7 +377,7 @@ namespace Quabedor.ESCP.Core.Configuration.Resource
 			{
 				if (res is Core.Configuration.Resource.Image)
 				{
-					// Unlike the font checks, ADDED images are included here. The matching item's
+					// Unlike the font checks, RESIDENT images are included here. The matching item's
 					// name and short name are returned so the caller can report the conflict.
 					if (res.Name.ToUpper().Equals(name.ToUpper()) || res.ShortName == shortName)
 					{
@@ -522,7 +522,7 @@ namespace Quabedor.ESCP.Core.Configuration.Resource
 
 			foreach (ResourceBase res in this)
 			{
-				if (res.ResourceStatus != ResourceBase.ResourceState.ADDED)
+				if (res.ResourceStatus != ResourceBase.ResourceState.RESIDENT)
 				{
 					count++;
 				}
@@ -542,7 +542,7 @@ namespace Quabedor.ESCP.Core.Configuration.Resource
 				// The cast throws InvalidCastException as soon as the list holds any non-Font
 				// item, so this should only be called on a font-only collection. The same holds
 				// for images in the methods below.
-				if (((Font)_list[i]).ResourceStatus != ResourceBase.ResourceState.ADDED)
+				if (((Font)_list[i]).ResourceStatus != ResourceBase.ResourceState.RESIDENT)
 				{
 					fonts.Add(_list[i]);
 				}
@@ -560,7 +560,7 @@ namespace Quabedor.ESCP.Core.Configuration.Resource
 			
 			for (int i = 0; i < _list.Count; i++)
 			{
-				if (((Image)_list[i]).ResourceStatus != ResourceBase.ResourceState.ADDED)
+				if (((Image)_list[i]).ResourceStatus != ResourceBase.ResourceState.RESIDENT)
 				{
 					images.Add(_list[i]);
 				}
@@ -578,7 +578,7 @@ namespace Quabedor.ESCP.Core.Configuration.Resource
 			
 			for (int i = 0; i < _list.Count; i++)
 			{
-				if (((Font)_list[i]).ResourceStatus == ResourceBase.ResourceState.ADDED)
+				if (((Font)_list[i]).ResourceStatus == ResourceBase.ResourceState.RESIDENT)
 				{
 					fonts.Add(_list[i]);
 				}
@@ -596,7 +596,7 @@ namespace Quabedor.ESCP.Core.Configuration.Resource
 			
 			for (int i = 0; i < _list.Count; i++)
 			{
-				if (((Image)_list[i]).ResourceStatus == ResourceBase.ResourceState.ADDED)
+				if (((Image)_list[i]).ResourceStatus == ResourceBase.ResourceState.RESIDENT)
 				{
 					images.Add(_list[i]);
 				}
