@@ -322,12 +322,12 @@ namespace Quabedor.AddPrinterWizard
                     bool foundLPT = false;
 
                     // Check to see if there is an Intermec Printer connected on LPT
-                    System.Management.ManagementObjectSearcher searcher =
-                        new System.Management.ManagementObjectSearcher("root\\CIMV2", "SELECT * FROM Win32_Printer");
+                    WindowsPrinters.ManagementObjectSearcher searcher =
+                        new WindowsPrinters.ManagementObjectSearcher("root\\CIMV2", "SELECT * FROM Win32_Printer");
 
                     // Stops at the first printer that matches both the driver name prefix and an
                     // LPT port. Any further matches do not change the result.
-                    foreach (System.Management.ManagementObject queryObj in searcher.Get())
+                    foreach (WindowsPrinters.ManagementObject queryObj in searcher.Get())
                     {
                         if (queryObj["DriverName"].ToString().StartsWith("Intermec PF8")
                             && queryObj["PortName"].ToString().StartsWith("LPT"))

@@ -173,9 +173,9 @@ namespace Quabedor.AddPrinterWizard
 					printersListView.Items.Clear();
 					printersListView.Update();
 
-					ManagementObjectSearcher s = new ManagementObjectSearcher("root\\CIMV2", "SELECT * FROM Win32_Printer");
+					WindowsPrinters.ManagementObjectSearcher s = new WindowsPrinters.ManagementObjectSearcher("root\\CIMV2", "SELECT * FROM Win32_Printer");
 
-					foreach (ManagementObject o in s.Get())
+					foreach (WindowsPrinters.ManagementObject o in s.Get())
 					{
 						// Only Intermec PF8 drivers on LPT ports are listed; a printer whose
 						// DriverName or PortName is null would throw here.

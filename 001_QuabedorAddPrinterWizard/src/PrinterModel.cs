@@ -182,7 +182,7 @@ namespace Quabedor.AddPrinterWizard
 			// For other connection types m_NextPage keeps its previous value, "" at first.
 			switch (Globals.ConnectionType)
 			{
-				case CommType.USB:
+				case CommType.Disconnected:
 					m_NextPage = "PrinterLanguage";
 					break;
 				

@@ -189,9 +189,8 @@ namespace Quabedor.Discovery
 				_sm.Enabled = true;
 			}
 
-			foreach(DictionaryEntry de in natives)
+			foreach(MatchFilter mf in natives)
 			{
-				MatchFilter mf = (MatchFilter)de.Value;
 				// Activator picks the request type's constructor that takes an address, a request
 				// kind and a read community. A request type without such a constructor makes this
 				// call throw.
@@ -207,9 +206,8 @@ namespace Quabedor.Discovery
 			// alias queries.
 			Thread.Sleep(200);
 
-			foreach(DictionaryEntry de in aliases)
+			foreach(MatchFilter mf in aliases)
 			{
-				MatchFilter mf = (MatchFilter)de.Value;
 				object[] paramArray = new object[] {endPoint.BroadcastAddress, RequestType.Broadcast, endPoint.ReadCommunity};
 				Request r = (Request)Activator.CreateInstance(mf.RequestType, paramArray);
 				r.Tag = mf;
@@ -234,11 +232,10 @@ namespace Quabedor.Discovery
 			// Queues one query per filter per address, so two native filters over ten addresses
 			// queue twenty requests. Each request is a Single request that uses its own endpoint's
 			// read community.
-			foreach(DictionaryEntry de in natives)
+			foreach(MatchFilter mf in natives)
 			{
 				foreach(UnicastEndpoint endPoint in endPoints)
 				{
-					MatchFilter mf = (MatchFilter)de.Value;
 					object[] paramArray = new object[] {endPoint.UnicastAddress, RequestType.Unicast, endPoint.ReadCommunity};
 					Request r = (Request)Activator.CreateInstance(mf.RequestType, paramArray);
 					r.Tag = mf;
@@ -248,11 +245,10 @@ namespace Quabedor.Discovery
 
 			Thread.Sleep(200);
 
-			foreach(DictionaryEntry de in aliases)
+			foreach(MatchFilter mf in aliases)
 			{
 				foreach(UnicastEndpoint endPoint in endPoints)
 				{
-					MatchFilter mf = (MatchFilter)de.Value;
 					object[] paramArray = new object[] {endPoint.UnicastAddress, RequestType.Unicast, endPoint.ReadCommunity};
 					Request r = (Request)Activator.CreateInstance(mf.RequestType, paramArray);
 					r.Tag = mf;

@@ -140,9 +140,9 @@ namespace Quabedor.NetworkAutoConnect
 		{
 			try
 			{
-				_currentQuery = query;
 				// The deadline counts from the send; query.TimeOut is in milliseconds.
 				_stopTime = DateTime.Now.AddMilliseconds(query.TimeOut);
+				_currentQuery = query;
 				byte[] buffer = Encoding.Default.GetBytes(query.Command);
 				if (_stream != null)
 				{

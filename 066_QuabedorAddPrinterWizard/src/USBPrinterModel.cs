@@ -207,7 +207,7 @@ namespace Quabedor.AddPrinterWizard
                 {
                     // Each entry starts with only the Windows printer name. Model, firmware and
                     // serial number come later from the probe's ConnectedEvent.
-                    UsbRegPrinter p = new UsbRegPrinter();
+                    WindowsPrinters.UsbRegPrinter p = new WindowsPrinters.UsbRegPrinter();
                     ArrayList pArray = p.GetConnectedUsbDevices();
 
                     ArrayList newDevices = new ArrayList();

@@ -447,11 +447,16 @@ namespace Quabedor
                 devAttrib = devEl.Attributes["Firmware"];
                 string firmware = devAttrib.Value;
                 
-                // The inner device is always built from this DeviceInfo; the Assembly and Type
-                // attributes read above do not take part in construction.
-                Quabedor.HCD.Core.Device.DeviceInfo devInfo = new Quabedor.HCD.Core.Device.DeviceInfo();
-                devInfo.Firmware = firmware;
-                devInfo.Model = model;
+                // The inner device is built from the DeviceInfo class named by Type, in the
+                // assembly file named by Assembly beside the program, so each device comes back as
+                // the kind it was saved as. An HCD DeviceInfo takes its firmware and model from
+                // the attributes; the others carry their own.
+                Quabedor.Shared.IDeviceInfo devInfo = (Quabedor.Shared.IDeviceInfo)domain.CreateInstanceFromAndUnwrap(Path.Combine(domain.BaseDirectory, assemblyPath), devType);
+                if (devInfo is Quabedor.HCD.Core.Device.DeviceInfo)
+                {
+                    ((Quabedor.HCD.Core.Device.DeviceInfo)devInfo).Firmware = firmware;
+                    ((Quabedor.HCD.Core.Device.DeviceInfo)devInfo).Model = model;
+                }
 
                 // The working directory is DevicesWorkingDirectory joined to the DeviceId with a
                 // backslash, so the id must be a valid folder name. For example, id "7" under

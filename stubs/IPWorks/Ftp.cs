@@ -66,6 +66,7 @@ namespace nsoftware.IPWorks
 			client.Config.InternetProtocolVersions = _settings.GetBool("UseIPv6") ? FtpIpVersion.IPv6 : FtpIpVersion.ANY;
 			try
 			{
+				TcpEngine.Resolve(RemoteHost, _settings.GetBool("UseIPv6"));
 				client.Connect();
 			}
 			catch (Exception ex)

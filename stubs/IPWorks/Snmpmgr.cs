@@ -3,7 +3,8 @@
 // OIDs in Objects to RemoteHost:RemotePort. A background receiver decodes the replies, fills in
 // Objects and raises OnResponse once per replying host and request id (undecodable packets raise
 // OnBadPacket). With Timeout 0 SendGetRequest returns at once; otherwise it waits up to Timeout
-// seconds for the reply and throws IPWorksException on expiry. SNMPv3 is not spoken.
+// seconds for the reply and throws IPWorksException on expiry. SNMPv3 is not spoken. It sends to
+// loopback addresses only: another address or a broadcast throws IPWorksException.
 using System;
 using System.Collections.Generic;
 using System.Collections.ObjectModel;

@@ -1,7 +1,8 @@
 // Stand-in for nsoftware IPWorks, written from this project's callers (not from the vendor's
 // code or documents). The TCP client shared by Ipport and Ipports: a synchronous connect bounded
 // by Timeout, an optional stream wrapper (TLS for Ipports), synchronous sends, and a background
-// reader that hands each received block to DataIn.
+// reader that hands each received block to DataIn. It connects to loopback addresses only
+// (Resolve), as does Snmpmgr and Ftp.
 using System;
 using System.IO;
 using System.Linq;
@@ -309,16 +310,24 @@ namespace nsoftware.IPWorks
 			catch (Exception ex) { System.Diagnostics.Trace.WriteLine("IPWorks stand-in: event handler threw: " + ex); }
 		}
 
+		/// <summary>
+		/// The address to send to. Only loopback addresses are given out: this stand-in works with
+		/// stand-in printers on 127.0.0.x and sends nothing to any other address (a broadcast
+		/// included); those fail as unreachable.
+		/// </summary>
 		internal static IPAddress Resolve(string host, bool preferIPv6)
 		{
-			IPAddress parsed;
-			if (IPAddress.TryParse(host, out parsed))
-				return parsed;
-			IPAddress[] all = Dns.GetHostAddresses(host);
-			var family = preferIPv6 ? AddressFamily.InterNetworkV6 : AddressFamily.InterNetwork;
-			IPAddress match = all.FirstOrDefault(a => a.AddressFamily == family) ?? all.FirstOrDefault();
-			if (match == null)
-				throw new SocketException((int)SocketError.HostNotFound);
+			IPAddress match;
+			if (!IPAddress.TryParse(host, out match))
+			{
+				IPAddress[] all = Dns.GetHostAddresses(host);
+				var family = preferIPv6 ? AddressFamily.InterNetworkV6 : AddressFamily.InterNetwork;
+				match = all.FirstOrDefault(a => a.AddressFamily == family) ?? all.FirstOrDefault();
+				if (match == null)
+					throw new SocketException((int)SocketError.HostNotFound);
+			}
+			if (!IPAddress.IsLoopback(match))
+				throw new SocketException((int)SocketError.NetworkUnreachable);
 			return match;
 		}
 	}

@@ -18,7 +18,7 @@ namespace Quabedor.DeviceInfoCollector.DeviceMapping
     /// constructor and reports its findings through EvaluateRequest. The other three classes in
     /// this file follow the same pattern with different model strings.
     /// </summary>
-    public class PB51Info : IDeviceInfoAlias
+    public class PB51Info : IDeviceInfoAlias, Quabedor.Discovery.IDiscoveryInfo
     {
         private DiscoveryConditionCol _conditions;
 
@@ -263,7 +263,7 @@ namespace Quabedor.DeviceInfoCollector.DeviceMapping
     /// Discovery profile for the PB31. It mirrors PB51Info except for the model strings and a
     /// stricter printer language condition.
     /// </summary>
-    public class PB31Info : IDeviceInfoAlias
+    public class PB31Info : IDeviceInfoAlias, Quabedor.Discovery.IDiscoveryInfo
     {
         private DiscoveryConditionCol _conditions;
 
@@ -483,7 +483,7 @@ namespace Quabedor.DeviceInfoCollector.DeviceMapping
     /// <summary>
     /// Discovery profile for the PB32, following the same layout as PB31Info.
     /// </summary>
-    public class PB32Info : IDeviceInfoAlias
+    public class PB32Info : IDeviceInfoAlias, Quabedor.Discovery.IDiscoveryInfo
     {
         private DiscoveryConditionCol _conditions;
 
@@ -698,7 +698,7 @@ namespace Quabedor.DeviceInfoCollector.DeviceMapping
     /// <summary>
     /// Discovery profile for the PB21, following the same layout as PB31Info.
     /// </summary>
-    public class PB21Info : IDeviceInfoAlias
+    public class PB21Info : IDeviceInfoAlias, Quabedor.Discovery.IDiscoveryInfo
     {
         private DiscoveryConditionCol _conditions;
 

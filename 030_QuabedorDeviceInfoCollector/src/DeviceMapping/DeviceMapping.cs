@@ -18,7 +18,7 @@ namespace Quabedor.DeviceInfoCollector.DeviceMapping
  /// device and evaluates each reply. PD42Info, PF2iInfo and PF4iInfo repeat this logic and differ
  /// only in the description pattern, Model and DeviceId, so any change must be applied to all four.
  /// </summary>
- public class PD41Info : IDeviceInfoAlias
+ public class PD41Info : IDeviceInfoAlias, Quabedor.Discovery.IDiscoveryInfo
  {
   private DiscoveryConditionCol _conditions;
 
@@ -278,7 +278,7 @@ namespace Quabedor.DeviceInfoCollector.DeviceMapping
   #endregion
  }
 
- public class PD42Info : IDeviceInfoAlias
+ public class PD42Info : IDeviceInfoAlias, Quabedor.Discovery.IDiscoveryInfo
  {
   private DiscoveryConditionCol _conditions;
 
@@ -495,7 +495,7 @@ namespace Quabedor.DeviceInfoCollector.DeviceMapping
   #endregion
  }
 
- public class PF2iInfo : IDeviceInfoAlias
+ public class PF2iInfo : IDeviceInfoAlias, Quabedor.Discovery.IDiscoveryInfo
  {
   private DiscoveryConditionCol _conditions;
 
@@ -720,7 +720,7 @@ namespace Quabedor.DeviceInfoCollector.DeviceMapping
   #endregion
  }
 
- public class PF4iInfo : IDeviceInfoAlias
+ public class PF4iInfo : IDeviceInfoAlias, Quabedor.Discovery.IDiscoveryInfo
  {
   private DiscoveryConditionCol _conditions;
 

@@ -12,7 +12,7 @@ namespace Quabedor.DeviceInfoCollector.DeviceMapping
 	/// Discovery profile for one printer model. The device matches only when both required
 	/// conditions pass; port and status are evaluated and the name is only reported.
 	/// </summary>
-	public class PB42Info : Quabedor.Shared.IDeviceInfoAlias
+	public class PB42Info : Quabedor.Shared.IDeviceInfoAlias, Quabedor.Discovery.IDiscoveryInfo
 	{
 		DiscoveryConditionCol _conditions;
 		public PB42Info()

@@ -14,7 +14,7 @@ namespace Quabedor.DeviceInfoCollector.DeviceMapping
 	/// <summary>
 	/// Device information for the PF8d model.
 	/// </summary>
-	public class PF8dInfo:IDeviceInfoAlias
+	public class PF8dInfo:IDeviceInfoAlias, Quabedor.Discovery.IDiscoveryInfo
 	{
 		DiscoveryConditionCol _conditions;
 		public PF8dInfo()

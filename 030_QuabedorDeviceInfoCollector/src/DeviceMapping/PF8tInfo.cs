@@ -14,7 +14,7 @@ namespace Quabedor.DeviceInfoCollector.DeviceMapping
 	/// <summary>
 	/// Device information for the PF8t model.
 	/// </summary>
-	public class PF8tInfo:IDeviceInfoAlias
+	public class PF8tInfo:IDeviceInfoAlias, Quabedor.Discovery.IDiscoveryInfo
 	{
 		DiscoveryConditionCol _conditions;
 		public PF8tInfo()

@@ -26,7 +26,7 @@ namespace Quabedor.Delta.IPL1060.Device
 	{
 
         #region members
-        public static event RemoveDevice OnRemoveDevice;
+        public static event Quabedor.HCD.Core.Device.RemoveDevice OnRemoveDevice;
         private BooleanSwitch _testPrint = new BooleanSwitch("IPLTestPrintSwitch","Display Test Print Wizard");
         
         // General
@@ -39,7 +39,7 @@ namespace Quabedor.Delta.IPL1060.Device
         private string _diffFileName = @"\diff.xml";
 
         // Connection
-        private IConnection _connection;
+        private Communication.Connection2.IConnection _connection;
         private string _newPrinterName = "";
 
         // Configuration
@@ -115,7 +115,7 @@ namespace Quabedor.Delta.IPL1060.Device
                 // creates the file.
                 if (_connectionInfo.GetType() != typeof(DisconnectedInfo))
                 {
-                    if (File.Exists(WorkingDirectory + _fileName))
+                    if (System.IO.File.Exists(WorkingDirectory + _fileName))
                     {
                         bExitingDevice = true;
                     }
@@ -133,7 +133,7 @@ namespace Quabedor.Delta.IPL1060.Device
             _userConfig.Model = Model;
 			_userConfig.Firmware = Firmware;
 
-            if (File.Exists(WorkingDirectory + _fileName))
+            if (System.IO.File.Exists(WorkingDirectory + _fileName))
 			{
 				_userConfig.DeSerialize(WorkingDirectory + _fileName);
 				// Model and firmware are reapplied after loading, so values stored in the file
@@ -209,15 +209,15 @@ namespace Quabedor.Delta.IPL1060.Device
             {
                 // The info is rebuilt from the live connection on every read, and the result is
                 // cached in _connectionInfo.
-                if (this.Connection is NetworkConnection)
+                if (this.Connection is Communication.Connection2.NetworkConnection)
                 {
-                    Quabedor.Communication.NetworkInfo networkInfo = (Quabedor.Communication.NetworkInfo)((NetworkConnection)this.Connection).GetSettings();
+                    Quabedor.Shared.NetworkInfo networkInfo = (Quabedor.Shared.NetworkInfo)((Communication.Connection2.NetworkConnection)this.Connection).GetSettings();
                     _connectionInfo = new Quabedor.Shared.NetworkInfo(networkInfo.IPAddress, networkInfo.Port);
                 }
 
-                if (this.Connection is SerialConnection)
+                if (this.Connection is Communication.Connection2.SerialConnection)
                 {
-                    Quabedor.Communication.SerialInfo serialInfo = (Quabedor.Communication.SerialInfo)((SerialConnection)this.Connection).GetSettings();
+                    Quabedor.Shared.SerialInfo serialInfo = (Quabedor.Shared.SerialInfo)((Communication.Connection2.SerialConnection)this.Connection).GetSettings();
                     _connectionInfo = new Quabedor.Shared.SerialInfo(serialInfo.CommPort, serialInfo.BaudRate, serialInfo.DataBits, serialInfo.StopBits, serialInfo.Parity, serialInfo.FlowControl);
                 }
 
@@ -1576,7 +1576,7 @@ namespace Quabedor.Delta.IPL1060.Device
         }
         public string DTonly
         {
-            get { return _userConfig.DTonly.ToString(); }
+            get { return _userConfig.Parameters.DTonly.ToString(); }
         }
 		public IDeviceInfo DeviceInfo
         {
@@ -1620,8 +1620,8 @@ namespace Quabedor.Delta.IPL1060.Device
 			_subAvalanche		= new subAvalanche(this);
 			_subMail			= new subMail(this);
 			_subNetworkWireless	= new subNetworkWireless(this);
-			_apply				= new Tool("apply", "Apply", "Apply Device Settings", new UiElementExecute(Apply), new Icons("Apply"));
-			_refresh			= new Tool("Refresh", "Refresh", "Read Device Settings", new UiElementExecute(ReadPrinterProfile), new Icons("Refresh"));
+			_apply				= new Shared.Tool("apply", "Apply", "Apply Device Settings", new UiElementExecute(Apply), new Icons("Apply"));
+			_refresh			= new Shared.Tool("Refresh", "Refresh", "Read Device Settings", new UiElementExecute(ReadPrinterProfile), new Icons("Refresh"));
 
 
             _pqwizard = new subPQWizard(this);
@@ -1678,16 +1678,16 @@ namespace Quabedor.Delta.IPL1060.Device
                 result += DeviceInfo.Firmware + "\n";
 				if(_connection != null)
 				{
-					if(_connection.Type() == ConnectionTypes.Serial)
+					if(_connection.Type() == Communication.Connection2.ConnectionTypes.Serial)
 					{
-						SerialConnection connection = (SerialConnection)_connection;
-						Quabedor.Communication.SerialInfo info = (Quabedor.Communication.SerialInfo)connection.GetSettings();
+						Communication.Connection2.SerialConnection connection = (Communication.Connection2.SerialConnection)_connection;
+						Quabedor.Shared.SerialInfo info = (Quabedor.Shared.SerialInfo)connection.GetSettings();
 						result += string.Format("Serial connection (com{1}: {0})", info.BaudRate, info.CommPort);
 					}
-					else if(_connection.Type() == ConnectionTypes.Network)
+					else if(_connection.Type() == Communication.Connection2.ConnectionTypes.Network)
 					{
-						NetworkConnection connection = (NetworkConnection)_connection;
-						Quabedor.Communication.NetworkInfo info = (Quabedor.Communication.NetworkInfo)connection.GetSettings();
+						Communication.Connection2.NetworkConnection connection = (Communication.Connection2.NetworkConnection)_connection;
+						Quabedor.Shared.NetworkInfo info = (Quabedor.Shared.NetworkInfo)connection.GetSettings();
 						result += string.Format("Network connection ({0})", info.IPAddress);
 					}
 					else
@@ -1812,16 +1812,16 @@ namespace Quabedor.Delta.IPL1060.Device
                     string description = "(offline)";
                     if (_connection != null)
                     {
-                        if (_connection.Type() == ConnectionTypes.Serial)
+                        if (_connection.Type() == Communication.Connection2.ConnectionTypes.Serial)
                         {
-                            SerialConnection connection = (SerialConnection)_connection;
-                            Quabedor.Communication.SerialInfo info = (Quabedor.Communication.SerialInfo)connection.GetSettings();
+                            Communication.Connection2.SerialConnection connection = (Communication.Connection2.SerialConnection)_connection;
+                            Quabedor.Shared.SerialInfo info = (Quabedor.Shared.SerialInfo)connection.GetSettings();
                             description = string.Format("COM{0}", info.CommPort);
                         }
-                        else if (_connection.Type() == ConnectionTypes.Network)
+                        else if (_connection.Type() == Communication.Connection2.ConnectionTypes.Network)
                         {
-                            NetworkConnection connection = (NetworkConnection)_connection;
-                            Quabedor.Communication.NetworkInfo info = (Quabedor.Communication.NetworkInfo)connection.GetSettings();
+                            Communication.Connection2.NetworkConnection connection = (Communication.Connection2.NetworkConnection)_connection;
+                            Quabedor.Shared.NetworkInfo info = (Quabedor.Shared.NetworkInfo)connection.GetSettings();
                             description = info.IPAddress.ToString();
                         }
                     }
@@ -2712,7 +2712,7 @@ namespace Quabedor.Delta.IPL1060.Device
             Parameters parameters = this._userConfig.Parameters;
             // This template is only a starting point: the port comes from the stored COM port, and
             // the other fields are overwritten from the printer's serial parameters.
-            Quabedor.Shared.SerialInfo info = new Quabedor.Shared.SerialInfo("1", 9600, Quabedor.Shared.DataBits.Eight, Quabedor.Shared.StopBits.Two, Quabedor.Shared.Parity.None, Quabedor.Shared.FlowControl.Xon);
+            Quabedor.Shared.SerialInfo info = new Quabedor.Shared.SerialInfo("1", 9600, Quabedor.Shared.DataBits.Eight, Quabedor.Shared.StopBits.Two, Quabedor.Shared.Parity.None, Quabedor.Shared.FlowControl.Software);
             info.CommPort = _userConfig.CommPort;
             info.BaudRate = int.Parse(parameters.Baudrate.ToString());
             // Any parity value other than EVEN, SPACE or NONE is treated as Odd.
@@ -2758,7 +2758,7 @@ namespace Quabedor.Delta.IPL1060.Device
             }
             else
             {
-                info.FlowControl = Quabedor.Shared.FlowControl.Xon;
+                info.FlowControl = Quabedor.Shared.FlowControl.Software;
             }
 
             return info;
@@ -2801,16 +2801,16 @@ namespace Quabedor.Delta.IPL1060.Device
 			string connectInfo = "";
 			if(_connection != null)
 			{
-				if(_connection.Type() == ConnectionTypes.Network)
+				if(_connection.Type() == Communication.Connection2.ConnectionTypes.Network)
 				{
-					NetworkConnection connection = (NetworkConnection)_connection;
-					Quabedor.Communication.NetworkInfo info = (Quabedor.Communication.NetworkInfo)connection.GetSettings();
+					Communication.Connection2.NetworkConnection connection = (Communication.Connection2.NetworkConnection)_connection;
+					Quabedor.Shared.NetworkInfo info = (Quabedor.Shared.NetworkInfo)connection.GetSettings();
 					connectInfo = "Network:" + info.ToString();
 				}
 				else
 				{
-					SerialConnection connection = (SerialConnection)_connection;
-					Quabedor.Communication.SerialInfo info = (Quabedor.Communication.SerialInfo)connection.GetSettings();
+					Communication.Connection2.SerialConnection connection = (Communication.Connection2.SerialConnection)_connection;
+					Quabedor.Shared.SerialInfo info = (Quabedor.Shared.SerialInfo)connection.GetSettings();
 					connectInfo = "Serial:" + info.ToString();
 		    		// The COM port is kept in the config for serial connections. ChangeParamterSer
 		    		// later uses it, because the printer's own parameters do not hold the PC-side
@@ -2862,7 +2862,7 @@ namespace Quabedor.Delta.IPL1060.Device
 			{
                 string strConnectionInfo = tmp.Replace(" ", "").Replace("\n", ":");
                 string[] array = strConnectionInfo.Split(new char[] { ':' });
-                IConnection newConnection = null;
+                Communication.Connection2.IConnection newConnection = null;
 				if(array[0].Equals("Network"))
 				{
 					
@@ -2876,14 +2876,14 @@ namespace Quabedor.Delta.IPL1060.Device
 					{
 						string ipAddress = m.Groups["address"].Value;
 						string portNo = m.Groups["port"].Value;
-						newConnection = new NetworkConnection(ipAddress, int.Parse(portNo));
+						newConnection = new Communication.Connection2.NetworkConnection(ipAddress, int.Parse(portNo));
 					}
 				}
 				else if(array[0].Equals("Serial"))
 				{
 					// This template is only a starting point; every field is overwritten below
 					// from the parsed text.
-					Quabedor.Communication.SerialInfo info = new Quabedor.Communication.SerialInfo("1", 9600, Quabedor.Communication.DataBits.Eight, Quabedor.Communication.StopBits.Two, Quabedor.Communication.Parity.None, Quabedor.Communication.FlowControl.Xon);
+					Quabedor.Shared.SerialInfo info = new Quabedor.Shared.SerialInfo("1", 9600, Quabedor.Shared.DataBits.Eight, Quabedor.Shared.StopBits.Two, Quabedor.Shared.Parity.None, Quabedor.Shared.FlowControl.Software);
 					// The port value may carry a "com" prefix in any case; it is removed before
 					// parsing, so "COM3" becomes 3.
 					info.CommPort = int.Parse(array[2].ToLower().Replace("com", ""));
@@ -2892,55 +2892,55 @@ namespace Quabedor.Delta.IPL1060.Device
 					// because the stored text may come from either info type's ToString.
 					if(array[6] == "7" || array[6] == "Seven")
 					{
-						info.DataBits = Quabedor.Communication.DataBits.Seven;
+						info.DataBits = Quabedor.Shared.DataBits.Seven;
 					}
 					else
 					{
-						info.DataBits = Quabedor.Communication.DataBits.Eight;
+						info.DataBits = Quabedor.Shared.DataBits.Eight;
 					}
 					if(array[8] == "2" || array[8] == "Two")
 					{
-						info.StopBits = Quabedor.Communication.StopBits.Two;
+						info.StopBits = Quabedor.Shared.StopBits.Two;
 					}
 					else
 					{
-						info.StopBits = Quabedor.Communication.StopBits.One;
+						info.StopBits = Quabedor.Shared.StopBits.One;
 					}
 					if(array[10].ToLower() == "even")
 					{
-						info.Parity = Quabedor.Communication.Parity.Even;
+						info.Parity = Quabedor.Shared.Parity.Even;
 					}
 					else if(array[10].ToLower() == "space")
 					{
-						info.Parity = Quabedor.Communication.Parity.Space;
+						info.Parity = Quabedor.Shared.Parity.Space;
 					}
 					else if(array[10].ToLower() == "none")
 					{
-						info.Parity = Quabedor.Communication.Parity.None;
+						info.Parity = Quabedor.Shared.Parity.None;
 					}
 					else
 					{
-						info.Parity = Quabedor.Communication.Parity.Odd;
+						info.Parity = Quabedor.Shared.Parity.Odd;
 					}
 					if(array[12].ToLower() == "hardware")
 					{
-						info.FlowControl = Quabedor.Communication.FlowControl.Hardware;
+						info.FlowControl = Quabedor.Shared.FlowControl.Hardware;
 					}
 					else if(array[12].ToLower() == "none")
 					{
-						info.FlowControl = Quabedor.Communication.FlowControl.None;
+						info.FlowControl = Quabedor.Shared.FlowControl.None;
 					}
 					else if(array[12].ToLower() == "both")
 					{
-						info.FlowControl = Quabedor.Communication.FlowControl.Both;
+						info.FlowControl = Quabedor.Shared.FlowControl.Both;
 					}
 					else
 					{
 						// Any flow control value not recognised above falls back to Xon, the same
 						// default used in the template built at the start of this branch.
-						info.FlowControl = Quabedor.Communication.FlowControl.Xon;
+						info.FlowControl = Quabedor.Shared.FlowControl.Software;
 					}
-					newConnection = new SerialConnection(info.CommPort, info.BaudRate, info.DataBits, info.StopBits, info.Parity, info.FlowControl);
+					newConnection = new Communication.Connection2.SerialConnection(info.CommPort, info.BaudRate, info.DataBits, info.StopBits, info.Parity, info.FlowControl);
 				}
 
 				// The result is assigned through the property, not the field, so the command
@@ -3568,7 +3568,7 @@ namespace Quabedor.Delta.IPL1060.Device
 
 			// Serial or unknown connections pass true for the second Import argument; network
 			// connections pass false. An empty import option setting is treated as "NotImport".
-			if(_connectionInfo != null && _connectionInfo.CommType != CommType.RS232)
+			if(_connectionInfo != null && _connectionInfo.CommType != CommType.Serial)
 			{
 	            UserConfig.Import(path, false, importIPOption);
 			}
@@ -3596,7 +3596,7 @@ namespace Quabedor.Delta.IPL1060.Device
             // cannot be used in a file name would make the copy fail. The copy overwrites any
             // earlier export with the same name.
             string tempFile = UserConfig.Export().Replace(UserConfig.FileName, @"\" + this.Text + ".xml");
-            File.Copy(UserConfig.Export(), tempFile, true);
+            System.IO.File.Copy(UserConfig.Export(), tempFile, true);
             return tempFile;
         }
 		#endregion

@@ -165,9 +165,9 @@ namespace Quabedor.Delta.IPL1060.Device
             {
                 // int.Parse throws on a value that is not numeric. Zero or a negative port fails.
                 if (int.Parse((string)request.Value) > 0)
-                    return new Evaluation(request, ReturnLevel.Ok, (string)request.Value, InfoType.DeviceId);
+                    return new Evaluation(request, ReturnLevel.Success, (string)request.Value, InfoType.TCPPort);
                 else
-                    return new Evaluation(request, ReturnLevel.Fail, (string)request.Value, InfoType.DeviceId);
+                    return new Evaluation(request, ReturnLevel.Error, (string)request.Value, InfoType.TCPPort);
             }
 
             if (request is SysStatusRequest)
@@ -206,7 +206,7 @@ namespace Quabedor.Delta.IPL1060.Device
                         _s = "Unknown";
                         break;
                 }
-                return new Evaluation(request, ReturnLevel.Ok, _s, InfoType.Status);
+                return new Evaluation(request, ReturnLevel.Success, _s, InfoType.Status);
 
             }
 
@@ -217,9 +217,9 @@ namespace Quabedor.Delta.IPL1060.Device
 
                 // The pattern is unanchored, so any description that contains "TALRETOR" passes.
                 if (_testreq.IsMatch((string)request.Value))
-                    return new Evaluation(request, ReturnLevel.Ok, Model, InfoType.Model);
+                    return new Evaluation(request, ReturnLevel.Success, Model, InfoType.Model);
                 else
-                    return new Evaluation(request, ReturnLevel.Fail, Model, InfoType.Model);
+                    return new Evaluation(request, ReturnLevel.Error, Model, InfoType.Model);
             }
 
             if (request is InterpreterVersionRequest)
@@ -228,14 +228,14 @@ namespace Quabedor.Delta.IPL1060.Device
                     new Regex(this.GetFirmware(), RegexOptions.IgnoreCase);
 
                 if (_testreq.IsMatch((string)request.Value))
-                    return new Evaluation(request, ReturnLevel.Ok, (string)request.Value, InfoType.Firmware);
+                    return new Evaluation(request, ReturnLevel.Success, (string)request.Value, InfoType.Firmware);
                 else
-                    return new Evaluation(request, ReturnLevel.Fail, (string)request.Value, InfoType.Firmware);
+                    return new Evaluation(request, ReturnLevel.Error, (string)request.Value, InfoType.Firmware);
             }
 
             if (request is NameRequest )
             {
-                return new Evaluation(request, ReturnLevel.Ok, (string)request.Value, InfoType.Name);
+                return new Evaluation(request, ReturnLevel.Success, (string)request.Value, InfoType.Name);
             }
 
             // Request types not handled above return null, and callers must allow for that.

@@ -14,7 +14,6 @@ using Quabedor.Shared.Utilities;
 
 using Quabedor.Shared;
 using Quabedor.Shared.Progress;
-using Quabedor.Shared.Configuration;
 
 using Quabedor.Communication;
 using Quabedor.Communication.Connection2;
@@ -30,7 +29,7 @@ namespace Quabedor.Delta.IPL1060.Shared
 	{		
 		
 		// private execution variables
-		private IConnection _commPort = null;
+		private Communication.Connection2.IConnection _commPort = null;
 		private ProtocolHandler _pHandler = null;
 		private bool _portOpenStatus = false;
 
@@ -60,7 +59,7 @@ namespace Quabedor.Delta.IPL1060.Shared
 		{
 		}
 
-		public IPLPrinter(IConnection commPort)
+		public IPLPrinter(Communication.Connection2.IConnection commPort)
 		{
 			this._commPort = commPort;
 		}
@@ -89,7 +88,7 @@ namespace Quabedor.Delta.IPL1060.Shared
 		/// <summary>
 		/// Connection settings
 		/// </summary>
-		public IConnection Connection 
+		public Communication.Connection2.IConnection Connection 
 		{ 
 			get { return _commPort; }
 			set 
@@ -381,7 +380,7 @@ namespace Quabedor.Delta.IPL1060.Shared
 
 			try
 			{
-				if (_commPort.Type() == ConnectionTypes.NetworkCommPort && !_keepConnectionRelatedSettings) 
+				if (_commPort.Type() == Communication.Connection2.ConnectionTypes.Network && !_keepConnectionRelatedSettings) 
 				{
 					waitforreboot = true;
 				}
@@ -485,7 +484,7 @@ namespace Quabedor.Delta.IPL1060.Shared
 
 				RunVerify(config);
 
-				if(_commPort.Type() == ConnectionTypes.NetworkCommPort) 
+				if(_commPort.Type() == Communication.Connection2.ConnectionTypes.Network) 
 				{
 					Thread.Sleep(3000);
 				}
@@ -758,7 +757,7 @@ namespace Quabedor.Delta.IPL1060.Shared
 
 				if(CheckIfmibconfChanged(config.Parameters) || factorydefault == true)
 				{
-					if (!(_commPort.Type() == ConnectionTypes.NetworkCommPort && !_keepConnectionRelatedSettings && factorydefault == true)) {
+					if (!(_commPort.Type() == Communication.Connection2.ConnectionTypes.Network && !_keepConnectionRelatedSettings && factorydefault == true)) {
 						RunReboot(config, true, true);
 					}
 				}
@@ -767,9 +766,9 @@ namespace Quabedor.Delta.IPL1060.Shared
 					RunReboot(config, true, false);
 				}
 				
-				if(_commPort.Type() == ConnectionTypes.SerialCommPort) 
+				if(_commPort.Type() == Communication.Connection2.ConnectionTypes.Serial) 
 				{
-					SerialConnection conn = (SerialConnection)_commPort;
+					Communication.Connection2.SerialConnection conn = (Communication.Connection2.SerialConnection)_commPort;
 					config.ConnectInfo = "Serial:" + conn.GetSettings().ToString().Replace("\n", ":").Replace(" ", "");
 				}
 
@@ -993,9 +992,9 @@ namespace Quabedor.Delta.IPL1060.Shared
 			int returntime = 1;
 
 			// if serial port then we need to adjust the time
-			if(_commPort.Type() == ConnectionTypes.SerialCommPort) 
+			if(_commPort.Type() == Communication.Connection2.ConnectionTypes.Serial) 
 			{
-				SerialConnection conn = (SerialConnection)_commPort;
+				Communication.Connection2.SerialConnection conn = (Communication.Connection2.SerialConnection)_commPort;
 				SerialInfo sInfo = (SerialInfo)conn.GetSettings();
 
 				switch(sInfo.BaudRate)
@@ -1042,9 +1041,9 @@ namespace Quabedor.Delta.IPL1060.Shared
 			int returntime = 1;
 
 			// if serial port then we need to adjust the time
-			if(_commPort.Type() == ConnectionTypes.SerialCommPort) 
+			if(_commPort.Type() == Communication.Connection2.ConnectionTypes.Serial) 
 			{
-				SerialConnection conn = (SerialConnection)_commPort;
+				Communication.Connection2.SerialConnection conn = (Communication.Connection2.SerialConnection)_commPort;
 				SerialInfo sInfo = (SerialInfo)conn.GetSettings();
 
 				switch(sInfo.BaudRate)
@@ -1229,7 +1228,7 @@ namespace Quabedor.Delta.IPL1060.Shared
 					do	
 					{
 						Thread.Sleep(10);
-					} while(Connection.PortState == PortStates.Opening );
+					} while(Connection.PortState == Communication.Connection2.PortStates.Opening );
 
 					if (!Connection.IsOpen())
 						throw new InvalidOperationException("Can't open connection to Printer.");
@@ -1254,7 +1253,7 @@ namespace Quabedor.Delta.IPL1060.Shared
 					do	
 					{
 						Thread.Sleep(10);
-					} while(Connection.PortState == PortStates.Closing );
+					} while(Connection.PortState == Communication.Connection2.PortStates.Closing );
 				}
 			}
 			catch(Exception ex)
@@ -1823,7 +1822,7 @@ namespace Quabedor.Delta.IPL1060.Shared
 					string filename = "Image"+ cn +".IBI";
 					WriteToFile(textSplits[i], filename);
 
-					Image image = config.Files.Images.Locate(int.Parse(cn));
+					File.Image image = config.Files.Images.Locate(int.Parse(cn));
 					image.DownloadFileName = filename;
 					image.ImageToFile.FromString("false");
 				}
@@ -1952,7 +1951,7 @@ namespace Quabedor.Delta.IPL1060.Shared
 						{
 							if(config.Files.Images.Locate(int.Parse(strings[i].Split(',')[0])) == null) 
 							{
-								config.Files.Images.Add(new Image(int.Parse(strings[i].Split(',')[0]),strings[i].Split(',')[1], strings[i].Split(',')[2],int.Parse(strings[i].Split(',')[3])));
+								config.Files.Images.Add(new File.Image(int.Parse(strings[i].Split(',')[0]),strings[i].Split(',')[1], strings[i].Split(',')[2],int.Parse(strings[i].Split(',')[3])));
 							}
 						}
 					}
@@ -2606,7 +2605,7 @@ namespace Quabedor.Delta.IPL1060.Shared
 		private bool CheckIfConnectionChanged(Parameters properties)
 		{
 
-			if(_commPort.Type() == ConnectionTypes.SerialCommPort) 
+			if(_commPort.Type() == Communication.Connection2.ConnectionTypes.Serial) 
 			{
 				if(properties.Baudrate.Changed)
 					return true;
@@ -2623,7 +2622,7 @@ namespace Quabedor.Delta.IPL1060.Shared
 				if(properties.Stopbits.Changed)
 					return true;
 
-				SerialConnection conn = (SerialConnection)_commPort;
+				Communication.Connection2.SerialConnection conn = (Communication.Connection2.SerialConnection)_commPort;
 				SerialInfo sInfo = (SerialInfo)conn.GetSettings();
 
 				if(!properties.Baudrate.ToString().Equals(sInfo.BaudRate.ToString()))
@@ -2766,15 +2765,15 @@ namespace Quabedor.Delta.IPL1060.Shared
 
 		private void ChangeParamterSerToDefault()
 		{
-			if(_commPort.Type() == ConnectionTypes.SerialCommPort) 
+			if(_commPort.Type() == Communication.Connection2.ConnectionTypes.Serial) 
 			{
 
-				SerialConnection conn = (SerialConnection)_commPort;
+				Communication.Connection2.SerialConnection conn = (Communication.Connection2.SerialConnection)_commPort;
 				SerialInfo sInfo = (SerialInfo)conn.GetSettings();
 				int comport = sInfo.CommPort;
-				IConnection intconn = null;
+				Communication.Connection2.IConnection intconn = null;
 
-				SerialInfo serinfo = new SerialInfo("1", 9600, Quabedor.Communication.DataBits.Eight, Quabedor.Communication.StopBits.One, Quabedor.Communication.Parity.None, FlowControl.None);
+				SerialInfo serinfo = new SerialInfo("1", 9600, Quabedor.Shared.DataBits.Eight, Quabedor.Shared.StopBits.One, Quabedor.Shared.Parity.None, FlowControl.None);
 
 				bool OpenStatus = _commPort.IsOpen();
 				PortClose();
@@ -2782,7 +2781,7 @@ namespace Quabedor.Delta.IPL1060.Shared
 				
 				serinfo.CommPort = comport;
 
-				intconn = new SerialConnection(serinfo.CommPort, serinfo.BaudRate, serinfo.DataBits, serinfo.StopBits, serinfo.Parity, serinfo.FlowControl);
+				intconn = new Communication.Connection2.SerialConnection(serinfo.CommPort, serinfo.BaudRate, serinfo.DataBits, serinfo.StopBits, serinfo.Parity, serinfo.FlowControl);
 
 				_commPort = intconn;
 
@@ -2796,13 +2795,13 @@ namespace Quabedor.Delta.IPL1060.Shared
 
 		private void ChangeParamterSer(Config config)
 		{
-			if(_commPort.Type() == ConnectionTypes.SerialCommPort) 
+			if(_commPort.Type() == Communication.Connection2.ConnectionTypes.Serial) 
 			{
 
-				SerialConnection conn = (SerialConnection)_commPort;
+				Communication.Connection2.SerialConnection conn = (Communication.Connection2.SerialConnection)_commPort;
 				SerialInfo sInfo = (SerialInfo)conn.GetSettings();
 				int comport = sInfo.CommPort;
-				IConnection intconn = null;
+				Communication.Connection2.IConnection intconn = null;
 
 				if(sInfo.BaudRate.ToString() != config.Parameters.Baudrate.ToString()
 					    || sInfo.DataBits.ToString().Replace("Eight", "8").Replace("Seven", "7") != config.Parameters.Databits.ToString()
@@ -2810,7 +2809,7 @@ namespace Quabedor.Delta.IPL1060.Shared
 					    || sInfo.StopBits.ToString().Replace("One", "1").Replace("Two", "2") != config.Parameters.Stopbits.ToString()
 					    || sInfo.FlowControl.ToString().Replace("Both", "XON_XOFF").Replace("None", "STANDARD") != config.Parameters.Protocol.ToString()) 
 				{
-					SerialInfo serinfo = new SerialInfo("1", 9600, Quabedor.Communication.DataBits.Eight, Quabedor.Communication.StopBits.Two, Quabedor.Communication.Parity.None, FlowControl.None);
+					SerialInfo serinfo = new SerialInfo("1", 9600, Quabedor.Shared.DataBits.Eight, Quabedor.Shared.StopBits.Two, Quabedor.Shared.Parity.None, FlowControl.None);
 
 					bool OpenStatus = _commPort.IsOpen();
 					PortClose();
@@ -2828,21 +2827,21 @@ namespace Quabedor.Delta.IPL1060.Shared
 						serinfo.Parity = Parity.Odd;
 					
 					if(config.Parameters.Databits.ToString() == "7")
-						serinfo.DataBits = Quabedor.Communication.DataBits.Seven;
+						serinfo.DataBits = Quabedor.Shared.DataBits.Seven;
 					else 
-						serinfo.DataBits = Quabedor.Communication.DataBits.Eight;
+						serinfo.DataBits = Quabedor.Shared.DataBits.Eight;
 
 					if(config.Parameters.Stopbits.ToString() == "2")
-						serinfo.StopBits = Quabedor.Communication.StopBits.Two;
+						serinfo.StopBits = Quabedor.Shared.StopBits.Two;
 					else 
-						serinfo.StopBits = Quabedor.Communication.StopBits.One;
+						serinfo.StopBits = Quabedor.Shared.StopBits.One;
 
 					if(config.Parameters.Protocol.ToString() == "STANDARD")
 						serinfo.FlowControl = FlowControl.None;
 					else 
-						serinfo.FlowControl = FlowControl.XonXoff;
+						serinfo.FlowControl = FlowControl.Software;
 						
-					intconn = new SerialConnection(serinfo.CommPort, serinfo.BaudRate, serinfo.DataBits, serinfo.StopBits, serinfo.Parity, serinfo.FlowControl);
+					intconn = new Communication.Connection2.SerialConnection(serinfo.CommPort, serinfo.BaudRate, serinfo.DataBits, serinfo.StopBits, serinfo.Parity, serinfo.FlowControl);
 
 					_commPort = intconn;
 
@@ -2856,9 +2855,9 @@ namespace Quabedor.Delta.IPL1060.Shared
 
 		private void ChangeParamterLan(Config config)
 		{
-			if(_commPort.Type() == ConnectionTypes.NetworkCommPort) 
+			if(_commPort.Type() == Communication.Connection2.ConnectionTypes.Network) 
 			{
-				NetworkConnection conn = (NetworkConnection)_commPort;
+				Communication.Connection2.NetworkConnection conn = (Communication.Connection2.NetworkConnection)_commPort;
 
 				if(conn.RemoteHost.ToString() != config.Parameters.IPAddress.ToString()
 					    || conn.RemotePort.ToString() != config.Parameters.PortNumber.ToString()) 
@@ -2866,9 +2865,9 @@ namespace Quabedor.Delta.IPL1060.Shared
 					bool OpenStatus = _commPort.IsOpen();
 					PortClose();
 					_commPort = null;
-					IConnection intconn = null;
+					Communication.Connection2.IConnection intconn = null;
 
-					intconn = new NetworkConnection(config.Parameters.IPAddress.ToString(), System.Int32.Parse(config.Parameters.PortNumber.ToString()));
+					intconn = new Communication.Connection2.NetworkConnection(config.Parameters.IPAddress.ToString(), System.Int32.Parse(config.Parameters.PortNumber.ToString()));
 
 					_commPort = intconn;
 
@@ -2921,21 +2920,21 @@ namespace Quabedor.Delta.IPL1060.Shared
 
 				PortClose();
 
-				if(_commPort.Type() == ConnectionTypes.NetworkCommPort) 
+				if(_commPort.Type() == Communication.Connection2.ConnectionTypes.Network) 
 				{
-					NetworkConnection conn = (NetworkConnection)_commPort;
+					Communication.Connection2.NetworkConnection conn = (Communication.Connection2.NetworkConnection)_commPort;
 					string remoteAddr = conn.RemoteHost.ToString();
 					int remPort = conn.RemotePort;
 					_commPort = null;
-					IConnection intconn = null;
+					Communication.Connection2.IConnection intconn = null;
 
-					intconn = new NetworkConnection(remoteAddr, remPort);
+					intconn = new Communication.Connection2.NetworkConnection(remoteAddr, remPort);
 
 					_commPort = intconn;
 
 					_pHandler = new ProtocolHandler(_commPort);
 				}
-				else if(_commPort.Type() == ConnectionTypes.SerialCommPort) 
+				else if(_commPort.Type() == Communication.Connection2.ConnectionTypes.Serial) 
 				{
 					if (flipComm) {
 						ChangeParamterSer(config);
@@ -3186,22 +3185,22 @@ namespace Quabedor.Delta.IPL1060.Shared
 
 		private void GetFileFromPrinter(string Source, string Destination, Config config)
 		{
-			if(_commPort.Type() == ConnectionTypes.NetworkCommPort) 
+			if(_commPort.Type() == Communication.Connection2.ConnectionTypes.Network) 
 				GetFileFromPrinterNet(Source, Destination, config);
-			else if(_commPort.Type() == ConnectionTypes.SerialCommPort) 
+			else if(_commPort.Type() == Communication.Connection2.ConnectionTypes.Serial) 
 				GetFileFromPrinterSer(Source, Destination);
 		}
 
 		private void GetFileFromPrinterSer(string Source, string Destination)
 		{
 			// Get settings
-			SerialConnection serConnection = (SerialConnection)_commPort;
+			Communication.Connection2.SerialConnection serConnection = (Communication.Connection2.SerialConnection)_commPort;
 			SerialInfo settings = (SerialInfo)serConnection.GetSettings();
 
 			// Do the filetransfer
 			string doCommand = "\x02\x1b.y,sz " + Source + "\x03";
 			SaxZModemFileTransfer sFileTransfer = new SaxZModemFileTransfer(settings);
-			sFileTransfer.Tasks.Add(new ZModemTransferTask(Destination, FileTransferDirections.Get, doCommand));
+			sFileTransfer.Tasks.Add(new ZModemTransferTask(Destination, FileTransferDirections.Down, doCommand));
 
 			sFileTransfer.Transfer();
 		}
@@ -3209,7 +3208,7 @@ namespace Quabedor.Delta.IPL1060.Shared
 		private void GetFileFromPrinterNet(string Source, string Destination, Config config)
 		{
 			// Get settings
-			NetworkConnection netConnection = (NetworkConnection)_commPort;
+			Communication.Connection2.NetworkConnection netConnection = (Communication.Connection2.NetworkConnection)_commPort;
 
 			// Set up the file transfer client
 			FTPFileTransfer fileTransfer = new FTPFileTransfer();
@@ -3218,7 +3217,7 @@ namespace Quabedor.Delta.IPL1060.Shared
 			fileTransfer.Password = config.Parameters.LoginPassword.ToString();
 
 			// Add the transfer task
-			fileTransfer.Tasks.Add(new FTPTransferTask(Source, Destination, FileTransferDirections.Get));
+			fileTransfer.Tasks.Add(new FTPTransferTask(Source, Destination, FileTransferDirections.Down));
 
 			// Traansfer the file
 			fileTransfer.Transfer();
@@ -3226,23 +3225,23 @@ namespace Quabedor.Delta.IPL1060.Shared
 
 		private void SendFileToPrinter(string Source, string Destination, Config config)
 		{
-			if(_commPort.Type() == ConnectionTypes.NetworkCommPort) 
+			if(_commPort.Type() == Communication.Connection2.ConnectionTypes.Network) 
 				SendFileToPrinterNet(Source, Destination, config);
-			else if(_commPort.Type() == ConnectionTypes.SerialCommPort) 
+			else if(_commPort.Type() == Communication.Connection2.ConnectionTypes.Serial) 
 				SendFileToPrinterSer(Source, Destination);
 		}
 
 		private void SendFileToPrinterSer(string Source, string Destination)
 		{
 			// Get settings
-			SerialConnection serConnection = (SerialConnection)_commPort;
+			Communication.Connection2.SerialConnection serConnection = (Communication.Connection2.SerialConnection)_commPort;
 			SerialInfo serSettings = (SerialInfo)serConnection.GetSettings();
 
 			// Do the filetransfer
 			string doCommand = "\x02\x1b.y,rm "+ Destination + "\x03" + "\x02\x1b.y,rz " + Destination + "\x03";
 
 			SaxZModemFileTransfer sFileTransfer = new SaxZModemFileTransfer(serSettings);
-			sFileTransfer.Tasks.Add(new ZModemTransferTask(Source, FileTransferDirections.Put, doCommand));
+			sFileTransfer.Tasks.Add(new ZModemTransferTask(Source, FileTransferDirections.Up, doCommand));
 
 			sFileTransfer.Transfer();
 		}
@@ -3250,7 +3249,7 @@ namespace Quabedor.Delta.IPL1060.Shared
 		private void SendFileToPrinterNet(string Source, string Destination, Config config)
 		{
 			// Get settings
-			NetworkConnection netConnection = (NetworkConnection)_commPort;
+			Communication.Connection2.NetworkConnection netConnection = (Communication.Connection2.NetworkConnection)_commPort;
 			NetworkInfo netSettings = (NetworkInfo)netConnection.GetSettings();
 
 			// Set up the file transfer client
@@ -3260,7 +3259,7 @@ namespace Quabedor.Delta.IPL1060.Shared
 			fileTransfer.Password = config.Parameters.LoginPassword.ToString();
 
 			// Add the transfer task
-			fileTransfer.Tasks.Add(new FTPTransferTask(Source, Destination, FileTransferDirections.Put));
+			fileTransfer.Tasks.Add(new FTPTransferTask(Source, Destination, FileTransferDirections.Up));
 
 			// Traansfer the file
 			fileTransfer.Transfer();
@@ -3272,23 +3271,23 @@ namespace Quabedor.Delta.IPL1060.Shared
 
 			try
 			{
-				if(_commPort.Type() == ConnectionTypes.SerialCommPort) 
+				if(_commPort.Type() == Communication.Connection2.ConnectionTypes.Serial) 
 				{
 					string command = "\x02\x1bT;F;\x03";
 
 					// Get settings
-					SerialConnection serConnection = (SerialConnection)_commPort;
+					Communication.Connection2.SerialConnection serConnection = (Communication.Connection2.SerialConnection)_commPort;
 					SerialInfo serSettings = (SerialInfo)serConnection.GetSettings();
 
 					SaxZModemFileTransfer sFileTransfer = new SaxZModemFileTransfer(serSettings);
-					sFileTransfer.Tasks.Add(new ZModemTransferTask(fileName, FileTransferDirections.Put, command));
+					sFileTransfer.Tasks.Add(new ZModemTransferTask(fileName, FileTransferDirections.Up, command));
 					transfer(sFileTransfer, fileName);
 							
 				}
 				else 
 				{
 					// Get setting
-					NetworkConnection netConnection = (NetworkConnection)_commPort;
+					Communication.Connection2.NetworkConnection netConnection = (Communication.Connection2.NetworkConnection)_commPort;
 					NetworkInfo netSettings = (NetworkInfo)netConnection.GetSettings();
 
 					// Do the ftp transfer
@@ -3297,7 +3296,7 @@ namespace Quabedor.Delta.IPL1060.Shared
 					fileTransfer.User = config.Parameters.LoginUser.ToString();
 					fileTransfer.Password = config.Parameters.LoginPassword.ToString();
 
-					fileTransfer.Tasks.Add(new FTPTransferTask(fileName, "FLASH", FileTransferDirections.Put));
+					fileTransfer.Tasks.Add(new FTPTransferTask(fileName, "FLASH", FileTransferDirections.Up));
 					transfer(fileTransfer, fileName);
 				}
 

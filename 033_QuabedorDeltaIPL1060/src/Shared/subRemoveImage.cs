@@ -7,14 +7,14 @@ namespace Quabedor.Delta.IPL1060.Shared
 	public class subRemoveImage : ITool
 	{
 		private IIPLDevice _device;
-		private Image _image;
+		private File.Image _image;
 
 		private Icons _icons = new Icons("Images");
 		private string _description = "Remove Image";
 		private string _name = "Remove Image";
 		private string _text = "Remove Image";
 
-		public subRemoveImage(IIPLDevice device, Image image)
+		public subRemoveImage(IIPLDevice device, File.Image image)
 		{
 			_device = device;
 			_image = image;

@@ -3,7 +3,6 @@ using System.Drawing;
 using System.ComponentModel;
 using System.Windows.Forms;
 using Quabedor.Delta.IPL1060.Shared;
-using Quabedor.Delta.IPL1060.Data;
 using Quabedor.Shared.Utilities;
 using Quabedor.Shared.Images;
 
@@ -1487,7 +1486,7 @@ namespace Quabedor.Delta.IPL1060.UserInterface
 			}
 			else
 			{
-				if(_device.Connection.Type() == Quabedor.Communication.Connection2.ConnectionTypes.WRELESSCONN)
+				if(_device.Connection.Type() == Quabedor.Communication.Connection2.ConnectionTypes.Network)
 				{						
 					this.ultraLabelConnected.Text = "Connected";
 					this.ultraLabelSpeed.Text = this._device.UserConfig.Parameters.Speed.ToString() + " Mbps";

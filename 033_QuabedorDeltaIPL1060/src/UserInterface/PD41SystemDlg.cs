@@ -793,10 +793,10 @@ namespace Quabedor.Delta.IPL1060.UserInterface
             // InitializeComponent.
             tabControl1.TabPages.RemoveAt(1);
 
-            pictureBox1.Image = new Quabedor.Shared.Icons("Disconnected")[Quabedor.Shared.IconSize.MediumN].ToBitmap();
-            pictureBox2.Image = new Quabedor.Shared.Icons("Network")[Quabedor.Shared.IconSize.MediumN].ToBitmap();
-            pictureBox3.Image = new Quabedor.Shared.Icons("Serial")[Quabedor.Shared.IconSize.MediumN].ToBitmap();
-            pictureBox4.Image = new Quabedor.Shared.Icons("Network")[Quabedor.Shared.IconSize.MediumN].ToBitmap();
+            pictureBox1.Image = new Quabedor.Shared.Icons("Disconnected")[Quabedor.Shared.IconSize.Size48].ToBitmap();
+            pictureBox2.Image = new Quabedor.Shared.Icons("Network")[Quabedor.Shared.IconSize.Size48].ToBitmap();
+            pictureBox3.Image = new Quabedor.Shared.Icons("Serial")[Quabedor.Shared.IconSize.Size48].ToBitmap();
+            pictureBox4.Image = new Quabedor.Shared.Icons("Network")[Quabedor.Shared.IconSize.Size48].ToBitmap();
             ultraPictureBox1.Image = _device.DeviceInfo.Image;
 
             // The Interface page stays only for CPU board revision 2. That is also the only case
@@ -856,7 +856,7 @@ namespace Quabedor.Delta.IPL1060.UserInterface
                 radioButton1.Checked = true;
             }
             else
-                if (_device.Connection.Type() == ConnectionTypes.Lan)
+                if (_device.Connection.Type() == Communication.Connection2.ConnectionTypes.Network)
                 {
                     // This cast throws InvalidCastException if _device is not an IPLDevice.
                     if (((IPLDevice)_device).IPv6Connnection)
@@ -871,7 +871,7 @@ namespace Quabedor.Delta.IPL1060.UserInterface
                         radioButton2.Checked = true;
                     }
                 }
-                else if (_device.Connection.Type() == ConnectionTypes.Serial)
+                else if (_device.Connection.Type() == Communication.Connection2.ConnectionTypes.Serial)
                 {
                     radioButton3.Checked = true;
                 }
@@ -954,7 +954,7 @@ namespace Quabedor.Delta.IPL1060.UserInterface
 
             // These constructor values are placeholders. Port, baud rate, parity, data bits, stop
             // bits and flow control are all overwritten below.
-            SerialInfo si = new SerialInfo("1", 9600, DataBits.Bits8, StopBits.Bits2, Quabedor.Shared.Parity.None, FlowControl.Hardware);
+            SerialInfo si = new SerialInfo("1", 9600, DataBits.Eight, StopBits.Two, Quabedor.Shared.Parity.None, FlowControl.Hardware);
             si.CommPort = CommPort;
             si.BaudRate = int.Parse(_device.UserConfig.Parameters.Baudrate.ToString());
             // Any parity text other than EVEN, SPACE or NONE maps to Odd.
@@ -970,13 +970,13 @@ namespace Quabedor.Delta.IPL1060.UserInterface
             // Only "7" gives 7 data bits and only "2" gives 2 stop bits. Every other value falls
             // back to 8 and 1.
             if (_device.UserConfig.Parameters.Databits.ToString() == "7")
-                si.DataBits = DataBits.Bits7;
+                si.DataBits = DataBits.Seven;
             else
-                si.DataBits = DataBits.Bits8;
+                si.DataBits = DataBits.Eight;
             if (_device.UserConfig.Parameters.Stopbits.ToString() == "2")
-                si.StopBits = StopBits.Bits2;
+                si.StopBits = StopBits.Two;
             else
-                si.StopBits = StopBits.Bits1;
+                si.StopBits = StopBits.One;
             // "STANDARD" selects software flow control. Any other protocol value selects hardware.
             if (_device.UserConfig.Parameters.Protocol.ToString() == "STANDARD")
                 si.FlowControl = FlowControl.Software;

@@ -1,4 +1,5 @@
 using Quabedor.Shared;
+using Quabedor.Delta.IPL1060.Device;
 
 namespace Quabedor.Carnival.IPL1152.Device
 {

@@ -5,7 +5,7 @@ using System.Drawing;
 using Quabedor.Shared;
 using Quabedor.Shared.Identification;
 using Quabedor.Discovery;
-using Quabedor.Carnival.IPL1152.Shared;
+using Quabedor.Delta.IPL1060.Shared;
 
 
 namespace Quabedor.Carnival.IPL1152.Device
@@ -34,19 +34,19 @@ namespace Quabedor.Carnival.IPL1152.Device
 
             // GetFirmware is virtual and is called here in the constructor, so an override runs
             // before any derived constructor body.
-            DiscoveryCondition cFirmware = new RequiredCondition(typeof(Quabedor.Carnival.IPL1152.Shared.InterpreterVersionRequest),
+            DiscoveryCondition cFirmware = new RequiredCondition(typeof(Quabedor.Delta.IPL1060.Shared.InterpreterVersionRequest),
             new Regex(GetFirmware(), RegexOptions.IgnoreCase), new GetTopOwnerDelegate(GetObject));
 
             // Evaluated conditions are scored through EvaluateRequest; the pattern only looks for
             // the raw port number 9100.
-            DiscoveryCondition cIPLPort = new EvaluatedCondition(typeof(Quabedor.Carnival.IPL1152.Shared.RTelnetPortRequest),
+            DiscoveryCondition cIPLPort = new EvaluatedCondition(typeof(Quabedor.Delta.IPL1060.Shared.RTelnetPortRequest),
                 new Regex("9100", RegexOptions.IgnoreCase), new GetTopOwnerDelegate(GetObject));
 
             // Any digit matches, so every numeric status reply passes this condition.
-            DiscoveryCondition cIPLStatus = new EvaluatedCondition(typeof(Quabedor.Carnival.IPL1152.Shared.SysStatusRequest),
+            DiscoveryCondition cIPLStatus = new EvaluatedCondition(typeof(Quabedor.Delta.IPL1060.Shared.SysStatusRequest),
                 new Regex("[0-9]", RegexOptions.IgnoreCase), new GetTopOwnerDelegate(GetObject));
 
-            DiscoveryCondition cName = new InformationalCondition(typeof(Quabedor.Carnival.IPL1152.Shared.NameRequest),
+            DiscoveryCondition cName = new InformationalCondition(typeof(Quabedor.Delta.IPL1060.Shared.NameRequest),
                 null, new GetTopOwnerDelegate(GetObject));
 
             // Order matters, because GetFirstCondition returns the entry at index 0, which is the
@@ -86,7 +86,7 @@ namespace Quabedor.Carnival.IPL1152.Device
             }
         }
 
-        public Image Image
+        public System.Drawing.Image Image
         {
             get { return Quabedor.Shared.Images.Image.LoadImage("PB51.png"); }
         }
@@ -137,17 +137,17 @@ namespace Quabedor.Carnival.IPL1152.Device
             {
                 // Int32.Parse throws on an empty or non-numeric reply, and any value of 0 or less
                 // is reported as Failed.
-                if (Int32.Parse(request.Value) > 0)
-                    return new Evaluation(request, ReturnLevel.Good, request.Value, InfoType.Network);
+                if (Int32.Parse((string)request.Value) > 0)
+                    return new Evaluation(request, ReturnLevel.Success, (string)request.Value, InfoType.TCPPort);
                 else
-                    return new Evaluation(request, ReturnLevel.Failed, request.Value, InfoType.Network);
+                    return new Evaluation(request, ReturnLevel.Error, (string)request.Value, InfoType.TCPPort);
             }
 
 
             if (request is SysStatusRequest)
             {
                 // Non-numeric status text throws here before the switch runs.
-                int val = Int32.Parse(request.Value);
+                int val = Int32.Parse((string)request.Value);
                 string strVal = "";
 
                 switch(val)
@@ -182,17 +182,17 @@ namespace Quabedor.Carnival.IPL1152.Device
                         strVal = "Unknown";
                         break;
                 }
-                return new Evaluation(request, ReturnLevel.Good, "" + strVal, InfoType.Status);
+                return new Evaluation(request, ReturnLevel.Success, "" + strVal, InfoType.Status);
             }
 
             if (request is Quabedor.Communication.Discovery.SysDescRequest)
             {
                 // Reports the model name rather than the raw description, whether the match passes
                 // or fails.
-                if (new Regex("PB51", RegexOptions.IgnoreCase).IsMatch(request.Value))
-                    return new Evaluation(request, ReturnLevel.Good, this.Model, InfoType.SNMP);
+                if (new Regex("PB51", RegexOptions.IgnoreCase).IsMatch((string)request.Value))
+                    return new Evaluation(request, ReturnLevel.Success, this.Model, InfoType.Model);
                 else
-                    return new Evaluation(request, ReturnLevel.Failed, this.Model, InfoType.SNMP);
+                    return new Evaluation(request, ReturnLevel.Error, this.Model, InfoType.Model);
 
             }
 
@@ -200,16 +200,16 @@ namespace Quabedor.Carnival.IPL1152.Device
             {
                 // Reuses the firmware pattern, so it and the required condition accept the same
                 // versions.
-                if (new Regex(this.GetFirmware(), RegexOptions.IgnoreCase).IsMatch(request.Value))
-                    return new Evaluation(request, ReturnLevel.Good, request.Value, InfoType.Firmware);
+                if (new Regex(this.GetFirmware(), RegexOptions.IgnoreCase).IsMatch((string)request.Value))
+                    return new Evaluation(request, ReturnLevel.Success, (string)request.Value, InfoType.Firmware);
                 else
-                    return new Evaluation(request, ReturnLevel.Failed, request.Value, InfoType.Firmware);
+                    return new Evaluation(request, ReturnLevel.Error, (string)request.Value, InfoType.Firmware);
 
             }
 
             if (request is NameRequest)
             {
-                 return new Evaluation(request, ReturnLevel.Good, request.Value,  InfoType.Name);
+                 return new Evaluation(request, ReturnLevel.Success, (string)request.Value,  InfoType.Name);
             }
 
             return null;

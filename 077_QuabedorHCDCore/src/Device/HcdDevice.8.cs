@@ -340,10 +340,11 @@ namespace Quabedor.HCD.Core.Device
 
             streamReader.Close();
 
-            // The file must begin with exactly this declaration and root tag, CRLF line break
-            // included, so a file saved with a different encoding label, LF endings or extra
-            // leading whitespace goes to the invalid-file message without being parsed.
-            if (allContent.StartsWith("<?xml version=\"1.0\" encoding=\"utf-8\"?>\r\n<PrintSet Type=\"Device\""))
+            // The file must begin with exactly this declaration and root tag, with the line break
+            // the repository's writer puts there (Environment.NewLine), so a file saved with a
+            // different encoding label, other line endings or extra leading whitespace goes to
+            // the invalid-file message without being parsed.
+            if (allContent.StartsWith("<?xml version=\"1.0\" encoding=\"utf-8\"?>" + Environment.NewLine + "<PrintSet Type=\"Device\""))
             {
                 try
                 {

@@ -499,6 +499,10 @@ namespace Quabedor.HCD.Core.Device
 			}
 			finally
 			{
+				// A live link that fails its probe leaves the printer object on the stored
+				// connection again.
+				if (!retStatus && _printer != null && _printer.ConnectionInfo != ConnectionInfo)
+					_printer.ChangeConnection(ConnectionInfo);
 				onChange();
 			}
 			return retStatus;

@@ -248,11 +248,15 @@ namespace Quabedor.StandIn.Printer.Languages
     /// <summary>What the printers' shells print, shared by the languages that have one.</summary>
     public static class PrinterShell
     {
-        /// <summary>The device list; the code reads the serial number from the CPU line ("CPU 1-1 123456").</summary>
+        /// <summary>
+        /// The device list, one device a line with a last column after the id, as printers list it
+        /// ("CPU 0 G1010GOC-HCL049J72024341 257", 041's IdQuery): the code drops the line ends
+        /// and reads the serial number from the CPU line up to the next space.
+        /// </summary>
         public static string Lsdev(PrinterOptions o)
         {
-            return "CPU 1-1 " + o.Serial + "\r\n" +
-                   "ETHERNET 1-1 " + o.MacHex + "\r\n";
+            return "CPU 0 " + o.Serial + " 257\r\n" +
+                   "ETHERNET 0 " + o.MacHex + " 1\r\n";
         }
 
         public static string Ifstat(PrinterOptions o)

@@ -1,0 +1,228 @@
+// Joined from 052_QuabedorFensanorIPL2700/src/File/Formats.cs (Quabedor.Fensanor.IPL2700) for the callers of this family.
+// Written from the callers of Files.Formats (Files.cs, IPLPrinter), in the shape of Images.cs beside it.
+using System;
+using System.Collections;
+using System.IO;
+using System.Windows.Forms;
+using System.Drawing;
+using System.Drawing.Imaging;
+
+using Quabedor.Delta.IPL1060.Shared;
+
+namespace Quabedor.Delta.IPL1060.File
+{
+    /// <summary>
+    /// Specifies the Formats class.
+    /// </summary>
+    public class Formats
+    {
+        private ArrayList _list = new ArrayList();
+
+        public Formats()
+        { }
+
+        /// <summary>
+        /// Adds the member to the collection.
+        /// </summary>
+        public int Add(Format format)
+        {
+            // Throws if FormatNumber does not print as an int.
+            Format temp = Locate(int.Parse(format.FormatNumber.ToString()));
+            if (temp != null)
+                this.Remove(temp);
+            return _list.Add(format);
+        }
+
+        /// <summary>
+        /// Diposes the collection.
+        /// </summary>
+        public void Dispose()
+        {
+            Format img = null;
+            for (int i=_list.Count - 1; i>=0; i--)
+            {
+                img = (Format) _list[i];
+                img.Dispose();
+                img = null;
+                _list.RemoveAt(i);
+            }
+            _list.Clear();
+            _list = null;
+        }
+
+        /// <summary>
+        /// Resets the changed status.
+        /// </summary>
+        public void ResetChangedStatus()
+        {
+            foreach (Format img in _list)
+            {
+                img.ResetChangedStatus();
+            }
+        }
+
+        /// <summary>
+        /// Gets the change status.
+        /// </summary>
+        public bool GetChangeStatus()
+        {
+            foreach (Format img in _list)
+            {
+                if (img.GetChangeStatus())
+                    return true;
+            }
+            return false;
+        }
+
+        /// <summary>
+        /// Gets the Count.
+        /// </summary>
+        public int Count
+        {
+            get { return _list.Count; }
+        }
+
+        /// <summary>
+        /// Removes the specified object from the collection.
+        /// </summary>
+        public void Remove(Format format)
+        {
+            _list.Remove(format);
+        }
+
+        /// <summary>
+        /// Removes all deleted formats.
+        /// </summary>
+        public void RemoveDeletedFormats()
+        {
+            Format img = null;
+            for (int i=_list.Count - 1; i>=0; i--)
+            {
+                img = (Format) _list[i];
+                if (img.FormatDelete.ToString() == "True")
+                {
+                    img = null;
+                    _list.RemoveAt(i);
+                }
+            }
+        }
+
+        /// <summary>
+        /// Remove all all the member within collection.
+        /// </summary>
+        public void Clear()
+        {
+            _list.Clear();
+        }
+
+        public IEnumerator GetEnumerator()
+        {
+            return _list.GetEnumerator();
+        }
+
+        public Format this[int index]
+        {
+            get
+            {
+                return (Format) _list[index];
+            }
+        }
+
+        /// <summary>
+        /// Matches on text, so the number is compared with FormatNumber's string form; returns the
+        /// first match or null.
+        /// </summary>
+        public Format Locate(int number)
+        {
+            Format temp = null;
+            foreach (Format img in _list)
+            {
+                if (img.FormatNumber.ToString() == number.ToString())
+                {
+                    temp = img;
+                    break;
+                }
+            }
+            return temp;
+        }
+
+        /// <summary>
+        /// Compares FormatFriendlyName case-sensitively; returns the first match or null.
+        /// </summary>
+        public Format Locate(string name)
+        {
+            Format temp = null;
+            foreach (Format img in _list)
+            {
+                if (img.FormatFriendlyName.ToString() == name)
+                {
+                    temp = img;
+                    break;
+                }
+            }
+            return temp;
+        }
+
+        /// <summary>
+        /// Output is "&lt;Formats&gt;\n", then each format's serialized text in list order, then
+        /// "&lt;/Formats&gt;\n"; an empty collection yields only the two tags.
+        /// </summary>
+        public string Serialize()
+        {
+            Quabedor.Delta.IPL1060.Shared.HelpMethod helpMethod = new Quabedor.Delta.IPL1060.Shared.HelpMethod();
+            string text = "<" + this.GetType().Name + ">\n";
+            foreach (Format img in this)
+            {
+                text += helpMethod.SerializeObject(img);
+            }
+            text += "</" + this.GetType().Name + ">\n";
+            return text;
+        }
+
+        /// <summary>
+        /// Replaces the current contents without disposing them and does not clear the change
+        /// status.
+        /// </summary>
+        public void DeSerialize(string intext)
+        {
+            _list = new ArrayList();
+
+            // Character 1 becomes the split marker, so any occurrence already present in the input
+            // is changed to character 2 first.
+            intext = intext.Replace((char)1,(char)2);
+
+            string tmp;
+            try
+            {
+                // Takes the text between the Formats tags; if no tag is found, indexing [1] throws
+                // and the whole input is used instead.
+                tmp = intext.Replace("<" + this.GetType().Name + ">", ((char)1).ToString())
+                    .Replace("</" + this.GetType().Name + ">", ((char)1).ToString()).Split((char)1)[1];
+            }
+            catch
+            {
+                tmp = intext;
+            }
+
+            tmp = tmp.Replace((char)1, (char)2);
+
+            Quabedor.Delta.IPL1060.Shared.HelpMethod helpMethod = new Quabedor.Delta.IPL1060.Shared.HelpMethod();
+
+            Format img = new Format();
+
+            // Splits on each Format open tag; element 0 is the text before the first tag and is
+            // skipped, and the tag is added back before each piece is deserialized.
+            string[] txtarray = tmp.Replace("<" + img.GetType().Name + ">", ((char)1).ToString()).Split((char)1);
+            for (int i=1; i<=txtarray.GetUpperBound(0); i++)
+            {
+                img = new Format();
+                helpMethod.DeSerialize(img, "<" + img.GetType().Name + ">"+txtarray[i]);
+                // Add removes earlier entries with the same number, so the last duplicate in the
+                // text wins.
+                this.Add(img);
+            }
+
+        }
+
+    }
+}

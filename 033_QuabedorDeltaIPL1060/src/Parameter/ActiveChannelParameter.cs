@@ -1,0 +1,22 @@
+// Joined from 052_QuabedorFensanorIPL2700/src/Parameter/ActiveChannelParameter.cs (Quabedor.Fensanor.IPL2700) for the callers of this family.
+// Joined from 038_QuabedorTALRETORIPL1000/src/Parameter/ActiveChannelParameter.cs (Quabedor.TALRETOR.IPL1000) for the callers of this family.
+/*
+ * The active channel kept as plain text, with an empty default and no input pattern.
+ */
+namespace Quabedor.Delta.IPL1060.Parameter
+{
+	public class ActiveChannelParameter : StringBaseParameter
+	{
+		public ActiveChannelParameter()
+		{
+		}
+		public ActiveChannelParameter(string expression) : base(expression)
+		{
+		}
+		public override string DefaultValue
+		{
+			get{return "";}
+		}
+	
+	}
+}

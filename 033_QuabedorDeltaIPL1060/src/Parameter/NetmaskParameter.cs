@@ -1,0 +1,31 @@
+// Joined from 052_QuabedorFensanorIPL2700/src/Parameter/NetmaskParameter.cs (Quabedor.Fensanor.IPL2700) for the callers of this family.
+using System;
+using Quabedor.Delta.IPL1060.Shared;
+
+namespace Quabedor.Delta.IPL1060.Parameter
+{
+	/// <summary>
+	/// The subnet mask, in dotted form.
+	/// </summary>
+	public class NetmaskParameter : StringBaseParameter
+	{
+		public NetmaskParameter()
+		{
+		}
+		public NetmaskParameter(string expression) : base(expression)
+		{
+		}
+		public override string ValidateExp
+		{
+			get { return @"^((25[0-5]|2[0-4]\d|[01]?\d?\d)\.){3}(25[0-5]|2[0-4]\d|[01]?\d?\d)$"; }
+		}
+		public override string DefaultValue
+		{
+			get { return "255.255.255.0"; }
+		}
+		public static implicit operator string(NetmaskParameter parameter)
+		{
+			return parameter.ToString();
+		}
+	}
+}

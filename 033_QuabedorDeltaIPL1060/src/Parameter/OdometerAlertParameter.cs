@@ -1,0 +1,83 @@
+// Joined from 052_QuabedorFensanorIPL2700/src/Parameter/OdometerAlertParameter.cs (Quabedor.Fensanor.IPL2700) for the callers of this family.
+// Joined from 038_QuabedorTALRETORIPL1000/src/Parameter/OdometerAlertParameter.cs (Quabedor.TALRETOR.IPL1000) for the callers of this family.
+/*
+ * Holds the odometer alert as one comma-separated value built from four child parameters: setting,
+ * delay count, delay unit and message. Unlike the other alerts, it starts disabled with a count of
+ * 10. Any child Change event rebuilds the text and parses it back.
+ */
+using System;
+
+namespace Quabedor.Delta.IPL1060.Parameter
+{
+	public class OdometerAlertParameter : StringBaseParameter
+	{
+		public AlertsSettingParameter Setting = new AlertsSettingParameter("disabled");
+		public AlertsDelayRepeatParameter DelayRepeat = new AlertsDelayRepeatParameter(10);
+		public AlertsDelayUnitParameter DelayUnit = new AlertsDelayUnitParameter("occurrences");
+		public AlertsMessageParameter Message = new AlertsMessageParameter("Warning - Odometer1");
+
+		public OdometerAlertParameter()
+		{
+			init();
+		}
+
+		public OdometerAlertParameter(string expression) : base(expression)
+		{
+			init();
+		}
+
+		private void init()
+		{
+			// This parse runs before the handlers are attached, so it can't call Setting_Change.
+			this.FromString(base.ToString());
+			Setting.Change +=new Shared.ParameterEventHandler(Setting_Change);
+			DelayRepeat.Change +=new Shared.ParameterEventHandler(Setting_Change);
+			DelayUnit.Change +=new Shared.ParameterEventHandler(Setting_Change);
+			Message.Change +=new Shared.ParameterEventHandler(Setting_Change);
+		}
+
+		private void Setting_Change(object sender, Shared.ParameterEventArgs e)
+		{
+			this.FromString(this.ToString());
+		}
+
+		public override string ToString()
+		{
+			return Setting.ToString() + "," + DelayRepeat.ToString() + "," + DelayUnit.ToString() + "," + Message.ToString();
+		}
+
+		public override void FromString(string expression)
+		{
+			try
+			{
+				Setting.FromString(expression.Split(',')[0]);
+				DelayRepeat.FromString(expression.Split(',')[1]);
+				DelayUnit.FromString(expression.Split(',')[2]);
+				// The message starts after the first three fields as the children write them back,
+				// plus three commas, so it may itself hold commas. For "disabled,10,occurrences,A,
+				// B" that is 8+2+11+3=24, leaving "A, B".
+				Message.FromString(expression.Substring(Setting.ToString().Length + DelayRepeat.ToString().Length + DelayUnit.ToString().Length + 3));
+				base.FromString(expression);
+			}
+			catch
+			{
+				// Any failure, such as fewer than three commas, becomes
+				// ArgumentOutOfRangeException.
+				throw new ArgumentOutOfRangeException();
+			}
+		}
+
+		public override string DefaultValue
+		{
+			get
+			{
+				// Reading this property resets all four children to their defaults.
+				Setting.SetDefault();
+				DelayRepeat.SetDefault();
+				DelayUnit.SetDefault();
+				Message.SetDefault();
+				return Setting.ToString() + "," + DelayRepeat.ToString() + "," + DelayUnit.ToString() + "," + Message.ToString();
+			}
+		}
+	}
+}

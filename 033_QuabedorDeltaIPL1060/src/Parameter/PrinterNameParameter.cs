@@ -1,0 +1,19 @@
+// Joined from 052_QuabedorFensanorIPL2700/src/Parameter/LoginParameters.cs (Quabedor.Fensanor.IPL2700) for the callers of this family.
+using System;
+using Quabedor.Delta.IPL1060.Shared;
+
+namespace Quabedor.Delta.IPL1060.Parameter
+{
+    /// <summary>
+    /// Summary description for PrinterNameParameter.
+    /// </summary>
+    public class PrinterNameParameter : StringBaseParameter
+    {
+        public PrinterNameParameter() : base() { }
+        public PrinterNameParameter(string expression) : base(expression) { }
+        public override string DefaultValue
+        {
+            get { return ""; }
+        }
+    }
+}

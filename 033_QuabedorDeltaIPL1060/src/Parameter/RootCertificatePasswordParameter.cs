@@ -1,0 +1,27 @@
+// Joined from 052_QuabedorFensanorIPL2700/src/Parameter/RootCertificatePasswordParameter.cs (Quabedor.Fensanor.IPL2700) for the callers of this family.
+// Joined from 038_QuabedorTALRETORIPL1000/src/Parameter/RootCertificatePasswordParameter.cs (Quabedor.TALRETOR.IPL1000) for the callers of this family.
+/*
+ * A root certificate password text setting, empty by default, that overrides Protected to report
+ * true.
+ */
+namespace Quabedor.Delta.IPL1060.Parameter
+{
+	public class RootCertificatePasswordParameter : StringBaseParameter
+	{
+		public RootCertificatePasswordParameter()
+		{
+		}
+		public RootCertificatePasswordParameter(string expression) : base(expression)
+		{
+		}
+		public override string DefaultValue
+		{
+			get{return "";}
+		}
+	
+		public override bool Protected
+		{
+			get{return true;}
+		}
+	}
+}

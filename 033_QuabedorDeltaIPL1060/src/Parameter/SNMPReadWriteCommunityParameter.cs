@@ -1,0 +1,26 @@
+// Joined from 052_QuabedorFensanorIPL2700/src/Parameter/SNMPParameters.cs (Quabedor.Fensanor.IPL2700) for the callers of this family.
+using System;
+using Quabedor.Delta.IPL1060.Shared;
+
+namespace Quabedor.Delta.IPL1060.Parameter
+{
+    /// <summary>
+    /// Summary description for SNMPReadWriteCommunityParameter.
+    /// </summary>
+    public class SNMPReadWriteCommunityParameter : StringBaseParameter
+    {
+        public SNMPReadWriteCommunityParameter()
+            : base()
+        {
+        }
+        public SNMPReadWriteCommunityParameter(string expression)
+            : base(expression)
+        {
+        }
+        public override string DefaultValue
+        {
+            // Differs from the read community default of "public".
+            get { return "private"; }
+        }
+    }
+}

@@ -1,0 +1,25 @@
+// Joined from 052_QuabedorFensanorIPL2700/src/Parameter/SNMPParameters.cs (Quabedor.Fensanor.IPL2700) for the callers of this family.
+using System;
+using Quabedor.Delta.IPL1060.Shared;
+
+namespace Quabedor.Delta.IPL1060.Parameter
+{
+    /// <summary>
+    /// Summary description for SNMPSystemNameParameter.
+    /// </summary>
+    public class SNMPSystemNameParameter : StringBaseParameter
+    {
+        public SNMPSystemNameParameter()
+            : base()
+        {
+        }
+        public SNMPSystemNameParameter(string expression)
+            : base(expression)
+        {
+        }
+        public override string DefaultValue
+        {
+            get { return ""; }
+        }
+    }
+}

@@ -1,0 +1,82 @@
+// Joined from 052_QuabedorFensanorIPL2700/src/Parameter/SetupAlertParameter.cs (Quabedor.Fensanor.IPL2700) for the callers of this family.
+using System;
+using Quabedor.Delta.IPL1060.Shared;
+
+namespace Quabedor.Delta.IPL1060.Parameter
+{
+    /// <summary>
+    /// Same four-part "setting,repeat,unit,message" layout as the ribbon-low alert, with setup-mode
+    /// defaults: disabled, 1, occurrences.
+    /// </summary>
+    public class SetupAlertParameter : StringBaseParameter
+    {
+        #region Member Variables
+        public AlertsSettingParameter Setting = new AlertsSettingParameter("disabled");
+        public AlertsDelayRepeatParameter DelayRepeat = new AlertsDelayRepeatParameter(1);
+        public AlertsDelayUnitParameter DelayUnit = new AlertsDelayUnitParameter("occurrences");
+        public AlertsMessageParameter Message = new AlertsMessageParameter("Setup Mode");
+        #endregion
+        #region Methods
+        public SetupAlertParameter() { this.init(); }
+
+        public SetupAlertParameter(string expression) : base(expression) { this.init(); }
+
+        private void init()
+        {
+            // Parses before the handlers are attached, so this first parse raises no re-sync.
+            this.FromString(base.ToString());
+            this.Setting.Change += new ParameterEventHandler(this.Setting_Change);
+            this.DelayRepeat.Change += new ParameterEventHandler(this.Setting_Change);
+            this.DelayUnit.Change += new ParameterEventHandler(this.Setting_Change);
+            this.Message.Change += new ParameterEventHandler(this.Setting_Change);
+        }
+
+        private void Setting_Change(object sender, ParameterEventArgs e)
+        {
+            // Re-serializes the parts so the base string tracks a change to any one of them.
+            this.FromString(this.ToString());
+        }
+
+        public override string ToString()
+        {
+            return this.Setting.ToString() + "," + this.DelayRepeat.ToString() + "," + this.DelayUnit.ToString() + "," + this.Message;
+        }
+
+        public override void FromString(string expression)
+        {
+            try
+            {
+                Setting.FromString(expression.Split(new char[] { ',' })[0]);
+                DelayRepeat.FromString(expression.Split(new char[] { ',' })[1]);
+                DelayUnit.FromString(expression.Split(new char[] { ',' })[2]);
+                // The message offset is the summed lengths of the three re-serialized leading
+                // parts plus three commas, so a message containing commas stays whole.
+                Message.FromString(expression.Substring(this.Setting.ToString().Length + 1
+                                                        + this.DelayRepeat.ToString().Length + 1
+                                                        + this.DelayUnit.ToString().Length + 1));
+                base.FromString(expression);
+            }
+            catch
+            {
+                // Split, index or part-parse failures all surface as ArgumentOutOfRangeException.
+                throw new ArgumentOutOfRangeException();
+            }
+        }
+        #endregion
+        #region Properties
+        public override string DefaultValue
+        {
+            get
+            {
+                // Reading this property resets all four parts to their defaults.
+                this.Setting.SetDefault();
+                this.DelayRepeat.SetDefault();
+                this.DelayUnit.SetDefault();
+                this.Message.SetDefault();
+                string defaultValue = this.Setting.ToString() + "," + this.DelayRepeat.ToString() + "," + this.DelayUnit.ToString() + "," + this.Message;
+                return defaultValue;
+            }
+        }
+        #endregion
+    }
+}

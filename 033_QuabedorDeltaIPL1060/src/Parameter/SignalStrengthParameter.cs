@@ -1,0 +1,28 @@
+// Joined from 052_QuabedorFensanorIPL2700/src/Parameter/SignalStrengthParameter.cs (Quabedor.Fensanor.IPL2700) for the callers of this family.
+// Joined from 038_QuabedorTALRETORIPL1000/src/Parameter/SignalStrengthParameter.cs (Quabedor.TALRETOR.IPL1000) for the callers of this family.
+/*
+ * Signal strength kept as plain text with an empty default. It overrides ReadOnly to report true.
+ */
+using Quabedor.Delta.IPL1060.Shared;
+
+namespace Quabedor.Delta.IPL1060.Parameter
+{
+	public class SignalStrengthParameter : StringBaseParameter
+	{
+		public SignalStrengthParameter()
+		{
+		}
+		public SignalStrengthParameter(string expression) : base(expression)
+		{
+		}
+		public override string DefaultValue
+		{
+			get{return "";}
+		}
+	
+		public override bool ReadOnly
+		{
+			get{return true;}
+		}	
+	}
+}

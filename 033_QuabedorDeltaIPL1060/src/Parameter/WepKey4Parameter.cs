@@ -1,0 +1,34 @@
+// Joined from 052_QuabedorFensanorIPL2700/src/Parameter/WepKey4Parameter.cs (Quabedor.Fensanor.IPL2700) for the callers of this family.
+// Joined from 038_QuabedorTALRETORIPL1000/src/Parameter/WepKey4Parameter.cs (Quabedor.TALRETOR.IPL1000) for the callers of this family.
+/*
+ * A protected WEP key text, empty by default.
+ */
+namespace Quabedor.Delta.IPL1060.Parameter
+{
+	public class WepKey4Parameter : StringBaseParameter
+	{
+		public WepKey4Parameter()
+		{
+		}
+		public WepKey4Parameter(string expression) : base(expression)
+		{
+		}
+		/// <summary>
+		/// Allows "0x" followed by 26 or 10 hex digits, exactly 13 or 5 word characters, or an
+		/// empty string.
+		/// </summary>
+		public override string ValidateExp
+		{
+			get{return "((?:\\b0x[0-9a-fA-F]{26}\\b)|(?:\\b0x[0-9a-fA-F]{10}\\b)|(?:\\b\\w{13}\\b)|(?:\\b\\w{5}\\b)|^.{0}$)";}
+		}
+	
+		public override string DefaultValue
+		{
+			get{return "";}
+		}
+	
+		public override bool Protected
+		{
+			get{return true;}
+		}	}
+}

@@ -1,0 +1,43 @@
+// Joined from 052_QuabedorFensanorIPL2700/src/Shared/ComRequests.cs (Quabedor.Fensanor.IPL2700) for the callers of this family.
+using Quabedor.Communication.Discovery;
+
+namespace Quabedor.Delta.IPL1060.Shared
+{
+    /// <summary>
+    /// Request for the printer's system status value.
+    /// </summary>
+    public class SysStatusRequest : Request
+    {
+		public const string OBJECT_ID = "1.3.6.1.4.1.1963.20.10.5.6.0";
+
+		//---------------------------------------------------------------------
+
+		public SysStatusRequest(string ipAddress, RequestType queryType, int port, string readCommunity)
+			: base(ipAddress, queryType, port, readCommunity) { ObjectId = OBJECT_ID; }
+
+
+		//---------------------------------------------------------------------
+
+		public SysStatusRequest(string ipAddress, RequestType requestType, string readCommunity)
+			: base(ipAddress, requestType, readCommunity) { ObjectId = OBJECT_ID; }
+
+		//---------------------------------------------------------------------
+
+		internal SysStatusRequest(string ipAddress, RequestType queryType, int port, string readCommunity, object objectValue, object objectType)
+			: base(ipAddress, queryType, port, readCommunity, objectValue, objectType) { ObjectId = OBJECT_ID; }
+
+		//---------------------------------------------------------------------
+
+		public override Request CreateUnicastRequestClone(string ipAddress,
+			object objectValue, object objectType)
+		{
+			// Unicast clone with the source's port, community and Id, like the other request
+			// types.
+			SysStatusRequest clone = new SysStatusRequest(ipAddress,
+				RequestType.Unicast, Port, ReadCommunity, objectValue, objectType);
+			clone.SetId(Id);
+			return clone;
+
+		}
+    }
+}

@@ -1,0 +1,209 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Windows.Forms;
+using Quabedor.MainGUI;
+using Quabedor.StandIn.Printer;
+using Xunit;
+
+namespace Quabedor.Tests
+{
+	/// <summary>
+	/// The add-printer wizard, started from the main window's Add Printer button and driven page by
+	/// page from a timer while its ShowDialog runs. Stand-ins use 127.0.0.60 .. 127.0.0.69.
+	/// </summary>
+	public class AddPrinterTests
+	{
+		[Fact]
+		public void ADisconnectedPrinterIsAddedByModelAndLanguage()
+		{
+			InProgram.Run(() =>
+			{
+			MainForm form = StartProgram();
+			RunWizard(form,
+				() => Press("m_nextButton", "WelcomePage"),
+				() => Check("disconnectedRadioButton") && Press("m_nextButton", "ConnectionType"),
+				() => Select<TreeView>("printersTreeView", "EasyCoder PX4i") && Press("m_nextButton", "PrinterModel"),
+				() => Select<TreeView>("languageTreeView", "Fingerprint") && Press("m_nextButton", "PrinterLanguage"),
+				() => Press("m_finishButton", "FinishedPage"));
+			Assert.Equal(new[] { "PX4i (offline)" }, DeviceNodes(form));
+			form.Close();
+			});
+		}
+
+		[Fact]
+		public void AnHcdPrinterIsAddedByIpAddressAndPort()
+		{
+			InProgram.Run(() =>
+			{
+			StandInPrinter printer = Printer("--model", "PM43", "--address", "127.0.0.60", "--hcd-port", "9300", "--serial", "60606060");
+			MainForm form = StartProgram();
+			RunWizard(form, Network("rdoBtnManually",
+				() => Type("ipAddressControl1", "127.0.0.60") && Type("txtPortNumber", "9300") && Press("okButton", "ConfigureNetworkParameters"),
+				() => Press("m_finishButton", "FinishedPage")));
+			Assert.Equal(new[] { "PM43" }, DeviceNodes(form));
+			form.Close();
+			printer.Stop();
+			});
+		}
+
+		// ---- the program, its main window and the wizard ----
+
+		private static StandInPrinter Printer(params string[] args)
+		{
+			StandInPrinter printer = new StandInPrinter(PrinterOptions.Parse(args));
+			printer.Start();
+			return printer;
+		}
+
+		/// <summary>The steps from the welcome page to the network page's detection method and its Next, then the rest.</summary>
+		private static Func<bool>[] Network(string method, params Func<bool>[] rest)
+		{
+			return new Func<bool>[] {
+				() => Press("m_nextButton", "WelcomePage"),
+				() => Check("networkRadioButton") && Press("m_nextButton", "ConnectionType"),
+				() => Check(method) && Press("m_nextButton", "PrinterDetectionMethod") }.Concat(rest).ToArray();
+		}
+
+		private static bool Type(string field, string text)
+		{
+			Control c = Find<Control>(field);
+			if (c == null)
+				return false;
+			c.Text = text;
+			return true;
+		}
+
+		private static MainForm StartProgram()
+		{
+			Quabedor.Application app = Quabedor.Application.Instance;
+			app.Settings.EnsureDirectoriesExist();
+			app.Settings.LoadSettings();
+			app.SetLanguage(app.Settings.Language);
+			MainForm form = new MainForm();
+			app.Init();
+			form.Show();
+			System.Windows.Forms.Application.DoEvents();
+			return form;
+		}
+
+		/// <summary>
+		/// Presses Add Printer and plays the steps in turn from a timer (each is retried until it
+		/// returns true); fails when the wizard is still open 90 s later or a step is left.
+		/// </summary>
+		private static void RunWizard(MainForm form, params Func<bool>[] steps)
+		{
+			ToolStripItem add = Descendants(form).OfType<ToolStrip>().SelectMany(s => s.Items.Cast<ToolStripItem>())
+				.First(i => i.Text == Quabedor.Shared.AppCfg.Globals.GetString("MainPage_Menu_AddPrinter"));
+			int next = 0;
+			string failure = null;
+			DateTime end = DateTime.Now.AddSeconds(40);
+			Timer timer = new Timer { Interval = 200 };
+			bool busy = false;
+			timer.Tick += delegate
+			{
+				if (busy)
+					return;
+				busy = true;
+				try
+				{
+					if (next < steps.Length && steps[next]())
+						next++;
+				}
+				catch (Exception e)
+				{
+					failure = failure ?? "step " + (next + 1) + " failed: " + e;
+				}
+				busy = false;
+				if (DateTime.Now > end && failure == null)
+					failure = "the wizard stopped before step " + (next + 1) + ": " + Messages();
+				if (failure != null)
+					foreach (Form f in System.Windows.Forms.Application.OpenForms.Cast<Form>().Where(f => f != form).ToList())
+						f.Close();
+			};
+			timer.Start();
+			add.PerformClick();
+			timer.Stop();
+			Assert.True(failure == null && next == steps.Length, failure ?? "the wizard closed before step " + (next + 1));
+		}
+
+		/// <summary>The texts of the printers in the main window's tree.</summary>
+		private static string[] DeviceNodes(MainForm form)
+		{
+			System.Windows.Forms.Application.DoEvents();
+			TreeView tree = Descendants(form).OfType<Infragistics.Win.UltraWinTree.UltraTree>().Single();
+			return tree.Nodes[0].Nodes.Cast<TreeNode>().Select(n => n.Text).ToArray();
+		}
+
+		/// <summary>The open forms, with the page shown and the texts of the message boxes.</summary>
+		private static string Messages()
+		{
+			return string.Join("; ", System.Windows.Forms.Application.OpenForms.Cast<Form>().Select(f => f.Name + " "
+				+ string.Join(",", Descendants(f).Where(c => c.Visible && (c is Quabedor.WizardTemplate.WizardPage || c.Name == "lblMsgBox")).Select(c => c.Name + (c is Label ? "=" + c.Text : ""))
+				.Concat(Descendants(f).OfType<TreeView>().Where(t => t.Visible).Select(t => t.Name + "[" + string.Join(",", AllNodes(t.Nodes).Select(n => n.Text)) + "]")))));
+		}
+
+		/// <summary>The control of that name in the open forms, if it is shown.</summary>
+		private static T Find<T>(string name) where T : Control
+		{
+			return System.Windows.Forms.Application.OpenForms.Cast<Form>().ToList()
+				.SelectMany(f => new Control[] { f }.Concat(Descendants(f)))
+				.OfType<T>().FirstOrDefault(c => c.Name == name && c.Visible);
+		}
+
+		/// <summary>
+		/// Presses the button once it is enabled, on the named page (or form); the click is posted,
+		/// so that a dialog it opens does not hold up the timer's step.
+		/// </summary>
+		private static bool Press(string button, string page)
+		{
+			if (Find<Control>(page) == null)
+				return false;
+			Button b = Find<Button>(button);
+			if (b == null || !b.Enabled)
+				return false;
+			b.BeginInvoke(new MethodInvoker(b.PerformClick));
+			return true;
+		}
+
+		private static bool Check(string radio)
+		{
+			RadioButton r = Find<RadioButton>(radio);
+			if (r == null)
+				return false;
+			r.Checked = true;
+			return true;
+		}
+
+		/// <summary>Selects the first node (searched depth first) whose text starts with the text given.</summary>
+		private static bool Select<T>(string name, string text) where T : TreeView
+		{
+			T tree = Find<T>(name);
+			TreeNode node = tree == null ? null : AllNodes(tree.Nodes).FirstOrDefault(n => n.Text.StartsWith(text) && n.Nodes.Count == 0);
+			if (node == null)
+				return false;
+			tree.SelectedNode = node;
+			return true;
+		}
+
+		private static IEnumerable<TreeNode> AllNodes(TreeNodeCollection nodes)
+		{
+			foreach (TreeNode n in nodes)
+			{
+				yield return n;
+				foreach (TreeNode d in AllNodes(n.Nodes))
+					yield return d;
+			}
+		}
+
+		private static IEnumerable<Control> Descendants(Control parent)
+		{
+			foreach (Control c in parent.Controls)
+			{
+				yield return c;
+				foreach (Control d in Descendants(c))
+					yield return d;
+			}
+		}
+	}
+}

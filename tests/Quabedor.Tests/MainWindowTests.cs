@@ -1,0 +1,400 @@
+using System;
+using System.IO;
+using System.Linq;
+using System.Windows.Forms;
+using Quabedor.MainGUI;
+using Quabedor.DeviceSystem;
+using Quabedor.Shared;
+using Xunit;
+
+namespace Quabedor.Tests
+{
+	public class MainWindowTests
+	{
+		/// <summary>
+		/// The program's data folder shared by the starts of one test. Each start is a method of
+		/// its own, so that InProgram runs only its body in the new process.
+		/// </summary>
+		private readonly string home = InProgram.NewHome();
+
+		[Fact]
+		public void SavedDevicesAndGroupsComeBackAsTheKindTheyWere()
+		{
+			SaveAFingerprintAndAnHcdPrinterInAGroup();
+			TheyComeBack();
+		}
+
+		public void SaveAFingerprintAndAnHcdPrinterInAGroup()
+		{
+			InProgram.Run(() =>
+			{
+				MainForm form = Start();
+				Quabedor.Application.Instance.DeviceSystem.AddGroup((DeviceGroupNode)Quabedor.Application.Instance.DeviceSystem.DeviceNodes[0], "Office");
+				AddDevice(new Quabedor.Fensanor.FP860.Device.PF2iInfo());
+				Quabedor.HCD.Core.Device.DeviceInfo hcd = new Quabedor.HCD.Core.Device.DeviceInfo();
+				hcd.Model = "PM43";
+				hcd.Firmware = "Fingerprint 10.0";
+				AddDevice(hcd);
+				Stop(form);
+			}, home);
+		}
+
+		public void TheyComeBack()
+		{
+			InProgram.Run(() =>
+			{
+				MainForm form = Start();
+				TreeView tree = Tree(form);
+				Assert.Equal(new[] { "Printers", "  Office", "    PF2i (offline)", "     (offline)" }, Lines(tree.Nodes));
+				// Each with its own kind's lists: the Fingerprint printer's files, the HCD printer's settings.
+				tree.SelectedNode = Node(tree, "PF2i (offline)");
+				Assert.Equal(new[] { "Files", "Fonts", "Images" }, tree.SelectedNode.Nodes.Cast<TreeNode>().Select(n => n.Text).ToArray());
+				tree.SelectedNode = Node(tree, " (offline)");
+				Assert.Contains(Text("MainPage_TreeList_Configuration"), tree.SelectedNode.Nodes.Cast<TreeNode>().Select(n => n.Text));
+				Stop(form);
+			}, home);
+		}
+
+		[Fact]
+		public void GroupsAndDevicesAreRenamedMovedAndRemovedAndStaySo()
+		{
+			EditTheTree();
+			TheEditsAreBackAndTheNameIsReset();
+			TheResetNameIsBack();
+		}
+
+		public void EditTheTree()
+		{
+			InProgram.Run(() =>
+			{
+				MainForm form = Start();
+				TreeView tree = Tree(form);
+				TreeNode root = tree.Nodes[0];
+				tree.SelectedNode = root;
+				AddDevice(new Quabedor.Fensanor.FP860.Device.PF2iInfo());
+				AddDevice(new Quabedor.Fensanor.FP860.Device.PF4iInfo());
+				AddDevice(new Quabedor.Fensanor.FP860.Device.PM4iInfo());
+
+				// Two groups from the root's menu, named in the tree; the second is removed again.
+				foreach (string name in new[] { "Office", "Spare" })
+				{
+					Click(RightClick(form, root), Text("MainPage_Menu_AddGroup"));
+					EditLabel(tree, name);
+				}
+				Answer("OK");
+				Click(RightClick(form, Node(tree, "Spare")), Text("MainPage_Menu_RemoveGroup"));
+				Assert.Null(Node(tree, "Spare"));
+
+				// A device renamed from the Device menu, then cut and pasted into the group.
+				tree.SelectedNode = Node(tree, "PF2i (offline)");
+				Click(DeviceMenu(form), Text("MainPage_Menu_Rename"));
+				EditLabel(tree, "Front desk");
+				form.ActiveControl = TreeControl(form);
+				Click(Menu(form, "popEdit"), Text("MainPage_Menu_Cut"));
+				tree.SelectedNode = Node(tree, "Office");
+				Click(Menu(form, "popEdit"), Text("MainPage_Menu_Paste"));
+
+				// Another dragged onto the group.
+				tree.SelectedNode = Node(tree, "PF4i (offline)");
+				DragOnto(tree, Dragged(Node(tree, "PF4i (offline)")), Node(tree, "Office"));
+
+				// A third removed, once the code's question is answered.
+				tree.SelectedNode = Node(tree, "PM4i (offline)");
+				Answer("OK");
+				Click(DeviceMenu(form), "Remove");
+				Assert.Null(Node(tree, "PM4i (offline)"));
+				Stop(form);
+			}, home);
+		}
+
+		public void TheEditsAreBackAndTheNameIsReset()
+		{
+			InProgram.Run(() =>
+			{
+				MainForm form = Start();
+				TreeView tree = Tree(form);
+				Assert.Equal(new[] { "Printers", "  Office", "    Front desk", "    PF4i (offline)" }, Lines(tree.Nodes));
+				tree.SelectedNode = Node(tree, "Front desk");
+				Click(DeviceMenu(form), "Reset Name");
+				Assert.NotNull(Node(tree, "PF2i (offline)"));
+				Stop(form);
+			}, home);
+		}
+
+		public void TheResetNameIsBack()
+		{
+			InProgram.Run(() =>
+			{
+				MainForm form = Start();
+				Assert.Equal(new[] { "Printers", "  Office", "    PF2i (offline)", "    PF4i (offline)" }, Lines(Tree(form).Nodes));
+				Stop(form);
+			}, home);
+		}
+
+		/// <summary>
+		/// A Fingerprint printer (a plug-in device): its own tools are on the Device menu and the
+		/// device toolbar, and a tool's window is shown through ShowForm, owned by the main window.
+		/// </summary>
+		[Fact]
+		public void AFingerprintPrintersToolsAreOnTheDeviceMenuAndToolbar()
+		{
+			InProgram.Run(() =>
+			{
+				Quabedor.StandIn.Printer.StandInPrinter printer = new Quabedor.StandIn.Printer.StandInPrinter(Quabedor.StandIn.Printer.PrinterOptions.Parse(new[] { "--model", "PF2i", "--address", "127.0.0.41", "--snmp-port", "0", "--ftp-port", "0" }));
+				printer.Start();
+				try
+				{
+					MainForm form = Start();
+					AddDevice(new Quabedor.Fensanor.FP860.Device.PF2iInfo(), new NetworkInfo("127.0.0.41", 9100));
+					string[] tools = { "Apply", "Refresh", "Print Quality Wizard", "Factory Default Wizard", "Firmware Upgrade Wizard" };
+					Assert.Equal(tools, DeviceMenu(form).Cast<ToolStripItem>().Take(5).Select(i => i.Text).ToArray());
+					ToolStrip bar = Descendants(form).OfType<ToolStrip>().Single(t => t.Name == "DeviceTools");
+					Assert.Equal(tools, bar.Items.Cast<ToolStripItem>().Select(i => i.Text).ToArray());
+
+					Form shown = null, owner = null;
+					OnDialog(f => { shown = f; owner = f.Owner; f.Close(); });
+					Click(bar.Items, "Factory Default Wizard");
+					Assert.IsType<Quabedor.FactoryDefaultWizard.MyWizardForm>(shown);
+					Assert.Same(form, owner);
+					Stop(form);
+				}
+				finally
+				{
+					printer.Stop();
+				}
+			});
+		}
+
+		/// <summary>
+		/// Preferences, Options and the language are saved and seen at the next start; About shows
+		/// the program's window; Help goes to HelpManager (no help viewer here).
+		/// </summary>
+		[Fact]
+		public void PreferencesOptionsAndTheLanguageAreKeptForTheNextStart()
+		{
+			try
+			{
+				ChangePreferencesOptionsAndLanguage();
+				TheyAreInForceAndEnglishIsChosenAgain();
+			}
+			finally
+			{
+				// Language.ini lies beside the program, shared by every test: a failed test leaves English.
+				File.Delete(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Language.ini"));
+			}
+		}
+
+		public void ChangePreferencesOptionsAndLanguage()
+		{
+			InProgram.Run(() =>
+			{
+				MainForm form = Start();
+				Assert.Equal("NotImport", Quabedor.Application.Instance.Settings.ImportIPOption);
+				OnDialog(f =>
+				{
+					Descendants(f).OfType<RadioButton>().Single(r => r.Name == "rdoBtnImportIP").Checked = true;
+					Descendants(f).OfType<Button>().Single(b => b.Name == "btnOk").PerformClick();
+				});
+				Click(Menu(form, "popOption"), Text("MainPage_Menu_Preferences"));
+
+				string folder = Path.Combine(Environment.GetEnvironmentVariable("XDG_CONFIG_HOME"), "Printers");
+				Directory.CreateDirectory(folder);
+				OnDialog(f =>
+				{
+					Descendants(f).OfType<TextBox>().Single().Text = folder;
+					Descendants(f).OfType<Button>().Single(b => b.Text == Text("Dialog_Button_OK")).PerformClick();
+				});
+				Click(Menu(form, "popOption"), "&Options");
+
+				Answer(Text("Dialog_Button_OK"));
+				Click(((ToolStripMenuItem)Menu(form, "popOption")["popLanguages"]).DropDownItems, "German");
+
+				Form about = null;
+				OnDialog(f => { about = f; f.Close(); });
+				Click(Menu(form, "popHelp"), "&About");
+				Assert.IsType<Splash>(about);
+				Click(Menu(form, "popHelp"), "Online Help");
+				Stop(form);
+			}, home);
+		}
+
+		public void TheyAreInForceAndEnglishIsChosenAgain()
+		{
+			InProgram.Run(() =>
+			{
+				MainForm form = Start();
+				Quabedor.Application app = Quabedor.Application.Instance;
+				Assert.Equal("Import", app.Settings.ImportIPOption);
+				Assert.Equal(Path.Combine(Environment.GetEnvironmentVariable("XDG_CONFIG_HOME"), "Printers"), app.Settings.DevicesWorkingDirectory);
+				Assert.Equal(Quabedor.Settings.Languages.German, app.Settings.Language);
+				Assert.Equal("de", System.Threading.Thread.CurrentThread.CurrentUICulture.Name);
+				ToolStripItem german = ((ToolStripMenuItem)Menu(form, "popOption")["popLanguages"]).DropDownItems["btnGerman"];
+				Assert.False(german.Enabled);
+				Answer(Text("Dialog_Button_OK"));
+				Click(((ToolStripMenuItem)Menu(form, "popOption")["popLanguages"]).DropDownItems, Text("MainPage_Menu_English"));
+				Stop(form);
+			}, home);
+		}
+
+		// ---- helpers: the program's own paths, driven as a user does ----
+
+		/// <summary>The add-printer wizard's end: the device is created and added where the tree's selection is.</summary>
+		internal static Quabedor.Device AddDevice(IDeviceInfo info, IConnectionInfo connection = null)
+		{
+			Quabedor.Device device = Quabedor.Device.CreateDevice(info, connection ?? new DisconnectedInfo());
+			Quabedor.Application.Instance.DeviceSystem.AddDevice(device);
+			System.Windows.Forms.Application.DoEvents();
+			return device;
+		}
+
+		internal static string Text(string key)
+		{
+			return Quabedor.Shared.AppCfg.Globals.GetString(key);
+		}
+
+		internal static string[] Lines(TreeNodeCollection nodes, string indent = "")
+		{
+			return nodes.Cast<TreeNode>().Where(n => n.GetType().Name != "ListTreeNode" && n.GetType().Name != "PlaceholderNode")
+				.SelectMany(n => new[] { indent + n.Text }.Concat(Lines(n.Nodes, indent + "  "))).ToArray();
+		}
+
+		internal static TreeNode Node(TreeView tree, string text)
+		{
+			return All(tree.Nodes).FirstOrDefault(n => n.Text == text);
+		}
+
+		internal static System.Collections.Generic.IEnumerable<TreeNode> All(TreeNodeCollection nodes)
+		{
+			return nodes.Cast<TreeNode>().SelectMany(n => new[] { n }.Concat(All(n.Nodes)));
+		}
+
+		internal static QuabedorTree TreeControl(Control form)
+		{
+			return Descendants(form).OfType<QuabedorTree>().Single();
+		}
+
+		/// <summary>A right click on the node: the tree's own context menu, as shown.</summary>
+		internal static ToolStripItemCollection RightClick(MainForm form, TreeNode node)
+		{
+			TreeView tree = node.TreeView;
+			MouseEventArgs e = new MouseEventArgs(MouseButtons.Right, 1, node.Bounds.X + 2, node.Bounds.Y + 2, 0);
+			Invoke(tree, "OnMouseDown", e);
+			Invoke(tree, "OnMouseUp", e);
+			object menu = form.ultraToolbarsManager1.GetType().GetProperty("ContextMenu", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).GetValue(form.ultraToolbarsManager1, null);
+			return ((ContextMenuStrip)menu).Items;
+		}
+
+		/// <summary>A menu of the main menu bar, opened.</summary>
+		internal static ToolStripItemCollection Menu(MainForm form, string key)
+		{
+			MenuStrip bar = Descendants(form).OfType<MenuStrip>().Single();
+			ToolStripMenuItem item = (ToolStripMenuItem)bar.Items[key];
+			item.ShowDropDown();
+			System.Windows.Forms.Application.DoEvents();
+			return item.DropDownItems;
+		}
+
+		internal static ToolStripItemCollection DeviceMenu(MainForm form)
+		{
+			return Menu(form, "popDevice");
+		}
+
+		internal static void Click(ToolStripItemCollection items, string text)
+		{
+			ToolStripItem item = items.Cast<ToolStripItem>().FirstOrDefault(i => i.Text == text);
+			Assert.True(item != null, "no '" + text + "' in " + string.Join(", ", items.Cast<ToolStripItem>().Select(i => i.Text)));
+			Assert.True(item.Enabled, text + " is disabled");
+			item.PerformClick();
+			System.Windows.Forms.Application.DoEvents();
+		}
+
+		/// <summary>Types the name into the label the tree is editing and ends the edit.</summary>
+		internal static void EditLabel(TreeView tree, string text)
+		{
+			System.Windows.Forms.Application.DoEvents();
+			TextBox box = Descendants(tree).OfType<TextBox>().First(b => b.Visible);
+			box.Text = text;
+			tree.SelectedNode.EndEdit(false);
+			System.Windows.Forms.Application.DoEvents();
+		}
+
+		/// <summary>A drag of one node (in the tree's own format) or of files, over and dropped on a node.</summary>
+		internal static void DragOnto(TreeView tree, DataObject data, TreeNode target)
+		{
+			System.Drawing.Point p = tree.PointToScreen(new System.Drawing.Point(target.Bounds.X + 2, target.Bounds.Y + 2));
+			DragEventArgs e = new DragEventArgs(data, 0, p.X, p.Y, DragDropEffects.Copy | DragDropEffects.Move, DragDropEffects.None);
+			Invoke(tree, "OnDragOver", e);
+			Invoke(tree, "OnDragDrop", e);
+			System.Windows.Forms.Application.DoEvents();
+		}
+
+		internal static DataObject Dragged(TreeNode source)
+		{
+			SelectionData selection = new SelectionData();
+			selection.Add("key0", ((Infragistics.Win.UltraWinTree.UltraTreeNode)source).Key);
+			DataObject data = new DataObject();
+			data.SetData("PrintSetApp", selection.GetObjectData());
+			return data;
+		}
+
+		/// <summary>Clicks the button of the next modal dialog, from a timer, as a user would.</summary>
+		internal static void Answer(string button)
+		{
+			OnDialog(dialog => Descendants(dialog).OfType<Button>().First(b => b.Text == button).PerformClick());
+		}
+
+		/// <summary>Acts on the next modal dialog once it is open (from a timer: the dialog's own loop runs it).</summary>
+		internal static void OnDialog(Action<Form> act)
+		{
+			Timer timer = new Timer { Interval = 100 };
+			timer.Tick += delegate
+			{
+				Form dialog = System.Windows.Forms.Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.Modal);
+				if (dialog == null)
+					return;
+				timer.Stop();
+				act(dialog);
+			};
+			timer.Start();
+		}
+
+		internal static void Invoke(object target, string method, params object[] args)
+		{
+			target.GetType().GetMethod(method, System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).Invoke(target, args);
+		}
+
+		internal static MainForm Start()
+		{
+			Quabedor.Application app = Quabedor.Application.Instance;
+			app.Settings.EnsureDirectoriesExist();
+			app.Settings.LoadSettings();
+			app.SetLanguage(app.Settings.Language);
+			MainForm form = new MainForm();
+			app.Init();
+			form.Show();
+			System.Windows.Forms.Application.DoEvents();
+			return form;
+		}
+
+		internal static void Stop(MainForm form)
+		{
+			form.Close();
+			Quabedor.Application.Instance.Save();
+		}
+
+		internal static TreeView Tree(Control form)
+		{
+			return Descendants(form).OfType<Infragistics.Win.UltraWinTree.UltraTree>().Single();
+		}
+
+		internal static System.Collections.Generic.IEnumerable<Control> Descendants(Control parent)
+		{
+			foreach (Control c in parent.Controls)
+			{
+				yield return c;
+				foreach (Control d in Descendants(c))
+					yield return d;
+			}
+		}
+	}
+}
