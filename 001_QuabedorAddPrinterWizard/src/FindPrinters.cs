@@ -810,9 +810,10 @@ namespace Quabedor.AddPrinterWizard
 				_discoverer = null;
 
 				// Tag carries the result to the caller: "1" when a printer was chosen, and "0"
-				// from Cancel. The form is hidden, not closed.
+				// from Cancel. Setting DialogResult ends ShowDialog without closing the form (under
+				// Mono, only hiding a modal form would leave its owner disabled).
 				this.Tag = "1";
-				this.Visible = false;
+				this.DialogResult = DialogResult.OK;
 			} 
 			catch (Exception)
             {
@@ -1278,7 +1279,7 @@ namespace Quabedor.AddPrinterWizard
 			_discoverer = null;
 
 			this.Tag = "0";
-			this.Visible = false;
+			this.DialogResult = DialogResult.Cancel;
 		}
 
 		private void printersListView_SelectedIndexChanged(object sender, System.EventArgs e)

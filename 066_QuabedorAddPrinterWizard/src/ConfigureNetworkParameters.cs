@@ -460,16 +460,18 @@ namespace Quabedor.AddPrinterWizard
 			}
 		}
 		/// <summary>
-		/// Hiding a modal form ends ShowDialog. The caller can then read Tag before it calls Close.
+		/// Setting DialogResult ends ShowDialog and leaves the form undisposed, as hiding it does; the
+		/// caller can then read Tag before it calls Close. (Under Mono, a modal form that is only
+		/// hidden leaves its owner disabled.)
 		/// </summary>
 		private void CloseForm(){
 			if( this.InvokeRequired ) {
 				this.Invoke( new MethodInvoker( delegate() {
 					this.Cursor=Cursors.Default;
-					this.Visible=false;	}));
+					this.DialogResult=DialogResult.OK;	}));
 			}else{
 				this.Cursor=Cursors.Default;
-				this.Visible=false;
+				this.DialogResult=DialogResult.OK;
 			}
 		}
 		/// <summary>
@@ -592,7 +594,7 @@ namespace Quabedor.AddPrinterWizard
 		private void cancelButton_Click(object sender, EventArgs e)
 		{
 			this.Tag = "0";
-			this.Visible=false;
+			this.DialogResult=DialogResult.Cancel;
 			_cancel=true;
 		}
 

@@ -3,6 +3,7 @@
 // byte received is also handed to the printer's record of that port.
 using System;
 using System.Collections.Generic;
+using System.IO;
 using System.Net;
 using System.Net.Sockets;
 using System.Threading;
@@ -29,11 +30,35 @@ namespace Quabedor.StandIn.Printer
 
         public void Start(IPAddress address, int port)
         {
+            EnsureFree(address, port);
             _listener = new TcpListener(address, port);
             _listener.Server.SetSocketOption(SocketOptionLevel.Socket, SocketOptionName.ReuseAddress, true);
             _listener.Start();
             _thread = new Thread(Accept) { IsBackground = true, Name = "stand-in printer " + _channel + " " + address + ":" + port };
             _thread.Start();
+        }
+
+        /// <summary>
+        /// Throws when something already listens on address:port (another stand-in printer, say).
+        /// With ReuseAddress, Mono also sets SO_REUSEPORT, so a second listener would bind without
+        /// error and the system would share the connections out between the two.
+        /// </summary>
+        public static void EnsureFree(IPAddress address, int port)
+        {
+            using (var probe = new TcpClient(address.AddressFamily))
+            {
+                bool connected;
+                try
+                {
+                    connected = probe.ConnectAsync(address, port).Wait(500);
+                }
+                catch (AggregateException)
+                {
+                    connected = false;
+                }
+                if (connected)
+                    throw new IOException("Something already listens on " + address + ":" + port + " (another printer on this address?).");
+            }
         }
 
         void Accept()

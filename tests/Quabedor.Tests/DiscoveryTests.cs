@@ -23,8 +23,8 @@ namespace Quabedor.Tests
 			app.Settings.EnsureDirectoriesExist();
 			app.Settings.LoadSettings();
 			app.Init();
-			var pf2i = new StandInPrinter(PrinterOptions.Parse(new[] { "--model", "PF2i", "--address", "127.0.0.31", "--name", "Shipping", "--ftp-port", "0" }));
-			var hcd = new StandInPrinter(PrinterOptions.Parse(new[] { "--model", "PM43", "--address", "127.0.0.32", "--hcd-port", "9300", "--firmware", "Fingerprint 10.11.0", "--name", "Dock", "--ftp-port", "0" }));
+			var pf2i = new StandInPrinter(PrinterOptions.Parse(new[] { "--model", "PF2i", "--address", "127.0.0.231", "--name", "Shipping", "--ftp-port", "0" }));
+			var hcd = new StandInPrinter(PrinterOptions.Parse(new[] { "--model", "PM43", "--address", "127.0.0.232", "--hcd-port", "9300", "--firmware", "Fingerprint 10.11.0", "--name", "Dock", "--ftp-port", "0" }));
 			pf2i.Start();
 			hcd.Start();
 			var found = new List<DeviceFoundInfo>();
@@ -34,25 +34,25 @@ namespace Quabedor.Tests
 			discoverer.OnDeviceFound += (s, e) => { lock (found) found.Add(e.DeviceInfo); };
 			discoverer.DiscoveryCompleted += (s, e) => completed.Set();
 			discoverer.Cancel();
-			discoverer.GetDevices(new UnicastEndpointRange("127.0.0.30", "127.0.0.33", "public"));
+			discoverer.GetDevices(new UnicastEndpointRange("127.0.0.230", "127.0.0.233", "public"));
 			Assert.True(completed.WaitOne(60000));
 			discoverer.Dispose();
 			pf2i.Stop();
 			hcd.Stop();
 
-			Assert.Equal(new[] { "127.0.0.31", "127.0.0.32" }, found.Select(f => f.IpAddress).OrderBy(a => a).ToArray());
-			Dictionary<InfoType, string> fp = Infos(found.Single(f => f.IpAddress == "127.0.0.31"));
+			Assert.Equal(new[] { "127.0.0.231", "127.0.0.232" }, found.Select(f => f.IpAddress).OrderBy(a => a).ToArray());
+			Dictionary<InfoType, string> fp = Infos(found.Single(f => f.IpAddress == "127.0.0.231"));
 			Assert.Equal("EasyCoder PF2i", fp[InfoType.Model]);
 			Assert.Equal("Fingerprint 8.60", fp[InfoType.Firmware]);
 			Assert.Equal("9100", fp[InfoType.TCPPort]);
 			Assert.Equal("Shipping", fp[InfoType.Name]);
-			Assert.IsType<Quabedor.Fensanor.FP860.Device.PF2iInfo>(found.Single(f => f.IpAddress == "127.0.0.31").Device);
-			Dictionary<InfoType, string> pm = Infos(found.Single(f => f.IpAddress == "127.0.0.32"));
+			Assert.IsType<Quabedor.Fensanor.FP860.Device.PF2iInfo>(found.Single(f => f.IpAddress == "127.0.0.231").Device);
+			Dictionary<InfoType, string> pm = Infos(found.Single(f => f.IpAddress == "127.0.0.232"));
 			Assert.Equal("PM43", pm[InfoType.Model]);
 			Assert.Equal("Fingerprint 10.11.0", pm[InfoType.Firmware]);
 			Assert.Equal("9100", pm[InfoType.TCPPort]);
 			Assert.Equal("Dock", pm[InfoType.Name]);
-			Assert.IsType<Quabedor.HCD.Core.Device.DeviceInfo>(found.Single(f => f.IpAddress == "127.0.0.32").Device);
+			Assert.IsType<Quabedor.HCD.Core.Device.DeviceInfo>(found.Single(f => f.IpAddress == "127.0.0.232").Device);
 			});
 		}
 

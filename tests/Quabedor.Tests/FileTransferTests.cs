@@ -27,9 +27,9 @@ namespace Quabedor.Tests
 			byte[] data = new byte[150000];
 			new Random(7).NextBytes(data);
 			File.WriteAllBytes(file, data);
-			var printer = new StandInPrinter(PrinterOptions.Parse(new[] { "--model", "PF2i", "--address", "127.0.0.61", "--snmp-port", "0", "--serial-link", Path.Combine(folder, "com8") }));
+			var printer = new StandInPrinter(PrinterOptions.Parse(new[] { "--model", "PF2i", "--address", "127.0.0.245", "--snmp-port", "0", "--serial-link", Path.Combine(folder, "com8") }));
 			printer.Start();
-			var network = new NetworkInfo("127.0.0.61", 9100);
+			var network = new NetworkInfo("127.0.0.245", 9100);
 
 			IFileTransfer ftp = FileTransferManager.CreateFileTransfer(network);
 			ftp.Tasks.Add(new FTPTransferTask(file, "LABEL.PRG", FileTransferDirections.Up));
@@ -67,7 +67,7 @@ namespace Quabedor.Tests
 			{
 			string file = Path.Combine(InProgram.NewHome(), "LABEL.PRG");
 			File.WriteAllText(file, "PRINT \"HELLO\"");
-			IFileTransfer ftp = FileTransferManager.CreateFileTransfer(new NetworkInfo("127.0.0.62", 9100));
+			IFileTransfer ftp = FileTransferManager.CreateFileTransfer(new NetworkInfo("127.0.0.246", 9100));
 			ftp.Tasks.Add(new FTPTransferTask(file, "LABEL.PRG", FileTransferDirections.Up));
 			FileTransferException e = Assert.Throws<FileTransferException>(() => ftp.Transfer());
 			Assert.Equal(7, e.ErrorCode);

@@ -17,7 +17,7 @@ namespace Quabedor.Tests
 	/// <summary>
 	/// HCD printers (077) as the program creates them: 077's DeviceInfo and a NetworkInfo to a
 	/// stand-in printer on TCP 9300, through Device.CreateDevice and the device system. Stand-ins
-	/// listen on 127.0.0.60 and up.
+	/// listen on 127.0.0.110 .. 127.0.0.129.
 	/// </summary>
 	public class HcdTests
 	{
@@ -29,11 +29,11 @@ namespace Quabedor.Tests
 		{
 			InProgram.Run(() =>
 			{
-				StandInPrinter a = Printer("127.0.0.60", "--name", "Alpha", "--serial", "1111");
-				StandInPrinter b = Printer("127.0.0.61", "--name", "Beta", "--serial", "2222", "--baud", "19200");
+				StandInPrinter a = Printer("127.0.0.110", "--name", "Alpha", "--serial", "1111");
+				StandInPrinter b = Printer("127.0.0.111", "--name", "Beta", "--serial", "2222", "--baud", "19200");
 				a.SetSetting(Darkness, "4");
 				StartProgram();
-				HcdDevice da = Add("127.0.0.60"), db = Add("127.0.0.61");
+				HcdDevice da = Add("127.0.0.110"), db = Add("127.0.0.111");
 
 				Assert.Equal(new[] { "PM43", "Fingerprint 10.0", "1111" }, new[] { da.Model, da.Firmware, da.Id });
 				Assert.Equal("2222", db.Id);
@@ -53,9 +53,9 @@ namespace Quabedor.Tests
 		{
 			InProgram.Run(() =>
 			{
-				StandInPrinter a = Printer("127.0.0.62");
+				StandInPrinter a = Printer("127.0.0.112");
 				StartProgram();
-				HcdDevice d = Add("127.0.0.62");
+				HcdDevice d = Add("127.0.0.112");
 
 				IntegerParameterBase darkness = (IntegerParameterBase)d.UserConfig.Parameters[Darkness];
 				Assert.Throws<ArgumentOutOfRangeException>(() => darkness.Value = "11");
@@ -82,10 +82,10 @@ namespace Quabedor.Tests
 		{
 			InProgram.Run(() =>
 			{
-				StandInPrinter a = Printer("127.0.0.63");
+				StandInPrinter a = Printer("127.0.0.113");
 				a.Files.Put("/c/images/logo.bmp", new byte[300], false);
 				StartProgram();
-				HcdDevice d = Add("127.0.0.63");
+				HcdDevice d = Add("127.0.0.113");
 				Assert.Contains(Resources(d), r => r.Name == "logo.bmp" && r is Image && r.Location == "Non Resident");
 				Assert.Contains(Resources(d), r => r.Name == "Univers.ttf" && r is Font && r.Location == "Resident");
 
@@ -108,9 +108,9 @@ namespace Quabedor.Tests
 		{
 			InProgram.Run(() =>
 			{
-				StandInPrinter a = Printer("127.0.0.64");
+				StandInPrinter a = Printer("127.0.0.114");
 				StartProgram();
-				HcdDevice d = Add("127.0.0.64");
+				HcdDevice d = Add("127.0.0.114");
 				byte[] data = new byte[20000];
 				new Random(2).NextBytes(data);
 				string file = System.IO.Path.Combine(System.IO.Path.GetTempPath(), "fw" + Guid.NewGuid().ToString("N") + ".bin");
@@ -133,10 +133,10 @@ namespace Quabedor.Tests
 		{
 			InProgram.Run(() =>
 			{
-				StandInPrinter a = Printer("127.0.0.65");
+				StandInPrinter a = Printer("127.0.0.115");
 				a.SetSetting(Darkness, "4");
 				StartProgram();
-				HcdDevice d = Add("127.0.0.65");
+				HcdDevice d = Add("127.0.0.115");
 
 				Assert.Equal("Config;Network;Darkness", d.StoredConfig.TestLabelString);
 				d.PrintTestLabels("testlabel Config Network");
@@ -170,11 +170,11 @@ namespace Quabedor.Tests
 		{
 			InProgram.Run(() =>
 			{
-				StandInPrinter a = Printer("127.0.0.66", "--serial", "6666");
-				StandInPrinter b = Printer("127.0.0.67", "--serial", "7777");
+				StandInPrinter a = Printer("127.0.0.116", "--serial", "6666");
+				StandInPrinter b = Printer("127.0.0.117", "--serial", "7777");
 				a.SetSetting(Darkness, "4");
 				StartProgram();
-				HcdDevice da = Add("127.0.0.66"), db = Add("127.0.0.67");
+				HcdDevice da = Add("127.0.0.116"), db = Add("127.0.0.117");
 
 				string file = System.IO.Path.GetTempFileName();
 				System.IO.File.Copy(Device(da).Export(), file, true);
@@ -202,22 +202,22 @@ namespace Quabedor.Tests
 			InProgram.Run(() =>
 			{
 				string link = System.IO.Path.Combine(System.IO.Path.GetTempPath(), "hcd-com7-" + Guid.NewGuid().ToString("N"));
-				StandInPrinter a = Printer("127.0.0.68", "--name", "Here", "--serial-link", link);
-				StandInPrinter b = Printer("127.0.0.69", "--name", "There");
-				StandInPrinter other = Printer("127.0.0.71", "--name", "Other", "--serial", "999");
+				StandInPrinter a = Printer("127.0.0.118", "--name", "Here", "--serial-link", link);
+				StandInPrinter b = Printer("127.0.0.119", "--name", "There");
+				StandInPrinter other = Printer("127.0.0.121", "--name", "Other", "--serial", "999");
 				Environment.SetEnvironmentVariable("QUABEDOR_COM7", link);
 				StartProgram();
-				HcdDevice d = Add("127.0.0.68");
+				HcdDevice d = Add("127.0.0.118");
 
-				Assert.False(d.ChangeConnection(new NetworkInfo("127.0.0.70", 9300)));
-				Assert.Equal("127.0.0.68", ((NetworkInfo)d.ConnectionInfo).IPAddress);
+				Assert.False(d.ChangeConnection(new NetworkInfo("127.0.0.120", 9300)));
+				Assert.Equal("127.0.0.118", ((NetworkInfo)d.ConnectionInfo).IPAddress);
 				Refresh(d);
 
-				Assert.True(d.ChangeConnection(new NetworkInfo("127.0.0.71", 9300)));
+				Assert.True(d.ChangeConnection(new NetworkInfo("127.0.0.121", 9300)));
 				Assert.IsType<SnMismatchDeviceException>(Refresh(d, false).Exception);
 				Assert.Equal("Here", Value(d, "Printer Settings,System Settings,General,System Name"));
 
-				Assert.True(d.ChangeConnection(new NetworkInfo("127.0.0.69", 9300)));
+				Assert.True(d.ChangeConnection(new NetworkInfo("127.0.0.119", 9300)));
 				Refresh(d);
 				Assert.Equal("There", d.Text);
 
@@ -237,15 +237,14 @@ namespace Quabedor.Tests
 		{
 			StandInPrinter p = new StandInPrinter(PrinterOptions.Parse(new[] { "--model", "PM43", "--address", address, "--hcd-port", "9300",
 				"--hcd-firmware", "Fingerprint 10.0", "--raw-port", "0", "--snmp-port", "0", "--ftp-port", "0" }.Concat(options).ToArray()));
-			if (Environment.GetEnvironmentVariable("HCD_TRACE") != null) p.Log += Console.WriteLine;
 			p.Start();
 			return p;
 		}
 
 		/// <summary>
 		/// Starts the program's classes as Main does, without the main window: its answers to the
-		/// HCD devices' questions are given here (keep waiting cursors, refresh over pending changes),
-		/// so no progress or message dialog stops a test.
+		/// HCD devices' events are given here (cursor changes are ignored, a refresh over pending
+		/// changes goes ahead), so no progress or message dialog stops a test.
 		/// </summary>
 		static void StartProgram()
 		{

@@ -25,9 +25,9 @@ namespace Quabedor.Tests
 			app.Settings.EnsureDirectoriesExist();
 			app.Settings.LoadSettings();
 			app.Init();
-			var printer = new StandInPrinter(PrinterOptions.Parse(new[] { "--model", "PF2i", "--address", "127.0.0.41", "--serial", "C4711", "--snmp-port", "0", "--ftp-port", "0" }));
+			var printer = new StandInPrinter(PrinterOptions.Parse(new[] { "--model", "PF2i", "--address", "127.0.0.241", "--serial", "C4711", "--snmp-port", "0", "--ftp-port", "0" }));
 			printer.Start();
-			var manager = new IdentificationManager(new NetworkInfo("127.0.0.41", 9100));
+			var manager = new IdentificationManager(new NetworkInfo("127.0.0.241", 9100));
 			manager.LoadIdentificationList(app.SupportedDevices.GetAllInnerDevices().Where(d => !(d is IDeviceInfoAlias)).ToArray());
 			MultiQueryCol answered = manager.SendHelloQueries(manager.GetHelloQueries());
 			MultiQuery fingerprint = answered.Cast<MultiQuery>().Single();
@@ -35,7 +35,7 @@ namespace Quabedor.Tests
 			IIdentification pf2i = fingerprint.Cast<Query>().Select(q => q.Origin).Single(o => o.GetType() == typeof(Quabedor.Fensanor.FP860.Device.PF2iInfo));
 
 			IdentificationQuerySet queries = pf2i.QuerySet;
-			using (var autoConnect = new AutoConnect("127.0.0.41", 9100))
+			using (var autoConnect = new AutoConnect("127.0.0.241", 9100))
 			{
 				Assert.Equal("PF2i", autoConnect.SendQuery(queries.ModelQuery).Value);
 				Assert.Equal("Fingerprint 8.60", autoConnect.SendQuery(queries.FirmwareQuery).Value);
@@ -59,9 +59,9 @@ namespace Quabedor.Tests
 			app.Settings.LoadSettings();
 			app.Init();
 			IIdentification pf2i = (IIdentification)app.SupportedDevices.GetAllInnerDevices().First(d => d is Quabedor.Fensanor.FP860.Device.PF2iInfo);
-			using (var autoConnect = new AutoConnect("127.0.0.42", 9100))
+			using (var autoConnect = new AutoConnect("127.0.0.242", 9100))
 				Assert.Throws<SocketException>(() => autoConnect.SendQuery(pf2i.QuerySet.IdQuery));
-			var manager = new IdentificationManager(new NetworkInfo("127.0.0.42", 9100));
+			var manager = new IdentificationManager(new NetworkInfo("127.0.0.242", 9100));
 			manager.LoadIdentificationList(new[] { (IDeviceInfo)pf2i });
 			Assert.Equal(0, manager.SendHelloQueries(manager.GetHelloQueries()).Count);
 			});

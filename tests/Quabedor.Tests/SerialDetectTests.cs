@@ -21,7 +21,7 @@ namespace Quabedor.Tests
 			InProgram.Run(() =>
 			{
 			string link = Path.Combine(InProgram.NewHome(), "com7");
-			var printer = new StandInPrinter(PrinterOptions.Parse(new[] { "--model", "PF2i", "--address", "127.0.0.51", "--serial", "C4711",
+			var printer = new StandInPrinter(PrinterOptions.Parse(new[] { "--model", "PF2i", "--address", "127.0.0.251", "--serial", "C4711",
 				"--raw-port", "0", "--snmp-port", "0", "--ftp-port", "0", "--serial-link", link, "--baud", "230400", "--parity", "even", "--databits", "7" }));
 			printer.Start();
 			Environment.SetEnvironmentVariable("QUABEDOR_COM7", link);

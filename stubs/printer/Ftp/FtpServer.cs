@@ -34,6 +34,7 @@ namespace Quabedor.StandIn.Printer.Ftp
         public void Start(IPAddress address, int port)
         {
             _address = address;
+            TcpService.EnsureFree(address, port);
             _listener = new TcpListener(address, port);
             _listener.Server.SetSocketOption(SocketOptionLevel.Socket, SocketOptionName.ReuseAddress, true);
             _listener.Start();
