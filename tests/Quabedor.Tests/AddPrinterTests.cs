@@ -26,7 +26,7 @@ namespace Quabedor.Tests
 				() => Select<TreeView>("printersTreeView", "EasyCoder PX4i") && Press("m_nextButton", "PrinterModel"),
 				() => Select<TreeView>("languageTreeView", "Fingerprint") && Press("m_nextButton", "PrinterLanguage"),
 				() => Press("m_finishButton", "FinishedPage"));
-			Assert.Equal(new[] { "PX4i (offline)" }, DeviceNodes(form));
+			AssertNodes(form, "PX4i (offline)");
 			form.Close();
 			});
 		}
@@ -41,9 +41,64 @@ namespace Quabedor.Tests
 			RunWizard(form, Network("rdoBtnManually",
 				() => Type("ipAddressControl1", "127.0.0.60") && Type("txtPortNumber", "9300") && Press("okButton", "ConfigureNetworkParameters"),
 				() => Press("m_finishButton", "FinishedPage")));
-			Assert.Equal(new[] { "PM43" }, DeviceNodes(form));
+			AssertNodes(form, "PM43");
 			form.Close();
 			printer.Stop();
+			});
+		}
+
+		/// <summary>
+		/// The address dialog's error paths: an empty address is refused at once; an address where
+		/// no printer answers ends in the connection error, and the dialog stays open.
+		/// </summary>
+		[Fact]
+		public void AnEmptyOrAWrongAddressTakesTheErrorPaths()
+		{
+			InProgram.Run(() =>
+			{
+			MainForm form = StartProgram();
+			string refused = null, error = null;
+			RunWizard(form, Network("rdoBtnManually",
+				() => Type("ipAddressControl1", "") && Press("okButton", "ConfigureNetworkParameters"),
+				() => (refused = AddressError()) != "" && Type("ipAddressControl1", "127.0.0.61") && Press("okButton", "ConfigureNetworkParameters"),
+				() => (error = Find<Label>("lblMsgBox")?.Text) != null && Press("btnMsgBox2OK", "CustomMessageBox1"),
+				() => Press("cancelButton", "ConfigureNetworkParameters"),
+				() => Press("m_cancelButton", "PrinterDetectionMethod")));
+			Assert.Equal(Quabedor.Shared.AppCfg.Globals.GetString("NetworkConnection_InvalidIPAddressException"), refused);
+			Assert.Equal(Quabedor.Shared.AppCfg.Globals.GetString("Dialog_Message_ConnectPrinterError"), error);
+			AssertNodes(form);
+			form.Close();
+			});
+		}
+
+		/// <summary>
+		/// Find printers: the saved scan settings name a range of two stand-ins; the Fingerprint one
+		/// is chosen, identified by its own queries and added.
+		/// </summary>
+		[Fact]
+		public void FoundPrintersAreListedAndAFingerprintPrinterIsAdded()
+		{
+			InProgram.Run(() =>
+			{
+			StandInPrinter pf2i = Printer("--model", "PF2i", "--address", "127.0.0.62", "--name", "Shipping", "--serial", "626262", "--ftp-port", "0");
+			StandInPrinter pm43 = Printer("--model", "PM43", "--address", "127.0.0.63", "--hcd-port", "9300", "--name", "Dock", "--ftp-port", "0");
+			string folder = System.IO.Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData), "PrintSet");
+			System.IO.Directory.CreateDirectory(folder);
+			System.IO.File.WriteAllText(System.IO.Path.Combine(folder, "scanparams.xml"), "<test><ScanParameters><Enabled>true</Enabled>"
+				+ "<Description>Stand-ins</Description><ScanType>2</ScanType><IPRangeFrom>127.0.0.61</IPRangeFrom><IPRangeTo>127.0.0.64</IPRangeTo></ScanParameters></test>");
+			MainForm form = StartProgram();
+			string[] found = null;
+			RunWizard(form, Network("rdoBtnAutomatically",
+				() => Press("findnowButton", "FindPrinters"),
+				() => Find<Button>("findnowButton").Enabled && (found = Listed("printersListView")).Length > 0
+					&& Pick("printersListView", "127.0.0.62") && Press("okButton", "FindPrinters"),
+				() => Press("m_finishButton", "FinishedPage")));
+			Assert.Equal(new[] { "Dock 127.0.0.63", "Shipping 127.0.0.62" }, found.OrderBy(f => f).ToArray());
+			AssertNodes(form, "Shipping");
+			Assert.Contains(pf2i.Commands, c => c.Contains("lsdev"));
+			form.Close();
+			pf2i.Stop();
+			pm43.Stop();
 			});
 		}
 
@@ -127,12 +182,42 @@ namespace Quabedor.Tests
 			Assert.True(failure == null && next == steps.Length, failure ?? "the wizard closed before step " + (next + 1));
 		}
 
-		/// <summary>The texts of the printers in the main window's tree.</summary>
-		private static string[] DeviceNodes(MainForm form)
+		/// <summary>Waits (up to 20 s) for the printers in the main window's tree to show these texts.</summary>
+		private static void AssertNodes(MainForm form, params string[] expected)
 		{
-			System.Windows.Forms.Application.DoEvents();
 			TreeView tree = Descendants(form).OfType<Infragistics.Win.UltraWinTree.UltraTree>().Single();
-			return tree.Nodes[0].Nodes.Cast<TreeNode>().Select(n => n.Text).ToArray();
+			string[] texts = null;
+			for (DateTime end = DateTime.Now.AddSeconds(20); DateTime.Now < end; System.Threading.Thread.Sleep(100))
+			{
+				System.Windows.Forms.Application.DoEvents();
+				texts = tree.Nodes[0].Nodes.Cast<TreeNode>().Select(n => n.Text).ToArray();
+				if (texts.SequenceEqual(expected))
+					break;
+			}
+			Assert.Equal(expected, texts);
+		}
+
+		/// <summary>The error the address dialog shows beside its address field.</summary>
+		private static string AddressError()
+		{
+			Form dialog = System.Windows.Forms.Application.OpenForms["ConfigureNetworkParameters"];
+			ErrorProvider errors = (ErrorProvider)dialog.GetType().GetField("errProviderPort", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(dialog);
+			return errors.GetError(Find<Control>("ipAddressControl1"));
+		}
+
+		/// <summary>The first two columns of the list's rows.</summary>
+		private static string[] Listed(string list)
+		{
+			return Find<ListView>(list).Items.Cast<ListViewItem>().Select(i => i.SubItems[0].Text + " " + i.SubItems[1].Text).ToArray();
+		}
+
+		private static bool Pick(string list, string text)
+		{
+			ListViewItem item = Find<ListView>(list).Items.Cast<ListViewItem>().FirstOrDefault(i => i.SubItems.Cast<ListViewItem.ListViewSubItem>().Any(c => c.Text == text));
+			if (item == null)
+				return false;
+			item.Selected = true;
+			return true;
 		}
 
 		/// <summary>The open forms, with the page shown and the texts of the message boxes.</summary>

@@ -64,12 +64,21 @@ namespace Quabedor.StandIn.Printer.Languages
             string upper = s.ToUpperInvariant();
             if (upper.StartsWith("IMMEDIATE") || upper.StartsWith("INPUT ") || upper == "INPUT")
                 return;
-            if (upper.StartsWith("?") || Regex.IsMatch(upper, @"^PRINT(\s|$|"")"))
+            if (upper.StartsWith("?") || Regex.IsMatch(upper, @"^PRINT(\s|$|""|CHR\$)"))
             {
                 string expr = upper.StartsWith("?") ? s.Substring(1) : s.Substring(5);
                 string value;
-                if (Evaluate(expr.Trim(), out value))
-                    Reply(value + "\r\n");
+                if (PrintList(expr.Trim(), out value))
+                    Reply(value);
+                return;
+            }
+            // Assignments of the EncapMessage frame: NAME%=expression, SYSVAR(n)=expression.
+            Match assign = Regex.Match(s, @"^(?<var>[A-Za-z]\w*%|SYSVAR\(\s*\d+\s*\))\s*=\s*(?<expr>.+)$", RegexOptions.IgnoreCase);
+            if (assign.Success)
+            {
+                int n;
+                if (IntExpr(assign.Groups["expr"].Value.Trim(), out n))
+                    _vars[Regex.Replace(assign.Groups["var"].Value, @"\s", "").ToUpperInvariant()] = n;
                 return;
             }
             Match run = Regex.Match(s, @"^RUN\s*""(?<cmd>[^""]*)""?", RegexOptions.IgnoreCase);
@@ -89,6 +98,13 @@ namespace Quabedor.StandIn.Printer.Languages
         /// <summary>SETUP "SER-COM,UART1,BAUDRATE,9600": the last field is the value, the rest the key.</summary>
         protected void Setup(string arg)
         {
+            // The space form ("PS_NAME MyPrinter", "TRAPADDR a, b, c, d"): the first word is the key.
+            Match space = Regex.Match(arg, @"^(?<key>[A-Z][A-Z0-9_\-]*) (?<value>.*)$");
+            if (space.Success && Printer.Language is FingerprintLanguage)
+            {
+                Printer.SetSetting(space.Groups["key"].Value, space.Groups["value"].Value.Trim());
+                return;
+            }
             int comma = arg.LastIndexOf(',');
             if (comma <= 0)
                 return;
@@ -122,10 +138,27 @@ namespace Quabedor.StandIn.Printer.Languages
             sb.Append("SER-COM,UART1,FLOWCONTROL,ENQ/ACK,DISABLE\r\n");
             sb.Append("SER-COM,UART1,FLOWCONTROL,XON/XOFF,DATA TO HOST,").Append(Flow == "XON/XOFF" ? "ENABLE" : "DISABLE").Append("\r\n");
             sb.Append("SER-COM,UART1,FLOWCONTROL,XON/XOFF,DATA FROM HOST,").Append(Flow == "XON/XOFF" ? "ENABLE" : "DISABLE").Append("\r\n");
+            var settings = Printer.Settings;
+            var listed = new HashSet<string>(StringComparer.OrdinalIgnoreCase);
+            if (Printer.Language is FingerprintLanguage)
+            {
+                // A Fingerprint printer's setup: every line its parameters are read from, the
+                // value kept by SETUP in place of the default.
+                foreach (string[] line in DefaultSetup())
+                {
+                    string v;
+                    if (!settings.TryGetValue(line[0], out v))
+                        v = line[1];
+                    listed.Add(line[0]);
+                    sb.Append(line[0]).Append(line[0].IndexOf(',') > 0 ? "," : " ").Append(v).Append("\r\n");
+                }
+            }
             foreach (KeyValuePair<string, string> setting in Printer.SettingsSnapshot())
             {
-                if (setting.Key.IndexOf(',') > 0)
+                if (setting.Key.IndexOf(',') > 0 && !listed.Contains(setting.Key))
                     sb.Append(setting.Key).Append(',').Append(setting.Value).Append("\r\n");
+                else if (Regex.IsMatch(setting.Key, "^[A-Z][A-Z0-9_]*$") && !listed.Contains(setting.Key))
+                    sb.Append(setting.Key).Append(' ').Append(setting.Value).Append("\r\n");
             }
             return sb.ToString();
         }
@@ -135,6 +168,12 @@ namespace Quabedor.StandIn.Printer.Languages
         {
             string c = Regex.Replace(command, @"\s+", " ");
             string lower = c.ToLowerInvariant();
+            if (Printer.Language is FingerprintLanguage)
+            {
+                string fp = FingerprintShell(c, lower);
+                if (fp != null)
+                    return fp;
+            }
             if (lower == "lsdev")
                 return PrinterShell.Lsdev(Options);
             if (lower == "uname -p")
@@ -146,6 +185,171 @@ namespace Quabedor.StandIn.Printer.Languages
             if (lower.StartsWith("echo "))
                 return c.Substring(5) + "\r\n";
             return FileShell(c) ?? c + ": not found\r\n";
+        }
+
+        // The integer variables and system variables (SYSVAR(n)) of this connection.
+        readonly Dictionary<string, int> _vars = new Dictionary<string, int>(StringComparer.OrdinalIgnoreCase);
+        // The user of this connection's shell (whoami): "user" or, after su, "admin".
+        string _user = "user";
+
+        /// <summary>An integer expression: numbers, NAME% and SYSVAR(n) joined with '+'.</summary>
+        protected bool IntExpr(string expr, out int value)
+        {
+            value = 0;
+            foreach (string rawTerm in SplitOutside(expr, '+'))
+            {
+                string term = Regex.Replace(rawTerm, @"\s", "").ToUpperInvariant();
+                int n;
+                if (int.TryParse(term, NumberStyles.Integer, CultureInfo.InvariantCulture, out n))
+                    value += n;
+                else if (term == "PRSTAT")
+                    value += int.Parse(Printer.GetSetting("Fingerprint.Prstat") ?? "0", CultureInfo.InvariantCulture);
+                else if (Regex.IsMatch(term, @"^SYSVAR\(\d+\)$|^[A-Z]\w*%$"))
+                    value += _vars.TryGetValue(term, out n) ? n : SysvarDefault(term);
+                else
+                    return false;
+            }
+            return true;
+        }
+
+        /// <summary>
+        /// SYSVAR(21) dots per mm and SYSVAR(22) the printhead's width in dots (the setting
+        /// "Fingerprint.Printhead", "8 448" by default for a PF2i); others 0.
+        /// </summary>
+        int SysvarDefault(string name)
+        {
+            string[] head = Printhead.Split(' ');
+            if (name == "SYSVAR(21)")
+                return int.Parse(head[0], CultureInfo.InvariantCulture);
+            if (name == "SYSVAR(22)")
+                return int.Parse(head[1], CultureInfo.InvariantCulture);
+            return 0;
+        }
+
+        string Printhead
+        {
+            get
+            {
+                string s = Printer.GetSetting("Fingerprint.Printhead");
+                if (s != null)
+                    return s;
+                switch ((Options.ProductName ?? "").ToUpperInvariant())
+                {
+                    case "PF4I": case "PM4I": return "8 832";
+                    case "PX4I": return "8 896";
+                    case "PX6I": return "8 1344";
+                    default: return "8 448";
+                }
+            }
+        }
+
+        /// <summary>
+        /// PRINT's list: items joined with ';' (a number after a number is set off by a space),
+        /// a line end unless the list ends with ';'.
+        /// </summary>
+        protected bool PrintList(string list, out string value)
+        {
+            var sb = new StringBuilder();
+            value = null;
+            List<string> items = SplitOutside(list, ';');
+            bool lastNumber = false;
+            for (int i = 0; i < items.Count; i++)
+            {
+                string item = items[i].Trim();
+                if (item.Length == 0)
+                    continue;
+                int n;
+                string text;
+                if (!item.StartsWith("\"") && IntExpr(item, out n))
+                {
+                    sb.Append(lastNumber ? " " : "").Append(n.ToString(CultureInfo.InvariantCulture));
+                    lastNumber = true;
+                }
+                else if (Evaluate(item, out text))
+                {
+                    sb.Append(text);
+                    lastNumber = false;
+                }
+                else
+                {
+                    return false;
+                }
+            }
+            if (items[items.Count - 1].Trim().Length > 0 || items.Count == 1)
+                sb.Append("\r\n");
+            value = sb.ToString();
+            return true;
+        }
+
+        /// <summary>
+        /// The Fingerprint shell's own commands: whoami, su, getenv, meminfo, partinfo, ifstat
+        /// (IFNAME sis0 for LAN, wi0 for WLAN: setting "Fingerprint.Interfaces", "LAN" by
+        /// default), uname -a. Null for the others.
+        /// </summary>
+        string FingerprintShell(string c, string lower)
+        {
+            if (lower == "whoami")
+                return _user + "\r\n";
+            Match su = Regex.Match(c, @"^su(?: -p (?<pw>\S*))? (?<user>\w+)$");
+            if (su.Success)
+            {
+                string password = Printer.GetSetting("Fingerprint.AdminPassword") ?? "pass";
+                if (su.Groups["user"].Value != "admin")
+                    _user = su.Groups["user"].Value;
+                else if (su.Groups["pw"].Value == password)
+                    _user = "admin";
+                else
+                    return "su: incorrect password\r\n";
+                return "";
+            }
+            if (lower == "getenv")
+                return "HOME=/c\r\nUSER=" + _user + "\r\n";
+            if (lower == "uname -a")
+                return "Fingerprint " + Options.ProductName + " " + Options.Firmware + "\r\n";
+            if (lower == "meminfo")
+                return "Loc Start    End      Size  Type\r\n0   00000000 00ffffff " + (Printer.GetSetting("Fingerprint.Ram") ?? "16384") + " Ram\r\n";
+            if (lower == "partinfo")
+            {
+                string flash = Printer.GetSetting("Fingerprint.Flash");
+                return flash == null ? "" : "/dev/flash1 FLASH " + flash + "k 0k 0k\r\n";
+            }
+            if (lower == "ifstat")
+            {
+                var sb = new StringBuilder();
+                foreach (string iface in (Printer.GetSetting("Fingerprint.Interfaces") ?? "LAN").Split(' '))
+                    sb.Append("IFNAME ").Append(iface == "WLAN" ? "wi0" : "sis0").Append("\r\n").Append(PrinterShell.Ifstat(Options));
+                return sb.ToString();
+            }
+            return null;
+        }
+
+        /// <summary>The setup lines the Fingerprint parameters are read from, with their defaults.</summary>
+        IEnumerable<string[]> DefaultSetup()
+        {
+            string[] head = Printhead.Split(' ');
+            return new[]
+            {
+                new[] { "MEDIA,MEDIA SIZE,XSTART", "24" },
+                new[] { "MEDIA,MEDIA SIZE,WIDTH", head[1] },
+                new[] { "MEDIA,MEDIA SIZE,LENGTH", "1200" },
+                new[] { "MEDIA,MEDIA TYPE", "LABEL (w GAPS)" },
+                new[] { "MEDIA,PAPER TYPE", "DIRECT THERMAL" },
+                new[] { "NET-COM,NET1,NEW LINE", "CR/LF" },
+                new[] { "NETWORK,IP SELECTION", "DHCP+BOOTP" },
+                new[] { "NETWORK,IP ADDRESS", Options.Address },
+                new[] { "NETWORK,NETMASK", "255.255.255.0" },
+                new[] { "NETWORK,DEFAULT ROUTER", "0.0.0.0" },
+                new[] { "NETWORK,NAMESERVER", "0.0.0.0" },
+                new[] { "NETWORK,MAC ADDRESS", Options.MacHex },
+                new[] { "PS_NAME", Options.Name ?? ("PR" + Options.Serial) },
+                new[] { "SYS_NAME", Options.Name ?? ("PR" + Options.Serial) },
+                new[] { "SYS_CONT", "" },
+                new[] { "SYS_LOC", "" },
+                new[] { "HPJETADMIN", "enable" },
+                new[] { "SETUPKEY", "enable" },
+                new[] { "SSID", "INTERMEC" },
+                new[] { "CHANNEL", "6" },
+            };
         }
 
         /// <summary>VERSION$(n) of this printer.</summary>
@@ -167,6 +371,7 @@ namespace Quabedor.StandIn.Printer.Languages
         {
             var sb = new StringBuilder();
             value = null;
+            int n;
             foreach (string rawTerm in SplitOutside(expr, '+'))
             {
                 string term = rawTerm.Trim();
@@ -187,6 +392,14 @@ namespace Quabedor.StandIn.Printer.Languages
                 else if (Regex.IsMatch(term, @"^-?\d+$"))
                 {
                     sb.Append(term);
+                }
+                else if ((m = Regex.Match(term, @"^(?<f>CHR|STR)\$\((?<e>.*)\)$", RegexOptions.IgnoreCase)).Success && IntExpr(m.Groups["e"].Value, out n))
+                {
+                    // CHR$(QQISV18%+65), STR$(QQISV19%) of the EncapMessage trailer.
+                    if (m.Groups["f"].Value.ToUpperInvariant() == "CHR")
+                        sb.Append((char)(n & 0xFF));
+                    else
+                        sb.Append(n.ToString(CultureInfo.InvariantCulture));
                 }
                 else
                 {
