@@ -72,7 +72,8 @@ namespace Quabedor.Tests
 				FpDevice d = Add(new Quabedor.Fensanor.FP860.Device.PF2iInfo(), "127.0.0.143");
 
 				var p = d.UserConfig.Parameters;
-				Assert.ThrowsAny<Exception>(() => p.Netmask.FromString("255.255.0.x"));
+				Assert.Throws<ArgumentException>(() => p.Netmask.FromString("255.255.0.x"));
+				Assert.Equal("255.255.255.0", p.Netmask.ToString());
 				p.Xstart.FromString("30");
 				p.Netmask.FromString("255.255.255.128");
 				d.Accept();
