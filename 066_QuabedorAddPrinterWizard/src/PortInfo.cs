@@ -65,7 +65,8 @@ namespace Quabedor.AddPrinterWizard
 		
 
 			string[] AvailableComPorts;
-			AvailableComPorts = System.IO.Ports.SerialPort.GetPortNames();
+			// The COM ports and the devices they open are the CommStudio stand-in's (QUABEDOR_COM<n>).
+			AvailableComPorts = Array.ConvertAll(CommStudio.Connections.SerialPortInfo.Ports, p => p.Name);
 			// Default string sort, so "COM10" comes before "COM2".
 			Array.Sort(AvailableComPorts);
 			foreach (string port in AvailableComPorts)
@@ -73,21 +74,16 @@ namespace Quabedor.AddPrinterWizard
 				_portsArray.Add(port);
 				// Each port is probed by opening it at 115200, 8N1. Success counts as free. Any
 				// exception counts as busy and records false for both flags.
-				System.IO.Ports.SerialPort TestPort = new System.IO.Ports.SerialPort(port, 115200, System.IO.Ports.Parity.None, 8, System.IO.Ports.StopBits.One);
+				CommStudio.Connections.SerialConnection TestPort = new CommStudio.Connections.SerialConnection();
+				TestPort.Options = new CommStudio.Connections.SerialOptions(port, 115200, CommStudio.Connections.Parity.None);
 
 				try
 				{
 					TestPort.Open();				
 					_statusArray.Add(true);
-					// The second flag records the CTS line.
-					if (TestPort.CtsHolding)
-					{
-						_statusDSRArray.Add(true);
-					}
-					else
-					{
-						_statusDSRArray.Add(false);
-					}                   
+					// The second flag records the CTS line, which the stand-in's line (a pseudo-terminal)
+					// does not have.
+					_statusDSRArray.Add(false);
 					TestPort.Close();
 
 				}

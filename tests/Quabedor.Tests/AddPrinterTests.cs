@@ -102,6 +102,59 @@ namespace Quabedor.Tests
 			});
 		}
 
+		/// <summary>
+		/// A serial printer: the COM list holds the stand-in's port, the search finds its line
+		/// settings and model, and the printer is added on that port.
+		/// </summary>
+		[Fact]
+		public void ASerialPrinterIsFoundOnItsComPortAndAdded()
+		{
+			InProgram.Run(() =>
+			{
+			string link = System.IO.Path.Combine(InProgram.NewHome(), "com5");
+			StandInPrinter printer = Printer("--model", "PF2i", "--address", "127.0.0.65", "--serial", "656565", "--raw-port", "0", "--snmp-port", "0",
+				"--ftp-port", "0", "--serial-link", link, "--baud", "115200");
+			Environment.SetEnvironmentVariable("QUABEDOR_COM5", link);
+			MainForm form = StartProgram();
+			string[] ports = null;
+			RunWizard(form,
+				() => Press("m_nextButton", "WelcomePage"),
+				() => Check("serialRadioButton") && Press("m_nextButton", "ConnectionType"),
+				() => (ports = Find<ComboBox>("portComboBox")?.Items.Cast<string>().ToArray()) != null && Press("m_nextButton", "SerialParameters"),
+				() => Press("m_nextButton", "AutoConnect"),
+				() => Press("m_finishButton", "FinishedPage"));
+			Assert.Equal(new[] { "COM5:" }, ports);
+			AssertNodes(form, "PF2i");
+			form.Close();
+			printer.Stop();
+			});
+		}
+
+		/// <summary>
+		/// A USB printer: the list holds the printer the USB stand-in leads to (an HCD printer), its
+		/// model and firmware read over USB; it is added.
+		/// </summary>
+		[Fact]
+		public void AUsbPrinterIsListedAndAdded()
+		{
+			InProgram.Run(() =>
+			{
+			StandInPrinter printer = Printer("--model", "PM43", "--address", "127.0.0.66", "--hcd-port", "9300", "--serial", "666666", "--ftp-port", "0");
+			Environment.SetEnvironmentVariable("QUABEDOR_USB_PM43_USB", "127.0.0.66:9300");
+			MainForm form = StartProgram();
+			string[] listed = null;
+			RunWizard(form,
+				() => Press("m_nextButton", "WelcomePage"),
+				() => Check("usbRadioButton") && Press("m_nextButton", "ConnectionType"),
+				() => (listed = Listed("printersListView")).Length > 0 && Pick("printersListView", "PM43_USB") && Press("m_nextButton", "USBPrinterModel"),
+				() => Press("m_finishButton", "FinishedPage"));
+			Assert.Equal(new[] { "PM43 Fingerprint 8.60" }, listed);
+			AssertNodes(form, "PM43");
+			form.Close();
+			printer.Stop();
+			});
+		}
+
 		// ---- the program, its main window and the wizard ----
 
 		private static StandInPrinter Printer(params string[] args)

@@ -83,6 +83,11 @@ namespace Quabedor.Tests
 				Assert.Equal("255.255.255.128", a.GetSetting("NETWORK,NETMASK"));
 				Assert.Equal("30", d.UserConfig.Parameters.Xstart.ToString());
 				Assert.Equal("255.255.255.128", d.UserConfig.Parameters.Netmask.ToString());
+
+				typeof(FpDevice).GetMethod("SendTestMail", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance)
+					.Invoke(d, new object[] { "0", "127.0.0.1", "25", "printer@example.com", "admin@example.com" });
+				Assert.Equal("0,127.0.0.1,25,printer@example.com,admin@example.com", a.GetSetting("TestMail.Sent"));
+				Assert.Equal("", a.GetSetting("lan1.SMTP_ADDR"));
 				a.Stop();
 			});
 		}

@@ -6,9 +6,17 @@
 // rm, cd, su) and SETUP "path,...,value", which is
 // kept in the settings and listed again by run "setup sw". Other statements (a label program,
 // commands later issues add) are recorded and not answered.
+// A Fingerprint printer (not the languages derived from this one) also speaks the program's
+// EncapMessage frame (Proxy/Command.cs: integer variables and SYSVAR(n), PRINT lists with ';',
+// CHR$/STR$, RUN"whoami"), su -p <password> admin (setting Fingerprint.AdminPassword, "pass"),
+// the option probe (getenv, meminfo, partinfo, ifstat IFNAME, SYSVAR(21)/(22) the printhead;
+// settings Fingerprint.Interfaces "LAN"/"WLAN", Fingerprint.Ram kB, Fingerprint.Flash kB,
+// Fingerprint.Printhead "dots/mm width"), a setup listing with its defaults, the SETUP space
+// form ("PS_NAME name") and the test mail's SETUP GET/SETUP"lan1","KEY",value.
 using System;
 using System.Collections.Generic;
 using System.Globalization;
+using System.Linq;
 using System.Text;
 using System.Text.RegularExpressions;
 
@@ -85,6 +93,28 @@ namespace Quabedor.StandIn.Printer.Languages
             if (run.Success)
             {
                 Reply(Shell(run.Groups["cmd"].Value.Trim()));
+                return;
+            }
+            // SETUP GET"lan1","SMTP_ADDR",V$ and SETUP"lan1","SMTP_ADDR","value" (or V$), as a
+            // test mail is sent: kept as "lan1.SMTP_ADDR"; "TESTMAIL","yes" records the mail sent.
+            Match get = Regex.Match(s, @"^SETUP\s*GET\s*""(?<sec>[^""]*)""\s*,\s*""(?<key>[^""]*)""\s*,\s*(?<var>\w+\$)$", RegexOptions.IgnoreCase);
+            if (get.Success)
+            {
+                _strings[get.Groups["var"].Value.ToUpperInvariant()] = Printer.GetSetting(get.Groups["sec"].Value + "." + get.Groups["key"].Value) ?? "";
+                return;
+            }
+            Match put = Regex.Match(s, @"^SETUP\s*""(?<sec>[^""]*)""\s*,\s*""(?<key>[^""]*)""\s*,\s*(?:""(?<lit>[^""]*)""|(?<var>\w+\$))$", RegexOptions.IgnoreCase);
+            if (put.Success)
+            {
+                string sec = put.Groups["sec"].Value, key = put.Groups["key"].Value, v;
+                if (!put.Groups["lit"].Success)
+                    v = _strings.TryGetValue(put.Groups["var"].Value.ToUpperInvariant(), out v) ? v : "";
+                else
+                    v = put.Groups["lit"].Value;
+                if (key.ToUpperInvariant() == "TESTMAIL")
+                    Printer.SetSetting("TestMail.Sent", string.Join(",", new[] { "SMTP_INP", "SMTP_ADDR", "SMTP_PORT", "ALERT_SND", "ALERT_REC" }.Select(k => Printer.GetSetting(sec + "." + k)).ToArray()));
+                else
+                    Printer.SetSetting(sec + "." + key, v);
                 return;
             }
             Match setup = Regex.Match(s, @"^SETUP\s*""(?<arg>[^""]*)""?\s*$", RegexOptions.IgnoreCase);
@@ -191,6 +221,8 @@ namespace Quabedor.StandIn.Printer.Languages
         readonly Dictionary<string, int> _vars = new Dictionary<string, int>(StringComparer.OrdinalIgnoreCase);
         // The user of this connection's shell (whoami): "user" or, after su, "admin".
         string _user = "user";
+        // The string variables (V$) of this connection.
+        readonly Dictionary<string, string> _strings = new Dictionary<string, string>(StringComparer.OrdinalIgnoreCase);
 
         /// <summary>An integer expression: numbers, NAME% and SYSVAR(n) joined with '+'.</summary>
         protected bool IntExpr(string expr, out int value)
