@@ -74,12 +74,12 @@ namespace Quabedor
 			{
 				string key = null;
 				// find the deviceId
-				foreach (System.Collections.DictionaryEntry d in _devices)
+				foreach (object k in _devices.Keys)
 				{
-					Device dev = (Device)(d.Value);
+					Device dev = (Device)_devices[k];
 					if (dev.Equals(device))
 					{
-						key = (string) (d.Key);
+						key = (string)k;
 						break;
 					}
 				}

@@ -118,13 +118,13 @@ namespace Quabedor
 			if( this._tools.ContainsValue(tool) )
 			{
 				string key = null;
-				foreach( DictionaryEntry de in this._tools )
+				foreach( object k in this._tools.Keys )
 				{
 
-                    Tool ttool = (Tool)de.Value;
+                    Tool ttool = (Tool)this._tools[k];
                     if( ttool.Equals(tool))
 					{
-						key = (string)de.Key;
+						key = (string)k;
 						break;
 					}
 				}
