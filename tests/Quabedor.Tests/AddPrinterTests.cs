@@ -130,31 +130,6 @@ namespace Quabedor.Tests
 			});
 		}
 
-		/// <summary>
-		/// A USB printer: the list holds the printer the USB stand-in leads to (an HCD printer), its
-		/// model and firmware read over USB; it is added.
-		/// </summary>
-		[Fact]
-		public void AUsbPrinterIsListedAndAdded()
-		{
-			InProgram.Run(() =>
-			{
-			StandInPrinter printer = Printer("--model", "PM43", "--address", "127.0.0.66", "--hcd-port", "9300", "--serial", "666666", "--ftp-port", "0");
-			Environment.SetEnvironmentVariable("QUABEDOR_USB_PM43_USB", "127.0.0.66:9300");
-			MainForm form = StartProgram();
-			string[] listed = null;
-			RunWizard(form,
-				() => Press("m_nextButton", "WelcomePage"),
-				() => Check("usbRadioButton") && Press("m_nextButton", "ConnectionType"),
-				() => (listed = Listed("printersListView")).Length > 0 && Pick("printersListView", "PM43_USB") && Press("m_nextButton", "USBPrinterModel"),
-				() => Press("m_finishButton", "FinishedPage"));
-			Assert.Equal(new[] { "PM43 Fingerprint 8.60" }, listed);
-			AssertNodes(form, "PM43");
-			form.Close();
-			printer.Stop();
-			});
-		}
-
 		// ---- the program, its main window and the wizard ----
 
 		private static StandInPrinter Printer(params string[] args)

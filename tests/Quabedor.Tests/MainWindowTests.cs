@@ -166,6 +166,42 @@ namespace Quabedor.Tests
 		}
 
 		/// <summary>
+		/// An HCD printer's settings tree: an edit saved and applied from the Device menu reaches the
+		/// printer.
+		/// </summary>
+		[Fact]
+		public void AnHcdSettingIsEditedSavedAndApplied()
+		{
+			InProgram.Run(() =>
+			{
+				Quabedor.StandIn.Printer.StandInPrinter printer = new Quabedor.StandIn.Printer.StandInPrinter(Quabedor.StandIn.Printer.PrinterOptions.Parse(new[] { "--model", "PM43", "--address", "127.0.0.42", "--hcd-port", "9300", "--hcd-firmware", "Fingerprint 10.0", "--raw-port", "0", "--snmp-port", "0", "--ftp-port", "0" }));
+				printer.Start();
+				try
+				{
+					MainForm form = Start();
+					TreeView tree = Tree(form);
+					Quabedor.HCD.Core.Device.DeviceInfo info = new Quabedor.HCD.Core.Device.DeviceInfo();
+					info.Model = "PM43";
+					Quabedor.Device device = AddDevice(info, new NetworkInfo("127.0.0.42", 9300));
+					// The device reads the printer once it is created (ending the connection when done).
+					Until(() => printer.Commands.Any(c => c.Contains("END_CONN")) && Quabedor.HCD.Core.HCDCoreInfo.Instance().getHcdDevice(device.Signature) != null);
+					tree.SelectedNode = Node(tree, "Configuration");
+					Quabedor.CustomTreeView.CustomTreeView settings = Descendants(form.panel2).OfType<Quabedor.CustomTreeView.CustomTreeView>().Single();
+
+					EditSetting(settings, "System Name", "Dock 7");
+					Descendants(form.panel2).OfType<Button>().Single(b => b.Text == Text("DlgSave_Button_Save")).PerformClick();
+					Click(DeviceMenu(form), "Apply");
+					Until(() => printer.PrinterName == "Dock 7");
+					Stop(form);
+				}
+				finally
+				{
+					printer.Stop();
+				}
+			});
+		}
+
+		/// <summary>
 		/// Preferences, Options and the language are saved and seen at the next start; About shows
 		/// the program's window; Help goes to HelpManager (no help viewer here).
 		/// </summary>
@@ -361,6 +397,26 @@ namespace Quabedor.Tests
 		internal static void Invoke(object target, string method, params object[] args)
 		{
 			target.GetType().GetMethod(method, System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).Invoke(target, args);
+		}
+
+		/// <summary>Clicks the setting's node, types the value into its box and leaves it, as the tree's user does.</summary>
+		internal static void EditSetting(Quabedor.CustomTreeView.CustomTreeView settings, string name, string value)
+		{
+			TreeNode node = All(settings.Nodes).First(n => n.Text.StartsWith(name + " ="));
+			Invoke(settings, "OnNodeMouseClick", new TreeNodeMouseClickEventArgs(node, MouseButtons.Left, 1, node.Bounds.X + 2, node.Bounds.Y + 2));
+			Descendants(settings).OfType<TextBox>().Single().Text = value;
+			settings.HideTextBox();
+		}
+
+		/// <summary>Keeps the window's loop running until the condition holds (at most 20 s).</summary>
+		internal static void Until(Func<bool> condition)
+		{
+			for (int i = 0; i < 200 && !condition(); i++)
+			{
+				System.Threading.Thread.Sleep(100);
+				System.Windows.Forms.Application.DoEvents();
+			}
+			Assert.True(condition());
 		}
 
 		internal static MainForm Start()

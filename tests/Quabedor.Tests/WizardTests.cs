@@ -50,6 +50,47 @@ namespace Quabedor.Tests
 			});
 		}
 
+		[Fact]
+		public void FactoryDefaultWizardRestoresThePrintersDefaults()
+		{
+			InProgram.Run(() =>
+			{
+				StandInPrinter p = Printer("127.0.0.141");
+				p.SetSetting("Printer Settings,Printing,Print Quality,Darkness", "4");
+				Quabedor.Device d = StartAndAdd("127.0.0.141");
+				List<string> pages = Drive();
+				Tool tool = d.Tools.Cast<Tool>().First(t => t.Name == "Factory Default Wizard");
+				tool.GetType().GetMethod("ToolInvoke").Invoke(tool, new object[] { null });
+				Assert.Contains("FinishedPage", pages);
+				Assert.Equal("0", p.GetSetting("Printer Settings,Printing,Print Quality,Darkness"));
+				p.Stop();
+			});
+		}
+
+		/// <summary>
+		/// Presses Next on the modal wizard showing, as the user does, and Finish once it is offered;
+		/// gives the names of the pages passed.
+		/// </summary>
+		static List<string> Drive()
+		{
+			List<string> pages = new List<string>();
+			System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer { Interval = 300 };
+			timer.Tick += (s, e) =>
+			{
+				Form f = System.Windows.Forms.Application.OpenForms.Cast<Form>().LastOrDefault(x => x.Modal);
+				if (f == null) return;
+				Control page = f.Controls.Cast<Control>().FirstOrDefault(c => c.Visible && c.GetType().Name.EndsWith("Page") || c.Visible && c is UserControl);
+				if (page != null && (pages.Count == 0 || pages[pages.Count - 1] != page.Name)) pages.Add(page.Name);
+				foreach (string name in new[] { "m_finishButton", "m_nextButton" })
+				{
+					Button b = (Button)f.GetType().BaseType.GetField(name, System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).GetValue(f);
+					if (b.Visible && b.Enabled) { b.PerformClick(); return; }
+				}
+			};
+			timer.Start();
+			return pages;
+		}
+
 		static StandInPrinter Printer(string address, params string[] options)
 		{
 			StandInPrinter p = new StandInPrinter(PrinterOptions.Parse(new[] { "--model", "PM43", "--address", address, "--hcd-port", "9300",
