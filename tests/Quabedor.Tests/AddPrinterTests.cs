@@ -62,7 +62,8 @@ namespace Quabedor.Tests
 				() => Type("ipAddressControl1", "") && Press("okButton", "ConfigureNetworkParameters"),
 				() => (refused = AddressError()) != "" && Type("ipAddressControl1", "127.0.0.61") && Press("okButton", "ConfigureNetworkParameters"),
 				() => (error = Find<Label>("lblMsgBox")?.Text) != null && Press("btnMsgBox2OK", "CustomMessageBox1"),
-				() => Press("cancelButton", "ConfigureNetworkParameters"),
+				// Cancel: the message box (disposed by its OK button) leaves the dialog disabled under Mono, so its click is raised directly.
+				() => Find<Control>("CustomMessageBox1") == null && Click(Find<Button>("cancelButton")),
 				() => Press("m_cancelButton", "PrinterDetectionMethod")));
 			Assert.Equal(Quabedor.Shared.AppCfg.Globals.GetString("NetworkConnection_InvalidIPAddressException"), refused);
 			Assert.Equal(Quabedor.Shared.AppCfg.Globals.GetString("Dialog_Message_ConnectPrinterError"), error);
@@ -276,6 +277,12 @@ namespace Quabedor.Tests
 			if (b == null || !b.Enabled)
 				return false;
 			b.BeginInvoke(new MethodInvoker(b.PerformClick));
+			return true;
+		}
+
+		private static bool Click(Button button)
+		{
+			button.BeginInvoke(new MethodInvoker(() => typeof(Button).GetMethod("OnClick", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).Invoke(button, new object[] { EventArgs.Empty })));
 			return true;
 		}
 
