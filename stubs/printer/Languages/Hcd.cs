@@ -327,6 +327,11 @@ namespace Quabedor.StandIn.Printer.Languages
                 Pair("SerialPort1", Baud + "," + Parity.Substring(0, 1) + "," + DataBits + "," + StopBits),
                 Pair("PrinterStatus", StatusText(Printer.Status)),
                 Pair("EthernetMACAddress", Options.MacColons),
+                // Memory in bytes, as the printer information view divides it into megabytes.
+                Pair("FlashAvailableMemInfo", "50331648"),
+                Pair("FlashUsedMemInfo", "16777216"),
+                Pair("RAMAvailableMemInfo", "41943040"),
+                Pair("RAMUsedMemInfo", "25165824"),
                 Pair("DataPacketSize", HcdFiles.PacketSize.ToString(CultureInfo.InvariantCulture)),
                 Pair("SupportsFirmwareUpgrade", "true"),
                 Pair("SupportsBootloaderUpgrade", "true"),
