@@ -210,11 +210,12 @@ namespace Quabedor.MainGUI
 				return;
 			}
 			// Removing a new delegate works because delegate equality compares the target and the
-			// method. The form is only hidden, not disposed.
+			// method. Close ends the modal loop (and gives the owner back its input); the form is
+			// disposed by the one who showed it.
 			e.ProgressManager.QuitPresentation -= new ProgressManager.PresentationEventHandler(pm_QuitPresentation);
 			e.ProgressManager.Changed -= new ProgressManager.PresentationEventHandler(pm_Changed);
 
-			this.Hide();  
+			this.Close();
 		}
 
 		private delegate void QuitPresentation(object sender, PresentationEventArgs e);

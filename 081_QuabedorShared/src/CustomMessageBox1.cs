@@ -277,7 +277,7 @@ namespace Quabedor.Shared
             // Button_id is written first, and ShowDialog returns only after this handler has
             // finished. The caller therefore always reads "1" after clicking OK.
             Button_id = "1";
-            newMessageBox.Dispose();
+            newMessageBox.Close();
         }
 
         private void lblMsgBox2_Click(object sender, EventArgs e)

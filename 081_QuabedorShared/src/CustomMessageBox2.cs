@@ -220,16 +220,16 @@ namespace Quabedor.Shared
         /// <param name="e"></param>
         private void btnMsgBox1OK_Click(object sender, EventArgs e)
         {
-            // Button_id is written before Dispose, so the caller sees "1" once ShowDialog returns.
+            // Button_id is written before Close, so the caller sees "1" once ShowDialog returns.
             Button_id = "1";
-            newMessageBox.Dispose();
+            newMessageBox.Close();
         }
 
         private void btnMsgBox1Cancel_Click(object sender, EventArgs e)
         {
-            // Dispose closes the modal form, but ShowDialog cannot return until this handler ends.
+            // Close ends the modal form, but ShowDialog cannot return until this handler ends.
             // The id set on the next line therefore still reaches the caller.
-            newMessageBox.Dispose();
+            newMessageBox.Close();
             Button_id = "2";
         }
     }

@@ -209,7 +209,8 @@ namespace Quabedor.Shared
             // does not look at the address book nor try to find out the printers which
             // have been added to the system through Windows (and listed thru serial port,
             // parallel port or USB).
-            string[] stringItems = SerialPort.GetPortNames();
+            // The COM ports are the CommStudio stand-in's (QUABEDOR_COM<n>), as in the wizard's port list.
+            string[] stringItems = Array.ConvertAll(CommStudio.Connections.SerialPortInfo.Ports, p => p.Name);
             // Sorts as text, so COM10 comes before COM2.
             Array.Sort(stringItems);
             

@@ -192,6 +192,55 @@ namespace Quabedor.Tests
 					Descendants(form.panel2).OfType<Button>().Single(b => b.Text == Text("DlgSave_Button_Save")).PerformClick();
 					Click(DeviceMenu(form), "Apply");
 					Until(() => printer.PrinterName == "Dock 7");
+
+					EditSetting(settings, "System Name", "Dock 8");
+					Descendants(form.panel2).OfType<Button>().Single(b => b.Text == Text("Dialog_Button_Cancel")).PerformClick();
+					Assert.Contains("System Name = Dock 7", All(settings.Nodes).Select(n => n.Text));
+					Stop(form);
+				}
+				finally
+				{
+					printer.Stop();
+				}
+			});
+		}
+
+		/// <summary>
+		/// The connection view switches an HCD printer from Ethernet to its serial port (COM1 here)
+		/// and back, each confirmed by the code's message.
+		/// </summary>
+		[Fact]
+		public void AnHcdPrintersConnectionIsSwitchedToSerialAndBack()
+		{
+			InProgram.Run(() =>
+			{
+				string link = Path.Combine(Path.GetTempPath(), "main-com1-" + Guid.NewGuid().ToString("N"));
+				Quabedor.StandIn.Printer.StandInPrinter printer = new Quabedor.StandIn.Printer.StandInPrinter(Quabedor.StandIn.Printer.PrinterOptions.Parse(new[] { "--model", "PM43", "--address", "127.0.0.30", "--hcd-port", "9300", "--hcd-firmware", "Fingerprint 10.0", "--raw-port", "0", "--snmp-port", "0", "--ftp-port", "0", "--serial-link", link }));
+				printer.SetSetting("Printer Settings,Communications,Ethernet,IPv4,IP Address", "127.0.0.30");
+				printer.SetSetting("Printer Settings,Network Services,Net1,Port Number", "9300");
+				printer.Start();
+				Environment.SetEnvironmentVariable("QUABEDOR_COM1", link);
+				try
+				{
+					MainForm form = Start();
+					Quabedor.HCD.Core.Device.DeviceInfo info = new Quabedor.HCD.Core.Device.DeviceInfo();
+					info.Model = "PM43";
+					Quabedor.Device device = AddDevice(info, new NetworkInfo("127.0.0.30", 9300));
+					Until(() => printer.Commands.Any(c => c.Contains("END_CONN")) && Quabedor.HCD.Core.HCDCoreInfo.Instance().getHcdDevice(device.Signature) != null);
+					Quabedor.HCD.Core.Device.HcdDevice hcd = Quabedor.HCD.Core.HCDCoreInfo.Instance().getHcdDevice(device.Signature);
+					TreeView tree = Tree(form);
+					tree.SelectedNode = Node(tree, Text("MainPage_TreeList_ConnectionType"));
+
+					string message = null;
+					OnDialog(f => { message = string.Join(" ", Descendants(f).OfType<Label>().Select(l => l.Text)); Descendants(f).OfType<Button>().First().PerformClick(); });
+					Descendants(form.panel2).OfType<RadioButton>().Single(r => r.Text == Text("General_RadioButtonLabel_Serial")).PerformClick();
+					Assert.Contains(Text("Connection_Switch_String_Serial_Success"), message);
+					Assert.Equal(1, ((SerialInfo)hcd.ConnectionInfo).CommPort);
+
+					OnDialog(f => { message = string.Join(" ", Descendants(f).OfType<Label>().Select(l => l.Text)); Descendants(f).OfType<Button>().First().PerformClick(); });
+					Descendants(form.panel2).OfType<RadioButton>().Single(r => r.Text == Text("General_RadioButton_Ethernet")).PerformClick();
+					Assert.Contains(Text("Connection_Switch_String_Ethernet_Success"), message);
+					Assert.Equal("127.0.0.30", ((NetworkInfo)hcd.ConnectionInfo).IPAddress);
 					Stop(form);
 				}
 				finally

@@ -35,7 +35,7 @@ namespace Quabedor.StandIn.Printer.Languages
         }
     }
 
-    public class FingerprintSession : LanguageSession
+    public partial class FingerprintSession : LanguageSession
     {
         readonly LineSplitter _lines = new LineSplitter();
 
