@@ -251,6 +251,138 @@ namespace Quabedor.Tests
 		}
 
 		/// <summary>
+		/// One printer's settings exported from the Device menu are imported into a second one from
+		/// the Device menu, and into a third by dropping the file on it (with the code's question).
+		/// </summary>
+		[Fact]
+		public void SettingsAreExportedImportedAndDroppedOnAPrinter()
+		{
+			InProgram.Run(() =>
+			{
+				const string Darkness = "Printer Settings,Printing,Print Quality,Darkness";
+				Quabedor.StandIn.Printer.StandInPrinter[] printers = new[] { "31", "32", "33" }.Select(n => new Quabedor.StandIn.Printer.StandInPrinter(Quabedor.StandIn.Printer.PrinterOptions.Parse(new[] { "--model", "PM43", "--address", "127.0.0.1" + n, "--name", "P" + n, "--serial", n, "--hcd-port", "9300", "--hcd-firmware", "Fingerprint 10.0", "--raw-port", "0", "--snmp-port", "0", "--ftp-port", "0" }))).ToArray();
+				printers[0].SetSetting(Darkness, "4");
+				foreach (var p in printers)
+					p.Start();
+				try
+				{
+					MainForm form = Start();
+					TreeView tree = Tree(form);
+					Quabedor.HCD.Core.Device.HcdDevice[] devices = printers.Select(p =>
+					{
+						Quabedor.HCD.Core.Device.DeviceInfo info = new Quabedor.HCD.Core.Device.DeviceInfo();
+						info.Model = "PM43";
+						Quabedor.Device device = AddDevice(info, new NetworkInfo(p.Options.Address, 9300));
+						Until(() => p.Commands.Any(c => c.Contains("END_CONN")) && Quabedor.HCD.Core.HCDCoreInfo.Instance().getHcdDevice(device.Signature) != null);
+						return Quabedor.HCD.Core.HCDCoreInfo.Instance().getHcdDevice(device.Signature);
+					}).ToArray();
+					Until(() => devices.All(d => d.Text.StartsWith("P")));
+					string file = Path.Combine(Environment.GetEnvironmentVariable("XDG_CONFIG_HOME"), "P31.xml");
+
+					tree.SelectedNode = Node(tree, "P31");
+					OnFileDialog(file, "Save");
+					Click(DeviceMenu(form), Text("MainPage_Menu_Export"));
+					Assert.Contains("<PrintSet Type=\"Device\" ID=\"31\"", File.ReadAllText(file));
+
+					tree.SelectedNode = Node(tree, "P32");
+					OnFileDialog(file, "Open");
+					Click(DeviceMenu(form), Text("MainPage_Menu_Import"));
+					Assert.Equal("4", ((Quabedor.HCD.Core.IParameter)devices[1].UserConfig.Parameters[Darkness]).Value);
+
+					Answer("Yes");
+					DataObject data = new DataObject(DataFormats.FileDrop, new[] { file });
+					DragOnto(tree, data, Node(tree, "P33"));
+					Assert.Equal("4", ((Quabedor.HCD.Core.IParameter)devices[2].UserConfig.Parameters[Darkness]).Value);
+					Assert.Equal("0", ((Quabedor.HCD.Core.IParameter)devices[2].DeviceConfig.Parameters[Darkness]).Value);
+					Stop(form);
+				}
+				finally
+				{
+					foreach (var p in printers)
+						p.Stop();
+				}
+			});
+		}
+
+		/// <summary>
+		/// Multi-printer configuration: the settings chosen in Setup, a per-printer value entered in
+		/// Edit, and Export to a folder chosen in the folder dialog.
+		/// </summary>
+		[Fact]
+		public void AMultiPrinterConfigurationIsSetUpEditedAndExported()
+		{
+			InProgram.Run(() =>
+			{
+				Quabedor.StandIn.Printer.StandInPrinter printer = new Quabedor.StandIn.Printer.StandInPrinter(Quabedor.StandIn.Printer.PrinterOptions.Parse(new[] { "--model", "PM43", "--address", "127.0.0.34", "--name", "P34", "--hcd-port", "9300", "--hcd-firmware", "Fingerprint 10.0", "--raw-port", "0", "--snmp-port", "0", "--ftp-port", "0" }));
+				printer.Start();
+				try
+				{
+					MainForm form = Start();
+					TreeView tree = Tree(form);
+					Quabedor.HCD.Core.Device.DeviceInfo info = new Quabedor.HCD.Core.Device.DeviceInfo();
+					info.Model = "PM43";
+					Quabedor.Device device = AddDevice(info, new NetworkInfo("127.0.0.34", 9300));
+					Until(() => printer.Commands.Any(c => c.Contains("END_CONN")) && Quabedor.HCD.Core.HCDCoreInfo.Instance().getHcdDevice(device.Signature) != null);
+					Until(() => Node(tree, "P34") != null);
+					tree.SelectedNode = Node(tree, "P34");
+					Func<ToolStripItemCollection> mpc = () => ((ToolStripMenuItem)DeviceMenu(form).Cast<ToolStripItem>().Single(i => i.Text == Text("MainPage_Menu_MultiPrinterConfig"))).DropDownItems;
+					Func<Button> save = () => Descendants(form.panel2).OfType<Button>().Single(b => b.Text == Text("DlgSave_Button_Save") && b.Visible);
+
+					Click(mpc(), Text("General_String_Setup"));
+					TreeView checks = Descendants(form.panel2).OfType<TreeView>().Single(t => t.CheckBoxes);
+					All(checks.Nodes).First(n => n.Text.StartsWith("Darkness")).Checked = true;
+					Answer(Text("Dialog_Button_OK"));
+					save().PerformClick();
+
+					// Under Mono the grid ends the edit of its first (empty) serial cell while the view is
+					// laid out and again as the focus settles, and the code says so each time.
+					Timer empty = AnswerEach(Text("Dialog_Button_OK"));
+					Click(mpc(), Text("MainPage_Menu_Edit"));
+					for (int i = 0; i < 10; i++)
+					{
+						System.Threading.Thread.Sleep(100);
+						System.Windows.Forms.Application.DoEvents();
+					}
+					empty.Stop();
+					DataGridView table = Descendants(form.panel2).OfType<DataGridView>().Single();
+					Assert.Equal(new[] { Text("MPCEdit_DataGridTitle_SerialNumber"), "Darkness" }, table.Columns.Cast<DataGridViewColumn>().Select(c => c.Name).ToArray());
+					table[0, 0].Value = "A1";
+					table[1, 0].Value = "3";
+					Answer(Text("Dialog_Button_OK"));
+					save().PerformClick();
+
+					Click(mpc(), Text("MainPage_Menu_Export"));
+					string folder = Path.Combine(Environment.GetEnvironmentVariable("XDG_CONFIG_HOME"), "mpc");
+					Directory.CreateDirectory(folder);
+					OnDialog(f =>
+					{
+						TreeView folders = Descendants(f).OfType<TreeView>().Single();
+						TreeNode node = folders.Nodes[0].Nodes.Cast<TreeNode>().Single(n => (string)n.Tag == "MyComputer://");
+						node.Expand();
+						node = node.Nodes.Cast<TreeNode>().Single(n => (string)n.Tag == "/");
+						foreach (string part in folder.Split(new[] { '/' }, StringSplitOptions.RemoveEmptyEntries))
+						{
+							node.Expand();
+							node = node.Nodes.Cast<TreeNode>().Single(n => n.Text == part);
+						}
+						folders.SelectedNode = node;
+						Answer(Text("Dialog_Button_OK"));
+						Descendants(f).OfType<Button>().Single(b => b.Text == "OK").PerformClick();
+					});
+					save().PerformClick();
+					Assert.Contains("<Field Name=\"Darkness\">0</Field>", File.ReadAllText(Path.Combine(folder, "config", "settings.xml")));
+					Assert.Contains("<Field Name=\"Darkness\">3</Field>", File.ReadAllText(Path.Combine(folder, "config", "printer-specific", "A1.xml")));
+					Assert.True(Directory.Exists(Path.Combine(folder, "fonts")));
+					Stop(form);
+				}
+				finally
+				{
+					printer.Stop();
+				}
+			});
+		}
+
+		/// <summary>
 		/// Preferences, Options and the language are saved and seen at the next start; About shows
 		/// the program's window; Help goes to HelpManager (no help viewer here).
 		/// </summary>
@@ -422,14 +554,38 @@ namespace Quabedor.Tests
 			return data;
 		}
 
-		/// <summary>Clicks the button of the next modal dialog, from a timer, as a user would.</summary>
-		internal static void Answer(string button)
+		/// <summary>Types the path into the next file dialog and presses its Save or Open button.</summary>
+		internal static void OnFileDialog(string path, string button)
 		{
-			OnDialog(dialog => Descendants(dialog).OfType<Button>().First(b => b.Text == button).PerformClick());
+			OnDialog(dialog =>
+			{
+				Descendants(dialog).Last(c => c.GetType() == typeof(ComboBox)).Text = path;
+				Descendants(dialog).OfType<Button>().First(b => b.Text == button).PerformClick();
+			});
+		}
+
+		/// <summary>Clicks the button of the next modal dialog, from a timer, as a user would.</summary>
+		internal static Timer Answer(string button)
+		{
+			return OnDialog(dialog => Descendants(dialog).OfType<Button>().First(b => b.Text == button).PerformClick());
+		}
+
+		/// <summary>Clicks the button of every modal dialog that opens until the timer is stopped.</summary>
+		internal static Timer AnswerEach(string button)
+		{
+			Timer timer = new Timer { Interval = 100 };
+			timer.Tick += delegate
+			{
+				Form dialog = System.Windows.Forms.Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.Modal);
+				if (dialog != null)
+					Descendants(dialog).OfType<Button>().First(b => b.Text == button).PerformClick();
+			};
+			timer.Start();
+			return timer;
 		}
 
 		/// <summary>Acts on the next modal dialog once it is open (from a timer: the dialog's own loop runs it).</summary>
-		internal static void OnDialog(Action<Form> act)
+		internal static Timer OnDialog(Action<Form> act)
 		{
 			Timer timer = new Timer { Interval = 100 };
 			timer.Tick += delegate
@@ -441,6 +597,7 @@ namespace Quabedor.Tests
 				act(dialog);
 			};
 			timer.Start();
+			return timer;
 		}
 
 		internal static void Invoke(object target, string method, params object[] args)

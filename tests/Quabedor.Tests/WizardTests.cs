@@ -13,7 +13,7 @@ namespace Quabedor.Tests
 {
 	/// <summary>
 	/// The device wizards, started from the tools of an HCD printer as the main window starts them.
-	/// Stand-ins listen on 127.0.0.140 .. 127.0.0.149.
+	/// Stand-ins listen on 127.0.0.240, .243, .244, .247 .. .249 (IdentifyTests and FileTransferTests hold .241, .242, .245, .246).
 	/// </summary>
 	public class WizardTests
 	{
@@ -22,8 +22,8 @@ namespace Quabedor.Tests
 		{
 			InProgram.Run(() =>
 			{
-				StandInPrinter p = Printer("127.0.0.140");
-				Quabedor.Device d = StartAndAdd("127.0.0.140");
+				StandInPrinter p = Printer("127.0.0.240");
+				Quabedor.Device d = StartAndAdd("127.0.0.240");
 				List<string> seen = new List<string>();
 				System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer { Interval = 700 };
 				timer.Tick += (s, e) =>
@@ -55,36 +55,211 @@ namespace Quabedor.Tests
 		{
 			InProgram.Run(() =>
 			{
-				StandInPrinter p = Printer("127.0.0.141");
+				StandInPrinter p = Printer("127.0.0.243");
 				p.SetSetting("Printer Settings,Printing,Print Quality,Darkness", "4");
-				Quabedor.Device d = StartAndAdd("127.0.0.141");
-				List<string> pages = Drive();
-				Tool tool = d.Tools.Cast<Tool>().First(t => t.Name == "Factory Default Wizard");
-				tool.GetType().GetMethod("ToolInvoke").Invoke(tool, new object[] { null });
+				Quabedor.Device d = StartAndAdd("127.0.0.243");
+				// The device waits 150 s for the printer to restart before it reports.
+				List<string> pages = Drive(null, 240);
+				Invoke(d, "Factory Default Wizard");
 				Assert.Contains("FinishedPage", pages);
 				Assert.Equal("0", p.GetSetting("Printer Settings,Printing,Print Quality,Darkness"));
 				p.Stop();
 			});
 		}
 
+		[Fact]
+		public void FirmwareWizardSendsTheChosenFileToThePrinter()
+		{
+			InProgram.Run(() =>
+			{
+				StandInPrinter p = Printer("127.0.0.244", "--ftp-user", "admin", "--ftp-password", "pass");
+				Quabedor.Device d = StartAndAdd("127.0.0.244");
+				byte[] data = new byte[20000];
+				new Random(3).NextBytes(data);
+				string folder = System.IO.Path.Combine(System.IO.Path.GetTempPath(), "fw" + Guid.NewGuid().ToString("N"));
+				System.IO.Directory.CreateDirectory(folder);
+				System.IO.File.WriteAllBytes(System.IO.Path.Combine(folder, "PM43.bin"), data);
+				Quabedor.Application.Instance.Settings.FirmwaresDirectory = folder;
+				List<string> pages = Drive((f, page) =>
+				{
+					if (page.Name == "Login") return Type(page, "usernameTextBox", "admin") | Type(page, "passwordTextBox", "pass");
+					if (page.Name == "FirmwareFile") return Select(page, 0);
+					if (page.Name == "Download" && p.GetSetting("Upgraded.Kernel") != null)
+					{
+						Control stop = page.Controls.Find("abortButton", true)[0];
+						if (stop.Enabled) ((Button)stop).PerformClick();
+						else f.Close();
+					}
+					return page.Name == "Download";
+				});
+				Invoke(d, "Firmware wizard");
+				Assert.Equal(new[] { "WelcomePage", "Login", "FirmwareFile", "!Warning", "FirmwareFile", "Download" }, pages.ToArray());
+				Assert.Equal(data, p.ReceivedFiles[p.GetSetting("Upgraded.Kernel")]);
+				p.Stop();
+			});
+		}
+
+		[Fact]
+		public void FirmwareWizardStaysAtTheLogOnWhenThePrinterRefusesIt()
+		{
+			InProgram.Run(() =>
+			{
+				StandInPrinter p = Printer("127.0.0.247", "--ftp-user", "admin", "--ftp-password", "pass");
+				Quabedor.Device d = StartAndAdd("127.0.0.247");
+				List<string> pages = null;
+				pages = Drive((f, page) =>
+				{
+					if (page.Name == "Login" && pages.Contains("!Error")) { f.Close(); return true; }
+					if (page.Name == "Login") return Type(page, "usernameTextBox", "admin") | Type(page, "passwordTextBox", "wrong");
+					return false;
+				});
+				Invoke(d, "Firmware wizard");
+				Assert.Equal(new[] { "WelcomePage", "Login", "!Error", "Login" }, pages.ToArray());
+				Assert.Contains(p.Commands, c => c.Contains("UserAuthentication") && c.Contains("wrong"));
+				p.Stop();
+			});
+		}
+
+		[Fact]
+		public void PrintQualityWizardPrintsTwoBatchesAndKeepsTheBestLabel()
+		{
+			InProgram.Run(() =>
+			{
+				StandInPrinter p = Printer("127.0.0.248");
+				Quabedor.Device d = StartAndAdd("127.0.0.248");
+				List<string> pages = Drive((f, page) =>
+				{
+					if (page.Name.StartsWith("TestPrintPage")) return Click(page, "cmdTestPrint");
+					if (page.Name == "SelectPage1") return Choose(page, 3);
+					if (page.Name == "SelectPage2") return Choose(page, 4);
+					return false;
+				});
+				Invoke(d, "Print Quality Wizard");
+				Assert.Equal(new[] { "WelcomePage", "TestPrintPage1", "SelectPage1", "TestPrintPage2", "SelectPage2", "FinishedPage" }, pages.ToArray());
+				Assert.Equal(2, p.Commands.Count(c => c.Contains("Option=\"Continue\"") || c.Contains("Option=\"Start\"")));
+				Assert.Equal("4", p.GetSetting("PrintQualityWizard.Label"));
+				p.Stop();
+			});
+		}
+
+		[Fact]
+		public void WirelessWizardAppliesTheAddressNetworkAndKeyToThePrinter()
+		{
+			InProgram.Run(() =>
+			{
+				StandInPrinter p = Printer("127.0.0.249");
+				Quabedor.Device d = StartAndAdd("127.0.0.249");
+				List<string> pages = Drive((f, page) =>
+				{
+					switch (page.Name)
+					{
+						case "IPSettings":
+							((RadioButton)page.Controls.Find("manualRadioButton", true)[0]).Checked = true;
+							return Type(page, "ipAddressControl", "10.1.2.3") | Type(page, "maskAddressControl", "255.255.0.0") | Type(page, "routerAddressControl", "10.1.0.1");
+						case "SSID":
+							return Type(page, "ssidTextBox", "Store 12");
+						case "Authentication":
+							if (((RadioButton)page.Controls.Find("wpaRadioButton", true)[0]).Checked) return false;
+							((RadioButton)page.Controls.Find("wpaRadioButton", true)[0]).Checked = true;
+							((ComboBox)page.Controls.Find("wpaprotocolComboBox", true)[0]).SelectedItem = "Pre-shared key (PSK)";
+							return true;
+						case "PresharedKey":
+							return Type(page, "presharedkeyTextBox", "secret-key-12");
+					}
+					return false;
+				});
+				Invoke(d, "Wireless Wizard");
+				Assert.Equal(new[] { "WelcomePage", "IPSettings", "SSID", "Authentication", "PresharedKey", "Download", "FinishedPage" }, pages.ToArray());
+				const string Wlan = "Printer Settings,Communications,Wireless 802.11,";
+				Assert.Equal("Store 12", p.GetSetting(Wlan + "General,Network Name (SSID)"));
+				Assert.Equal("secret-key-12", p.GetSetting(Wlan + "Security,Pre-Shared Key"));
+				Assert.Equal("WPA", p.GetSetting(Wlan + "Security,Security Type"));
+				Assert.Equal("Manual", p.GetSetting("Printer Settings,Communications,Ethernet,IPv4,IP Assignment Method"));
+				Assert.Equal("10.1.2.3", p.GetSetting("Printer Settings,Communications,Ethernet,IPv4,IP Address"));
+				p.Stop();
+			});
+		}
+
+		/// <summary>Runs the tool of the device's tool collection as the main window's menu does.</summary>
+		static void Invoke(Quabedor.Device d, string name)
+		{
+			Tool tool = d.Tools.Cast<Tool>().First(t => t.Name == name);
+			tool.GetType().GetMethod("ToolInvoke").Invoke(tool, new object[] { null });
+		}
+
+		static bool Type(Control page, string box, string text)
+		{
+			Control c = page.Controls.Find(box, true)[0];
+			if (c.Text == text) return false;
+			c.Text = text;
+			return true;
+		}
+
+		static bool Click(Control page, string button)
+		{
+			Button b = (Button)page.Controls.Find(button, true)[0];
+			if (!b.Enabled) return false;
+			b.BeginInvoke(new Action(b.PerformClick));
+			return true;
+		}
+
+		static bool Choose(Control page, int index)
+		{
+			ComboBox box = (ComboBox)page.Controls.Find("cboSelection", true)[0];
+			if (box.SelectedIndex == index) return false;
+			box.SelectedIndex = index;
+			return true;
+		}
+
+		static bool Select(Control page, int index)
+		{
+			ListView list = (ListView)page.Controls.Find("listView1", true)[0];
+			if (list.SelectedItems.Count > 0) return false;
+			if (list.Items.Count > index) list.BeginInvoke(new Action(() => list.Items[index].Selected = true));
+			return true;
+		}
+
 		/// <summary>
-		/// Presses Next on the modal wizard showing, as the user does, and Finish once it is offered;
-		/// gives the names of the pages passed.
+		/// Presses Next (once on each page shown) on the modal wizard showing, as the user does, and
+		/// Finish once it is offered, unless act takes the turn; closes a message box the wizard
+		/// shows. Gives the names of the pages passed, and "!caption" for each message box.
 		/// </summary>
-		static List<string> Drive()
+		static List<string> Drive(Func<Form, Control, bool> act = null, int seconds = 90)
 		{
 			List<string> pages = new List<string>();
+			bool pressed = false;
+			DateTime end = DateTime.Now.AddSeconds(seconds);
 			System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer { Interval = 300 };
 			timer.Tick += (s, e) =>
 			{
 				Form f = System.Windows.Forms.Application.OpenForms.Cast<Form>().LastOrDefault(x => x.Modal);
 				if (f == null) return;
-				Control page = f.Controls.Cast<Control>().FirstOrDefault(c => c.Visible && c.GetType().Name.EndsWith("Page") || c.Visible && c is UserControl);
-				if (page != null && (pages.Count == 0 || pages[pages.Count - 1] != page.Name)) pages.Add(page.Name);
+				if (!(f is Quabedor.WizardTemplate.WizardForm))
+				{
+					System.Reflection.FieldInfo text = f.GetType().GetField("msgbox_text", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic);
+					pages.Add("!" + f.Text);
+					Console.WriteLine("message: " + f.Text + ": " + (text == null ? "" : text.GetValue(f)));
+					f.Close();
+					return;
+				}
+				Control page = f.Controls.Cast<Control>().FirstOrDefault(c => c.Visible && c is Quabedor.WizardTemplate.WizardPage);
+				if (page == null) return;
+				if (pages.Count == 0 || pages[pages.Count - 1] != page.Name)
+				{
+					pages.Add(page.Name);
+					pressed = false;
+				}
+				if (DateTime.Now > end)
+				{
+					pages.Add("!timed out");
+					f.Close();
+					return;
+				}
+				if (act != null && act(f, page)) return;
 				foreach (string name in new[] { "m_finishButton", "m_nextButton" })
 				{
-					Button b = (Button)f.GetType().BaseType.GetField(name, System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).GetValue(f);
-					if (b.Visible && b.Enabled) { b.PerformClick(); return; }
+					Button b = (Button)typeof(Quabedor.WizardTemplate.WizardForm).GetField(name, System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).GetValue(f);
+					if (b.Visible && b.Enabled && !pressed) { pressed = true; b.PerformClick(); return; }
 				}
 			};
 			timer.Start();

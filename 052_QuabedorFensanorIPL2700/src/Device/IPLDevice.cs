@@ -24,7 +24,7 @@ namespace Quabedor.Fensanor.IPL2700.Device
 	/// read from or written to the printer, and _fileConfig is used only to validate wireless
 	/// inputs. All printer work runs on one worker thread at a time.
 	/// </summary>
-	public class IPLDevice: Quabedor.Shared.IDevice, Quabedor.Fensanor.IPL2700.Shared.IIPLDevice, IPQWizard, IFWWizard, INetworkWizard, IDataExchange, IFactoryDefaultWizard, IProgressProvider
+	public class IPLDevice: Quabedor.Shared.IDevice, Quabedor.Fensanor.IPL2700.Shared.IIPLDevice, INotification, IPQWizard, IFWWizard, INetworkWizard, IDataExchange, IFactoryDefaultWizard, IProgressProvider
 	{
 		#region - References to components -
 	

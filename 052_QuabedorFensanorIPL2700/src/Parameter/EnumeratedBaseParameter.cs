@@ -102,10 +102,12 @@ namespace Quabedor.Fensanor.IPL2700.Parameter
 
 		/// <summary>
 		/// The printer spelling is matched first, ignoring case; the display text next, matching
-		/// case. An unknown value throws ArgumentOutOfRangeException.
+		/// case. An unknown value throws ArgumentOutOfRangeException. An empty value (ParameterParser's
+		/// patterns take "KEY=" with nothing after it) leaves the value as it is.
 		/// </summary>
 		public override void FromString(string printerValue)
 		{
+			if (printerValue == "") return;
 			int index = GetIndex(this.GetPrinterValueArray(), printerValue, false);
 			if (index == -1)
 			{

@@ -221,12 +221,21 @@ namespace Quabedor.HCD.Core.Device
 		}
 
 		/// <summary>
-		/// Tells the printer the final choice and ends its wizard.
+		/// Tells the printer the final choice and ends its wizard. The printer's stop step reports
+		/// nothing itself (RunAsync_PrintQualityWizard); the wizard's last page waits for a result,
+		/// so it is reported through ResultEvent once the step has been sent.
 		/// </summary>
 		void IPQWizard.SetValues(int selection)
 		{
 			PQWizardUserSelectedLabelOption = selection.ToString();
 			StartPQWizardStep((int)Quabedor.HCD.Core.Device.Commands.Command.CMDEnum.CHOOSE_PRINTER_LABEL_STOP_WIZARD);
+			Thread step = _workerThread;
+			new Thread(delegate()
+			{
+				if (step != null)
+					step.Join();
+				OnPQWizardResultEvent(this, new AsyncResultEventArgs(true, null));
+			}).Start();
 		}
 
 		private void OnPQWizardResultEvent(object sender, AsyncResultEventArgs e)
@@ -267,55 +276,82 @@ namespace Quabedor.HCD.Core.Device
 			get { return HasWireless; }
 		}
 
+		/// <summary>
+		/// The wizard names a choice by its value (MANUAL, OPEN, ADHOC, TTLS ...) where the HCD
+		/// settings hold the position of that value in the enumeration; these members give and
+		/// take the enumeration's field value (see FieldValue).
+		/// </summary>
+		string INetworkWizard.IPSelection
+		{
+			get { return FieldValue(ParamType.IPAssignmentMethodEthernetIPv4); }
+			set { SetFieldValue(ParamType.IPAssignmentMethodEthernetIPv4, value); }
+		}
+
+		/// <summary>
+		/// The wizard's authentication (OPEN, SHARED, AUTO) is the HCD association.
+		/// </summary>
 		public string Auth
 		{
-			get { return WirelessSecurityType; }
-			set { WirelessSecurityType = value; }
+			get { return FieldValue(ParamType.Association); }
+			set { SetFieldValue(ParamType.Association, value); }
 		}
 
 		public string AdHoc
 		{
-			get { return WirelessNetworkType; }
-			set { WirelessNetworkType = value; }
+			get { return FieldValue(ParamType.NetworkType); }
+			set { SetFieldValue(ParamType.NetworkType, value); }
 		}
 
 		public string Mode
 		{
-			get { return WirelessAssociation; }
-			set { WirelessAssociation = value; }
+			get { return FieldValue(ParamType.NetworkType); }
+			set { SetFieldValue(ParamType.NetworkType, value); }
 		}
 
 		string INetworkWizard.Channel
 		{
-			get { return WirelessChannel; }
-			set { WirelessChannel = value; }
+			get { return FieldValue(ParamType.Channel); }
+			set { SetFieldValue(ParamType.Channel, value); }
 		}
 
 		/// <summary>
-		/// HCD keeps the EAP method, WEP and WPA choices in one setting, the security type.
+		/// HCD keeps the EAP method, WEP and WPA choices in one setting, the security type (OFF,
+		/// WEP, WPA, WPA2 or an EAP method). The wizard sends the EAP method first (OFF for none
+		/// or a pre-shared key), then WEP, WPA and WPA2 on or off; each of these raises the
+		/// security type only from a weaker one, so an EAP method stays.
 		/// </summary>
 		public string EAPType
 		{
-			get { return WirelessSecurityType; }
-			set { WirelessSecurityType = value; }
+			get
+			{
+				string type = FieldValue(ParamType.SecurityType);
+				return type == "WEP" || type == "WPA" || type == "WPA2" ? "OFF" : type;
+			}
+			set { SetFieldValue(ParamType.SecurityType, value); }
 		}
 
 		public string WPAEnable
 		{
-			get { return WirelessSecurityType; }
-			set { WirelessSecurityType = value; }
+			get { return FieldValue(ParamType.SecurityType) == "WPA" ? "ON" : "OFF"; }
+			set { RaiseSecurityType(value, "WPA", "OFF", "WEP"); }
 		}
 
 		public string WPA2Enable
 		{
-			get { return WirelessSecurityType; }
-			set { WirelessSecurityType = value; }
+			get { return FieldValue(ParamType.SecurityType) == "WPA2" ? "ON" : "OFF"; }
+			set { RaiseSecurityType(value, "WPA2", "OFF", "WEP", "WPA"); }
 		}
 
 		public string WepOnOff
 		{
-			get { return WirelessSecurityType; }
-			set { WirelessSecurityType = value; }
+			get { return FieldValue(ParamType.SecurityType) == "WEP" ? "ON" : "OFF"; }
+			set { RaiseSecurityType(value, "WEP", "OFF"); }
+		}
+
+		private void RaiseSecurityType(string onOff, string type, params string[] from)
+		{
+			if (onOff == "ON" && Array.IndexOf(from, FieldValue(ParamType.SecurityType)) >= 0)
+				SetFieldValue(ParamType.SecurityType, type);
 		}
 
 		public string WPAWPA2MixedEnable
@@ -326,8 +362,8 @@ namespace Quabedor.HCD.Core.Device
 
 		string INetworkWizard.Band
 		{
-			get { return WirelessBand; }
-			set { WirelessBand = value; }
+			get { return FieldValue(ParamType.Band); }
+			set { SetFieldValue(ParamType.Band, value); }
 		}
 
 		public string WEPKey1
@@ -356,8 +392,8 @@ namespace Quabedor.HCD.Core.Device
 
 		public string ActiveWEPkey
 		{
-			get { return WirelessNetworkkeyIndex; }
-			set { WirelessNetworkkeyIndex = value; }
+			get { return FieldValue(ParamType.NetworkKeyIndex); }
+			set { SetFieldValue(ParamType.NetworkKeyIndex, value); }
 		}
 
 		public string EAP_Username
@@ -374,8 +410,8 @@ namespace Quabedor.HCD.Core.Device
 
 		string INetworkWizard.InnerAuthentication
 		{
-			get { return WirelessInnerAuthentication; }
-			set { WirelessInnerAuthentication = value; }
+			get { return FieldValue(ParamType.InnerAuthentication); }
+			set { SetFieldValue(ParamType.InnerAuthentication, value); }
 		}
 
 		public string OuterName
@@ -479,8 +515,8 @@ namespace Quabedor.HCD.Core.Device
 
 		string INetworkWizard.NetworkType
 		{
-			get { return WirelessNetworkType; }
-			set { WirelessNetworkType = value; }
+			get { return FieldValue(ParamType.NetworkType); }
+			set { SetFieldValue(ParamType.NetworkType, value); }
 		}
 
 		/// <summary>
@@ -522,6 +558,33 @@ namespace Quabedor.HCD.Core.Device
 				return UserConfig.Parameters[UserConfig.Parameters.keyValueOf(ParamType.ClientCertificate)] != null
 					&& UserConfig.Parameters[UserConfig.Parameters.keyValueOf(ParamType.ClientKey)] != null;
 			}
+		}
+
+		/// <summary>
+		/// The field value of the enumeration's position held (as PrinterSettings reads the
+		/// assignment methods), or "" when the device has no such setting.
+		/// </summary>
+		private string FieldValue(ParamType type)
+		{
+			EnumeratedParameterBase param = (EnumeratedParameterBase)UserConfig.Parameters[UserConfig.Parameters.keyValueOf(type)];
+			if (param == null)
+				return "";
+			int i = Array.IndexOf(param.Positions, param.Value);
+			return i < 0 ? "" : param.EnumeratedFieldValues[i];
+		}
+
+		/// <summary>
+		/// Sets the position of the field value given; a value the setting does not offer is
+		/// dropped, as IPNameServer drops its writes.
+		/// </summary>
+		private void SetFieldValue(ParamType type, string value)
+		{
+			EnumeratedParameterBase param = (EnumeratedParameterBase)UserConfig.Parameters[UserConfig.Parameters.keyValueOf(type)];
+			if (param == null || value == null)
+				return;
+			int i = Array.FindIndex(param.EnumeratedFieldValues, v => string.Equals(v, value, StringComparison.OrdinalIgnoreCase));
+			if (i >= 0)
+				param.Value = param.Positions[i];
 		}
 
 		/// <summary>

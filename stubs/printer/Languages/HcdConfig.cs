@@ -4,7 +4,11 @@
 // in the printer's settings under its path ("Printer Settings,Printing,Print Quality,Darkness"),
 // except the system name and the serial line, which are the printer's shared settings (Name,
 // Serial.*), so SYSTEMINFO, SNMP and the serial line follow them. An enumeration's value on the
-// wire is its Position; what is kept is its DisplayValue.
+// wire is its Position; what is kept is its DisplayValue. The wireless interface (Wireless 802.11:
+// network name and type, security, certificates, keys and PAC, its IPv4 address) is there too; an
+// enumeration's Value is the name the program's wizards use (MANUAL, OPEN, WPA ...), and a
+// certificate, key or PAC action counts from position 0 (keep, default, new) as CACertificateDlg
+// of the program sets it.
 using System;
 using System.Collections.Generic;
 using System.Globalization;
@@ -30,6 +34,7 @@ namespace Quabedor.StandIn.Printer.Languages
             public string Unit;
             public string[] Enum;           // DisplayValue|Value pairs, positions from 1
             public string SharedKey;        // a StandInPrinter setting that holds the value
+            public int First = 1;           // the position of the first enumeration value
 
             public string Name { get { return Path.Substring(Path.LastIndexOf(',') + 1); } }
         }
@@ -43,6 +48,19 @@ namespace Quabedor.StandIn.Printer.Languages
         {
             return new Field { Path = path, DisplayPath = path, Type = "String", Default = def, Enum = values };
         }
+
+        static Field S(string path, string def = "", string maxLen = "64")
+        {
+            return new Field { Path = path, DisplayPath = path, Type = "String", Default = def, MinLen = "0", MaxLen = maxLen };
+        }
+
+        /// <summary>A certificate, key or PAC action: 0 keeps the one in the printer, 1 takes the factory one, 2 installs a new one.</summary>
+        static Field A(string path)
+        {
+            return new Field { Path = path, DisplayPath = path, Type = "String", Default = "0", Enum = new[] { "Keep|KEEP", "Default|DEFAULT", "New|NEW" }, First = 0 };
+        }
+
+        const string Wlan = Root + ",Communications,Wireless 802.11,";
 
         /// <summary>The schema: a few groups and fields of each kind the program handles.</summary>
         public static readonly Field[] Fields =
@@ -62,6 +80,27 @@ namespace Quabedor.StandIn.Printer.Languages
             F(Root + ",Communications,Ethernet,IPv4,IP Address", "IPAddress", "0.0.0.0"),
             F(Root + ",Communications,Ethernet,IPv4,Subnet Mask", "IPSubnet", "255.255.255.0"),
             F(Root + ",Communications,Ethernet,IPv4,Default Router", "IPRouter", "0.0.0.0"),
+            // The wireless interface: what the printer's wireless page and the wireless wizard set.
+            S(Wlan + "General,Network Name (SSID)", "", "32"),
+            E(Wlan + "General,Network Type", "1", "Infrastructure|INFRA", "Ad hoc|ADHOC"),
+            E(Wlan + "General,Channel", "1", "1", "2", "3", "4", "5", "6", "7", "8", "9", "10", "11"),
+            E(Wlan + "Security,Security Type", "1", "None|OFF", "WEP|WEP", "WPA|WPA", "WPA2|WPA2", "LEAP|LEAP", "PEAP|PEAP", "TTLS|TTLS", "TLS|TLS", "EAP-FAST|EAP-FAST"),
+            E(Wlan + "Security,Association", "1", "Open|OPEN", "Shared|SHARED", "Auto|AUTO"),
+            S(Wlan + "Security,Pre-Shared Key"),
+            E(Wlan + "Security,Network Key Index", "1", "1", "2", "3", "4"),
+            S(Wlan + "Security,Network Key 1"), S(Wlan + "Security,Network Key 2"), S(Wlan + "Security,Network Key 3"), S(Wlan + "Security,Network Key 4"),
+            S(Wlan + "Security,User Name"), S(Wlan + "Security,Password"), S(Wlan + "Security,Anonymous Name"),
+            E(Wlan + "Security,Inner Authentication", "2", "PAP", "MSCHAPv2", "EAP/MSCHAPv2", "EAP/MD5", "EAP/GTC"),
+            S(Wlan + "Security,Server Common Name 1"), S(Wlan + "Security,Server Common Name 2"),
+            S(Wlan + "Security,CA Certificate", "", "4096"), S(Wlan + "Security,CA Certificate Path", "", "260"), S(Wlan + "Security,CA Certificate Password"), A(Wlan + "Security,CA Certificate Action"),
+            S(Wlan + "Security,Client Certificate", "", "4096"), S(Wlan + "Security,Client Certificate Path", "", "260"), S(Wlan + "Security,Client Certificate Password"), A(Wlan + "Security,Client Certificate Action"),
+            S(Wlan + "Security,Client Key", "", "4096"), S(Wlan + "Security,Client Key Path", "", "260"), S(Wlan + "Security,Client Key Password"), A(Wlan + "Security,Client Key Action"),
+            S(Wlan + "Security,PAC", "", "4096"), S(Wlan + "Security,PAC Path", "", "260"), S(Wlan + "Security,PAC Password"), A(Wlan + "Security,PAC Action"),
+            E(Wlan + "Security,Acquire PAC", "1", "Off|Off", "On|On"),
+            E(Wlan + "Network,IPv4,IP Assignment Method", "1", "DHCP|DHCP", "Manual|MANUAL"),
+            F(Wlan + "Network,IPv4,IP Address", "IPAddress", "0.0.0.0"),
+            F(Wlan + "Network,IPv4,Subnet Mask", "IPSubnet", "255.255.255.0"),
+            F(Wlan + "Network,IPv4,Default Router", "IPRouter", "0.0.0.0"),
             E(Root + ",Printing,Print Quality,Media Sensitivity", "1", "Low", "Medium", "High"),
             new Field { Path = Root + ",Printing,Print Quality,Darkness", DisplayPath = Root + ",Printing,Print Quality,Darkness", Type = "Integer", Default = "0", Min = "-10", Max = "10" },
             E(Root + ",Printing,Print Quality,Contrast", "3", "-10%", "-5%", "0%", "5%", "10%"),
@@ -96,7 +135,7 @@ namespace Quabedor.StandIn.Printer.Languages
                 return kept;
             for (int i = 0; i < f.Enum.Length; i++)
                 if (string.Equals(EnumDisplay(f.Enum[i]), kept, StringComparison.OrdinalIgnoreCase))
-                    return (i + 1).ToString(CultureInfo.InvariantCulture);
+                    return (i + f.First).ToString(CultureInfo.InvariantCulture);
             return f.Default;
         }
 
@@ -107,9 +146,9 @@ namespace Quabedor.StandIn.Printer.Languages
             if (f.Enum != null)
             {
                 int pos;
-                if (!int.TryParse(value, NumberStyles.Integer, CultureInfo.InvariantCulture, out pos) || pos < 1 || pos > f.Enum.Length)
+                if (!int.TryParse(value, NumberStyles.Integer, CultureInfo.InvariantCulture, out pos) || pos < f.First || pos >= f.Enum.Length + f.First)
                     return f.Path + ": no position " + value;
-                kept = EnumDisplay(f.Enum[pos - 1]);
+                kept = EnumDisplay(f.Enum[pos - f.First]);
                 if (f.SharedKey != null)
                     kept = kept.ToUpperInvariant();
             }
@@ -152,7 +191,7 @@ namespace Quabedor.StandIn.Printer.Languages
                 if (f.Enum != null)
                 {
                     for (int i = 0; i < f.Enum.Length; i++)
-                        sb.AppendFormat("<Enumeration Position=\"{0}\" DisplayValue=\"{1}\" Value=\"{2}\"></Enumeration>", i + 1, Esc(EnumDisplay(f.Enum[i])), Esc(EnumValue(f.Enum[i])));
+                        sb.AppendFormat("<Enumeration Position=\"{0}\" DisplayValue=\"{1}\" Value=\"{2}\"></Enumeration>", i + f.First, Esc(EnumDisplay(f.Enum[i])), Esc(EnumValue(f.Enum[i])));
                 }
                 else if (f.Min != null)
                 {
