@@ -13,8 +13,9 @@ namespace Quabedor.DALDEBEX.Core.Proxy.ParameterParserCore
 		
 		override public string CaptureRegEx
 		{
-			// The value may contain "/" to allow slash-separated media types.
-			get { return @"(?<tag>MEDIA  ,MEDIA TYPE),(?<value>[\w/]+)"; }
+			// The value may contain "/" to allow slash-separated media types, and spaces and
+			// parentheses as the media type values do ("LABEL (w GAPS)").
+			get { return @"(?<tag>MEDIA  ,MEDIA TYPE),(?<value>[\w\x20\(\)/]+)"; }
 		}
 
 		override public string ReplaceRegEx

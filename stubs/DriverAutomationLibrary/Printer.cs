@@ -11,7 +11,7 @@
 //
 // A query opens a connection, sends the command, and reads the answer on a background thread:
 // the first byte within ReceiveStartTimeout, each next one within ReceiveIntervalTimeout, until
-// ResponsePattern (a regular expression) matches, the printer closes the connection or the
+// ResponsePattern (a regular expression, "." also matching line ends) matches, the printer closes the connection or the
 // interval passes. SendFile opens a connection and sends the file's bytes.
 using System;
 using System.Collections.Generic;
@@ -203,7 +203,7 @@ namespace DriverAutomationLibrary
                     NetworkStream stream = client.GetStream();
                     stream.WriteTimeout = sendTimeout > 0 ? sendTimeout : Timeout.Infinite;
                     stream.Write(data, 0, data.Length);
-                    Regex match = string.IsNullOrEmpty(pattern) ? null : new Regex(pattern);
+                    Regex match = string.IsNullOrEmpty(pattern) ? null : new Regex(pattern, RegexOptions.Singleline);
                     byte[] buffer = new byte[4096];
                     while (true)
                     {

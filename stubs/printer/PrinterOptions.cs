@@ -77,6 +77,33 @@ namespace Quabedor.StandIn.Printer
             { "PD41", "TALRETOR" },
         };
 
+        /// <summary>
+        /// The standard printhead of the models whose Fingerprint option sets look for another
+        /// width than the stand-in's own default (Languages/Fingerprint.cs): "dots/mm width", as
+        /// SYSVAR(21) and SYSVAR(22) answer (022 PB50, 063 PB2x/PB3x, 041 PD41/PD42 printheads).
+        /// </summary>
+        static readonly Dictionary<string, string> Printheads = new Dictionary<string, string>(StringComparer.OrdinalIgnoreCase)
+        {
+            { "PB50", "8 832" },
+            { "PB51", "8 832" },
+            { "PB21", "8 384" },
+            { "PB22", "8 384" },
+            { "PB31", "8 576" },
+            { "PB32", "8 576" },
+            { "PD41", "8 832" },
+            { "PD42", "8 832" },
+        };
+
+        /// <summary>The model's standard printhead ("dots/mm width"); null: the language's default.</summary>
+        public string Printhead
+        {
+            get
+            {
+                string head;
+                return Printheads.TryGetValue(Model ?? "", out head) ? head : null;
+            }
+        }
+
         public string ProductName
         {
             get

@@ -131,6 +131,30 @@ namespace Quabedor.Tests
 			});
 		}
 
+		/// <summary>
+		/// A USB printer: the wizard lists the printers on this machine's USB ports, reads each
+		/// through the USB stand-in (HCD on the printer's endpoint) and adds the chosen one.
+		/// </summary>
+		[Fact]
+		public void AUsbPrinterIsListedAndAdded()
+		{
+			InProgram.Run(() =>
+			{
+			StandInPrinter printer = Printer("--model", "PM43", "--address", "127.0.0.37", "--name", "Usb37", "--serial", "373737", "--hcd-port", "9300",
+				"--hcd-firmware", "Fingerprint 10.2", "--raw-port", "0", "--snmp-port", "0", "--ftp-port", "0");
+			Environment.SetEnvironmentVariable("QUABEDOR_USB_PM43", "127.0.0.37:9300");
+			MainForm form = StartProgram();
+			RunWizard(form,
+				() => Press("m_nextButton", "WelcomePage"),
+				() => Check("usbRadioButton") && Press("m_nextButton", "ConnectionType"),
+				() => Pick("printersListView", "PM43") && Press("m_nextButton", "USBPrinterModel"),
+				() => Press("m_finishButton", "FinishedPage"));
+			AssertNodes(form, "Usb37");
+			form.Close();
+			printer.Stop();
+			});
+		}
+
 		// ---- the program, its main window and the wizard ----
 
 		private static StandInPrinter Printer(params string[] args)

@@ -92,6 +92,186 @@ namespace Quabedor.Tests
 			});
 		}
 
+		// ---- issue 6, jobs 4..6 (stand-ins on 127.0.0.200 .. 127.0.0.206) ----
+
+		[Fact]
+		public void DownloadsAFontAnImageAndAFileAndRemovesOne()
+		{
+			InProgram.Run(() =>
+			{
+				StandInPrinter a = FtpPrinter("127.0.0.200");
+				a.Files.Put("/c/AUTOEXEC.BAT", new byte[] { 65, 13, 10 }, false);
+				StartProgram();
+				FpDevice d = Add(new Quabedor.Fensanor.FP860.Device.PF2iInfo(), "127.0.0.200");
+				string prg = HostFile("LABEL.PRG", 300), ttf = HostFile("MyFont.ttf", 2000), pcx = HostFile("LOGO.PCX", 1000);
+
+				// The file system's folder tools, each with its file dialog, as a user picks a file.
+				PickFile(prg);
+				FolderTool(d, "/c/", "addFileToFolder").Execute(null);
+				PickFile(ttf);
+				FolderTool(d, "/c/", "AddFont").Execute(null);
+				PickFile(pcx);
+				FolderTool(d, "/c/", "AddImage").Execute(null);
+				Idle(() => d.Apply());
+				Refresh(d);
+				Assert.Equal(System.IO.File.ReadAllBytes(prg), a.ReceivedFiles["/c/LABEL.PRG"]);
+				Assert.Equal(System.IO.File.ReadAllBytes(ttf), a.ReceivedFiles["/c/MyFont.ttf"]);
+				Assert.Equal(System.IO.File.ReadAllBytes(pcx), a.ReceivedFiles["/c/LOGO.PCX"]);
+				string[] names = d.UserConfig.Resources.Cast<Quabedor.Fingerprint.Core.Configuration.Resource.ResourceBase>().Select(r => r.GetType().Name + ":" + r.Name).ToArray();
+				Assert.Contains("Font:MyFont", names);
+				Assert.Contains("Image:LOGO.PCX", names);
+				Assert.Contains("File:/c/LABEL.PRG", names);
+
+				FileTool(d, "/c/LABEL.PRG", "removeFile").Execute(null);
+				Idle(() => d.Apply());
+				Refresh(d);
+				Assert.False(a.ReceivedFiles.ContainsKey("/c/LABEL.PRG"));
+				Assert.True(a.ReceivedFiles.ContainsKey("/c/MyFont.ttf"));
+				Assert.DoesNotContain(d.UserConfig.Resources.Cast<Quabedor.Fingerprint.Core.Configuration.Resource.ResourceBase>(), r => r.Name == "/c/LABEL.PRG");
+				a.Stop();
+			});
+		}
+
+		[Fact]
+		public void UpgradesFirmwareFromAFileAfterCheckingTheAdminLogin()
+		{
+			InProgram.Run(() =>
+			{
+				StandInPrinter a = FtpPrinter("127.0.0.201");
+				StartProgram();
+				FpDevice d = Add(new Quabedor.Fensanor.FP860.Device.PF2iInfo(), "127.0.0.201");
+				AsyncResultEventArgs result = null;
+				d.UpdateFirmwareAsyncResultEvent += (s, e) => result = e;
+
+				d.CheckFWLogin("admin", "wrong");
+				Assert.IsType<LoginDeviceException>(Wait(() => result, 30).Exception);
+				result = null;
+				d.CheckFWLogin("admin", "pass");
+				Assert.True(Wait(() => result, 30).Result);
+
+				string file = HostFile("fw.bin", 30000);
+				result = null;
+				d.FirmwareFile = file;
+				d.UpdateFirmware();
+				// The installer waits for the flash to be written, then for the printer's HELLO.
+				AsyncResultEventArgs done = Wait(() => result, 280);
+				Assert.True(done.Result, done.Exception == null ? "" : done.Exception.ToString());
+				Assert.Equal(System.IO.File.ReadAllBytes(file), a.ReceivedFiles["/FLASH"]);
+				Assert.Equal("30000", a.GetSetting("Fingerprint.Flashed"));
+				a.Stop();
+			});
+		}
+
+		[Fact]
+		public void RestoresFactoryDefaults()
+		{
+			InProgram.Run(() =>
+			{
+				StandInPrinter a = FtpPrinter("127.0.0.202");
+				a.SetSetting("MEDIA,MEDIA SIZE,XSTART", "40");
+				a.Files.Put("/c/LABEL.PRG", new byte[] { 65 }, false);
+				a.Files.Put("/c/AUTOEXEC.BAT", new byte[] { 66, 13, 10 }, false);
+				StartProgram();
+				FpDevice d = Add(new Quabedor.Fensanor.FP860.Device.PF2iInfo(), "127.0.0.202");
+				Assert.Equal("40", d.UserConfig.Parameters.Xstart.ToString());
+				AsyncResultEventArgs result = null;
+				IFactoryDefaultWizard wizard = d;
+				wizard.FactoryDefaultWizardResultEvent += (s, e) => result = e;
+
+				wizard.CheckFactoryDefaultLogin("admin", "pass");
+				Assert.True(Wait(() => result, 30).Result);
+				result = null;
+				wizard.KeepConnectionRelatedSettings = false;
+				wizard.SetFactoryDefault();
+				Assert.True(Wait(() => result, 90).Result);
+
+				Assert.False(a.ReceivedFiles.ContainsKey("/c/LABEL.PRG"));
+				Assert.Equal(new byte[] { 66, 13, 10 }, a.ReceivedFiles["/c/AUTOEXEC.BAT.BAK"]);
+				Assert.Contains("SETSTDIO", System.Text.Encoding.ASCII.GetString(a.ReceivedFiles["/c/AUTOEXEC.BAT"]));
+				Assert.Equal("1", a.GetSetting("Fingerprint.Restarts"));
+				Refresh(d);
+				Assert.Equal("24", d.UserConfig.Parameters.Xstart.ToString());
+				a.Stop();
+			});
+		}
+
+		[Fact]
+		public void PrintsTheTestLabelsAndSetsTheChosenLabelConstant()
+		{
+			InProgram.Run(() =>
+			{
+				StandInPrinter a = FtpPrinter("127.0.0.203");
+				StartProgram();
+				FpDevice d = Add(new Quabedor.Fensanor.FP860.Device.PF2iInfo(), "127.0.0.203");
+				IPQWizard pq = d;
+				AsyncResultEventArgs result = null;
+				pq.ResultEvent += (s, e) => result = e;
+
+				pq.PrintBatch1();
+				Assert.True(Wait(() => result, 40).Result);
+				Assert.Equal(new[] { "1;50;40", "2;66;40", "3;83;40", "4;99;40", "5;115;40" }, Labels(a, 1, 5));
+				// The printer's own values are back after the test labels.
+				Assert.Equal("85", a.GetSetting("MEDIA,PAPER TYPE,DIRECT THERMAL,LABEL CONSTANT"));
+				result = null;
+				pq.PrintBatch2(2);
+				Assert.True(Wait(() => result, 40).Result);
+				Assert.Equal(new[] { "1;66;40", "2;70;40", "3;74;40", "4;78;40", "5;83;40" }, Labels(a, 6, 5));
+				result = null;
+				pq.SetValues(3);
+				Assert.True(Wait(() => result, 60).Result);
+				Assert.Equal("74", a.GetSetting("MEDIA,PAPER TYPE,DIRECT THERMAL,LABEL CONSTANT"));
+				Assert.Equal("74", d.UserConfig.Parameters.LabelConstant.ToString());
+				a.Stop();
+			});
+		}
+
+		[Fact]
+		public void ChangesThePrintersLanguage()
+		{
+			InProgram.Run(() =>
+			{
+				StandInPrinter a = FtpPrinter("127.0.0.204");
+				StartProgram();
+				FpDevice d = Add(new Quabedor.Fensanor.FP860.Device.PF2iInfo(), "127.0.0.204");
+				AsyncResultEventArgs result = null;
+				d.UpdateLanguageAsyncResultEvent += (s, e) => result = e;
+
+				d.CheckLanguageLogin("admin", "pass");
+				Assert.True(Wait(() => result, 30).Result);
+				result = null;
+				d.NewLanguage = "IPL";
+				d.SetLanguage();
+				Assert.True(Wait(() => result, 60).Result);
+				Assert.Equal("IPL", a.GetSetting("Fingerprint.Language"));
+				Assert.Equal("1", a.GetSetting("Fingerprint.Restarts"));
+				a.Stop();
+			});
+		}
+
+		[Fact]
+		public void ExportsTheProfileAndImportsItBack()
+		{
+			InProgram.Run(() =>
+			{
+				StandInPrinter a = FtpPrinter("127.0.0.205");
+				StartProgram();
+				FpDevice d = Add(new Quabedor.Fensanor.FP860.Device.PF2iInfo(), "127.0.0.205");
+				d.UserConfig.Parameters.Xstart.FromString("30");
+				d.Accept();
+				string profile = d.Export();
+				d.UserConfig.Parameters.Xstart.FromString("50");
+				d.Accept();
+				Assert.Equal("50", d.StoredConfig.Parameters.Xstart.ToString());
+
+				d.Import(profile);
+				Assert.Equal("30", d.UserConfig.Parameters.Xstart.ToString());
+				Idle(() => d.Apply());
+				Refresh(d);
+				Assert.Equal("30", a.GetSetting("MEDIA,MEDIA SIZE,XSTART"));
+				a.Stop();
+			});
+		}
+
 		// ---- helpers ----
 
 		static StandInPrinter Printer(string address, string model, params string[] options)
@@ -160,6 +340,96 @@ namespace Quabedor.Tests
 		{
 			System.Windows.Forms.Application.DoEvents();
 			Thread.Sleep(ms);
+		}
+
+		/// <summary>A PF2i stand-in with its FTP server (files and firmware travel by FTP).</summary>
+		static StandInPrinter FtpPrinter(string address)
+		{
+			StandInPrinter p = new StandInPrinter(PrinterOptions.Parse(new[] { "--model", "PF2i", "--address", address, "--snmp-port", "0" }));
+			p.Start();
+			return p;
+		}
+
+		/// <summary>A file of the given size on the host, in a folder of its own.</summary>
+		static string HostFile(string name, int size)
+		{
+			string dir = System.IO.Path.Combine(System.IO.Path.GetTempPath(), "fp" + Guid.NewGuid().ToString("N"));
+			System.IO.Directory.CreateDirectory(dir);
+			byte[] data = new byte[size];
+			new Random(size).NextBytes(data);
+			string path = System.IO.Path.Combine(dir, name);
+			System.IO.File.WriteAllBytes(path, data);
+			return path;
+		}
+
+		/// <summary>Answers the next file dialog with path, as a user types it and presses Open.</summary>
+		static void PickFile(string path)
+		{
+			System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer { Interval = 200 };
+			timer.Tick += delegate
+			{
+				System.Windows.Forms.Form dialog = System.Windows.Forms.Application.OpenForms.Cast<System.Windows.Forms.Form>().FirstOrDefault(f => f.Modal);
+				if (dialog == null)
+					return;
+				timer.Stop();
+				System.Windows.Forms.ComboBox name = Descendants(dialog).OfType<System.Windows.Forms.ComboBox>().First(c => c.DropDownStyle == System.Windows.Forms.ComboBoxStyle.DropDown);
+				name.Text = path;
+				Descendants(dialog).OfType<System.Windows.Forms.Button>().First(b => b.Text.Replace("&", "") == "Open").PerformClick();
+			};
+			timer.Start();
+		}
+
+		static System.Collections.Generic.IEnumerable<System.Windows.Forms.Control> Descendants(System.Windows.Forms.Control parent)
+		{
+			foreach (System.Windows.Forms.Control c in parent.Controls)
+			{
+				yield return c;
+				foreach (System.Windows.Forms.Control d in Descendants(c))
+					yield return d;
+			}
+		}
+
+		/// <summary>Every UI element under the device's, depth first.</summary>
+		static System.Collections.Generic.IEnumerable<IUiElement> Elements(IUiElement[] elements)
+		{
+			foreach (IUiElement e in elements ?? new IUiElement[0])
+			{
+				yield return e;
+				foreach (IUiElement c in Elements(e.GetUiElements()))
+					yield return c;
+			}
+		}
+
+		/// <summary>A tool of a folder in the device's file system view.</summary>
+		static Quabedor.Fingerprint.Core.Tool FolderTool(FpDevice device, string folder, string tool)
+		{
+			IUiElement item = Elements(device.GetUiElements()).First(e => e is Quabedor.Fingerprint.Core.UserInterface.FileSubsystem.FolderSSItem && e.Name == folder);
+			return (Quabedor.Fingerprint.Core.Tool)item.GetUiElements().First(e => e is Quabedor.Fingerprint.Core.Tool && e.Name == tool);
+		}
+
+		/// <summary>A tool of a file in the device's file system view.</summary>
+		static Quabedor.Fingerprint.Core.Tool FileTool(FpDevice device, string file, string tool)
+		{
+			IUiElement item = Elements(device.GetUiElements()).First(e => e is Quabedor.Fingerprint.Core.UserInterface.FileSubsystem.FileSSItem && e.Name == file);
+			return (Quabedor.Fingerprint.Core.Tool)item.GetUiElements().First(e => e is Quabedor.Fingerprint.Core.Tool && e.Name == tool);
+		}
+
+		/// <summary>Pumps until the result has come (within seconds).</summary>
+		static AsyncResultEventArgs Wait(Func<AsyncResultEventArgs> result, int seconds)
+		{
+			DateTime end = DateTime.Now.AddSeconds(seconds);
+			while (result() == null)
+			{
+				Assert.True(DateTime.Now < end, "timed out");
+				Pump(100);
+			}
+			return result();
+		}
+
+		/// <summary>The labels the stand-in printed: "text;label constant;label factor".</summary>
+		static string[] Labels(StandInPrinter printer, int first, int count)
+		{
+			return Enumerable.Range(first, count).Select(n => printer.GetSetting("Fingerprint.Label." + n)).ToArray();
 		}
 
 		/// <summary>The installed options' class names, sorted.</summary>

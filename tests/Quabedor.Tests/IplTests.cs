@@ -20,8 +20,8 @@ namespace Quabedor.Tests
 	public class IplTests
 	{
 		/// <summary>
-		/// The add-printer wizard's search over a range finds each family's printer by its own
-		/// Info class, and each is added with that Info and read.
+		/// The add-printer wizard's search over a range finds the four printers; each is added with
+		/// the description its model and firmware give, as the wizard's OK does, and read.
 		/// </summary>
 		[Fact]
 		public void DiscoversAndAddsAPF2iAPX4iAPD41AndAPB50()
@@ -35,8 +35,6 @@ namespace Quabedor.Tests
 					Printer("127.0.0.184", "PD41", "IPL 10.6.0", "--snmp-port", "161", "--serial", "1840"),
 					Printer("127.0.0.185", "PB50", "IPL 11.5.2", "--snmp-port", "161", "--serial", "1850"),
 				};
-				printers[2].SetSetting("IPL.CpuBoard", "1-971161");
-				printers[3].SetSetting("IPL.CpuBoard", "1-971171");
 				StartProgram();
 				var found = new List<Quabedor.Discovery.DeviceFoundInfo>();
 				var completed = new ManualResetEvent(false);
@@ -136,7 +134,6 @@ namespace Quabedor.Tests
 				StandInPrinter a = Printer("127.0.0.186", "PF2i", "IPL 2.70.0");
 				a.SetSetting("IPL.Interfaces", "eth0 wi0");
 				StandInPrinter b = Printer("127.0.0.187", "PD41", "IPL 10.6.0");
-				b.SetSetting("IPL.CpuBoard", "1-971161");
 				StartProgram();
 				var d = (IPL2700.Device.IPLDevice)Add(new IPL2700.Device.PF2iInfo(), "127.0.0.186");
 				var p = d.UserConfig.Parameters;
@@ -162,6 +159,8 @@ namespace Quabedor.Tests
 				t.AcceptConfigurationChanges();
 				Run(t, "AcceptAndApplyConfiguartionChanges");
 				Assert.Equal("9", b.GetSetting("IPL.Setup.MEDIA ,DARKNESS"));
+				Run(t, "Refresh");
+				Assert.Equal("9", Dialog(t, "mediaSubsystem")["label3"]);
 				a.Stop();
 				b.Stop();
 			});
@@ -249,7 +248,6 @@ namespace Quabedor.Tests
 			InProgram.Run(() =>
 			{
 				StandInPrinter a = Printer("127.0.0.189", "PB50", "IPL 11.5.2");
-				a.SetSetting("IPL.CpuBoard", "1-971171");
 				a.SetSetting("IPL.KernelLog", "kernel: media sensor calibrated\r\n");
 				StartProgram();
 				var d = (Quabedor.Delta.IPL1060.Device.IPLDevice)Add(new Quabedor.Carnival.IPL1152.Device.PB50Info(), "127.0.0.189");
@@ -354,8 +352,51 @@ namespace Quabedor.Tests
 				Assert.Equal("0", a.GetSetting("IPL.Setup.MEDIA ,DARKNESS"));
 				Assert.Null(a.GetSetting("IPL.Font.8"));
 				Assert.Equal("0", d.UserConfig.Parameters.Darkness.ToString());
+				Assert.Contains("&FAMILY=fensanor", System.Text.Encoding.ASCII.GetString(a.Files.Get("/c/ADMIN/.mibconf")));
 				Assert.Equal("127.0.0.191", a.GetSetting("IPL.Setup.NETWORK,IP ADDRESS") ?? "127.0.0.191");
 				Assert.Empty(Messages);
+				a.Stop();
+			});
+		}
+
+		/// <summary>
+		/// In the main window the added PF2i is a device node with its Formats, Fonts and Images
+		/// lists; Refresh on the Device menu reads the printer, and the Formats list shows the
+		/// printer's formats.
+		/// </summary>
+		[Fact]
+		public void MainWindowListsAnAddedPF2iWithItsToolsAndFiles()
+		{
+			InProgram.Run(() =>
+			{
+				StandInPrinter a = Printer("127.0.0.192", "PF2i", "IPL 2.70.0");
+				a.SetSetting("IPL.Format.7", "FORMAT7,0,80");
+				Quabedor.Application app = Quabedor.Application.Instance;
+				app.Settings.EnsureDirectoriesExist();
+				app.Settings.LoadSettings();
+				app.SetLanguage(app.Settings.Language);
+				var form = new Quabedor.MainGUI.MainForm();
+				app.Init();
+				form.Show();
+				IDevice inner = Add(new IPL2700.Device.PF2iInfo(), "127.0.0.192");
+				var tree = All(form).OfType<Infragistics.Win.UltraWinTree.UltraTree>().Single();
+				tree.SelectedNode = tree.Nodes[0].Nodes.Cast<System.Windows.Forms.TreeNode>().Single(n => n.Text == "PF2i@127.0.0.192");
+				Pump(200);
+				a.SetSetting("IPL.Setup.MEDIA ,DARKNESS", "6");
+				// The Device menu's Refresh, as clicked.
+				var menu = (System.Windows.Forms.ToolStripMenuItem)All(form).OfType<System.Windows.Forms.MenuStrip>().Single().Items["popDevice"];
+				menu.ShowDropDown();
+				Pump(50);
+				menu.DropDownItems.Cast<System.Windows.Forms.ToolStripItem>().Single(t => t.Text == "Refresh").PerformClick();
+				WaitIdle(inner);
+				Assert.Equal("6", ((IPL2700.Device.IPLDevice)inner).UserConfig.Parameters.Darkness.ToString());
+				tree.SelectedNode = tree.SelectedNode.Nodes.Cast<System.Windows.Forms.TreeNode>().Single(n => n.Text == "Formats");
+				Pump(200);
+				var listed = All(form).OfType<System.Windows.Forms.ListView>().SelectMany(l => l.Items.Cast<System.Windows.Forms.ListViewItem>())
+					.Select(it => string.Join("/", it.SubItems.Cast<System.Windows.Forms.ListViewItem.ListViewSubItem>().Select(x => x.Text)));
+				Assert.Equal(new[] { "FORMAT7/7" }, listed);
+				Assert.Empty(Messages);
+				form.Close();
 				a.Stop();
 			});
 		}
@@ -436,6 +477,11 @@ namespace Quabedor.Tests
 					texts[c.Name] = c is System.Windows.Forms.CheckBox ? ((System.Windows.Forms.CheckBox)c).Checked.ToString() : c.Text;
 				Collect(c, texts);
 			}
+		}
+
+		static IEnumerable<System.Windows.Forms.Control> All(System.Windows.Forms.Control parent)
+		{
+			return parent.Controls.Cast<System.Windows.Forms.Control>().SelectMany(c => new[] { c }.Concat(All(c)));
 		}
 
 		static T Field<T>(object o, string name)

@@ -383,6 +383,56 @@ namespace Quabedor.Tests
 		}
 
 		/// <summary>
+		/// The printer turns its secure channel on (seen by the SNMP polling of the selected
+		/// printer): the code asks to reconnect and then for the printer login; the login is
+		/// cancelled, which leaves the connection as it was. Then File, Exit.
+		/// </summary>
+		[Fact]
+		public void ASecureChannelChangeAsksForTheLoginAndExitEnds()
+		{
+			InProgram.Run(() =>
+			{
+				Quabedor.StandIn.Printer.StandInPrinter printer = new Quabedor.StandIn.Printer.StandInPrinter(Quabedor.StandIn.Printer.PrinterOptions.Parse(new[] { "--model", "PM43", "--address", "127.0.0.36", "--name", "P36", "--hcd-port", "9300", "--hcd-firmware", "Fingerprint 10.0", "--raw-port", "0", "--ftp-port", "0" }));
+				printer.Start();
+				try
+				{
+					MainForm form = Start();
+					TreeView tree = Tree(form);
+					Quabedor.HCD.Core.Device.DeviceInfo info = new Quabedor.HCD.Core.Device.DeviceInfo();
+					info.Model = "PM43";
+					Quabedor.Device device = AddDevice(info, new NetworkInfo("127.0.0.36", 9300));
+					Until(() => printer.Commands.Any(c => c.Contains("END_CONN")) && Node(tree, "P36") != null);
+					tree.SelectedNode = Node(tree, "Configuration");
+					// The polling reads the channel every 5 s; the first answer is only recorded.
+					for (int i = 0; i < 70; i++)
+					{
+						System.Threading.Thread.Sleep(100);
+						System.Windows.Forms.Application.DoEvents();
+					}
+
+					Form login = null;
+					OnDialog(box =>
+					{
+						OnDialog(f => { login = f; Descendants(f).OfType<Button>().Single(b => b.Text == Text("Dialog_Button_Cancel")).PerformClick(); });
+						Descendants(box).OfType<Button>().Single(b => b.Text == Text("MsgBox_Button_Yes")).PerformClick();
+					});
+					printer.Options.SecureChannel = true;
+					Until(() => login != null);
+					Assert.IsType<Quabedor.Shared.PrinterLogin>(login);
+					Assert.True(Quabedor.Shared.SecureCommunicationInfo.Instance.IsSecureChannel);
+					Assert.Equal(9300, ((NetworkInfo)Quabedor.HCD.Core.HCDCoreInfo.Instance().getHcdDevice(device.Signature).ConnectionInfo).Port);
+
+					Menu(form, "popFile")["btnExit"].PerformClick();
+					Assert.True(form.IsDisposed);
+				}
+				finally
+				{
+					printer.Stop();
+				}
+			});
+		}
+
+		/// <summary>
 		/// Preferences, Options and the language are saved and seen at the next start; About shows
 		/// the program's window; Help goes to HelpManager (no help viewer here).
 		/// </summary>

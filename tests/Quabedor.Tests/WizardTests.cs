@@ -127,9 +127,15 @@ namespace Quabedor.Tests
 			{
 				StandInPrinter p = Printer("127.0.0.248");
 				Quabedor.Device d = StartAndAdd("127.0.0.248");
+				HashSet<string> printed = new HashSet<string>();
 				List<string> pages = Drive((f, page) =>
 				{
-					if (page.Name.StartsWith("TestPrintPage")) return Click(page, "cmdTestPrint");
+					// Print once; the page goes on by itself when the labels are printed.
+					if (page.Name.StartsWith("TestPrintPage"))
+					{
+						if (!printed.Contains(page.Name) && Click(page, "cmdTestPrint")) printed.Add(page.Name);
+						return true;
+					}
 					if (page.Name == "SelectPage1") return Choose(page, 3);
 					if (page.Name == "SelectPage2") return Choose(page, 4);
 					return false;
@@ -259,7 +265,7 @@ namespace Quabedor.Tests
 				foreach (string name in new[] { "m_finishButton", "m_nextButton" })
 				{
 					Button b = (Button)typeof(Quabedor.WizardTemplate.WizardForm).GetField(name, System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).GetValue(f);
-					if (b.Visible && b.Enabled && !pressed) { pressed = true; b.PerformClick(); return; }
+					if (b.Visible && b.Enabled && !pressed) { pressed = true; b.BeginInvoke(new Action(b.PerformClick)); return; }
 				}
 			};
 			timer.Start();

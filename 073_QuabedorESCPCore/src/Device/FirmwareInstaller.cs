@@ -653,11 +653,11 @@ namespace Quabedor.ESCP.Core.Device
                     if (_connInfo.CommType == CommType.USB)
                     {
                         Command command = new Command(Connection);
-                        command.Execute(new Request("\x1b{{SUP:U}}", "", 2000));
+                        command.Execute(new Request("\x1b{SUP:U}", "", 2000));
                     }
                     else
                     {
-                        Connection.Send("\x1b{{SUP:U}}");
+                        Connection.Send("\x1b{SUP:U}");
                     }
                     // Gives the device up to 5 seconds, in 500 ms steps, to enter update mode; an
                     // abort cuts the wait short.

@@ -520,7 +520,8 @@ namespace Quabedor.HCD.Core.Device
 		}
 
 		/// <summary>
-		/// The network type before the wizard's change: the printer's own value unless set.
+		/// The network type before the wizard's change: the printer's own value unless set, named
+		/// as NetworkType names it, so the pages can compare the two.
 		/// </summary>
 		public string LastNetworkType
 		{
@@ -528,7 +529,7 @@ namespace Quabedor.HCD.Core.Device
 			{
 				if (_lastNetworkType != null)
 					return _lastNetworkType;
-				return ((EnumeratedParameterBase)DeviceConfig.Parameters[DeviceConfig.Parameters.keyValueOf(ParamType.NetworkType)]).Value;
+				return FieldValue(DeviceConfig, ParamType.NetworkType);
 			}
 			set { _lastNetworkType = value; }
 		}
@@ -566,7 +567,12 @@ namespace Quabedor.HCD.Core.Device
 		/// </summary>
 		private string FieldValue(ParamType type)
 		{
-			EnumeratedParameterBase param = (EnumeratedParameterBase)UserConfig.Parameters[UserConfig.Parameters.keyValueOf(type)];
+			return FieldValue(UserConfig, type);
+		}
+
+		private static string FieldValue(Configset config, ParamType type)
+		{
+			EnumeratedParameterBase param = (EnumeratedParameterBase)config.Parameters[config.Parameters.keyValueOf(type)];
 			if (param == null)
 				return "";
 			int i = Array.IndexOf(param.Positions, param.Value);

@@ -42,6 +42,10 @@ namespace Quabedor.StandIn.Printer.Languages
         public FingerprintSession(StandInPrinter printer, string channel, Action<byte[]> send)
             : base(printer, channel, send)
         {
+            // A Fingerprint printer that has restarted (REBOOT, or a firmware file received as
+            // FLASH over FTP, which it installs and restarts on) greets each new connection.
+            if (Printer.Language is FingerprintLanguage && channel == "raw" && Restarted())
+                Reply("HELLO\r\n");
         }
 
         public override void Receive(byte[] data, int offset, int count)
@@ -57,6 +61,21 @@ namespace Quabedor.StandIn.Printer.Languages
             string clean = StripControl(line).Trim();
             if (clean.Length == 0)
                 return;
+            // IMMEDIATE OFF: lines are kept as the program (RUN runs it, SAVE saves it) until
+            // IMMEDIATE ON.
+            if (_programMode)
+            {
+                if (Regex.IsMatch(clean, @"^IMMEDIATE\s*ON$", RegexOptions.IgnoreCase))
+                {
+                    Record(clean);
+                    _programMode = false;
+                }
+                else
+                {
+                    _program.Add(clean);
+                }
+                return;
+            }
             foreach (string statement in SplitStatements(clean))
             {
                 string s = statement.Trim();
@@ -70,7 +89,11 @@ namespace Quabedor.StandIn.Printer.Languages
         {
             Record(s);
             string upper = s.ToUpperInvariant();
+            if (Printer.Language is FingerprintLanguage && Regex.IsMatch(upper, @"^IMMEDIATE\s*OFF$"))
+                _programMode = true;
             if (upper.StartsWith("IMMEDIATE") || upper.StartsWith("INPUT ") || upper == "INPUT")
+                return;
+            if (Printer.Language is FingerprintLanguage && FingerprintStatement(s, upper))
                 return;
             if (upper.StartsWith("?") || Regex.IsMatch(upper, @"^PRINT(\s|$|""|CHR\$)"))
             {
@@ -177,14 +200,21 @@ namespace Quabedor.StandIn.Printer.Languages
                 foreach (string[] line in DefaultSetup())
                 {
                     string v;
-                    if (!settings.TryGetValue(line[0], out v))
+                    if (!settings.TryGetValue(line[0], out v) || v == null)
                         v = line[1];
                     listed.Add(line[0]);
                     sb.Append(line[0]).Append(line[0].IndexOf(',') > 0 ? "," : " ").Append(v).Append("\r\n");
                 }
+                // The languages the printer can be switched to (setting "Fingerprint.Languages",
+                // e.g. "FP,IPL"; none listed when it is not set).
+                string languages = Printer.GetSetting("Fingerprint.Languages");
+                if (languages != null)
+                    sb.Append("LANGUAGES:\r\n").Append(languages).Append("\r\n");
             }
             foreach (KeyValuePair<string, string> setting in Printer.SettingsSnapshot())
             {
+                if (setting.Value == null)
+                    continue;
                 if (setting.Key.IndexOf(',') > 0 && !listed.Contains(setting.Key))
                     sb.Append(setting.Key).Append(',').Append(setting.Value).Append("\r\n");
                 else if (Regex.IsMatch(setting.Key, "^[A-Z][A-Z0-9_]*$") && !listed.Contains(setting.Key))
@@ -270,7 +300,7 @@ namespace Quabedor.StandIn.Printer.Languages
                     case "PF4I": case "PM4I": return "8 832";
                     case "PX4I": return "8 896";
                     case "PX6I": return "8 1344";
-                    default: return "8 448";
+                    default: return Options.Printhead ?? "8 448";
                 }
             }
         }
@@ -336,6 +366,15 @@ namespace Quabedor.StandIn.Printer.Languages
             }
             if (lower == "getenv")
                 return "HOME=/c\r\nUSER=" + _user + "\r\n";
+            if (lower.StartsWith("ls -lr"))
+                return LongListing(c.Length > 6 ? c.Substring(6).Trim() : "/c");
+            if (lower.StartsWith("setlanguage "))
+            {
+                if (_user != "admin")
+                    return "setlanguage: permission denied\r\n";
+                Printer.SetSetting("Fingerprint.Language", c.Substring(12).Trim());
+                return "";
+            }
             if (lower == "uname -a")
                 return "Fingerprint " + Options.ProductName + " " + Options.Firmware + "\r\n";
             if (lower == "meminfo")
@@ -359,13 +398,17 @@ namespace Quabedor.StandIn.Printer.Languages
         IEnumerable<string[]> DefaultSetup()
         {
             string[] head = Printhead.Split(' ');
-            return new[]
+            return ModelSetup().Concat(new[]
             {
                 new[] { "MEDIA,MEDIA SIZE,XSTART", "24" },
                 new[] { "MEDIA,MEDIA SIZE,WIDTH", head[1] },
                 new[] { "MEDIA,MEDIA SIZE,LENGTH", "1200" },
                 new[] { "MEDIA,MEDIA TYPE", "LABEL (w GAPS)" },
                 new[] { "MEDIA,PAPER TYPE", "DIRECT THERMAL" },
+                new[] { "MEDIA,PAPER TYPE,DIRECT THERMAL,LABEL FACTOR", "40" },
+                new[] { "MEDIA,PAPER TYPE,DIRECT THERMAL,LABEL CONSTANT", "85" },
+                new[] { "MEDIA,PAPER TYPE,TRANSFER,RIBBON FACTOR", "25" },
+                new[] { "MEDIA,PAPER TYPE,TRANSFER,RIBBON CONSTANT", "90" },
                 new[] { "NET-COM,NET1,NEW LINE", "CR/LF" },
                 new[] { "NETWORK,IP SELECTION", "DHCP+BOOTP" },
                 new[] { "NETWORK,IP ADDRESS", Options.Address },
@@ -381,7 +424,261 @@ namespace Quabedor.StandIn.Printer.Languages
                 new[] { "SETUPKEY", "enable" },
                 new[] { "SSID", "INTERMEC" },
                 new[] { "CHANNEL", "6" },
-            };
+            });
+        }
+
+        // ---- Files, programs, restarts (Fingerprint printers only) ----
+
+        // IMMEDIATE OFF: the lines kept as the program until IMMEDIATE ON.
+        bool _programMode;
+        readonly List<string> _program = new List<string>();
+        // Files opened FOR OUTPUT (OPEN"c:NAME" FOR OUTPUT AS #n), by number.
+        readonly Dictionary<int, KeyValuePair<string, StringBuilder>> _output = new Dictionary<int, KeyValuePair<string, StringBuilder>>();
+        // The texts (PRTXT) of the label being laid out, printed by PRINTFEED.
+        readonly List<string> _label = new List<string>();
+
+        /// <summary>
+        /// The statements of the files, the program and the label layout: NEW, RUN, REBOOT, FONTS,
+        /// IMAGES, REMOVE FONT/IMAGE"name", COPY"from","to", KILL"file", FORMAT"c:"[,A],
+        /// OPEN"file" FOR OUTPUT AS #n, PRINT#n,expression, CLOSE, SAVE"name"[,P],
+        /// SETUP WRITE"file", SETUP"file" (a setup read back from a file), PRTXT, PRINTFEED.
+        /// Layout and other statements (PRPOS, PRBOX, FONT, SOUND, VERBOFF ...) are only recorded.
+        /// </summary>
+        bool FingerprintStatement(string s, string upper)
+        {
+            Match m;
+            if (upper == "NEW")
+            {
+                _program.Clear();
+                return true;
+            }
+            if (upper == "RUN")
+            {
+                foreach (string line in _program.ToList())
+                    Line(line);
+                return true;
+            }
+            if (upper == "REBOOT")
+            {
+                // The printer restarts and greets the host again.
+                Printer.SetSetting("Fingerprint.Restarts", (Restarts + 1).ToString(CultureInfo.InvariantCulture));
+                _user = "user";
+                Reply("HELLO\r\n");
+                return true;
+            }
+            if (upper == "FONTS")
+            {
+                Reply(Listing(new[] { "Century Schoolbook BT", "Monospace 821 BT", "Swiss 721 BT" }, FontExtensions, true));
+                return true;
+            }
+            if (upper == "IMAGES")
+            {
+                Reply(Listing(new[] { "CHESS2X2.1", "CHESS4X4.1", "DIAMONDS.1", "GLOBE.1" }, ImageExtensions, false));
+                return true;
+            }
+            if ((m = Regex.Match(s, @"^REMOVE\s*(?<kind>FONT|IMAGE)\s*""(?<name>[^""]*)""", RegexOptions.IgnoreCase)).Success)
+            {
+                string[] extensions = m.Groups["kind"].Value.ToUpperInvariant() == "FONT" ? FontExtensions : ImageExtensions;
+                foreach (string file in Printer.Files.Snapshot().Keys)
+                    if (file.StartsWith("/c/") && ResourceName(file, extensions, m.Groups["kind"].Value.ToUpperInvariant() == "FONT") == m.Groups["name"].Value)
+                        Printer.Files.Delete(file);
+                return true;
+            }
+            if ((m = Regex.Match(s, @"^COPY\s*""(?<from>[^""]*)""\s*,\s*""(?<to>[^""]*)""", RegexOptions.IgnoreCase)).Success)
+            {
+                byte[] data = Printer.Files.Get(DevicePath(m.Groups["from"].Value));
+                if (data != null)
+                    Printer.Files.Put(DevicePath(m.Groups["to"].Value), data, false);
+                return true;
+            }
+            if ((m = Regex.Match(s, @"^KILL\s*""(?<file>[^""]*)""", RegexOptions.IgnoreCase)).Success)
+            {
+                Printer.Files.Delete(DevicePath(m.Groups["file"].Value));
+                return true;
+            }
+            if ((m = Regex.Match(s, @"^FORMAT\s*""(?<dev>[^""]*)""", RegexOptions.IgnoreCase)).Success)
+            {
+                // Formatting c: erases its files and the setup saved there: the printer starts
+                // with its default setup.
+                string folder = DevicePath(m.Groups["dev"].Value).TrimEnd('/') + "/";
+                foreach (string file in Printer.Files.Snapshot().Keys)
+                    if (file.StartsWith(folder))
+                        Printer.Files.Delete(file);
+                if (folder == "/c/")
+                    ClearSetup();
+                return true;
+            }
+            if ((m = Regex.Match(s, @"^OPEN\s*""(?<file>[^""]*)""\s*FOR\s+OUTPUT\s+AS\s*#\s*(?<n>\d+)", RegexOptions.IgnoreCase)).Success)
+            {
+                _output[int.Parse(m.Groups["n"].Value, CultureInfo.InvariantCulture)] = new KeyValuePair<string, StringBuilder>(DevicePath(m.Groups["file"].Value), new StringBuilder());
+                return true;
+            }
+            if ((m = Regex.Match(s, @"^PRINT\s*#\s*(?<n>\d+)\s*,(?<expr>.*)$", RegexOptions.IgnoreCase)).Success)
+            {
+                KeyValuePair<string, StringBuilder> file;
+                string text;
+                if (_output.TryGetValue(int.Parse(m.Groups["n"].Value, CultureInfo.InvariantCulture), out file) && Evaluate(m.Groups["expr"].Value.Trim(), out text))
+                    file.Value.Append(text).Append("\r\n");
+                return true;
+            }
+            if (Regex.IsMatch(upper, @"^CLOSE\b"))
+            {
+                foreach (KeyValuePair<string, StringBuilder> file in _output.Values)
+                    Printer.Files.Put(file.Key, Latin1.GetBytes(file.Value.ToString()), false);
+                _output.Clear();
+                return true;
+            }
+            if ((m = Regex.Match(s, @"^SAVE\s*""(?<file>[^""]*)""", RegexOptions.IgnoreCase)).Success)
+            {
+                Printer.Files.Put(DevicePath(m.Groups["file"].Value), Latin1.GetBytes(string.Join("\r\n", _program.ToArray()) + "\r\n"), false);
+                return true;
+            }
+            if ((m = Regex.Match(s, @"^SETUP\s*WRITE\s*""(?<file>[^""]*)""", RegexOptions.IgnoreCase)).Success)
+            {
+                Printer.Files.Put(DevicePath(m.Groups["file"].Value), Latin1.GetBytes(SetupListing()), false);
+                return true;
+            }
+            if ((m = Regex.Match(s, @"^SETUP\s*""(?<file>(?:tmp|c|card1|rom):[^""]*|/[^""]*)""$", RegexOptions.IgnoreCase)).Success)
+            {
+                // A setup file replaces the whole setup (the serial line stays as it is).
+                byte[] data = Printer.Files.Get(DevicePath(m.Groups["file"].Value));
+                if (data != null)
+                {
+                    ClearSetup();
+                    string last = "";
+                    foreach (string line in Regex.Split(Latin1.GetString(data), "\r\n|\n|\r"))
+                    {
+                        if (line.Length > 0 && last != "LANGUAGES:" && !line.StartsWith("SER-COM,UART1,", StringComparison.OrdinalIgnoreCase))
+                            Setup(line);
+                        last = line;
+                    }
+                }
+                return true;
+            }
+            if ((m = Regex.Match(s, @"^PRTXT\s*(?<expr>.*)$", RegexOptions.IgnoreCase)).Success)
+            {
+                string text;
+                if (Evaluate(m.Groups["expr"].Value.Trim(), out text))
+                    _label.Add(text);
+                return true;
+            }
+            if (upper == "PRINTFEED" || upper == "PF")
+            {
+                // A printed label: its texts and the print-quality values it was printed with.
+                int n = int.Parse(Printer.GetSetting("Fingerprint.Labels") ?? "0", CultureInfo.InvariantCulture) + 1;
+                Printer.SetSetting("Fingerprint.Label." + n, string.Join(" ", _label.ToArray()) + ";" + SetupValue("MEDIA,PAPER TYPE,DIRECT THERMAL,LABEL CONSTANT") + ";" + SetupValue("MEDIA,PAPER TYPE,DIRECT THERMAL,LABEL FACTOR"));
+                Printer.SetSetting("Fingerprint.Labels", n.ToString(CultureInfo.InvariantCulture));
+                _label.Clear();
+                return true;
+            }
+            return false;
+        }
+
+        static readonly string[] FontExtensions = { ".TTF", ".OTF" };
+        static readonly string[] ImageExtensions = { ".PCX", ".BMP", ".GIF", ".PNG" };
+
+        /// <summary>The setup value a SETUP set, else the default listed.</summary>
+        string SetupValue(string key)
+        {
+            string v = Printer.GetSetting(key);
+            if (v != null)
+                return v;
+            string[] line = DefaultSetup().FirstOrDefault(l => l[0] == key);
+            return line == null ? "" : line[1];
+        }
+
+        /// <summary>Forgets every setup value SETUP set (comma and space forms): the defaults show again.</summary>
+        void ClearSetup()
+        {
+            foreach (KeyValuePair<string, string> setting in Printer.SettingsSnapshot())
+                if (setting.Value != null && (setting.Key.IndexOf(',') > 0 || Regex.IsMatch(setting.Key, "^[A-Z][A-Z0-9_]*$")))
+                    Printer.SetSetting(setting.Key, null);
+        }
+
+        /// <summary>"c:NAME" -> "/c/NAME", "tmp:NAME" -> "/tmp/NAME"; a name without a device is on c:.</summary>
+        static string DevicePath(string name)
+        {
+            Match m = Regex.Match(name, @"^(?<dev>[A-Za-z0-9]+):(?<rest>.*)$");
+            if (m.Success)
+                return Ftp.FileStore.Resolve("/", m.Groups["dev"].Value.ToLowerInvariant() + "/" + m.Groups["rest"].Value);
+            return Ftp.FileStore.Resolve("/c", name);
+        }
+
+        /// <summary>
+        /// A font or image listing: the resident ones, then those of the files on c: (a font by
+        /// its file name without the extension, an image by its file name), three spaces apart,
+        /// and the bytes free.
+        /// </summary>
+        string Listing(string[] resident, string[] extensions, bool font)
+        {
+            var names = new List<string>(resident);
+            foreach (string file in Printer.Files.Snapshot().Keys.OrderBy(k => k, StringComparer.Ordinal))
+            {
+                string name = file.StartsWith("/c/") ? ResourceName(file, extensions, font) : null;
+                if (name != null)
+                    names.Add(name);
+            }
+            var sb = new StringBuilder();
+            for (int i = 0; i < names.Count; i++)
+                sb.Append(names[i]).Append(i % 2 == 1 || i == names.Count - 1 ? "\r\n" : "   ");
+            sb.Append("   1048576 bytes free\r\n");
+            return sb.ToString();
+        }
+
+        static string ResourceName(string file, string[] extensions, bool font)
+        {
+            string name = file.Substring(file.LastIndexOf('/') + 1);
+            string ext = System.IO.Path.GetExtension(name).ToUpperInvariant();
+            if (!extensions.Contains(ext))
+                return null;
+            return font ? System.IO.Path.GetFileNameWithoutExtension(name) : name;
+        }
+
+        /// <summary>ls -lR: each folder's header ("/c/:"), its entries (folders with a '/'), then its folders.</summary>
+        string LongListing(string folder)
+        {
+            var sb = new StringBuilder();
+            string path = Ftp.FileStore.Resolve("/", folder);
+            var folders = new List<string>();
+            sb.Append(path.TrimEnd('/')).Append("/:\r\n");
+            foreach (Tuple<string, bool, long> entry in Printer.Files.List(path))
+            {
+                string date = (Printer.Files.Time(path.TrimEnd('/') + "/" + entry.Item1) ?? DateTime.UtcNow).ToString("MMM d yyyy", CultureInfo.InvariantCulture);
+                if (entry.Item2)
+                {
+                    folders.Add(path.TrimEnd('/') + "/" + entry.Item1);
+                    sb.AppendFormat("drwxr-xr-x {0,4} admin    admin    {1,9} {2} {3}/\r\n", 2, 0, date, entry.Item1);
+                }
+                else
+                {
+                    sb.AppendFormat("-rw-r--r-- {0,4} admin    admin    {1,9} {2} {3}\r\n", 1, entry.Item3, date, entry.Item1);
+                }
+            }
+            foreach (string sub in folders)
+                sb.Append("\r\n").Append(LongListing(sub));
+            return sb.ToString();
+        }
+
+        int Restarts
+        {
+            get { return int.Parse(Printer.GetSetting("Fingerprint.Restarts") ?? "0", CultureInfo.InvariantCulture); }
+        }
+
+        /// <summary>
+        /// True once the printer has restarted. A firmware file received as FLASH since the last
+        /// look is installed first (setting "Fingerprint.Flashed": its size), which restarts it.
+        /// </summary>
+        bool Restarted()
+        {
+            DateTime? flash = Printer.Files.Time("/FLASH");
+            string stamp = flash.HasValue ? flash.Value.Ticks.ToString(CultureInfo.InvariantCulture) : null;
+            if (stamp != null && stamp != Printer.GetSetting("Fingerprint.FlashTime"))
+            {
+                Printer.SetSetting("Fingerprint.FlashTime", stamp);
+                Printer.SetSetting("Fingerprint.Flashed", Printer.Files.Get("/FLASH").Length.ToString(CultureInfo.InvariantCulture));
+                Printer.SetSetting("Fingerprint.Restarts", (Restarts + 1).ToString(CultureInfo.InvariantCulture));
+            }
+            return Restarts > 0;
         }
 
         /// <summary>VERSION$(n) of this printer.</summary>

@@ -1,25 +1,27 @@
 // Stand-in printer for tests and manual runs (it replaces a real printer): IPL. Commands come in
-// frames from STX (0x02) to ETX (0x03), the control characters also as mnemonics ("<STX>", "<ESC>",
-// "<CAN>", "<RS>" ...); outside a frame VT (0x0B) answers the status byte
-// (setting IPL.Status, DC2 = ready) and the lines after "passwd" are its old, new and repeated
-// password. Understood in frames:
-// ESC .y,<command> (and ESC .x,<command>, which the Delta line's protocol sends) runs the printer's shell: echo (quotes dropped, $SETENV_OS{MAC|IFNAME}
-// expanded) prints a line, "= text" prints the text with no line end, either with "> file" or
-// ">> file" writes or appends to a file of the store; cat, cp, rm, cd, rz (a ZMODEM upload), su;
-// uname -p, lsdev (CPU line with the board IPL.CpuBoard and the serial number, then the devices
+// frames from STX (0x02) to ETX (0x03), the control characters also as mnemonics ("<STX>",
+// "<ESC>", "<CAN>", "<RS>" ...); outside a frame VT (0x0B) answers the status byte (setting
+// IPL.Status, DC2 = ready) and the lines after "passwd" are its old, new and repeated password.
+// Understood in frames:
+// ESC .y,<command> (and ESC .x,<command>, which the Delta line's protocol sends) runs the
+// printer's shell: echo (quotes dropped, $SETENV_OS{MAC|IFNAME} expanded) prints a line,
+// "= text" prints the text with no line end, either with "> file" or ">> file" writes or appends
+// to a file of the store; cat, cp, rm, cd, rz (a ZMODEM upload), su; uname -p, lsdev (CPU line
+// with the board IPL.CpuBoard, by default the model's, and the serial number, then the devices
 // in IPL.Interfaces), ifstat, whoami, getlanguage -s (IPL.Languages), restr -a upgrade
-// (IPL.UpgradeAllowed), setup sw (the setup, from the settings "SECTION,...,KEY" = value; network
-// lines as "# NETWORK,..."), setup rh <file> (takes a file of "SECTION,...,KEY,value" lines),
-// snmptrap -ms 'name(value)' / -mw (alerts, IPL.Trap.<name>), passwd, dmesg, getenv, meminfo -a,
-// partinfo.
+// (IPL.UpgradeAllowed), setup sw (the setup, from the settings IPL.Setup.<SECTION,...,KEY> =
+// value and the serial settings; network lines as "# NETWORK,..."), setup rh <file> (takes a
+// file of "SECTION,...,KEY,value" lines), snmptrap -ms 'name(value)' / -mw (alerts,
+// IPL.Trap.<name>), passwd, dmesg, getenv, meminfo -a, partinfo.
 // ESC M and ESC M1 give "<model>,<version>"; ESC m1 the memory "dram,ram,flash" (IPL.Memory);
 // ESC H the print head "width,dot size" (IPL.Printhead); ESC p the SI settings; ESC v, ESC u,
 // ESC x the lists of fonts, graphics and formats ("number,name,type,size"), ESC x<n> a format's
-// commands; ESC T;<c>; a test label; ESC E<n> CAN then RS<count>US<copies>ETB prints format n
-// (IPL.Printed counts labels).
+// commands; ESC T;<c>; prints a test label; ESC E<n> CAN then RS<count>US<copies>ETB prints
+// format n (IPL.Printed counts the prints, IPL.LastPrinted names the last).
 // SI commands: xu,user,password logs in (IPL.Password.<user>, admin/pass), ws,KEY,value and
-// wt,KEY set and read the wireless settings (IPL.WLAN.<KEY>; CHANNEL is 1 until set), t/F/e/R/f/D<n> the media settings
-// (IPL.SI.<c>), g<type>,<sensitivity> the print quality sensitivity (IPL.Sensitivity).
+// wt,KEY set and read the wireless settings (IPL.WLAN.<KEY>; CHANNEL is 1 until set),
+// t/F/e/R/f/D<n> the media settings (IPL.SI.<c>), g<type>,<sensitivity> the print quality
+// sensitivity (IPL.Sensitivity).
 // Program mode (ESC P ... R): T<n> deletes font n, G<n> graphic n, E<n> format n; "G<n>,name;"
 // and "u<row>,<hex dots>;" frames store graphic n (IPL.Graphic.<n> = "name,type,size"); "E<n>;"
 // with fields and the field frames after it store format n (IPL.Format.<n>). Fonts are kept as
@@ -456,7 +458,11 @@ namespace Quabedor.StandIn.Printer.Languages
         string Lsdev()
         {
             var sb = new StringBuilder();
-            sb.Append("CPU ").Append(Setting("IPL.CpuBoard", "1-971156")).Append(' ').Append(Options.Serial).Append(" 257\r\n");
+            // The boards CPUBoardRevParameter names: 1-971161 the TALRETOR (PD41), 1-971160 the PD42,
+            // 1-971156 (rev B) the others.
+            string model = (Options.Model ?? "").ToUpperInvariant();
+            string board = model == "PD41" ? "1-971161" : model == "PD42" ? "1-971160" : "1-971156";
+            sb.Append("CPU ").Append(Setting("IPL.CpuBoard", board)).Append(' ').Append(Options.Serial).Append(" 257\r\n");
             foreach (string i in Interfaces())
                 sb.Append(i).Append(' ').Append(i == "eth0" || i == "wi0" ? Options.MacHex : "0").Append("\r\n");
             return sb.ToString();

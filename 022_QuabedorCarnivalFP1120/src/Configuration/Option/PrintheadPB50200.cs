@@ -15,13 +15,14 @@ namespace Quabedor.Carnival.FP1120.Configuration.Option
         public override Type GetOptionHolderType()    { return typeof(PrintheadHolder); }
 
         /// <summary>
-        /// Counts one printhead when the reply names a PB50 model and a head of WidthDots dots.
+        /// Counts one printhead when the reply names a PB5x model (PB50, PB51: the models whose option
+        /// sets offer it) and a head of WidthDots dots.
         /// </summary>
         public override int EvaluateQueryReply(string reply)
         {
             int optionCount = 0;
             Match match = Regex.Match(reply, @"model:(?<model>\w+).+printhead:(?<res>\d+)\s(?<dots>\d+)", RegexOptions.Singleline);
-            if (match.Success && match.Groups["model"].Value.IndexOf("PB50") > -1 && int.Parse(match.Groups["dots"].Value) == WidthDots)
+            if (match.Success && match.Groups["model"].Value.IndexOf("PB5") > -1 && int.Parse(match.Groups["dots"].Value) == WidthDots)
                 optionCount = 1;
             return optionCount;
         }

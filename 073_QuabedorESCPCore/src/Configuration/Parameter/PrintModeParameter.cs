@@ -16,7 +16,7 @@ namespace Quabedor.ESCP.Core.Configuration.Parameter
 		/// Indexed by Value, so each entry must line up with enumedValueList and
 		/// _printerReadValues.
 		/// </summary>
-		private string[] _printerWriteValues = { "\x1BEZ{LP}", "\x1BEZ" };
+		private string[] _printerWriteValues = { "\x001BEZ{LP}", "\x001BEZ" };
 		private string[] _presentation = { "Line Printer", "Easy Print" };
 
 		

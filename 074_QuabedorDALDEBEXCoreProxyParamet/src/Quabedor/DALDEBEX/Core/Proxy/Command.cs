@@ -1081,11 +1081,15 @@ namespace Quabedor.DALDEBEX.Core.Proxy
 
 							//parse error messages from the interpretator into the
 							//appropriate object members.
+							// This frame carries no error count, so the errors are counted in
+							// the output itself.
+							DeviceErrorCount = Regex.Matches(ResponseText,
+								@"Error\s+\d+(?:\sin\sline\s\d+)*:\s+(.+)",
+								RegexOptions.IgnoreCase | RegexOptions.Multiline).Count;
 							if(0 != DeviceErrorCount)
 							{
-								// Error entries are collected only when DeviceErrorCount is
-								// already non-zero on entry. Each match ends at its line end
-								// because "." does not cross a newline.
+								// Each match ends at its line end because "." does not cross a
+								// newline.
 								MatchCollection matchColl = Regex.Matches(ResponseText,
 									@"Error\s+\d+(?:\sin\sline\s\d+)*:\s+(.+)",
 									RegexOptions.IgnoreCase | RegexOptions.Multiline);

@@ -5,44 +5,51 @@ using Quabedor.Fingerprint.Core.Configuration.Parameter;
 namespace Quabedor.DALDEBEX.Core.Configuration.Parameter
 {
 	/// <summary>
-	/// Print density ("MEDIA  ,DENSITY").
+	/// Print density ("MEDIA  ,DENSITY"). The media dialog shows it in a drop-down list, which
+	/// takes its items from an enumerated parameter's values.
 	/// </summary>
-	public class DensityParameter : IntegerParameterBase
+	public class DensityParameter : EnumeratedParameterBase
 	{
-		private int minValue = 0;
-		private int defaultValue = 10;
-		private int maxValue = 15;
+		/// <summary>
+		/// Position N is the printer text for enum value N; both must keep the same order.
+		/// </summary>
+		private string[] _printerValues = { "0", "1", "2", "3", "4", "5", "6", "7", "8", "9", "10", "11", "12", "13", "14", "15" };
 
-		public DensityParameter()
+		public enum enumedValueList
 		{
+			Density_0, Density_1, Density_2, Density_3, Density_4, Density_5, Density_6, Density_7,
+			Density_8, Density_9, Density_10, Density_11, Density_12, Density_13, Density_14, Density_15
 		}
 
-		public DensityParameter(int expression)
-			: base(expression)
+		private int _defaultValue = 10;
+
+		public DensityParameter() : base() { }
+		public DensityParameter(int expression) : base(expression) { }
+		public DensityParameter(string expression) : base(expression) { }
+
+		#region EnumeratedParameterBase implementation
+
+		protected override Type GetEnumType()
 		{
+			return typeof(enumedValueList);
 		}
 
-		public DensityParameter(string expression)
-			: base(expression)
+		protected override string[] GetPrinterValueArray()
 		{
+			return _printerValues;
 		}
 
+		#endregion
+
+		#region ParameterBase implementation
+
+		/// <summary>
+		/// Index 10, "10".
+		/// </summary>
 		public override int DefaultValue
 		{
-			get { return defaultValue; }
-			set { defaultValue = value; }
-		}
-
-		public override int MinValue
-		{
-			get { return minValue; }
-			set { minValue = value; }
-		}
-
-		public override int MaxValue
-		{
-			get { return maxValue; }
-			set { maxValue = value; }
+			get { return _defaultValue; }
+			set { _defaultValue = value; }
 		}
 
 		public override bool Protected
@@ -54,6 +61,8 @@ namespace Quabedor.DALDEBEX.Core.Configuration.Parameter
 		{
 			get { return false; }
 		}
+
+		#endregion
 
 		public static implicit operator string(DensityParameter parameter)
 		{

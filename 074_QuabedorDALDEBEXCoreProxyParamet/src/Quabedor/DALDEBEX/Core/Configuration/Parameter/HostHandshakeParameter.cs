@@ -5,22 +5,23 @@ using Quabedor.Fingerprint.Core.Configuration.Parameter;
 namespace Quabedor.DALDEBEX.Core.Configuration.Parameter
 {
 	/// <summary>
-	/// Serial handshake between host and printer ("SERIAL-COM,HOST HANDSHAKE"). Values as the DaldeBex printers of the PrireVex core have them.
+	/// Serial handshake between host and printer ("SERIAL-COM,HOST HANDSHAKE"). The printer names
+	/// it in words (the handler takes letters and "/"; the serial scan reads XON... and BOTH).
 	/// </summary>
 	public class HostHandshakeParameter : EnumeratedParameterBase
 	{
 		/// <summary>
 		/// Position N is the printer text for enum value N; both must keep the same order.
 		/// </summary>
-		private string[] _printerValues = { "0", "1" };
-		private string[] _presentationValues = { "None", "RTS/CTS" };
+		private string[] _printerValues = { "NONE", "RTS/CTS", "XON/XOFF", "BOTH" };
+		private string[] _presentationValues = { "None", "RTS/CTS", "XON/XOFF", "Both" };
 
 		public enum enumedValueList
 		{
-			HostHandshake_None, HostHandshake_RtsCts
+			HostHandshake_None, HostHandshake_RtsCts, HostHandshake_XonXoff, HostHandshake_Both
 		}
 
-		private int _defaultValue = 1;
+		private int _defaultValue = 0;
 
 		public HostHandshakeParameter() : base() { }
 		public HostHandshakeParameter(int expression) : base(expression) { }
@@ -48,7 +49,7 @@ namespace Quabedor.DALDEBEX.Core.Configuration.Parameter
 		#region ParameterBase implementation
 
 		/// <summary>
-		/// Index 1, RTS/CTS.
+		/// Index 0, NONE.
 		/// </summary>
 		public override int DefaultValue
 		{

@@ -1,0 +1,40 @@
+namespace Quabedor.Fingerprint.Core.Proxy.ParameterParserCore
+{
+    /// <summary>
+    /// The print-quality value the print-quality wizard sets (PQWizardSupport.SetValues), on the
+    /// setup line "MEDIA,PAPER TYPE,DIRECT THERMAL,LABEL FACTOR,value".
+    /// </summary>
+    public class LabelFactorParameterHandler : ParameterHandlerBase
+    {
+        #region Constructors
+
+        public LabelFactorParameterHandler(IParameter parameter)
+            : base(parameter)
+        {
+        }
+
+        #endregion Constructors
+
+        #region Properties
+
+        public override string CaptureRegEx
+        {
+            get
+            {
+                string pattern = "(?<tag>MEDIA,PAPER TYPE,DIRECT THERMAL,LABEL FACTOR),(?<value>\\d+)";
+                return pattern;
+            }
+        }
+
+        public override string ReplaceRegEx
+        {
+            get
+            {
+                string replaceStr = "${tag}," + this.PropertyValue;
+                return replaceStr;
+            }
+        }
+
+        #endregion Properties
+    }
+}

@@ -1,0 +1,44 @@
+// Stand-in printer for tests and manual runs (it replaces a real printer): what the Fingerprint
+// printer models add to their setup listing (issue 7). The models' own parameters are read from
+// these lines and written back by SETUP; each is listed with its default until SETUP keeps
+// another value. Fingerprint.cs lists them before its own lines: the program's SSID pattern
+// runs on over the lines after SSID up to a comma, so they stay ahead of it:
+//   PB2x, PB3x, PB5x (AlnoVik, Carnival): DISPLAY,CONTRAST  DISPLAY,ORIENTATION
+//                                         POWER,SLEEP TIMER  POWER,STANDBY TIMER
+//   PD41, PD42 (Delta):                   EMULATION,MODE  COM,USB KEYBOARD  COM,INTERFACE
+//   a wireless interface (setting Fingerprint.Interfaces holds WLAN): AUTH  ROAM
+// The model's name (VERSION$(1), sysDescr), its printhead (SYSVAR(21)/(22)) and its firmware
+// come from PrinterOptions (--model, --firmware and its model tables).
+using System.Collections.Generic;
+
+namespace Quabedor.StandIn.Printer.Languages
+{
+    public partial class FingerprintSession
+    {
+        /// <summary>The setup lines this model adds, with their defaults.</summary>
+        IEnumerable<string[]> ModelSetup()
+        {
+            string model = (Options.Model ?? "").ToUpperInvariant();
+            var lines = new List<string[]>();
+            if (model.StartsWith("PB2") || model.StartsWith("PB3") || model.StartsWith("PB5"))
+            {
+                lines.Add(new[] { "DISPLAY,CONTRAST", "MEDIUM" });
+                lines.Add(new[] { "DISPLAY,ORIENTATION", "NORMAL" });
+                lines.Add(new[] { "POWER,SLEEP TIMER", "20 SECONDS" });
+                lines.Add(new[] { "POWER,STANDBY TIMER", "DISABLED" });
+            }
+            if (model == "PD41" || model == "PD42")
+            {
+                lines.Add(new[] { "EMULATION,MODE", "DISABLED" });
+                lines.Add(new[] { "COM,USB KEYBOARD", "US" });
+                lines.Add(new[] { "COM,INTERFACE", "IEEE 1284" });
+            }
+            if ((Printer.GetSetting("Fingerprint.Interfaces") ?? "").Contains("WLAN"))
+            {
+                lines.Add(new[] { "AUTH", "SHARED" });
+                lines.Add(new[] { "ROAM", "0" });
+            }
+            return lines;
+        }
+    }
+}
