@@ -403,12 +403,14 @@ namespace Quabedor.Tests
 					Quabedor.Device device = AddDevice(info, new NetworkInfo("127.0.0.36", 9300));
 					Until(() => printer.Commands.Any(c => c.Contains("END_CONN")) && Node(tree, "P36") != null);
 					tree.SelectedNode = Node(tree, "Configuration");
-					// The polling reads the channel every 5 s; the first answer is only recorded.
-					for (int i = 0; i < 70; i++)
+					// The polling reads the channel every 5 s; the first answer (2, off) is only recorded.
+					System.Reflection.BindingFlags field = System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic;
+					Func<string> recorded = () =>
 					{
-						System.Threading.Thread.Sleep(100);
-						System.Windows.Forms.Application.DoEvents();
-					}
+						object polling = typeof(MainForm).GetField("_snmpDeviceManagement", field).GetValue(form);
+						return polling == null ? null : (string)polling.GetType().GetField("_secureChannel", field).GetValue(polling);
+					};
+					Until(() => recorded() == "2");
 
 					Form login = null;
 					OnDialog(box =>

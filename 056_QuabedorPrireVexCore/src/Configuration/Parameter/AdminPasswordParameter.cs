@@ -8,9 +8,13 @@ namespace Quabedor.PrireVex.Core.Configuration.Parameter
 		public AdminPasswordParameter() { }
 		public AdminPasswordParameter(string expression) { FromString(expression); }
 
+		/// <summary>
+		/// The printer's factory password, the one the code sends where it logs in without asking
+		/// (FileTransfer.TransferFiles, FirmwareInstaller's Ethernet upgrade: "admin", "pass").
+		/// </summary>
 		public override string DefaultValue
 		{
-			get { return ""; }
+			get { return "pass"; }
 		}
 
 		public override string ValidateExp

@@ -8,18 +8,19 @@ namespace Quabedor.PrireVex.Core.Configuration.Parameter
 	public class IpSelectionParameter : EnumeratedParameterBase
 	{
 		/// <summary>
-		/// The enum values are also indexes into the two arrays below.
+		/// The enum values are also indexes into the two arrays below. Static is 1: the LAN dialog
+		/// enables the address fields and WriteParameters writes the fixed address for index 1.
 		/// </summary>
 		public enum enumedValueList
 		{
-			IpSelection_Static = 0,
-			IpSelection_Dhcp = 1,
+			IpSelection_Dhcp = 0,
+			IpSelection_Static = 1,
 			IpSelection_Bootp = 2,
 			IpSelection_All = 3,
 		}
 
-		private string[] _printerValues = new string[] { "permanent", "dhcp", "bootp", "all" };
-		private string[] _presentationValues = new string[] { "Static", "DHCP", "BOOTP", "All" };
+		private string[] _printerValues = new string[] { "dhcp", "permanent", "bootp", "all" };
+		private string[] _presentationValues = new string[] { "DHCP", "Static", "BOOTP", "All" };
 
 		public IpSelectionParameter() { }
 		public IpSelectionParameter(int expression) : base(expression) { }

@@ -442,7 +442,20 @@ namespace Quabedor.PrireVex.Core.Configuration.Resource
 
             g.Clear(Color.Black);
             // TextRenderer assumes system DPI = 96, so, it's scale-free.
-            System.Drawing.Font f = System.Drawing.Font.FromLogFont(this._logfont);
+            System.Drawing.Font f;
+            try
+            {
+                f = System.Drawing.Font.FromLogFont(this._logfont);
+            }
+            catch (InvalidCastException)
+            {
+                // Mono's FromLogFont takes only its own LOGFONT type: the same font is made from
+                // the fields (all but the average width, lfWidth).
+                f = new System.Drawing.Font(_logfont.lfFaceName, -_logfont.lfHeight,
+                    (_logfont.lfWeight >= 700 ? FontStyle.Bold : FontStyle.Regular) | (_logfont.lfItalic != 0 ? FontStyle.Italic : FontStyle.Regular)
+                    | (_logfont.lfUnderline != 0 ? FontStyle.Underline : FontStyle.Regular) | (_logfont.lfStrikeOut != 0 ? FontStyle.Strikeout : FontStyle.Regular),
+                    GraphicsUnit.Pixel);
+            }
 
             if (_spaceCharWidth == -1)
             {
@@ -1053,8 +1066,10 @@ namespace Quabedor.PrireVex.Core.Configuration.Resource
             // Create destination image
             Bitmap destImage = new Bitmap(source.Width, source.Height, PixelFormat.Format1bppIndexed);
 
-            // Set DPI of image the same as the source image
-            destImage.SetResolution(source.HorizontalResolution, source.VerticalResolution);
+            // Set DPI of image the same as the source image (libgdiplus, under Mono, gives a new
+            // bitmap no resolution, 0, which SetResolution refuses: the destination keeps its own).
+            if (source.HorizontalResolution > 0 && source.VerticalResolution > 0)
+                destImage.SetResolution(source.HorizontalResolution, source.VerticalResolution);
 
             // Lock destination buffer
             BitmapData destData = destImage.LockBits(new Rectangle(0, 0, destImage.Width, destImage.Height),
