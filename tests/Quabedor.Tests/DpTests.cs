@@ -9,6 +9,8 @@ using Quabedor.Shared;
 using Quabedor.StandIn.Printer;
 using Xunit;
 
+using static Quabedor.Tests.TestProgram;
+
 namespace Quabedor.Tests
 {
 	/// <summary>
@@ -159,16 +161,6 @@ namespace Quabedor.Tests
 				"--snmp-port", snmp ? "161" : "0", "--ftp-port", "0" }.Concat(options).ToArray()));
 			p.Start();
 			return p;
-		}
-
-		static void StartProgram()
-		{
-			Quabedor.Application app = Quabedor.Application.Instance;
-			app.Settings.EnsureDirectoriesExist();
-			app.Settings.LoadSettings();
-			app.SetLanguage(app.Settings.Language);
-			app.Init();
-			app.Save();
 		}
 
 		/// <summary>

@@ -14,6 +14,8 @@ using Xunit;
 using Font = Quabedor.ESCP.Core.Configuration.Resource.Font;
 using Image = Quabedor.ESCP.Core.Configuration.Resource.Image;
 
+using static Quabedor.Tests.TestProgram;
+
 namespace Quabedor.Tests
 {
 	/// <summary>
@@ -43,8 +45,15 @@ namespace Quabedor.Tests
 				discoverer.Dispose();
 
 				Assert.Equal(new[] { "127.0.0.151", "127.0.0.152" }, found.Select(f => f.IpAddress).OrderBy(x => x).ToArray());
-				IDeviceInfo pb21 = found.Single(f => f.IpAddress == "127.0.0.151").Device;
-				IDeviceInfo pb50 = found.Single(f => f.IpAddress == "127.0.0.152").Device;
+				// As the wizard's OK does: the model and firmware found give the device description.
+				Func<string, IDeviceInfo> alias = address =>
+				{
+					DeviceFoundInfo f = found.Single(i => i.IpAddress == address);
+					var infos = Enumerable.Range(0, f.Evaluations.Count).Select(i => f.Evaluations.Item(i)).ToDictionary(e => e.InfoType, e => e.Message);
+					return Quabedor.DeviceInfoCollector.AliasFactory.CreateAlias(infos[Quabedor.Discovery.InfoType.Firmware], infos[Quabedor.Discovery.InfoType.Model], Quabedor.Application.Instance.SupportedDevices);
+				};
+				IDeviceInfo pb21 = alias("127.0.0.151");
+				IDeviceInfo pb50 = alias("127.0.0.152");
 				Assert.IsType<Quabedor.AlnoVik.ESCP1230.Device.PB21Info>(pb21);
 				Assert.IsType<Quabedor.Carnival.ESCP1130.Device.PB50Info>(pb50);
 				ESCPDevice da = Add(pb21, "127.0.0.151", false), db = Add(pb50, "127.0.0.152", false);
@@ -75,13 +84,18 @@ namespace Quabedor.Tests
 				StartProgram();
 				ESCPDevice d = Add(new Quabedor.AlnoVik.ESCP1230.Device.PB21Info(), "127.0.0.153");
 
+				// Each subsystem's dialog, opened through the device's own element as the main window
+				// does, shows what the printer holds (the wireless one a page on: its Next button).
+				Assert.Equal(new[] { "Easy Print" }, Dialog(d, "mediaSubsystem", "Print mode"));
+				Assert.Equal(new[] { "127.0.0.153", "255.255.255.0", "127.0.0.1", "127.0.0.53", "Shipping" },
+					Dialog(d, "lanSubsystem", "IP address", "Netmask", "Default router", "Name server", "System name"));
+				Assert.Equal(new[] { "127.0.0.153", "Warehouse 2" }, Dialog(d, "wlanSubsystem", "lblIPAddress", "ApplyButton", "Ssid"));
+				Assert.Equal(new[] { "25" }, Dialog(d, "mailSubsystem", "SmtpPort"));
+				Assert.Equal(new[] { "PB21", "ESC/P 12.3.0" }, Dialog(d, "systemSubsystem", "lblModel", "lblFirmware"));
+				foreach (string subsystem in new[] { "serialcommSubsystem", "bluetoothSubsystem", "alertsSubsystem", "avalancheSubsystem" })
+					Dialog(d, subsystem);
 				var p = d.UserConfig.Parameters;
-				Assert.Equal("Warehouse 2", p.Ssid.ToString());
-				Assert.Equal("PEAP", p.EapType.ToString());
-				Assert.Equal(new[] { "127.0.0.153", "255.255.255.0", "127.0.0.1", "127.0.0.53" },
-					new[] { p.IpAddress.ToString(), p.Netmask.ToString(), p.DefaultRouter.ToString(), p.NameServer.ToString() });
-				Assert.Equal("Shipping", p.SnmpSystemName.ToString());
-				Assert.Equal("ESCP,FP", p.Languages.ToString());
+				Assert.Equal(new[] { "PEAP", "ESCP,FP" }, new[] { p.EapType.ToString(), p.Languages.ToString() });
 				Assert.Contains("BluetoothInterface", Options(d));
 				Assert.Equal(new[] { "lanSubsystem", "wlanSubsystem", "bluetoothSubsystem", "mailSubsystem", "alertsSubsystem", "avalancheSubsystem" },
 					d.GetUiElements().Select(u => u.Name).Where(n => n.StartsWith("lan") || n.StartsWith("wlan") || n.StartsWith("blue") || n.StartsWith("mail") || n.StartsWith("alerts") || n.StartsWith("avalanche")).ToArray());
@@ -247,16 +261,6 @@ namespace Quabedor.Tests
 			return p;
 		}
 
-		static void StartProgram()
-		{
-			Quabedor.Application app = Quabedor.Application.Instance;
-			app.Settings.EnsureDirectoriesExist();
-			app.Settings.LoadSettings();
-			app.SetLanguage(app.Settings.Language);
-			app.Init();
-			app.Save();
-		}
-
 		/// <summary>
 		/// Adds the printer as the add-printer wizard does; with wait, waits for the read the device
 		/// starts when it is created (see Read).
@@ -291,18 +295,7 @@ namespace Quabedor.Tests
 		/// <summary>Starts a job of the device once its worker is free.</summary>
 		static void Idle(Action start)
 		{
-			while (true)
-			{
-				try
-				{
-					start();
-					return;
-				}
-				catch (MultipleThreadDeviceException)
-				{
-					Pump(100);
-				}
-			}
+			Idle<MultipleThreadDeviceException>(start);
 		}
 
 		static void Until(Func<bool> condition, int seconds = 60)
@@ -315,10 +308,47 @@ namespace Quabedor.Tests
 			}
 		}
 
-		static void Pump(int ms)
+		/// <summary>
+		/// Opens a subsystem's dialog as the program does (the device's element; the form comes out
+		/// through ShowForm) and reads the fields: a control of that name, or the field in the row a
+		/// label of that text heads. A button's name clicks it (the wireless dialog's Next).
+		/// </summary>
+		static string[] Dialog(ESCPDevice device, string subsystem, params string[] fields)
 		{
-			System.Windows.Forms.Application.DoEvents();
-			Thread.Sleep(ms);
+			var texts = new List<string>();
+			ShowFormHandler show = (s, e) =>
+			{
+				e.Form.Show();
+				System.Windows.Forms.Application.DoEvents();
+				foreach (System.Windows.Forms.Control field in fields.Select(f => Field(e.Form, f)))
+				{
+					if (field is System.Windows.Forms.Button)
+						((System.Windows.Forms.Button)field).PerformClick();
+					else
+						texts.Add(field.Text);
+					System.Windows.Forms.Application.DoEvents();
+				}
+				e.Form.Close();
+			};
+			device.ShowForm += show;
+			device.GetUiElements().OfType<ISubsystem>().Single(x => x.Name == subsystem).Execute(null);
+			device.ShowForm -= show;
+			return texts.ToArray();
+		}
+
+		static System.Windows.Forms.Control Field(System.Windows.Forms.Form form, string field)
+		{
+			System.Windows.Forms.Control[] named = form.Controls.Find(field, true);
+			if (named.Length > 0)
+				return named.Single();
+			System.Windows.Forms.Control label = All(form).Single(c => c is System.Windows.Forms.Label && c.Text == field);
+			var table = (System.Windows.Forms.TableLayoutPanel)label.Parent;
+			return table.GetControlFromPosition(1, table.GetRow(label));
+		}
+
+		static IEnumerable<System.Windows.Forms.Control> All(System.Windows.Forms.Control parent)
+		{
+			return parent.Controls.Cast<System.Windows.Forms.Control>().SelectMany(c => new[] { c }.Concat(All(c)));
 		}
 
 		/// <summary>The installed options' class names, sorted.</summary>

@@ -9,6 +9,8 @@ using Quabedor.Shared.Async;
 using Quabedor.StandIn.Printer;
 using Xunit;
 
+using static Quabedor.Tests.TestProgram;
+
 namespace Quabedor.Tests
 {
 	/// <summary>
@@ -282,16 +284,6 @@ namespace Quabedor.Tests
 			return p;
 		}
 
-		static void StartProgram()
-		{
-			Quabedor.Application app = Quabedor.Application.Instance;
-			app.Settings.EnsureDirectoriesExist();
-			app.Settings.LoadSettings();
-			app.SetLanguage(app.Settings.Language);
-			app.Init();
-			app.Save();
-		}
-
 		/// <summary>
 		/// Adds the printer as the add-printer wizard does and waits for the read the device starts
 		/// when it is created, then reads it again.
@@ -322,24 +314,7 @@ namespace Quabedor.Tests
 		/// <summary>Starts a job of the device once its worker is free.</summary>
 		static void Idle(Action start)
 		{
-			while (true)
-			{
-				try
-				{
-					start();
-					return;
-				}
-				catch (MultipleThreadDeviceException)
-				{
-					Pump(100);
-				}
-			}
-		}
-
-		static void Pump(int ms)
-		{
-			System.Windows.Forms.Application.DoEvents();
-			Thread.Sleep(ms);
+			Idle<MultipleThreadDeviceException>(start);
 		}
 
 		/// <summary>A PF2i stand-in with its FTP server (files and firmware travel by FTP).</summary>

@@ -13,6 +13,8 @@ using Quabedor.Shared.Identification;
 using Quabedor.StandIn.Printer;
 using Xunit;
 
+using static Quabedor.Tests.TestProgram;
+
 namespace Quabedor.Tests
 {
 	/// <summary>
@@ -223,17 +225,6 @@ namespace Quabedor.Tests
 			return p;
 		}
 
-		static Quabedor.Application StartProgram()
-		{
-			Quabedor.Application app = Quabedor.Application.Instance;
-			app.Settings.EnsureDirectoriesExist();
-			app.Settings.LoadSettings();
-			app.SetLanguage(app.Settings.Language);
-			app.Init();
-			app.Save();
-			return app;
-		}
-
 		/// <summary>The wizard's search over ranges of addresses, one after the other, as FindPrinters runs it.</summary>
 		static List<DeviceFoundInfo> Discover(Quabedor.Application app, params UnicastEndpointRange[] ranges)
 		{
@@ -313,24 +304,8 @@ namespace Quabedor.Tests
 		/// <summary>Starts a job of the device once its worker is free.</summary>
 		static void Idle(Action start)
 		{
-			while (true)
-			{
-				try
-				{
-					start();
-					return;
-				}
-				catch (MultipleThreadDeviceException)
-				{
-					Pump(100);
-				}
-			}
+			Idle<MultipleThreadDeviceException>(start);
 		}
 
-		static void Pump(int ms)
-		{
-			System.Windows.Forms.Application.DoEvents();
-			Thread.Sleep(ms);
-		}
 	}
 }

@@ -7,6 +7,8 @@ using Quabedor.Shared;
 using Quabedor.StandIn.Printer;
 using Xunit;
 
+using static Quabedor.Tests.TestProgram;
+
 namespace Quabedor.Tests
 {
 	/// <summary>
@@ -207,10 +209,5 @@ namespace Quabedor.Tests
 			}
 		}
 
-		static void Pump(int ms)
-		{
-			System.Windows.Forms.Application.DoEvents();
-			System.Threading.Thread.Sleep(ms);
-		}
 	}
 }

@@ -12,6 +12,8 @@ using Quabedor.Shared.Async;
 using Quabedor.StandIn.Printer;
 using Xunit;
 
+using static Quabedor.Tests.TestProgram;
+
 namespace Quabedor.Tests
 {
 	/// <summary>
@@ -248,12 +250,7 @@ namespace Quabedor.Tests
 		/// </summary>
 		static void StartProgram()
 		{
-			Quabedor.Application app = Quabedor.Application.Instance;
-			app.Settings.EnsureDirectoriesExist();
-			app.Settings.LoadSettings();
-			app.SetLanguage(app.Settings.Language);
-			app.Init();
-			app.Save();
+			TestProgram.StartProgram();
 			HcdDevice.OnSetCursorWait += (s, e) => { };
 			HcdDevice.OnSetCursorDefault += (s, e) => { };
 			HcdDevice.OnShowWarningMessage += (s, e) => "1";
@@ -294,18 +291,7 @@ namespace Quabedor.Tests
 		/// <summary>Starts a job of the device once its worker is free.</summary>
 		static void Idle(Action start)
 		{
-			while (true)
-			{
-				try
-				{
-					start();
-					return;
-				}
-				catch (MultipleThreadDeviceException)
-				{
-					Pump(100);
-				}
-			}
+			Idle<MultipleThreadDeviceException>(start);
 		}
 
 		static void Until(Func<bool> condition)
@@ -316,12 +302,6 @@ namespace Quabedor.Tests
 				Assert.True(DateTime.Now < end, "timed out");
 				Pump(50);
 			}
-		}
-
-		static void Pump(int ms)
-		{
-			System.Windows.Forms.Application.DoEvents();
-			Thread.Sleep(ms);
 		}
 
 		static string Value(HcdDevice device, string key)

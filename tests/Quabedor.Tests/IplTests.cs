@@ -9,6 +9,8 @@ using Quabedor.StandIn.Printer;
 using Xunit;
 using IPL2700 = Quabedor.Fensanor.IPL2700;
 
+using static Quabedor.Tests.TestProgram;
+
 namespace Quabedor.Tests
 {
 	/// <summary>
@@ -417,12 +419,7 @@ namespace Quabedor.Tests
 		/// </summary>
 		static void StartProgram()
 		{
-			Quabedor.Application app = Quabedor.Application.Instance;
-			app.Settings.EnsureDirectoriesExist();
-			app.Settings.LoadSettings();
-			app.SetLanguage(app.Settings.Language);
-			app.Init();
-			app.Save();
+			Quabedor.Application app = TestProgram.StartProgram();
 			app.Message += (s, e) => { lock (Messages) Messages.Add(e.Text + (e is ExceptionMessageEventArgs ? " " + ((ExceptionMessageEventArgs)e).Exception : "")); };
 		}
 
@@ -550,10 +547,5 @@ namespace Quabedor.Tests
 			}
 		}
 
-		static void Pump(int ms)
-		{
-			System.Windows.Forms.Application.DoEvents();
-			Thread.Sleep(ms);
-		}
 	}
 }

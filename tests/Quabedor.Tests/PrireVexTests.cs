@@ -14,6 +14,8 @@ using Quabedor.Shared.Async;
 using Quabedor.StandIn.Printer;
 using Xunit;
 
+using static Quabedor.Tests.TestProgram;
+
 namespace Quabedor.Tests
 {
 	/// <summary>
@@ -228,16 +230,6 @@ namespace Quabedor.Tests
 			return p;
 		}
 
-		static void StartProgram()
-		{
-			Quabedor.Application app = Quabedor.Application.Instance;
-			app.Settings.EnsureDirectoriesExist();
-			app.Settings.LoadSettings();
-			app.SetLanguage(app.Settings.Language);
-			app.Init();
-			app.Save();
-		}
-
 		static string Info(DeviceFoundInfo info, InfoType type)
 		{
 			for (int i = 0; i < info.Evaluations.Count; i++)
@@ -306,18 +298,7 @@ namespace Quabedor.Tests
 		/// <summary>Starts a job of the device once its worker is free.</summary>
 		static void Idle(Action start)
 		{
-			while (true)
-			{
-				try
-				{
-					start();
-					return;
-				}
-				catch (MultipleThreadDeviceException)
-				{
-					Pump(100);
-				}
-			}
+			Idle<MultipleThreadDeviceException>(start);
 		}
 
 		static void Wait(Func<bool> done, int seconds)
@@ -328,12 +309,6 @@ namespace Quabedor.Tests
 				Assert.True(DateTime.Now < end, "timed out");
 				Pump(50);
 			}
-		}
-
-		static void Pump(int ms)
-		{
-			System.Windows.Forms.Application.DoEvents();
-			Thread.Sleep(ms);
 		}
 
 		/// <summary>The installed options' class names.</summary>

@@ -235,6 +235,10 @@ namespace Infragistics.Win.UltraWinTabControl
                         _owner.SharedControlsPage = shared;
                     return;
                 }
+                // Only pages can be children of a TabControl; what else the program adds (the
+                // error provider's icon window for a page) is not kept.
+                if (!(value is TabPage))
+                    return;
                 base.Add(value);
                 if (_owner._tabs.Count > 0)
                     _owner.SyncPages();
@@ -243,8 +247,8 @@ namespace Infragistics.Win.UltraWinTabControl
             public override void SetChildIndex(Control child, int newIndex)
             {
                 // Pages stack in the order of the tabs and the shared page is no child:
-                // neither has a z-order to change.
-                if (child is TabPage)
+                // neither has a z-order to change, nor has a control Add did not keep.
+                if (child is TabPage || !Contains(child))
                     return;
                 base.SetChildIndex(child, newIndex);
             }

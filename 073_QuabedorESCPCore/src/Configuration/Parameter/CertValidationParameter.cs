@@ -3,14 +3,16 @@ using System;
 namespace Quabedor.ESCP.Core.Configuration.Parameter
 {
 	/// <summary>
-	/// On/off switch. Index 0 is OFF and 1 is ON, and the default is 1, which gives ON.
+	/// On/off switch. Index 0 is off and 1 is on, and the default is 1, which gives on.
 	/// </summary>
 	public class CertValidationParameter : EnumeratedParameterBase
 	{
 		/// <summary>
-		/// The order must match the enum, and the display text comes out as "Off" and "On".
+		/// The order must match the enum, and the display text comes out as "Off" and "On". The
+		/// printer spells the values 0 and 1, as its handler reads them, the wireless dialog and
+		/// the device set them and the printer's set command answers them.
 		/// </summary>
-		private string[] _printerValues = new string[] {"OFF", "ON"};
+		private string[] _printerValues = new string[] {"0", "1"};
 
 		public enum enumedValueList
 		{
