@@ -410,15 +410,31 @@ namespace Quabedor.Tests
 						object polling = typeof(MainForm).GetField("_snmpDeviceManagement", field).GetValue(form);
 						return polling == null ? null : (string)polling.GetType().GetField("_secureChannel", field).GetValue(polling);
 					};
-					Until(() => recorded() == "2");
-
 					Form login = null;
 					OnDialog(box =>
 					{
-						OnDialog(f => { login = f; Descendants(f).OfType<Button>().Single(b => b.Text == Text("Dialog_Button_Cancel")).PerformClick(); });
 						Descendants(box).OfType<Button>().Single(b => b.Text == Text("MsgBox_Button_Yes")).PerformClick();
+						OnDialog(f => { login = f; Descendants(f).OfType<Button>().Single(b => b.Text == Text("Dialog_Button_Cancel")).PerformClick(); });
 					});
-					printer.Options.SecureChannel = true;
+					// A change the polling reads right after the view re-targets it (which forgets
+					// the state it had read) is only recorded, as a first answer is: then the
+					// printer turns it off and on again.
+					for (int attempt = 0; attempt < 3 && login == null; attempt++)
+					{
+						printer.Options.SecureChannel = false;
+						Until(() => recorded() == "2");
+						printer.Options.SecureChannel = true;
+						for (int i = 0; i < 150 && login == null && recorded() != "1"; i++)
+						{
+							System.Threading.Thread.Sleep(100);
+							System.Windows.Forms.Application.DoEvents();
+						}
+						for (int i = 0; i < 100 && login == null; i++)
+						{
+							System.Threading.Thread.Sleep(100);
+							System.Windows.Forms.Application.DoEvents();
+						}
+					}
 					Until(() => login != null);
 					Assert.IsType<Quabedor.Shared.PrinterLogin>(login);
 					Assert.True(Quabedor.Shared.SecureCommunicationInfo.Instance.IsSecureChannel);
