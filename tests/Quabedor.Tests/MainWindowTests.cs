@@ -180,11 +180,7 @@ namespace Quabedor.Tests
 				{
 					MainForm form = Start();
 					TreeView tree = Tree(form);
-					Quabedor.HCD.Core.Device.DeviceInfo info = new Quabedor.HCD.Core.Device.DeviceInfo();
-					info.Model = "PM43";
-					Quabedor.Device device = AddDevice(info, new NetworkInfo("127.0.0.42", 9300));
-					// The device reads the printer once it is created (ending the connection when done).
-					Until(() => printer.Commands.Any(c => c.Contains("END_CONN")) && Quabedor.HCD.Core.HCDCoreInfo.Instance().getHcdDevice(device.Signature) != null);
+					Quabedor.Device device = AddHcd(printer);
 					tree.SelectedNode = Node(tree, "Configuration");
 					Quabedor.CustomTreeView.CustomTreeView settings = Descendants(form.panel2).OfType<Quabedor.CustomTreeView.CustomTreeView>().Single();
 
@@ -223,10 +219,7 @@ namespace Quabedor.Tests
 				try
 				{
 					MainForm form = Start();
-					Quabedor.HCD.Core.Device.DeviceInfo info = new Quabedor.HCD.Core.Device.DeviceInfo();
-					info.Model = "PM43";
-					Quabedor.Device device = AddDevice(info, new NetworkInfo("127.0.0.30", 9300));
-					Until(() => printer.Commands.Any(c => c.Contains("END_CONN")) && Quabedor.HCD.Core.HCDCoreInfo.Instance().getHcdDevice(device.Signature) != null);
+					Quabedor.Device device = AddHcd(printer);
 					Quabedor.HCD.Core.Device.HcdDevice hcd = Quabedor.HCD.Core.HCDCoreInfo.Instance().getHcdDevice(device.Signature);
 					TreeView tree = Tree(form);
 					tree.SelectedNode = Node(tree, Text("MainPage_TreeList_ConnectionType"));
@@ -270,10 +263,7 @@ namespace Quabedor.Tests
 					TreeView tree = Tree(form);
 					Quabedor.HCD.Core.Device.HcdDevice[] devices = printers.Select(p =>
 					{
-						Quabedor.HCD.Core.Device.DeviceInfo info = new Quabedor.HCD.Core.Device.DeviceInfo();
-						info.Model = "PM43";
-						Quabedor.Device device = AddDevice(info, new NetworkInfo(p.Options.Address, 9300));
-						Until(() => p.Commands.Any(c => c.Contains("END_CONN")) && Quabedor.HCD.Core.HCDCoreInfo.Instance().getHcdDevice(device.Signature) != null);
+						Quabedor.Device device = AddHcd(p);
 						return Quabedor.HCD.Core.HCDCoreInfo.Instance().getHcdDevice(device.Signature);
 					}).ToArray();
 					Until(() => devices.All(d => d.Text.StartsWith("P")));
@@ -319,10 +309,7 @@ namespace Quabedor.Tests
 				{
 					MainForm form = Start();
 					TreeView tree = Tree(form);
-					Quabedor.HCD.Core.Device.DeviceInfo info = new Quabedor.HCD.Core.Device.DeviceInfo();
-					info.Model = "PM43";
-					Quabedor.Device device = AddDevice(info, new NetworkInfo("127.0.0.34", 9300));
-					Until(() => printer.Commands.Any(c => c.Contains("END_CONN")) && Quabedor.HCD.Core.HCDCoreInfo.Instance().getHcdDevice(device.Signature) != null);
+					Quabedor.Device device = AddHcd(printer);
 					Until(() => Node(tree, "P34") != null);
 					tree.SelectedNode = Node(tree, "P34");
 					Func<ToolStripItemCollection> mpc = () => ((ToolStripMenuItem)DeviceMenu(form).Cast<ToolStripItem>().Single(i => i.Text == Text("MainPage_Menu_MultiPrinterConfig"))).DropDownItems;
@@ -398,10 +385,8 @@ namespace Quabedor.Tests
 				{
 					MainForm form = Start();
 					TreeView tree = Tree(form);
-					Quabedor.HCD.Core.Device.DeviceInfo info = new Quabedor.HCD.Core.Device.DeviceInfo();
-					info.Model = "PM43";
-					Quabedor.Device device = AddDevice(info, new NetworkInfo("127.0.0.36", 9300));
-					Until(() => printer.Commands.Any(c => c.Contains("END_CONN")) && Node(tree, "P36") != null);
+					Quabedor.Device device = AddHcd(printer);
+					Until(() => Node(tree, "P36") != null);
 					tree.SelectedNode = Node(tree, "Configuration");
 					// The polling reads the channel every 5 s; the first answer (2, off) is only recorded.
 					System.Reflection.BindingFlags field = System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic;
@@ -522,6 +507,19 @@ namespace Quabedor.Tests
 		}
 
 		// ---- helpers: the program's own paths, driven as a user does ----
+
+		/// <summary>
+		/// Adds the stand-in HCD printer (a PM43 on its address, port 9300) and waits for the read the
+		/// device makes once it is created (ending the connection when done).
+		/// </summary>
+		internal static Quabedor.Device AddHcd(Quabedor.StandIn.Printer.StandInPrinter printer)
+		{
+			Quabedor.HCD.Core.Device.DeviceInfo info = new Quabedor.HCD.Core.Device.DeviceInfo();
+			info.Model = "PM43";
+			Quabedor.Device device = AddDevice(info, new NetworkInfo(printer.Options.Address, 9300));
+			Until(() => printer.Commands.Any(c => c.Contains("END_CONN")) && Quabedor.HCD.Core.HCDCoreInfo.Instance().getHcdDevice(device.Signature) != null);
+			return device;
+		}
 
 		/// <summary>The add-printer wizard's end: the device is created and added where the tree's selection is.</summary>
 		internal static Quabedor.Device AddDevice(IDeviceInfo info, IConnectionInfo connection = null)
