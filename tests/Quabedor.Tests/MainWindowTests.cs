@@ -396,11 +396,21 @@ namespace Quabedor.Tests
 						return polling == null ? null : (string)polling.GetType().GetField("_secureChannel", field).GetValue(polling);
 					};
 					Form login = null;
-					OnDialog(box =>
+					// Every reconnect question (one for each change the polling sees) is answered Yes,
+					// and so is the result box of a change back to off; the login is cancelled.
+					Action<Form> answer = null;
+					answer = f =>
 					{
-						Descendants(box).OfType<Button>().Single(b => b.Text == Text("MsgBox_Button_Yes")).PerformClick();
-						OnDialog(f => { login = f; Descendants(f).OfType<Button>().Single(b => b.Text == Text("Dialog_Button_Cancel")).PerformClick(); });
-					});
+						if (f is Quabedor.Shared.PrinterLogin)
+						{
+							login = f;
+							Descendants(f).OfType<Button>().Single(b => b.Text == Text("Dialog_Button_Cancel")).PerformClick();
+							return;
+						}
+						Descendants(f).OfType<Button>().First(b => b.Text == Text("MsgBox_Button_Yes") || b.Text == Text("Dialog_Button_OK")).PerformClick();
+						OnDialog(answer);
+					};
+					OnDialog(answer);
 					// A change the polling reads right after the view re-targets it (which forgets
 					// the state it had read) is only recorded, as a first answer is: then the
 					// printer turns it off and on again.

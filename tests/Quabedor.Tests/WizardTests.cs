@@ -38,7 +38,7 @@ namespace Quabedor.Tests
 				};
 				timer.Start();
 				List<string> tools = new List<string>();
-				foreach (Tool t in d.Tools)
+				foreach (Tool t in d.Tools.Cast<Tool>().ToList()) // the menu is built from the tools once; a device change rebuilds them
 					if (t.Name.IndexOf("iz", StringComparison.OrdinalIgnoreCase) >= 0)
 					{
 						tools.Add(t.Name);
