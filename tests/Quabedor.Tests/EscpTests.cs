@@ -228,8 +228,10 @@ namespace Quabedor.Tests
 				Quabedor.FWWizard.Globals.selectedTask = "Bootloader";
 				dd.FirmwareFile = Temp(".bin", new byte[3000]);
 				Idle(() => dd.UpdateFirmware());
+				// An ESC/P firmware image: its SUP line (level 9.4, version 12.31) and the code.
 				byte[] image = new byte[70000];
 				new Random(5).NextBytes(image);
+				System.Text.Encoding.ASCII.GetBytes("\x1B{SUP:U:EL,EL4,EL3,EL2,ES4,ES3,94,1231}\r\n").CopyTo(image, 0);
 				da.UpdateFirmwareAsyncResultEvent += (s, e) => firmware = e;
 				Quabedor.FWWizard.Globals.selectedTask = "Firmware";
 				da.FirmwareFile = Temp(".bin", image);

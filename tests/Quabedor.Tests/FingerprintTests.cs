@@ -152,6 +152,8 @@ namespace Quabedor.Tests
 				Assert.True(Wait(() => result, 30).Result);
 
 				string file = HostFile("fw.bin", 30000);
+				// A Fingerprint firmware image (FirmwareInfo reads it for the printer's restart answer).
+				System.IO.File.WriteAllBytes(file, FpFirmwareTests.Firmware("AX__", "Fingerprint 8.70", 30000));
 				result = null;
 				d.FirmwareFile = file;
 				d.UpdateFirmware();

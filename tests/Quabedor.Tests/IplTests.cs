@@ -17,7 +17,7 @@ namespace Quabedor.Tests
 	/// IPL printers (052 IPL2700 with 068's pieces, 089 IPL260, 005 IPL200; 033 Delta IPL1060 with
 	/// 047's Carnival devices) as the program creates them: the model's Info and a NetworkInfo to a
 	/// stand-in printer speaking IPL on TCP 9100, through Device.CreateDevice. Stand-ins listen on
-	/// 127.0.0.180 .. 127.0.0.199.
+	/// 127.0.0.180 .. 127.0.0.199 and 127.0.0.10.
 	/// </summary>
 	public class IplTests
 	{
@@ -171,8 +171,7 @@ namespace Quabedor.Tests
 		/// <summary>
 		/// A graphic added in the Add Graphic dialog and a format file are downloaded by Apply; the
 		/// printer lists them on the next refresh, and the Test Print dialog prints the format and
-		/// the graphic. (A font download needs the native IPLConverter.dll: Font.ConvertToFile
-		/// calls it, so fonts are not downloaded here.)
+		/// the graphic. (The font download, through the IPLConverter.dll stand-in, is DownloadsAFontAddedInTheAddFontDialog.)
 		/// </summary>
 		[Fact]
 		public void DownloadsAGraphicAndAFormatAndTestPrintsThem()
@@ -399,6 +398,40 @@ namespace Quabedor.Tests
 				Assert.Equal(new[] { "FORMAT7/7" }, listed);
 				Assert.Empty(Messages);
 				form.Close();
+				a.Stop();
+			});
+		}
+
+		/// <summary>
+		/// A font added in the Add Font dialog is converted and downloaded by Apply; the printer
+		/// keeps it in the slot chosen, with the values the dialog gave.
+		/// </summary>
+		[Fact]
+		public void DownloadsAFontAddedInTheAddFontDialog()
+		{
+			InProgram.Run(() =>
+			{
+				StandInPrinter a = Printer("127.0.0.10", "PF2i", "IPL 2.70.0");
+				StartProgram();
+				var d = (IPL2700.Device.IPLDevice)Add(new IPL2700.Device.PF2iInfo(), "127.0.0.10");
+				string font = System.IO.Path.Combine(d.WorkingDirectory, "swiss.ttf");
+				using (var dlg = new IPL2700.UserInterface.AddFontDlg(d, "Add Font"))
+				{
+					Invoke(dlg, "dlg_Load", null, EventArgs.Empty);
+					Field<System.Windows.Forms.TextBox>(dlg, "textBoxSelected").Text = font;
+					Field<System.Windows.Forms.Control>(dlg, "Description").Text = "swiss";
+					Field<System.Windows.Forms.ComboBox>(dlg, "Point").SelectedIndex = 2;
+					Field<System.Windows.Forms.ComboBox>(dlg, "ComboBoxLocation").SelectedIndex = 1;
+					Invoke(dlg, "ultraButton4_Click", null, EventArgs.Empty);
+				}
+				d.AcceptConfigurationChanges();
+				Run(d, "AcceptAndApplyConfiguartionChanges");
+				// Access, type, storage (scalable), charset (full), size option (points), points,
+				// width and height (the dialog's 42), name, path.
+				string values = "0,0,2,0,1,10,42,42,," + font + ";";
+				Assert.Equal(values, a.GetSetting("IPL.Font.4.Data"));
+				Assert.Equal("swiss,200," + values.Length, a.GetSetting("IPL.Font.4"));
+				Assert.Empty(Messages);
 				a.Stop();
 			});
 		}

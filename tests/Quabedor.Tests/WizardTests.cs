@@ -74,16 +74,19 @@ namespace Quabedor.Tests
 			{
 				StandInPrinter p = Printer("127.0.0.244", "--ftp-user", "admin", "--ftp-password", "pass");
 				Quabedor.Device d = StartAndAdd("127.0.0.244");
-				byte[] data = new byte[20000];
-				new Random(3).NextBytes(data);
+				// A firmware image as FirmwareInfo reads it; the HCD device's PlatformID is UNKNOWN (its
+				// DeviceInfo's platform is "Generic"), as is a tag FirmwareInfo does not know.
+				byte[] data = FpFirmwareTests.Firmware("PM43", "Fingerprint 10.1.0", 20000);
 				string folder = System.IO.Path.Combine(System.IO.Path.GetTempPath(), "fw" + Guid.NewGuid().ToString("N"));
 				System.IO.Directory.CreateDirectory(folder);
 				System.IO.File.WriteAllBytes(System.IO.Path.Combine(folder, "PM43.bin"), data);
+				System.IO.File.WriteAllBytes(System.IO.Path.Combine(folder, "LOGO.bin"), new byte[3000]);
 				Quabedor.Application.Instance.Settings.FirmwaresDirectory = folder;
+				int listed = -1;
 				List<string> pages = Drive((f, page) =>
 				{
 					if (page.Name == "Login") return Type(page, "usernameTextBox", "admin") | Type(page, "passwordTextBox", "pass");
-					if (page.Name == "FirmwareFile") return Select(page, 0);
+					if (page.Name == "FirmwareFile") { listed = ((ListView)page.Controls.Find("listView1", true)[0]).Items.Count; return Select(page, 0); }
 					if (page.Name == "Download" && p.GetSetting("Upgraded.Kernel") != null)
 					{
 						Control stop = page.Controls.Find("abortButton", true)[0];
@@ -94,6 +97,7 @@ namespace Quabedor.Tests
 				});
 				Invoke(d, "Firmware wizard");
 				Assert.Equal(new[] { "WelcomePage", "Login", "FirmwareFile", "!Warning", "FirmwareFile", "Download" }, pages.ToArray());
+				Assert.Equal(1, listed);
 				Assert.Equal(data, p.ReceivedFiles[p.GetSetting("Upgraded.Kernel")]);
 				p.Stop();
 			});
@@ -155,25 +159,7 @@ namespace Quabedor.Tests
 			{
 				StandInPrinter p = Printer("127.0.0.249");
 				Quabedor.Device d = StartAndAdd("127.0.0.249");
-				List<string> pages = Drive((f, page) =>
-				{
-					switch (page.Name)
-					{
-						case "IPSettings":
-							((RadioButton)page.Controls.Find("manualRadioButton", true)[0]).Checked = true;
-							return Type(page, "ipAddressControl", "10.1.2.3") | Type(page, "maskAddressControl", "255.255.0.0") | Type(page, "routerAddressControl", "10.1.0.1");
-						case "SSID":
-							return Type(page, "ssidTextBox", "Store 12");
-						case "Authentication":
-							if (((RadioButton)page.Controls.Find("wpaRadioButton", true)[0]).Checked) return false;
-							((RadioButton)page.Controls.Find("wpaRadioButton", true)[0]).Checked = true;
-							((ComboBox)page.Controls.Find("wpaprotocolComboBox", true)[0]).SelectedItem = "Pre-shared key (PSK)";
-							return true;
-						case "PresharedKey":
-							return Type(page, "presharedkeyTextBox", "secret-key-12");
-					}
-					return false;
-				});
+				List<string> pages = Drive(SetWireless);
 				Invoke(d, "Wireless Wizard");
 				Assert.Equal(new[] { "WelcomePage", "IPSettings", "SSID", "Authentication", "PresharedKey", "Download", "FinishedPage" }, pages.ToArray());
 				const string Wlan = "Printer Settings,Communications,Wireless 802.11,";
@@ -186,14 +172,35 @@ namespace Quabedor.Tests
 			});
 		}
 
+		/// <summary>The wireless wizard's answers: manual 10.1.2.3/16 via 10.1.0.1, SSID "Store 12", WPA with a pre-shared key.</summary>
+		internal static bool SetWireless(Form f, Control page)
+		{
+			switch (page.Name)
+			{
+				case "IPSettings":
+					((RadioButton)page.Controls.Find("manualRadioButton", true)[0]).Checked = true;
+					return Type(page, "ipAddressControl", "10.1.2.3") | Type(page, "maskAddressControl", "255.255.0.0") | Type(page, "routerAddressControl", "10.1.0.1");
+				case "SSID":
+					return Type(page, "ssidTextBox", "Store 12");
+				case "Authentication":
+					if (((RadioButton)page.Controls.Find("wpaRadioButton", true)[0]).Checked) return false;
+					((RadioButton)page.Controls.Find("wpaRadioButton", true)[0]).Checked = true;
+					((ComboBox)page.Controls.Find("wpaprotocolComboBox", true)[0]).SelectedItem = "Pre-shared key (PSK)";
+					return true;
+				case "PresharedKey":
+					return Type(page, "presharedkeyTextBox", "secret-key-12");
+			}
+			return false;
+		}
+
 		/// <summary>Runs the tool of the device's tool collection as the main window's menu does.</summary>
-		static void Invoke(Quabedor.Device d, string name)
+		internal static void Invoke(Quabedor.Device d, string name)
 		{
 			Tool tool = d.Tools.Cast<Tool>().First(t => t.Name == name);
 			tool.GetType().GetMethod("ToolInvoke").Invoke(tool, new object[] { null });
 		}
 
-		static bool Type(Control page, string box, string text)
+		internal static bool Type(Control page, string box, string text)
 		{
 			Control c = page.Controls.Find(box, true)[0];
 			if (c.Text == text) return false;
@@ -201,7 +208,7 @@ namespace Quabedor.Tests
 			return true;
 		}
 
-		static bool Click(Control page, string button)
+		internal static bool Click(Control page, string button)
 		{
 			Button b = (Button)page.Controls.Find(button, true)[0];
 			if (!b.Enabled) return false;
@@ -209,7 +216,7 @@ namespace Quabedor.Tests
 			return true;
 		}
 
-		static bool Choose(Control page, int index)
+		internal static bool Choose(Control page, int index)
 		{
 			ComboBox box = (ComboBox)page.Controls.Find("cboSelection", true)[0];
 			if (box.SelectedIndex == index) return false;
@@ -230,7 +237,7 @@ namespace Quabedor.Tests
 		/// Finish once it is offered, unless act takes the turn; closes a message box the wizard
 		/// shows. Gives the names of the pages passed, and "!caption" for each message box.
 		/// </summary>
-		static List<string> Drive(Func<Form, Control, bool> act = null, int seconds = 90)
+		internal static List<string> Drive(Func<Form, Control, bool> act = null, int seconds = 90)
 		{
 			List<string> pages = new List<string>();
 			bool pressed = false;

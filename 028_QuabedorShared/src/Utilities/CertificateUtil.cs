@@ -570,7 +570,24 @@ namespace Quabedor.Shared.Utilities
             CARNIVAL = 4,
             DELTA = 5,
             LIDOANDRHODES = 6,
-            GALLAREX = 7
+            GALLAREX = 7,
+            /// <summary>
+            /// Platforms the ESC/P firmware installer tells apart: WF1 firmware always restarts
+            /// as ZPL (VR!F:), DB1 firmware does so from 11.5.0 on.
+            /// </summary>
+            WF1 = 10,
+            DB1 = 11,
+            /// <summary>
+            /// The names the device code compares against; each stands for the member above.
+            /// </summary>
+            Unknown = UNKNOWN,
+            Fensanor = FENSANOR,
+            Carnival = CARNIVAL,
+            Delta = DELTA,
+            LidoRhodes = LIDOANDRHODES,
+            Undefined = UNKNOWN,
+            Gallarex = GALLAREX,
+            NotApplicable = UNKNOWN
         }
 
         /// <summary>
@@ -584,7 +601,16 @@ namespace Quabedor.Shared.Utilities
             IPL = 2,		//IPL"
             ESCP = 3,		//ESC/P"
             DaldeBex = 4,		//DaldeBex"
-            MULTILANGUAGE = 5
+            MULTILANGUAGE = 5,
+            /// <summary>
+            /// No language change: the restart is watched for the "HELLO" greeting.
+            /// </summary>
+            None = 6,
+            /// <summary>
+            /// A ZPL printer reports its restart with "VR!F:" instead of "HELLO".
+            /// </summary>
+            ZPL = 7,
+            Unknown = UNKNOWN
         }
 
         #endregion

@@ -199,9 +199,10 @@ namespace Quabedor.DeviceInfoCollector
 			asmBuilder = null;
 			modBuilder = null;
 			AliasFactory.GenerateAssemblyAndModule(strName);
-			// Every IDeviceInfo type in the root's assembly gets an alias subclass, not only the
+			// Every IDeviceInfo type of the root's plug-in gets an alias subclass, not only the
 			// chosen one. The lookup below then picks the subclass whose name contains the chosen
-			// model.
+			// model. All plug-ins are built into one assembly, where model names repeat across
+			// printer families, so the plug-in is the root's namespace.
 			Type [] types = deviceinfo.GetType().Assembly.GetTypes();
 			Type type = null;
 			Type innerIDeviceInfo = typeof(IDeviceInfo);
@@ -217,7 +218,7 @@ namespace Quabedor.DeviceInfoCollector
 				{
 					System.Diagnostics.Debug.WriteLine(ex.ToString());
 				}
-				if (type != null && type.GUID == innerIDeviceInfo.GUID)
+				if (type != null && type.GUID == innerIDeviceInfo.GUID && foundType.Namespace == deviceinfo.GetType().Namespace)
 				{
 					// Each type is instantiated so CreateType can read its Model and Firmware.
 					// Exceptions from instantiation or type generation are not caught here and

@@ -24,24 +24,7 @@ namespace Quabedor.Shared.Utilities
 			LIDOANDRHODES = 6,
 			GALLAREX = 7,
 			PHOENIX = 8,
-			KILIMANJARO = 9,
-			/// <summary>
-			/// Platforms the ESC/P firmware installer tells apart: WF1 firmware always restarts
-			/// as ZPL (VR!F:), DB1 firmware does so from 11.5.0 on.
-			/// </summary>
-			WF1 = 10,
-			DB1 = 11,
-			/// <summary>
-			/// The names the device code compares against; each stands for the member above.
-			/// </summary>
-			Unknown = UNKNOWN,
-			Fensanor = FENSANOR,
-			Carnival = CARNIVAL,
-			Delta = DELTA,
-			LidoRhodes = LIDOANDRHODES,
-			Undefined = UNKNOWN,
-			Gallarex = GALLAREX,
-			NotApplicable = UNKNOWN
+			KILIMANJARO = 9
 		}
 
 		public enum enumPrinterLanguage
@@ -54,16 +37,7 @@ namespace Quabedor.Shared.Utilities
 			/// <summary>
 			/// Takes the next value after DaldeBex, which is 5.
 			/// </summary>
-			MULTILANGUAGE,
-			/// <summary>
-			/// No language change: the restart is watched for the "HELLO" greeting.
-			/// </summary>
-			None = 6,
-			/// <summary>
-			/// A ZPL printer reports its restart with "VR!F:" instead of "HELLO".
-			/// </summary>
-			ZPL = 7,
-			Unknown = UNKNOWN
+			MULTILANGUAGE
 		}
 
 		/// <summary>

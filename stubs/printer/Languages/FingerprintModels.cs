@@ -6,7 +6,8 @@
 //   PB2x, PB3x, PB5x (AlnoVik, Carnival): DISPLAY,CONTRAST  DISPLAY,ORIENTATION
 //                                         POWER,SLEEP TIMER  POWER,STANDBY TIMER
 //   PD41, PD42 (Delta):                   EMULATION,MODE  COM,USB KEYBOARD  COM,INTERFACE
-//   a wireless interface (setting Fingerprint.Interfaces holds WLAN): AUTH  ROAM
+//   a wireless interface (setting Fingerprint.Interfaces holds WLAN): AUTH  ROAM  and its
+//     security (what the wireless wizard writes): WPA  PSK  EAP_TYPE  WEP_KEY
 // The model's name (VERSION$(1), sysDescr), its printhead (SYSVAR(21)/(22)) and its firmware
 // come from PrinterOptions (--model, --firmware and its model tables).
 using System.Collections.Generic;
@@ -37,6 +38,10 @@ namespace Quabedor.StandIn.Printer.Languages
             {
                 lines.Add(new[] { "AUTH", "SHARED" });
                 lines.Add(new[] { "ROAM", "0" });
+                lines.Add(new[] { "WPA", "OFF" });
+                lines.Add(new[] { "PSK", "" });
+                lines.Add(new[] { "EAP_TYPE", "OFF" });
+                lines.Add(new[] { "WEP_KEY", "0" });
             }
             return lines;
         }

@@ -24,9 +24,10 @@
 // sensitivity (IPL.Sensitivity).
 // Program mode (ESC P ... R): T<n> deletes font n, G<n> graphic n, E<n> format n; "G<n>,name;"
 // and "u<row>,<hex dots>;" frames store graphic n (IPL.Graphic.<n> = "name,type,size"); "E<n>;"
-// with fields and the field frames after it store format n (IPL.Format.<n>). Fonts are kept as
-// IPL.Font.<n> = "name,type,size" (a test sets them: a font download is the native converter's
-// output, which the stand-in does not read).
+// with fields and the field frames after it store format n (IPL.Format.<n>); "T<n>,name;" and the
+// frames after it store font n (IPL.Font.<n> = "name,200,size", a bitmap font; its frames in
+// IPL.Font.<n>.Data: what the IPLConverter.dll stand-in, stubs/WindowsPrinters/iplconverter.c,
+// writes is one frame of the font node's values).
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -267,6 +268,22 @@ namespace Quabedor.StandIn.Printer.Languages
             {
                 foreach (string i in items)
                     Delete(i[0] == 'T' ? "IPL.Font." : i[0] == 'G' ? "IPL.Graphic." : "IPL.Format.", i.Substring(1));
+                return;
+            }
+            Match t = Regex.Match(frame, "^T(\\d+),([^;]*);");
+            if (t.Success)
+            {
+                _defining = "T" + t.Groups[1].Value;
+                Printer.SetSetting("IPL.Font." + t.Groups[1].Value, t.Groups[2].Value + ",200,0");
+                return;
+            }
+            if (_defining != null && _defining.StartsWith("T"))
+            {
+                // The font's data (the converter stand-in's frame of the font node's values).
+                string key = "IPL.Font." + _defining.Substring(1);
+                string[] v = Setting(key, ",200,0").Split(',');
+                Printer.SetSetting(key + ".Data", Setting(key + ".Data", "") + frame);
+                Printer.SetSetting(key, string.Join(",", v.Take(v.Length - 1)) + "," + (int.Parse(v[v.Length - 1]) + frame.Length));
                 return;
             }
             Match g = Regex.Match(frame, "^G(\\d+),([^;]*);");

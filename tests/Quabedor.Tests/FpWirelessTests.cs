@@ -1,0 +1,49 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Windows.Forms;
+using Quabedor.Fingerprint.Core.Device;
+using Quabedor.Shared;
+using Quabedor.StandIn.Printer;
+using Xunit;
+
+using static Quabedor.Tests.TestProgram;
+using static Quabedor.Tests.WizardTests;
+
+namespace Quabedor.Tests
+{
+	/// <summary>
+	/// The wireless wizard of a Fingerprint printer with the wireless option (a PX4i), started from
+	/// the device's tool as the main window starts it. Stand-ins listen on 127.0.0.6 .. 127.0.0.9.
+	/// </summary>
+	public class FpWirelessTests
+	{
+		[Fact]
+		public void WirelessWizardSetsTheAddressNetworkAndKeyOfAFingerprintPrinter()
+		{
+			InProgram.Run(() =>
+			{
+				StandInPrinter p = new StandInPrinter(PrinterOptions.Parse(new[] { "--model", "PX4i", "--address", "127.0.0.6", "--snmp-port", "0", "--ftp-port", "0" }));
+				p.SetSetting("Fingerprint.Interfaces", "WLAN");
+				p.Start();
+				Quabedor.Application app = StartProgram();
+				app.ShowForm += (s, e) => e.Form.ShowDialog();
+				Quabedor.Device d = Quabedor.Device.CreateDevice(new Quabedor.Fensanor.FP860.Device.PX4iInfo(), new NetworkInfo("127.0.0.6", 9100));
+				app.DeviceSystem.AddDevice(d);
+				DateTime end = DateTime.Now.AddSeconds(60);
+				while (!d.Tools.Cast<Tool>().Any(t => t.Name == "Wireless Wizard"))
+				{
+					Assert.True(DateTime.Now < end, "no wireless tool");
+					Pump(50);
+				}
+				List<string> pages = Drive(SetWireless);
+				Invoke(d, "Wireless Wizard");
+				Assert.Equal(new[] { "WelcomePage", "IPSettings", "SSID", "Authentication", "PresharedKey", "Download", "FinishedPage" }, pages.ToArray());
+				// The stand-in keeps the setup lines the device sent (SETUP"SSID Store 12", SETUP"PSK ..." ...).
+				Assert.Equal(new[] { "MANUAL", "10.1.2.3", "255.255.0.0", "10.1.0.1", "Store 12", "ON", "secret-key-12" },
+					new[] { "NETWORK,IP SELECTION", "NETWORK,IP ADDRESS", "NETWORK,NETMASK", "NETWORK,DEFAULT ROUTER", "SSID", "WPA", "PSK" }.Select(p.GetSetting));
+				p.Stop();
+			});
+		}
+	}
+}
