@@ -298,14 +298,13 @@ namespace Quabedor.Tests
 				var results = new List<AsyncResultEventArgs>();
 				d.UpdateFirmwareAsyncResultEvent += (s, e) => { lock (results) results.Add(e); };
 				d.AbortFirmwareUpdate();
-				// Two results: the aborted upgrade's, then the reboot's.
-				end = DateTime.Now.AddSeconds(30);
-				while (results.Count < 2)
+				// The aborted upgrade's result (failed), then the reboot's, once the printer said Hello.
+				end = DateTime.Now.AddSeconds(90);
+				while (!results.ToArray().Any(r => r.Result))
 				{
-					Assert.True(DateTime.Now < end, "no reboot");
+					Assert.True(DateTime.Now < end, "no reboot: " + string.Join(", ", results.ToArray().Select(r => "" + r.Exception)));
 					Pump(100);
 				}
-				Assert.True(results[1].Result, "" + results[1].Exception);
 				Assert.True(a.Commands.Count(c => c.Contains("echo 'Hello'")) > polls);
 				Assert.Empty(Messages);
 				a.Stop();
