@@ -288,7 +288,7 @@ namespace Quabedor.Tests
 		static AsyncResultEventArgs Refresh(ESCPDevice device, bool succeeds = true)
 		{
 			AsyncResultEventArgs result = null;
-			Idle(() => device.RefreshAsync((s, e) => result = e));
+			Idle<MultipleThreadDeviceException>(device, () => device.RefreshAsync((s, e) => result = e));
 			Until(() => result != null);
 			Assert.True(result.Result == succeeds, result.Exception == null ? "" : result.Exception.ToString());
 			return result;

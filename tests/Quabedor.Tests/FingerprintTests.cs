@@ -303,7 +303,7 @@ namespace Quabedor.Tests
 		static void Refresh(FpDevice device)
 		{
 			AsyncResultEventArgs result = null;
-			Idle(() => device.RefreshAsync((s, e) => result = e));
+			Idle<MultipleThreadDeviceException>(device, () => device.RefreshAsync((s, e) => result = e));
 			DateTime end = DateTime.Now.AddSeconds(60);
 			while (result == null)
 			{

@@ -41,7 +41,7 @@ namespace Quabedor.Tests
 				// The wizard is opened once the printer's first read (the device's worker) is over.
 				Quabedor.Fingerprint.Core.Device.FpDevice fp = (Quabedor.Fingerprint.Core.Device.FpDevice)typeof(Quabedor.Device).GetField("_innerDevice", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(d);
 				Quabedor.Shared.Async.AsyncResultEventArgs read = null;
-				Idle<Quabedor.Fingerprint.Core.Exceptions.MultipleThreadDeviceException>(() => fp.RefreshAsync((s, e) => read = e));
+				Idle<Quabedor.Fingerprint.Core.Exceptions.MultipleThreadDeviceException>(fp, () => fp.RefreshAsync((s, e) => read = e));
 				while (read == null)
 				{
 					Assert.True(DateTime.Now < end, "no read");

@@ -34,7 +34,7 @@ namespace Quabedor.Tests
 				// The printer is read first, as the device is once added; its tools then act on it.
 				FpDevice fp = (FpDevice)typeof(Quabedor.Device).GetField("_innerDevice", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(device);
 				AsyncResultEventArgs read = null;
-				Idle<MultipleThreadDeviceException>(() => fp.RefreshAsync((s, e) => read = e));
+				Idle<MultipleThreadDeviceException>(fp, () => fp.RefreshAsync((s, e) => read = e));
 				DateTime end = DateTime.Now.AddSeconds(60);
 				while (read == null && DateTime.Now < end) Pump(50);
 				Assert.True(read != null && read.Result);

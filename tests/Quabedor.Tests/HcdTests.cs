@@ -282,7 +282,7 @@ namespace Quabedor.Tests
 		static AsyncResultEventArgs Refresh(HcdDevice device, bool succeeds = true)
 		{
 			AsyncResultEventArgs result = null;
-			Idle(() => device.RefreshAsync((s, e) => result = e));
+			Idle<MultipleThreadDeviceException>(device, () => device.RefreshAsync((s, e) => result = e));
 			Until(() => result != null);
 			Assert.True(result.Result == succeeds, result.Exception == null ? "" : result.Exception.ToString());
 			return result;

@@ -255,7 +255,7 @@ namespace Quabedor.Tests
 		static void Refresh(DALDEBEXDevice device)
 		{
 			AsyncResultEventArgs result = null;
-			Idle(() => device.RefreshAsync((s, e) => result = e));
+			Idle<MultipleThreadDeviceException>(device, () => device.RefreshAsync((s, e) => result = e));
 			Wait(() => result != null, 60);
 			Assert.True(result.Result, result.Exception == null ? "" : result.Exception.ToString());
 		}

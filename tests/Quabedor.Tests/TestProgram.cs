@@ -1,4 +1,5 @@
 using System;
+using System.Reflection;
 using System.Threading;
 
 namespace Quabedor.Tests
@@ -35,6 +36,28 @@ namespace Quabedor.Tests
 					Pump(100);
 				}
 			}
+		}
+
+		/// <summary>
+		/// Starts a job of the device once its worker thread has ended, and waits for the job's thread
+		/// to end. A job frees the device's slot before it hands its result on, so a job started in
+		/// that gap would have its result handler taken by the one ending.
+		/// </summary>
+		internal static void Idle<TBusy>(object device, Action start) where TBusy : Exception
+		{
+			Join(device);
+			Idle<TBusy>(start);
+			Join(device);
+		}
+
+		static void Join(object device)
+		{
+			Type type = device.GetType();
+			while (type.GetField("_workerThread", BindingFlags.NonPublic | BindingFlags.Instance) == null)
+				type = type.BaseType;
+			Thread worker = (Thread)type.GetField("_workerThread", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(device);
+			while (worker != null && !worker.Join(100))
+				System.Windows.Forms.Application.DoEvents();
 		}
 
 		internal static void Pump(int ms)
