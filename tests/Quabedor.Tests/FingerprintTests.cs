@@ -300,7 +300,7 @@ namespace Quabedor.Tests
 		}
 
 		/// <summary>Waits for the device's worker to end, then reads the printer again.</summary>
-		static void Refresh(FpDevice device)
+		internal static void Refresh(FpDevice device)
 		{
 			AsyncResultEventArgs result = null;
 			Idle<MultipleThreadDeviceException>(device, () => device.RefreshAsync((s, e) => result = e));

@@ -3,9 +3,7 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Windows.Forms;
 using Quabedor.Fingerprint.Core.Device;
-using Quabedor.Fingerprint.Core.Exceptions;
 using Quabedor.Shared;
-using Quabedor.Shared.Async;
 using Quabedor.StandIn.Printer;
 using Xunit;
 
@@ -33,11 +31,7 @@ namespace Quabedor.Tests
 				app.DeviceSystem.AddDevice(device);
 				// The printer is read first, as the device is once added; its tools then act on it.
 				FpDevice fp = (FpDevice)typeof(Quabedor.Device).GetField("_innerDevice", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(device);
-				AsyncResultEventArgs read = null;
-				Idle<MultipleThreadDeviceException>(fp, () => fp.RefreshAsync((s, e) => read = e));
-				DateTime end = DateTime.Now.AddSeconds(60);
-				while (read == null && DateTime.Now < end) Pump(50);
-				Assert.True(read != null && read.Result);
+				FingerprintTests.Refresh(fp);
 
 				HashSet<string> printed = new HashSet<string>();
 				List<string> pages = Drive((f, page) =>

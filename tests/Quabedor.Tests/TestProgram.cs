@@ -52,10 +52,10 @@ namespace Quabedor.Tests
 
 		static void Join(object device)
 		{
-			Type type = device.GetType();
-			while (type.GetField("_workerThread", BindingFlags.NonPublic | BindingFlags.Instance) == null)
-				type = type.BaseType;
-			Thread worker = (Thread)type.GetField("_workerThread", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(device);
+			FieldInfo slot = null;
+			for (Type type = device.GetType(); slot == null; type = type.BaseType)
+				slot = type.GetField("_workerThread", BindingFlags.NonPublic | BindingFlags.Instance);
+			Thread worker = (Thread)slot.GetValue(device);
 			while (worker != null && !worker.Join(100))
 				System.Windows.Forms.Application.DoEvents();
 		}
