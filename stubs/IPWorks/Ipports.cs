@@ -210,7 +210,7 @@ namespace nsoftware.IPWorksSSL
 			Accept = accept;
 		}
 		public string CertSubject { get; }
-		/// <summary>The issuer's distinguished name, e.g. "CN=HONEYWELL, O=...".</summary>
+		/// <summary>The issuer's distinguished name, e.g. "CN=Printer CA, O=...".</summary>
 		public string CertIssuer { get; }
 		/// <summary>True when the system trusts the certificate; set true to accept it anyway.</summary>
 		public bool Accept { get; set; }

@@ -229,7 +229,7 @@ namespace Quabedor.StandIn.Printer.Languages
                 lines.AddRange(new[]
                 {
                     new Line("ACTIVE", " ", "1", OneOf("1")) { Wlan = true },
-                    new Line("SSID", " ", "INTERMEC", @"\w+") { Wlan = true },
+                    new Line("SSID", " ", "WLAN1", @"\w+") { Wlan = true },
                     new Line("MODE", " ", "INFRA", OneOf("INFRA", "ADHOC")) { Wlan = true },
                     new Line("CHANNEL", " ", "6", @"\d") { Wlan = true },
                     new Line("AUTH", " ", "AUTO", OneOf("SHARED", "OPEN", "AUTO")) { Wlan = true },

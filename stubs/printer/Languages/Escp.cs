@@ -376,7 +376,7 @@ namespace Quabedor.StandIn.Printer.Languages
         {
             switch (tag)
             {
-                case "E": return "INTERMEC";
+                case "E": return "WLAN1";
                 case "RE": return "USA (FCC)";
                 case "Z": return "11";
                 case "L": return "80";

@@ -422,7 +422,7 @@ namespace Quabedor.StandIn.Printer.Languages
                 new[] { "SYS_LOC", "" },
                 new[] { "HPJETADMIN", "enable" },
                 new[] { "SETUPKEY", "enable" },
-                new[] { "SSID", "INTERMEC" },
+                new[] { "SSID", "WLAN1" },
                 new[] { "CHANNEL", "6" },
             });
         }
