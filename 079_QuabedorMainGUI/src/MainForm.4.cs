@@ -127,7 +127,9 @@ namespace Quabedor.MainGUI
 
                     StartPollingDeviceManagement();
                 }
-                else if (_currentSelection is Quabedor.DeviceSystem.DeviceNode && !sender.Equals(quabedorListview1))
+                // Only an HCD printer has the information view; any other device lists its
+                // subsystems in the list view (the last branch).
+                else if (_currentSelection is Quabedor.DeviceSystem.DeviceNode && !sender.Equals(quabedorListview1) && myHcdInfo.getHcdDevice(((DeviceNode)_currentSelection).Device.Signature) != null)
                 {
                     if (panel2.Contains(editSettingTable) && !checkEditTable())
                     {
