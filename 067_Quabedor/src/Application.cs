@@ -450,8 +450,11 @@ namespace Quabedor
                 // The inner device is built from the DeviceInfo class named by Type, in the
                 // assembly file named by Assembly beside the program, so each device comes back as
                 // the kind it was saved as. An HCD DeviceInfo takes its firmware and model from
-                // the attributes; the others carry their own.
-                Quabedor.Shared.IDeviceInfo devInfo = (Quabedor.Shared.IDeviceInfo)domain.CreateInstanceFromAndUnwrap(Path.Combine(domain.BaseDirectory, assemblyPath), devType);
+                // the attributes; the others carry their own. An alias (firmware that no plug-in
+                // names exactly) lives in a dynamic assembly, so it is made again from both.
+                Quabedor.Shared.IDeviceInfo devInfo = File.Exists(Path.Combine(domain.BaseDirectory, assemblyPath))
+                    ? (Quabedor.Shared.IDeviceInfo)domain.CreateInstanceFromAndUnwrap(Path.Combine(domain.BaseDirectory, assemblyPath), devType)
+                    : Quabedor.DeviceInfoCollector.AliasFactory.CreateAlias(firmware, model, Application.Instance.SupportedDevices);
                 if (devInfo is Quabedor.HCD.Core.Device.DeviceInfo)
                 {
                     ((Quabedor.HCD.Core.Device.DeviceInfo)devInfo).Firmware = firmware;

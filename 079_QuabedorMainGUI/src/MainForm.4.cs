@@ -127,9 +127,7 @@ namespace Quabedor.MainGUI
 
                     StartPollingDeviceManagement();
                 }
-                // Only an HCD printer has the information view; any other device lists its
-                // subsystems in the list view (the last branch).
-                else if (_currentSelection is Quabedor.DeviceSystem.DeviceNode && !sender.Equals(quabedorListview1) && myHcdInfo.getHcdDevice(((DeviceNode)_currentSelection).Device.Signature) != null)
+                else if (_currentSelection is Quabedor.DeviceSystem.DeviceNode && !sender.Equals(quabedorListview1))
                 {
                     if (panel2.Contains(editSettingTable) && !checkEditTable())
                     {
@@ -144,7 +142,15 @@ namespace Quabedor.MainGUI
                     if (!quabedorListview1.IsRightButtonClicked)
                     {
                         panel2.Controls.Clear();
-                        panel2.Controls.Add(PreparePrinterInformationView());
+                        // Only an HCD printer has the information view; any other device lists
+                        // its subsystems in the list view.
+                        if (myHcdInfo.getHcdDevice(currentDeviceID) != null)
+                            panel2.Controls.Add(PreparePrinterInformationView());
+                        else
+                        {
+                            panel2.Controls.Add(quabedorListview1);
+                            quabedorListview1.SetCurrentSelection(_currentSelection);
+                        }
                     }
                     StartPollingDeviceManagement();
                 }

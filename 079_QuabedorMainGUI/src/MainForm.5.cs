@@ -500,8 +500,9 @@ namespace Quabedor.MainGUI
                         bt2.InstanceProps.Tag = deviceNode;
                     }
 
-                    // PR2 and PR3 models get no multi-printer configuration menu.
-                    if ((deviceNode.Device.Model != MainForm.PrinterModel_PR2) && (deviceNode.Device.Model != MainForm.PrinterModel_PR3))
+                    // PR2 and PR3 models get no multi-printer configuration menu, nor does a
+                    // plug-in printer: the configuration is made of an HCD printer's settings.
+                    if ((deviceNode.Device.Model != MainForm.PrinterModel_PR2) && (deviceNode.Device.Model != MainForm.PrinterModel_PR3) && deviceNode.Device.InnerDevice is Quabedor.HCD.Core.Device.HcdDevice)
                     {
                         //Multi-Printer Configuration
                         if (this.ultraToolbarsManager1.Tools.Exists("MultiPrinterConfig"))

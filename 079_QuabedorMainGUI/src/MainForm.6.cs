@@ -331,41 +331,44 @@ namespace Quabedor.MainGUI {
                // Every item built below carries this node in its Tag for the click handler.
                node = quabedorTree1.CurrentDevice as DeviceNode;
 
-               // Export menu item
-               if (ultraToolbarsManager1.Tools.Exists("exportTool")) {
-                  // A tool key can exist only once in the manager, so the old shared tool is
-                  // removed and disposed before a fresh one is registered.
-                  ToolBase u = ultraToolbarsManager1.Tools["exportTool"];
-                  ultraToolbarsManager1.Tools.Remove(u);
-                  (u as DisposableObject).Dispose();
-               }
-               importTool = new ButtonTool("exportTool");
-               // The shared tool must be registered with the manager before AddTool can place an
-               // instance of it in the popup.
-               ultraToolbarsManager1.Tools.Add(importTool);
-               importTool.ToolClick += new ToolClickEventHandler(bt_ToolClick);
-               // AddTool returns the popup's own instance, and the caption and Tag are set on that
-               // instance's InstanceProps.
-               importTool = (ButtonTool)popDevice.Tools.AddTool("exportTool");
-               importTool.InstanceProps.Caption = AppCfg.Globals.GetString("MainPage_Menu_Export");
-               importTool.InstanceProps.Tag = node;
+               // Export and import are offered only where the device can exchange its data.
+               if (node.Device.CanExport()) {
+                  // Export menu item
+                  if (ultraToolbarsManager1.Tools.Exists("exportTool")) {
+                     // A tool key can exist only once in the manager, so the old shared tool is
+                     // removed and disposed before a fresh one is registered.
+                     ToolBase u = ultraToolbarsManager1.Tools["exportTool"];
+                     ultraToolbarsManager1.Tools.Remove(u);
+                     (u as DisposableObject).Dispose();
+                  }
+                  importTool = new ButtonTool("exportTool");
+                  // The shared tool must be registered with the manager before AddTool can place an
+                  // instance of it in the popup.
+                  ultraToolbarsManager1.Tools.Add(importTool);
+                  importTool.ToolClick += new ToolClickEventHandler(bt_ToolClick);
+                  // AddTool returns the popup's own instance, and the caption and Tag are set on that
+                  // instance's InstanceProps.
+                  importTool = (ButtonTool)popDevice.Tools.AddTool("exportTool");
+                  importTool.InstanceProps.Caption = AppCfg.Globals.GetString("MainPage_Menu_Export");
+                  importTool.InstanceProps.Tag = node;
 
-               // Import menu item
-               if (ultraToolbarsManager1.Tools.Exists("importTool")) {
-                  // Dispose the old instance so the menu updates
-                  ToolBase u = ultraToolbarsManager1.Tools["importTool"];
-                  ultraToolbarsManager1.Tools.Remove(u);
-                  (u as DisposableObject).Dispose();
+                  // Import menu item
+                  if (ultraToolbarsManager1.Tools.Exists("importTool")) {
+                     // Dispose the old instance so the menu updates
+                     ToolBase u = ultraToolbarsManager1.Tools["importTool"];
+                     ultraToolbarsManager1.Tools.Remove(u);
+                     (u as DisposableObject).Dispose();
+                  }
+                  importTool = new ButtonTool("importTool");
+                  ultraToolbarsManager1.Tools.Add(importTool);
+                  importTool.ToolClick += new ToolClickEventHandler(bt_ToolClick);
+                  importTool = (ButtonTool)popDevice.Tools.AddTool("importTool");
+                  importTool.InstanceProps.Caption = AppCfg.Globals.GetString("MainPage_Menu_Import");
+                  importTool.InstanceProps.Tag = node;
                }
-               importTool = new ButtonTool("importTool");
-               ultraToolbarsManager1.Tools.Add(importTool);
-               importTool.ToolClick += new ToolClickEventHandler(bt_ToolClick);
-               importTool = (ButtonTool)popDevice.Tools.AddTool("importTool");
-               importTool.InstanceProps.Caption = AppCfg.Globals.GetString("MainPage_Menu_Import");
-               importTool.InstanceProps.Tag = node;
 
-               // Printer specific tools
-               if (node.Device.Model != PrinterModel_PR2 && node.Device.Model != PrinterModel_PR3) {
+               // Printer specific tools (HCD printers: the configuration is made of their settings)
+               if (node.Device.Model != PrinterModel_PR2 && node.Device.Model != PrinterModel_PR3 && node.Device.InnerDevice is Quabedor.HCD.Core.Device.HcdDevice) {
                   // MPC Popup
                   PopupMenuTool mpcTool = null;
 

@@ -927,8 +927,8 @@ namespace Quabedor.MainGUI
 							tl.InstanceProps.Tag=node;
 							
 							// The multi-printer configuration submenu is not offered for the PR2
-							// and PR3 models.
-							if ( node.Device.Model != "PR2" && node.Device.Model != "PR3" )
+							// and PR3 models, nor for a plug-in printer (it is made of HCD settings).
+							if ( node.Device.Model != "PR2" && node.Device.Model != "PR3" && node.Device.InnerDevice is Quabedor.HCD.Core.Device.HcdDevice )
 							{
 								PopupMenuTool popMPC	=	null;
 								//remove the old tools first

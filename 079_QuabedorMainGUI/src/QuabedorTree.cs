@@ -888,8 +888,8 @@ namespace Quabedor.MainGUI
 						etool.InstanceProps.Tag = deviceNode;
 					}
 
-                    // Add MultiPrinter Config menu for models other than PR2 and PR3
-                    if ((deviceNode.Device.Model != "PR2") && (deviceNode.Device.Model != "PR3")) { 
+                    // Add MultiPrinter Config menu for HCD models other than PR2 and PR3
+                    if ((deviceNode.Device.Model != "PR2") && (deviceNode.Device.Model != "PR3") && deviceNode.Device.InnerDevice is Quabedor.HCD.Core.Device.HcdDevice) { 
                         Infragistics.Win.UltraWinToolbars.PopupMenuTool mpcMenuTool = null;
                         if (_toolManager.Tools.Exists("MultiPrinterConfig") == true)
                         {
