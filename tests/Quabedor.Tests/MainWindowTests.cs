@@ -166,6 +166,33 @@ namespace Quabedor.Tests
 		}
 
 		/// <summary>
+		/// A plug-in printer selected in the tree lists its subsystems in the list view; a double
+		/// click on one opens its dialog through the subsystem's first tool.
+		/// </summary>
+		[Fact]
+		public void APlugInPrintersSubsystemsAreListedAndOpenTheirDialogs()
+		{
+			InProgram.Run(() =>
+			{
+				MainForm form = Start();
+				AddDevice(new Quabedor.Delta.DALDEBEX1060.Device.PD42Info());
+				TreeView tree = Tree(form);
+				tree.SelectedNode = All(tree.Nodes).Single(n => n.GetType().Name == "DeviceTreeNode");
+				ListView list = Descendants(form).OfType<QuabedorListview>().Single().Controls.OfType<ListView>().Single();
+				Assert.True(list.Visible);
+				Assert.Equal(new[] { "Media", "Serial Communications" }, list.Items.Cast<ListViewItem>().Select(i => i.Text).ToArray());
+
+				Form shown = null;
+				OnDialog(f => { shown = f; f.Close(); });
+				System.Drawing.Rectangle item = list.Items[0].Bounds;
+				Invoke(list, "OnMouseUp", new MouseEventArgs(MouseButtons.Left, 1, item.X + 2, item.Y + 2, 0));
+				Invoke(list, "OnDoubleClick", EventArgs.Empty);
+				Assert.Equal("MediaSubsystemDlg", shown.GetType().Name);
+				Stop(form);
+			});
+		}
+
+		/// <summary>
 		/// An HCD printer's settings tree: an edit saved and applied from the Device menu reaches the
 		/// printer.
 		/// </summary>
