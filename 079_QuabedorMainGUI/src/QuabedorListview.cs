@@ -186,8 +186,9 @@ namespace Quabedor.MainGUI
 					foreach ( Subsystem subsys in node.Device.Subsystems )
 					{
 
-						// The "Configuration" and "System" subsystems are not listed.
-						if( !subsys.Text.Equals( "Configuration" ) && !subsys.Text.Equals( "System" ) )
+						// The "Configuration" and "System" subsystems of an HCD printer are not
+						// listed: its settings tree and information view show them.
+						if( !( node.Device.InnerDevice is Quabedor.HCD.Core.Device.HcdDevice ) || !subsys.Text.Equals( "Configuration" ) && !subsys.Text.Equals( "System" ) )
 						{
 
 							Bitmap tempSmallIcon	=	null;
