@@ -80,7 +80,7 @@ namespace Quabedor.Tests
 		/// The main window with a PF2i on the address added, once the device has read the printer
 		/// and its toolbar offers the tool.
 		/// </summary>
-		static MainForm Start(string address, string tool, IDeviceInfo info = null)
+		internal static MainForm Start(string address, string tool, IDeviceInfo info = null)
 		{
 			Quabedor.Application app = Quabedor.Application.Instance;
 			app.Settings.EnsureDirectoriesExist();
@@ -101,7 +101,7 @@ namespace Quabedor.Tests
 			return form;
 		}
 
-		static void Stop(MainForm form)
+		internal static void Stop(MainForm form)
 		{
 			form.Close();
 			Quabedor.Application.Instance.Save();
@@ -118,7 +118,7 @@ namespace Quabedor.Tests
 		/// action (once a visit), then Next, or Finish on the last page, as they become enabled.
 		/// A message box fails the test with its text. Returns the pages seen, in order.
 		/// </summary>
-		static string[] RunWizard(MainForm form, string tool, Dictionary<string, Action<Control>> actions, int seconds)
+		internal static string[] RunWizard(MainForm form, string tool, Dictionary<string, Action<Control>> actions, int seconds)
 		{
 			var pages = new List<string>();
 			var messages = new List<string>();
@@ -194,7 +194,7 @@ namespace Quabedor.Tests
 			return pages.ToArray();
 		}
 
-		static T Find<T>(Control parent, string name) where T : Control
+		internal static T Find<T>(Control parent, string name) where T : Control
 		{
 			return Descendants(parent).OfType<T>().Single(c => c.Name == name);
 		}

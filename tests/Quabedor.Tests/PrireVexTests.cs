@@ -220,6 +220,30 @@ namespace Quabedor.Tests
 			});
 		}
 
+		/// <summary>
+		/// The factory default wizard, started from the device's toolbar in the main window: the
+		/// login page hands the password to the device and moves on once the device accepts it;
+		/// the printer is reset.
+		/// </summary>
+		[Fact]
+		public void TheFactoryDefaultWizardLogsOnAndResetsThePrinter()
+		{
+			InProgram.Run(() =>
+			{
+				StandInPrinter p = Printer("127.0.0.177", "PF8t", false);
+				p.SetSetting("PrireVex.Width", "500");
+				Quabedor.MainGUI.MainForm form = FpToolTests.Start("127.0.0.177", "Factory Default Wizard", new Quabedor.Gallarex.DaldeBex710.Device.PF8tInfo());
+				string[] pages = FpToolTests.RunWizard(form, "Factory Default Wizard", new Dictionary<string, Action<System.Windows.Forms.Control>>
+				{
+					{ "Login", page => FpToolTests.Find<System.Windows.Forms.TextBox>(page, "passwordTextBox").Text = "pass" },
+				}, 120);
+				Assert.Equal(new[] { "WelcomePage", "Login", "Restore", "FinishedPage" }, pages);
+				Assert.Equal("832", p.GetSetting("PrireVex.Width"));
+				FpToolTests.Stop(form);
+				p.Stop();
+			});
+		}
+
 		// ---- helpers ----
 
 		static StandInPrinter Printer(string address, string model, bool snmp, params string[] options)

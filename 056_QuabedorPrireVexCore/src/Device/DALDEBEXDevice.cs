@@ -1887,6 +1887,8 @@ namespace Quabedor.PrireVex.Core.Device {
 		private string _tempAdminPassword;
 		public void CheckFactoryDefaultLogin(string username, string password) {
 			_tempAdminPassword = password;
+			// accepted at once, as CheckFWLogin does; the wizard's login page waits for the result
+			onFactoryDefaultWizardResultEvent(this, new AsyncResultEventArgs (true));
 		}
 
 
