@@ -204,7 +204,7 @@ namespace Quabedor.StandIn.Printer.Languages
                 new Line("HPJETADMIN", "=", "OFF", OneOf("ON", "OFF")),
                 new Line("SETUPKEY", "=", "ON", OneOf("ON", "OFF")),
                 new Line("ALERT_SRV", "=", "trap", OneOf("mail", "trap", "trap & mail")),
-                new Line("TRAP_ENABLE", "=", "DISABLE" + Four + "DISABLE" + Four + "DISABLE" + Four + "DISABLE", Any),
+                new Line("TRAP_ENABLE", "=", "disabled" + Four + "disabled" + Four + "disabled" + Four + "disabled", Any),
                 new Line("TRAPADDR", "=", "0.0.0.0" + Four + "0.0.0.0" + Four + "0.0.0.0" + Four + "0.0.0.0", Any),
                 new Line("TRAPPORT", "=", "162" + Four + "162" + Four + "162" + Four + "162", Any),
                 new Line("TRAP_COM", "=", "public" + Four + "public" + Four + "public" + Four + "public", Any),
@@ -290,8 +290,8 @@ namespace Quabedor.StandIn.Printer.Languages
                 string key;
                 if (SerialKeys.TryGetValue(line.Key, out key))
                     Printer.SetSetting(key, value.ToUpperInvariant());
-                else
-                    Printer.SetSetting(line.Key, value);
+                else // the four-entry lines are listed with "%2C+" between their entries
+                    Printer.SetSetting(line.Key, line.Default.Contains(Four) ? value.Replace(",", Four) : value);
                 return "";
             }
             return "Error 1019: Invalid setup line\r\n";
