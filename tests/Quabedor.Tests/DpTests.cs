@@ -181,7 +181,7 @@ namespace Quabedor.Tests
 		/// the device's ShowForm) and reads the named controls once the dialog has loaded: a check
 		/// box's state, the others' text.
 		/// </summary>
-		static string[] Dialog(DALDEBEXDevice device, string subsystem, params string[] controls)
+		internal static string[] Dialog(DeviceBase device, string subsystem, params string[] controls)
 		{
 			string[] texts = null;
 			ShowFormHandler show = (s, e) =>
@@ -192,9 +192,9 @@ namespace Quabedor.Tests
 					.Select(c => c is System.Windows.Forms.CheckBox ? ((System.Windows.Forms.CheckBox)c).Checked.ToString() : c.Text).ToArray();
 				e.Form.Close();
 			};
-			device.ShowForm += show;
+			((INotification)device).ShowForm += show;
 			device.GetUiElements().OfType<ISubsystem>().Single(x => x.Name == subsystem).Execute(null);
-			device.ShowForm -= show;
+			((INotification)device).ShowForm -= show;
 			return texts;
 		}
 

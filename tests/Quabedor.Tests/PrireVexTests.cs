@@ -221,6 +221,30 @@ namespace Quabedor.Tests
 		}
 
 		/// <summary>
+		/// Each subsystem's dialog opens, as its tool in the main window opens it, with the
+		/// printer's values (the System dialog is not listed in the window, its tool opens it the same way).
+		/// </summary>
+		[Fact]
+		public void EachSubsystemDialogOpensWithThePrintersValues()
+		{
+			InProgram.Run(() =>
+			{
+				StandInPrinter p = Printer("127.0.0.178", "PF8t", false);
+				p.SetSetting("PrireVex.Density", "12");
+				p.SetSetting("PrireVex.Web.SMTPServer", "127.0.0.27");
+				StartProgram();
+				DALDEBEXDevice d = Add(new Quabedor.Gallarex.DaldeBex710.Device.PF8tInfo(), "127.0.0.178");
+				Assert.Equal(new[] { "12", "832" }, DpTests.Dialog(d, "mediaSubsystem", "Density", "LabelWidth"));
+				Assert.Equal(new[] { "9600" }, DpTests.Dialog(d, "serialcommSubsystem", "Baudrate"));
+				Assert.Equal(new[] { "9100", "127.0.0.178" }, DpTests.Dialog(d, "lanSubsystem", "TcpPort", "lblIPAddress"));
+				Assert.Equal(new[] { "127.0.0.27" }, DpTests.Dialog(d, "mailSubsystem", "SmtpAddress"));
+				Assert.Equal(new[] { "PF8t" }, DpTests.Dialog(d, "systemSubsystem", "lblModel"));
+				Assert.Empty(DpTests.Dialog(d, "alertsSubsystem"));
+				p.Stop();
+			});
+		}
+
+		/// <summary>
 		/// The factory default wizard, started from the device's toolbar in the main window: the
 		/// login page hands the password to the device and moves on once the device accepts it;
 		/// the printer is reset.

@@ -1222,11 +1222,11 @@ namespace Quabedor.PrireVex.Core.UserInterface
 				currentParallelPort = device.ExtractParallelInfo().Port;
 			}
 
-			System.Management.ManagementObjectSearcher printers = new System.Management.ManagementObjectSearcher("root\\CIMV2","SELECT * FROM Win32_Printer");
+			WindowsPrinters.ManagementObjectSearcher printers = new WindowsPrinters.ManagementObjectSearcher("root\\CIMV2","SELECT * FROM Win32_Printer");
 			this.cmbParallel.Items.Clear();
 
 			int itemIndex = -1;
-			foreach(System.Management.ManagementObject printer in printers.Get())
+			foreach(WindowsPrinters.ManagementObject printer in printers.Get())
 			{
 				String driverName = printer["DriverName"].ToString();
 				String model = _device.DeviceInfo.Model;
