@@ -35,6 +35,13 @@ namespace Quabedor.Tests
 				hcd.Model = "PM43";
 				hcd.Firmware = "Fingerprint 10.0";
 				AddDevice(hcd);
+				// A firmware that no plug-in names exactly: the printer is added as an alias of the
+				// nearest (as the add-printer wizard does), and read once.
+				Quabedor.StandIn.Printer.StandInPrinter pd42 = new Quabedor.StandIn.Printer.StandInPrinter(Quabedor.StandIn.Printer.PrinterOptions.Parse(new[] { "--model", "PD42", "--language", "daldebex", "--address", "127.0.0.46", "--snmp-port", "0", "--ftp-port", "0" }));
+				pd42.Start();
+				AddDevice(Quabedor.DeviceInfoCollector.AliasFactory.CreateAlias("DaldeBex 10.6.1", "EasyCoder PD42", Quabedor.Application.Instance.SupportedDevices), new NetworkInfo("127.0.0.46", 9100));
+				Until(() => Directory.GetFiles(Quabedor.Application.Instance.Settings.DevicesWorkingDirectory, "deviceData.xml", SearchOption.AllDirectories).Any(f => File.ReadAllText(f).Contains("127.0.0.46")));
+				pd42.Stop();
 				Stop(form);
 			}, home);
 		}
@@ -45,7 +52,10 @@ namespace Quabedor.Tests
 			{
 				MainForm form = Start();
 				TreeView tree = Tree(form);
-				Assert.Equal(new[] { "Printers", "  Office", "    PF2i (offline)", "     (offline)" }, Lines(tree.Nodes));
+				Assert.Equal(new[] { "Printers", "  Office", "    PF2i (offline)", "     (offline)", "    PD42" }, Lines(tree.Nodes));
+				// The alias is made again, on the connection it was read over (Apply is offered for a connected printer).
+				tree.SelectedNode = Node(tree, "PD42");
+				Assert.Contains("Apply", DeviceMenu(form).Cast<ToolStripItem>().Select(i => i.Text));
 				// Each with its own kind's lists: the Fingerprint printer's files, the HCD printer's settings.
 				tree.SelectedNode = Node(tree, "PF2i (offline)");
 				Assert.Equal(new[] { "Files", "Fonts", "Images" }, tree.SelectedNode.Nodes.Cast<TreeNode>().Select(n => n.Text).ToArray());

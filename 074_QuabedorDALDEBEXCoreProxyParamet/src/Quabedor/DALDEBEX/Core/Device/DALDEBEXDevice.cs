@@ -113,6 +113,14 @@ namespace Quabedor.DALDEBEX.Core.Device
 			{
 				_storedConfig.LoadXml(File.ReadAllText(DataFilename));
 				_storedConfig.ResetChangedStatus();
+				// A device built from the file alone (at the program's start) takes the connection
+				// kept there, read as the Fingerprint core's repository reads its own.
+				if (_currentConnectionInfo.CommType == CommType.Disconnected)
+				{
+					Quabedor.Fingerprint.Core.Device.Repository kept = new Quabedor.Fingerprint.Core.Device.Repository();
+					kept.LoadXml(File.ReadAllText(DataFilename));
+					_currentConnectionInfo = kept.ConnectionInfo;
+				}
 			}
 
 			_userConfig = CreateConfigSet("user");
@@ -137,7 +145,15 @@ namespace Quabedor.DALDEBEX.Core.Device
 		{
 			if (!Directory.Exists(_workingDirectory))
 				Directory.CreateDirectory(_workingDirectory);
-			File.WriteAllText(DataFilename, _storedConfig.GetXML());
+			// The connection is kept beside the values, as the Fingerprint core's repository
+			// writes it, so that the next start finds the printer again.
+			System.Xml.XmlDocument data = new System.Xml.XmlDocument();
+			data.LoadXml(_storedConfig.GetXML());
+			System.Xml.XmlElement connection = data.CreateElement("ConnectionInfo");
+			foreach (PropertyInfo info in _currentConnectionInfo.GetType().GetProperties())
+				connection.SetAttribute(info.Name, info.GetValue(_currentConnectionInfo, null).ToString());
+			data.DocumentElement.AppendChild(connection);
+			data.Save(DataFilename);
 		}
 
 		public Configset UserConfig
