@@ -1889,22 +1889,22 @@ namespace Quabedor.ESCP.Core.Proxy
 
 					if (ConnectionInfo.CommType == Quabedor.Shared.CommType.Network)
 					{
-                        text = this.Command.Execute(new Request("\x001B{SYS:RUN:su -p pass admin}", ".*{SYS:RUN:0}", 3000)).Text;
+                        text += this.Command.Execute(new Request("\x001B{SYS:RUN:su -p pass admin}", ".*{SYS:RUN:0}", 3000)).Text;
 					}
 					else
 					{
-						text = this.Command.Execute(new Request("\x001B{SYS:RUN:su -p pass admin}", "*", 15000)).Text;
+						text += this.Command.Execute(new Request("\x001B{SYS:RUN:su -p pass admin}", "*", 15000)).Text;
 					}
 
 					// ssid
 
 					if (ConnectionInfo.CommType == Quabedor.Shared.CommType.Network)
 					{
-						text = this.Command.Execute(new Request("\x001B{SYS:RUN:snmptrap -mw}", ".*{SYS:RUN:0}", 5000)).Text;
+						text += this.Command.Execute(new Request("\x001B{SYS:RUN:snmptrap -mw}", ".*{SYS:RUN:0}", 5000)).Text;
 					}
 					else
 					{
-				 		text = this.Command.Execute(new Request("\x001B{SYS:RUN:snmptrap -mw}", "*", 25000)).Text;
+				 		text += this.Command.Execute(new Request("\x001B{SYS:RUN:snmptrap -mw}", "*", 25000)).Text;
 					}
 
 

@@ -43,10 +43,19 @@ namespace Quabedor.ESCP.Core.Proxy.ParameterParserCore
 			{
 				string newValue = match.Groups["value"].Value;
 				string trimmedValue = newValue.TrimEnd(new char[] {'\r', '\n'});
-				PropertyValue = trimmedValue;
+				PropertyValue = Decode(trimmedValue);
 				return;
 			}
 			throw new ApplicationException("Failed to capture data for " + this.GetType().Name);
+		}
+
+		/// <summary>
+		/// The captured text as the parameter takes it: unchanged, unless a handler reads an
+		/// encoded form.
+		/// </summary>
+		protected virtual string Decode(string value)
+		{
+			return value;
 		}
 
 		public string Inject(string expression)
