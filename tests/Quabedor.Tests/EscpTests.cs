@@ -74,7 +74,7 @@ namespace Quabedor.Tests
 			{
 				StandInPrinter a = Printer("127.0.0.153", "PB21", "--name", "Shipping");
 				a.SetSetting("ESCP.TC.E", "Warehouse 2");
-				a.SetSetting("ESCP.TC.ET", "PEAP");
+				a.SetSetting("ESCP.TC.ET", "3");
 				a.SetSetting("ESCP.NW.M", "255.255.255.0");
 				a.SetSetting("ESCP.NW.G", "127.0.0.1");
 				a.SetSetting("ESCP.Setup.NETWORK,NAMESERVER", "127.0.0.53");
@@ -95,7 +95,7 @@ namespace Quabedor.Tests
 				foreach (string subsystem in new[] { "serialcommSubsystem", "bluetoothSubsystem", "alertsSubsystem", "avalancheSubsystem" })
 					Dialog(d, subsystem);
 				var p = d.UserConfig.Parameters;
-				Assert.Equal(new[] { "PEAP", "ESCP,FP" }, new[] { p.EapType.ToString(), p.Languages.ToString() });
+				Assert.Equal(new[] { "3", "ESCP,FP" }, new[] { p.EapType.ToString(), p.Languages.ToString() });
 				Assert.Contains("BluetoothInterface", Options(d));
 				Assert.Equal(new[] { "lanSubsystem", "wlanSubsystem", "bluetoothSubsystem", "mailSubsystem", "alertsSubsystem", "avalancheSubsystem" },
 					d.GetUiElements().Select(u => u.Name).Where(n => n.StartsWith("lan") || n.StartsWith("wlan") || n.StartsWith("blue") || n.StartsWith("mail") || n.StartsWith("alerts") || n.StartsWith("avalanche")).ToArray());

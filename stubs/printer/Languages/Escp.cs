@@ -2,15 +2,17 @@
 // PB31, PB32 ...). Commands are ESC{...}; ESC EZ switches to EZ mode, where a plain {...} is a
 // command too ({LP} goes back to line-print mode). Understood: {CF?} -> {CF!L:<mode>},
 // {QST:VR} -> {QST:VR:<model> (ESCP <version>)}, {IR?} -> {IR!P:<model>}, {QST:SN} ->
-// {QST:SN:<serial>}, {QST:SS} -> the serial line, {QST:BA} -> the MAC as Bluetooth address (none
-// unless ESCP.Interfaces holds BT: default BT on a PB42, WLAN on others), {SYS:RUN:<command>} -> the
-// shell's output then {SYS:RUN:0}. Text lines outside commands go to the Fingerprint statements
-// (see Fingerprint.cs): the program identifies these models with the Fingerprint hello.
+// {QST:SN:<serial>}, {QST:SS} -> the serial line, {QST:BA} -> the MAC as Bluetooth address, the
+// name and the SBT values kept (none unless ESCP.Interfaces holds BT: default BT on a PB42, WLAN
+// on others), {SYS:RUN:<command>} -> the shell's output then {SYS:RUN:0}. Text lines outside
+// commands go to the Fingerprint statements (see Fingerprint.cs): the program identifies these
+// models with the Fingerprint hello.
 // Configuration (073's Proxy/Printer.cs): {PH?}, {MY?}, {BT?}, {QST:NW|TC|PR|ME|HW|PW}, the set
 // commands {SWF:x:v} {SBT:x:v} {SSC:S|V|E:...} {SPW:T:a,b} (answered {<cmd>:<tag>:0}), {SDV}
 // (factory default), {COMMIT}; the shell's su, echo, "= text >> file", cp, cat, ll, setup sw,
-// setup rh, snmptrap -mw/-ms, getlanguage -s, setlanguage, 8021x get/set, flabof. The values are
-// kept in the printer's settings under ESCP.* and in its file store (/c/ADMIN/.mibconf).
+// setup rh, snmptrap -mw (the wlan state and the alerts -ms set)/-ms, getlanguage -s, setlanguage,
+// 8021x get/set, flabof. The values are kept in the printer's settings under ESCP.* and in its file
+// store (/c/ADMIN/.mibconf).
 // Fonts and images ({SC,...}/{SG,...}, then frames "{" 0x20 length data CRC16 "}", then {Ea.})
 // go to /d/FONT and /d/GRAPHIC; {FN?}/{GR?} list them. {SUP:U:size,...} takes the next size
 // bytes as a firmware image (/tmp/upgrade.bin, Upgraded.Firmware), which is then flashed: the
@@ -80,7 +82,7 @@ namespace Quabedor.StandIn.Printer.Languages
             _text = new FingerprintSession(printer, channel, send);
             if (Printer.Files.Get(MibconfPath) == null)
                 Printer.Files.Put(MibconfPath, Latin1.GetBytes(".MPCU=2&.MPMU=1&.MPSU=1&.PHRU=2&.READ_COM=public&.WRT_COM=private&ALERT_REC=&ALERT_SND="
-                    + "&SMTP_ADDR=&SMTP_PORT=25&SMTP_INP=0&SETUPKEY=enabled&SNMP_AUT=0&SYS_CONT=&SYS_LOC=&SYS_NAME=" + Encode(Options.Name)
+                    + "&SMTP_ADDR=&SMTP_PORT=25&SMTP_INP=dhcp&SETUPKEY=enabled&SNMP_AUT=0&SYS_CONT=&SYS_LOC=&SYS_NAME=" + Encode(Options.Name)
                     + "&PS_NAME=" + Encode(Options.Name) + "&TRAPADDR=0.0.0.0%2C+0.0.0.0%2C+0.0.0.0%2C+0.0.0.0&WINS_ADDR1=0.0.0.0&WINS_ADDR2=0.0.0.0"), false);
         }
 
@@ -259,8 +261,9 @@ namespace Quabedor.StandIn.Printer.Languages
                     Reply("{QST:SS:" + Baud + "," + Parity.Substring(0, 1) + "," + DataBits + "," + StopBits + "," + FlowLetter() + "}");
                     return;
                 case "QST:BA":
-                    // The Bluetooth address (the MAC); a printer without Bluetooth has none.
-                    Reply(Has("BT") ? "{QST:BA:AD:" + Options.MacHex + ";N:" + Get("SBT.F", Options.Name) + ";}" : "{QST:BA:}");
+                    // The Bluetooth address (the MAC), name and the SBT values kept; a printer without Bluetooth has none.
+                    Reply(Has("BT") ? "{QST:BA:AD:" + Options.MacHex + ";N:" + Get("SBT.F", Options.Name) + ";"
+                        + string.Join("", "A:N E:N B:N P:1234 C:Y D:Y".Split(' ').Select(t => t.Substring(0, 2) + Get("SBT." + t[0], t.Substring(2)) + ";").ToArray()) + "}" : "{QST:BA:}");
                     return;
                 case "PH?":
                     Reply("{PH!PW:" + Get("Printhead.Width", "384") + ";DD:" + Get("Printhead.Dpi", "203") + ";}");
@@ -386,9 +389,9 @@ namespace Quabedor.StandIn.Printer.Languages
                 case "R": return "1";
                 case "P2": return "0";
                 case "NA": return "0";
-                case "ET": return "OFF";
+                case "ET": return "0";
                 case "TU": return "anonymous";
-                case "IA": return "MSCHAPv2";
+                case "IA": return "1";
                 case "V": return "OFF";
                 case "AT": return "Disabled";
                 case "W": return "0";
@@ -571,7 +574,8 @@ namespace Quabedor.StandIn.Printer.Languages
                 return "";
             }
             if (lower == "snmptrap -mw")
-                return "# STATE wlan\r\nACTIVE " + (Has("WLAN") ? "1" : "0") + "\r\nNET1_STATUS " + Get("NetStatus", "CONNECTED") + "\r\n";
+                return "# STATE wlan\r\nACTIVE " + (Has("WLAN") ? "1" : "0") + "\r\nNET1_STATUS " + Get("NetStatus", "CONNECTED") + "\r\n"
+                    + string.Concat(Printer.SettingsSnapshot().Where(k => k.Key.StartsWith("ESCP.Alert.") && k.Value != null).Select(k => k.Key.Substring(11) + "(" + k.Value + ")\r\n").ToArray());
             Match trap = Regex.Match(command, @"^snmptrap -ms '(?<name>[\w-]+)\((?<value>.*)\)'$");
             if (trap.Success)
             {

@@ -9,10 +9,11 @@ namespace Quabedor.ESCP.Core.Configuration.Parameter
 	public class EapTypeParameter : EnumeratedParameterBase
 	{
 		/// <summary>
-		/// The order must match the enum. Derived display text recases letter runs, so "TTLS"
-		/// becomes "Ttls".
+		/// The order must match the enum. The printer, the wireless dialog and wizard use the
+		/// numbers (1 TTLS, 2 LEAP, 3 PEAP, 4 EAP-FAST, 5 TLS); the names are shown.
 		/// </summary>
-		private string[] _printerValues = new string[] {"OFF", "TTLS", "PEAP", "LEAP", "EAP-FAST", "TLS"};
+		private string[] _printerValues = new string[] {"0", "1", "3", "2", "4", "5"};
+		private string[] _presentationValues = new string[] {"OFF", "TTLS", "PEAP", "LEAP", "EAP-FAST", "TLS"};
 
 		public enum enumedValueList
 		{
@@ -46,6 +47,11 @@ namespace Quabedor.ESCP.Core.Configuration.Parameter
 		protected override string[] GetPrinterValueArray()
 		{
 			return _printerValues;
+		}
+
+		protected override string[] GetPresentationValueArray()
+		{
+			return _presentationValues;
 		}
 
 		public override int DefaultValue

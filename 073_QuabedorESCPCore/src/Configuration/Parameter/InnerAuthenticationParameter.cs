@@ -8,12 +8,12 @@ namespace Quabedor.ESCP.Core.Configuration.Parameter
 	public class InnerAuthenticationParameter : EnumeratedParameterBase
 	{
 		/// <summary>
-		/// The order must match enumedValueList.
+		/// The order must match enumedValueList. The printer, the wireless dialog and wizard use
+		/// the numbers (0 PAP, 1 MSCHAPv2, 2 EAP/MSCHAPv2, 3 EAP/MD5, 4 EAP/GTC).
 		/// </summary>
-		private string[] _printerValues = new string[] {"MSCHAPv2", "EAP/MSCHAPv2", "EAP/MD5", "EAP/GTC", "PAP"};
+		private string[] _printerValues = new string[] {"1", "2", "3", "4", "0"};
 		/// <summary>
-		/// Given explicitly, since the derived text would lowercase these names. Because each
-		/// matches its printer value, the case-sensitive display lookup finds the same index.
+		/// Given explicitly, since the derived text would lowercase these names.
 		/// </summary>
 		private string[] _presentationValues = new string[] {"MSCHAPv2", "EAP/MSCHAPv2", "EAP/MD5", "EAP/GTC", "PAP"};
 
