@@ -118,6 +118,8 @@ namespace Quabedor.AlnoVik.ESCP1230.Configuration.Option
 				((IntegerParameterBase)parameters.Databits).Active = true;
 				((IntegerParameterBase)parameters.Stopbits).Active = true;
 				((IntegerParameterBase)parameters.Handshake).Active = true;			
+				// Not the PB42 set: Printer.WriteSerailParameters writes that form while it is active.
+				((IntegerParameterBase)parameters.DatabitsPB42).Active = false;
 
 				// Network, SMTP, SNMP, alert, Avalanche and trap parameters follow the WLAN flag.
 				// Entries set to false stay off whatever the interface.

@@ -139,6 +139,8 @@ namespace Quabedor.CarnivalX.ESCP1121.Configuration.Option
                 parameters.Databits.Active = true;
                 parameters.Stopbits.Active = true;
                 parameters.Handshake.Active = true;							
+                // Not the PB42 set: Printer.WriteSerailParameters writes that form while it is active.
+                parameters.DatabitsPB42.Active = false;
 
                 // WLAN
                 enabled = IsWlanActive;
