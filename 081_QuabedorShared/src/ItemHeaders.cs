@@ -36,9 +36,8 @@ namespace Quabedor.Shared
 
 		public string GetTranslatedHeaderString(string header)
 		{
-			string retVal = "";
-			// Unknown headers translate to an empty string; an empty header gets the description
-			// caption.
+			string retVal = header;
+			// Unknown headers stay as they are; an empty header gets the description caption.
 			if (header == "Name")
 			{
 				retVal = AppCfg.Globals.GetString("FontImageAPW_ListGrid_Name");
