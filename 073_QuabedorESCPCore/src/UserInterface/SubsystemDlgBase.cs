@@ -285,7 +285,10 @@ namespace Quabedor.ESCP.Core.UserInterface
 			Label label = new Label();
 			label.Text = text;
 			label.AutoSize = true;
-			label.Anchor = AnchorStyles.Left;
+			// At the top of its row, level with the field: the table's last row takes the rest of
+			// its height.
+			label.Anchor = AnchorStyles.Left | AnchorStyles.Top;
+			label.Margin = new Padding(3, 6, 3, 0);
 
 			int row = table.RowCount;
 			table.RowCount = row + 1;
