@@ -3,7 +3,7 @@ namespace Quabedor.ESCP.Core.Proxy.ParameterParserCore
     /// <summary>
     /// The read community may contain plus, minus, percent, apostrophe and space, and may be empty.
     /// </summary>
-    public class SnmpReadCommunityParameterHandler : ParameterHandlerBase
+    public class SnmpReadCommunityParameterHandler : MibconfParameterHandler
     {
         public SnmpReadCommunityParameterHandler(IParameter parameter) : base(parameter) { }
 

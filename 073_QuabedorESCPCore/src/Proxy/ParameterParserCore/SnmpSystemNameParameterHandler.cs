@@ -4,7 +4,7 @@ namespace Quabedor.ESCP.Core.Proxy.ParameterParserCore
     /// The system name uses the same permissive character set as the community strings and may be
     /// empty.
     /// </summary>
-    public class SnmpSystemNameParameterHandler : ParameterHandlerBase
+    public class SnmpSystemNameParameterHandler : MibconfParameterHandler
     {
         public SnmpSystemNameParameterHandler(IParameter parameter) : base(parameter) { }
 

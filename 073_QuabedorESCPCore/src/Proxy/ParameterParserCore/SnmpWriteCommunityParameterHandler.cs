@@ -4,7 +4,7 @@ namespace Quabedor.ESCP.Core.Proxy.ParameterParserCore
     /// The write community may contain plus, minus, percent, apostrophe and space, and may be
     /// empty.
     /// </summary>
-    public class SnmpWriteCommunityParameterHandler : ParameterHandlerBase
+    public class SnmpWriteCommunityParameterHandler : MibconfParameterHandler
     {
         public SnmpWriteCommunityParameterHandler(IParameter parameter) : base(parameter) { }
 

@@ -4,7 +4,7 @@ namespace Quabedor.ESCP.Core.Proxy.ParameterParserCore
     /// Matches SYS_CONT= followed by word characters, plus, minus, percent, apostrophe or space; an
     /// empty value still matches.
     /// </summary>
-    public class SystemContactParameterHandler : ParameterHandlerBase
+    public class SystemContactParameterHandler : MibconfParameterHandler
     {
         public SystemContactParameterHandler(IParameter parameter) : base(parameter) { }
 

@@ -4,7 +4,7 @@ namespace Quabedor.ESCP.Core.Proxy.ParameterParserCore
     /// Matches SYS_LOC= followed by the same character set as the contact field; an empty value
     /// still matches.
     /// </summary>
-    public class SystemLocationParameterHandler : ParameterHandlerBase
+    public class SystemLocationParameterHandler : MibconfParameterHandler
     {
         public SystemLocationParameterHandler(IParameter parameter) : base(parameter) { }
 
