@@ -277,6 +277,8 @@ namespace Quabedor.ESCP.Core.UserInterface
                 this._relatedItem = font;
 				this.ItemHeaders = new ItemHeaders(new string[] { "Short name", "Size", "Description", "Source" },new int[] { 70, 50, 140, 125 });
 				this.ItemHeaders.FirstHeaderWidth = 75;
+				// The name column is headed by the list's type (as the HCD lists do).
+				this.ItemHeaders.Type = "Font";
 				// Shows the short name alongside its byte value in hex.
 				this.AddValue("Short name", string.Format("{0} ({1})", font.ShortName.ToString(), ((byte)font.ShortName).ToString("x")));
 				if(font.ResourceStatus == ResourceBase.ResourceState.RESIDENT) {

@@ -261,6 +261,8 @@ namespace Quabedor.ESCP.Core.UserInterface
                 _relatedItem = image;
                 ItemHeaders = new ItemHeaders(new string[] {"Short name", "Size", "Description", "Source"}, new int[] {70, 50, 140, 125});
                 ItemHeaders.FirstHeaderWidth = 75;
+                // The name column is headed by the list's type (as the HCD lists do).
+                ItemHeaders.Type = "Image";
                 // Shows the short name with its code in hex, e.g. "A (41)".
                 AddValue("Short name", String.Format("{0} ({1})", image.ShortName, ((byte)image.ShortName).ToString("x")));
                 // 1048576 bytes is one MB. For example, 1572864 bytes shows "1.5 MB" and 2048
