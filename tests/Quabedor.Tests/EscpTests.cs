@@ -21,7 +21,7 @@ namespace Quabedor.Tests
 	/// <summary>
 	/// ESC/P printers (073 core; 040, 057, 008/009/088 models) as the program creates them: the
 	/// model's Info (the one discovery finds) and a NetworkInfo to a stand-in printer on TCP 9100,
-	/// through Device.CreateDevice. Stand-ins listen on 127.0.0.150 .. 127.0.0.159.
+	/// through Device.CreateDevice. Stand-ins listen on 127.0.0.147 and 127.0.0.150 .. 127.0.0.159.
 	/// </summary>
 	public class EscpTests
 	{
@@ -148,7 +148,31 @@ namespace Quabedor.Tests
 				typeof(ESCPDevice).GetMethod("SendTestMail", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance)
 					.Invoke(d, new object[] { "0", "127.0.0.1", "25", "printer@example.com", "admin@example.com" });
 				Assert.Equal("0,127.0.0.1,25,printer@example.com,admin@example.com", a.GetSetting("TestMail.Sent"));
-				Assert.Equal("0.0.0.0", EscpSession.Mibconf(a, "SMTP_ADDR"));
+				Assert.Equal("", EscpSession.Mibconf(a, "SMTP_ADDR"));
+				a.Stop();
+			});
+		}
+
+		/// <summary>
+		/// The serial line is read (its {QST:SS} reply) into the serial dialog, and an edited baud
+		/// rate is written in the PB21's own form, reaches the printer and is read back.
+		/// </summary>
+		[Fact]
+		public void ReadsAndWritesTheBaudRate()
+		{
+			InProgram.Run(() =>
+			{
+				StandInPrinter a = Printer("127.0.0.147", "PB21", "--baud", "19200");
+				StartProgram();
+				ESCPDevice d = Add(new Quabedor.AlnoVik.ESCP1230.Device.PB21Info(), "127.0.0.147");
+				Assert.Equal(new[] { "19200", "None" }, Dialog(d, "serialcommSubsystem", "Baudrate", "Handshake"));
+
+				d.UserConfig.Parameters.Baudrate.FromString("38400");
+				d.Accept();
+				Idle(() => d.Apply());
+				Refresh(d);
+				Assert.Equal(new[] { "38400", "NONE" }, new[] { a.GetSetting("Serial.Baudrate"), a.GetSetting("Serial.FlowControl") });
+				Assert.Equal(new[] { "38400" }, Dialog(d, "serialcommSubsystem", "Baudrate"));
 				a.Stop();
 			});
 		}
