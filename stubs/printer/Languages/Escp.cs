@@ -274,7 +274,8 @@ namespace Quabedor.StandIn.Printer.Languages
                         + ";DR:" + Get("FreeSpace", "8000000") + ";}");
                     return;
                 case "BT?":
-                    Reply("{BT!S:" + Get("Battery", "OK") + ";V:7.4;}");
+                    // Charged (Y, H, N, L) and not charging (C, I, E, N), as the program's values go.
+                    Reply("{BT!S:" + Get("Battery", "Y") + ";V:7.4;C:" + Get("Charging", "N") + ";}");
                     return;
                 case "QST:NW":
                     Reply(Has("WLAN") ? "{QST:NW:N:WLAN;D:" + Get("NW.D", "1") + ";I:" + Get("NW.I", Options.Address) + ";M:" + Get("NW.M", "255.0.0.0")
@@ -284,7 +285,11 @@ namespace Quabedor.StandIn.Printer.Languages
                     Reply("{QST:TC:" + string.Join(";", TcTags.Select(t => t + ":" + Get("TC." + t, TcDefault(t))).ToArray()) + ";}");
                     return;
                 case "QST:PR":
-                    Reply("{QST:PR:L:" + Mode + ";E:" + Get("SSC.E", "K,100") + ";}");
+                    {
+                        // The darkness set as "K,<60..140>" is reported as a signed percentage (100: +00%).
+                        int dark = int.Parse(Get("SSC.E", "K,100").Split(',').Last(), CultureInfo.InvariantCulture) - 100;
+                        Reply("{QST:PR:L:" + Mode + ";E:" + (dark < 0 ? "-" : "+") + Math.Abs(dark).ToString("00") + "%;}");
+                    }
                     return;
                 case "QST:ME":
                     Reply("{QST:ME:0,0," + Get("SSC.V", "6.8") + ";}");
