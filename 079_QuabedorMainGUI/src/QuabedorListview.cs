@@ -186,8 +186,9 @@ namespace Quabedor.MainGUI
 					foreach ( Subsystem subsys in node.Device.Subsystems )
 					{
 
-						// The "Configuration" and "System" subsystems are not listed.
-						if( !subsys.Text.Equals( "Configuration" ) && !subsys.Text.Equals( "System" ) )
+						// The "Configuration" subsystem is not listed. "System" is: a plug-in
+						// printer (the only device listed here) has no information view to show it.
+						if( !subsys.Text.Equals( "Configuration" ) )
 						{
 
 							Bitmap tempSmallIcon	=	null;
