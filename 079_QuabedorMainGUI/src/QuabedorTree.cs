@@ -504,7 +504,8 @@ namespace Quabedor.MainGUI
 		{
 
 			SelectionData data = null;
-			IDataObject dataObject = Clipboard.GetDataObject();
+			// Mono gives null for an empty clipboard, where Windows gives an empty data object.
+			IDataObject dataObject = Clipboard.GetDataObject() ?? new DataObject();
 			string[] files = null;
 			UltraTreeNode treeNode = null;
 			DS.DeviceNodeBase target = null;
