@@ -323,10 +323,15 @@ namespace Quabedor.StandIn.Printer.Languages
                 Pair("HardwarePlatform", Options.ProductName),
                 Pair("ModelName", Options.ProductName),
                 Pair("SerialNumber", Options.Serial),
+                // The configuration number and the printhead's resolution (dpi), as the information view shows them.
+                Pair("PartNumber", Options.ProductName + "A1000000201"),
+                Pair("PrintHeadResolution", "203"),
                 Pair("CommandLanguage", Printer.Language.HcdCommandLanguage),
                 Pair("SerialPort1", Baud + "," + Parity.Substring(0, 1) + "," + DataBits + "," + StopBits),
                 Pair("PrinterStatus", StatusText(Printer.Status)),
                 Pair("EthernetMACAddress", Options.MacColons),
+                // The wireless interface (HcdConfig's Wireless 802.11) has a MAC of its own.
+                Pair("WifiMACAddress", Options.MacColons.Substring(0, 9) + "80" + Options.MacColons.Substring(11)),
                 // Memory in bytes, as the printer information view divides it into megabytes.
                 Pair("FlashAvailableMemInfo", "50331648"),
                 Pair("FlashUsedMemInfo", "16777216"),
