@@ -212,8 +212,6 @@ namespace Quabedor.Tests
 			{
 				string link = Path.Combine(Path.GetTempPath(), "main-com1-" + Guid.NewGuid().ToString("N"));
 				Quabedor.StandIn.Printer.StandInPrinter printer = new Quabedor.StandIn.Printer.StandInPrinter(Quabedor.StandIn.Printer.PrinterOptions.Parse(new[] { "--model", "PM43", "--address", "127.0.0.30", "--hcd-port", "9300", "--hcd-firmware", "Fingerprint 10.0", "--raw-port", "0", "--snmp-port", "0", "--ftp-port", "0", "--serial-link", link }));
-				printer.SetSetting("Printer Settings,Communications,Ethernet,IPv4,IP Address", "127.0.0.30");
-				printer.SetSetting("Printer Settings,Network Services,Net1,Port Number", "9300");
 				printer.Start();
 				Environment.SetEnvironmentVariable("QUABEDOR_COM1", link);
 				try

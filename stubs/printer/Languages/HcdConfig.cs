@@ -35,6 +35,7 @@ namespace Quabedor.StandIn.Printer.Languages
             public string[] Enum;           // DisplayValue|Value pairs, positions from 1
             public string SharedKey;        // a StandInPrinter setting that holds the value
             public int First = 1;           // the position of the first enumeration value
+            public Func<PrinterOptions, string> Own;    // where set: the value until one is kept (what the printer itself is on)
 
             public string Name { get { return Path.Substring(Path.LastIndexOf(',') + 1); } }
         }
@@ -77,7 +78,9 @@ namespace Quabedor.StandIn.Printer.Languages
             E(Root + ",Communications,Serial,COM1,Flow Control,XON/XOFF From", "1", "Disable", "Enable"),
             E(Root + ",Communications,Serial,COM1,Flow Control,XON/XOFF To", "1", "Disable", "Enable"),
             E(Root + ",Communications,Ethernet,IPv4,IP Assignment Method", "1", "DHCP|DHCP", "Manual|MANUAL"),
-            F(Root + ",Communications,Ethernet,IPv4,IP Address", "IPAddress", "0.0.0.0"),
+            // The address the printer is on and (Net1) its HCD port: the program reconnects on them,
+            // opening a connection of its own for each request.
+            new Field { Path = Root + ",Communications,Ethernet,IPv4,IP Address", DisplayPath = Root + ",Communications,Ethernet,IPv4,IP Address", Type = "IPAddress", Default = "0.0.0.0", Own = o => o.Address },
             F(Root + ",Communications,Ethernet,IPv4,Subnet Mask", "IPSubnet", "255.255.255.0"),
             F(Root + ",Communications,Ethernet,IPv4,Default Router", "IPRouter", "0.0.0.0"),
             // The wireless interface: what the printer's wireless page and the wireless wizard set.
@@ -107,7 +110,7 @@ namespace Quabedor.StandIn.Printer.Languages
             new Field { Path = Root + ",Printing,Print Speed", DisplayPath = Root + ",Printing,Print Speed", Type = "Float", Default = "6.0", Min = "2.0", Max = "12.0", Unit = "in/s" },
             E(Root + ",Printing,Media,Media Type", "1", "Label (w Gaps)", "Label (w Marks)", "Continuous"),
             new Field { Path = Root + ",Printing,Media,Media Width", DisplayPath = Root + ",Printing,Media,Media Width", Type = "Integer", Default = "832", Min = "100", Max = "1200", Unit = "dots" },
-            new Field { Path = Root + ",Network Services,Net1,Port Number", DisplayPath = Root + ",Network Services,Net1,Port Number", Type = "Integer", Default = "9100", Min = "1", Max = "65535" },
+            new Field { Path = Root + ",Network Services,Net1,Port Number", DisplayPath = Root + ",Network Services,Net1,Port Number", Type = "Integer", Default = "9100", Min = "1", Max = "65535", Own = o => o.HcdPort.ToString(CultureInfo.InvariantCulture) },
             E(Root + ",Font,Code Page", "1", "UTF-8", "Latin 1", "PC850"),
         };
 
@@ -130,7 +133,7 @@ namespace Quabedor.StandIn.Printer.Languages
         {
             string kept = printer.GetSetting(f.SharedKey ?? f.Path);
             if (kept == null)
-                return f.Default;
+                return f.Own != null ? f.Own(printer.Options) : f.Default;
             if (f.Enum == null)
                 return kept;
             for (int i = 0; i < f.Enum.Length; i++)
@@ -173,7 +176,7 @@ namespace Quabedor.StandIn.Printer.Languages
             {
                 if (keepConnection && IsConnectionSetting(f))
                     continue;
-                Set(printer, f, f.Default);
+                Set(printer, f, f.Own != null ? f.Own(printer.Options) : f.Default);
             }
         }
 
