@@ -166,8 +166,9 @@ namespace Quabedor.Tests
 				Assert.Equal("Store 12", p.GetSetting(Wlan + "General,Network Name (SSID)"));
 				Assert.Equal("secret-key-12", p.GetSetting(Wlan + "Security,Pre-Shared Key"));
 				Assert.Equal("WPA", p.GetSetting(Wlan + "Security,Security Type"));
-				Assert.Equal("Manual", p.GetSetting("Printer Settings,Communications,Ethernet,IPv4,IP Assignment Method"));
-				Assert.Equal("10.1.2.3", p.GetSetting("Printer Settings,Communications,Ethernet,IPv4,IP Address"));
+				// The IP settings reach the wireless interface; the wired one keeps its own.
+				Assert.Equal(new[] { "Manual", "10.1.2.3", "255.255.0.0", "10.1.0.1" }, new[] { "IP Assignment Method", "IP Address", "Subnet Mask", "Default Router" }.Select(k => p.GetSetting(Wlan + "Network,IPv4," + k)));
+				Assert.NotEqual("10.1.2.3", p.GetSetting("Printer Settings,Communications,Ethernet,IPv4,IP Address"));
 				p.Stop();
 			});
 		}

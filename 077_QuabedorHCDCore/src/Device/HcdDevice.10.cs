@@ -283,8 +283,30 @@ namespace Quabedor.HCD.Core.Device
 		/// </summary>
 		string INetworkWizard.IPSelection
 		{
-			get { return FieldValue(ParamType.IPAssignmentMethodEthernetIPv4); }
-			set { SetFieldValue(ParamType.IPAssignmentMethodEthernetIPv4, value); }
+			get { return FieldValue(ParamType.IPAssignmentMethodWirelessIPv4); }
+			set { SetFieldValue(ParamType.IPAssignmentMethodWirelessIPv4, value); }
+		}
+
+		/// <summary>
+		/// The wizard (the wireless one) sets the wireless interface's address; the public
+		/// IPAddress, IPNetmask and IPDefaultRouter are the wired interface's.
+		/// </summary>
+		string INetworkWizard.IPAddress
+		{
+			get { return IPAddressWireless; }
+			set { IPAddressWireless = value; }
+		}
+
+		string INetworkWizard.IPNetmask
+		{
+			get { return IPNetmaskWireless; }
+			set { IPNetmaskWireless = value; }
+		}
+
+		string INetworkWizard.IPDefaultRouter
+		{
+			get { return IPDefaultRouterWireless; }
+			set { IPDefaultRouterWireless = value; }
 		}
 
 		/// <summary>
