@@ -237,6 +237,9 @@ namespace Quabedor.FactoryDefaultWizard
 				return;
 			}
 
+			// The device may end its progress tasks after the result (a read-back the user declined
+			// at the pending-changes question answers first): the page keeps showing the result.
+			TaskCleanup();
 			abortButton.Enabled = false;
 			if (e.Result && !_abort)
 			{
@@ -251,7 +254,7 @@ namespace Quabedor.FactoryDefaultWizard
 			}
 			else
 			{
-				progressLabel.Text = "Error, " + (e.Exception != null ? e.Exception.Message : "the factory defaults were not restored.");
+				progressLabel.Text = "Error, " + (e.Exception != null ? e.Exception.Message : "the printer's settings were not read back.");
 				Wizard.SetWizardButtons(WizardButton.Back | WizardButton.Cancel);
 			}
 		}
