@@ -131,7 +131,13 @@ namespace Infragistics.Win.UltraWinTree
             if (tree == null)
                 return;
             tree.LabelEdit = true;
-            base.BeginEdit();
+            // The edit box goes where the node is drawn; Windows Forms (Mono) places it from the node's
+            // place, which a tree between BeginUpdate and EndUpdate has not laid out yet (the box
+            // would open at the top): it opens once the tree's pending work is done.
+            if (tree.IsHandleCreated)
+                tree.BeginInvoke(new MethodInvoker(delegate { if (TreeView == tree) base.BeginEdit(); }));
+            else
+                base.BeginEdit();
         }
 
         /// <summary>Moves the node (with its children) to the end of another collection.</summary>
