@@ -3,6 +3,7 @@ using System;
 using System.ComponentModel;
 using System.Data;
 using System.Drawing;
+using System.Globalization;
 using System.Windows.Forms;
 
 namespace Infragistics.Win.UltraWinGrid
@@ -11,15 +12,21 @@ namespace Infragistics.Win.UltraWinGrid
     /// A data grid. The <see cref="DisplayLayout"/> settings are put on the Windows Forms grid
     /// when it is bound and when it is created; the grid's events are raised under the names
     /// the callers use.
+    /// The bound table's rows are shown in an unbound Windows Forms grid, each grid row holding
+    /// its DataRow in Tag, and the grid writes into the DataRow what is set in a cell. The add
+    /// row is a grid row of its own, with no DataRow until the user makes it a row (the
+    /// Windows Forms grid's own new row, under Mono, adds rows when it only gets the focus).
     /// </summary>
     public class UltraGrid : DataGridView
     {
         private readonly UltraGridLayout _layout;
         private readonly RowScrollRegion _rowScrollRegion = new RowScrollRegion();
         private readonly ColScrollRegion _colScrollRegion = new ColScrollRegion();
+        private DataTable _table;
         private bool _settingValue;
+        private bool _syncing;
+        private bool _userInput;
         private bool _rowWasDirty;
-        private bool _layoutPending;
         private int _inCellEvent;
 
         public UltraGrid()
@@ -30,7 +37,7 @@ namespace Infragistics.Win.UltraWinGrid
         /// <summary>Raised before a cell goes into edit mode; cancelling keeps it out.</summary>
         public event CancelEventHandler BeforeEnterEditMode;
 
-        /// <summary>Raised before the active cell is left; cancelling keeps it active.</summary>
+        /// <summary>Raised as the active cell is left (the Windows Forms grid cannot keep it active, so Cancel is not used).</summary>
         public event CancelEventHandler BeforeCellDeactivate;
 
         /// <summary>Raised after the user changed a cell's value.</summary>
@@ -60,6 +67,176 @@ namespace Infragistics.Win.UltraWinGrid
 
         /// <summary>Raised once the grid has made its columns for a new data source.</summary>
         public event InitializeLayoutEventHandler InitializeLayout;
+
+        /// <summary>
+        /// The bound table: a column per field (a check box for a Boolean field, headed by the
+        /// field's caption) and a row per DataRow; the grid follows the table's changes.
+        /// </summary>
+        public new object DataSource
+        {
+            get { return _table; }
+            set
+            {
+                if (_table != null)
+                {
+                    _table.RowChanged -= Table_Changed;
+                    _table.RowDeleted -= Table_Changed;
+                    _table.TableCleared -= Table_Cleared;
+                }
+                _table = value as DataTable;
+                Columns.Clear();
+                if (_table == null)
+                    return;
+                foreach (DataColumn dataColumn in _table.Columns)
+                {
+                    DataGridViewColumn c = dataColumn.DataType == typeof(bool) ? new DataGridViewCheckBoxColumn() : (DataGridViewColumn)new DataGridViewTextBoxColumn();
+                    c.Name = c.DataPropertyName = dataColumn.ColumnName;
+                    c.HeaderText = dataColumn.Caption;
+                    c.ValueType = dataColumn.DataType;
+                    if (dataColumn.MaxLength > 0 && c is DataGridViewTextBoxColumn)
+                        ((DataGridViewTextBoxColumn)c).MaxInputLength = dataColumn.MaxLength;
+                    Columns.Add(c);
+                }
+                _table.RowChanged += Table_Changed;
+                _table.RowDeleted += Table_Changed;
+                _table.TableCleared += Table_Cleared;
+                LoadRows();
+                ApplyLayout();
+                InitializeLayout?.Invoke(this, new InitializeLayoutEventArgs());
+            }
+        }
+
+        private void Table_Changed(object sender, DataRowChangeEventArgs e)
+        {
+            if (!_syncing)
+                LoadRows();
+        }
+
+        private void Table_Cleared(object sender, DataTableClearEventArgs e)
+        {
+            if (!_syncing)
+                LoadRows();
+        }
+
+        /// <summary>Shows the table's rows, and the add row when the layout allows adding.</summary>
+        internal void LoadRows()
+        {
+            _syncing = true;
+            try
+            {
+                Rows.Clear();
+                foreach (DataRow data in _table.Rows)
+                {
+                    if (data.RowState == DataRowState.Deleted)
+                        continue;
+                    DataGridViewRow row = Rows[Rows.Add()];
+                    row.Tag = data;
+                    ShowValues(row);
+                }
+                AllowAddNew add = _layout.Override.AllowAddNew;
+                if (add == AllowAddNew.TemplateOnBottom || add == AllowAddNew.FixedAddRowOnTop)
+                    Rows[Rows.Add()].HeaderCell.Value = "*";
+            }
+            finally
+            {
+                _syncing = false;
+            }
+        }
+
+        /// <summary>Puts the values of the row's DataRow in its cells (a ValueList column shows the item's text).</summary>
+        internal void ShowValues(DataGridViewRow row)
+        {
+            DataRow data = row.Tag as DataRow;
+            if (data == null)
+                return;
+            bool syncing = _syncing;
+            _syncing = true;
+            try
+            {
+                foreach (DataGridViewCell cell in row.Cells)
+                    cell.Value = Column(cell).ToDisplay(data[cell.OwningColumn.DataPropertyName]);
+            }
+            finally
+            {
+                _syncing = syncing;
+            }
+        }
+
+        private UltraGridColumn Column(DataGridViewCell cell)
+        {
+            return _layout.Bands[0].Columns.For(cell.OwningColumn);
+        }
+
+        /// <summary>The value the cell holds: its DataRow's field (the add row's cells hold none yet).</summary>
+        internal object GetCellValue(DataGridViewCell cell)
+        {
+            DataRow data = cell.OwningRow.Tag as DataRow;
+            return data == null ? DBNull.Value : data[cell.OwningColumn.DataPropertyName];
+        }
+
+        /// <summary>
+        /// Writes the cell's value into its DataRow; returns false when it holds that value already
+        /// (Mono commits a cell's unchanged value again when the cell is left).
+        /// </summary>
+        private bool Store(DataGridViewCell cell)
+        {
+            DataRow data = cell.OwningRow.Tag as DataRow;
+            if (data == null)
+                return false;
+            string field = cell.OwningColumn.DataPropertyName;
+            object value = Column(cell).ToData(cell.Value);
+            if (Convert.ToString(value, CultureInfo.InvariantCulture) == Convert.ToString(data[field], CultureInfo.InvariantCulture))
+                return false;
+            _syncing = true;
+            try
+            {
+                data[field] = value;
+            }
+            finally
+            {
+                _syncing = false;
+            }
+            return true;
+        }
+
+        /// <summary>Makes the add row a row of the table, raises AfterRowInsert and shows a new add row below.</summary>
+        private void AddRow(DataGridViewRow row)
+        {
+            DataRow data = _table.NewRow();
+            _syncing = true;
+            try
+            {
+                _table.Rows.Add(data);
+                row.Tag = data;
+                row.HeaderCell.Value = null;
+                Rows[Rows.Add()].HeaderCell.Value = "*";
+            }
+            finally
+            {
+                _syncing = false;
+            }
+            ShowValues(row);
+            AfterRowInsert?.Invoke(this, new RowEventArgs(new UltraGridRow(this, row)));
+        }
+
+        /// <summary>Deletes the row and its DataRow; the add row is not deleted.</summary>
+        internal bool DeleteRow(DataGridViewRow row)
+        {
+            DataRow data = row.Tag as DataRow;
+            if (data == null || row.DataGridView == null)
+                return false;
+            _syncing = true;
+            try
+            {
+                data.Delete();
+                Rows.Remove(row);
+            }
+            finally
+            {
+                _syncing = false;
+            }
+            return true;
+        }
 
         /// <summary>The look and behaviour settings, and the bands and columns.</summary>
         public UltraGridLayout DisplayLayout
@@ -181,7 +358,8 @@ namespace Infragistics.Win.UltraWinGrid
             _settingValue = true;
             try
             {
-                cell.Value = value;
+                cell.Value = Column(cell).ToDisplay(value);
+                Store(cell);
             }
             finally
             {
@@ -201,8 +379,7 @@ namespace Infragistics.Win.UltraWinGrid
             else if (_layout.BorderStyle != UIElementBorderStyle.Default)
                 BorderStyle = System.Windows.Forms.BorderStyle.FixedSingle;
 
-            if (o.AllowAddNew != AllowAddNew.Default)
-                AllowUserToAddRows = o.AllowAddNew != AllowAddNew.No;
+            AllowUserToAddRows = false;
             if (o.AllowDelete != DefaultableBoolean.Default)
                 AllowUserToDeleteRows = o.AllowDelete == DefaultableBoolean.True;
             if (o.AllowUpdate != DefaultableBoolean.Default)
@@ -257,44 +434,63 @@ namespace Infragistics.Win.UltraWinGrid
             ApplyLayout();
         }
 
-        protected override void OnDataSourceChanged(EventArgs e)
+        // What the user does with the mouse or the keys marks the edits it starts as the user's.
+        protected override void OnMouseDown(MouseEventArgs e)
         {
-            base.OnDataSourceChanged(e);
-            _layoutPending = true;
-            if (Columns.Count > 0)
-                FinishBinding();
+            _userInput = true;
+            try
+            {
+                base.OnMouseDown(e);
+            }
+            finally
+            {
+                _userInput = false;
+            }
         }
 
-        protected override void OnDataBindingComplete(DataGridViewBindingCompleteEventArgs e)
+        protected override void OnKeyDown(KeyEventArgs e)
         {
-            base.OnDataBindingComplete(e);
-            if (_layoutPending && Columns.Count > 0)
-                FinishBinding();
+            _userInput = true;
+            try
+            {
+                base.OnKeyDown(e);
+            }
+            finally
+            {
+                _userInput = false;
+            }
         }
 
-        private void FinishBinding()
+        protected override bool ProcessDialogKey(Keys keyData)
         {
-            _layoutPending = false;
-            ApplyLayout();
-            InitializeLayout?.Invoke(this, new InitializeLayoutEventArgs());
-        }
-
-        protected override void OnColumnAdded(DataGridViewColumnEventArgs e)
-        {
-            base.OnColumnAdded(e);
-            // Headers show the captions of the bound table's columns.
-            DataTable table = DataSource as DataTable;
-            if (table == null && DataSource is DataView)
-                table = ((DataView)DataSource).Table;
-            DataGridViewColumn c = e.Column;
-            if (table != null && !string.IsNullOrEmpty(c.DataPropertyName) && table.Columns.Contains(c.DataPropertyName))
-                c.HeaderText = table.Columns[c.DataPropertyName].Caption;
+            _userInput = true;
+            try
+            {
+                return base.ProcessDialogKey(keyData);
+            }
+            finally
+            {
+                _userInput = false;
+            }
         }
 
         protected override void OnCellBeginEdit(DataGridViewCellCancelEventArgs e)
         {
             base.OnCellBeginEdit(e);
-            if (e.Cancel || BeforeEnterEditMode == null)
+            if (e.Cancel)
+                return;
+            // The add row becomes a row when the user goes into one of its cells; the grid
+            // reaching it by itself (the focus arriving) adds nothing.
+            if (Rows[e.RowIndex].Tag == null)
+            {
+                if (!_userInput)
+                {
+                    e.Cancel = true;
+                    return;
+                }
+                AddRow(Rows[e.RowIndex]);
+            }
+            if (BeforeEnterEditMode == null)
                 return;
             CancelEventArgs args = new CancelEventArgs();
             _inCellEvent++;
@@ -309,22 +505,21 @@ namespace Infragistics.Win.UltraWinGrid
             e.Cancel = args.Cancel;
         }
 
-        protected override void OnCellValidating(DataGridViewCellValidatingEventArgs e)
+        // Mono validates only a cell in edit mode; every cell left is left through CellLeave.
+        protected override void OnCellLeave(DataGridViewCellEventArgs e)
         {
-            base.OnCellValidating(e);
-            if (e.Cancel || BeforeCellDeactivate == null)
+            base.OnCellLeave(e);
+            if (BeforeCellDeactivate == null)
                 return;
-            CancelEventArgs args = new CancelEventArgs();
             _inCellEvent++;
             try
             {
-                BeforeCellDeactivate(this, args);
+                BeforeCellDeactivate(this, new CancelEventArgs());
             }
             finally
             {
                 _inCellEvent--;
             }
-            e.Cancel = args.Cancel;
         }
 
         protected override void OnCurrentCellDirtyStateChanged(EventArgs e)
@@ -338,19 +533,39 @@ namespace Infragistics.Win.UltraWinGrid
         protected override void OnCellValueChanged(DataGridViewCellEventArgs e)
         {
             base.OnCellValueChanged(e);
-            if (_settingValue || e.RowIndex < 0 || e.ColumnIndex < 0 || AfterCellUpdate == null)
+            if (_syncing || _settingValue || e.RowIndex < 0 || e.ColumnIndex < 0)
                 return;
-            AfterCellUpdate(this, new CellEventArgs(new UltraGridCell(this, Rows[e.RowIndex].Cells[e.ColumnIndex])));
+            DataGridViewCell cell = Rows[e.RowIndex].Cells[e.ColumnIndex];
+            if (Store(cell))
+                AfterCellUpdate?.Invoke(this, new CellEventArgs(new UltraGridCell(this, cell)));
         }
 
-        protected override void OnUserAddedRow(DataGridViewRowEventArgs e)
+        /// <summary>A value typed into a cell is kept when the grid loses the focus, as when the cell is left.</summary>
+        protected override void OnLeave(EventArgs e)
         {
-            base.OnUserAddedRow(e);
-            // e.Row is the empty row for the next new record; the added row is just above it.
-            DataGridViewRow added = e.Row;
-            if (added.IsNewRow && added.Index > 0)
-                added = Rows[added.Index - 1];
-            AfterRowInsert?.Invoke(this, new RowEventArgs(new UltraGridRow(this, added)));
+            if (IsCurrentCellInEditMode)
+                EndEdit();
+            base.OnLeave(e);
+        }
+
+        protected override void OnUserDeletingRow(DataGridViewRowCancelEventArgs e)
+        {
+            base.OnUserDeletingRow(e);
+            DataRow data = e.Row.Tag as DataRow;
+            if (data == null)
+            {
+                e.Cancel = true;
+                return;
+            }
+            _syncing = true;
+            try
+            {
+                data.Delete();
+            }
+            finally
+            {
+                _syncing = false;
+            }
         }
 
         protected override void OnRowValidating(DataGridViewCellCancelEventArgs e)

@@ -1,6 +1,6 @@
 // Stand-in for the Infragistics control library, written from the callers in this project.
 using System;
-using System.Collections.Generic;
+using System.Globalization;
 using System.Windows.Forms;
 
 namespace Infragistics.Win.UltraWinGrid
@@ -49,7 +49,7 @@ namespace Infragistics.Win.UltraWinGrid
             }
         }
 
-        /// <summary>The choices of the column; the cells show their display texts in a drop-down.</summary>
+        /// <summary>The choices of the column; the cells show their display texts in a drop-down and hold their data values.</summary>
         public ValueList ValueList
         {
             get { return _valueList; }
@@ -86,6 +86,37 @@ namespace Infragistics.Win.UltraWinGrid
                 c.Width = _width;
         }
 
+        /// <summary>What a cell shows for a field's value: the text of the ValueList item holding it, else the value (null for none).</summary>
+        internal object ToDisplay(object value)
+        {
+            if (value == DBNull.Value)
+                return null;
+            ValueListItem item = Find(value, i => i.DataValue);
+            return item == null ? value : item.ToString();
+        }
+
+        /// <summary>The field's value for what a cell shows: the data value of the ValueList item shown, else the cell's value.</summary>
+        internal object ToData(object shown)
+        {
+            if (shown == null)
+                return DBNull.Value;
+            ValueListItem item = Find(shown, i => i.ToString());
+            return item == null ? shown : item.DataValue;
+        }
+
+        private ValueListItem Find(object value, Func<ValueListItem, object> key)
+        {
+            if (_valueList == null || _style == ColumnStyle.Edit)
+                return null;
+            string text = Convert.ToString(value, CultureInfo.InvariantCulture);
+            foreach (ValueListItem item in _valueList.ValueListItems)
+            {
+                if (Convert.ToString(key(item), CultureInfo.InvariantCulture) == text)
+                    return item;
+            }
+            return null;
+        }
+
         private DataGridViewColumn ToComboColumn(DataGridViewColumn c)
         {
             DataGridViewComboBoxColumn combo = c as DataGridViewComboBoxColumn;
@@ -93,18 +124,13 @@ namespace Infragistics.Win.UltraWinGrid
             {
                 combo = new DataGridViewComboBoxColumn();
                 combo.DisplayStyle = DataGridViewComboBoxDisplayStyle.DropDownButton;
-                Type valueType = c.ValueType;
                 c = Replace(c, combo);
-                combo.ValueType = valueType;
             }
-            // The values are given the type of the bound field so that cell values match them.
-            List<Choice> choices = new List<Choice>();
+            // The cells hold the items' texts; the grid gives the field the item's data value.
+            combo.Items.Clear();
             foreach (ValueListItem item in _valueList.ValueListItems)
-                choices.Add(new Choice(ConvertTo(item.DataValue, combo.ValueType), item.ToString()));
-            combo.DataSource = null;
-            combo.ValueMember = "Value";
-            combo.DisplayMember = "Text";
-            combo.DataSource = choices;
+                combo.Items.Add(item.ToString());
+            _grid.LoadRows();
             return combo;
         }
 
@@ -119,39 +145,8 @@ namespace Infragistics.Win.UltraWinGrid
             int index = old.Index;
             _grid.Columns.RemoveAt(index);
             _grid.Columns.Insert(index, replacement);
+            replacement.DisplayIndex = index;
             return replacement;
-        }
-
-        private static object ConvertTo(object value, Type type)
-        {
-            if (value == null || type == null || type.IsInstanceOfType(value))
-                return value;
-            try
-            {
-                return Convert.ChangeType(value, type, System.Globalization.CultureInfo.InvariantCulture);
-            }
-            catch (InvalidCastException)
-            {
-                return value;
-            }
-            catch (FormatException)
-            {
-                return value;
-            }
-        }
-
-        /// <summary>One entry of a drop-down column.</summary>
-        private sealed class Choice
-        {
-            public Choice(object value, string text)
-            {
-                Value = value;
-                Text = text;
-            }
-
-            public object Value { get; }
-
-            public string Text { get; }
         }
     }
 }

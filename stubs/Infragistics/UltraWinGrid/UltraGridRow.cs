@@ -32,7 +32,7 @@ namespace Infragistics.Win.UltraWinGrid
         /// </summary>
         public bool Delete(bool displayPrompt)
         {
-            if (GridRow.IsNewRow || GridRow.DataGridView == null)
+            if (GridRow.Tag == null || GridRow.DataGridView == null)
                 return false;
             if (displayPrompt)
             {
@@ -41,8 +41,7 @@ namespace Infragistics.Win.UltraWinGrid
                 if (answer != DialogResult.Yes)
                     return false;
             }
-            _grid.Rows.Remove(GridRow);
-            return true;
+            return _grid.DeleteRow(GridRow);
         }
     }
 
@@ -85,10 +84,10 @@ namespace Infragistics.Win.UltraWinGrid
             get { return _grid.DisplayLayout.Bands[0].Columns.For(GridCell.OwningColumn); }
         }
 
-        /// <summary>The cell's value (DBNull for an empty bound field).</summary>
+        /// <summary>The cell's value: the bound field's (DBNull for an empty one; a ValueList item's data value).</summary>
         public object Value
         {
-            get { return GridCell.Value; }
+            get { return _grid.GetCellValue(GridCell); }
             set { _grid.SetCellValue(GridCell, value); }
         }
 
