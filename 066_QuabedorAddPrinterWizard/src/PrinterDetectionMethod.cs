@@ -149,12 +149,16 @@ namespace Quabedor.AddPrinterWizard
 				// has been read.
 				fp.Close();
 			} else if( rdoBtnManually.Checked ) {
+				// The dialog's secure attempt sets IsSecurePort; one that found no printer leaves it as it was.
+				bool securePort = Quabedor.Shared.SecureCommunicationInfo.Instance.IsSecurePort;
 				ConfigureNetworkParameters cnp =new ConfigureNetworkParameters();
 				cnp.ShowDialog();
 				if( (string) cnp.Tag=="1")
 					m_NextPage="FinishedPage";
 				else
 					m_NextPage="PrinterDetectionMethod";
+				if( (string) cnp.Tag!="1")
+					Quabedor.Shared.SecureCommunicationInfo.Instance.IsSecurePort = securePort;
 				cnp.Close();
 			}
 			return m_NextPage;
