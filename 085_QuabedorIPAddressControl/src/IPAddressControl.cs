@@ -147,9 +147,13 @@ namespace Quabedor.IPAddressControl
 			LayoutFields();
 		}
 
-		protected override void OnSizeChanged(EventArgs e)
+		/// <summary>
+		/// Laid out in each layout pass, which follows a resize and the scaling of the fields
+		/// themselves (a form's scaling moves them after the control has been resized).
+		/// </summary>
+		protected override void OnLayout(LayoutEventArgs e)
 		{
-			base.OnSizeChanged(e);
+			base.OnLayout(e);
 			LayoutFields();
 		}
 
