@@ -157,7 +157,7 @@ namespace Quabedor.Tests
 
 		// ---- the program, its main window and the wizard ----
 
-		private static StandInPrinter Printer(params string[] args)
+		internal static StandInPrinter Printer(params string[] args)
 		{
 			StandInPrinter printer = new StandInPrinter(PrinterOptions.Parse(args));
 			printer.Start();
@@ -165,7 +165,7 @@ namespace Quabedor.Tests
 		}
 
 		/// <summary>The steps from the welcome page to the network page's detection method and its Next, then the rest.</summary>
-		private static Func<bool>[] Network(string method, params Func<bool>[] rest)
+		internal static Func<bool>[] Network(string method, params Func<bool>[] rest)
 		{
 			return new Func<bool>[] {
 				() => Press("m_nextButton", "WelcomePage"),
@@ -173,7 +173,7 @@ namespace Quabedor.Tests
 				() => Check(method) && Press("m_nextButton", "PrinterDetectionMethod") }.Concat(rest).ToArray();
 		}
 
-		private static bool Type(string field, string text)
+		internal static bool Type(string field, string text)
 		{
 			Control c = Find<Control>(field);
 			if (c == null)
@@ -182,7 +182,7 @@ namespace Quabedor.Tests
 			return true;
 		}
 
-		private static MainForm StartProgram()
+		internal static MainForm StartProgram()
 		{
 			Quabedor.Application app = Quabedor.Application.Instance;
 			app.Settings.EnsureDirectoriesExist();
@@ -199,7 +199,7 @@ namespace Quabedor.Tests
 		/// Presses Add Printer and plays the steps in turn from a timer (each is retried until it
 		/// returns true); fails when the wizard is still open 90 s later or a step is left.
 		/// </summary>
-		private static void RunWizard(MainForm form, params Func<bool>[] steps)
+		internal static void RunWizard(MainForm form, params Func<bool>[] steps)
 		{
 			ToolStripItem add = Descendants(form).OfType<ToolStrip>().SelectMany(s => s.Items.Cast<ToolStripItem>())
 				.First(i => i.Text == Quabedor.Shared.AppCfg.Globals.GetString("MainPage_Menu_AddPrinter"));
@@ -236,7 +236,7 @@ namespace Quabedor.Tests
 		}
 
 		/// <summary>Waits (up to 20 s) for the printers in the main window's tree to show these texts.</summary>
-		private static void AssertNodes(MainForm form, params string[] expected)
+		internal static void AssertNodes(MainForm form, params string[] expected)
 		{
 			TreeView tree = Descendants(form).OfType<Infragistics.Win.UltraWinTree.UltraTree>().Single();
 			string[] texts = null;
@@ -259,12 +259,12 @@ namespace Quabedor.Tests
 		}
 
 		/// <summary>The first two columns of the list's rows.</summary>
-		private static string[] Listed(string list)
+		internal static string[] Listed(string list)
 		{
 			return Find<ListView>(list).Items.Cast<ListViewItem>().Select(i => i.SubItems[0].Text + " " + i.SubItems[1].Text).ToArray();
 		}
 
-		private static bool Pick(string list, string text)
+		internal static bool Pick(string list, string text)
 		{
 			ListViewItem item = Find<ListView>(list).Items.Cast<ListViewItem>().FirstOrDefault(i => i.SubItems.Cast<ListViewItem.ListViewSubItem>().Any(c => c.Text == text));
 			if (item == null)
@@ -282,7 +282,7 @@ namespace Quabedor.Tests
 		}
 
 		/// <summary>The control of that name in the open forms, if it is shown.</summary>
-		private static T Find<T>(string name) where T : Control
+		internal static T Find<T>(string name) where T : Control
 		{
 			return System.Windows.Forms.Application.OpenForms.Cast<Form>().ToList()
 				.SelectMany(f => new Control[] { f }.Concat(Descendants(f)))
@@ -293,7 +293,7 @@ namespace Quabedor.Tests
 		/// Presses the button once it is enabled, on the named page (or form); the click is posted,
 		/// so that a dialog it opens does not hold up the timer's step.
 		/// </summary>
-		private static bool Press(string button, string page)
+		internal static bool Press(string button, string page)
 		{
 			if (Find<Control>(page) == null)
 				return false;
@@ -304,13 +304,13 @@ namespace Quabedor.Tests
 			return true;
 		}
 
-		private static bool Click(Button button)
+		internal static bool Click(Button button)
 		{
 			button.BeginInvoke(new MethodInvoker(() => typeof(Button).GetMethod("OnClick", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).Invoke(button, new object[] { EventArgs.Empty })));
 			return true;
 		}
 
-		private static bool Check(string radio)
+		internal static bool Check(string radio)
 		{
 			RadioButton r = Find<RadioButton>(radio);
 			if (r == null)
@@ -340,7 +340,7 @@ namespace Quabedor.Tests
 			}
 		}
 
-		private static IEnumerable<Control> Descendants(Control parent)
+		internal static IEnumerable<Control> Descendants(Control parent)
 		{
 			foreach (Control c in parent.Controls)
 			{
