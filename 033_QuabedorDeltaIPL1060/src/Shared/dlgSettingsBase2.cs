@@ -277,6 +277,15 @@ namespace Quabedor.Delta.IPL1060.Shared
 				}
 			}
 		}
+		/// <summary>
+		/// The dialogs remove the base's first page while loading; Mono, unlike .NET, then leaves the
+		/// page that becomes selected hidden until another tab is clicked.
+		/// </summary>
+		protected override void OnLoad(EventArgs e)
+		{
+			base.OnLoad(e);
+			tabControl1.SelectedTab.Show();
+		}
 		private void Ctl_Validating(object sender, CancelEventArgs e)
 		{
 			// Only registered controls get this handler, so Locate finds a relation here.
