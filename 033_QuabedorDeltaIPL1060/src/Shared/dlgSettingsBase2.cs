@@ -286,6 +286,14 @@ namespace Quabedor.Delta.IPL1060.Shared
 			base.OnLoad(e);
 			tabControl1.SelectedTab.Show();
 		}
+		/// <summary>
+		/// Mono's Form validates every control, hidden ones too, when it closes (a Cancel button's
+		/// Closing has cleared the relations by then); .NET validates none then.
+		/// </summary>
+		public override bool ValidateChildren()
+		{
+			return true;
+		}
 		private void Ctl_Validating(object sender, CancelEventArgs e)
 		{
 			// Only registered controls get this handler, so Locate finds a relation here.

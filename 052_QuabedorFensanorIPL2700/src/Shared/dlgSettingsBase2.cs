@@ -287,6 +287,14 @@ namespace Quabedor.Fensanor.IPL2700.Shared
 			base.OnLoad(e);
 			tabControl1.SelectedTab.Show();
 		}
+		/// <summary>
+		/// Mono's Form validates every control, hidden ones too, when it closes (a Cancel button's
+		/// Closing has cleared the relations by then); .NET validates none then.
+		/// </summary>
+		public override bool ValidateChildren()
+		{
+			return true;
+		}
 		private void Ctl_Validating(object sender, CancelEventArgs e)
 		{
 			// Only registered controls get this handler, so Locate finds a relation here.

@@ -1658,10 +1658,6 @@ namespace Quabedor.Fensanor.IPL2700.UserInterface
 
 			// if it's a checkbox meant to control a 2-value enumerated parameter, allow the two default values
 			Relation r = _relations.Locate(c);
-			// Mono validates every control again on the close message that follows Closing, which
-			// cleared the relations (.NET validates nothing when a dialog closes).
-			if (r == null)
-				return;
 			// A checkbox bound to a two-value enumeration can only produce one of its two values,
 			// so it skips text validation.
 			if (r.Ctl is CheckBox && r.Param is EnumeratedBaseParameter)
@@ -1691,8 +1687,6 @@ namespace Quabedor.Fensanor.IPL2700.UserInterface
 			Control c = (Control)sender;
 
 			Relation r = _relations.Locate(c);
-			if (r == null)
-				return;
 
 			// if it's a checkbox meant to control a 2-value enumerated parameter, allow the two default values
 			if (r.Ctl is CheckBox && r.Param is EnumeratedBaseParameter)
