@@ -1154,11 +1154,11 @@ namespace Quabedor.Fensanor.IPL2700.UserInterface
 			{
 				if(radioButtonCut.Checked)
 				{
-					_device.UserConfig.Parameters.Cutter.FromString("ENABLED");
+					_device.UserConfig.Parameters.Cutter.FromString("ENABLE");
 				}
 				else
 				{
-					_device.UserConfig.Parameters.Cutter.FromString("DISABLED");
+					_device.UserConfig.Parameters.Cutter.FromString("DISABLE");
 				}
 			}
 			

@@ -1744,7 +1744,7 @@ namespace Quabedor.Fensanor.IPL2700.UserInterface
 		{
 			if ( _device.Connection != null )
 			{
-				if ( _device.Connection.Type() == Communication.Connection2.ConnectionTypes.Serial)
+				if ( _device.Connection.Type() == Communication.Connection2.ConnectionTypes.Network)
 				{
 					ultraLabel5.Text = "Connected"; 
 					// An empty LineSpeed falls back to Speed, so a speed is shown either way.
@@ -1755,7 +1755,7 @@ namespace Quabedor.Fensanor.IPL2700.UserInterface
 				}
 				else
 				{
-					// Connections other than Direct still show a speed, only the status differs.
+					// Connections other than a network one still show a speed, only the status differs.
 					ultraLabel5.Text = "Not Connected";
 					if ( _device.UserConfig.Parameters.LineSpeed.ToString().Length == 0)
 						ultraLabel6.Text = _device.UserConfig.Parameters.Speed.ToString() + " Mbps";

@@ -8,9 +8,10 @@
 // "= text" prints the text with no line end, either with "> file" or ">> file" writes or appends
 // to a file of the store; cat, cp, rm, cd, rz (a ZMODEM upload), su; uname -p, lsdev (CPU line
 // with the board IPL.CpuBoard, by default the model's, and the serial number, then the devices
-// in IPL.Interfaces), ifstat, whoami, getlanguage -s (IPL.Languages), restr -a upgrade
-// (IPL.UpgradeAllowed), setup sw (the setup, from the settings IPL.Setup.<SECTION,...,KEY> =
-// value and the serial settings; network lines as "# NETWORK,..."), setup rh <file> (takes a
+// in IPL.Interfaces), ifstat (with the line speed IPL.LineSpeed, 100, and the octets received),
+// whoami, getlanguage -s (IPL.Languages), restr -a upgrade (IPL.UpgradeAllowed), setup sw (the
+// setup, from the settings IPL.Setup.<SECTION,...,KEY> = value and the serial settings; network
+// lines as "# NETWORK,..."), setup rh <file> (takes a
 // file of "SECTION,...,KEY,value" lines), snmptrap -ms 'name(value)' / -mw (alerts,
 // IPL.Trap.<name>), passwd, dmesg, getenv, meminfo -a, partinfo.
 // ESC M and ESC M1 give "<model>,<version>"; ESC m1 the memory "dram,ram,flash" (IPL.Memory);
@@ -396,7 +397,8 @@ namespace Quabedor.StandIn.Printer.Languages
             if (lower == "lsdev")
                 return Lsdev();
             if (lower == "ifstat")
-                return PrinterShell.Ifstat(Options);
+                return PrinterShell.Ifstat(Options) + "Linespeed: " + Setting("IPL.LineSpeed", "100") + "\r\nOctets received: "
+                    + Printer.ReceivedData(Channel).Length + "\r\n";
             if (lower == "whoami")
                 return _user + "\r\n";
             if (lower == "getlanguage -s")
