@@ -201,7 +201,7 @@ namespace Quabedor.Delta.IPL1060.UserInterface
 			this.FontWidth.Name = "FontWidth";
 			this.FontWidth.Size = new System.Drawing.Size(96, 20);
 			this.FontWidth.TabIndex = 46;
-			this.FontWidth.Text = "42";
+			this.FontWidth.Text = "1";
 			this.label2.BackColor = System.Drawing.Color.Transparent;
 			this.label2.Location = new System.Drawing.Point(18, 129);
 			this.label2.Name = "label2";
@@ -212,7 +212,7 @@ namespace Quabedor.Delta.IPL1060.UserInterface
 			this.FontHeight.Location = new System.Drawing.Point(18, 145);
 			this.FontHeight.Name = "FontHeight";
 			this.FontHeight.TabIndex = 45;
-			this.FontHeight.Text = "100";
+			this.FontHeight.Text = "1";
 			this.Mag.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
 			this.Mag.Enabled = false;
 			this.Mag.ItemHeight = 13;
@@ -586,15 +586,15 @@ namespace Quabedor.Delta.IPL1060.UserInterface
 					image.ImageStorageOpt.FromString("1");
 				else
 					image.ImageStorageOpt.FromString("2");
-				// A non-numeric height or width is reset to the designer defaults of 100 and 42
-				// before being stored.
+				// A non-numeric height or width is reset to the designer default of 1, within
+				// ImageHeight's and ImageWidth's 0.1 to 5.0, before being stored.
 				try
 				{
 					int.Parse(this.FontHeight.Text);
 				}
 				catch
 				{
-					this.FontHeight.Text = "100";
+					this.FontHeight.Text = "1";
 				}
 				try
 				{
@@ -602,7 +602,7 @@ namespace Quabedor.Delta.IPL1060.UserInterface
 				}
 				catch
 				{
-					this.FontWidth.Text = "42";
+					this.FontWidth.Text = "1";
 				}
 				image.ImageHeight.FromString(FontHeight.Text);
 				image.ImageWidth.FromString(FontWidth.Text);
