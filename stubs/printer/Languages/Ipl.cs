@@ -19,8 +19,9 @@
 // ESC x the lists of fonts, graphics and formats ("number,name,type,size"), ESC x<n> a format's
 // commands; ESC T;<c>; prints a test label; ESC E<n> CAN then RS<count>US<copies>ETB prints
 // format n (IPL.Printed counts the prints, IPL.LastPrinted names the last).
-// SI commands: xu,user,password logs in (IPL.Password.<user>, admin/pass), ws,KEY,value and
-// wt,KEY set and read the wireless settings (IPL.WLAN.<KEY>; CHANNEL is 1 until set),
+// SI commands: xu,user,password logs in (IPL.Password.<user>, admin/pass; until then whoami is
+// "user"), ws,KEY,value and wt,KEY set and read the wireless settings (IPL.WLAN.<KEY>; CHANNEL
+// is 1 until set),
 // t/F/e/R/f/D<n> the media settings (IPL.SI.<c>), g<type>,<sensitivity> the print quality
 // sensitivity (IPL.Sensitivity).
 // Program mode (ESC P ... R): T<n> deletes font n, G<n> graphic n, E<n> format n; "G<n>,name;"
@@ -60,7 +61,8 @@ namespace Quabedor.StandIn.Printer.Languages
 
         readonly StringBuilder _frame = new StringBuilder();
         bool _inFrame;
-        string _user = "admin";
+        /// <summary>The shell's user: "user" until an xu login succeeds.</summary>
+        string _user = "user";
         bool _programMode;
         /// <summary>The graphic or format program mode is filling: "G3", "E5" or null.</summary>
         string _defining;
