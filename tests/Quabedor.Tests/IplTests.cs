@@ -196,9 +196,6 @@ namespace Quabedor.Tests
 					Field<System.Windows.Forms.Control>(dlg, "Description").Text = "logo";
 					Field<System.Windows.Forms.RadioButton>(dlg, "radioButton1").Checked = true;
 					Field<System.Windows.Forms.ComboBox>(dlg, "Mag").Text = "1x";
-					// (The dialog's own 100 x 42 are beyond ImageHeight's and ImageWidth's 0.1 .. 5.0.)
-					Field<System.Windows.Forms.Control>(dlg, "FontHeight").Text = "2";
-					Field<System.Windows.Forms.Control>(dlg, "FontWidth").Text = "2";
 					Field<System.Windows.Forms.RadioButton>(dlg, "degree0").Checked = true;
 					Field<System.Windows.Forms.ComboBox>(dlg, "Location").SelectedIndex = 3;
 					Invoke(dlg, "ultraButton4_Click", null, EventArgs.Empty);
@@ -266,18 +263,29 @@ namespace Quabedor.Tests
 		}
 
 		/// <summary>
-		/// The firmware file is checked (@(#)KERN header with the AX__ signature and the language
-		/// name): a wrong file is refused; a right one goes up by FTP as FLASH. The wizard's Cancel
-		/// then restarts the printer and waits for its Hello.
+		/// The wizard's login is checked (a wrong password fails). The firmware file is checked
+		/// (@(#)KERN header with the AX__ signature and the language name): a wrong file is refused;
+		/// a right one goes up by FTP as FLASH. The wizard's Cancel then restarts the printer and
+		/// waits for its Hello.
 		/// </summary>
 		[Fact]
-		public void UpgradesFirmwareFromAFileRefusingAWrongOneAndRebootsOnCancel()
+		public void ChecksTheLoginAndUpgradesFirmwareFromAFileRefusingAWrongOneAndRebootsOnCancel()
 		{
 			InProgram.Run(() =>
 			{
 				StandInPrinter a = Printer("127.0.0.190", "PF4i", "IPL 2.70.0", "--ftp-port", "21");
 				StartProgram();
 				var d = (IPL2700.Device.IPLDevice)Add(new IPL2700.Device.PF4iInfo(), "127.0.0.190");
+				var login = new List<AsyncResultEventArgs>();
+				AsyncResultEventHandler onLogin = (s, e) => { lock (login) login.Add(e); };
+				d.UpdateFirmwareAsyncResultEvent += onLogin;
+				d.CheckFWLogin("admin", "wrong");
+				Until(() => login.Count == 1);
+				Assert.Equal("Login failed", login[0].Exception.Message);
+				d.CheckFWLogin("admin", "pass");
+				Until(() => login.Count == 2);
+				Assert.True(login[1].Result);
+				d.UpdateFirmwareAsyncResultEvent -= onLogin;
 				string wrong = System.IO.Path.Combine(d.WorkingDirectory, "wrong.bin");
 				System.IO.File.WriteAllBytes(wrong, Firmware("XX__", "IPL 2.71"));
 				Assert.Throws<ArgumentException>(() => d.FirmwareFile = wrong);
@@ -360,39 +368,52 @@ namespace Quabedor.Tests
 		}
 
 		/// <summary>
-		/// In the main window the added PF2i is a device node with its Formats, Fonts and Images
-		/// lists; Refresh on the Device menu reads the printer, and the Formats list shows the
+		/// In the main window the added PX4i is a device node with its Formats, Fonts and Images
+		/// lists, and the list view lists its subsystems: a double click on one opens its dialog on
+		/// its first page with the printer's values (the media dialog takes OK, the network dialog
+		/// Cancel). Refresh on the Device menu reads the printer, and the Formats list shows the
 		/// printer's formats.
 		/// </summary>
 		[Fact]
-		public void MainWindowListsAnAddedPF2iWithItsToolsAndFiles()
+		public void MainWindowListsAnAddedPX4iWithItsSubsystemsToolsAndFiles()
 		{
 			InProgram.Run(() =>
 			{
-				StandInPrinter a = Printer("127.0.0.192", "PF2i", "IPL 2.70.0");
+				StandInPrinter a = Printer("127.0.0.192", "PX4i", "IPL 2.60");
 				a.SetSetting("IPL.Format.7", "FORMAT7,0,80");
-				Quabedor.Application app = Quabedor.Application.Instance;
-				app.Settings.EnsureDirectoriesExist();
-				app.Settings.LoadSettings();
-				app.SetLanguage(app.Settings.Language);
-				var form = new Quabedor.MainGUI.MainForm();
-				app.Init();
-				form.Show();
-				IDevice inner = Add(new IPL2700.Device.PF2iInfo(), "127.0.0.192");
+				a.SetSetting("IPL.Setup.MEDIA ,LBL LENGTH DOTS", "900");
+				Quabedor.MainGUI.MainForm form = MainWindowTests.Start();
+				IDevice inner = Add(new Quabedor.Fensanor.IPL260.Device.PX4iInfo(), "127.0.0.192");
 				var tree = All(form).OfType<Infragistics.Win.UltraWinTree.UltraTree>().Single();
-				tree.SelectedNode = tree.Nodes[0].Nodes.Cast<System.Windows.Forms.TreeNode>().Single(n => n.Text == "PF2i@127.0.0.192");
+				tree.SelectedNode = tree.Nodes[0].Nodes.Cast<System.Windows.Forms.TreeNode>().Single(n => n.Text == "PX4i@127.0.0.192");
 				Pump(200);
+				var view = All(form).OfType<Quabedor.MainGUI.QuabedorListview>().Single();
+				var list = Field<System.Windows.Forms.ListView>(view, "listView1");
+				Assert.Equal(new[] { "Media", "Serial Comm", "Network", "E-Mail", "Alerts", "Avalanche", "Formats", "Fonts", "Images" },
+					list.Items.Cast<System.Windows.Forms.ListViewItem>().Select(i => i.Text));
+				var shown = new List<string>();
+				foreach (var open in new[] { Tuple.Create("Media", "LblLengthDots", "OK"), Tuple.Create("Network", "ultraLabel5", "Cancel") })
+				{
+					MainWindowTests.OnDialog(dialog =>
+					{
+						var page = All(dialog).OfType<System.Windows.Forms.TabControl>().First().SelectedTab;
+						shown.Add(page.Visible + " " + All(dialog).Single(c => c.Name == open.Item2).Text);
+						All(dialog).OfType<System.Windows.Forms.Button>().First(b => b.Text == open.Item3).PerformClick();
+					});
+					// A double click where the item is, as the list view sees it.
+					System.Drawing.Rectangle at = list.Items.Cast<System.Windows.Forms.ListViewItem>().Single(i => i.Text == open.Item1).Bounds;
+					Invoke(view, "listView1_MouseUp", list, new System.Windows.Forms.MouseEventArgs(System.Windows.Forms.MouseButtons.Left, 2, at.X + 2, at.Y + 2, 0));
+					Invoke(view, "listView1_DoubleClick", list, EventArgs.Empty);
+				}
+				Assert.Equal(new[] { "True 900", "True Connected" }, shown);
 				a.SetSetting("IPL.Setup.MEDIA ,DARKNESS", "6");
 				// The Device menu's Refresh, as clicked.
-				var menu = (System.Windows.Forms.ToolStripMenuItem)All(form).OfType<System.Windows.Forms.MenuStrip>().Single().Items["popDevice"];
-				menu.ShowDropDown();
-				Pump(50);
-				menu.DropDownItems.Cast<System.Windows.Forms.ToolStripItem>().Single(t => t.Text == "Refresh").PerformClick();
+				MainWindowTests.Click(MainWindowTests.DeviceMenu(form), "Refresh");
 				WaitIdle(inner);
 				Assert.Equal("6", ((IPL2700.Device.IPLDevice)inner).UserConfig.Parameters.Darkness.ToString());
 				tree.SelectedNode = tree.SelectedNode.Nodes.Cast<System.Windows.Forms.TreeNode>().Single(n => n.Text == "Formats");
 				Pump(200);
-				var listed = All(form).OfType<System.Windows.Forms.ListView>().SelectMany(l => l.Items.Cast<System.Windows.Forms.ListViewItem>())
+				var listed = list.Items.Cast<System.Windows.Forms.ListViewItem>()
 					.Select(it => string.Join("/", it.SubItems.Cast<System.Windows.Forms.ListViewItem.ListViewSubItem>().Select(x => x.Text)));
 				Assert.Equal(new[] { "FORMAT7/7" }, listed);
 				Assert.Empty(Messages);
