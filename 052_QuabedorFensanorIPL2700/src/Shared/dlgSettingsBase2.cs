@@ -278,6 +278,23 @@ namespace Quabedor.Fensanor.IPL2700.Shared
 				}
 			}
 		}
+		/// <summary>
+		/// The dialogs remove the base's first page while loading; Mono, unlike .NET, then leaves the
+		/// page that becomes selected hidden until another tab is clicked.
+		/// </summary>
+		protected override void OnLoad(EventArgs e)
+		{
+			base.OnLoad(e);
+			tabControl1.SelectedTab.Show();
+		}
+		/// <summary>
+		/// Mono's Form validates every control, hidden ones too, when it closes (a Cancel button's
+		/// Closing has cleared the relations by then); .NET validates none then.
+		/// </summary>
+		public override bool ValidateChildren()
+		{
+			return true;
+		}
 		private void Ctl_Validating(object sender, CancelEventArgs e)
 		{
 			// Only registered controls get this handler, so Locate finds a relation here.

@@ -8,9 +8,10 @@
 // "= text" prints the text with no line end, either with "> file" or ">> file" writes or appends
 // to a file of the store; cat, cp, rm, cd, rz (a ZMODEM upload), su; uname -p, lsdev (CPU line
 // with the board IPL.CpuBoard, by default the model's, and the serial number, then the devices
-// in IPL.Interfaces), ifstat, whoami, getlanguage -s (IPL.Languages), restr -a upgrade
-// (IPL.UpgradeAllowed), setup sw (the setup, from the settings IPL.Setup.<SECTION,...,KEY> =
-// value and the serial settings; network lines as "# NETWORK,..."), setup rh <file> (takes a
+// in IPL.Interfaces), ifstat (with the line speed IPL.LineSpeed, 100, and the octets received),
+// whoami, getlanguage -s (IPL.Languages), restr -a upgrade (IPL.UpgradeAllowed), setup sw (the
+// setup, from the settings IPL.Setup.<SECTION,...,KEY> = value and the serial settings; network
+// lines as "# NETWORK,..."), setup rh <file> (takes a
 // file of "SECTION,...,KEY,value" lines), snmptrap -ms 'name(value)' / -mw (alerts,
 // IPL.Trap.<name>), passwd, dmesg, getenv, meminfo -a, partinfo.
 // ESC M and ESC M1 give "<model>,<version>"; ESC m1 the memory "dram,ram,flash" (IPL.Memory);
@@ -18,8 +19,9 @@
 // ESC x the lists of fonts, graphics and formats ("number,name,type,size"), ESC x<n> a format's
 // commands; ESC T;<c>; prints a test label; ESC E<n> CAN then RS<count>US<copies>ETB prints
 // format n (IPL.Printed counts the prints, IPL.LastPrinted names the last).
-// SI commands: xu,user,password logs in (IPL.Password.<user>, admin/pass), ws,KEY,value and
-// wt,KEY set and read the wireless settings (IPL.WLAN.<KEY>; CHANNEL is 1 until set),
+// SI commands: xu,user,password logs in (IPL.Password.<user>, admin/pass; until then whoami is
+// "user"), ws,KEY,value and wt,KEY set and read the wireless settings (IPL.WLAN.<KEY>; CHANNEL
+// is 1 until set),
 // t/F/e/R/f/D<n> the media settings (IPL.SI.<c>), g<type>,<sensitivity> the print quality
 // sensitivity (IPL.Sensitivity).
 // Program mode (ESC P ... R): T<n> deletes font n, G<n> graphic n, E<n> format n; "G<n>,name;"
@@ -59,7 +61,8 @@ namespace Quabedor.StandIn.Printer.Languages
 
         readonly StringBuilder _frame = new StringBuilder();
         bool _inFrame;
-        string _user = "admin";
+        /// <summary>The shell's user: "user" until an xu login succeeds.</summary>
+        string _user = "user";
         bool _programMode;
         /// <summary>The graphic or format program mode is filling: "G3", "E5" or null.</summary>
         string _defining;
@@ -396,7 +399,8 @@ namespace Quabedor.StandIn.Printer.Languages
             if (lower == "lsdev")
                 return Lsdev();
             if (lower == "ifstat")
-                return PrinterShell.Ifstat(Options);
+                return PrinterShell.Ifstat(Options) + "Linespeed: " + Setting("IPL.LineSpeed", "100") + "\r\nOctets received: "
+                    + Printer.ReceivedData(Channel).Length + "\r\n";
             if (lower == "whoami")
                 return _user + "\r\n";
             if (lower == "getlanguage -s")
