@@ -134,6 +134,30 @@ namespace Quabedor.Tests
 			});
 		}
 
+		/// <summary>An image added from the host reaches the printer converted to PCX (issue 21, item 1).</summary>
+		[Fact]
+		public void AnAddedImageReachesThePrinterConvertedToPcx()
+		{
+			InProgram.Run(() =>
+			{
+				StandInPrinter a = FtpPrinter("127.0.0.144");
+				StartProgram();
+				FpDevice d = Add(new Quabedor.Fensanor.FP860.Device.PF2iInfo(), "127.0.0.144");
+				string png = System.IO.Path.Combine(System.IO.Path.GetDirectoryName(HostFile("x", 1)), "LOGO.PNG");
+				using (var image = new System.Drawing.Bitmap(40, 10))
+					image.Save(png, System.Drawing.Imaging.ImageFormat.Png);
+
+				PickFile(png);
+				FolderTool(d, "/c/", "AddImage").Execute(null);
+				Idle(() => d.Apply());
+				Refresh(d);
+				byte[] sent = a.ReceivedFiles["/c/LOGO.PNG"];
+				Assert.Equal(10, sent[0]);
+				Assert.NotEqual(System.IO.File.ReadAllBytes(png), sent);
+				a.Stop();
+			});
+		}
+
 		[Fact]
 		public void UpgradesFirmwareFromAFileAfterCheckingTheAdminLogin()
 		{

@@ -474,6 +474,20 @@ namespace Quabedor.Fingerprint.Core.Proxy
 			if (files.Length == 0)
 				return;
 
+			// An image goes to the printer as the data SourceFileData gives (converted to PCX at
+			// its target resolution), from a temporary file sent under the image's name.
+			ArrayList temporary = new ArrayList();
+			for (int i = 0; i < files.Length; i++)
+			{
+				if (files[i] is ImageFile)
+				{
+					string tmp = System.IO.Path.GetTempFileName();
+					temporary.Add(tmp);
+					System.IO.File.WriteAllBytes(tmp, files[i].SourceFileData);
+					files[i] = new Configuration.Resource.File(files[i].Name, files[i].Size, files[i].Description, tmp);
+				}
+			}
+
 			FileTransfer trans = new FileTransfer(_curConnInfo);
 			trans.AddTask += new ProgressProviderEventHandler(OnAddTask);
 			trans.KillTask += new ProgressProviderEventHandler(OnKillTask);
@@ -495,6 +509,8 @@ namespace Quabedor.Fingerprint.Core.Proxy
 				trans.AddTask -= new ProgressProviderEventHandler(OnAddTask);
 				trans.KillTask -= new ProgressProviderEventHandler(OnKillTask);
 				trans.Dispose();
+				foreach (string tmp in temporary)
+					System.IO.File.Delete(tmp);
 				if (reopen)
 					Command.PortOpen();
 			}
