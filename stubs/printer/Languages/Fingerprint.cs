@@ -3,7 +3,7 @@
 // IMMEDIATE ON/OFF (IMMEDIATEON), INPUT ON/OFF, PRINT / ? of an expression (string literals,
 // CHR$(n), VERSION$(0) the firmware, VERSION$(1) the model, joined with +), RUN "command" (the
 // printer's shell: lsdev, uname -p, setup sw, ifstat, echo, rz (a ZMODEM upload),
-// rm, cd, su) and SETUP "path,...,value", which is
+// rm, cd, su) and SETUP "path,...,value" (or "KEY value", or an alert "name(value)"), which is
 // kept in the settings and listed again by run "setup sw". Other statements (a label program,
 // commands later issues add) are recorded and not answered.
 // A Fingerprint printer (not the languages derived from this one) also speaks the program's
@@ -151,11 +151,20 @@ namespace Quabedor.StandIn.Printer.Languages
         /// <summary>SETUP "SER-COM,UART1,BAUDRATE,9600": the last field is the value, the rest the key.</summary>
         protected void Setup(string arg)
         {
-            // The space form ("PS_NAME MyPrinter", "TRAPADDR a, b, c, d"): the first word is the key.
+            // The space form ("PS_NAME MyPrinter", "TRAPADDR a, b, c, d"): the first word is the key,
+            // unless the line is a listed comma-form key and its value ("PRINT DEFS,PRINT SPEED,100").
             Match space = Regex.Match(arg, @"^(?<key>[A-Z][A-Z0-9_\-]*) (?<value>.*)$");
-            if (space.Success && Printer.Language is FingerprintLanguage)
+            int last = arg.LastIndexOf(',');
+            if (space.Success && Printer.Language is FingerprintLanguage && !(last > 0 && DefaultSetup().Any(l => l[0] == arg.Substring(0, last))))
             {
                 Printer.SetSetting(space.Groups["key"].Value, space.Groups["value"].Value.Trim());
+                return;
+            }
+            // An alert: "headlifted(enabled,1,occurrences,Error - Head Lifted)".
+            Match alert = Regex.Match(arg, @"^(?<key>[a-z][a-z0-9\-]*)\((?<value>[^\)]*)\)$");
+            if (alert.Success && Printer.Language is FingerprintLanguage)
+            {
+                Printer.SetSetting(alert.Groups["key"].Value, alert.Groups["value"].Value);
                 return;
             }
             int comma = arg.LastIndexOf(',');
@@ -203,7 +212,10 @@ namespace Quabedor.StandIn.Printer.Languages
                     if (!settings.TryGetValue(line[0], out v) || v == null)
                         v = line[1];
                     listed.Add(line[0]);
-                    sb.Append(line[0]).Append(line[0].IndexOf(',') > 0 ? "," : " ").Append(v).Append("\r\n");
+                    if (Regex.IsMatch(line[0], "^[a-z]"))
+                        sb.Append(line[0]).Append('(').Append(v).Append(")\r\n");
+                    else
+                        sb.Append(line[0]).Append(line[0].IndexOf(',') > 0 ? "," : " ").Append(v).Append("\r\n");
                 }
                 // The languages the printer can be switched to (setting "Fingerprint.Languages",
                 // e.g. "FP,IPL"; none listed when it is not set).
@@ -409,6 +421,16 @@ namespace Quabedor.StandIn.Printer.Languages
                 new[] { "MEDIA,PAPER TYPE,DIRECT THERMAL,LABEL CONSTANT", "85" },
                 new[] { "MEDIA,PAPER TYPE,TRANSFER,RIBBON FACTOR", "25" },
                 new[] { "MEDIA,PAPER TYPE,TRANSFER,RIBBON CONSTANT", "90" },
+                new[] { "MEDIA,PAPER TYPE,TRANSFER,LABEL OFFSET", "0" },
+                new[] { "MEDIA,CONTRAST", "+0%" },
+                new[] { "MEDIA,TESTFEED MODE", "SLOW" },
+                new[] { "MEDIA,LEN(SLOW MODE)", "0" },
+                new[] { "PRINT DEFS,PRINT SPEED", "100" },
+                new[] { "FEEDADJ,STARTADJ", "0" },
+                new[] { "FEEDADJ,STOPADJ", "0" },
+                new[] { "SER-COM,UART1,NEW LINE", "CR/LF" },
+                new[] { "SER-COM,UART1,REC BUF", "1024" },
+                new[] { "SER-COM,UART1,TRANS BUF", "1024" },
                 new[] { "NET-COM,NET1,NEW LINE", "CR/LF" },
                 new[] { "NETWORK,IP SELECTION", "DHCP+BOOTP" },
                 new[] { "NETWORK,IP ADDRESS", Options.Address },
@@ -422,6 +444,40 @@ namespace Quabedor.StandIn.Printer.Languages
                 new[] { "SYS_LOC", "" },
                 new[] { "HPJETADMIN", "enable" },
                 new[] { "SETUPKEY", "enable" },
+                new[] { "RTEL_PR1", "9100" },
+                new[] { "WINS_ADDR1", "" },
+                new[] { "WINS_ADDR2", "" },
+                new[] { "READ_COM", "public" },
+                new[] { "WRT_COM", "private" },
+                new[] { "SNMP_AUT", "DISABLE" },
+                new[] { "TRAP_ENABLE", "deleted,deleted,deleted,deleted" },
+                new[] { "TRAP_TNAME", ",,," },
+                new[] { "TRAPADDR", "0.0.0.0,0.0.0.0,0.0.0.0,0.0.0.0" },
+                new[] { "TRAPPORT", "162,162,162,162" },
+                new[] { "TRAP_COM", ",,," },
+                new[] { "SMTP_INP", "dhcp" },
+                new[] { "SMTP_ADDR", "0.0.0.0" },
+                new[] { "SMTP_PORT", "25" },
+                new[] { "ALERT_SND", "" },
+                new[] { "ALERT_REC", "" },
+                new[] { "ALERT_SRV", "trap" },
+                new[] { "lts", "disabled,1,occurrences,Label Not Taken" },
+                new[] { "headlifted", "disabled,1,occurrences,Error - Head Lifted" },
+                new[] { "cutter", "disabled,1,occurrences,Error - Cutter Error" },
+                new[] { "error", "disabled,1,occurrences,Warning - Error Condition" },
+                new[] { "break", "disabled,1,occurrences,Error - Application Break" },
+                new[] { "ribbonend", "disabled,1,occurrences,Error - Out of Ribbon" },
+                new[] { "paperend", "disabled,1,occurrences,Error - Out of Paper" },
+                new[] { "ribbonlow", "disabled,1,occurrences,Warning - Ribbon Low" },
+                new[] { "pause", "disabled,1,occurrences,Pause Mode" },
+                new[] { "setup", "disabled,1,occurrences,Setup Mode" },
+                new[] { "job-complete", "disabled,1,occurrences,Print Job Complete" },
+                new[] { "odometer1", "disabled,10,occurrences,Warning - Odometer1" },
+                new[] { "AVA_INP", "disabled" },
+                new[] { "AVA_AGENT_ADDR", "0.0.0.0" },
+                new[] { "AVA_AGENT_PORT", "1777" },
+                new[] { "AVA_AGENT_USER", "" },
+                new[] { "AVA_AGENT_PW", "" },
                 new[] { "SSID", "WLAN1" },
                 new[] { "CHANNEL", "6" },
             });
@@ -591,7 +647,7 @@ namespace Quabedor.StandIn.Printer.Languages
         void ClearSetup()
         {
             foreach (KeyValuePair<string, string> setting in Printer.SettingsSnapshot())
-                if (setting.Value != null && (setting.Key.IndexOf(',') > 0 || Regex.IsMatch(setting.Key, "^[A-Z][A-Z0-9_]*$")))
+                if (setting.Value != null && (setting.Key.IndexOf(',') > 0 || Regex.IsMatch(setting.Key, "^[A-Z][A-Z0-9_]*$|^[a-z][a-z0-9\\-]*$")))
                     Printer.SetSetting(setting.Key, null);
         }
 

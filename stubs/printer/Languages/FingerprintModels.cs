@@ -7,7 +7,9 @@
 //                                         POWER,SLEEP TIMER  POWER,STANDBY TIMER
 //   PD41, PD42 (Delta):                   EMULATION,MODE  COM,USB KEYBOARD  COM,INTERFACE
 //   a wireless interface (setting Fingerprint.Interfaces holds WLAN): AUTH  ROAM  and its
-//     security (what the wireless wizard writes): WPA  PSK  EAP_TYPE  WEP_KEY
+//     security (what the wireless wizard writes): WPA  PSK  EAP_TYPE  WEP_KEY; what the wireless
+//     dialog shows: WEP1..WEP4  REGION  EAP_USER  EAP_PASS  TTLS_USER  INNER_AUTH
+//     VALIDATE  SERVER_CN1  SERVER_CN2  ACQUIRE_PAC
 // The model's name (VERSION$(1), sysDescr), its printhead (SYSVAR(21)/(22)) and its firmware
 // come from PrinterOptions (--model, --firmware and its model tables).
 using System.Collections.Generic;
@@ -42,6 +44,19 @@ namespace Quabedor.StandIn.Printer.Languages
                 lines.Add(new[] { "PSK", "" });
                 lines.Add(new[] { "EAP_TYPE", "OFF" });
                 lines.Add(new[] { "WEP_KEY", "0" });
+                lines.Add(new[] { "WEP1", "" });
+                lines.Add(new[] { "WEP2", "" });
+                lines.Add(new[] { "WEP3", "" });
+                lines.Add(new[] { "WEP4", "" });
+                lines.Add(new[] { "REGION", "USA (FCC)" });
+                lines.Add(new[] { "EAP_USER", "anonymous" });
+                lines.Add(new[] { "EAP_PASS", "" });
+                lines.Add(new[] { "TTLS_USER", "anonymous" });
+                lines.Add(new[] { "INNER_AUTH", "MSCHAPv2" });
+                lines.Add(new[] { "VALIDATE", "ON" });
+                lines.Add(new[] { "SERVER_CN1", "" });
+                lines.Add(new[] { "SERVER_CN2", "" });
+                lines.Add(new[] { "ACQUIRE_PAC", "ON" });
             }
             return lines;
         }
