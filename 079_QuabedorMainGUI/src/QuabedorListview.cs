@@ -1131,7 +1131,7 @@ namespace Quabedor.MainGUI
 					}
 					else if ( item.Tag is DeviceNode )
 					{
-						// For devices, groups and lists, a double click only reports the new
+						// For devices and groups, a double click only reports the new
 						// selection to the owner.
 						if ( OnSelectionChanged != null )
 							OnSelectionChanged( this, new SelectionChangedEventArgs( (DeviceNode)item.Tag ) );
@@ -1143,6 +1143,9 @@ namespace Quabedor.MainGUI
 					}
 					else if ( item.Tag is List )
 					{
+						// A list inside a list (a folder of the file system) has no tree node to
+						// select, so the list view opens it itself.
+						SetCurrentSelection( item.Tag );
 						if ( OnSelectionChanged != null )
 							OnSelectionChanged( this, new SelectionChangedEventArgs(  item.Tag ) );
 					}
