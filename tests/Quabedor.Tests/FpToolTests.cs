@@ -67,6 +67,41 @@ namespace Quabedor.Tests
 			});
 		}
 
+		/// <summary>
+		/// Issue 18: with the printer selected the list view lists its subsystems, and the first tool
+		/// of one (what a double click runs) opens its dialog with the printer's values.
+		/// </summary>
+		[Fact]
+		public void ListsTheSubsystemsAndOpensTheMediaDialog()
+		{
+			InProgram.Run(() =>
+			{
+				StandInPrinter a = Printer("127.0.0.210");
+				a.SetSetting("MEDIA,MEDIA SIZE,WIDTH", "440");
+				MainForm form = Start("127.0.0.210", "Apply");
+				TreeView tree = MainWindowTests.Tree(form);
+				TreeNode node = MainWindowTests.All(tree.Nodes).First(n => n.Tag is Quabedor.DeviceSystem.DeviceNode);
+				// The subsystems follow the options the device's read detects.
+				FingerprintTests.Refresh((Quabedor.Fingerprint.Core.Device.FpDevice)typeof(Quabedor.Device).GetField("_innerDevice", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance)
+					.GetValue(((Quabedor.DeviceSystem.DeviceNode)node.Tag).Device));
+				tree.SelectedNode = node;
+				Pump(200);
+				ListView list = Descendants(form).OfType<ListView>().First(l => l.Visible);
+				Assert.Equal(new[] { "Media", "Serial Communications", "Network", "E-Mail", "Alerts", "Avalanche", "Files", "Fonts", "Images" },
+					list.Items.Cast<ListViewItem>().Select(i => i.Text).ToArray());
+
+				Form shown = null;
+				string width = null;
+				// Closed with its Cancel button, as a user does.
+				MainWindowTests.OnDialog(f => { shown = f; width = Descendants(f).First(c => c.Name == "LabelWidth").Text; Descendants(f).OfType<Button>().First(b => b.Text == "Cancel").PerformClick(); });
+				((Quabedor.DeviceTool)((Quabedor.Subsystem)list.Items[0].Tag).Tools[0]).ToolInvoke(list);
+				Assert.IsType<Quabedor.Fingerprint.Core.UserInterface.MediaSubsystemDlg>(shown);
+				Assert.Equal("440", width);
+				Stop(form);
+				a.Stop();
+			});
+		}
+
 		// ---- helpers ----
 
 		static StandInPrinter Printer(string address, params string[] options)
