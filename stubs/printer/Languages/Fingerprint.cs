@@ -172,6 +172,9 @@ namespace Quabedor.StandIn.Printer.Languages
                 return;
             string key = arg.Substring(0, comma).Trim();
             string value = arg.Substring(comma + 1).Trim();
+            // "RFID,ON" sets the RFID module's mode, listed as "RFID,MODE,ON".
+            if (key == "RFID" && Printer.Language is FingerprintLanguage)
+                key = "RFID,MODE";
             string neutral;
             if (SerialSetupKeys.TryGetValue(key, out neutral))
                 Printer.SetSetting(neutral, value.ToUpperInvariant());
@@ -358,7 +361,7 @@ namespace Quabedor.StandIn.Printer.Languages
         /// <summary>
         /// The Fingerprint shell's own commands: whoami, su, getenv, meminfo, partinfo, ifstat
         /// (IFNAME sis0 for LAN, wi0 for WLAN: setting "Fingerprint.Interfaces", "LAN" by
-        /// default), uname -a. Null for the others.
+        /// default), lsdev with an RFID module (RFID in that setting), uname -a. Null for the others.
         /// </summary>
         string FingerprintShell(string c, string lower)
         {
@@ -396,10 +399,12 @@ namespace Quabedor.StandIn.Printer.Languages
                 string flash = Printer.GetSetting("Fingerprint.Flash");
                 return flash == null ? "" : "/dev/flash1 FLASH " + flash + "k 0k 0k\r\n";
             }
+            if (lower == "lsdev" && (Printer.GetSetting("Fingerprint.Interfaces") ?? "").Contains("RFID"))
+                return PrinterShell.Lsdev(Options) + "RFIDUART 0 1\r\n";
             if (lower == "ifstat")
             {
                 var sb = new StringBuilder();
-                foreach (string iface in (Printer.GetSetting("Fingerprint.Interfaces") ?? "LAN").Split(' '))
+                foreach (string iface in (Printer.GetSetting("Fingerprint.Interfaces") ?? "LAN").Split(' ').Where(i => i != "RFID"))
                     sb.Append("IFNAME ").Append(iface == "WLAN" ? "wi0" : "sis0").Append("\r\n").Append(PrinterShell.Ifstat(Options));
                 return sb.ToString();
             }

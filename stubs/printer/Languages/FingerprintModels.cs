@@ -10,6 +10,8 @@
 //     security (what the wireless wizard writes): WPA  PSK  EAP_TYPE  WEP_KEY; what the wireless
 //     dialog shows: WEP1..WEP4  REGION  EAP_USER  EAP_PASS  TTLS_USER  INNER_AUTH
 //     VALIDATE  SERVER_CN1  SERVER_CN2  ACQUIRE_PAC
+//   an RFID module (setting Fingerprint.Interfaces holds RFID): RFID,MODE  RFID,FIELDSTRENGTH
+//     RFID,RETRIES  RFID,TAGADJUST  RFID,VOIDTEXT
 // The model's name (VERSION$(1), sysDescr), its printhead (SYSVAR(21)/(22)) and its firmware
 // come from PrinterOptions (--model, --firmware and its model tables).
 using System.Collections.Generic;
@@ -57,6 +59,15 @@ namespace Quabedor.StandIn.Printer.Languages
                 lines.Add(new[] { "SERVER_CN1", "" });
                 lines.Add(new[] { "SERVER_CN2", "" });
                 lines.Add(new[] { "ACQUIRE_PAC", "ON" });
+            }
+            // An RFID module (setting Fingerprint.Interfaces holds RFID; lsdev lists its RFIDUART).
+            if ((Printer.GetSetting("Fingerprint.Interfaces") ?? "").Contains("RFID"))
+            {
+                lines.Add(new[] { "RFID,MODE", "OFF" });
+                lines.Add(new[] { "RFID,FIELDSTRENGTH", "72" });
+                lines.Add(new[] { "RFID,RETRIES", "1" });
+                lines.Add(new[] { "RFID,TAGADJUST", "0" });
+                lines.Add(new[] { "RFID,VOIDTEXT", "VOID" });
             }
             return lines;
         }
