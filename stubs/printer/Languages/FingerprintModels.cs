@@ -7,7 +7,11 @@
 //                                         POWER,SLEEP TIMER  POWER,STANDBY TIMER
 //   PD41, PD42 (Delta):                   EMULATION,MODE  COM,USB KEYBOARD  COM,INTERFACE
 //   a wireless interface (setting Fingerprint.Interfaces holds WLAN): AUTH  ROAM  and its
-//     security (what the wireless wizard writes): WPA  PSK  EAP_TYPE  WEP_KEY
+//     security (what the wireless wizard writes): WPA  PSK  EAP_TYPE  WEP_KEY; what the wireless
+//     dialog shows: WEP1..WEP4  REGION  EAP_USER  EAP_PASS  TTLS_USER  INNER_AUTH
+//     VALIDATE  SERVER_CN1  SERVER_CN2  ACQUIRE_PAC
+//   an RFID module (setting Fingerprint.Interfaces holds RFID): RFID,MODE  RFID,FIELDSTRENGTH
+//     RFID,RETRIES  RFID,TAGADJUST  RFID,VOIDTEXT
 // The model's name (VERSION$(1), sysDescr), its printhead (SYSVAR(21)/(22)) and its firmware
 // come from PrinterOptions (--model, --firmware and its model tables).
 using System.Collections.Generic;
@@ -42,6 +46,28 @@ namespace Quabedor.StandIn.Printer.Languages
                 lines.Add(new[] { "PSK", "" });
                 lines.Add(new[] { "EAP_TYPE", "OFF" });
                 lines.Add(new[] { "WEP_KEY", "0" });
+                lines.Add(new[] { "WEP1", "" });
+                lines.Add(new[] { "WEP2", "" });
+                lines.Add(new[] { "WEP3", "" });
+                lines.Add(new[] { "WEP4", "" });
+                lines.Add(new[] { "REGION", "USA (FCC)" });
+                lines.Add(new[] { "EAP_USER", "anonymous" });
+                lines.Add(new[] { "EAP_PASS", "" });
+                lines.Add(new[] { "TTLS_USER", "anonymous" });
+                lines.Add(new[] { "INNER_AUTH", "MSCHAPv2" });
+                lines.Add(new[] { "VALIDATE", "ON" });
+                lines.Add(new[] { "SERVER_CN1", "" });
+                lines.Add(new[] { "SERVER_CN2", "" });
+                lines.Add(new[] { "ACQUIRE_PAC", "ON" });
+            }
+            // An RFID module (setting Fingerprint.Interfaces holds RFID; lsdev lists its RFIDUART).
+            if ((Printer.GetSetting("Fingerprint.Interfaces") ?? "").Contains("RFID"))
+            {
+                lines.Add(new[] { "RFID,MODE", "OFF" });
+                lines.Add(new[] { "RFID,FIELDSTRENGTH", "72" });
+                lines.Add(new[] { "RFID,RETRIES", "1" });
+                lines.Add(new[] { "RFID,TAGADJUST", "0" });
+                lines.Add(new[] { "RFID,VOIDTEXT", "VOID" });
             }
             return lines;
         }
