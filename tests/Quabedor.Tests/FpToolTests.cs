@@ -87,7 +87,7 @@ namespace Quabedor.Tests
 				tree.SelectedNode = node;
 				Pump(200);
 				ListView list = Descendants(form).OfType<ListView>().First(l => l.Visible);
-				Assert.Equal(new[] { "Media", "Serial Communications", "Network", "E-Mail", "Alerts", "Avalanche", "Files", "Fonts", "Images" },
+				Assert.Equal(new[] { "Media", "Serial Communications", "Network", "E-Mail", "Alerts", "Avalanche", "System", "Files", "Fonts", "Images" },
 					list.Items.Cast<ListViewItem>().Select(i => i.Text).ToArray());
 
 				Form shown = null;

@@ -389,7 +389,7 @@ namespace Quabedor.Tests
 				Pump(200);
 				var view = All(form).OfType<Quabedor.MainGUI.QuabedorListview>().Single();
 				var list = Field<System.Windows.Forms.ListView>(view, "listView1");
-				Assert.Equal(new[] { "Media", "Serial Comm", "Network", "E-Mail", "Alerts", "Avalanche", "Formats", "Fonts", "Images" },
+				Assert.Equal(new[] { "Media", "Serial Comm", "Network", "E-Mail", "Alerts", "Avalanche", "System", "Formats", "Fonts", "Images" },
 					list.Items.Cast<System.Windows.Forms.ListViewItem>().Select(i => i.Text));
 				var shown = new List<string>();
 				foreach (var open in new[] { Tuple.Create("Media", "LblLengthDots", "OK"), Tuple.Create("Network", "ultraLabel5", "Cancel") })
