@@ -35,17 +35,25 @@ namespace Quabedor.Tests
 			start.EnvironmentVariables[TestVariable] = "1";
 			start.EnvironmentVariables["MONO_IOMAP"] = "all";
 			start.EnvironmentVariables["XDG_CONFIG_HOME"] = home ?? NewHome();
+			// Mono's file dialog opens in the current (or ~/.mono/mwf_config's last) folder; where that folder
+			// holds images, its thumbnail thread can deadlock with the Open button. Each start gets its own.
+			start.EnvironmentVariables["HOME"] = start.WorkingDirectory = start.EnvironmentVariables["XDG_CONFIG_HOME"];
 			using (Process process = Process.Start(start))
 			{
-				System.Threading.Tasks.Task<string> error = process.StandardError.ReadToEndAsync();
-				string output = process.StandardOutput.ReadToEnd();
+				// Read while waiting: a stand-in the body started keeps the pipes open after a hung child is killed.
+				System.Text.StringBuilder output = new System.Text.StringBuilder();
+				process.OutputDataReceived += (s, e) => { lock (output) output.AppendLine(e.Data); };
+				process.ErrorDataReceived += (s, e) => { lock (output) output.AppendLine(e.Data); };
+				process.BeginOutputReadLine();
+				process.BeginErrorReadLine();
 				if (!process.WaitForExit(300000))
 				{
 					process.Kill();
-					throw new TimeoutException(test.Name + " did not end within 5 minutes.\n" + output);
+					lock (output) throw new TimeoutException(test.Name + " did not end within 5 minutes.\n" + output);
 				}
+				process.WaitForExit();
 				if (process.ExitCode != 0)
-					throw new Xunit.Sdk.XunitException(test.Name + " failed:\n" + output + error.Result);
+					lock (output) throw new Xunit.Sdk.XunitException(test.Name + " failed:\n" + output);
 			}
 		}
 
