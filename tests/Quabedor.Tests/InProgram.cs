@@ -6,7 +6,7 @@ using System.Reflection;
 namespace Quabedor.Tests
 {
 	/// <summary>
-	/// Runs a test's body in a process of its own started from the tests' folder, as the program
+	/// Runs a test's body in a process of its own started from the tests' executable, as the program
 	/// is started by hand: the program finds its Resources folder beside the executable and its
 	/// plug-ins in its application base, which under the test host would be the host's folder.
 	/// The test assembly is that executable: Main runs the one test it is given.
@@ -40,7 +40,8 @@ namespace Quabedor.Tests
 			start.EnvironmentVariables["HOME"] = start.WorkingDirectory = start.EnvironmentVariables["XDG_CONFIG_HOME"];
 			using (Process process = Process.Start(start))
 			{
-				// Read while waiting: a stand-in the body started keeps the pipes open after a hung child is killed.
+				// Read while waiting: a read to the end would return only when the child ends, so a hung child
+				// would never reach the timed wait.
 				System.Text.StringBuilder output = new System.Text.StringBuilder();
 				process.OutputDataReceived += (s, e) => { lock (output) output.AppendLine(e.Data); };
 				process.ErrorDataReceived += (s, e) => { lock (output) output.AppendLine(e.Data); };
