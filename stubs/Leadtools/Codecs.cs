@@ -6,7 +6,8 @@
 //    transparency counts as white), written with a two-colour palette.
 //  - PCX at 1 bit per pixel in the same way, or, for any other bits per pixel, at 24 bits (three
 //    8-bit planes); version 5, run-length encoded, the 128-byte header.
-// BMP at another depth is left to System.Drawing's BMP encoder. The resolution is kept.
+// BMP at another depth is left to System.Drawing's BMP encoder. The resolution is kept (none where
+// the source has none).
 using System;
 using System.Drawing;
 using System.Drawing.Imaging;
@@ -49,7 +50,9 @@ namespace Leadtools.Codecs
             using (Image image = Image.FromFile(fileName))
             {
                 Bitmap copy = new Bitmap(image.Width, image.Height, PixelFormat.Format32bppArgb);
-                copy.SetResolution(image.HorizontalResolution, image.VerticalResolution);
+                // Under Mono a BMP has no resolution (0), which SetResolution refuses: the copy keeps none.
+                if (image.HorizontalResolution > 0)
+                    copy.SetResolution(image.HorizontalResolution, image.VerticalResolution);
                 using (Graphics g = Graphics.FromImage(copy))
                     g.DrawImage(image, new Rectangle(0, 0, image.Width, image.Height));
                 return new RasterImage(copy);

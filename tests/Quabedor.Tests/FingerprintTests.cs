@@ -134,26 +134,35 @@ namespace Quabedor.Tests
 			});
 		}
 
-		/// <summary>An image added from the host reaches the printer converted to PCX (issue 21, item 1).</summary>
+		/// <summary>
+		/// Images added from the host reach the printer converted to PCX (issue 21, item 1): a 24-bit BMP,
+		/// which Mono loads with no resolution, and a PNG added with it, in one Apply (issue 28, item 1).
+		/// </summary>
 		[Fact]
-		public void AnAddedImageReachesThePrinterConvertedToPcx()
+		public void ABmpAndAPngReachThePrinterConvertedInOneApply()
 		{
 			InProgram.Run(() =>
 			{
-				StandInPrinter a = FtpPrinter("127.0.0.144");
+				StandInPrinter a = FtpPrinter("127.0.0.145");
 				StartProgram();
-				FpDevice d = Add(new Quabedor.Fensanor.FP860.Device.PF2iInfo(), "127.0.0.144");
-				string png = System.IO.Path.Combine(System.IO.Path.GetDirectoryName(HostFile("x", 1)), "LOGO.PNG");
-				using (var image = new System.Drawing.Bitmap(40, 10))
+				FpDevice d = Add(new Quabedor.Fensanor.FP860.Device.PF2iInfo(), "127.0.0.145");
+				string folder = System.IO.Path.GetDirectoryName(HostFile("x", 1));
+				string bmp = System.IO.Path.Combine(folder, "LOGO.BMP"), png = System.IO.Path.Combine(folder, "MARK.PNG");
+				using (var image = new System.Drawing.Bitmap(40, 10, System.Drawing.Imaging.PixelFormat.Format24bppRgb))
+				{
+					image.Save(bmp, System.Drawing.Imaging.ImageFormat.Bmp);
 					image.Save(png, System.Drawing.Imaging.ImageFormat.Png);
+				}
 
+				PickFile(bmp);
+				FolderTool(d, "/c/", "AddImage").Execute(null);
 				PickFile(png);
 				FolderTool(d, "/c/", "AddImage").Execute(null);
 				Idle(() => d.Apply());
 				Refresh(d);
-				byte[] sent = a.ReceivedFiles["/c/LOGO.PNG"];
-				Assert.Equal(10, sent[0]);
-				Assert.NotEqual(System.IO.File.ReadAllBytes(png), sent);
+				Assert.Equal(10, a.ReceivedFiles["/c/LOGO.BMP"][0]);
+				Assert.Equal(10, a.ReceivedFiles["/c/MARK.PNG"][0]);
+				Assert.NotEqual(System.IO.File.ReadAllBytes(png), a.ReceivedFiles["/c/MARK.PNG"]);
 				a.Stop();
 			});
 		}
@@ -215,7 +224,10 @@ namespace Quabedor.Tests
 
 				Assert.False(a.ReceivedFiles.ContainsKey("/c/LABEL.PRG"));
 				Assert.Equal(new byte[] { 66, 13, 10 }, a.ReceivedFiles["/c/AUTOEXEC.BAT.BAK"]);
-				Assert.Contains("SETSTDIO", System.Text.Encoding.ASCII.GetString(a.ReceivedFiles["/c/AUTOEXEC.BAT"]));
+				// The restarted printer ran the startup file the program wrote, which put the
+				// printer's own startup file back.
+				Assert.Contains(a.Commands, c => c.StartsWith("startup: ") && c.Contains("SETSTDIO"));
+				Assert.Equal(new byte[] { 66, 13, 10 }, a.ReceivedFiles["/c/AUTOEXEC.BAT"]);
 				Assert.Equal("1", a.GetSetting("Fingerprint.Restarts"));
 				Refresh(d);
 				Assert.Equal("24", d.UserConfig.Parameters.Xstart.ToString());
