@@ -27,6 +27,9 @@ namespace Quabedor.Tests
 				StandInPrinter a = Printer("127.0.0.207");
 				a.SetSetting("MEDIA,MEDIA SIZE,XSTART", "40");
 				a.Files.Put("/c/LABEL.PRG", new byte[] { 65 }, false);
+				// A manual IP address is a connection setting the wizard keeps.
+				a.SetSetting("NETWORK,IP SELECTION", "MANUAL");
+				a.SetSetting("NETWORK,DEFAULT ROUTER", "127.0.0.1");
 				MainForm form = Start("127.0.0.207", "Factory Default Wizard");
 
 				// The welcome page keeps the connection settings (its box is ticked).
@@ -37,7 +40,15 @@ namespace Quabedor.Tests
 				Assert.Equal(new[] { "WelcomePage", "Login", "Restore", "FinishedPage" }, pages);
 				Assert.Null(a.GetSetting("MEDIA,MEDIA SIZE,XSTART"));
 				Assert.False(a.ReceivedFiles.ContainsKey("/c/LABEL.PRG"));
-				Assert.True(a.ReceivedFiles.ContainsKey("/c/PRESERVECOMM.PRG"));
+				// The program saved PRESERVECOMM.PRG; the restarted printer's startup file ran it
+				// (putting the manual IP settings back) and removed both files.
+				Assert.Contains("raw: SAVE\"PRESERVECOMM.PRG\",P", a.Commands);
+				Assert.Contains("startup: SETUP\"NETWORK,IP SELECTION,MANUAL\"", a.Commands);
+				Assert.False(a.ReceivedFiles.ContainsKey("/c/PRESERVECOMM.PRG"));
+				Assert.False(a.ReceivedFiles.ContainsKey("/c/AUTOEXEC.BAT"));
+				Assert.Equal("MANUAL", a.GetSetting("NETWORK,IP SELECTION"));
+				Assert.Equal("127.0.0.207", a.GetSetting("NETWORK,IP ADDRESS"));
+				Assert.Equal("127.0.0.1", a.GetSetting("NETWORK,DEFAULT ROUTER"));
 				Assert.Equal("1", a.GetSetting("Fingerprint.Restarts"));
 				Stop(form);
 				a.Stop();

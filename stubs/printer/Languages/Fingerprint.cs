@@ -8,11 +8,13 @@
 // commands later issues add) are recorded and not answered.
 // A Fingerprint printer (not the languages derived from this one) also speaks the program's
 // EncapMessage frame (Proxy/Command.cs: integer variables and SYSVAR(n), PRINT lists with ';',
-// CHR$/STR$, RUN"whoami"), su -p <password> admin (setting Fingerprint.AdminPassword, "pass"),
+// CHR$/STR$, FOR ... NEXT, MAP of its standard I/O channel, RUN"whoami"), su -p <password> admin (setting Fingerprint.AdminPassword, "pass"),
 // the option probe (getenv, meminfo, partinfo, ifstat IFNAME, SYSVAR(21)/(22) the printhead;
 // settings Fingerprint.Interfaces "LAN"/"WLAN", Fingerprint.Ram kB, Fingerprint.Flash kB,
 // Fingerprint.Printhead "dots/mm width"), a setup listing with its defaults, the SETUP space
-// form ("PS_NAME name") and the test mail's SETUP GET/SETUP"lan1","KEY",value.
+// form ("PS_NAME name") and the test mail's SETUP GET/SETUP"lan1","KEY",value. After a REBOOT
+// it runs its startup file c:AUTOEXEC.BAT (and a RUN"c:NAME.PRG" in it), as the factory default
+// that keeps the connection settings relies on.
 using System;
 using System.Collections.Generic;
 using System.Globalization;
@@ -57,6 +59,7 @@ namespace Quabedor.StandIn.Printer.Languages
         /// <summary>One line: its statements in turn.</summary>
         protected virtual void Line(string line)
         {
+            line = new string(line.Select(c => _map.ContainsKey(c) ? _map[c] : c).ToArray());
             // Control characters (XON, a stray ESC sequence) are no part of a statement.
             string clean = StripControl(line).Trim();
             if (clean.Length == 0)
@@ -76,12 +79,38 @@ namespace Quabedor.StandIn.Printer.Languages
                 }
                 return;
             }
-            foreach (string statement in SplitStatements(clean))
+            List<string> statements = SplitStatements(clean).Select(t => t.Trim()).Where(t => t.Length > 0).ToList();
+            for (int i = 0; i < statements.Count; i++)
             {
-                string s = statement.Trim();
-                if (s.Length > 0)
-                    Statement(s);
+                // FOR V%=a TO b: ... : NEXT on one line, as the EncapMessage frame loops over the channels.
+                Match loop = Regex.Match(statements[i], @"^FOR\s*(?<var>[A-Z]\w*%)\s*=\s*(?<from>.+?)\s*TO\s*(?<to>.+)$", RegexOptions.IgnoreCase);
+                int next = statements.FindIndex(i, t => Regex.IsMatch(t, @"^NEXT\b", RegexOptions.IgnoreCase));
+                int from, to;
+                if (loop.Success && next > i && IntExpr(loop.Groups["from"].Value, out from) && IntExpr(loop.Groups["to"].Value, out to))
+                {
+                    for (int n = from; n <= to; n++)
+                    {
+                        _vars[loop.Groups["var"].Value.ToUpperInvariant()] = n;
+                        foreach (string body in statements.GetRange(i + 1, next - i - 1))
+                            Statement(body);
+                    }
+                    i = next;
+                }
+                else
+                {
+                    Statement(statements[i]);
+                }
             }
+        }
+
+        // MAP channel,from,to on the channel the request came in on: the input character from
+        // reads as to (the frame reads its standard I/O channel so). A request on the serial line
+        // comes in on channel 1 (uart1), one over the network on channel 5 (net1).
+        readonly Dictionary<char, char> _map = new Dictionary<char, char>();
+
+        int StdioChannel
+        {
+            get { return Channel == "serial" ? 1 : 5; }
         }
 
         /// <summary>One statement; derived languages add theirs before calling this.</summary>
@@ -115,7 +144,14 @@ namespace Quabedor.StandIn.Printer.Languages
             Match run = Regex.Match(s, @"^RUN\s*""(?<cmd>[^""]*)""?", RegexOptions.IgnoreCase);
             if (run.Success)
             {
-                Reply(Shell(run.Groups["cmd"].Value.Trim()));
+                // RUN"c:NAME.PRG" runs a program file (the startup file's run"c:PRESERVECOMM.PRG"),
+                // any other RUN"..." is a shell command.
+                string cmd = run.Groups["cmd"].Value.Trim();
+                byte[] program = Printer.Language is FingerprintLanguage && Regex.IsMatch(cmd, @"^\S+$") ? Printer.Files.Get(DevicePath(cmd)) : null;
+                if (program != null)
+                    RunFile(program);
+                else
+                    Reply(Shell(cmd));
                 return;
             }
             // SETUP GET"lan1","SMTP_ADDR",V$ and SETUP"lan1","SMTP_ADDR","value" (or V$), as a
@@ -277,7 +313,10 @@ namespace Quabedor.StandIn.Printer.Languages
             {
                 string term = Regex.Replace(rawTerm, @"\s", "").ToUpperInvariant();
                 int n;
-                if (int.TryParse(term, NumberStyles.Integer, CultureInfo.InvariantCulture, out n))
+                Match asc = Regex.Match(rawTerm, @"^\s*ASC\(\s*""(?<c>.)""\s*\)\s*$", RegexOptions.IgnoreCase);
+                if (asc.Success)
+                    value += asc.Groups["c"].Value[0];
+                else if (int.TryParse(term, NumberStyles.Integer, CultureInfo.InvariantCulture, out n))
                     value += n;
                 else if (term == "PRSTAT")
                     value += int.Parse(Printer.GetSetting("Fingerprint.Prstat") ?? "0", CultureInfo.InvariantCulture);
@@ -360,7 +399,7 @@ namespace Quabedor.StandIn.Printer.Languages
 
         /// <summary>
         /// The Fingerprint shell's own commands: whoami, su, getenv, meminfo, partinfo, ifstat
-        /// (IFNAME sis0 for LAN, wi0 for WLAN: setting "Fingerprint.Interfaces", "LAN" by
+        /// (IFNAME sis0, eth0 on the Delta models, for LAN, wi0 for WLAN: setting "Fingerprint.Interfaces", "LAN" by
         /// default), lsdev with an RFID module (RFID in that setting), uname -a. Null for the others.
         /// </summary>
         string FingerprintShell(string c, string lower)
@@ -379,6 +418,9 @@ namespace Quabedor.StandIn.Printer.Languages
                     return "su: incorrect password\r\n";
                 return "";
             }
+            // The startup file shows the printer's name on its display.
+            if (lower.StartsWith("displayname"))
+                return "";
             if (lower == "getenv")
                 return "HOME=/c\r\nUSER=" + _user + "\r\n";
             if (lower.StartsWith("ls -lr"))
@@ -405,10 +447,16 @@ namespace Quabedor.StandIn.Printer.Languages
             {
                 var sb = new StringBuilder();
                 foreach (string iface in (Printer.GetSetting("Fingerprint.Interfaces") ?? "LAN").Split(' ').Where(i => i != "RFID"))
-                    sb.Append("IFNAME ").Append(iface == "WLAN" ? "wi0" : "sis0").Append("\r\n").Append(PrinterShell.Ifstat(Options));
+                    sb.Append("IFNAME ").Append(iface == "WLAN" ? "wi0" : WiredInterface).Append("\r\n").Append(PrinterShell.Ifstat(Options));
                 return sb.ToString();
             }
             return null;
+        }
+
+        /// <summary>The wired interface's name: eth0 on the Delta models (PD41, PD42), sis0 on the others.</summary>
+        string WiredInterface
+        {
+            get { string model = (Options.Model ?? "").ToUpperInvariant(); return model == "PD41" || model == "PD42" ? "eth0" : "sis0"; }
         }
 
         /// <summary>The setup lines the Fingerprint parameters are read from, with their defaults.</summary>
@@ -447,8 +495,8 @@ namespace Quabedor.StandIn.Printer.Languages
                 new[] { "SYS_NAME", Options.Name ?? ("PR" + Options.Serial) },
                 new[] { "SYS_CONT", "" },
                 new[] { "SYS_LOC", "" },
-                new[] { "HPJETADMIN", "enable" },
-                new[] { "SETUPKEY", "enable" },
+                new[] { "HPJETADMIN", "OFF" },
+                new[] { "SETUPKEY", "ON" },
                 new[] { "RTEL_PR1", "9100" },
                 new[] { "WINS_ADDR1", "" },
                 new[] { "WINS_ADDR2", "" },
@@ -519,11 +567,30 @@ namespace Quabedor.StandIn.Printer.Languages
                     Line(line);
                 return true;
             }
+            m = Regex.Match(s, @"^MAP\s*(?<ch>[^,]+),(?<from>[^,]+),(?<to>[^,]+)$", RegexOptions.IgnoreCase);
+            int channel, from, to;
+            if (m.Success && IntExpr(m.Groups["ch"].Value, out channel) && IntExpr(m.Groups["from"].Value, out from) && IntExpr(m.Groups["to"].Value, out to))
+            {
+                if (channel == StdioChannel && from == to)
+                    _map.Remove((char)from);
+                else if (channel == StdioChannel)
+                    _map[(char)from] = (char)to;
+                return true;
+            }
             if (upper == "REBOOT")
             {
                 // The printer restarts and greets the host again.
                 Printer.SetSetting("Fingerprint.Restarts", (Restarts + 1).ToString(CultureInfo.InvariantCulture));
                 _user = "user";
+                // The restarted printer runs its startup file c:AUTOEXEC.BAT (as the factory
+                // default's one runs c:PRESERVECOMM.PRG, which puts the kept connection settings
+                // back). It runs on a session of its own whose output goes nowhere.
+                if (Channel != StartupChannel)
+                {
+                    byte[] autoexec = Printer.Files.Get("/c/AUTOEXEC.BAT");
+                    if (autoexec != null)
+                        new FingerprintSession(Printer, StartupChannel, data => { }).RunFile(autoexec);
+                }
                 Reply("HELLO\r\n");
                 return true;
             }
@@ -545,14 +612,16 @@ namespace Quabedor.StandIn.Printer.Languages
                         Printer.Files.Delete(file);
                 return true;
             }
-            if ((m = Regex.Match(s, @"^COPY\s*""(?<from>[^""]*)""\s*,\s*""(?<to>[^""]*)""", RegexOptions.IgnoreCase)).Success)
+            // The closing quote of the last file name may be left out (as the startup file the
+            // factory default writes has it).
+            if ((m = Regex.Match(s, @"^COPY\s*""(?<from>[^""]*)""\s*,\s*""(?<to>[^""]*)""?", RegexOptions.IgnoreCase)).Success)
             {
                 byte[] data = Printer.Files.Get(DevicePath(m.Groups["from"].Value));
                 if (data != null)
                     Printer.Files.Put(DevicePath(m.Groups["to"].Value), data, false);
                 return true;
             }
-            if ((m = Regex.Match(s, @"^KILL\s*""(?<file>[^""]*)""", RegexOptions.IgnoreCase)).Success)
+            if ((m = Regex.Match(s, @"^KILL\s*""(?<file>[^""]*)""?", RegexOptions.IgnoreCase)).Success)
             {
                 Printer.Files.Delete(DevicePath(m.Groups["file"].Value));
                 return true;
@@ -633,6 +702,22 @@ namespace Quabedor.StandIn.Printer.Languages
                 return true;
             }
             return false;
+        }
+
+        // The channel of the session that runs the startup file after a REBOOT.
+        const string StartupChannel = "startup";
+
+        /// <summary>Runs the lines of a program file (a startup file, a RUN"c:NAME.PRG") in turn.</summary>
+        void RunFile(byte[] file)
+        {
+            foreach (string line in Regex.Split(Latin1.GetString(file), "\r\n|\n|\r"))
+            {
+                if (line.Trim().Length == 0)
+                    continue;
+                if (Channel == StartupChannel)
+                    Printer.Trace(Channel, ">>", line);
+                Line(line);
+            }
         }
 
         static readonly string[] FontExtensions = { ".TTF", ".OTF" };
