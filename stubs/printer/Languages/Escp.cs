@@ -10,7 +10,7 @@
 // Configuration (073's Proxy/Printer.cs): {PH?}, {MY?}, {BT?}, {QST:NW|TC|PR|ME|HW|PW}, the set
 // commands {SWF:x:v} {SBT:x:v} {SSC:S|V|E:...} {SPW:T:a,b} (answered {<cmd>:<tag>:0}), {SDV}
 // (factory default), {COMMIT}; the shell's su, echo, "= text >> file", cp, cat, ll, setup sw,
-// setup rh, snmptrap -mw (the wlan state and the alerts -ms set)/-ms, getlanguage -s, setlanguage,
+// setup rh, snmptrap -mw (the wlan state and the alerts: -ms set them, their defaults until then)/-ms, getlanguage -s, setlanguage,
 // 8021x get/set, flabof. The values are kept in the printer's settings under ESCP.* and in its file
 // store (/c/ADMIN/.mibconf).
 // Fonts and images ({SC,...}/{SG,...}, then frames "{" 0x20 length data CRC16 "}", then {Ea.})
@@ -83,8 +83,23 @@ namespace Quabedor.StandIn.Printer.Languages
             if (Printer.Files.Get(MibconfPath) == null)
                 Printer.Files.Put(MibconfPath, Latin1.GetBytes(".MPCU=2&.MPMU=1&.MPSU=1&.PHRU=2&.READ_COM=public&.WRT_COM=private&ALERT_REC=&ALERT_SND="
                     + "&SMTP_ADDR=&SMTP_PORT=25&SMTP_INP=dhcp&SETUPKEY=enabled&SNMP_AUT=0&SYS_CONT=&SYS_LOC=&SYS_NAME=" + Encode(Options.Name)
-                    + "&PS_NAME=" + Encode(Options.Name) + "&TRAPADDR=0.0.0.0%2C+0.0.0.0%2C+0.0.0.0%2C+0.0.0.0&WINS_ADDR1=0.0.0.0&WINS_ADDR2=0.0.0.0"), false);
+                    + "&PS_NAME=" + Encode(Options.Name) + "&TRAPADDR=0.0.0.0%2C+0.0.0.0%2C+0.0.0.0%2C+0.0.0.0&WINS_ADDR1=0.0.0.0&WINS_ADDR2=0.0.0.0"
+                    + "&ALERT_SRV=trap&AVA_INP=disabled&AVA_AGENT_ADDR=0.0.0.0&AVA_AGENT_PORT=1777&AVA_AGENT_USER=&AVA_AGENT_PW="), false);
         }
+
+        /// <summary>The alerts snmptrap -mw lists, with their factory values until snmptrap -ms sets another.</summary>
+        static readonly string[][] AlertDefaults =
+        {
+            new[] { "odometer1", "disabled,10,occurrences,Warning - Odometer1" },
+            new[] { "paperend", "disabled,1,occurrences,Error - Out of Paper" },
+            new[] { "pause", "disabled,1,occurrences,Pause Mode" },
+            new[] { "setup", "disabled,1,occurrences,Setup Mode" },
+            new[] { "lts", "disabled,1,occurrences,Label Not Taken" },
+            new[] { "error", "disabled,1,occurrences,Warning - Error Condition" },
+            new[] { "break", "disabled,1,occurrences,Error - Application Break" },
+            new[] { "job-complete", "disabled,1,occurrences,Print Job Complete" },
+            new[] { "headlifted", "disabled,1,occurrences,Error - Head Lifted" },
+        };
 
         internal void Greet()
         {
@@ -580,7 +595,7 @@ namespace Quabedor.StandIn.Printer.Languages
             }
             if (lower == "snmptrap -mw")
                 return "# STATE wlan\r\nACTIVE " + (Has("WLAN") ? "1" : "0") + "\r\nNET1_STATUS " + Get("NetStatus", "CONNECTED") + "\r\n"
-                    + string.Concat(Printer.SettingsSnapshot().Where(k => k.Key.StartsWith("ESCP.Alert.") && k.Value != null).Select(k => k.Key.Substring(11) + "(" + k.Value + ")\r\n").ToArray());
+                    + string.Concat(AlertDefaults.Select(a => a[0] + "(" + Get("Alert." + a[0], a[1]) + ")\r\n").ToArray());
             Match trap = Regex.Match(command, @"^snmptrap -ms '(?<name>[\w-]+)\((?<value>.*)\)'$");
             if (trap.Success)
             {
