@@ -22,7 +22,7 @@
 // SI commands: xu,user,password logs in (IPL.Password.<user>, admin/pass; until then whoami is
 // "user"), ws,KEY,value and wt,KEY set and read the wireless settings (IPL.WLAN.<KEY>; CHANNEL
 // is 1 until set),
-// t/F/e/R/f/D<n> the media settings (IPL.SI.<c>), g<type>,<sensitivity> the print quality
+// t/F/e/R/f/D<n> the media settings (IPL.SI.<c>, a lower-case letter "IPL.SI.<c> (lower case)"), g<type>,<sensitivity> the print quality
 // sensitivity (IPL.Sensitivity).
 // Program mode (ESC P ... R): T<n> deletes font n, G<n> graphic n, E<n> format n; "G<n>,name;"
 // and "u<row>,<hex dots>;" frames store graphic n (IPL.Graphic.<n> = "name,type,size"); "E<n>;"
@@ -188,7 +188,7 @@ namespace Quabedor.StandIn.Printer.Languages
                 var sb = new StringBuilder();
                 foreach (char c in "tFeRfD")
                 {
-                    string v = Printer.GetSetting("IPL.SI." + c);
+                    string v = Printer.GetSetting(SiKey(c));
                     if (v != null)
                         sb.Append(Si).Append(c).Append(v).Append("\r\n");
                 }
@@ -356,7 +356,16 @@ namespace Quabedor.StandIn.Printer.Languages
                 return;
             }
             if (command.Length > 1 && "tFeRfD".IndexOf(command[0]) >= 0 && IsNumber(command.Substring(1)))
-                Printer.SetSetting("IPL.SI." + command[0], command.Substring(1));
+                Printer.SetSetting(SiKey(command[0]), command.Substring(1));
+        }
+
+        /// <summary>
+        /// The setting of an SI letter: the printer's settings are kept regardless of case, so the
+        /// lower-case letters (f the rest point) get keys of their own beside F (top of form).
+        /// </summary>
+        static string SiKey(char c)
+        {
+            return "IPL.SI." + c + (char.IsLower(c) ? " (lower case)" : "");
         }
 
         void PasswdInput(char c)
