@@ -617,9 +617,9 @@ namespace Quabedor.MainGUI
                         if (parentNode != null)
                         {
                             tool.Invoke(originalControl, parentNode);
-                            // After a rename, a selected device gets a rebuilt information view in
-                            // panel2; any other selection is pushed back into the list view.
-                            if (_currentSelection is Quabedor.DeviceSystem.DeviceNode)
+                            // After a rename, a selected HCD printer gets a rebuilt information view
+                            // in panel2; any other selection is pushed back into the list view.
+                            if (_currentSelection is Quabedor.DeviceSystem.DeviceNode && myHcdInfo.getHcdDevice(currentDeviceID) != null)
                             {
                                 this.panel2.Controls.Clear();
                                 this.panel2.Controls.Add(this.PreparePrinterInformationView());
