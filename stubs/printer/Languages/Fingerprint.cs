@@ -84,7 +84,7 @@ namespace Quabedor.StandIn.Printer.Languages
             {
                 // FOR V%=a TO b: ... : NEXT on one line, as the EncapMessage frame loops over the channels.
                 Match loop = Regex.Match(statements[i], @"^FOR\s*(?<var>[A-Z]\w*%)\s*=\s*(?<from>.+?)\s*TO\s*(?<to>.+)$", RegexOptions.IgnoreCase);
-                int next = statements.FindIndex(i, t => Regex.IsMatch(t, @"^NEXT\b", RegexOptions.IgnoreCase));
+                int next = loop.Success ? statements.FindIndex(i, t => Regex.IsMatch(t, @"^NEXT\b", RegexOptions.IgnoreCase)) : -1;
                 int from, to;
                 if (loop.Success && next > i && IntExpr(loop.Groups["from"].Value, out from) && IntExpr(loop.Groups["to"].Value, out to))
                 {
@@ -456,7 +456,7 @@ namespace Quabedor.StandIn.Printer.Languages
         /// <summary>The wired interface's name: eth0 on the Delta models (PD41, PD42), sis0 on the others.</summary>
         string WiredInterface
         {
-            get { string model = (Options.Model ?? "").ToUpperInvariant(); return model == "PD41" || model == "PD42" ? "eth0" : "sis0"; }
+            get { return DeltaModel ? "eth0" : "sis0"; }
         }
 
         /// <summary>The setup lines the Fingerprint parameters are read from, with their defaults.</summary>

@@ -20,6 +20,12 @@ namespace Quabedor.StandIn.Printer.Languages
 {
     public partial class FingerprintSession
     {
+        /// <summary>A Delta model (PD41, PD42): its own setup lines, its wired interface eth0.</summary>
+        bool DeltaModel
+        {
+            get { string model = (Options.Model ?? "").ToUpperInvariant(); return model == "PD41" || model == "PD42"; }
+        }
+
         /// <summary>The setup lines this model adds, with their defaults.</summary>
         IEnumerable<string[]> ModelSetup()
         {
@@ -32,7 +38,7 @@ namespace Quabedor.StandIn.Printer.Languages
                 lines.Add(new[] { "POWER,SLEEP TIMER", "20 SECONDS" });
                 lines.Add(new[] { "POWER,STANDBY TIMER", "DISABLED" });
             }
-            if (model == "PD41" || model == "PD42")
+            if (DeltaModel)
             {
                 lines.Add(new[] { "EMULATION,MODE", "DISABLED" });
                 lines.Add(new[] { "COM,USB KEYBOARD", "US" });
