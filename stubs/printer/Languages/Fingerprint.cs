@@ -400,7 +400,8 @@ namespace Quabedor.StandIn.Printer.Languages
         /// <summary>
         /// The Fingerprint shell's own commands: whoami, su, getenv, meminfo, partinfo, ifstat
         /// (IFNAME sis0, eth0 on the Delta models, for LAN, wi0 for WLAN: setting "Fingerprint.Interfaces", "LAN" by
-        /// default), lsdev with an RFID module (RFID in that setting), uname -a. Null for the others.
+        /// default, "WLAN" on the Carnival models PB50, PB51), lsdev with an RFID module (RFID in that
+        /// setting), uname -a. Null for the others.
         /// </summary>
         string FingerprintShell(string c, string lower)
         {
@@ -441,12 +442,12 @@ namespace Quabedor.StandIn.Printer.Languages
                 string flash = Printer.GetSetting("Fingerprint.Flash");
                 return flash == null ? "" : "/dev/flash1 FLASH " + flash + "k 0k 0k\r\n";
             }
-            if (lower == "lsdev" && (Printer.GetSetting("Fingerprint.Interfaces") ?? "").Contains("RFID"))
+            if (lower == "lsdev" && Interfaces.Contains("RFID"))
                 return PrinterShell.Lsdev(Options) + "RFIDUART 0 1\r\n";
             if (lower == "ifstat")
             {
                 var sb = new StringBuilder();
-                foreach (string iface in (Printer.GetSetting("Fingerprint.Interfaces") ?? "LAN").Split(' ').Where(i => i != "RFID"))
+                foreach (string iface in Interfaces.Split(' ').Where(i => i != "RFID"))
                     sb.Append("IFNAME ").Append(iface == "WLAN" ? "wi0" : WiredInterface).Append("\r\n").Append(PrinterShell.Ifstat(Options));
                 return sb.ToString();
             }

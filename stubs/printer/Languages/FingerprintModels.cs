@@ -6,7 +6,8 @@
 //   PB2x, PB3x, PB5x (AlnoVik, Carnival): DISPLAY,CONTRAST  DISPLAY,ORIENTATION
 //                                         POWER,SLEEP TIMER  POWER,STANDBY TIMER
 //   PD41, PD42 (Delta):                   EMULATION,MODE  COM,USB KEYBOARD  COM,INTERFACE
-//   a wireless interface (setting Fingerprint.Interfaces holds WLAN): AUTH  ROAM  and its
+//   a wireless interface (setting Fingerprint.Interfaces holds WLAN, by default on the Carnival
+//     PB50, PB51): AUTH  ROAM  and its
 //     security (what the wireless wizard writes): WPA  PSK  EAP_TYPE  WEP_KEY; what the wireless
 //     dialog shows: WEP1..WEP4  REGION  EAP_USER  EAP_PASS  TTLS_USER  INNER_AUTH
 //     VALIDATE  SERVER_CN1  SERVER_CN2  ACQUIRE_PAC
@@ -24,6 +25,18 @@ namespace Quabedor.StandIn.Printer.Languages
         bool DeltaModel
         {
             get { string model = (Options.Model ?? "").ToUpperInvariant(); return model == "PD41" || model == "PD42"; }
+        }
+
+        /// <summary>A Carnival model (PB50, PB51): its one network interface is the wireless wi0.</summary>
+        bool CarnivalModel
+        {
+            get { string model = (Options.Model ?? "").ToUpperInvariant(); return model == "PB50" || model == "PB51"; }
+        }
+
+        /// <summary>The setting "Fingerprint.Interfaces": LAN by default, WLAN on the Carnival models.</summary>
+        string Interfaces
+        {
+            get { return Printer.GetSetting("Fingerprint.Interfaces") ?? (CarnivalModel ? "WLAN" : "LAN"); }
         }
 
         /// <summary>The setup lines this model adds, with their defaults.</summary>
@@ -44,7 +57,7 @@ namespace Quabedor.StandIn.Printer.Languages
                 lines.Add(new[] { "COM,USB KEYBOARD", "US" });
                 lines.Add(new[] { "COM,INTERFACE", "IEEE 1284" });
             }
-            if ((Printer.GetSetting("Fingerprint.Interfaces") ?? "").Contains("WLAN"))
+            if (Interfaces.Contains("WLAN"))
             {
                 lines.Add(new[] { "AUTH", "SHARED" });
                 lines.Add(new[] { "ROAM", "0" });
@@ -67,7 +80,7 @@ namespace Quabedor.StandIn.Printer.Languages
                 lines.Add(new[] { "ACQUIRE_PAC", "ON" });
             }
             // An RFID module (setting Fingerprint.Interfaces holds RFID; lsdev lists its RFIDUART).
-            if ((Printer.GetSetting("Fingerprint.Interfaces") ?? "").Contains("RFID"))
+            if (Interfaces.Contains("RFID"))
             {
                 lines.Add(new[] { "RFID,MODE", "OFF" });
                 lines.Add(new[] { "RFID,FIELDSTRENGTH", "72" });

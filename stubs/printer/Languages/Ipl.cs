@@ -22,7 +22,7 @@
 // SI commands: xu,user,password logs in (IPL.Password.<user>, admin/pass; until then whoami is
 // "user"), ws,KEY,value and wt,KEY set and read the wireless settings (IPL.WLAN.<KEY>; CHANNEL
 // is 1 until set),
-// t/F/e/R/f/D<n> the media settings (IPL.SI.<c>, a lower-case letter "IPL.SI.<c> (lower case)"), g<type>,<sensitivity> the print quality
+// t/F/e/R/f/D<n> (n signed) the media settings (IPL.SI.<c>, a lower-case letter "IPL.SI.<c> (lower case)"), g<type>,<sensitivity> the print quality
 // sensitivity (IPL.Sensitivity).
 // Program mode (ESC P ... R): T<n> deletes font n, G<n> graphic n, E<n> format n; "G<n>,name;"
 // and "u<row>,<hex dots>;" frames store graphic n (IPL.Graphic.<n> = "name,type,size"); "E<n>;"
@@ -355,7 +355,7 @@ namespace Quabedor.StandIn.Printer.Languages
                 Printer.SetSetting("IPL.Sensitivity", command.Substring(1));
                 return;
             }
-            if (command.Length > 1 && "tFeRfD".IndexOf(command[0]) >= 0 && IsNumber(command.Substring(1)))
+            if (command.Length > 1 && "tFeRfD".IndexOf(command[0]) >= 0 && Regex.IsMatch(command.Substring(1), @"^-?[0-9]+$"))
                 Printer.SetSetting(SiKey(command[0]), command.Substring(1));
         }
 
