@@ -713,6 +713,7 @@ namespace Quabedor.AddPrinterWizard
                     string printerFirmware = "";
                     string printerModel = "";
                     string port = "";
+                    string hcdPort = "";
                     for (int i = 0; i < deviceFoundInfo.Evaluations.Count; i++)
                     {
                         switch (deviceFoundInfo.Evaluations.Item(i).InfoType)
@@ -725,6 +726,12 @@ namespace Quabedor.AddPrinterWizard
                                 break;
                             case InfoType.TCPPort:
                                 port = deviceFoundInfo.Evaluations.Item(i).Message;
+                                break;
+                            case InfoType.Custom:
+                                // The HCD port number; the secure channel's state, also custom, is a word.
+                                int number;
+                                if (int.TryParse(deviceFoundInfo.Evaluations.Item(i).Message, out number))
+                                    hcdPort = deviceFoundInfo.Evaluations.Item(i).Message;
                                 break;
                             default:
                                 break;
@@ -746,6 +753,16 @@ namespace Quabedor.AddPrinterWizard
                         System.Threading.Thread.Sleep(100);
                     }
                     createAliasDelegate.EndInvoke(ref deviceInfo, createResult);
+                    // No alias names an HCD model: a printer the search matched by the HCD
+                    // definition gets that definition, as the manual route builds it, and is
+                    // reached at its HCD port.
+                    if (deviceFoundInfo.Device is Quabedor.HCD.Core.Device.DeviceInfo)
+                    {
+                        deviceInfo = new Quabedor.HCD.Core.Device.DeviceInfo();
+                        ((Quabedor.HCD.Core.Device.DeviceInfo)deviceInfo).Firmware = printerFirmware;
+                        ((Quabedor.HCD.Core.Device.DeviceInfo)deviceInfo).Model = printerModel;
+                        port = hcdPort;
+                    }
 
                     string id = "";
                     Exception runException = null;
@@ -847,9 +864,16 @@ namespace Quabedor.AddPrinterWizard
 		private void RunAutoConnect(IDeviceInfo deviceInfo, ref string id, ref Exception exeption, 
 			string ipAddress, int port)
 		{
-			// Only device types that implement identification are queried. For any other type, id
-			// stays "" and no error is reported.
-			if (deviceInfo is Quabedor.Shared.Identification.IIdentification)
+			// Only device types that implement identification are queried, and an HCD printer for
+			// its serial number, as the manual route reads it. For any other type, id stays "" and
+			// no error is reported.
+			if (deviceInfo is Quabedor.HCD.Core.Device.DeviceInfo)
+			{
+				string commandLanguage;
+				new NetworkAutoConnect().GetInfo(ipAddress, port, out id, out commandLanguage);
+				((Quabedor.HCD.Core.Device.DeviceInfo)deviceInfo).DeviceId = id;
+			}
+			else if (deviceInfo is Quabedor.Shared.Identification.IIdentification)
 			{
 				Quabedor.Shared.Identification.IIdentification identifyable = (Quabedor.Shared.Identification.IIdentification) deviceInfo;
 				Quabedor.NetworkAutoConnect.AutoConnect autoconnect = new Quabedor.NetworkAutoConnect.AutoConnect(ipAddress, port);

@@ -320,7 +320,7 @@ namespace Quabedor.Tests
 		}
 
 		/// <summary>Selects the first node (searched depth first) whose text starts with the text given.</summary>
-		private static bool Select<T>(string name, string text) where T : TreeView
+		internal static bool Select<T>(string name, string text) where T : TreeView
 		{
 			T tree = Find<T>(name);
 			TreeNode node = tree == null ? null : AllNodes(tree.Nodes).FirstOrDefault(n => n.Text.StartsWith(text) && n.Nodes.Count == 0);

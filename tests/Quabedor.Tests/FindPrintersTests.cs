@@ -87,6 +87,45 @@ namespace Quabedor.Tests
 			});
 		}
 
+		/// <summary>
+		/// A found HCD printer is added as an HCD printer, not called already managed for the
+		/// disconnected printer (empty signature) in the tree; picked again, it is, and Yes keeps it once.
+		/// </summary>
+		[Fact]
+		public void AFoundHcdPrinterIsAddedAndKnownAgain()
+		{
+			InProgram.Run(() =>
+			{
+			StandInPrinter pm43 = Printer("--model", "PM43", "--address", "127.0.0.76", "--hcd-port", "9300", "--name", "Gate", "--serial", "767676", "--ftp-port", "0");
+			string folder = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData), "PrintSet");
+			Directory.CreateDirectory(folder);
+			File.WriteAllText(Path.Combine(folder, "scanparams.xml"), "<test><ScanParameters><Enabled>true</Enabled>"
+				+ "<ScanType>2</ScanType><IPRangeFrom>127.0.0.76</IPRangeFrom><IPRangeTo>127.0.0.76</IPRangeTo></ScanParameters></test>");
+			MainForm form = StartProgram();
+			RunWizard(form,
+				() => Press("m_nextButton", "WelcomePage"),
+				() => Check("disconnectedRadioButton") && Press("m_nextButton", "ConnectionType"),
+				() => Select<TreeView>("printersTreeView", "EasyCoder PX4i") && Press("m_nextButton", "PrinterModel"),
+				() => Select<TreeView>("languageTreeView", "Fingerprint") && Press("m_nextButton", "PrinterLanguage"),
+				() => Press("m_finishButton", "FinishedPage"));
+			Form asked = null;
+			foreach (bool again in new[] { false, true })
+			{
+				RunWizard(form, Network("rdoBtnAutomatically",
+					() => Press("findnowButton", "FindPrinters"),
+					() => Find<Button>("findnowButton").Enabled && Pick("printersListView", "127.0.0.76") && Press("okButton", "FindPrinters"),
+					() => !again || (asked = System.Windows.Forms.Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.Text == "Printer already managed by PrintSet")) != null
+						&& (asked.DialogResult = DialogResult.Yes) == DialogResult.Yes,
+					() => Press("m_finishButton", "FinishedPage")));
+				// The printer's first read gives it its signature, its serial number.
+				MainWindowTests.Until(() => Quabedor.Application.Instance.DeviceSystem.GetDeviceFromSignature("767676") != null);
+			}
+			AssertNodes(form, "PX4i (offline)", "Gate");
+			form.Close();
+			pm43.Stop();
+			});
+		}
+
 		/// <summary>A click of the user on a cell of the grid's first row (the add row while the grid has no other).</summary>
 		private static bool ClickCell(string column)
 		{
