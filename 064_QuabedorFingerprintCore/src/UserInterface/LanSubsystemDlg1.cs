@@ -2137,27 +2137,33 @@ namespace Quabedor.Fingerprint.Core.UserInterface
         }
 
         /// <summary>
-        /// The IPv4 control and the IPv6 editor of the first trap both write to TrapAddress1. The
-        /// control validated last decides the stored value. The same holds for traps 2 to 4.
+        /// The IPv4 control and the IPv6 editor of the first trap both write to TrapAddress1, but
+        /// only while shown: closing the dialog validates hidden editors too (the other family's,
+        /// or both in the layout without IPv6), whose text must not replace the address. The
+        /// same holds for traps 2 to 4.
         /// </summary>
         private void TrapAddress1_Validated(object sender, EventArgs e)
         {
-            ((FpDevice)_device).UserConfig.Parameters.TrapAddress1.FromString(((Control)sender).Text);
+            if (((Control)sender).Visible)
+                ((FpDevice)_device).UserConfig.Parameters.TrapAddress1.FromString(((Control)sender).Text);
         }
 
         private void TrapAddress2_Validated(object sender, EventArgs e)
         {
-            ((FpDevice)_device).UserConfig.Parameters.TrapAddress2.FromString(((Control)sender).Text);
+            if (((Control)sender).Visible)
+                ((FpDevice)_device).UserConfig.Parameters.TrapAddress2.FromString(((Control)sender).Text);
         }
 
         private void TrapAddress3_Validated(object sender, EventArgs e)
         {
-            ((FpDevice)_device).UserConfig.Parameters.TrapAddress3.FromString(((Control)sender).Text);
+            if (((Control)sender).Visible)
+                ((FpDevice)_device).UserConfig.Parameters.TrapAddress3.FromString(((Control)sender).Text);
         }
 
         private void TrapAddress4_Validated(object sender, EventArgs e)
         {
-            ((FpDevice)_device).UserConfig.Parameters.TrapAddress4.FromString(((Control)sender).Text);
+            if (((Control)sender).Visible)
+                ((FpDevice)_device).UserConfig.Parameters.TrapAddress4.FromString(((Control)sender).Text);
         }
 
         private void IPv41RadioButton_CheckedChanged(object sender, EventArgs e)
