@@ -1410,6 +1410,7 @@ namespace Quabedor.Fingerprint.Core.UserInterface
             this.chkSetupKey.BackColorInternal = System.Drawing.Color.Transparent;
             resources.ApplyResources(this.chkSetupKey, "chkSetupKey");
             this.chkSetupKey.Name = "chkSetupKey";
+            this.chkSetupKey.Tag = "OFF";
             this.chkSetupKey.CheckedChanged += new System.EventHandler(this.chk_CheckedChanged);
             // 
             // chkHpJetAdmin
@@ -1418,6 +1419,7 @@ namespace Quabedor.Fingerprint.Core.UserInterface
             this.chkHpJetAdmin.BackColorInternal = System.Drawing.Color.Transparent;
             resources.ApplyResources(this.chkHpJetAdmin, "chkHpJetAdmin");
             this.chkHpJetAdmin.Name = "chkHpJetAdmin";
+            this.chkHpJetAdmin.Tag = "OFF";
             this.chkHpJetAdmin.CheckedChanged += new System.EventHandler(this.chk_CheckedChanged);
             // 
             // lblDNSName
