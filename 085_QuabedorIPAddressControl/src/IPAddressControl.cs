@@ -222,6 +222,10 @@ namespace Quabedor.IPAddressControl
 			switch (e.KeyCode)
 			{
 				case Keys.Back:
+					// Under Mono a click past a field's centred digits can leave the caret beyond them, where
+					// the text box's Backspace throws in its undo record: the caret goes back to the end.
+					if (field.SelectionStart > field.Text.Length)
+						field.SelectionStart = field.Text.Length;
 					if (field.SelectionStart == 0 && field.SelectionLength == 0 && index > 0)
 					{
 						FocusField(index - 1);
