@@ -574,8 +574,8 @@ namespace Quabedor.MainGUI
 					labelArray[13].Text = (SI[SystemInfoType.EthernetMACAddress]);
 					labelArray[15].Text = (SI[SystemInfoType.WifiMACAddress]);
 					labelArray[17].Text = SI[SystemInfoType.BluetoothMACAddress];
-					labelArray[19].Text = ramUsed.ToString() + " MB" + " / " + ramSize.ToString() + " MB " + Globals.GetString("System_Memory_RAM_Flash_Free");
-					labelArray[21].Text = flashUsed.ToString() + " MB" + " / " + flashSize.ToString() + " MB " + Globals.GetString("System_Memory_RAM_Flash_Free");
+					labelArray[19].Text = flashUsed.ToString() + " MB" + " / " + flashSize.ToString() + " MB " + Globals.GetString("System_Memory_RAM_Flash_Free");
+					labelArray[21].Text = ramUsed.ToString() + " MB" + " / " + ramSize.ToString() + " MB " + Globals.GetString("System_Memory_RAM_Flash_Free");
 					labelArray[23].Text = SI[SystemInfoType.BatteryLifePercent];
 
 					// An empty module string is shown as the localized "absent" text.
