@@ -68,10 +68,7 @@ namespace Quabedor.Tests
 			InProgram.Run(() =>
 			{
 			StandInPrinter pf2i = Printer("--model", "PF2i", "--address", "127.0.0.75", "--name", "Counter", "--ftp-port", "0");
-			string folder = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData), "PrintSet");
-			Directory.CreateDirectory(folder);
-			File.WriteAllText(Path.Combine(folder, "scanparams.xml"), "<test><ScanParameters><Enabled>true</Enabled>"
-				+ "<ScanType>2</ScanType><IPRangeFrom>127.0.0.75</IPRangeFrom><IPRangeTo>127.0.0.75</IPRangeTo></ScanParameters></test>");
+			ScanOnly("127.0.0.75");
 			MainForm form = StartProgram();
 			RunWizard(form, Network("rdoBtnManually",
 				() => Type("ipAddressControl1", "127.0.0.75") && Press("okButton", "ConfigureNetworkParameters"),
@@ -97,10 +94,7 @@ namespace Quabedor.Tests
 			InProgram.Run(() =>
 			{
 			StandInPrinter pm43 = Printer("--model", "PM43", "--address", "127.0.0.76", "--hcd-port", "9300", "--name", "Gate", "--serial", "767676", "--ftp-port", "0");
-			string folder = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData), "PrintSet");
-			Directory.CreateDirectory(folder);
-			File.WriteAllText(Path.Combine(folder, "scanparams.xml"), "<test><ScanParameters><Enabled>true</Enabled>"
-				+ "<ScanType>2</ScanType><IPRangeFrom>127.0.0.76</IPRangeFrom><IPRangeTo>127.0.0.76</IPRangeTo></ScanParameters></test>");
+			ScanOnly("127.0.0.76");
 			MainForm form = StartProgram();
 			RunWizard(form,
 				() => Press("m_nextButton", "WelcomePage"),
@@ -124,6 +118,15 @@ namespace Quabedor.Tests
 			form.Close();
 			pm43.Stop();
 			});
+		}
+
+		/// <summary>The kept scan rows: one enabled range scan of the one address given.</summary>
+		private static void ScanOnly(string address)
+		{
+			string folder = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData), "PrintSet");
+			Directory.CreateDirectory(folder);
+			File.WriteAllText(Path.Combine(folder, "scanparams.xml"), "<test><ScanParameters><Enabled>true</Enabled>"
+				+ "<ScanType>2</ScanType><IPRangeFrom>" + address + "</IPRangeFrom><IPRangeTo>" + address + "</IPRangeTo></ScanParameters></test>");
 		}
 
 		/// <summary>A click of the user on a cell of the grid's first row (the add row while the grid has no other).</summary>
