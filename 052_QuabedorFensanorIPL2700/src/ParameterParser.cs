@@ -183,13 +183,13 @@ namespace Quabedor.Fensanor.IPL2700
 			//<medeion>
 			this._listOfRegex.Add(new RegExType("Endofprintskipdistance", "\u000FD(?<value>\\d+)"));
 			//<medeioff>
-			this._listOfRegex.Add(new RegExType("LabelRestPoint", "\u000Ff(?<value>\\d+)"));
+			this._listOfRegex.Add(new RegExType("LabelRestPoint", "\u000Ff(?<value>-?\\d+)"));
 			//<medi25on>
 			this._listOfRegex.Add(new RegExType("LabelRetract", "\u000FR(?<value>\\d+)"));
 			//<medi43on>
 			this._listOfRegex.Add(new RegExType("MediaFaultRecovery", "\u000Fe(?<value>\\d+)"));
 			//<topoffmd>
-			this._listOfRegex.Add(new RegExType("TopofForm", "\u000FF(?<value>\\d+)"));
+			this._listOfRegex.Add(new RegExType("TopofForm", "\u000FF(?<value>-?\\d+)"));
 
 			//<mediartt>
 			this._listOfRegex.Add(new RegExType("Selfstrip", "\u000Ft(?<value>\\d+)"));
