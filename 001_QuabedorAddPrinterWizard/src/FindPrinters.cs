@@ -572,7 +572,8 @@ namespace Quabedor.AddPrinterWizard
                 {
                     // Exact matching is used here, unlike the prefix FindString above, so a model
                     // whose name starts with another model's name is still listed.
-                    if (modelsComboBox.FindStringExact(device.Model) == -1)
+                    // The HCD definition names no model or firmware; an empty entry would sort before "Any".
+                    if (device.Model != "" && modelsComboBox.FindStringExact(device.Model) == -1)
                     {
                         modelsComboBox.Items.Add(device.Model);
                     }
@@ -581,7 +582,7 @@ namespace Quabedor.AddPrinterWizard
                         // The lookup uses the raw firmware text, but the item is stored with "FP"
                         // replaced by "Fingerprint". A renamed firmware is therefore not found,
                         // and can be added more than once.
-                        if (firmwaresComboBox.FindStringExact(fw.DeviceInfo.Firmware) == -1)
+                        if (fw.DeviceInfo.Firmware != "" && firmwaresComboBox.FindStringExact(fw.DeviceInfo.Firmware) == -1)
                         {
                             firmwaresComboBox.Items.Add(fw.DeviceInfo.Firmware.Replace("FP", "Fingerprint"));
                         }
@@ -1544,13 +1545,13 @@ namespace Quabedor.AddPrinterWizard
                     continue;
 	            }
 
-	            if (modelsComboBox.FindStringExact(device.Model) == -1)
+	            if (device.Model != "" && modelsComboBox.FindStringExact(device.Model) == -1)
 	            {
 	                modelsComboBox.Items.Add(device.Model);
 	            }
 	            foreach (DeviceInfoCollector.Firmware fw in device.Firmwares)
 	            {
-	                if (firmwaresComboBox.FindStringExact(fw.DeviceInfo.Firmware) == -1)
+	                if (fw.DeviceInfo.Firmware != "" && firmwaresComboBox.FindStringExact(fw.DeviceInfo.Firmware) == -1)
 	                {
 	                    firmwaresComboBox.Items.Add(fw.DeviceInfo.Firmware.Replace("FP", "Fingerprint"));
 	                }
