@@ -392,6 +392,8 @@ namespace Quabedor.DALDEBEX.Core.UserInterface
         protected override void LoadDataToControls()
         {
             base.LoadDataToControls();
+            // The overview list shows the printer's alerts from the start, as after a tab change.
+            UpdateGeneralInfo();
             // Values 1 and 2 both show SNMP as on and 0 shows it as off. Any other value leaves
             // the checkbox as it was.
             switch (((DALDEBEXDevice)_device).UserConfig.Parameters.AlertNotificationMethod.Value)
