@@ -162,6 +162,32 @@ namespace Quabedor.Tests
 			});
 		}
 
+		/// <summary>
+		/// Carnival FP1130 (PB50, wireless and Bluetooth): an Apply sends only the changed settings,
+		/// so the wireless authentication, whose AUTH line the Bluetooth one reads as well, stays;
+		/// the Bluetooth card's name is read and written.
+		/// </summary>
+		[Fact]
+		public void ACarnivalFP1130SendsOnlyTheChangedSettings()
+		{
+			InProgram.Run(() =>
+			{
+				StandInPrinter a = Printer("127.0.0.239", "PB50", "--firmware", "Fingerprint 11.3.0", "--snmp-port", "0", "--name", "Belt");
+				try
+				{
+					StartProgram();
+					FpDevice d = Add(new Quabedor.Carnival.FP1130.Device.PB50Info(), "127.0.0.239");
+					Change(d, a, "SYS_LOC", "Lab6", p => p.SystemLocation);
+					Assert.Null(a.GetSetting("AUTH"));
+					Assert.Equal("Belt", Change(d, a, "DEV_NAME", "Belt2", p => p.BTDeviceName));
+				}
+				finally
+				{
+					a.Stop();
+				}
+			});
+		}
+
 		/// <summary>Delta FP1010 (PD42): the emulation its option set turns on.</summary>
 		[Fact]
 		public void ADeltaFP1010KeepsTheEmulationItsOptionSetTurnsOn()

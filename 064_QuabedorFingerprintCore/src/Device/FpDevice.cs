@@ -775,7 +775,7 @@ namespace Quabedor.Fingerprint.Core.Device {
                         try {
                             // ResetChangedStatus runs only after a successful write. If the write
                             // throws, the user changes stay marked as changed.
-                            this.GetPrinterObj().WriteParameters(this.UserConfig);
+                            this.GetPrinterObj().WriteParameters(this.UserConfig, this.DeviceConfig);
                             this.UserConfig.ResetChangedStatus();
                         } catch (ConnectionLostException) {
                             connInfo = null;

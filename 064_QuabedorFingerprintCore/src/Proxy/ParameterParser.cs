@@ -15,6 +15,8 @@ namespace Quabedor.Fingerprint.Core.Proxy
 	{
 		ParameterCol _parameters;
 		ArrayList _list = new ArrayList();
+		// The property each handler was made for.
+		Hashtable _properties = new Hashtable();
 	
 		public ParameterParser(ParameterCol parameters)
 		{
@@ -73,7 +75,10 @@ namespace Quabedor.Fingerprint.Core.Proxy
 					}
 				
 					if(obj != null)
+					{
 						_list.Add(obj);
+						_properties[obj] = pInfo;
+					}
 				}
 			}
 		}
@@ -137,6 +142,22 @@ namespace Quabedor.Fingerprint.Core.Proxy
 		public static string Inject(string data, ParameterCol parameters)
 		{
 			ParameterParser parser = new ParameterParser(parameters);
+			return parser.Inject(data);
+		}
+
+		/// <summary>
+		/// Injects only the parameters whose value differs from the same parameter of read (the
+		/// values last read from the printer), so only the settings changed since are written.
+		/// </summary>
+		public static string Inject(string data, ParameterCol parameters, ParameterCol read)
+		{
+			ParameterParser parser = new ParameterParser(parameters);
+			foreach (Proxy.ParameterParserCore.ParameterHandlerBase handler in parser._list.ToArray())
+			{
+				IParameter before = (IParameter)((PropertyInfo)parser._properties[handler]).GetValue(read, null);
+				if (before.ToString() == handler.ParameterObj.ToString())
+					parser._list.Remove(handler);
+			}
 			return parser.Inject(data);
 		}
 	}

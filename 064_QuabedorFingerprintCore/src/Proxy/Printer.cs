@@ -517,14 +517,15 @@ namespace Quabedor.Fingerprint.Core.Proxy
 		}
 
 		/// <summary>
-		/// Reads the printer's setup listing, lets the handlers write the config's values into it,
-		/// and sends each line that changed as SETUP"line". When the printer stops answering after
-		/// the changes (a new baud rate or address), ConnectionLostException is thrown.
+		/// Reads the printer's setup listing, lets the handlers write the config's values that differ
+		/// from those last read (read) into it, and sends each line that changed as SETUP"line". When
+		/// the printer stops answering after the changes (a new baud rate or address),
+		/// ConnectionLostException is thrown.
 		/// </summary>
-		public void WriteParameters(Configset config)
+		public void WriteParameters(Configset config, Configset read)
 		{
 			string current = ReadSetup();
-			string wanted = ParameterParser.Inject(current, config.Parameters);
+			string wanted = ParameterParser.Inject(current, config.Parameters, read.Parameters);
 
 			string[] oldLines = Regex.Split(current, "\r\n|\n|\r");
 			string[] newLines = Regex.Split(wanted, "\r\n|\n|\r");

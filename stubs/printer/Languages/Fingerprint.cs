@@ -193,7 +193,8 @@ namespace Quabedor.StandIn.Printer.Languages
             int last = arg.LastIndexOf(',');
             if (space.Success && Printer.Language is FingerprintLanguage && !(last > 0 && DefaultSetup().Any(l => l[0] == arg.Substring(0, last))))
             {
-                Printer.SetSetting(space.Groups["key"].Value, space.Groups["value"].Value.Trim());
+                // BT_NAME (a renamed printer's Bluetooth name) sets the listed DEV_NAME.
+                Printer.SetSetting(space.Groups["key"].Value == "BT_NAME" ? "DEV_NAME" : space.Groups["key"].Value, space.Groups["value"].Value.Trim());
                 return;
             }
             // An alert: "headlifted(enabled,1,occurrences,Error - Head Lifted)".
@@ -662,6 +663,12 @@ namespace Quabedor.StandIn.Printer.Languages
             if ((m = Regex.Match(s, @"^SAVE\s*""(?<file>[^""]*)""", RegexOptions.IgnoreCase)).Success)
             {
                 Printer.Files.Put(DevicePath(m.Groups["file"].Value), Latin1.GetBytes(string.Join("\r\n", _program.ToArray()) + "\r\n"), false);
+                return true;
+            }
+            // The Bluetooth card's setup (on the Carnival models) written to the host.
+            if (Regex.IsMatch(s, @"^SETUP\s*WRITE\s*""bt""\s*,\s*""stdio:""", RegexOptions.IgnoreCase))
+            {
+                Reply(CarnivalModel ? string.Concat(BluetoothSetup().Select(l => l[0] + " " + SetupValue(l[0]) + "\r\n")) : "# DEV_ADDR No MAC ADDR\r\n");
                 return true;
             }
             if ((m = Regex.Match(s, @"^SETUP\s*WRITE\s*""(?<file>[^""]*)""", RegexOptions.IgnoreCase)).Success)

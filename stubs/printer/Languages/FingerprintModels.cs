@@ -11,6 +11,8 @@
 //     security (what the wireless wizard writes): WPA  PSK  EAP_TYPE  WEP_KEY; what the wireless
 //     dialog shows: WEP1..WEP4  REGION  EAP_USER  EAP_PASS  TTLS_USER  INNER_AUTH
 //     VALIDATE  SERVER_CN1  SERVER_CN2  ACQUIRE_PAC
+//   a Bluetooth card on the Carnival PB50, PB51: # DEV_ADDR  DEV_NAME  CONNECT  DISCOVER  RESERVE
+//     ENCRYPT  DEV_PASSKEY (its authentication is the AUTH line the wireless one uses)
 //   an RFID module (setting Fingerprint.Interfaces holds RFID): RFID,MODE  RFID,FIELDSTRENGTH
 //     RFID,RETRIES  RFID,TAGADJUST  RFID,VOIDTEXT
 // The model's name (VERSION$(1), sysDescr), its printhead (SYSVAR(21)/(22)) and its firmware
@@ -37,6 +39,21 @@ namespace Quabedor.StandIn.Printer.Languages
         string Interfaces
         {
             get { return Printer.GetSetting("Fingerprint.Interfaces") ?? (CarnivalModel ? "WLAN" : "LAN"); }
+        }
+
+        /// <summary>A Bluetooth card's setup lines (SETUP WRITE "bt","stdio:" lists them too).</summary>
+        IEnumerable<string[]> BluetoothSetup()
+        {
+            return new[]
+            {
+                new[] { "# DEV_ADDR", Options.MacHex },
+                new[] { "DEV_NAME", Options.Name ?? ("PR" + Options.Serial) },
+                new[] { "CONNECT", "ENABLE" },
+                new[] { "DISCOVER", "ENABLE" },
+                new[] { "RESERVE", "DISABLE" },
+                new[] { "ENCRYPT", "DISABLE" },
+                new[] { "DEV_PASSKEY", "" },
+            };
         }
 
         /// <summary>The setup lines this model adds, with their defaults.</summary>
@@ -79,6 +96,9 @@ namespace Quabedor.StandIn.Printer.Languages
                 lines.Add(new[] { "SERVER_CN2", "" });
                 lines.Add(new[] { "ACQUIRE_PAC", "ON" });
             }
+            // The Carnival models' Bluetooth card (its authentication is read from the AUTH line).
+            if (CarnivalModel)
+                lines.AddRange(BluetoothSetup());
             // An RFID module (setting Fingerprint.Interfaces holds RFID; lsdev lists its RFIDUART).
             if (Interfaces.Contains("RFID"))
             {
