@@ -557,7 +557,6 @@ namespace Quabedor.AddPrinterWizard
 				this.Height = this.Height - this.printersListView.Height - 5;
 				this.printersListView.Hide();					
 				modelsComboBox.Items.Add("Any model");
-				modelsComboBox.Text = "Any model";
 				foreach (DeviceInfoCollector.SupportedDevice device in Globals.SupportedDevices)
 				{
 					if (modelsComboBox.FindString(device.Model) == -1)
