@@ -15,13 +15,19 @@ namespace Quabedor.Fingerprint.Core.Proxy
 	{
 		ParameterCol _parameters;
 		ArrayList _list = new ArrayList();
-		// The property each handler was made for.
-		Hashtable _properties = new Hashtable();
+		// The values last read from the printer, when given: a parameter holding its read value
+		// gets no handler.
+		ParameterCol _read;
 	
-		public ParameterParser(ParameterCol parameters)
+		public ParameterParser(ParameterCol parameters) : this(parameters, null)
+		{
+		}
+
+		private ParameterParser(ParameterCol parameters, ParameterCol read)
 		{
 			_parameters = parameters;
-			JoinParameters();			
+			_read = read;
+			JoinParameters();
 		}
 
 		/// <summary>
@@ -47,7 +53,7 @@ namespace Quabedor.Fingerprint.Core.Proxy
 				// throws out of the constructor.
 				param = (IParameter)pInfo.GetValue(_parameters, null);
 				// Inactivity is checked only here; a parameter activated later needs a new parser.
-				if(param.Active)
+				if(param.Active && (_read == null || ((IParameter)pInfo.GetValue(_read, null)).ToString() != param.ToString()))
 				{
 					args = new Object[] { param };
 					try
@@ -75,10 +81,7 @@ namespace Quabedor.Fingerprint.Core.Proxy
 					}
 				
 					if(obj != null)
-					{
 						_list.Add(obj);
-						_properties[obj] = pInfo;
-					}
 				}
 			}
 		}
@@ -151,13 +154,7 @@ namespace Quabedor.Fingerprint.Core.Proxy
 		/// </summary>
 		public static string Inject(string data, ParameterCol parameters, ParameterCol read)
 		{
-			ParameterParser parser = new ParameterParser(parameters);
-			foreach (Proxy.ParameterParserCore.ParameterHandlerBase handler in parser._list.ToArray())
-			{
-				IParameter before = (IParameter)((PropertyInfo)parser._properties[handler]).GetValue(read, null);
-				if (before.ToString() == handler.ParameterObj.ToString())
-					parser._list.Remove(handler);
-			}
+			ParameterParser parser = new ParameterParser(parameters, read);
 			return parser.Inject(data);
 		}
 	}
