@@ -696,6 +696,7 @@ namespace Quabedor.AddPrinterWizard
 				string scanDataDir = System.IO.Path.Combine(System.Environment.GetFolderPath(System.Environment.SpecialFolder.ApplicationData), "PrintSet");
 				// The scan rows are saved before the selection is processed, even if adding the
 				// printer later fails or is declined.
+				System.IO.Directory.CreateDirectory(scanDataDir);
 				scanDataSet.WriteXml(scanDataDir + "\\scanparams.xml");
 			} 
 			catch (Exception){}

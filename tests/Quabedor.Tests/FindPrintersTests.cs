@@ -31,9 +31,8 @@ namespace Quabedor.Tests
 			StandInPrinter pf2i = Printer("--model", "PF2i", "--address", "127.0.0.70", "--name", "Front", "--ftp-port", "0");
 			StandInPrinter pm43 = Printer("--model", "PM43", "--address", "127.0.0.72", "--hcd-port", "9300", "--name", "Back", "--ftp-port", "0");
 			StandInPrinter pb21 = Printer("--model", "PB21", "--language", "escp", "--address", "127.0.0.73", "--name", "Side", "--ftp-port", "0");
-			// The dialog keeps its rows in this folder, which the program does not make.
+			// The dialog keeps its rows in this folder, which OK makes.
 			string folder = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData), "PrintSet");
-			Directory.CreateDirectory(folder);
 			MainForm form = StartProgram();
 			string[] found = null;
 			RunWizard(form, Network("rdoBtnAutomatically",

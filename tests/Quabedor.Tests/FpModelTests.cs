@@ -165,7 +165,8 @@ namespace Quabedor.Tests
 		/// <summary>
 		/// Carnival FP1130 (PB50, wireless and Bluetooth): an Apply sends only the changed settings,
 		/// so the wireless authentication, whose AUTH line the Bluetooth one reads as well, stays;
-		/// the Bluetooth card's name is read and written.
+		/// the Bluetooth card's name is read and written; a pass code, never read, is written when set
+		/// back to its default.
 		/// </summary>
 		[Fact]
 		public void ACarnivalFP1130SendsOnlyTheChangedSettings()
@@ -180,6 +181,8 @@ namespace Quabedor.Tests
 					Change(d, a, "SYS_LOC", "Lab6", p => p.SystemLocation);
 					Assert.Null(a.GetSetting("AUTH"));
 					Assert.Equal("Belt", Change(d, a, "DEV_NAME", "Belt2", p => p.BTDeviceName));
+					Change(d, a, "DEV_PASSKEY", "5678", p => p.BTPassKey);
+					Change(d, a, "DEV_PASSKEY", "1234", p => p.BTPassKey);
 				}
 				finally
 				{

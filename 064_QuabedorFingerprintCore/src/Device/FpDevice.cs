@@ -168,9 +168,21 @@ namespace Quabedor.Fingerprint.Core.Device {
             }
 
             // The device set takes the remembered admin password, so the first login tries it
-            // before asking the user.
-            this.DeviceConfig.Parameters.AdminPassword.FromString(this.UserConfig.Parameters.AdminPassword.ToString());
+            // before asking the user, and the other remembered protected values.
+            TakeProtectedValues();
             this.DeviceConfig.ResetChangedStatus();
+        }
+
+        /// <summary>
+        /// Protected values are never read from the printer, so the device set holds the ones last
+        /// given to it: an Apply writes those the user set to another value since.
+        /// </summary>
+        private void TakeProtectedValues() {
+            foreach (PropertyInfo property in this.DeviceConfig.Parameters.GetProperties()) {
+                IParameter parameter = (IParameter)property.GetValue(this.DeviceConfig.Parameters, null);
+                if (parameter.Protected)
+                    parameter.FromString(((IParameter)property.GetValue(this.UserConfig.Parameters, null)).ToString());
+            }
         }
 
         /// <summary>
@@ -776,6 +788,7 @@ namespace Quabedor.Fingerprint.Core.Device {
                             // ResetChangedStatus runs only after a successful write. If the write
                             // throws, the user changes stay marked as changed.
                             this.GetPrinterObj().WriteParameters(this.UserConfig, this.DeviceConfig);
+                            TakeProtectedValues();
                             this.UserConfig.ResetChangedStatus();
                         } catch (ConnectionLostException) {
                             connInfo = null;
