@@ -165,8 +165,8 @@ namespace Quabedor.Tests
 		/// <summary>
 		/// Carnival FP1130 (PB50, wireless and Bluetooth): an Apply sends only the changed settings,
 		/// so the wireless authentication, whose AUTH line the Bluetooth one reads as well, stays;
-		/// the Bluetooth card's name is read and written; a pass code, never read, is written when set
-		/// back to its default.
+		/// the Bluetooth card's name is read and written; a pass code or WEP key, never read, is written
+		/// when set back to its default or cleared.
 		/// </summary>
 		[Fact]
 		public void ACarnivalFP1130SendsOnlyTheChangedSettings()
@@ -183,6 +183,8 @@ namespace Quabedor.Tests
 					Assert.Equal("Belt", Change(d, a, "DEV_NAME", "Belt2", p => p.BTDeviceName));
 					Change(d, a, "DEV_PASSKEY", "5678", p => p.BTPassKey);
 					Change(d, a, "DEV_PASSKEY", "1234", p => p.BTPassKey);
+					Change(d, a, "WEP1", "0xA1B2C3D4E5", p => p.Wep1);
+					Change(d, a, "WEP1", "", p => p.Wep1);
 				}
 				finally
 				{

@@ -168,8 +168,11 @@ namespace Quabedor.Fingerprint.Core.Device {
             }
 
             // The device set takes the remembered admin password, so the first login tries it
-            // before asking the user, and the other remembered protected values.
-            TakeProtectedValues();
+            // before asking the user.
+            this.DeviceConfig.Parameters.AdminPassword.FromString(this.UserConfig.Parameters.AdminPassword.ToString());
+            // With no changes pending, the other remembered protected values were written as well.
+            if (!this.PendingChanges)
+                TakeProtectedValues();
             this.DeviceConfig.ResetChangedStatus();
         }
 

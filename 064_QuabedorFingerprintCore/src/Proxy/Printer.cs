@@ -534,7 +534,7 @@ namespace Quabedor.Fingerprint.Core.Proxy
 			for (int i = 0; i < newLines.Length && i < oldLines.Length; i++)
 			{
 				if (newLines[i] != oldLines[i] && newLines[i].Trim().Length > 0)
-					sb.AppendFormat("SETUP\"{0}\"\r", newLines[i].Trim());
+					sb.AppendFormat("SETUP\"{0}\"\r", newLines[i].TrimStart());
 			}
 
 			if (sb.Length == 0)
