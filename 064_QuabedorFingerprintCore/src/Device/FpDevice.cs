@@ -178,12 +178,13 @@ namespace Quabedor.Fingerprint.Core.Device {
 
         /// <summary>
         /// Protected values are never read from the printer, so the device set holds the ones last
-        /// given to it: an Apply writes those the user set to another value since.
+        /// given to it: an Apply writes those the user set to another value since. The admin
+        /// password is not written; the device set keeps the one that logged in.
         /// </summary>
         private void TakeProtectedValues() {
             foreach (PropertyInfo property in this.DeviceConfig.Parameters.GetProperties()) {
                 IParameter parameter = (IParameter)property.GetValue(this.DeviceConfig.Parameters, null);
-                if (parameter.Protected)
+                if (parameter.Protected && parameter != this.DeviceConfig.Parameters.AdminPassword)
                     parameter.FromString(((IParameter)property.GetValue(this.UserConfig.Parameters, null)).ToString());
             }
         }
