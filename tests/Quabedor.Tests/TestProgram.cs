@@ -50,7 +50,7 @@ namespace Quabedor.Tests
 			Join(device);
 		}
 
-		static void Join(object device)
+		internal static void Join(object device)
 		{
 			FieldInfo slot = null;
 			for (Type type = device.GetType(); slot == null; type = type.BaseType)
