@@ -295,7 +295,7 @@ namespace Quabedor.Tests
 		{
 			Quabedor.Device device = Quabedor.Device.CreateDevice(info, new NetworkInfo(address, 9100));
 			Quabedor.Application.Instance.DeviceSystem.AddDevice(device);
-			ESCPDevice d = (ESCPDevice)typeof(Quabedor.Device).GetField("_innerDevice", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(device);
+			ESCPDevice d = (ESCPDevice)Inner(device);
 			if (wait)
 				Read(d);
 			return d;

@@ -330,7 +330,7 @@ namespace Quabedor.Tests
 		{
 			Quabedor.Device device = Quabedor.Device.CreateDevice(info, new NetworkInfo(address, 9100));
 			Quabedor.Application.Instance.DeviceSystem.AddDevice(device);
-			FpDevice fp = (FpDevice)typeof(Quabedor.Device).GetField("_innerDevice", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(device);
+			FpDevice fp = (FpDevice)Inner(device);
 			Refresh(fp);
 			return fp;
 		}

@@ -39,7 +39,7 @@ namespace Quabedor.Tests
 					Pump(50);
 				}
 				// The wizard is opened once the printer's first read (the device's worker) is over.
-				Quabedor.Fingerprint.Core.Device.FpDevice fp = (Quabedor.Fingerprint.Core.Device.FpDevice)typeof(Quabedor.Device).GetField("_innerDevice", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(d);
+				Quabedor.Fingerprint.Core.Device.FpDevice fp = (Quabedor.Fingerprint.Core.Device.FpDevice)Inner(d);
 				Quabedor.Shared.Async.AsyncResultEventArgs read = null;
 				Idle<Quabedor.Fingerprint.Core.Exceptions.MultipleThreadDeviceException>(fp, () => fp.RefreshAsync((s, e) => read = e));
 				while (read == null)

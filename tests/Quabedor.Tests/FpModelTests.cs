@@ -313,11 +313,6 @@ namespace Quabedor.Tests
 			return fp;
 		}
 
-		static IDevice Inner(Quabedor.Device device)
-		{
-			return (IDevice)typeof(Quabedor.Device).GetField("_innerDevice", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(device);
-		}
-
 		/// <summary>Waits for the device's worker to end, then reads the printer again; null when the read went well.</summary>
 		static string Refresh(FpDevice device)
 		{

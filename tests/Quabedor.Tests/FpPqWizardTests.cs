@@ -30,7 +30,7 @@ namespace Quabedor.Tests
 				Quabedor.Device device = Quabedor.Device.CreateDevice(new Quabedor.Fensanor.FP860.Device.PF2iInfo(), new NetworkInfo("127.0.0.2", 9100));
 				app.DeviceSystem.AddDevice(device);
 				// The printer is read first, as the device is once added; its tools then act on it.
-				FpDevice fp = (FpDevice)typeof(Quabedor.Device).GetField("_innerDevice", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(device);
+				FpDevice fp = (FpDevice)Inner(device);
 				FingerprintTests.Refresh(fp);
 
 				HashSet<string> printed = new HashSet<string>();

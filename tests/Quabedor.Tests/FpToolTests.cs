@@ -93,8 +93,7 @@ namespace Quabedor.Tests
 				TreeView tree = MainWindowTests.Tree(form);
 				TreeNode node = MainWindowTests.All(tree.Nodes).First(n => n.Tag is Quabedor.DeviceSystem.DeviceNode);
 				// The subsystems follow the options the device's read detects.
-				FingerprintTests.Refresh((Quabedor.Fingerprint.Core.Device.FpDevice)typeof(Quabedor.Device).GetField("_innerDevice", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance)
-					.GetValue(((Quabedor.DeviceSystem.DeviceNode)node.Tag).Device));
+				FingerprintTests.Refresh((Quabedor.Fingerprint.Core.Device.FpDevice)Inner(((Quabedor.DeviceSystem.DeviceNode)node.Tag).Device));
 				tree.SelectedNode = node;
 				Pump(200);
 				ListView list = Descendants(form).OfType<ListView>().First(l => l.Visible);

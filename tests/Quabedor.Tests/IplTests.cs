@@ -484,7 +484,7 @@ namespace Quabedor.Tests
 		{
 			Quabedor.Device device = Quabedor.Device.CreateDevice(info, new NetworkInfo(address, 9100));
 			Quabedor.Application.Instance.DeviceSystem.AddDevice(device);
-			IDevice inner = (IDevice)typeof(Quabedor.Device).GetField("_innerDevice", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(device);
+			IDevice inner = Inner(device);
 			WaitIdle(inner);
 			return inner;
 		}

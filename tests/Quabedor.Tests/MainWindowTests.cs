@@ -158,7 +158,7 @@ namespace Quabedor.Tests
 					Quabedor.Device device = AddDevice(new Quabedor.Fensanor.FP860.Device.PF2iInfo(), new NetworkInfo("127.0.0.41", 9100));
 					// The first read ends first: its progress window would cover the wizard, and with the
 					// printer gone at the end it would hold the program open.
-					TestProgram.Join(typeof(Quabedor.Device).GetField("_innerDevice", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(device));
+					TestProgram.Join(TestProgram.Inner(device));
 					string[] tools = { "Apply", "Refresh", "Print Quality Wizard", "Factory Default Wizard", "Firmware Upgrade Wizard" };
 					Assert.Equal(tools, DeviceMenu(form).Cast<ToolStripItem>().Take(5).Select(i => i.Text).ToArray());
 					ToolStrip bar = Descendants(form).OfType<ToolStrip>().Single(t => t.Name == "DeviceTools");

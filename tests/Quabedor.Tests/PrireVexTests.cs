@@ -294,7 +294,7 @@ namespace Quabedor.Tests
 		{
 			Quabedor.Device device = Quabedor.Device.CreateDevice(info, new NetworkInfo(address, 9100));
 			Quabedor.Application.Instance.DeviceSystem.AddDevice(device);
-			DALDEBEXDevice d = (DALDEBEXDevice)typeof(Quabedor.Device).GetField("_innerDevice", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(device);
+			DALDEBEXDevice d = (DALDEBEXDevice)Inner(device);
 			Refresh(d);
 			return d;
 		}

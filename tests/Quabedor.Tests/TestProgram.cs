@@ -60,6 +60,12 @@ namespace Quabedor.Tests
 				System.Windows.Forms.Application.DoEvents();
 		}
 
+		/// <summary>The printer family's device inside the program's device (Device keeps it private).</summary>
+		internal static Quabedor.Shared.IDevice Inner(Quabedor.Device device)
+		{
+			return (Quabedor.Shared.IDevice)typeof(Quabedor.Device).GetField("_innerDevice", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(device);
+		}
+
 		internal static void Pump(int ms)
 		{
 			System.Windows.Forms.Application.DoEvents();
