@@ -450,6 +450,17 @@ namespace Infragistics.Win.UltraWinGrid
 
         protected override void OnKeyDown(KeyEventArgs e)
         {
+            // The Delete key deletes the selected rows' DataRows (Mono's grid removes only the
+            // grid rows, and raises no UserDeletingRow).
+            if (e.KeyCode == Keys.Delete && AllowUserToDeleteRows && !IsCurrentCellInEditMode && SelectedRows.Count > 0)
+            {
+                DataGridViewRow[] rows = new DataGridViewRow[SelectedRows.Count];
+                SelectedRows.CopyTo(rows, 0);
+                foreach (DataGridViewRow row in rows)
+                    DeleteRow(row);
+                e.Handled = true;
+                return;
+            }
             _userInput = true;
             try
             {
