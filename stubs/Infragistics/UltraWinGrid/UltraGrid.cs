@@ -437,6 +437,15 @@ namespace Infragistics.Win.UltraWinGrid
         // What the user does with the mouse or the keys marks the edits it starts as the user's.
         protected override void OnMouseDown(MouseEventArgs e)
         {
+            // A press on a row header makes that row the active row, as it selects it (Mono's
+            // grid selects it only); the add row is reached without being added.
+            HitTestInfo hit = HitTest(e.X, e.Y);
+            if (hit.Type == DataGridViewHitTestType.RowHeader && hit.RowIndex >= 0 && (CurrentCell == null || CurrentCell.RowIndex != hit.RowIndex))
+            {
+                CurrentCell = Rows[hit.RowIndex].Cells[CurrentCell != null ? CurrentCell.ColumnIndex : Columns.GetFirstColumn(DataGridViewElementStates.Visible).Index];
+                if (IsCurrentCellInEditMode)
+                    EndEdit();
+            }
             _userInput = true;
             try
             {
