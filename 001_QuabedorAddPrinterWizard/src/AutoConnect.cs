@@ -525,9 +525,11 @@ namespace Quabedor.AddPrinterWizard {
             }
 
             // Filling the bar also makes UpdateProgress ignore any late progress reports.
-            statusProgressBar.Value = statusProgressBar.Maximum;
-            _autoconnect.Dispose();
-            _autoconnect = null;
+            if (_autoconnect != null && object.ReferenceEquals(sender, _autoconnect)) {
+                statusProgressBar.Value = statusProgressBar.Maximum;
+                _autoconnect.Dispose();
+                _autoconnect = null;
+            }
         }//end ConnectedEvent()
 
         /// <summary>
