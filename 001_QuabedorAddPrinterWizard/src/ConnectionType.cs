@@ -40,6 +40,10 @@ namespace Quabedor.AddPrinterWizard
 			{
 				components.Dispose();
 			}
+			if (disposing && watcher != null)
+			{
+				watcher.Dispose();
+			}
 			base.Dispose(disposing);
 		}
 
@@ -378,6 +382,8 @@ namespace Quabedor.AddPrinterWizard
                     // choice again.
                     this.parallelPictureBox.Visible = foundLPT;
                     this.parallelRadioButton.Visible = foundLPT;
+                    if (!foundLPT && this.parallelRadioButton.Checked)
+                        this.networkRadioButton.Checked = true;
 
                     // Forces an immediate repaint so the rearranged rows show before the next
                     // message loop pass.
