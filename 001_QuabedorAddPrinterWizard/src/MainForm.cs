@@ -58,7 +58,8 @@ namespace Quabedor.AddPrinterWizard
 				// BeginInvoke runs the handler on a thread-pool thread, so it must not touch
 				// controls directly. A delegate with more than one subscriber throws
 				// ArgumentException here.
-				IAsyncResult result = OnAddDevice.BeginInvoke(null, e,new AsyncCallback(Quabedor.AddPrinterWizard.MainForm.Update),null);
+				AddDevice handler = OnAddDevice;
+				IAsyncResult result = handler.BeginInvoke(null, e,new AsyncCallback(Quabedor.AddPrinterWizard.MainForm.Update),null);
 				// Polling every 100 ms with DoEvents keeps the UI painting until the handler
 				// completes.
 				while(result.IsCompleted == false)
@@ -66,6 +67,7 @@ namespace Quabedor.AddPrinterWizard
 					System.Threading.Thread.Sleep(100);
 					Application.DoEvents();
 				}
+				handler.EndInvoke(result);
 			}
 		}
 
