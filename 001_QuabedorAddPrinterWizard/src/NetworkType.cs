@@ -181,6 +181,7 @@ namespace Quabedor.AddPrinterWizard {
 					m_NextPage = "NetworkType";
 				}
 				fp.Close();
+				fp.Dispose();
 			}
 			else
 			{
