@@ -196,15 +196,15 @@ namespace Quabedor.AddPrinterWizard
 
 		protected override string OnWizardBack()
 		{
-			// For network connections Back goes to SerialCableInfo. Other types use the page
+			// For serial connections Back goes to SerialCableInfo. Other types use the page
 			// captured in Enter.
 			switch (Globals.ConnectionType)
 			{
-				case CommType.Network:
+				case CommType.Serial:
 					m_LastPage = "SerialCableInfo";
 					break;
 	
-				default:	// CommType.Serial:
+				default:	// CommType.Network:
 					break;
 			}
 			
@@ -215,6 +215,7 @@ namespace Quabedor.AddPrinterWizard
 		{
 			// For each firmware for the model, find the first non-null image.  We really want
 			// to display a particular image for model but this should work for the time being.
+			printerPictureBox.Image = null;
 			foreach (Firmware f in ((SupportedDevice)e.Node.Tag).Firmwares)
 			{
 				if (f.DeviceInfo is IDeviceInfoAlias == false && ((SupportedDevice)e.Node.Tag).GetDeviceInfo(f).Image != null)
