@@ -293,6 +293,8 @@ namespace Quabedor.AddPrinterWizard
 								break;
 							}
 						}
+						if (portComboBox.SelectedIndex == -1)
+							portComboBox.SelectedIndex = 0;
 					}
 					_selectedComPort = portComboBox.SelectedItem.ToString();
 
@@ -400,7 +402,7 @@ namespace Quabedor.AddPrinterWizard
 		protected override string OnWizardNext()
 		{
 			// Drops everything from the last colon on, so "COM3: (Active)" gives "COM3".
-			Globals.Comport = this.portComboBox.Text.Substring(0, this.portComboBox.Text.LastIndexOf(":"));
+			Globals.Comport = this.portComboBox.Text.LastIndexOf(":") >= 0 ? this.portComboBox.Text.Substring(0, this.portComboBox.Text.LastIndexOf(":")) : this.portComboBox.Text;
 
 			if (this.autodetectCheckBox.Checked)
 			{
