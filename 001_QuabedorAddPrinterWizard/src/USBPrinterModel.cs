@@ -197,6 +197,8 @@ namespace Quabedor.AddPrinterWizard
 					// trigger a full rebuild.
 					if (SaveUSBDevices != null && SaveUSBDevices.Count == UsbDevices.Count)
 					{
+						if (UsbDevices.Count == 0)
+							return;
 						for (int i = 0; i < SaveUSBDevices.Count; i++)
 						{
 							if (((ConnectedEventArgs)SaveUSBDevices[i]).WindowsPrinterName != ((ConnectedEventArgs)UsbDevices[i]).WindowsPrinterName)
@@ -276,8 +278,13 @@ namespace Quabedor.AddPrinterWizard
 			if (this.InvokeRequired)
 			{
 				ConnectedEventDelegate d = new ConnectedEventDelegate(ConnectedEvent);
+				AutoConnect source = _autoconnect;
 
-				this.BeginInvoke(d, new object[] { sender, e });
+				this.BeginInvoke((MethodInvoker)delegate
+				{
+					if (source != null && source == _autoconnect)
+						d(sender, e);
+				});
 				return;
 			}
 
@@ -485,6 +492,9 @@ namespace Quabedor.AddPrinterWizard
 
 		private void PrinterModel_Enter(object sender, System.EventArgs e)
 		{
+			// A scan stopped by leaving the page is run again when the page is entered.
+			if (_autoconnect == null && SaveUSBDevices != null && SaveUSBDevices.Count != 0)
+				SaveUSBDevices = null;
 			CreatePrinterList();
 			// When entering from another page, remember it as the Back target, unless the previous
 			// page is this page's own Next target, in which case the stored Back target is
@@ -578,7 +588,7 @@ namespace Quabedor.AddPrinterWizard
 
 				try
 				{
-					RegistryKey PrinterName = Registry.LocalMachine.OpenSubKey(@"SYSTEM\CurrentControlSet\Control\Print\Printers");
+					using (RegistryKey PrinterName = Registry.LocalMachine.OpenSubKey(@"SYSTEM\CurrentControlSet\Control\Print\Printers"))
 					foreach (string suKey in PrinterName.GetSubKeyNames())
 					{
 						try
@@ -587,7 +597,8 @@ namespace Quabedor.AddPrinterWizard
 
 							try
 							{
-								PrtPnPData = PrinterName.OpenSubKey(suKey + @"\PnPData").GetValue("DeviceInstanceId").ToString();
+								using (RegistryKey PnPDataKey = PrinterName.OpenSubKey(suKey + @"\PnPData"))
+									PrtPnPData = PnPDataKey.GetValue("DeviceInstanceId").ToString();
 							}
 							catch
 							{
@@ -602,9 +613,11 @@ namespace Quabedor.AddPrinterWizard
 							// character of DeviceInstanceId; an index of 0 is treated as no match.
 							if (PrtPnPData.ToUpper().IndexOf(PrinterParentIdPrefix) > 0)
 							{
-								RegistryKey PrinterKey = PrinterName.OpenSubKey(suKey);
-								WindowsPrinterName = PrinterKey.GetValue("Name").ToString();
-								PrinterDriverName = PrinterKey.GetValue("Printer Driver").ToString();
+								using (RegistryKey PrinterKey = PrinterName.OpenSubKey(suKey))
+								{
+									WindowsPrinterName = PrinterKey.GetValue("Name").ToString();
+									PrinterDriverName = PrinterKey.GetValue("Printer Driver").ToString();
+								}
 								return;
 							}
 						}
@@ -631,6 +644,7 @@ namespace Quabedor.AddPrinterWizard
 				RegistryKey PrinterRegKey1 = Registry.LocalMachine.OpenSubKey(subkey64);
 				string[] PrinterUsbPrt = PrinterRegKey1.GetSubKeyNames();
 
+				using (PrinterRegKey1)
 				for (int i = 0; i <= PrinterUsbPrt.GetUpperBound(0); i++)
 				{
 					// Both VidPid and CPU must occur past position 0 in the interface key name;
@@ -639,7 +653,7 @@ namespace Quabedor.AddPrinterWizard
 					{
 						try
 						{
-							PrinterRegKey = PrinterRegKey1.OpenSubKey(PrinterUsbPrt[i] + @"\#\Control");
+							using (PrinterRegKey = PrinterRegKey1.OpenSubKey(PrinterUsbPrt[i] + @"\#\Control"))
 							if (PrinterRegKey.GetValue("Linked").ToString().Equals("1"))
 							{
 								return true;
@@ -717,10 +731,10 @@ namespace Quabedor.AddPrinterWizard
 				// found so far.
 				SetupDiDestroyDeviceInfoList(DeviceInfoSet);
 			}
-			ManagementObjectSearcher Search = new ManagementObjectSearcher(@"root\CIMV2", "SELECT * FROM Win32_Printer");
-
-
-			foreach (ManagementObject WmiPrtName in Search.Get())
+			using (ManagementObjectSearcher Search = new ManagementObjectSearcher(@"root\CIMV2", "SELECT * FROM Win32_Printer"))
+			using (ManagementObjectCollection WmiPrinters = Search.Get())
+			foreach (ManagementObject WmiPrtName in WmiPrinters)
+			using (WmiPrtName)
 			{
 				try
 				{
@@ -774,7 +788,7 @@ namespace Quabedor.AddPrinterWizard
 			// This exception is not caught here; it propagates to the enumeration loop in
 			// GetConnectedUsbDevices, which stops at the first device without a device registry
 			// key.
-			if (hDeviceRegistryKey == IntPtr.Zero)
+			if (hDeviceRegistryKey == IntPtr.Zero || hDeviceRegistryKey == new IntPtr(-1))
 			{
 				throw new System.Exception("Failed to open a registry key for device-specific configuration information");
 			}
