@@ -138,21 +138,22 @@ namespace Quabedor.Communication.Connection2
 		{									
 			try 
 			{
-				// A busy port raises Error but does not stop the send; a second send starts
-				// alongside the first.
+				// A busy port raises Error and the new send is not started.
 				if (_busy || _port.IsBusy())
 				{
 					if(Error != null) 
 					{
 						Error(this, new ErrorEventArgs(new PortBusyException()));
 					}
+					return;
 				}					
 				_busy = true;
+				_abort = false;
 				//asynchronous
 				SendDelegate send = new SendDelegate(SendA);
 				// Runs SendA on a thread-pool thread; Send returns at once and results arrive only
 				// through events.
-				send.BeginInvoke(dataToSend, new AsyncCallback(this.SendingNotifyCompleted), null);
+				send.BeginInvoke(dataToSend, new AsyncCallback(this.SendingNotifyCompleted), send);
 			}
 			catch
 			{
@@ -386,6 +387,7 @@ namespace Quabedor.Communication.Connection2
 
 		private void SendingNotifyCompleted( IAsyncResult ar )
 		{
+			((SendDelegate)ar.AsyncState).EndInvoke(ar);
 		}
 		
 		private void _port_PortOpen(object sender, System.EventArgs e)
