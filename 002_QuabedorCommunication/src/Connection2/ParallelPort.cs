@@ -69,8 +69,13 @@ namespace Quabedor.Communication.Connection2
 					FileMode.Open,
 					0x80000000U,
 					new IntPtr(0));
-				// PortOpen fires only for a non-zero handle; no other result of CreateFile is
-				// checked here.
+				// An invalid handle is reset to zero and reported; PortOpen fires only for a
+				// usable handle.
+				if (_parallelHandle == new IntPtr(-1))
+				{
+					_parallelHandle = IntPtr.Zero;
+					throw new ParallelPortException("Port could not be opened", 0);
+				}
 				if (_parallelHandle != IntPtr.Zero)
 				{
 					if (PortOpen != null)
@@ -139,6 +144,10 @@ namespace Quabedor.Communication.Connection2
 					(uint)dataToSend.Length, 
 					out lpNumberOfBytesRead, 
 					ref ovl);
+				if (lpNumberOfBytesRead != (uint)dataToSend.Length)
+				{
+					throw new ParallelPortException("Write to port failed", 0);
+				}
 				// The port is closed and reopened after every write, so PortClose and PortOpen
 				// fire once per block sent.
 				NativeMethods.FlushFileBuffers(_parallelHandle);
