@@ -160,6 +160,7 @@ namespace Quabedor.Communication.Connection2
 				{
 					if (Error != null)
 						Error(this, new ErrorEventArgs(new PortBusyException()));
+					return;
 				}
 
 				_busy = true;
@@ -173,11 +174,6 @@ namespace Quabedor.Communication.Connection2
 				if (Error != null)
 					Error(this, new ErrorEventArgs(e));	
 			}
-			finally
-			{
-				_busy = false;
-			}
-
 		}
 
 		/// <summary>
@@ -277,6 +273,7 @@ namespace Quabedor.Communication.Connection2
 
 		private void SendingNotifyCompleted(IAsyncResult ar)
 		{
+			_busy = false;
 		}
 
 		private void _port_PortOpen(object sender, EventArgs e)
