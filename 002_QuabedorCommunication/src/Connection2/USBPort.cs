@@ -22,6 +22,7 @@ namespace Quabedor.Communication.Connection2
 		private bool _isBusy;
 		private bool _open;
 		private int _timeout;
+		private readonly object _sendLock = new object();
 
 		public USBPort(string windowsPrinterName)
 			:this()
@@ -181,10 +182,13 @@ namespace Quabedor.Communication.Connection2
 		public void Send(byte[] dataToSend)
 		{
 			string response = string.Empty;
-			if (_isBusy)
-				throw new PortBusyException("Port is busy");
+			lock (_sendLock)
+			{
+				if (_isBusy)
+					throw new PortBusyException("Port is busy");
 
-			_isBusy = true;
+				_isBusy = true;
+			}
 			try
 			{
 				DriverAutomationLibrary.Printer printer = new DriverAutomationLibrary.Printer();
