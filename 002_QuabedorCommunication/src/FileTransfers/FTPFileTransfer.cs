@@ -61,6 +61,7 @@ namespace Quabedor.Communication.FileTransfers {
 		}
 
 		public void Transfer() {
+			_abort = false;
 			Transmit();
 		}
 
@@ -98,9 +99,9 @@ namespace Quabedor.Communication.FileTransfers {
 						_currentTask = transferTask;
 						_ftp.Upload();
 
-						// Completion is set by the OnEndTransfer handler. This upload wait does
-						// not check the abort flag, so it exits only when that handler runs.
-						while (!transferTask.Completed)
+						// Completion is set by the OnEndTransfer handler. This upload wait also
+						// exits on abort.
+						while (!transferTask.Completed && !_abort)
 							Thread.Sleep(100);
 
 					}
@@ -135,8 +136,7 @@ namespace Quabedor.Communication.FileTransfers {
 		}
 
 		public void Abort() {
-			// The abort flag is never cleared, so later downloads on this instance return from
-			// their wait right away.
+			// The abort flag is cleared when the next transfer starts.
 			_abort = true;
 
 			if (OnFileTransferAbort != null)
