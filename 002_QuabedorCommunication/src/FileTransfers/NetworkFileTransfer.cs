@@ -84,6 +84,7 @@ namespace Quabedor.Communication.FileTransfers {
 							long totalBytes = fileInfo.Length;
 
 							BinaryReader reader = new BinaryReader(File.OpenRead( transferTask.LocalPath ));
+							try {
 							const int kBufferSize = 1024;
 							byte[] buffer = new byte[ kBufferSize ];
 							int bytesRead;
@@ -117,6 +118,9 @@ namespace Quabedor.Communication.FileTransfers {
 								position += bytesRead;
 
 							}
+							} finally {
+								reader.Close();
+							}
 
 							// The abort flag is reset so the next Transfer can run. The break
 							// skips all remaining tasks.
@@ -129,6 +133,7 @@ namespace Quabedor.Communication.FileTransfers {
 							}
 
 							reader.Close();
+							transferTask.SetCompleted();
 						} 
 						// Pauses half a second between tasks.
 						Thread.Sleep(500);
