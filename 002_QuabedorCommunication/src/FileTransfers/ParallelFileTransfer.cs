@@ -41,6 +41,8 @@ namespace Quabedor.Communication.FileTransfers
 
 		public void Transfer()
 		{
+			_abort = false;
+
 			if (OnFileTransferStarted != null)
 				OnFileTransferStarted(this, new EventArgs());
 
@@ -96,6 +98,7 @@ namespace Quabedor.Communication.FileTransfers
 								System.Buffer.BlockCopy(System.Text.Encoding.Default.GetBytes(task.RemoteCommand), 0, data, 0, task.RemoteCommand.Length);
 
 							System.Buffer.BlockCopy(br.ReadBytes(Convert.ToInt32(fs.Length)), 0, data, task.RemoteCommand.Length, Convert.ToInt32(fs.Length));
+							br.Close();
 							
 							IntPtr doc = new IntPtr(0);
 							// SendBytesToPrinter takes a pointer, so the data is copied to
@@ -139,7 +142,6 @@ namespace Quabedor.Communication.FileTransfers
 							}
 						
 							System.Threading.Thread.Sleep(500);
-							br.Close();
 
 							// A job still queued after printing has stopped counts as a failure
 							// and is reported with its status.
@@ -154,9 +156,6 @@ namespace Quabedor.Communication.FileTransfers
 						System.Threading.Thread.Sleep(500);
 						_currentTask= null;
 					}
-
-					if (OnFileTransferCompleted != null)
-						OnFileTransferCompleted(this, new System.EventArgs()); 
 
 
 
