@@ -82,21 +82,24 @@ namespace Quabedor.Communication.FileTransfers
 		}
 
 		/// <summary>
-		/// True when the spooler reports at least one job of any kind on this printer. Failures are
-		/// swallowed, so a printer that cannot be opened leaves pcReturned at its previous value,
-		/// which starts at zero.
+		/// True when the spooler reports at least one job of any kind on this printer, or when the
+		/// printer cannot be opened or its jobs cannot be listed, since an empty queue is then
+		/// not confirmed.
 		/// </summary>
 		public bool PrintJobsExist()
 		{
 			IntPtr pPrinterJobs = IntPtr.Zero;
+			bool opened = false;
+			bool listed = false;
 			try 
 			{ 
-				OpenPrinter(_printerName, out handle, IntPtr.Zero); 
+				opened = OpenPrinter(_printerName, out handle, IntPtr.Zero); 
+				if (!opened) return true;
 				// The first call passes a null buffer only to learn the needed size in pcbNeeded.
 				// The second call then fills a buffer of exactly that size.
 				EnumJobs(handle, 0, Int32.MaxValue, 1, IntPtr.Zero, 0, out pcbNeeded, out pcReturned); 
 				pPrinterJobs = Marshal.AllocHGlobal(pcbNeeded); 
-				EnumJobs(handle, 0, Int32.MaxValue, 1, pPrinterJobs, pcbNeeded, out pcbNeeded, out pcReturned); 
+				listed = EnumJobs(handle, 0, Int32.MaxValue, 1, pPrinterJobs, pcbNeeded, out pcbNeeded, out pcReturned) != 0; 
 			} 
 			catch(Exception ) 
 			{ 
@@ -107,11 +110,10 @@ namespace Quabedor.Communication.FileTransfers
 				{ 
 					Marshal.FreeHGlobal(pPrinterJobs); 
 				} 
-				// Runs even when OpenPrinter failed, so ClosePrinter may receive the handle left
-				// from an earlier call.
-				ClosePrinter(handle); 
+				// Closes only a handle opened by this call.
+				if (opened) ClosePrinter(handle); 
 			} 			
-			return (pcReturned != 0);
+			return (!listed || pcReturned != 0);
 		}
 
 		/// <summary>
@@ -126,6 +128,9 @@ namespace Quabedor.Communication.FileTransfers
 			// Matches the default text from PrintJobStatus, so a job that has left the queue ends
 			// the wait.
 			if(status.ToUpper().Contains("NOT FOUND")){
+				return false;
+			}
+			else if(status.Contains("PAPER OUT")){
 				return false;
 			}
 			else if(status.Contains("ERROR")){
@@ -149,8 +154,7 @@ namespace Quabedor.Communication.FileTransfers
 		/// <summary>
 		/// Builds a comma-separated list of the state names set on every queued job whose document
 		/// name equals the argument. For example, a job with Status 0x0018 gives "Spooling,
-		/// Printing". A matching job with no flags set still returns the "not found" text, because
-		/// status is replaced only when a flag is present.
+		/// Printing". A matching job with no flags set returns "Queued".
 		/// </summary>
 		public string PrintJobStatus(string document) 
 		{
@@ -175,6 +179,7 @@ namespace Quabedor.Communication.FileTransfers
 					// Records are packed back to back, so the next one begins one marshalled
 					// struct size further on.
 					offset += Marshal.SizeOf(typeof(JOB_INFO_1));
+					if (JobInfo[i].pDocument == document && first) status = "Queued";
 					if (JobInfo[i].pDocument == document)
 					{ 
 						if ((JobInfo[i].Status & JOB_STATUS_PAUSED) != 0) 
