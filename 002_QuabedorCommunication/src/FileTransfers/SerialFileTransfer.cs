@@ -86,7 +86,7 @@ namespace Quabedor.Communication.FileTransfers
 							FileInfo fileInfo = new FileInfo( transferTask.LocalPath );
 							long totalBytes = fileInfo.Length;
 
-							BinaryReader reader = new BinaryReader(File.OpenRead( transferTask.LocalPath ));
+							using (BinaryReader reader = new BinaryReader(File.OpenRead( transferTask.LocalPath ))) {
 							const int kBufferSize = 1024;
 							byte[] buffer = new byte[ kBufferSize ];
 							int bytesRead;
@@ -125,6 +125,7 @@ namespace Quabedor.Communication.FileTransfers
 							}
 
 							reader.Close();
+							}
 						} 
 						Thread.Sleep(500);
 						_currentTask = null;
