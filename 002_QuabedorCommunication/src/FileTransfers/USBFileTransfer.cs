@@ -48,6 +48,7 @@ namespace Quabedor.Communication.FileTransfers
 			{
 				throw new Quabedor.Communication.FileTransfers.FileTransferException("No tasks is defined",FileTransferError.InternalError);
 			}
+			_abort = false;
 			PrinterJob job = new PrinterJob(_windowsPrinterName);
 			if(!job.PrintJobsCanceled())
 			{
@@ -117,10 +118,14 @@ namespace Quabedor.Communication.FileTransfers
 						if(OnTransfer != null)
 						{
 							int bytesRemaining = job.BytesRemaining(filename);
+							if(bytesRemaining < 0)
+							{
+								bytesRemaining = 0;
+							}
 							if(oldBytesRemaining != bytesRemaining)
 							{
 								oldBytesRemaining = bytesRemaining;
-								// When BytesRemaining returns -1, this reports TotalBytes + 1.
+								// When BytesRemaining returns -1, this reports TotalBytes.
 								OnTransfer(this, new TransferEventArgs((task.TotalBytes - bytesRemaining), task));
 							}
 						}
@@ -135,6 +140,10 @@ namespace Quabedor.Communication.FileTransfers
 							throw new Quabedor.Communication.FileTransfers.FileTransferException(string.Format("Printer job \"{0}\" status:{1}",filename, job.PrintJobStatus(filename)),FileTransferError.InternalError);
 						}
 						task.SetCompleted();
+					}
+					else
+					{
+						break;
 					}
 				}
 				if(OnFileTransferCompleted != null)
@@ -166,8 +175,7 @@ namespace Quabedor.Communication.FileTransfers
 		}
 		public void Abort()
 		{
-			// _abort is never reset here, so every later Transfer on this instance stops its
-			// polling after the first wait.
+			// _abort is cleared when the next Transfer on this instance starts.
 			_abort = true;
 			if(OnFileTransferAbort != null)
 			{
