@@ -27,8 +27,10 @@ namespace Quabedor.Communication
 			{
 			
 				// Runs a WMI query over every installed printer each time the property is read.
-				ManagementObjectSearcher searcher = new ManagementObjectSearcher(@"root\CIMV2","SELECT * FROM Win32_Printer");
-				foreach(ManagementObject queryObj in searcher.Get())
+				using(ManagementObjectSearcher searcher = new ManagementObjectSearcher(@"root\CIMV2","SELECT * FROM Win32_Printer"))
+				using(ManagementObjectCollection results = searcher.Get())
+				foreach(ManagementObject queryObj in results)
+				using(queryObj)
 				{
 				
 					// Takes the first printer whose driver name and port name both match as
