@@ -202,7 +202,7 @@ namespace Quabedor.Communication.Discovery
         }
 
         /// <summary>
-        /// Takes the ticks since the last send and compares the TimeSpan's Seconds component with
+        /// Takes the ticks since the last send and compares the TimeSpan's total seconds with
         /// _expirationTime. For example, 12 seconds after a send gives 12 &gt; 10, so true, while
         /// exactly 10 seconds gives false.
         /// </summary>
@@ -211,7 +211,7 @@ namespace Quabedor.Communication.Discovery
             long __ticks = DateTime.Now.Ticks - this._timeStamp;
             TimeSpan __timeSpan = new TimeSpan(__ticks);
             bool __bResult = false;
-            if (__timeSpan.Seconds > this._expirationTime)
+            if (__timeSpan.TotalSeconds > this._expirationTime)
             {
                 __bResult = true;
             }
