@@ -182,11 +182,30 @@ namespace Quabedor.Communication.Discovery
                         {
                             System.Diagnostics.Debug.WriteLineIf(DebugSwitches.coreDiscoverySwitch.Enabled, string.Format("Query Processing exception:\r\n{0}", __ex.ToString()));
 
-                            lock (this._inQueue.SyncRoot)
+                            __requestToProcess.IncreaseRetryCount();
+                            if (__requestToProcess.RetryCount < __requestToProcess.MaxRetryAttempts)
                             {
-                                // A request whose processing threw goes to the back of the in
-                                // queue and is tried again on a later pass.
-                                this._inQueue.Enqueue(__requestToProcess);
+                                lock (this._inQueue.SyncRoot)
+                                {
+                                    // A request whose processing threw goes to the back of the in
+                                    // queue and is tried again on a later pass, until its attempts
+                                    // run out and it is reported as expired.
+                                    this._inQueue.Enqueue(__requestToProcess);
+                                }
+                            }
+                            else
+                            {
+                                lock (this._expiredQueue.SyncRoot)
+                                {
+                                    this._expiredQueue.Enqueue(__requestToProcess);
+                                }
+                                lock (this._workingQueue.SyncRoot)
+                                {
+                                    if (!this._timer.Enabled)
+                                    {
+                                        this._timer.Start();
+                                    }
+                                }
                             }
                         }
 
@@ -230,7 +249,11 @@ namespace Quabedor.Communication.Discovery
                 Debug.WriteLineIf(DebugSwitches.coreDiscoverySwitch.Enabled, "SnmpEngine #" + this.EngineId + ": Worker thread aborted.");
             }
 
-            this._stop = false;
+            this._stop = true;
+            if (this._workerThread == System.Threading.Thread.CurrentThread)
+            {
+                this._workerThread = null;
+            }
         }
 
         /// <summary>
@@ -346,10 +369,10 @@ namespace Quabedor.Communication.Discovery
 
         private void ResetQueues()
         {
-            this._inQueue.Clear();
-            this._outQueue.Clear();
-            this._workingQueue.Clear();
-            this._expiredQueue.Clear();
+            lock (this._inQueue.SyncRoot) { this._inQueue.Clear(); }
+            lock (this._outQueue.SyncRoot) { this._outQueue.Clear(); }
+            lock (this._workingQueue.SyncRoot) { this._workingQueue.Clear(); }
+            lock (this._expiredQueue.SyncRoot) { this._expiredQueue.Clear(); }
         }
 
         /// <summary>
@@ -521,7 +544,10 @@ namespace Quabedor.Communication.Discovery
                         Request __responseRequest = (Request)__response;
                         if (this.OnReplyReceived != null)
                         {
-                            this.OnReplyReceived.BeginInvoke(this, new ReplyReceivedEventArgs(__responseRequest), new AsyncCallback(this.ReplyReceivedFinished), null);
+                            foreach (ReplyReceivedHandler __handler in this.OnReplyReceived.GetInvocationList())
+                            {
+                                __handler.BeginInvoke(this, new ReplyReceivedEventArgs(__responseRequest), new AsyncCallback(this.ReplyReceivedFinished), null);
+                            }
                         }
                     }
                 }
@@ -537,7 +563,10 @@ namespace Quabedor.Communication.Discovery
                         Request __responseRequest = (Request)__response;
                         if (this.OnExpiredRequest != null)
                         {
-                            this.OnExpiredRequest.BeginInvoke(this, new ExpiredRequestEventArgs(__responseRequest), new AsyncCallback(this.ReplyReceivedFinished), null);
+                            foreach (ExpiredRequestHandler __handler in this.OnExpiredRequest.GetInvocationList())
+                            {
+                                __handler.BeginInvoke(this, new ExpiredRequestEventArgs(__responseRequest), new AsyncCallback(this.ReplyReceivedFinished), null);
+                            }
                         }
                     }
                 }
@@ -545,13 +574,18 @@ namespace Quabedor.Communication.Discovery
 
             // With nothing pending and no reply left, the timer stops until ProcessQuery starts it
             // again. EngineStopped is raised only if the in queue is empty as well.
-            if ((this._outQueue.Count == 0) && (this._workingQueue.Count == 0))
+            bool __timerStopped = false;
+            lock (this._workingQueue.SyncRoot)
             {
-                this._timer.Stop();
-                if ((this.EngineStopped != null) && (this._inQueue.Count == 0))
+                if ((this._outQueue.Count == 0) && (this._workingQueue.Count == 0) && (this._expiredQueue.Count == 0))
                 {
-                    this.EngineStopped(this, new System.EventArgs());
+                    this._timer.Stop();
+                    __timerStopped = true;
                 }
+            }
+            if (__timerStopped && (this.EngineStopped != null) && (this._inQueue.Count == 0))
+            {
+                this.EngineStopped(this, new System.EventArgs());
             }
         }
 
@@ -570,6 +604,22 @@ namespace Quabedor.Communication.Discovery
 
         public void ReplyReceivedFinished( System.IAsyncResult ar )
         {
+            try
+            {
+                object __delegate = ((System.Runtime.Remoting.Messaging.AsyncResult)ar).AsyncDelegate;
+                if (__delegate is ReplyReceivedHandler)
+                {
+                    ((ReplyReceivedHandler)__delegate).EndInvoke(ar);
+                }
+                else if (__delegate is ExpiredRequestHandler)
+                {
+                    ((ExpiredRequestHandler)__delegate).EndInvoke(ar);
+                }
+            }
+            catch (Exception __ex)
+            {
+                Debug.WriteLineIf(DebugSwitches.coreDiscoverySwitch.Enabled, "SnmpEngine #" + this.EngineId + " handler error:  " + __ex.Message);
+            }
         }
 
         #endregion AsyncCallBack
