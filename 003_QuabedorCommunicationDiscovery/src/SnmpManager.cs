@@ -40,6 +40,7 @@ namespace Quabedor.Communication.Discovery
         /// Replies waiting to be raised on the notification thread.
         /// </summary>
         private Queue _notificationQueue = new Queue();
+        private readonly object _notificationThreadLock = new object();
 
         public SnmpManager()
         {
@@ -109,8 +110,14 @@ namespace Quabedor.Communication.Discovery
 
             // Both queues are cleared, so replies not yet raised and requests not yet handed to an
             // engine are dropped.
-            this._notificationQueue.Clear();
-            this._queryQueue.Clear();
+            lock (this._notificationQueue.SyncRoot)
+            {
+                this._notificationQueue.Clear();
+            }
+            lock (this._queryQueue.SyncRoot)
+            {
+                this._queryQueue.Clear();
+            }
         }
 
         #region Public Methods
@@ -174,12 +181,15 @@ namespace Quabedor.Communication.Discovery
         {
             // The notification thread is created here when it is needed, and again after the watch
             // timer or StopEngines aborts it.
-            if (this._notificationThread == null)
+            lock (this._notificationThreadLock)
             {
-                System.Threading.ThreadStart start = new System.Threading.ThreadStart(this.InvokeNotify);
-                this._notificationThread = new System.Threading.Thread(start);
-                this._notificationThread.Name = "Discovery Notification";
-                this._notificationThread.Start();
+                if (this._notificationThread == null)
+                {
+                    System.Threading.ThreadStart start = new System.Threading.ThreadStart(this.InvokeNotify);
+                    this._notificationThread = new System.Threading.Thread(start);
+                    this._notificationThread.Name = "Discovery Notification";
+                    this._notificationThread.Start();
+                }
             }
 
             while (this._queryQueue.Count > 0)
@@ -201,7 +211,15 @@ namespace Quabedor.Communication.Discovery
                         _snmpEngine = (SnmpEngine)this._engines[this.GetNextEngine()];
                     }
 
-                    Request _snmpQuery = (Request)this._queryQueue.Dequeue();
+                    Request _snmpQuery;
+                    lock (this._queryQueue.SyncRoot)
+                    {
+                        if (this._queryQueue.Count == 0)
+                        {
+                            return;
+                        }
+                        _snmpQuery = (Request)this._queryQueue.Dequeue();
+                    }
                     // The engine assigns the request's Id here.
                     _snmpEngine.AddQuery(_snmpQuery);
                 }
@@ -368,6 +386,12 @@ namespace Quabedor.Communication.Discovery
                         this._processTimer.Enabled = false;
                         this._processTimer.Dispose();
                     }
+
+                    if (null != this._watchTimer)
+                    {
+                        this._watchTimer.Enabled = false;
+                        this._watchTimer.Dispose();
+                    }
                 }
             }
             this.disposed = true;
@@ -407,12 +431,16 @@ namespace Quabedor.Communication.Discovery
             if ((this.SnmpManagerCompleted != null) && (this._queryQueue.Count == 0))
             {
                 this.SnmpManagerCompleted(this, new System.EventArgs());
-                if (this._notificationThread != null)
+                lock (this._notificationQueue.SyncRoot)
+                lock (this._notificationThreadLock)
                 {
-                    // Replies still queued when this thread is aborted stay in the queue, and the
-                    // thread that the next process timer tick creates raises them.
-                    this._notificationThread.Abort();
-                    this._notificationThread = null;
+                    if (this._notificationThread != null)
+                    {
+                        // Replies still queued when this thread is aborted stay in the queue, and the
+                        // thread that the next process timer tick creates raises them.
+                        this._notificationThread.Abort();
+                        this._notificationThread = null;
+                    }
                 }
             }
         }
