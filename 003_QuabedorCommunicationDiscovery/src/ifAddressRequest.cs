@@ -50,9 +50,9 @@ namespace Quabedor.Communication.Discovery
         {
             get
             {
-                // Encoding.Default is the system code page, so the bytes recovered depend on it; a
+                // Code page 28591 maps each character 0-255 to the byte of the same value; a
                 // null or non-string stored value makes this line throw.
-                byte[] __value = System.Text.Encoding.Default.GetBytes((string)base.Value);
+                byte[] __value = System.Text.Encoding.GetEncoding(28591).GetBytes((string)base.Value);
                 string __hexString = "";
 
                 for (int iPass = 0; iPass < __value.Length; iPass++)
