@@ -140,10 +140,10 @@ namespace Quabedor.NetworkAutoConnect
 		{
 			try
 			{
-				_currentQuery = query;
 				// For example, a TimeOut of 2000 sets the deadline two seconds from now, and the
 				// receive thread compares the clock against it.
 				_stopTime = DateTime.Now.AddMilliseconds(query.TimeOut);
+				_currentQuery = query;
 				// The command is encoded with the system's default code page, the same encoding
 				// ReceiveStart uses to decode replies.
 				byte[] buffer	= System.Text.Encoding.Default.GetBytes(query.Command);
@@ -229,10 +229,7 @@ namespace Quabedor.NetworkAutoConnect
 							// Currently, we handle a single event for all queries
 							// in the future, it may become neccessary to split them
 							// up - for now, it's ok.
-							if(DataAvailable != null)
-							{
-								DataAvailable(this, new DataReceivedEventArgs(_currentQuery));
-							}
+							Query parsedQuery = _currentQuery;
 							
 							// Once we have the query and have it parse it, we should make
 							// this null so if we go through this loop again, we don't issue
@@ -240,6 +237,11 @@ namespace Quabedor.NetworkAutoConnect
 							_currentQuery = null;
 
 							_sb.Remove(0, _sb.Length);
+
+							if(DataAvailable != null)
+							{
+								DataAvailable(this, new DataReceivedEventArgs(parsedQuery));
+							}
 						}
 					}
 					
