@@ -262,7 +262,7 @@ namespace Quabedor.Discovery
 
             // The first target's address family decides this for the whole range. An empty range
             // throws here. For IPv4 targets, requests are not tied to an adapter address, and the
-            // break below stops after the first matching address of each interface. For IPv6,
+            // return below stops after the first matching address. For IPv6,
             // every matching address sends the full set. Example: 10 targets, 2 native and 1 alias
             // filter, 3 IPv6 addresses gives 3 x (20 + 10) = 90 requests.
             bool singleSocket = (IPAddress.Parse(endPoints[0].UnicastAddress).AddressFamily == System.Net.Sockets.AddressFamily.InterNetwork);
@@ -308,9 +308,8 @@ namespace Quabedor.Discovery
                         }
                         if (singleSocket)
                         {
-                            // This leaves only this interface's address list. The next interface
-                            // is still visited.
-                            break;
+                            // This leaves both loops, so no further interface is visited.
+                            return;
                         }
                     }
                 }
@@ -361,7 +360,7 @@ namespace Quabedor.Discovery
                                 continue;
                             }
 
-                            bool qualified = true;
+                            bool qualified = false;
 
                             if (evaluation.ReturnCode == ReturnLevel.Success)
                             {
@@ -438,7 +437,7 @@ namespace Quabedor.Discovery
                                 {
                                     // StartsWith(string) is case-sensitive, so the reply must
                                     // begin with value exactly as the pattern spells it.
-                                    if ((e.Request.Value.ToString().StartsWith(value) || ((e.Request.Value.ToString().Length != 0) && e.Request.Value.ToString().StartsWith(altValue))))
+                                    if ((e.Request.Value.ToString().StartsWith(value) || ((altValue.Length != 0) && (e.Request.Value.ToString().Length != 0) && e.Request.Value.ToString().StartsWith(altValue))))
                                     {
                                         qualified = true;
                                         anyQualified = true;
@@ -517,7 +516,10 @@ namespace Quabedor.Discovery
                             {
                                 deviceFoundInfo.Evaluations.Add(evaluation);
                             }
-                            OnAdditionalInfo(this, new AdditionalInfoEventArgs(deviceFoundInfo, Quabedor.Discovery.ReturnLevel.Warning, evaluation.Message, evaluation.InfoType));
+                            if (OnAdditionalInfo != null)
+                            {
+                                OnAdditionalInfo(this, new AdditionalInfoEventArgs(deviceFoundInfo, Quabedor.Discovery.ReturnLevel.Warning, evaluation.Message, evaluation.InfoType));
+                            }
                             nextCondition = condition.GetNext();
                             deviceFoundInfo = null;
                         }
@@ -540,7 +542,10 @@ namespace Quabedor.Discovery
                             {
                                 deviceFoundInfo.Evaluations.Add(evaluation);
                             }
-                            OnAdditionalInfo(this, new AdditionalInfoEventArgs(deviceFoundInfo, Quabedor.Discovery.ReturnLevel.Warning, evaluation.Message, evaluation.InfoType));
+                            if (OnAdditionalInfo != null)
+                            {
+                                OnAdditionalInfo(this, new AdditionalInfoEventArgs(deviceFoundInfo, Quabedor.Discovery.ReturnLevel.Warning, evaluation.Message, evaluation.InfoType));
+                            }
                             nextCondition = condition.GetNext();
                             deviceFoundInfo = null;
                         }
