@@ -140,9 +140,9 @@ namespace Quabedor.Discovery
 
 						for(int i=startInt; i<=endInt; i++)
 						{
-							// The counter is written back in lowercase hex without padding, so
-							// 0x0A becomes "a".
-							list.Add(new UnicastEndpoint(startFirstPart+i.ToString("x"), ReadCommunity, WriteCommunity, Port));
+							// The counter is written back in lowercase hex, so 0x0A becomes "a"; it is
+							// padded to two digits when the prefix does not end with a colon.
+							list.Add(new UnicastEndpoint(startFirstPart+i.ToString(startFirstPart.EndsWith(":") ? "x" : "x2"), ReadCommunity, WriteCommunity, Port));
 						}
 						return (UnicastEndpoint[])list.ToArray(typeof(UnicastEndpoint));
 					}
