@@ -4,7 +4,7 @@
  * FensanorScanEngine's result and progress events to private handlers. Run then starts the engine's
  * Scan on a new thread, and Break or Dispose stop it. Each result is converted by splitting the
  * matching settings string into baud rate, parity, data bits, stop bits and flow-control fields
- * and mapping them onto SerialInfo enums. Both outgoing events are raised with BeginInvoke, so
+ * and mapping them onto SerialInfo enums. Both outgoing events are queued to the thread pool, so
  * subscribers run asynchronously on thread-pool threads.
  */
 using System;
@@ -358,11 +358,18 @@ KILL""tmp:X.SUP""
 
 		protected virtual void OnScanResult(object sender, ConnectedEventArgs e) 
 		{
-			// BeginInvoke hands subscribers a copy of the arguments on a thread-pool thread. On
-			// .NET Framework it throws if more than one handler is attached. The copy still shares
-			// its ConnectionData object with e.
-			if (this.ConnectedEvent != null)
-				this.ConnectedEvent.BeginInvoke(sender, new ConnectedEventArgs(e),new AsyncCallback(ScanResultReceived), null);
+			// Each subscriber gets a copy of the arguments on a thread-pool thread. The copy still
+			// shares its ConnectionData object with e.
+			ConnectedEventHandler handler = this.ConnectedEvent;
+			if (handler != null)
+			{
+				ConnectedEventArgs copy = new ConnectedEventArgs(e);
+				foreach (ConnectedEventHandler h in handler.GetInvocationList())
+				{
+					ConnectedEventHandler target = h;
+					ThreadPool.QueueUserWorkItem(delegate { try { target(sender, copy); } catch (Exception) {} });
+				}
+			}
 		}
 
 		//--------------------------------------------------------------------------------
@@ -371,8 +378,16 @@ KILL""tmp:X.SUP""
 		{
 			// Same asynchronous pattern as OnScanResult, with a fresh ProgressEventArgs copy for
 			// each report.
-			if (this.ProgressEvent != null)
-				this.ProgressEvent.BeginInvoke(sender, new ProgressEventArgs(e),new AsyncCallback(ProgressReceived), null);
+			ProgressEventHandler handler = this.ProgressEvent;
+			if (handler != null)
+			{
+				ProgressEventArgs copy = new ProgressEventArgs(e);
+				foreach (ProgressEventHandler h in handler.GetInvocationList())
+				{
+					ProgressEventHandler target = h;
+					ThreadPool.QueueUserWorkItem(delegate { try { target(sender, copy); } catch (Exception) {} });
+				}
+			}
 		}
 		
 		//--------------------------------------------------------------------------------
