@@ -293,7 +293,8 @@ namespace Quabedor.SerialAutoConnect {
                 _serPortObj.Write(outputByte);
             }
             catch(Exception e) {
-                e.Message.StartsWith("Object refer");
+                if(!e.Message.StartsWith("Object refer"))
+                    throw;
             }
         }
         protected override void WriteData(byte[] outputData) {
