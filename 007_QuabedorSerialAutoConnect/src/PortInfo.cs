@@ -84,12 +84,13 @@ namespace Quabedor.SerialAutoConnect
 					serialopt = new SerialOptions(o.Name,9600,CommStudio.Connections.Parity.None);
 					sc.SetOptions(serialopt);
 					sc.Open();
+					bool dsr = sc.Dsr;
+					sc.Close();
 					_statusArray.Add(true);
-					if (sc.Dsr)
+					if (dsr)
 						_statusDSRArray.Add(true);
 					else
 						_statusDSRArray.Add(false);
-					sc.Close();
 				}
 				catch(Exception e)
 				{
