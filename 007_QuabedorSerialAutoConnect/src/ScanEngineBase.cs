@@ -293,16 +293,16 @@ namespace Quabedor.SerialAutoConnect {
                         exprIndex = -1;
                         string genNo = "";
                         if(type == "IPL") {
-                            // Both branches take the four characters starting at the first 'P',
+                            // Both branches take up to four characters starting at the first 'P',
                             // e.g. "xxP123yy" gives "P123".
                             exprIndex = recvText.IndexOf("P");
                             if(exprIndex >= 0)
-                                genNo = "EasyCoder " + recvText.Substring(exprIndex, 4);
+                                genNo = "EasyCoder " + recvText.Substring(exprIndex, Math.Min(4, recvText.Length - exprIndex));
                         }
                         else {
                             exprIndex = recvText.IndexOf("P");
                             if(exprIndex >= 0)
-                                genNo = "EasyCoder " + recvText.Substring(exprIndex, 4);
+                                genNo = "EasyCoder " + recvText.Substring(exprIndex, Math.Min(4, recvText.Length - exprIndex));
                         }
                         _receivedData = new byte[0];
                         recvText = "";
@@ -421,7 +421,8 @@ namespace Quabedor.SerialAutoConnect {
             catch(ThreadAbortException) {
             }
             catch(Exception) {
-                match = receiveUntilMatch.Match("xyz");
+                if(receiveUntilMatch != null)
+                    match = receiveUntilMatch.Match("xyz");
             }
             finally {
                 if(IsOpen)
@@ -508,11 +509,14 @@ namespace Quabedor.SerialAutoConnect {
         /// </summary>
         protected virtual void ReceivedData(byte[] inputData) {
             if(inputData.Length > 0) {
-                byte[] buffer = new byte[_receivedData.Length];
-                System.Buffer.BlockCopy(_receivedData, 0, buffer, 0, _receivedData.Length);
-                _receivedData = new byte[_receivedData.Length + inputData.Length];
-                System.Buffer.BlockCopy(buffer, 0, _receivedData, 0, buffer.Length);
-                System.Buffer.BlockCopy(inputData, 0, _receivedData, buffer.Length, inputData.Length);
+                byte[] buffer;
+                byte[] combined;
+                do {
+                    buffer = _receivedData;
+                    combined = new byte[buffer.Length + inputData.Length];
+                    System.Buffer.BlockCopy(buffer, 0, combined, 0, buffer.Length);
+                    System.Buffer.BlockCopy(inputData, 0, combined, buffer.Length, inputData.Length);
+                } while(Interlocked.CompareExchange(ref _receivedData, combined, buffer) != buffer);
             }
         }
         /// <summary>
