@@ -107,11 +107,11 @@ namespace Quabedor.CustomTreeView
             if (m_CurrentTextNode != null)
             {
                 this.HideTextBox();
-                // The drop-down field is cleared without hiding its combo box, so the check below
-                // skips HideComboBox in that case.
+                // An open drop-down is hidden here as well, so the check below then finds nothing
+                // left to hide.
                 if (m_CurrentDropDownNode != null)
                 {
-                    this.m_CurrentDropDownNode = null;
+                    this.HideComboBox();
                 }
             }
             //如果已经打开了DropDown，则关闭之
@@ -173,6 +173,7 @@ namespace Quabedor.CustomTreeView
         /// <param name="e"></param>
         protected override void OnKeyDown(KeyEventArgs e)
         {
+            base.OnKeyDown(e);
             #region 上下键盘 逻辑
             if (e.KeyCode == Keys.Down || e.KeyCode == Keys.Up)
             {
@@ -180,10 +181,10 @@ namespace Quabedor.CustomTreeView
                 {
                     this.HideTextBox();
                     // This mirrors the mouse-click path: when a text box was open, a pending
-                    // drop-down node is dropped without being hidden.
+                    // drop-down is hidden as well.
                     if (m_CurrentDropDownNode != null)
                     {
-                        this.m_CurrentDropDownNode = null;
+                        this.HideComboBox();
                     }
                 }
                 if (m_CurrentDropDownNode != null)
@@ -219,6 +220,7 @@ namespace Quabedor.CustomTreeView
                 }
                 else if (this.SelectedNode is TextTreeNode)//如果节点为文本形式，则响应此操作
                 {
+                    this.HideTextBox();
                     this.m_CurrentTextNode = (TextTreeNode)this.SelectedNode;
                     //添加Controls
                     this.Controls.Add(this.m_CurrentTextNode.TextBox);
@@ -326,11 +328,9 @@ namespace Quabedor.CustomTreeView
                 Int32 index = m_CurrentDropDownNode.Text.IndexOf("=");
                 string str = m_CurrentDropDownNode.Text.Substring(0, index + 1);
                 m_CurrentDropDownNode.Text = str + " " + m_CurrentDropDownNode.ComboBox.Text;
-                // Dropping the last two characters of "Name =" takes off the space and the "=" to
-                // give the setting name, so "Mode =" gives "Mode". This relies on exactly one
-                // space before "="; if the prefix is only "=", the length is 1 and Substring
-                // throws.
-                settingName = str.Substring(0, str.Length - 2);
+                // Trimming the "=" and the spaces before it from "Name =" gives the setting name,
+                // so "Mode =" gives "Mode".
+                settingName = str.TrimEnd('=').TrimEnd(' ');
                 //释放ComboBox
                 m_CurrentDropDownNode.ComboBox.Hide();
                 // The drop-down is closed here as well as hidden, so it does not stay open after
@@ -365,9 +365,10 @@ namespace Quabedor.CustomTreeView
             {
                 selectNode = m_CurrentTextNode;
                 settingValue = m_CurrentTextNode.TextBox.Text;
-                // Only LostFocus is unsubscribed here. KeyDown stays attached, so opening the same
-                // node again adds another KeyDown handler.
+                // LostFocus and KeyDown are both unsubscribed here, so opening the same node again
+                // adds no extra handler.
                 m_CurrentTextNode.TextBox.LostFocus -= new System.EventHandler(this.TextBox_LostFocus);
+                m_CurrentTextNode.TextBox.KeyDown -= new System.Windows.Forms.KeyEventHandler(this.TextBox_KeyDown);
                 //处理 TreeNode.Text
                 Int32 index = m_CurrentTextNode.Text.IndexOf("=");
                 string str = m_CurrentTextNode.Text.Substring(0, index + 1);
@@ -375,7 +376,7 @@ namespace Quabedor.CustomTreeView
                 // The name is cut the same way as in HideComboBox, so "Size =" gives "Size". The
                 // node text must keep the "Name = value" layout for both the name and the value to
                 // come out right.
-                settingName = str.Substring(0, str.Length - 2);
+                settingName = str.TrimEnd('=').TrimEnd(' ');
                 //释放TextBox
                 m_CurrentTextNode.TextBox.Hide();
                 this.Controls.Remove(m_CurrentTextNode.TextBox);
