@@ -3,7 +3,7 @@
  * or supplies a certificate file and password. Load checks the first option. The radio buttons'
  * change events drive ButtonStatus, which enables the file and password fields only for the file
  * option. Entering the page settles the Back target through the shared Globals.LastPage and shows
- * the printer's current certificate name. Next saves the trimmed path and password to Globals only
+ * the printer's current certificate name. Next saves the trimmed path and the password as typed to Globals only
  * for the file option, and always moves to the Download page.
  */
 namespace Quabedor.WirelessWizard
@@ -242,11 +242,11 @@ namespace Quabedor.WirelessWizard
 		#region Wizard Event Handlers
 
 		protected override string OnWizardNext() {
-			// Path and password are copied only when the file option is selected, with surrounding
-			// spaces trimmed, so a password typed as " ab " is stored as "ab".
+			// Path and password are copied only when the file option is selected; the path has
+			// surrounding spaces trimmed, while the password is stored exactly as typed.
 			if (!usecurrentRadioButton.Checked && !reinstallRadioButton.Checked && downloadRadioButton.Checked) {
 				Globals.CertificatePath = pathTextBox.Text.Trim();
-				Globals.CertificatePassword = passwordTextBox.Text.Trim();
+				Globals.CertificatePassword = passwordTextBox.Text;
 			}
 			// Storing this page's name lets the next page's Enter handler learn where its Back
 			// should lead; Next goes to Download for every option.
@@ -322,7 +322,7 @@ namespace Quabedor.WirelessWizard
 				catch (Exception) {
 					passwordTextBox.Enabled = false;
 				}
-				viewButton.Enabled = true;
+				viewButton.Enabled = pathTextBox.Text.Length > 0;
 			}
 		}
 
@@ -333,6 +333,10 @@ namespace Quabedor.WirelessWizard
 			}
 			else {
 				viewButton.Enabled = false;
+			}
+			// A changed path may need a password, so the file fields are re-evaluated.
+			if (downloadRadioButton.Checked) {
+				ButtonStatus(sender, e);
 			}
 		}
 
