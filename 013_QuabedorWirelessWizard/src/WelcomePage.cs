@@ -419,6 +419,8 @@ namespace Quabedor.WirelessWizard
       
       #region Added Code
       //hookup event for result handler and...
+      Globals.gobjDevice.WWAsyncResultEvent -= new AsyncResultEventHandler(gobjDevice_WWAsyncResultEvent);
+      Globals.gobjDevice.WWAsyncResultEvent += new AsyncResultEventHandler(gobjDevice_WWAsyncResultEvent);
 
       if(_pm.PrivateProgress == false)
       {
@@ -427,9 +429,6 @@ namespace Quabedor.WirelessWizard
         // back.
         try
         {
-          //async handler
-          Globals.gobjDevice.WWAsyncResultEvent += new AsyncResultEventHandler(gobjDevice_WWAsyncResultEvent);
-
           _pm.PrivateProgress = true;
           _pm.QuitPresentation += new ProgressManager.PresentationEventHandler(pm_QuitPresentation);
           _pm.Changed += new ProgressManager.PresentationEventHandler(pm_Changed);
