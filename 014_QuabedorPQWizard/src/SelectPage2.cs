@@ -106,7 +106,7 @@ namespace Quabedor.PQWizard {
 			// 
 			// helpProvider1
 			// 
-			this.helpProvider1.HelpNamespace = "E:\\dev\\MediaWiz1\\WizardTest\\PQWizard.chm";
+			this.helpProvider1.HelpNamespace = System.IO.Path.Combine(System.Windows.Forms.Application.StartupPath, "PQWizard.chm");
 			// 
 			// checkBox8
 			// 
@@ -225,7 +225,8 @@ namespace Quabedor.PQWizard {
 					cboSelection.Items.Add("Label " + i);
 				}
 				cboSelection.SelectedIndex = 0;
-			} catch {
+			} catch (Exception ex) {
+				MessageBox.Show(this, "Error (" + ex.Message + ") when reading the labels from the printer.", "Error");
 			}
 		}
 
