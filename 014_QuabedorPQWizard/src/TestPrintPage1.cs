@@ -201,11 +201,11 @@ namespace Quabedor.PQWizard
 				{
 					components.Dispose();
 				}
-			}
 
-			// Runs on both dispose paths so the page detaches from the shared device and progress
-			// manager events.
-			TaskCleanup();
+				// Runs on explicit dispose so the page detaches from the shared device and progress
+				// manager events.
+				TaskCleanup();
+			}
 
 			base.Dispose( disposing );
 		}
@@ -372,6 +372,10 @@ namespace Quabedor.PQWizard
 		{
 			// TaskInit is always preceded by TaskCleanup in the click handler, so each handler is
 			// attached at most once and a result is not delivered twice.
+			if (_pm == null)
+			{
+				_pm = ProgressManager.GetInstance();
+			}
 			Globals.gobjDevice.ResultEvent += new AsyncResultEventHandler(gobjDevice_AsyncResultEvent);
 
 			_pm.QuitPresentation += new ProgressManager.PresentationEventHandler(pm_QuitPresentation);
