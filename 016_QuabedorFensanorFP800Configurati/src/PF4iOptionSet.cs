@@ -119,7 +119,7 @@ namespace Quabedor.Fensanor.FP800.Configuration.Option
 				// 1212 default width, 24 -> 36 start offset, 1200 -> 1800 length. The speed
 				// ceiling is lower, 150 instead of 200.
 				if( Is300dpi ) {
-					parameters.Length.MaxValue = 1800;
+					parameters.Length.DefaultValue = 1800;
                     parameters.Width.DefaultValue = 1212;
 					parameters.Width.MaxValue = 1248;
                     parameters.Xstart.DefaultValue = 36;
