@@ -149,7 +149,7 @@ namespace Quabedor.Fensanor.FP800.Configuration.Option
 				{
                     // 300 dpi values: width max 1248 matches the 300 dpi head's WidthDots, and
                     // Xstart default 36 and speeds 100 to 150 match its IPrinthead values.
-                    parameters.Length.MaxValue = 1800;
+                    parameters.Length.DefaultValue = 1800;
                     parameters.Width.DefaultValue = 1212;
                     parameters.Width.MaxValue = 1248;
                     parameters.Xstart.DefaultValue = 36;
