@@ -128,7 +128,7 @@ namespace Quabedor.Fensanor.FP800.Configuration.Option
 				// default 200) are the same for both.
 				if (Is300dpi)
 				{
-					parameters.Length.MaxValue=1800;
+					parameters.Length.DefaultValue=1800;
 					parameters.Width.DefaultValue=1286;
 					parameters.Width.MaxValue=1322;
 					parameters.Xstart.DefaultValue=36;
