@@ -41,7 +41,9 @@ namespace Quabedor.Fingerprint.Core.Configuration
 		#region IDisposable Members
 		public void Dispose()
 		{
-
+			_options.Change -=new Configuration.ChangeEventHandler(_options_Change);
+			_parameters.Change -=new Configuration.ChangeEventHandler(_parameters_Change);
+			_resources.Change -=new Configuration.ChangeEventHandler(_resources_Change);
 		}
 		#endregion
 
@@ -171,6 +173,8 @@ namespace Quabedor.Fingerprint.Core.Configuration
 		public void CopyData(Configset source, bool excludeProtectedData)
 		{
 			this.BeginBatchUpdate();
+			try
+			{
 			// Resetting first makes Options.Changed report only what this copy altered, so
 			// parameters are re-managed before parameter data is copied onto them.
 			this.Options.ResetChangedStatus();
@@ -180,7 +184,11 @@ namespace Quabedor.Fingerprint.Core.Configuration
 			// arrives here as a held-back event.
 			this.Resources.CopyData(source.Resources);
 			this.Parameters.CopyData(source.Parameters, excludeProtectedData);
-			this.EndBatchUpdate();
+			}
+			finally
+			{
+				this.EndBatchUpdate();
+			}
 		}
 		public string GetXML()
 		{
@@ -227,12 +235,18 @@ namespace Quabedor.Fingerprint.Core.Configuration
 		public void LoadXml(string xml)
 		{
 			this.BeginBatchUpdate();
+			try
+			{
 			// Each part receives the whole document and picks its own section; the resource
 			// section is cleared before it is refilled.
 			this.Options.LoadXml(xml);
 			this.Parameters.LoadXml(xml);
 			this.Resources.LoadXml(xml);
-			this.EndBatchUpdate();
+			}
+			finally
+			{
+				this.EndBatchUpdate();
+			}
 		}
 
 		private void _options_Change(object sender,Configuration.ChangeEventArgs e)
