@@ -62,7 +62,7 @@ namespace Quabedor.Fingerprint.Core.Configuration.Option
 				queryExp.Append("?\"!devices:\":RUN\"lsdev\"\r");
 				queryExp.Append("?\"!meminfo:\":RUN\"meminfo\"\r");
 				queryExp.Append("?\"!partinfo:\":RUN\"partinfo\"\r");
-				queryExp.Append("?\"!partinfo:\":RUN\"ifstat\"\r");
+				queryExp.Append("?\"!ifstat:\":RUN\"ifstat\"\r");
 				return queryExp.ToString();
 			}
 		}
