@@ -239,7 +239,7 @@ namespace Quabedor.Fingerprint.Core.Configuration.Option
 		{
 			// This flag and the ones below require exactly one occurrence of their keyword. The
 			// keyword is passed to Regex as a pattern, so it must contain no special characters.
-			get { return CountOccurences(GetContribution(), "LAN") == 1; }
+			get { return CountOccurences(GetContribution(), "LAN") - CountOccurences(GetContribution(), "WLAN") == 1; }
 		}
 		public bool IsWlanActive
 		{
