@@ -9,7 +9,7 @@ namespace Quabedor.Fingerprint.Core.Configuration.Parameter
 	public class DdnsAliasParameter : StringParameterBase
 	{
 		public DdnsAliasParameter() : base() { }
-		public DdnsAliasParameter(string expression) { }		
+		public DdnsAliasParameter(string expression) : base(expression) { }		
 
 		public override string DefaultValue {get {return "";}}
 		public override string ValidateExp{get {return "";}}
