@@ -9,7 +9,7 @@ namespace Quabedor.Fingerprint.Core.Configuration.Parameter
 	public class DdnsTsigkeyParameter : StringParameterBase
 	{
 		public DdnsTsigkeyParameter() : base() { }
-		public DdnsTsigkeyParameter(string expression) { }		
+		public DdnsTsigkeyParameter(string expression) : base(expression) { }		
 
 		public override string DefaultValue {get {return "";}}
 		public override string ValidateExp{get {return "";}}
