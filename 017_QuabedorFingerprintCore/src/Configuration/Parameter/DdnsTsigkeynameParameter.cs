@@ -9,7 +9,7 @@ namespace Quabedor.Fingerprint.Core.Configuration.Parameter
 	public class DdnsTsigkeynameParameter : StringParameterBase
 	{
 		public DdnsTsigkeynameParameter() : base() { }
-		public DdnsTsigkeynameParameter(string expression) { }		
+		public DdnsTsigkeynameParameter(string expression) : base(expression) { }		
 
 		public override string DefaultValue {get {return "";}}
 		public override string ValidateExp{get {return "";}}
