@@ -9,7 +9,7 @@ namespace Quabedor.Fingerprint.Core.Configuration.Parameter
 	public class DdnsZoneParameter : StringParameterBase
 	{
 		public DdnsZoneParameter() : base() { }
-		public DdnsZoneParameter(string expression) { }		
+		public DdnsZoneParameter(string expression) : base(expression) { }		
 
 		public override string DefaultValue {get {return "";}}
 		public override string ValidateExp{get {return "";}}
