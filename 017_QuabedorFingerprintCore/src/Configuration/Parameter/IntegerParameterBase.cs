@@ -37,6 +37,10 @@ namespace Quabedor.Fingerprint.Core.Configuration.Parameter
 		/// </summary>
 		public IntegerParameterBase(int expression)
 		{
+			if (!IsValid(expression))
+			{
+				throw new ArgumentOutOfRangeException();
+			}
 			this.Value = expression;
 		}
 		/// <summary>
@@ -44,6 +48,10 @@ namespace Quabedor.Fingerprint.Core.Configuration.Parameter
 		/// </summary>
 		public IntegerParameterBase(string expression)
 		{
+			if (!IsValid(expression))
+			{
+				throw new ArgumentOutOfRangeException();
+			}
 			this.FromString(expression);
 		}
 
