@@ -757,6 +757,7 @@ namespace Quabedor.Fingerprint.Core.Configuration.Parameter
 			}
 			catch (Exception)
 			{
+				throw;
 			}
 			finally
 			{
