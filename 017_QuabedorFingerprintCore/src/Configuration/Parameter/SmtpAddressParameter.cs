@@ -6,7 +6,7 @@ namespace Quabedor.Fingerprint.Core.Configuration.Parameter
 	public class SmtpAddressParameter : StringParameterBase
 	{
 		public SmtpAddressParameter() : base() { }
-		public SmtpAddressParameter(string expression) { }		
+		public SmtpAddressParameter(string expression) : base(expression) { }		
 
 		/// <summary>
 		/// The default is the all-zero IPv4 address text.
