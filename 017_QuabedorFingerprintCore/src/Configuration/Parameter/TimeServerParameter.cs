@@ -9,7 +9,7 @@ namespace Quabedor.Fingerprint.Core.Configuration.Parameter
 	public class TimeServerParameter : StringParameterBase
 	{
 		public TimeServerParameter() : base() { }
-		public TimeServerParameter(string expression) { }		
+		public TimeServerParameter(string expression) : base(expression) { }		
 
 		/// <summary>
 		/// This host name is the default value.
