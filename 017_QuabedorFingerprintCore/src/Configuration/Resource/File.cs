@@ -129,7 +129,7 @@ namespace Quabedor.Fingerprint.Core.Configuration.Resource
 			get
 			{
 				byte[]	data = null;
-				if(_sourceFile != null)
+				if(_sourceFile != null && _sourceFile.Length > 0)
 				{
 					// Throws FileNotFoundException when the stored path no longer exists.
 					if(new FileInfo(_sourceFile).Exists)
