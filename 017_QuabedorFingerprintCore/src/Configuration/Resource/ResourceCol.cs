@@ -219,6 +219,7 @@ namespace Quabedor.Fingerprint.Core.Configuration.Resource
 				ResourceCol cOpt = (ResourceCol)obj;
 				if(cOpt.Count == this.Count)
 				{
+					ret = true;
 					foreach(ResourceBase res in this)
 					{
 						if(!cOpt.ExistsByID(res.GetID()))
@@ -375,7 +376,7 @@ namespace Quabedor.Fingerprint.Core.Configuration.Resource
 			// Walking backwards keeps unvisited indices valid as RemoveAt shifts the list;
 			// removals here neither set Changed nor raise Change, and Folders, which no
 			// constructor gives host-side info, fall into the removal branch.
-			for(int i=_list.Count-1; i>0; i--)
+			for(int i=_list.Count-1; i>=0; i--)
 			{
 				ResourceBase res = (ResourceBase)_list[i];
 				if(!res.HaveHostSideInfo)
