@@ -115,6 +115,8 @@ namespace Quabedor.Fingerprint.Core.Device
         _fwFile = fwFile;
         _username = username;
         _password = password;
+        _userAbort = false;
+        _fileTransferAborted = false;
 
         int fwFileLength = (int)new FileInfo(_fwFile).Length;
         CalcTransferTime(fwFileLength);
@@ -137,9 +139,13 @@ namespace Quabedor.Fingerprint.Core.Device
         // The order matters: tmp: needs room before the upload, the login comes before the flash
         // command, and the restart comes last. An exception skips all later steps.
         ManageMemory();
+        ThrowIfAborted();
         UploadFW();
+        ThrowIfAborted();
         Login(_username, _password);
+        ThrowIfAborted();
         FlakeFile();
+        ThrowIfAborted();
         RebootDevice();
       }
       catch (Exception x)
@@ -466,6 +472,8 @@ namespace Quabedor.Fingerprint.Core.Device
 
         // The password comes first in the command and the user name second, matching {1} before
         // {0}. The reply is not read here.
+        if ((username != null && username.IndexOf('"') >= 0) || (password != null && password.IndexOf('"') >= 0))
+          throw new FirmwareInstallerException("User name and password must not contain a double quote.");
         string cmdString = string.Format("RUN\"su -p {1} {0}\"\r", username, password);
         cmd.Execute(new Request(cmdString));
       }
@@ -513,8 +521,15 @@ namespace Quabedor.Fingerprint.Core.Device
     {
       _userAbort = true;
 
-      if (_abortHandler != null)
-        _abortHandler();
+      AbortDelegate handler = _abortHandler;
+      if (handler != null)
+        handler();
+    }
+
+    private void ThrowIfAborted()
+    {
+      if (_userAbort || _fileTransferAborted)
+        throw new FirmwareInstallerException("Firmware update aborted.");
     }
 
     #endregion
