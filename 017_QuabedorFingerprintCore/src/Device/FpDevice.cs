@@ -240,10 +240,11 @@ namespace Quabedor.Fingerprint.Core.Device
 
                     if(_printer!=null)
                     {
-                        // A running job thread is suspended before the proxy it uses is disposed.
-                        if(this._workerThread!=null)
+                        // A running job thread is waited for before the proxy it uses is disposed.
+                        Thread worker = this._workerThread;
+                        if(worker!=null)
                         {
-                            this._workerThread.Suspend();
+                            worker.Join();
                         }
                         _printer.Dispose();
                         _printer = null;
@@ -263,7 +264,7 @@ namespace Quabedor.Fingerprint.Core.Device
         // Do not provide destructors in types derived from this class.
         ~FpDevice()
         {
-            Dispose(true);
+            Dispose(false);
         }
 
         /// <summary>
@@ -1378,7 +1379,10 @@ namespace Quabedor.Fingerprint.Core.Device
 
                             if (!this.ConnectionInfo.ToString().Equals(si.ToString()))
                             {
-                                this.ChangeConnection(si);
+                                if (this.ChangeConnection(si))
+                                {
+                                    this.ConnectionInfo = si;
+                                }
                             }
                         }
 
@@ -1855,7 +1859,7 @@ namespace Quabedor.Fingerprint.Core.Device
         public bool CanApply()
         {
             bool result = false;
-            if (_repositorty.PreferConnectedMode && GetPrinterObj().CanConnect())
+            if (_repositorty.PreferConnectedMode && GetPrinterObj() != null && GetPrinterObj().CanConnect())
             {
                 result = true;
             }
@@ -2905,10 +2909,9 @@ namespace Quabedor.Fingerprint.Core.Device
         /// </summary>
         public void SetFactoryDefault()
         {
-            _currentAsyncResultHandler = new AsyncResultEventHandler(this.onFactoryDefaultWizardResultEvent);
-
             if (_workerThread == null)
             {
+                _currentAsyncResultHandler = new AsyncResultEventHandler(this.onFactoryDefaultWizardResultEvent);
                 _workerThread = new Thread(new ThreadStart(this.RunAsync_SetFactoryDefault));
                 _workerThread.Name = "Fingerprint SetFactoryDefault Thread";
                 _workerThread.Start();
@@ -2930,7 +2933,7 @@ namespace Quabedor.Fingerprint.Core.Device
         /// to finish. The script backs up AUTOEXEC.BAT, formats c: and restores the backup as
         /// AUTOEXEC.BAT.BAK. It then writes a new AUTOEXEC.BAT that on next start reads the STDIO
         /// file into SETSTDIO, may run and delete PRESERVECOMM.PRG, and puts the original
-        /// AUTOEXEC.BAT back. Errors while sending are swallowed, and Accept still runs afterwards.
+        /// AUTOEXEC.BAT back. Errors while sending are reported as a failure, and Accept still runs afterwards.
         /// </summary>
         private void RunAsync_SetFactoryDefault()
         {
@@ -3079,8 +3082,10 @@ namespace Quabedor.Fingerprint.Core.Device
                     r = new Proxy.Request(sb.ToString(),true);
                     this.GetPrinterObj().Command.Execute(r);
                 }
-                catch(Exception )
+                catch(Exception sendEx)
                 {
+                    success = false;
+                    exception = sendEx;
                 }
                 finally
                 {
@@ -3113,8 +3118,8 @@ namespace Quabedor.Fingerprint.Core.Device
             finally
             {
 
-                // Clears the slot and reports the result. Only exceptions outside the sending
-                // block, such as one from Accept, reach the handler as a failure.
+                // Clears the slot and reports the result. Exceptions from the sending block or
+                // from Accept reach the handler as a failure.
                 _workerThread = null;
                 OnKillTask(this, new ProgressProviderEventArgs(wt));
 
