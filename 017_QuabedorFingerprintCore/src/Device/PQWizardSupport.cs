@@ -204,15 +204,10 @@ namespace Quabedor.Fingerprint.Core.Device
 			// Raise the resultEvent to notify clients
 			// the receiving client must call end invoke
 			// note: Event must be fired after OnKillTask()
-			if(ResultEvent != null)
-			{
-				ResultEvent.BeginInvoke(this, 
-					new AsyncResultEventArgs(success, exception), 
-					new AsyncCallback(ScanResultReceived), null);
-			}
-
 			// Clearing the slot lets the next print or device operation start.
 			_device._workerThread=null;
+
+			RaiseResultEvent(success, exception);
 		}
 
 		private void PrintBatch2Labels()
@@ -281,14 +276,9 @@ namespace Quabedor.Fingerprint.Core.Device
 			// Raise the resultEvent to notify clients
 			// the receiving client must call end invoke
 			// note: Event must be fired after OnKillTask()
-			if(ResultEvent != null)
-			{
-				ResultEvent.BeginInvoke(this, 
-					new AsyncResultEventArgs(success, exception),
-					new AsyncCallback(ScanResultReceived), null);
-			}
-
 			_device._workerThread=null;
+
+			RaiseResultEvent(success, exception);
 		}
 
 		/// <summary>
@@ -299,8 +289,8 @@ namespace Quabedor.Fingerprint.Core.Device
 		public void SetValues(int index)
 		{
 			// The constant comes from the list that the last batch 2 run selected, at position
-			// _selectedIndex; before any batch 2 run that list is null and the lookup throws.
-			int i = _selectedIndex;
+			// index; before any batch 2 run that list is null and the lookup throws.
+			int i = index;
 
 			try
 			{
@@ -330,8 +320,9 @@ namespace Quabedor.Fingerprint.Core.Device
 				// should perform an update async & sync
 				_device.UpdateAsync(ResultEvent);
 			}
-			catch(Exception)
+			catch(Exception e)
 			{
+				RaiseResultEvent(false, e);
 			}
 		}
 
@@ -340,6 +331,24 @@ namespace Quabedor.Fingerprint.Core.Device
 		/// </summary>
 		private void ScanResultReceived(IAsyncResult ar)
 		{
+		}
+
+		/// <summary>
+		/// Starts each subscribed handler of ResultEvent asynchronously with the given outcome.
+		/// </summary>
+		private void RaiseResultEvent(bool success, Exception exception)
+		{
+			AsyncResultEventHandler handler = ResultEvent;
+			if(handler == null)
+			{
+				return;
+			}
+			foreach(AsyncResultEventHandler single in handler.GetInvocationList())
+			{
+				single.BeginInvoke(this, 
+					new AsyncResultEventArgs(success, exception),
+					new AsyncCallback(ScanResultReceived), null);
+			}
 		}
 
 		#endregion
