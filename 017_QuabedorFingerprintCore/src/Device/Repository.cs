@@ -106,8 +106,9 @@ namespace Quabedor.Fingerprint.Core.Device
 		public void WriteXMLfile(string filename)
 		{
 			// Needs a Configset, because the status reset below throws without one.
+			string xml = GetXML();
 			StreamWriter sw = new StreamWriter(filename);
-			sw.Write(GetXML());	
+			sw.Write(xml);	
 			sw.Close();
 
 			// write file and reset the dirty bit
@@ -179,8 +180,7 @@ namespace Quabedor.Fingerprint.Core.Device
 
 					// Every public property of the connection object becomes an attribute named
 					// after it, which is how LoadXml later finds CommType, IPAddress, Port and the
-					// serial settings. A property whose value is null makes ToString throw and
-					// ends the document early.
+					// serial settings. A property whose value is null makes ToString throw.
 					PropertyInfo[] prop = ConnectionInfo.GetType().GetProperties();
 					foreach(PropertyInfo entry in prop)
 					{
@@ -208,10 +208,11 @@ namespace Quabedor.Fingerprint.Core.Device
 			}
 			catch (Exception)
 			{
+				throw;
 			}
 			finally
 			{
-				// Exceptions above are swallowed, so the returned text can be a partial document;
+				// Exceptions above are passed on to the caller;
 				// StringWriter still returns its text after Close.
 				textWriter.Close();
 			}
@@ -284,10 +285,10 @@ namespace Quabedor.Fingerprint.Core.Device
 				node=(XmlNode)xmldoc.SelectSingleNode("//PhysicalDeviceInfo");
 				if(node != null)
 				{
-					string model=node.SelectSingleNode("Model").FirstChild.Value;
-					string firmware=node.SelectSingleNode("Firmware").FirstChild.Value;
-					string sn=node.SelectSingleNode("Sn").FirstChild.Value;
-					string mac=node.SelectSingleNode("Mac").FirstChild.Value;
+					string model=node.SelectSingleNode("Model").InnerText;
+					string firmware=node.SelectSingleNode("Firmware").InnerText;
+					string sn=node.SelectSingleNode("Sn").InnerText;
+					string mac=node.SelectSingleNode("Mac").InnerText;
 					Pdi = new PhysicalDeviceInfo(model,firmware,sn,mac);
 				}
 
