@@ -102,7 +102,7 @@ namespace Quabedor.Fingerprint.Core.Proxy
 				else{
 					// search for listed items
 					// drwxrwxrwx  1 guest    users        0 May 13 16:50 tmp
-					m = Regex.Match(line, @"^(?<type>[\w\-])(?<perm>[rwx\-]{9})\s+(?<links>\d+)\s+(?<owner>\w+)\s+(?<group>\w+)\s+(?<size>\d+)\s+(?<date>\w+\s+\d+\s+\d+)\s+(?<name>.+)$");
+					m = Regex.Match(line, @"^(?<type>[\w\-])(?<perm>[rwx\-]{9})\s+(?<links>\d+)\s+(?<owner>\w+)\s+(?<group>\w+)\s+(?<size>\d+)\s+(?<date>\w+\s+\d+\s+\d+(:\d+)?)\s+(?<name>.+)$");
 					// Groups in order: a one-character type, nine r/w/x/- characters, link count,
 					// owner, group, size, a three-part date, then the rest of the line as the
 					// name.
