@@ -183,6 +183,7 @@ namespace Quabedor.Fingerprint.Core.Proxy
 						// Runs on success and on failure, so no progress bar is left open.
 						killTask(task);
 					}
+					_progressTaskHashtable.Clear();
 
 					// raise transfer finished event
 					if (AsyncResultEvent != null)
