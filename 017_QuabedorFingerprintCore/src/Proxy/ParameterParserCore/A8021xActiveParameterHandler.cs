@@ -12,7 +12,7 @@ namespace Quabedor.Fingerprint.Core.Proxy.ParameterParserCore
 
 		public override string CaptureRegEx
 		{
-			get {return @"# STATE.+\s(?<tag>ACTIVE) (?<value>\w*)";}
+			get {return @"(?<=# STATE.+\s)(?<tag>ACTIVE) (?<value>\w*)";}
 		}
 
 		public override string ReplaceRegEx
