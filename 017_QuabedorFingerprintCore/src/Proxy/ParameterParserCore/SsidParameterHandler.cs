@@ -29,9 +29,9 @@ namespace Quabedor.Fingerprint.Core.Proxy.ParameterParserCore
 		{
 			get
 			{
-				// The value is one or more letters, digits or underscores, so "SSID my-net"
-				// captures only "my", because the capture stops at the first other character.
-				return @"(?<tag>SSID) (?<value>\w+)";
+				// The value runs to the end of the line, so "SSID my-net"
+				// captures "my-net", including any hyphens, spaces or dots in the name.
+				return @"(?<tag>SSID) (?<value>[^\r\n]+)";
 			}
 		}
 
