@@ -490,8 +490,8 @@ namespace Quabedor.Fingerprint.Core.UserInterface
 		#endregion
 
 		/// <summary>
-		/// When the text becomes empty, the mask is set to '\0', which shows text unmasked; nothing
-		/// here restores '*', so later typing stays visible.
+		/// When the text becomes empty, the mask is set to '\0', which shows text unmasked; the
+		/// mask '*' is restored as soon as the text is not empty again.
 		/// </summary>
 		private void DisablePasswordChars(object sender, EventArgs e)
 		{
@@ -505,6 +505,8 @@ namespace Quabedor.Fingerprint.Core.UserInterface
 
 					if (textbox.Text.Length == 0)
 						textbox.PasswordChar = '\x0000';
+					else
+						textbox.PasswordChar = '*';
 				}
 				else if (sender is TextBox)
 				{
@@ -512,6 +514,8 @@ namespace Quabedor.Fingerprint.Core.UserInterface
 
 					if (textbox.Text.Length == 0)
 						textbox.PasswordChar = '\x0000';
+					else
+						textbox.PasswordChar = '*';
 				}
 			}
 			catch { }
