@@ -163,6 +163,11 @@ namespace Quabedor.Fingerprint.Core.UserInterface
 
 		private void Form_Closing(object sender, System.ComponentModel.CancelEventArgs e)
 		{
+			// A close already cancelled (for example by validation) leaves the dialog open and bound.
+			if (e.Cancel)
+			{
+				return;
+			}
 			foreach(Relation relation in _relations)
 			{
 				// Removing a freshly built delegate works because delegates compare equal by
