@@ -252,6 +252,7 @@ namespace Quabedor.Fingerprint.Core.UserInterface
       this.chkRTCAdjust.TabIndex = ((int)(resources.GetObject("chkRTCAdjust.TabIndex")));
       this.chkRTCAdjust.Text = resources.GetString("chkRTCAdjust.Text");
       this.chkRTCAdjust.Visible = ((bool)(resources.GetObject("chkRTCAdjust.Visible")));
+      this.chkRTCAdjust.CheckedChanged += new System.EventHandler(this.chkRTCAdjust_CheckedChanged);
       // 
       // RemoveOptionButton
       // 
@@ -1161,10 +1162,13 @@ namespace Quabedor.Fingerprint.Core.UserInterface
     {
       System.Drawing.Icon icon = new Quabedor.Shared.Images.MultiIcon("NetworkWiz").buildIcon(2);
       networkPictureBox.Image = icon.ToBitmap();
+      icon.Dispose();
       icon = new Quabedor.Shared.Images.MultiIcon("Serial").buildIcon(2);
       serialPictureBox.Image = icon.ToBitmap();
+      icon.Dispose();
       icon = new Quabedor.Shared.Images.MultiIcon("Disconnected").buildIcon(2);
       disconnectedPictureBox.Image = icon.ToBitmap();
+      icon.Dispose();
 
       // The lists come before the device labels. The install and remove handlers refresh all three
       // the same way.
@@ -1373,8 +1377,8 @@ namespace Quabedor.Fingerprint.Core.UserInterface
       Device.FpDevice device = (Quabedor.Fingerprint.Core.Device.FpDevice)_device;
       if(rbDisconnected.Checked == true)
       {
-        // ChangeConnection runs only when the comm type differs, so an already serial device is
-        // not reconnected after a port change.
+        // ChangeConnection runs only when the comm type differs, or, for serial, when the chosen
+        // port differs from the current one.
         if(device.ConnectionInfo.CommType != Quabedor.Shared.CommType.DISCONNECTED) 
           device.ChangeConnection(new Quabedor.Shared.DisconnectedInfo());
         retVal = true;
@@ -1393,7 +1397,9 @@ namespace Quabedor.Fingerprint.Core.UserInterface
       }
       else if(rbSerialConn.Checked == true)
       {
-        if(device.ConnectionInfo.CommType != Quabedor.Shared.CommType.HARDWIRED) 
+        if(device.ConnectionInfo.CommType != Quabedor.Shared.CommType.HARDWIRED ||
+          (_device.CurrentConnection.CommType == Quabedor.Shared.CommType.HARDWIRED &&
+          ((Quabedor.Shared.SerialInfo)_device.CurrentConnection).CommPort != _serialInfo.CommPort)) 
         {
           if(!device.ChangeConnection(_serialInfo))
             rbDisconnected.Checked = true;
