@@ -727,9 +727,7 @@ namespace Quabedor.Fingerprint.Core.UserInterface
                 UpdateCertificateDetails();
                 UpdateCertificateShowInfo();
 
-                // Layout resumes only when the whole load succeeds, while the finally block resets
-                // loadData in every case.
-                this.ResumeLayout();
+                // The finally block resumes layout and resets loadData in every case.
             }
             catch
             {
@@ -738,6 +736,7 @@ namespace Quabedor.Fingerprint.Core.UserInterface
             finally
             {
                 this.loadData = false;
+                this.ResumeLayout();
             }
         }
         /// <summary>
@@ -842,6 +841,10 @@ namespace Quabedor.Fingerprint.Core.UserInterface
                     (_device as FpDevice).UserConfig.Parameters.CertificatePassword.FromString("");
                     e.Cancel = true;
                     errorProvider.SetError(CertPassword, "Given password was not excepted.");
+                }
+                else
+                {
+                    errorProvider.SetError(CertPassword, "");
                 }
 
                 UpdateCertificateShowInfo();
