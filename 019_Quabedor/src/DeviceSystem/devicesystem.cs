@@ -316,16 +316,16 @@ namespace Quabedor.DeviceSystem
 
         public void Save()
         {
-            // The file is deleted before writing, so a failure in Serialize or LoadXml leaves no
-            // devices.xml at all.
+            // The document is built before the old file is deleted, so a failure in Serialize or
+            // LoadXml leaves the existing devices.xml in place.
             string fileName = Path.Combine(_devicesWorkingDirectory, "devices.xml");
-            if (File.Exists(fileName))
-                File.Delete(fileName);
 
             XmlDocument doc = new XmlDocument();
             // Round-tripping through LoadXml also checks that the serialized text is well-formed
             // before it reaches disk.
             doc.LoadXml(Serialize());
+            if (File.Exists(fileName))
+                File.Delete(fileName);
             doc.Save( fileName );
         }
 
@@ -617,9 +617,8 @@ namespace Quabedor.DeviceSystem
                 return;
             if (_movingNodes.ContainsKey(e.Node.Id))
                 return;
-            // Device data and group entries are only cleaned up when someone listens for removals;
-            // with no listener the node just leaves the tree and the file is saved.
-            if( OnNodeRemoved != null )
+            // Device data and group entries are cleaned up on every removal; listeners are then
+            // notified and the file is saved.
             {                
                 if( e.Node is DeviceNode )
                 {
@@ -641,7 +640,8 @@ namespace Quabedor.DeviceSystem
                 }
                 else if( e.Node is DeviceGroupNode )
                     _groups.Remove( e.Node.Id );
-                OnNodeRemoved( sender, e );
+                if( OnNodeRemoved != null )
+                    OnNodeRemoved( sender, e );
             }
             Save();
         }
@@ -789,6 +789,7 @@ namespace Quabedor.DeviceSystem
                         _managedDevices = null;
                     }
 
+                    Device.OnDeviceDataPathRequest -= new Device.DeviceDataRequestHandler(Device_OnDeviceDataPathRequest);
                     _groups = null;
                     _movingNodes = null;
                     _messageDelegate=null;
