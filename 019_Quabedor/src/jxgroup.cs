@@ -348,6 +348,7 @@ namespace Quabedor
             }
             catch ( Exception )
             {
+                throw;
             }
         }
         #endregion
