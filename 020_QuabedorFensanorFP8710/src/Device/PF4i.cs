@@ -29,7 +29,7 @@ namespace Quabedor.Fensanor.FP8710.Device
 
         protected override OptionSetBase CreateOptionSet()
         {
-            return new Quabedor.Fensanor.FP8701.Configuration.Option.PF4iOptionSet();
+            return new Quabedor.Fensanor.FP8710.Configuration.Option.PF4iOptionSet();
         }
 
         /// <summary>
@@ -39,7 +39,7 @@ namespace Quabedor.Fensanor.FP8710.Device
         protected override Configset CreateConfigSet(string key)
         {
             // Create option set
-            Quabedor.Fensanor.FP8701.Configuration.Option.PF4iOptionSet optionSet = new Quabedor.Fensanor.FP8701.Configuration.Option.PF4iOptionSet();
+            Quabedor.Fensanor.FP8710.Configuration.Option.PF4iOptionSet optionSet = new Quabedor.Fensanor.FP8710.Configuration.Option.PF4iOptionSet();
             // The option set gets this device's info before it is wrapped under the given key.
             optionSet.DeviceInfo = this.DeviceInfo;
 
