@@ -26,6 +26,7 @@ namespace Quabedor.PQWizard
 		{
 			MyWizardForm dlg = new MyWizardForm();			
 			dlg.ShowDialog();
+			dlg.Dispose();
 		}
 	}
 }
