@@ -60,6 +60,7 @@ namespace Quabedor.PQWizard
 		{
 			MyWizardForm dlg = new MyWizardForm();			
 			dlg.ShowDialog();
+			dlg.Dispose();
 		}
 
 		/// <summary>
@@ -70,6 +71,7 @@ namespace Quabedor.PQWizard
 		{
 			MyWizardForm dlg = new MyWizardForm();			
 			dlg.ShowDialog();
+			dlg.Dispose();
 		}
 
 		/// <summary>
@@ -79,6 +81,7 @@ namespace Quabedor.PQWizard
 		{
 			MyWizardForm dlg = new MyWizardForm();			
 			dlg.ShowDialog(owner);
+			dlg.Dispose();
 		}
 	}
 }
