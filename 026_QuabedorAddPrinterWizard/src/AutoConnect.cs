@@ -526,10 +526,13 @@ namespace Quabedor.AddPrinterWizard
 			}
 			// Filling the bar also blocks later progress reports until the next start resets it.
 			statusProgressBar.Value = statusProgressBar.Maximum;
-			// The search is finished, so it is released here; the other dispose points check for
-			// null first.
-			_autoconnect.Dispose();
-			_autoconnect=null;
+			// The search is finished, so it is released here unless it was already released or
+			// replaced; the other dispose points check for null first.
+			if (_autoconnect != null && object.ReferenceEquals(sender, _autoconnect))
+			{
+				_autoconnect.Dispose();
+				_autoconnect=null;
+			}
 		}
 
 		/// <summary>
