@@ -205,17 +205,26 @@ namespace Quabedor.AddPrinterWizard
             Icon iconNetwork = mIcon.buildIcon(2);
             // Replaces the image loaded from resources in InitializeComponent. The serial and
             // disconnected boxes below are replaced the same way.
+            Image oldImage = networkPictureBox.Image;
             networkPictureBox.Image = iconNetwork.ToBitmap();
+            iconNetwork.Dispose();
+            if (oldImage != null) oldImage.Dispose();
 
             //set serial icon
             mIcon = new MultiIcon("Serial");
             Icon iconSerial = mIcon.buildIcon(2);
+            oldImage = serialPictureBox.Image;
             serialPictureBox.Image = iconSerial.ToBitmap();
+            iconSerial.Dispose();
+            if (oldImage != null) oldImage.Dispose();
 
             //set disconnected icon
             mIcon = new MultiIcon("Disconnected");
             Icon iconDisconnected = mIcon.buildIcon(2);
+            oldImage = disconnectedPictureBox.Image;
             disconnectedPictureBox.Image = iconDisconnected.ToBitmap();
+            iconDisconnected.Dispose();
+            if (oldImage != null) oldImage.Dispose();
 
             //default to network printer
             networkRadioButton.Checked = true;
