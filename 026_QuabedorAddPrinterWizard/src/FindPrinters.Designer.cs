@@ -529,7 +529,7 @@ namespace Quabedor.AddPrinterWizard
 				}
 
 				modelsComboBox.SelectedIndex = 0;
-				firmwaresComboBox.SelectedIndex = 0;
+				firmwaresComboBox.SelectedIndex = firmwaresComboBox.FindStringExact("Any supported firmware");
 				readcommunityTextBox.Text = "public";
 			}
 			catch (Exception ex)
@@ -674,6 +674,11 @@ namespace Quabedor.AddPrinterWizard
 
 					cliDel.EndInvoke(ref di,  res);
 
+					if (this._discoverer == null)
+					{
+						return;
+					}
+
 					string devid = "";
 					System.Exception ex = null;
 
@@ -691,6 +696,11 @@ namespace Quabedor.AddPrinterWizard
 					}
 
 					runDel.EndInvoke(ref devid, ref ex,  res);
+
+					if (this._discoverer == null)
+					{
+						return;
+					}
 
 					if (ex != null)
 					{
@@ -915,7 +925,7 @@ namespace Quabedor.AddPrinterWizard
 					}
                 }
 
-                if (firmwaresComboBox.SelectedIndex > 0)
+                if (firmwaresComboBox.SelectedIndex >= 0 && (string) firmwaresComboBox.SelectedItem != "Any supported firmware")
 				{
 					if ( e.DeviceInfo.Device.Firmware != (string) firmwaresComboBox.SelectedItem )
 					{
