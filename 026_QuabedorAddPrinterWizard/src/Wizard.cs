@@ -582,6 +582,7 @@ namespace Quabedor.AddPrinterWizard
 					Thread.Sleep(100);
 					Application.DoEvents();
 				}
+				AddDeviceHandler.EndInvoke(result);
 			}
 		}
 
@@ -851,6 +852,7 @@ namespace Quabedor.AddPrinterWizard
 				if((string)wizardform.Tag == "1")m_NextPage = "FinishedPage";
 				else m_NextPage = "NetworkType";
 				wizardform.Close();
+				wizardform.Dispose();
 			}
 			else
 			{
