@@ -301,7 +301,7 @@ namespace Quabedor.AddPrinterWizard
 					}
 				}
 				iPortInfo = null;
-				if (iName.Count > 0)
+				if (portComboBox.Items.Count > 0)
 				{
 					portComboBox.SelectedIndex = 0;
 				}
