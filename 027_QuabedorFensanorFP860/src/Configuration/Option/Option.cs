@@ -401,8 +401,8 @@ namespace Quabedor.Fensanor.FP860.Configuration.Option
         /// </summary>
         public int PrintSpeedMax    { get { return 150; } }
         public int PrintSpeedDefault    { get { return 100; } }
-        public int XstartDefault    { get { return 24; } }
-        public int LengthDefault    { get { return 1200; } }
+        public int XstartDefault    { get { return 36; } }
+        public int LengthDefault    { get { return 1800; } }
     }
 
     public class PrintheadPX4i200 : OptionBase, IPrinthead
