@@ -391,9 +391,6 @@ namespace Quabedor.Fensanor.FP860.Configuration.Option
         parameters.RfidTagAdjust.Active = active;
         parameters.RfidVoidText.Active = active;
         #endregion
-
-        parameters.HpJetAdmin.Active = false;
-        parameters.SetupKey.Active = false;
       }
       catch( Exception ex )
       {
