@@ -62,7 +62,7 @@ namespace Quabedor.Shared
 			
 			try
 			{
-				for (int iconCounter = 0; iconCounter < multiIcon.iconsInfo.Count-1; iconCounter++) 
+				for (int iconCounter = 0; iconCounter < multiIcon.iconsInfo.Count; iconCounter++) 
 				{
 					MultiIcon.iconEntry iconInfo = (MultiIcon.iconEntry)multiIcon.iconsInfo[iconCounter];
 
@@ -119,7 +119,7 @@ namespace Quabedor.Shared
 
 			try
 			{
-				for (int iconCounter = 0; iconCounter < multiIcon.iconsInfo.Count-1; iconCounter++) 
+				for (int iconCounter = 0; iconCounter < multiIcon.iconsInfo.Count; iconCounter++) 
 				{
 					MultiIcon.iconEntry iconInfo = (MultiIcon.iconEntry)multiIcon.iconsInfo[iconCounter];
 
