@@ -144,7 +144,7 @@ namespace Quabedor.Shared
 		public void AddUiElement(IUiElement element)
 		{
 			// Builds a new array, so arrays handed out earlier by GetUiElements are not changed.
-			System.Collections.ArrayList elements = new System.Collections.ArrayList(_elements);
+			System.Collections.ArrayList elements = new System.Collections.ArrayList(GetUiElements());
 			elements.Add(element);
 			_elements = (IUiElement[])(elements.ToArray(typeof(IUiElement)));
 		}
@@ -152,7 +152,7 @@ namespace Quabedor.Shared
 
 		public void RemoveUiElement(IUiElement element)
 		{
-			System.Collections.ArrayList elements = new System.Collections.ArrayList(_elements);
+			System.Collections.ArrayList elements = new System.Collections.ArrayList(GetUiElements());
 			// Removes only the first element equal to the argument; if none is found the list is
 			// unchanged.
 			elements.Remove(element);
