@@ -174,7 +174,7 @@ namespace Quabedor.Shared
 
 		public void RemoveUiElement(IUiElement element)
 		{
-			ArrayList elements = new ArrayList(_elements);
+			ArrayList elements = new ArrayList(GetUiElements());
 			// Removes only the first equal element.
 			elements.Remove(element);
 			_elements = (IUiElement[])(elements.ToArray(typeof(IUiElement)));
