@@ -28,7 +28,7 @@ namespace Quabedor.Shared
 					string s = value;
 					// Strips any "/prefix" or "%adapter" before parsing, e.g. "fe80::1%4" is
 					// checked as "fe80::1".
-					Match m = Regex.Match(s,@"[\w:]+");
+					Match m = Regex.Match(s,@"[\w:.]+");
 					if (m.Success) 
 					{
 						s = m.Value;
