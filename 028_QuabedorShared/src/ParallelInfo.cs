@@ -19,8 +19,9 @@ namespace Quabedor.Shared
 			// Runs a WMI query on every read; cache the result if it is read often.
 			get 
 			{
-				ManagementObjectSearcher objsearcher = new ManagementObjectSearcher("root\\CIMV2","SELECT * FROM Win32_Printer");
-				foreach(ManagementObject mo in objsearcher.Get())
+				using (ManagementObjectSearcher objsearcher = new ManagementObjectSearcher("root\\CIMV2","SELECT * FROM Win32_Printer"))
+				using (ManagementObjectCollection results = objsearcher.Get())
+				foreach(ManagementObject mo in results)
 				{
 					// Both tests are prefix matches, so a port of "LPT1" also matches a printer
 					// whose port name starts with "LPT1".
