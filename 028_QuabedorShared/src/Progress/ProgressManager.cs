@@ -299,7 +299,12 @@ namespace Quabedor.Shared.Progress
 
 		public void ClearAllTasks()
 		{
-			_taskList.Clear();
+			System.Collections.ArrayList sorted = null;
+			lock((sorted = _taskList))
+			{
+				_taskList.Clear();
+				Stop();
+			}
 		}
 
 		public void Abort()
@@ -335,14 +340,14 @@ namespace Quabedor.Shared.Progress
 		{
 			get
 			{
-				if(_taskList.Count == 0)
-					return 100;
-
 				int real = 0;
 
 				System.Collections.ArrayList sorted = null;
 				lock((sorted = _taskList))
 				{
+					if(_taskList.Count == 0)
+						return 100;
+
 					foreach(ITask task in _taskList)
 					{
 						if(task is TaskPlaceholder)
@@ -355,9 +360,9 @@ namespace Quabedor.Shared.Progress
 							real += task.PercentageCompleted;
 						}
 					}
-				}
 
-				return real / _taskList.Count;
+					return real / _taskList.Count;
+				}
 			}
 		}
 
