@@ -68,9 +68,10 @@ namespace Quabedor.Shared.Progress
 		{
             get
             {
-                // The value is not shifted by MinValue, and MinValue equal to MaxValue divides by
-                // zero. Example: value 50 in 0..200 gives 25.
-                int percentage = (int)((100 * this._value) / (MaxValue - MinValue));
+                // The value is shifted by MinValue, and MinValue equal to MaxValue counts as 100%.
+                // Example: value 50 in 0..200 gives 25.
+                long range = MaxValue - MinValue;
+                int percentage = range == 0 ? 100 : (int)((100 * (this._value - MinValue)) / range);
                 // Reading the percentage has a side effect: at 99% or more the task is marked
                 // completed and its value set to MaxValue.
                 if ((percentage >= 99) && (!Completed))
