@@ -20,11 +20,12 @@ namespace Quabedor.Shared
 		{
 			string ParentIdPrefix = "";
 			string USBENUM_REG = @"SYSTEM\CurrentControlSet\Enum\USB\";
+			Microsoft.Win32.RegistryKey USBENUM = null;
+			Microsoft.Win32.RegistryKey PRINTENUM = null;
 
 			try 
 			{
-				Microsoft.Win32.RegistryKey USBENUM = Microsoft.Win32.Registry.LocalMachine.OpenSubKey(USBENUM_REG);
-				Microsoft.Win32.RegistryKey PRINTENUM;
+				USBENUM = Microsoft.Win32.Registry.LocalMachine.OpenSubKey(USBENUM_REG);
 				string[] keyNames = USBENUM.GetSubKeyNames(); 
 				for(int i=0;i<=keyNames.GetUpperBound(0);i++)
 				{ 
@@ -41,7 +42,8 @@ namespace Quabedor.Shared
 								Microsoft.Win32.RegistryKey CPUKey = PRINTENUM.OpenSubKey(keyNames2[j]);   
 								// ParentIdPrefix links the USB device to the child device named in
 								// the printer's PnP data.
-								ParentIdPrefix = CPUKey.GetValue("ParentIdPrefix").ToString();
+								ParentIdPrefix = CPUKey.GetValue("ParentIdPrefix", "").ToString();
+								CPUKey.Close();
 								string printerName = GetPcPrinterName(ParentIdPrefix);
 								// An empty result moves on to the next instance key rather than
 								// returning.
@@ -51,12 +53,18 @@ namespace Quabedor.Shared
 								}
 							}
 						}
+						PRINTENUM.Close();
 					}
 				}
 			}
 			catch 
 			{
 				// Client access denied, need admin privs to list USB devices
+			}
+			finally
+			{
+				if(PRINTENUM != null) PRINTENUM.Close();
+				if(USBENUM != null) USBENUM.Close();
 			}
 			return String.Empty;
 		}
@@ -88,12 +96,13 @@ namespace Quabedor.Shared
 		{
 			string DeviceInstanceID = "";
 			string PRINTENUM_REG = @"SYSTEM\CurrentControlSet\Control\Print\Printers";
+			Microsoft.Win32.RegistryKey PRINTENUM = null;
 
 			try 
 			{
-				Microsoft.Win32.RegistryKey PRINTENUM = Microsoft.Win32.Registry.LocalMachine.OpenSubKey(PRINTENUM_REG);
-				Microsoft.Win32.RegistryKey PrinterKey;
-				Microsoft.Win32.RegistryKey PnpKey;
+				PRINTENUM = Microsoft.Win32.Registry.LocalMachine.OpenSubKey(PRINTENUM_REG);
+				Microsoft.Win32.RegistryKey PrinterKey = null;
+				Microsoft.Win32.RegistryKey PnpKey = null;
 				string[] keyNames = PRINTENUM.GetSubKeyNames(); 
 				for(int i=0;i<=keyNames.GetUpperBound(0);i++)
 				{ 
@@ -116,12 +125,21 @@ namespace Quabedor.Shared
 					catch 
 					{
 					}
+					finally
+					{
+						if(PrinterKey != null) PrinterKey.Close();
+						if(PnpKey != null) PnpKey.Close();
+					}
 				}  
 			}
 			catch 
 			{
 				return "";
-			}				
+			}
+			finally
+			{
+				if(PRINTENUM != null) PRINTENUM.Close();
+			}
 			return "";
 		}
 
@@ -130,10 +148,11 @@ namespace Quabedor.Shared
 			// Interface class key for USB devices; device keys under it hold a Linked value that
 			// is "1" while the device is present.
 			string USB_ENUM = @"SYSTEM\CurrentControlSet\Control\DeviceClasses\{a5dcbf10-6530-11d2-901f-00c04fb951ed}";
+			Microsoft.Win32.RegistryKey USBENUM = null;
 			try 
 			{
-				Microsoft.Win32.RegistryKey uSBENUM;
-				Microsoft.Win32.RegistryKey USBENUM = Microsoft.Win32.Registry.LocalMachine.OpenSubKey(USB_ENUM);
+				Microsoft.Win32.RegistryKey uSBENUM = null;
+				USBENUM = Microsoft.Win32.Registry.LocalMachine.OpenSubKey(USB_ENUM);
 				string[] keyNames = USBENUM.GetSubKeyNames(); 
 				for(int i=0;i<=keyNames.GetUpperBound(0);i++)
 				{ 
@@ -153,12 +172,20 @@ namespace Quabedor.Shared
 						catch 
 						{			
 						}
+						finally
+						{
+							if(uSBENUM != null) uSBENUM.Close();
+						}
 					}
 				}
 			}
 			catch 
 			{
 				// clients cannot access the registry
+			}
+			finally
+			{
+				if(USBENUM != null) USBENUM.Close();
 			}
 			return false;
 		}
