@@ -619,7 +619,7 @@ namespace Quabedor.Shared.Utilities
         /// For example "Multilingual 12.1.2 (Model_2679)" gives name "Multilingual", ver "12.1.2"
         /// and an empty subname, because subname stops at "(".
         /// </summary>
-        private string _nameFilterExpr = @"(?<name>[\w/]+)\s+(?<ver>[\d\.]+)\s*(?<subname>[^\(]*)";
+        private string _nameFilterExpr = @"(?<name>[\w/]+)(?:\s+Version)?\s+(?<ver>[\d\.]+)\s*(?<subname>[^\(]*)";
         private string _filename;
         /// <summary>
         /// Stays null until a file format is recognised; GetFirmwareInfo throws if it is still
@@ -754,7 +754,7 @@ namespace Quabedor.Shared.Utilities
                 // binary.
                 if ((filename.EndsWith(@".ufz")))
                 {
-                    Ionic.Zip.ZipFile z = Ionic.Zip.ZipFile.Read(filename);
+                    using (Ionic.Zip.ZipFile z = Ionic.Zip.ZipFile.Read(filename))
                     foreach (Ionic.Zip.ZipEntry ze in z)
                     {
                         // The name must equal VER_INFO.TXT exactly, so an entry inside a folder
@@ -764,9 +764,17 @@ namespace Quabedor.Shared.Utilities
                             // Each match extracts into a new random temp folder so that
                             // extractions never collide.
                             string p = System.IO.Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), Path.GetRandomFileName())).FullName;
-                            ze.Extract(p);
-                            StreamReader sr = new StreamReader(p + "\\" + ze.FileName);
-                            string text = sr.ReadToEnd();
+                            string text;
+                            try
+                            {
+                                ze.Extract(p);
+                                using (StreamReader sr = new StreamReader(p + "\\" + ze.FileName))
+                                    text = sr.ReadToEnd();
+                            }
+                            finally
+                            {
+                                System.IO.Directory.Delete(p, true);
+                            }
                             // Only a two-part version is captured; "DaldeBex 2.2.29b" gives version
                             // "2.2" and subname ".29b".
                             Match m = Regex.Match(text, @"DaldeBex\s+(?<version>\d+\.\d+)(?<subname>[^\r\n]*)");
@@ -886,9 +894,8 @@ namespace Quabedor.Shared.Utilities
                         if (m.Success)
                         {
                             char[] trimnoes = { '0' };
-                            // Leading and trailing zeros are trimmed from the digit part, so "10"
-                            // would become "1".
-                            _fullName = "ESC/P " + m.Groups["versionDigit"].Value.Trim(trimnoes) + "." + m.Groups["versionDecimal"].Value;
+                            // Leading zeros are trimmed from the digit part, so "10" stays "10".
+                            _fullName = "ESC/P " + m.Groups["versionDigit"].Value.TrimStart(trimnoes) + "." + m.Groups["versionDecimal"].Value;
                             _platformID = enumPlatformID.PB42;
                         }
                     }
