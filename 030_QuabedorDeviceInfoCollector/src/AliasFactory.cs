@@ -89,9 +89,9 @@ namespace Quabedor.DeviceInfoCollector
 					// every definition.
 					if (_devinfos[i].Model.EndsWith(model))
 					{
-						// The definition side is uppercased with spaces removed, but the reported
-						// name and version are compared as extracted, case included.
-						if (_devinfos[i].Firmware.ToUpper().Replace(" ", "").Equals(matchingfirmwarename + matchingfirmwareversion))
+						// The definition side is uppercased with spaces removed, and the reported
+						// name and version are uppercased before comparing.
+						if (_devinfos[i].Firmware.ToUpper().Replace(" ", "").Equals((matchingfirmwarename + matchingfirmwareversion).ToUpper()))
 						{
 							return _devinfos[i];
 						}
