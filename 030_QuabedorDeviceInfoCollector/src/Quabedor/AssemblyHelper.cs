@@ -39,7 +39,15 @@ namespace Quabedor
 			ArrayList types=new ArrayList();
 			foreach(Assembly assembly in assemblies)
 			{
-				Type[] assemblyTypes = assembly.GetTypes();
+				Type[] assemblyTypes;
+				try
+				{
+					assemblyTypes = assembly.GetTypes();
+				}
+				catch (ReflectionTypeLoadException)
+				{
+					continue;
+				}
 				Type typeinterface = null;
 				foreach (Type currtype in assemblyTypes)
 				{
@@ -134,14 +142,20 @@ namespace Quabedor
 					}
 				}
 			}
-			for(int i=0; i < assemblies.Count; i++)
+			try
 			{
-				Type currtype=(Type)assemblies[i];
-				// Loading by full name relies on the current domain resolving the same assembly
-				// through normal probing.
-				AppDomain.CurrentDomain.Load(currtype.Assembly.FullName);
+				for(int i=0; i < assemblies.Count; i++)
+				{
+					Type currtype=(Type)assemblies[i];
+					// Loading by full name relies on the current domain resolving the same assembly
+					// through normal probing.
+					AppDomain.CurrentDomain.Load(currtype.Assembly.FullName);
+				}
 			}
-			AppDomain.Unload(tempdomain);
+			finally
+			{
+				AppDomain.Unload(tempdomain);
+			}
 		}
 
 		/// <summary>
