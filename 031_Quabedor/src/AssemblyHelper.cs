@@ -163,6 +163,22 @@ namespace Quabedor
 						//Assemblies die .net nicht fähig sind zu laden
 						//Falsches Format
 					}
+					catch (System.IO.FileNotFoundException ex)
+					{
+						// Fehlende Abhängigkeit, Datei überspringen
+					}
+					catch (System.IO.FileLoadException ex)
+					{
+						// Abhängigkeit nicht ladbar, Datei überspringen
+					}
+					catch (System.Reflection.ReflectionTypeLoadException ex)
+					{
+						// Typen nicht ladbar, Datei überspringen
+					}
+					catch (System.TypeLoadException ex)
+					{
+						// Typ nicht ladbar, Datei überspringen
+					}
 					catch (System.Exception ex)
 					{
 						// Any other failure unloads the temporary domain before rethrowing, so no
