@@ -342,7 +342,7 @@ namespace Quabedor.DeviceInfoCollector
 
 		/// <summary>
 		/// Same search as the string CreateAlias, but it builds nothing. It returns true for an
-		/// exact match or for any qualifying root, and unlike CreateAlias it does not trim the
+		/// exact match or for any qualifying root, and like CreateAlias it trims the
 		/// firmware first.
 		/// </summary>
 		public static bool CanCreateAlias(string firmware, string model, SupportedDeviceCollection _supportedDeviceCollection)
@@ -356,6 +356,7 @@ namespace Quabedor.DeviceInfoCollector
 			IDeviceInfo foundDevice = null;
 			string refFirmwareName = "";
 			string refVersion = "0";
+			firmware = firmware.Trim();
 
 			// extract name and version
 			Match m = Regex.Match(firmware, re1);
