@@ -63,14 +63,14 @@ namespace Quabedor.DeviceInfoCollector
 			// happens when the firmware is absent.
 			if (_firmwares.ContainsValue(firmware))
 			{
-				string key = null;
+				object key = null;
 				Firmware fw = null;
 				foreach (DictionaryEntry de in _firmwares)
 				{
 					fw = ((Firmware)(de.Value));
 					if (fw.Equals(firmware))
 					{
-						key = (string)(de.Key);
+						key = de.Key;
 						break;
 					}
 				}
