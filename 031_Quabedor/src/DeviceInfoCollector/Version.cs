@@ -115,6 +115,9 @@ namespace Quabedor.DeviceInfoCollector
 			string trimversion = _versionString.Replace(" ", ".");
 			string[] versionparts = trimversion.Split('.');
 
+			_minor = 0;
+			_revision = 0;
+			_build = 0;
 			_major = StringToInt(versionparts[0]);
 			if (versionparts.GetUpperBound(0) > 0)
 				_minor = StringToInt(versionparts[1]);
@@ -174,7 +177,7 @@ namespace Quabedor.DeviceInfoCollector
 			{
 				return _versionString;
 			}
-			// Setting re-parses at once, with the same keep-missing-parts behaviour as
+			// Setting re-parses at once; missing parts become 0, the same as on
 			// construction.
 			set
 			{
