@@ -32,15 +32,16 @@ namespace Quabedor.Fensanor.FP8720.Device
 			// this namespace's own class matches as well; count holds the index where it stopped.
 			IUiElement[] parentElements = base.GetUiElements();
 			int count = -1;
+			bool found = false;
 			foreach(IUiElement item in parentElements)
 			{
 				count++;
-				if(item.GetType().Name.Equals(typeof(Quabedor.Fingerprint.Core.UserInterface.WlanSubsystem).Name)) break;
+				if(item.GetType().Name.Equals(typeof(Quabedor.Fingerprint.Core.UserInterface.WlanSubsystem).Name)) { found = true; break; }
 			}
 			// With three elements and the wireless one at index 1, count stops at 1 and that slot
-			// is overwritten. With no match count ends at Length - 1, which the test excludes, and
-			// an empty array leaves it at -1.
-			if(count != (parentElements.Length - 1) && count > -1) parentElements.SetValue(new Quabedor.Fensanor.FP8720.UserInterface.WlanSubsystem(this), count);
+			// is overwritten. With no match, or with an empty array, found stays false and nothing
+			// is replaced.
+			if(found) parentElements.SetValue(new Quabedor.Fensanor.FP8720.UserInterface.WlanSubsystem(this), count);
 			return parentElements;
     }
 
