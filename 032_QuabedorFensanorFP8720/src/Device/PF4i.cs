@@ -38,9 +38,9 @@ namespace Quabedor.Fensanor.FP8720.Device
 				if(item.GetType().Name.Equals(typeof(Quabedor.Fingerprint.Core.UserInterface.WlanSubsystem).Name)) break;
 			}
 			// For four elements with the wireless one at index 2, count is 2 and that slot is
-			// overwritten. Without a match count finishes at Length - 1, which the test excludes,
+			// overwritten. Without a match the element at count is not a wireless one, so nothing is replaced,
 			// and an empty array leaves -1.
-			if(count != (parentElements.Length - 1) && count > -1) parentElements.SetValue(new Quabedor.Fensanor.FP8720.UserInterface.WlanSubsystem(this), count);
+			if(count > -1 && parentElements[count].GetType().Name.Equals(typeof(Quabedor.Fingerprint.Core.UserInterface.WlanSubsystem).Name)) parentElements.SetValue(new Quabedor.Fensanor.FP8720.UserInterface.WlanSubsystem(this), count);
 			return parentElements;
     }
 
