@@ -343,7 +343,9 @@ namespace Quabedor.Delta.IPL1060.Device
             {
                 // The running operation is aborted, then a reboot is started. The reboot can start
                 // only because _workerThread was cleared just above.
-                _workerThread.Abort();
+                Thread abortedThread = _workerThread;
+                abortedThread.Abort();
+                abortedThread.Join();
                 _workerThread = null;
             }
             StartThreadDeviceReboot();
@@ -2061,7 +2063,7 @@ namespace Quabedor.Delta.IPL1060.Device
                 // The connection info text is normalised the same way as in Connect, with spaces
                 // removed and newlines turned into colons. The address found before "Port:" is
                 // then tested as an IPv6 address.
-                string strConnectionInfo = _connectionInfo.ToString().Replace(" ", "").Replace("\n", ":");
+                string strConnectionInfo = (_connectionInfo != null ? _connectionInfo.ToString() : _userConfig.ConnectInfo).Replace(" ", "").Replace("\n", ":");
                 Match m = Regex.Match(strConnectionInfo, @".*Address:(?<address>.*):Port:");
                 return (m.Success && IPV6Address.ValidAddress(m.Groups["address"].Value));
             }
