@@ -146,16 +146,14 @@ namespace Quabedor.Delta.IPL1060
         {
             bool ret = true;
 
-            // Only a Parameters instance is compared; any other type, null included, gives false.
-            if (obj is Parameters)
+            // Only an Options instance is compared; any other type, null included, gives false.
+            if (obj is Options)
             {
                 foreach (PropertyInfo pi in this.GetProperties())
                 {
                     if (pi.GetValue(this, null) is IParameter)
                     {
                         IParameter p1 = (IParameter)pi.GetValue(this, null);
-                        // A PropertyInfo from Options is used against the other object, so its
-                        // value must be an instance of the declaring type or GetValue throws.
                         IParameter p2 = (IParameter)pi.GetValue(obj, null);
 
                         // Values are compared by their printer text, and every property is checked
@@ -174,16 +172,19 @@ namespace Quabedor.Delta.IPL1060
             return ret;
         }
 
-        public void Copy(Parameters parameters)
+        public void Copy(Options parameters)
         {
             foreach (PropertyInfo pi in this.GetProperties())
             {
 
-                // Every public property is cast to IParameter, and string properties such as
-                // PrintHeadWidth make that cast throw.
-                IParameter p1 = (IParameter)pi.GetValue(this, null);
-                IParameter p2 = (IParameter)pi.GetValue(parameters, null);
-                p1.FromString(p2.ToString());
+                // Only IParameter properties are copied; string properties such as
+                // PrintHeadWidth are skipped.
+                if (pi.GetValue(this, null) is IParameter)
+                {
+                    IParameter p1 = (IParameter)pi.GetValue(this, null);
+                    IParameter p2 = (IParameter)pi.GetValue(parameters, null);
+                    p1.FromString(p2.ToString());
+                }
             }
         }
 
