@@ -30,7 +30,7 @@ namespace Quabedor.Delta.IPL1060.Shared
         {
             // Let the base class see the raw reply before this class reads it.
             base.Parse(data);
-            data.Replace("\r\n", "");
+            data = data.Replace("\r\n", "");
             // The reply needs at least one comma, so that a field at index 1 exists. A reply with
             // no comma fails.
             if (data.Split(',').GetUpperBound(0) > 0 )
