@@ -22,7 +22,7 @@ namespace Quabedor.Delta.IPL1060.Shared
 			// Create a savefile dialog and make a user to select a save-file name for the report in IPL-1060LTE device 
 
 			string FilePath;
-			// The save dialog is not disposed after use.
+			// The save dialog is disposed once the file name has been read.
 			SaveFileDialog dlg = new SaveFileDialog();
 			FilePath = "";
 			dlg.Filter = "HTML files (*.html)|*.html|All files (*.*)|*.*";
@@ -32,6 +32,7 @@ namespace Quabedor.Delta.IPL1060.Shared
 			{
 				FilePath = dlg.FileName;
 			}
+			dlg.Dispose();
 			// Report runs even when the dialog is cancelled, and then receives an empty path.
 			_device.Report(FilePath);
 		}
