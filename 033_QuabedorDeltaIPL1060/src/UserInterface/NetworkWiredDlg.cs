@@ -148,6 +148,8 @@ namespace Quabedor.Delta.IPL1060.UserInterface
 		private RadioButton IPv64RadioButton;
 		private RadioButton IPv44RadioButton;
 		private System.ComponentModel.Container components = null;
+		private int _appliedAddressGrowth;
+		private int _appliedTrapTabGrowth;
 
 		public NetworkWiredDlg()
 		{
@@ -2319,19 +2321,23 @@ namespace Quabedor.Delta.IPL1060.UserInterface
 		private void IPAddress_SizeChanged(object sender, EventArgs e)
 		{
 			// Growth is measured against the control's minimum width. For example, a width of 206
-			// against a minimum of 106 gives 100, so the form and groupBox3 widen by 100.
+			// against a minimum of 106 gives 100, so the form and groupBox3 end up 100 wider in total.
 			int increasedWidth = IPAddress.Size.Width - IPAddress.MinimumSize.Width;
-			Size = new System.Drawing.Size(Size.Width + increasedWidth, Size.Height);
-			groupBox3.Size = new System.Drawing.Size(groupBox3.Size.Width + increasedWidth, groupBox3.Size.Height);
+			int growthDelta = increasedWidth - _appliedAddressGrowth;
+			_appliedAddressGrowth = increasedWidth;
+			Size = new System.Drawing.Size(Size.Width + growthDelta, Size.Height);
+			groupBox3.Size = new System.Drawing.Size(groupBox3.Size.Width + growthDelta, groupBox3.Size.Height);
 			// At 100 or more, the trap tab control widens by only half the growth, 50 in the
 			// example above. Below 100 it widens by the full amount.
 			if (increasedWidth >= 100)
 			{
-				tabControl2.Size = new System.Drawing.Size(tabControl2.Size.Width + increasedWidth / 2, tabControl2.Size.Height);
+				tabControl2.Size = new System.Drawing.Size(tabControl2.Size.Width + increasedWidth / 2 - _appliedTrapTabGrowth, tabControl2.Size.Height);
+				_appliedTrapTabGrowth = increasedWidth / 2;
 			}
 			else
 			{
-				tabControl2.Size = new System.Drawing.Size(tabControl2.Size.Width + increasedWidth, tabControl2.Size.Height);
+				tabControl2.Size = new System.Drawing.Size(tabControl2.Size.Width + increasedWidth - _appliedTrapTabGrowth, tabControl2.Size.Height);
+				_appliedTrapTabGrowth = increasedWidth;
 			}
 
 		}
