@@ -2846,9 +2846,11 @@ namespace Quabedor.Delta.IPL1060.UserInterface
 				if(this.ultraButton3.Text == @"Apply")
 					if (this._device.UserConfig.Parameters.CPUBoardRev.Value == 2)
 					{
-						// The PAC file is required only when automatic provisioning is off and
-						// "Download PAC" is chosen. An empty path blocks the apply.
-						if (!(chkAcqPAC.Checked) && this.rbPACUpload.Checked && this.PACPath.Text.Length<1)
+						// The PAC file is required only for EAP-FAST when automatic provisioning is
+						// off and "Download PAC" is chosen. An empty path blocks the apply.
+						if (( (radioButtonDynamicWEP.Checked && this.comboBoxDynamicWEP.Text.Equals("EAP-FAST"))
+							|| (this.radioButtonWPA.Checked && this.comboBoxWPA.Text.Equals("EAP-FAST")) )
+							&& !(chkAcqPAC.Checked) && this.rbPACUpload.Checked && this.PACPath.Text.Length<1)
 						{
 							System.Windows.Forms.MessageBox.Show (this, "Please select .pac file for download.", "Error");
 						}
@@ -3183,18 +3185,18 @@ namespace Quabedor.Delta.IPL1060.UserInterface
 				this.cmbAuth.Visible = true;
 				cmbAuth.Enabled = true;
 				bool _flag3 = false;
-				// Static WEP supports shared-key authentication, so the "Shared" item is added
+				// Static WEP supports shared-key authentication, so the "SHARED" item is added
 				// once if missing.
 				foreach (string item in this.cmbAuth.Items)
 				{
-					if (item == "Shared")
+					if (item == "SHARED")
 					{
 						_flag3 = true;
 						break;
 					}
 				}
 				if (!_flag3)
-					this.cmbAuth.Items.Add ("Shared");
+					this.cmbAuth.Items.Add ("SHARED");
 				this.cmbAuth.Text = _device.UserConfig.Parameters.Auth.ToString ();		
 			}
 			//DynamicWEP
@@ -3204,15 +3206,15 @@ namespace Quabedor.Delta.IPL1060.UserInterface
 				this.cmbAuth.Visible = true;
 				this.cmbAuth.Enabled = true;
 
-				// Dynamic WEP removes "Shared". A stored "SHARED" value falls back to "AUTO". The
+				// Dynamic WEP removes "SHARED". A stored "SHARED" value falls back to "AUTO". The
 				// break exits the enumeration right after the list changes.
 				foreach (string item in this.cmbAuth.Items)
 				{
-					if (item == "Shared")
+					if (item == "SHARED")
 					{
 						try
 						{
-							this.cmbAuth.Items.Remove("Shared");
+							this.cmbAuth.Items.Remove("SHARED");
 							if (this._device.UserConfig.Parameters.Auth.ToString().Equals("SHARED"))
 							{
 								this.cmbAuth.Text = "AUTO";
