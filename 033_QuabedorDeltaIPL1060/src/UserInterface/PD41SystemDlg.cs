@@ -568,6 +568,7 @@ namespace Quabedor.Delta.IPL1060.UserInterface
             this.radioButton4.TabIndex = 73;
             this.radioButton4.Text = "Connected to IPv6 network";
             this.radioButton4.UseVisualStyleBackColor = false;
+            this.radioButton4.CheckedChanged += new System.EventHandler(this.radioButton4_CheckedChanged);
             // 
             // comboBox1
             // 
@@ -851,6 +852,7 @@ namespace Quabedor.Delta.IPL1060.UserInterface
 
             // The radio button reflects the current connection. A connection type other than Lan
             // or Serial leaves the radio buttons unchanged.
+            _iPv6Network = false;
             if (_device.Connection == null)
             {
                 radioButton1.Checked = true;
@@ -950,7 +952,7 @@ namespace Quabedor.Delta.IPL1060.UserInterface
         {
             // Turns e.g. "COM12" into 12. int.Parse throws FormatException if anything other than
             // digits remains, such as lowercase "com" text.
-            int CommPort =int.Parse(comboBox1.Text.Replace("COM",""));
+            int CommPort = comboBox1.Text.Length > 0 ? int.Parse(comboBox1.Text.Replace("COM","")) : int.Parse(_device.UserConfig.CommPort.ToString());
 
             // These constructor values are placeholders. Port, baud rate, parity, data bits, stop
             // bits and flow control are all overwritten below.
