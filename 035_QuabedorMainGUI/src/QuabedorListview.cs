@@ -211,12 +211,13 @@ namespace Quabedor.MainGUI
 			}
 			else if (_currentNode is Quabedor.DeviceSystem.DeviceGroupNode)
 			{
-				// Unlike the other branches, columns are not cleared here, so headers from a
-				// previous view remain and the Columns.Count checks below then skip UpdateHeaders.
+				// As in the other branches, columns are cleared here, so the Columns.Count checks
+				// below apply the headers of the group's first child.
 				Quabedor.DeviceSystem.DeviceGroupNode ndGroupNode = (Quabedor.DeviceSystem.DeviceGroupNode)_currentNode;
 				this.listView1.Items.Clear();
 				this.listView1.SmallImageList.Images.Clear();
 				this.listView1.LargeImageList.Images.Clear();
+				this.listView1.Columns.Clear();
 				try
 				{
 					this.listView1.BeginUpdate();
@@ -502,7 +503,7 @@ namespace Quabedor.MainGUI
 		/// </summary>
 		internal void Paste()
 		{
-			if (listView1.SelectedItems.Count == 0)
+			if (listView1.SelectedItems.Count == 0 && !(_currentNode is Quabedor.DeviceSystem.DeviceGroupNode))
 				return;
 
 			SelectionData selectionData = null;
@@ -515,7 +516,7 @@ namespace Quabedor.MainGUI
 			else if (data.GetDataPresent(DataFormats.FileDrop))
 				files = (string[])data.GetData(DataFormats.FileDrop);
 
-			System.Windows.Forms.ListViewItem refNode = listView1.SelectedItems[0];
+			System.Windows.Forms.ListViewItem refNode = listView1.SelectedItems.Count > 0 ? listView1.SelectedItems[0] : null;
 			Quabedor.DeviceSystem.DeviceNodeBase nodeRef = null;
 			if (refNode != null && refNode.Tag is Quabedor.DeviceSystem.DeviceNodeBase)
 				nodeRef = (Quabedor.DeviceSystem.DeviceNodeBase)refNode.Tag;
@@ -852,6 +853,8 @@ namespace Quabedor.MainGUI
 					pop.ShowPopup();
 
 			}
+			else
+				this.ResumeLayout(true);
 		}
 
 		/// <summary>
@@ -1198,8 +1201,8 @@ namespace Quabedor.MainGUI
 			try
 			{
 				this.listView1.BeginUpdate();
-				this.listView1.Left = this.Left;
-				this.listView1.Top = this.Top;
+				this.listView1.Left = 0;
+				this.listView1.Top = 0;
 				this.listView1.Width = this.Width;
 				this.listView1.Height = this.Height;
 			}
