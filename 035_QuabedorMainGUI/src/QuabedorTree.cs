@@ -827,13 +827,16 @@ namespace Quabedor.MainGUI
                     DeviceGroupNode deviceGroup = (DeviceGroupNode)node.Tag;
                     PopupMenuTool pop = null;
                     ButtonTool btn = null;
-                    // Group popups are created only once and then reused. On later clicks pop is
-                    // null until the loop below fetches it, so a group without tools depends on
-                    // the popup already being there.
+                    // Group popups are created only once and then reused. On later clicks the
+                    // existing popup is fetched by key.
                     if (!this._toolManager.Tools.Exists(deviceGroup.Id))
                     {
                         pop = new PopupMenuTool(deviceGroup.Id);
                         this._toolManager.Tools.Add(pop);
+                    }
+                    else
+                    {
+                        pop = (PopupMenuTool)this._toolManager.Tools[deviceGroup.Id];
                     }
 
                     //check for any tools
@@ -1128,7 +1131,7 @@ namespace Quabedor.MainGUI
 							}
 							catch(Exception)
 							{
-								throw;
+								//eat the exception, just don't show the icon
 							}
 							// Marking the node valid again keeps it from being removed by
 							// RemoveInvalidListNodes after Refresh has invalidated every list
@@ -1148,7 +1151,7 @@ namespace Quabedor.MainGUI
 							}
 							catch(Exception)
 							{
-								throw;
+								//eat the exception, just don't show the icon
 							}
 							newTreeNode.Override.ShowExpansionIndicator = ShowExpansionIndicator.Always;
 							newTreeNode.Key = device.Key + aList.Id;
@@ -1536,10 +1539,11 @@ namespace Quabedor.MainGUI
 			else if(node is DeviceTreeNode)
 			{
 				DeviceNode foo = (DeviceNode)node.Tag;
-				// This casts the FileDrop data without checking that it is present, and it ends
+				// Missing FileDrop data is treated as an empty file list, and it ends
 				// with Move whatever the import check says, so a node drag over a device is also
 				// reported as a move.
 				string[] allFiles = (string[])e.Data.GetData(DataFormats.FileDrop);
+				if(allFiles == null) allFiles = new string[0];
 				foreach(string file in allFiles)
 				{
 					if(foo.Device.CanImport(file))
@@ -1572,10 +1576,9 @@ namespace Quabedor.MainGUI
 		private void pop_AfterToolCloseup(object sender, ToolDropdownEventArgs e)
 		{
 			this._popUpMenuVisible = false;
-			// The closeup handler subscribes itself again on every closeup, so the number of
-			// handler calls grows each time the menu closes. Each call only clears the visible
-			// flag.
-			e.Tool.AfterToolCloseup += new ToolDropdownEventHandler(pop_AfterToolCloseup);
+			// The closeup handler unsubscribes itself on every closeup, since it is attached
+			// again on each right click. Each call only clears the visible flag.
+			e.Tool.AfterToolCloseup -= new ToolDropdownEventHandler(pop_AfterToolCloseup);
 		}
 
 #region public event handlers
@@ -1614,9 +1617,8 @@ namespace Quabedor.MainGUI
 
 		private void ultraTree1_KeyDown(object sender, System.Windows.Forms.KeyEventArgs e)
 		{
-			// Keys is a flags enum, so the mask also matches other key codes that share bits with
-			// Delete.
-			if((e.KeyCode & Keys.Delete) == Keys.Delete && ultraTree1.SelectedNodes.Count > 0)
+			// Only the Delete key itself starts the removal.
+			if(e.KeyCode == Keys.Delete && ultraTree1.SelectedNodes.Count > 0)
 			{
                 foreach (UltraTreeNode selected in this.ultraTree1.SelectedNodes)
                 {
