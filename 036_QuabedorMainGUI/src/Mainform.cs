@@ -1194,6 +1194,7 @@ namespace Quabedor.MainGUI
 				case "btnAbout":
 					Splash splash = new Splash();
 					splash.ShowDialog(this);
+					splash.Dispose();
 					break;
 				case "Details":
 					quabedorListview1.View = View.Details;
@@ -1204,6 +1205,7 @@ namespace Quabedor.MainGUI
 				case "Options":
 					Options opt = new Options();
 					opt.ShowDialog(this);
+					opt.Dispose();
 					break;
 				case "btnContentsandIndex":
 					Quabedor.Shared.Help.HelpManager.ShowHelp();
@@ -1758,6 +1760,7 @@ namespace Quabedor.MainGUI
 		{
 			// 500 ms delay before ShowProgressForm checks whether the progress dialog is needed.
 			timer1.Interval = 500;
+			timer1.Tick -= new EventHandler(timer1_Tick);
 			timer1.Tick += new EventHandler(timer1_Tick);
 			timer1.Start();
 		}
@@ -1853,10 +1856,10 @@ namespace Quabedor.MainGUI
 		private void splitter2_SplitterMoved(object sender, System.Windows.Forms.SplitterEventArgs e)
 		{
 			// panel 3 is on the right
-			panel3.Left = e.SplitY;
+			panel3.Left = e.SplitX;
 			panel3.Height = splitter2.Height;
 			// panel 2 is on the left
-			panel2.Width = panel2.Left - e.SplitX;
+			panel2.Width = e.SplitX - panel2.Left;
 			panel2.Height = splitter2.Height;
 		}
 
