@@ -273,13 +273,13 @@ namespace Quabedor.MainGUI
       }
       else if (_currentNode is DeviceSystem.DeviceGroupNode)
       {
-        // Unlike the other branches, this one clears items and icons but not columns. Headers from
-        // the previous view stay, and a child's ItemHeaders are applied only when no columns
-        // exist.
+        // Items, icons and columns are cleared, and a child's ItemHeaders are applied only when
+        // no columns exist.
         DeviceSystem.DeviceGroupNode groupNode = (DeviceSystem.DeviceGroupNode)_currentNode;
         listView1.Items.Clear();
         listView1.SmallImageList.Images.Clear();
         listView1.LargeImageList.Images.Clear();
+        listView1.Columns.Clear();
 
         try
         {
@@ -586,14 +586,14 @@ namespace Quabedor.MainGUI
     }
     
     /// <summary>
-    /// Does nothing when no item is selected. The target is the selected item's node; the
+    /// Does nothing when no item is selected and no group is shown. The target is the selected item's node; the
     /// _currentNode fallback applies only when that item's tag is not a node. Node ids are
     /// preferred over files, so a clipboard written by DataToClipboard triggers moves, not a group
     /// import.
     /// </summary>
     internal void Paste()
     {
-      if (listView1.SelectedItems.Count == 0)
+      if (listView1.SelectedItems.Count == 0 && !(_currentNode is DeviceSystem.DeviceGroupNode))
       {
         return;
       }
@@ -612,7 +612,7 @@ namespace Quabedor.MainGUI
         }
       }      
       // The first selected item is the paste target even when several are selected.
-      ListViewItem sitem = listView1.SelectedItems[0];
+      ListViewItem sitem = listView1.SelectedItems.Count > 0 ? listView1.SelectedItems[0] : null;
       DeviceSystem.DeviceNodeBase citem = null;
       
       if (sitem != null && sitem.Tag is DeviceSystem.DeviceNodeBase)
@@ -868,7 +868,7 @@ namespace Quabedor.MainGUI
     /// Acts on the item under the last recorded mouse-up point rather than on the selection. A
     /// subsystem opens its first tool, whether device tool or application tool. A device, group or
     /// list entry is passed to OnSelectionChanged, when anyone subscribes, so the host can navigate
-    /// into it. Any exception is swallowed, and layout is always resumed.
+    /// into it. Any exception is reported in a message box, and layout is always resumed.
     /// </summary>
     private void listView1_DoubleClick(object sender, EventArgs e)
     {
@@ -924,8 +924,9 @@ namespace Quabedor.MainGUI
           }
         }
       }
-      catch
+      catch (Exception ex)
       {
+        MessageBox.Show(this, ex.Message, "Error");
       }
       finally
       {
@@ -1134,15 +1135,15 @@ namespace Quabedor.MainGUI
 
     /// <summary>
     /// Sizes the inner list to the control's own width and height on every resize. The list's
-    /// position is taken from the control's Left and Top.
+    /// position is the control's top-left client corner.
     /// </summary>
     private void QuabedorListview_Resize(object sender, System.EventArgs e)
     {
       try
       {
         listView1.BeginUpdate();
-        listView1.Left = this.Left;
-        listView1.Top = this.Top;
+        listView1.Left = 0;
+        listView1.Top = 0;
         listView1.Width = this.Width;
         listView1.Height = this.Height;
       }
