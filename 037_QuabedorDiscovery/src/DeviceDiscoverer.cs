@@ -82,11 +82,11 @@ namespace Quabedor.Discovery
 					{
 						throw new System.Exception("An item in the provided IDeviceInfo array did not implement IDiscoveryInfo");
 					}
-
-					_supportedDevices = (IDeviceInfo[])al.ToArray(typeof(IDeviceInfo));
 				}
 				catch{throw;}
 			}
+
+			_supportedDevices = (IDeviceInfo[])al.ToArray(typeof(IDeviceInfo));
 		}
 		/// <summary>
 		/// Gets the devices supported by DeviceDiscoverer
@@ -409,9 +409,12 @@ namespace Quabedor.Discovery
 						}
 
 						//add the evaluation to the DeviceFoundInfo object
-						lock(dfi)
+						if(dfi != null)
 						{
-							dfi.Evaluations.Add(eval);
+							lock(dfi)
+							{
+								dfi.Evaluations.Add(eval);
+							}
 						}
 
 						if(OnAdditionalInfo != null)
@@ -451,9 +454,12 @@ namespace Quabedor.Discovery
 						}
 
 						//add the evaluation to the DeviceFoundInfo object
-						lock(dfi)
+						if(dfi != null)
 						{
-							dfi.Evaluations.Add(eval);
+							lock(dfi)
+							{
+								dfi.Evaluations.Add(eval);
+							}
 						}
 
 						if(OnAdditionalInfo != null)
