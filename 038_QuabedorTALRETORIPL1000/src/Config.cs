@@ -76,7 +76,7 @@ namespace Quabedor.TALRETOR.IPL1000
 
                 // Disposing first unhooks the old Files from its firmware and certificate events
                 // before it is replaced.
-                _files.Dispose();
+                this.Files.Dispose();
                 _files = null;
                 _files = new Files();
             }
