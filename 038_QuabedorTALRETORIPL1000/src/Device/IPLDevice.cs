@@ -1744,8 +1744,9 @@ namespace Quabedor.TALRETOR.IPL1000.Device
 
         private void WritePrinter()
         {
-            // Same login-retry loop as VerfiyPrinter, around a write; after success _connection
-            // takes the command object's connection directly, as in WriteFactoryDefault.
+            // Same login-retry loop as VerfiyPrinter, around a write, except that a cancelled
+            // login is thrown on; after success _connection takes the command object's
+            // connection directly, as in WriteFactoryDefault.
             bool done = false;
             bool abort = false;
             if (_cmd != null)
@@ -1763,6 +1764,10 @@ namespace Quabedor.TALRETOR.IPL1000.Device
                         if (ex.Message.Equals("Login failed"))
                         {
                             abort = !LoginDlg();
+                            if (abort)
+                            {
+                                throw ex;
+                            }
                         }
                         else
                         {
@@ -2844,10 +2849,10 @@ namespace Quabedor.TALRETOR.IPL1000.Device
 		public string Export()
 		{
 			// Takes the path UserConfig.Export returns and replaces the config's file name in it
-			// with a backslash, the device Text and .xml. It then copies the exported file there,
+			// with a backslash, the device Text without colons and .xml. It then copies the exported file there,
 			// overwriting any existing copy; Export is called twice, once for the target and once
 			// for the source.
-			string _packageFullFileName = UserConfig.Export().Replace(UserConfig.FileName, "\\" + this.Text + ".xml");
+			string _packageFullFileName = UserConfig.Export().Replace(UserConfig.FileName, "\\" + this.Text.Replace(":", "") + ".xml");
 
 			bool _overwrite = true;
 
