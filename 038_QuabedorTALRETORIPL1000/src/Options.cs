@@ -167,7 +167,7 @@ namespace Quabedor.TALRETOR.IPL1000
 			IParameter param2 = null;
 
 			// An obj of any other type gives false without any of its properties being read.
-			if(obj is Parameters)
+			if(obj is Options)
 			{//Only go down this path if same class
 				//use custom GetProperties instead
 				PropertyInfo[] properties = GetProperties();
