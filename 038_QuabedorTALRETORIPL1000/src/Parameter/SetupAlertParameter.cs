@@ -59,10 +59,9 @@ namespace Quabedor.TALRETOR.IPL1000.Parameter
                 DelayRepeat.FromString(expression.Split(new char[] { ',' })[1]);
                 DelayUnit.FromString(expression.Split(new char[] { ',' })[2]);
                 // The message starts right after the third comma and keeps any later commas.
-                // Example: "disabled,1,occurrences,Setup Mode" gives 8+1+1+1+11+1 = 23, and
-                // Substring(23) is "Setup Mode". The offset depends on each part rendering back to
-                // the same length it was given.
-                Message.FromString(expression.Substring(Setting.ToString().Length + 1 + DelayRepeat.ToString().Length + 1 + DelayUnit.ToString().Length + 1));
+                // Example: "disabled,1,occurrences,Setup Mode" gives "Setup Mode". The text is
+                // split into at most four pieces, so the last piece holds the whole message.
+                Message.FromString(expression.Split(new char[] { ',' }, 4)[3]);
 
                 base.FromString(expression);
             }
