@@ -179,7 +179,7 @@ namespace Quabedor.TALRETOR.IPL1000
 			_listOfRegex.Add(new RegExType("Baudrate","SER-COM\\,BAUDRATE,(?<value>.+|)"));
 			_listOfRegex.Add(new RegExType("Databits","SER-COM\\,DATA BITS,(?<value>7|8)"));
 			_listOfRegex.Add(new RegExType("Parity","SER-COM\\,PARITY,(?<value>.+|)"));
-			_listOfRegex.Add(new RegExType("Protocol","SER-COM\\,PROTOCOL,(?<value>XON//XOFF+STATUS|XON_XOFF|STANDARD)"));
+			_listOfRegex.Add(new RegExType("Protocol","SER-COM\\,PROTOCOL,(?<value>XON/XOFF\\+STATUS|XON_XOFF|STANDARD)"));
 			_listOfRegex.Add(new RegExType("Stopbits","SER-COM\\,STOP BITS,(?<value>1|2)"));
 			_listOfRegex.Add(new RegExType("Cutter","CONFIGURATION\\,CUTTER,(?<value>.+|)"));
 			_listOfRegex.Add(new RegExType("PrintSpeed","CONFIGURATION\\,PRINT SPEED,(?<value>\\d+)"));
