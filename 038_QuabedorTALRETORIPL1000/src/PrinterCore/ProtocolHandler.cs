@@ -56,7 +56,7 @@ namespace Quabedor.TALRETOR.IPL1000.PrinterCore
 		private bool _messTimout = false;
 		/// <summary>
 		/// ExecuteAndForget sets this false so Execute's wait loop makes one pass and returns
-		/// without a reply; Execute sets it back to true when it finishes normally.
+		/// without a reply; Execute sets it back to true whenever it returns or throws.
 		/// </summary>
 		private bool _WaitForAnswaer = true;
 		private bool _error = false;
@@ -86,6 +86,7 @@ namespace Quabedor.TALRETOR.IPL1000.PrinterCore
 			_messTimer.Elapsed -= new System.Timers.ElapsedEventHandler(this._messTimer_Elapsed);
 			_comm.DataReceive -= new DataReceiveHandler(this._comm_DataReceive);
 			_comm.Error -= new ErrorHandler(this._comm_Error);
+			_comm.DataSent -= new DataSendHandler(this._comm_DataSent);
 			_messTimer.Dispose();
 			_responseTimer.Dispose();
 
@@ -270,6 +271,7 @@ namespace Quabedor.TALRETOR.IPL1000.PrinterCore
 				}
 				_responseTimer.Enabled = false;
 				_messTimer.Enabled = false;
+				_WaitForAnswaer = true;
 			}
 
 			return msgObj;
@@ -605,7 +607,8 @@ namespace Quabedor.TALRETOR.IPL1000.PrinterCore
 		}
 
 		/// <summary>
-		/// Runs one classification pass per received chunk and acts only on NoMessage, Restarted
+		/// Runs a classification pass per received chunk, and again after dropping text up to a
+		/// second header, and acts only on NoMessage, Restarted
 		/// and MessageReady. Pending states leave the buffer untouched until more data arrives.
 		/// </summary>
 		private void ProcessBuffer(FifoBuffer buffer)
@@ -647,6 +650,7 @@ namespace Quabedor.TALRETOR.IPL1000.PrinterCore
 							if (i2 != -1)
 							{
 								_recBuffer.Remove(i2);
+								ProcessBuffer(buffer);
 							}
 						}
 						break;
@@ -679,9 +683,9 @@ namespace Quabedor.TALRETOR.IPL1000.PrinterCore
 							}
 						}
 
-						// Drops the handled reply from the front of the buffer, up to the EOT
-						// marker.
-						_recBuffer.Remove(eotPos + 1);
+						// Drops the handled reply from the front of the buffer, up to and including
+						// the EOT marker.
+						_recBuffer.Remove(eotPos + _constEOT.Length);
 						break;
 				}
 			}
