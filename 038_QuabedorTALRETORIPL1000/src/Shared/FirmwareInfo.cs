@@ -184,6 +184,8 @@ namespace Quabedor.TALRETOR.IPL1000.Shared
 						loBuffer=loBinIn.ReadBytes(100);
 						// The title ends at the first null byte within the 100 bytes read there.
 						int nEndStr		=LocateStr		("\0", loBuffer);				
+						if (nEndStr<0)
+							throw new ApplicationException("Firmware file not recognized.");
 						_fullName		=System.Text.Encoding.ASCII.GetString(loBuffer, 0, nEndStr);
 					}
 
@@ -387,10 +389,16 @@ namespace Quabedor.TALRETOR.IPL1000.Shared
 				if(rawsize>rawdatas.Length)
 					return null;
 				IntPtr buffer = System.Runtime.InteropServices.Marshal.AllocHGlobal(rawsize);
-				Marshal.Copy(rawdatas, offset, buffer, rawsize);
-				Object retobj=Marshal.PtrToStructure(buffer, anytype);
-				Marshal.FreeHGlobal(buffer);
-				return retobj;
+				try
+				{
+					Marshal.Copy(rawdatas, offset, buffer, rawsize);
+					Object retobj=Marshal.PtrToStructure(buffer, anytype);
+					return retobj;
+				}
+				finally
+				{
+					Marshal.FreeHGlobal(buffer);
+				}
 			}
 			
 			public static byte[] RawSerialize(object anything)
