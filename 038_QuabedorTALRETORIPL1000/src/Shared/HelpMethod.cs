@@ -35,15 +35,16 @@ namespace Quabedor.TALRETOR.IPL1000.Shared
 			{
 				try
 				{
-					string test=this.ReadFile(file);
+					string test=System.Text.Encoding.GetEncoding(28591).GetString(System.IO.File.ReadAllBytes(file));
 					int CI1 = test.IndexOf("@(#)KERN",0,1000);
 						if (CI1>-1)
 						{
-							FileStream FS = new FileStream( file.ToString(),FileMode.Open, FileAccess.Read);
-							BinaryReader B= new BinaryReader(FS);
+							using (FileStream FS = new FileStream( file.ToString(),FileMode.Open, FileAccess.Read))
+							using (BinaryReader B= new BinaryReader(FS))
+							{
 							if (CI1 > 0)
 							{
-								B.ReadChars(CI1);
+								B.BaseStream.Position = CI1;
 							}
 							B.ReadChars(4);
 							B.ReadChars(4);
@@ -73,6 +74,7 @@ namespace Quabedor.TALRETOR.IPL1000.Shared
 									IsFirmware=true;
 								else if(temp2.IndexOf("FP_FT")>-1)
 									IsFirmware=true;
+							}
 							}
 						}
                         else
@@ -135,6 +137,7 @@ namespace Quabedor.TALRETOR.IPL1000.Shared
 			catch(Exception e)
 			{
 				Console.WriteLine(e.Message);
+				throw;
 			}
 		}
 
@@ -289,7 +292,7 @@ namespace Quabedor.TALRETOR.IPL1000.Shared
                 PropName = item.Name;
                 if (item.CanWrite)
                 {
-                    PropValue = item.GetValue(local, null).ToString();
+                    PropValue = Convert.ToString(item.GetValue(local, null));
                     ChangedStatus = "False";
                     Encrypted = "False";
                 }
@@ -635,7 +638,10 @@ namespace Quabedor.TALRETOR.IPL1000.Shared
                 // First we are going to open the file streams 
                 FileStream fsIn = new FileStream(fileIn,
                     FileMode.Open, FileAccess.Read);
-                FileStream fsOut = new FileStream(fileOut,
+                FileStream fsOut = null;
+                try
+                {
+                fsOut = new FileStream(fileOut,
                     FileMode.Create, FileAccess.Write);
 
                 // Then we are going to derive a Key and an IV from
@@ -668,7 +674,13 @@ namespace Quabedor.TALRETOR.IPL1000.Shared
 
                 // close everything 
                 cs.Close(); // this will also close the unrelying fsOut stream 
-                fsIn.Close();
+                }
+                finally
+                {
+                    fsIn.Close();
+                    if (fsOut != null)
+                        fsOut.Close();
+                }
             }
 
             /// <summary>
@@ -762,7 +774,10 @@ namespace Quabedor.TALRETOR.IPL1000.Shared
                 // First we are going to open the file streams 
                 FileStream fsIn = new FileStream(fileIn,
                     FileMode.Open, FileAccess.Read);
-                FileStream fsOut = new FileStream(fileOut,
+                FileStream fsOut = null;
+                try
+                {
+                fsOut = new FileStream(fileOut,
                     FileMode.Create, FileAccess.Write);
 
                 // Then we are going to derive a Key and an IV from
@@ -797,7 +812,13 @@ namespace Quabedor.TALRETOR.IPL1000.Shared
 
                 // this will also close the unrelying fsOut stream 
                 cs.Close();
-                fsIn.Close();
+                }
+                finally
+                {
+                    fsIn.Close();
+                    if (fsOut != null)
+                        fsOut.Close();
+                }
             }
         }
         #endregion
