@@ -51,6 +51,7 @@ namespace Quabedor.TALRETOR.IPL1000.Shared
 			{
 				htmlFilename = dlg.FileName;
 			}
+			dlg.Dispose();
 			// Runs whatever the dialog returned, so a cancelled dialog still calls Report, with
 			// the empty name.
 			_device.Report(htmlFilename);
