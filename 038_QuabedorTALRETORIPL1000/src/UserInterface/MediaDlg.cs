@@ -1156,6 +1156,15 @@ namespace Quabedor.TALRETOR.IPL1000.UserInterface
 			{
 				_device.UserConfig.Parameters.MediaFaultRecovery.FromString("1");
 			}
+
+			if(this.radioButtonCut.Checked){
+				_device.UserConfig.Parameters.Cutter.FromString("ENABLED");
+			}
+			else if(_device.UserConfig.Parameters.Cutter.ToString().ToUpper().Equals("ENABLED"))
+			{
+				_device.UserConfig.Parameters.Cutter.FromString("DISABLED");
+			}
+			_device.UserConfig.Parameters.Selfstrip.FromString(this.radioButtonSelfstrip.Checked ? "1" : "0");
 		}
 
 		/// <summary>
