@@ -627,6 +627,7 @@ namespace Quabedor.TALRETOR.IPL1000.UserInterface
             this.checkBoxServerCertificateValidation.Size = new System.Drawing.Size(152, 16);
             this.checkBoxServerCertificateValidation.TabIndex = 46;
             this.checkBoxServerCertificateValidation.Text = "Validate Server Certificate";
+            this.checkBoxServerCertificateValidation.CheckedChanged += new System.EventHandler(this.checkBox2_CheckedChanged);
             // 
             // ultraTextEditorServerCommonName2
             // 
@@ -973,6 +974,7 @@ namespace Quabedor.TALRETOR.IPL1000.UserInterface
             this.ultraTextEditorRootCertificatePassword.Size = new System.Drawing.Size(120, 20);
             this.ultraTextEditorRootCertificatePassword.TabIndex = 55;
             this.ultraTextEditorRootCertificatePassword.Text = "";
+            this.ultraTextEditorRootCertificatePassword.Validating += new System.ComponentModel.CancelEventHandler(this.ultraTextEditor7_Validating);
             // 
             // ultraTextEditorRootCertificate
             // 
@@ -1279,8 +1281,8 @@ namespace Quabedor.TALRETOR.IPL1000.UserInterface
 		/// </summary>
 		protected override void RelateControlAndParameters()
 		{
-			SetValue();
 			SetComValue();
+			SetValue();
 			SetEnableOnButtons();
 
 			// Wireless
@@ -1441,6 +1443,7 @@ namespace Quabedor.TALRETOR.IPL1000.UserInterface
 		/// </summary>
 		private void SetValueSecurity()
 		{
+			string _eapType = _device.UserConfig.Parameters.EAPType.ToString();
 			if(_device.UserConfig.Parameters.EAPType.ToString().Equals("OFF"))
 			{
 				if(_device.UserConfig.Parameters.WPA.ToString().Equals("ON"))
@@ -1472,8 +1475,8 @@ namespace Quabedor.TALRETOR.IPL1000.UserInterface
 			}
 			// Both combos get the same EAP type text; SetEnableOnButtons later reads whichever one
 			// belongs to the checked mode.
-			this.comboBoxDynamicWEP.Text = _device.UserConfig.Parameters.EAPType.ToString();
-			this.comboBoxWPA.Text = _device.UserConfig.Parameters.EAPType.ToString();
+			this.comboBoxDynamicWEP.Text = _eapType;
+			this.comboBoxWPA.Text = _eapType;
 		}
 
 		/// <summary>
@@ -1766,10 +1769,10 @@ namespace Quabedor.TALRETOR.IPL1000.UserInterface
 				_device.UserConfig.Parameters.WPA.FromString("ON");
 				_device.UserConfig.Parameters.ActiveWepKey.FromString("0");
 		
-				// The last write depends on the wpapsk group's Enabled property, not on the
-				// Visible flags set above. When Enabled is false, the WPA combo text becomes the
-				// EAP type; otherwise the preshared-key text box is copied into PSK.
-				if(wpapsk.Enabled == false)
+				// The last write depends on the WPA protocol. For TTLS, LEAP or PEAP the WPA
+				// combo text becomes the EAP type; otherwise the preshared-key text box is
+				// copied into PSK.
+				if(comboBoxWPA.Text.Equals("TTLS") || comboBoxWPA.Text.Equals("LEAP") || comboBoxWPA.Text.Equals("PEAP"))
 					_device.UserConfig.Parameters.EAPType.FromString(this.comboBoxWPA.Text);
 				else
 					_device.UserConfig.Parameters.PSK.FromString(this.ultraTextEditorPSK.Text);
@@ -2018,6 +2021,8 @@ namespace Quabedor.TALRETOR.IPL1000.UserInterface
 						}
 						else
 						{
+							_device.UserConfig.Parameters.RootCertificate.FromString(_filenames[i].ToString());
+							this.ultraTextEditorRootCertificate.Text = _device.UserConfig.Parameters.RootCertificate.ToString();
 							this.ultraTextEditorRootCertificatePassword.Enabled = false;
 							this.ultraTextEditorRootCertificatePassword.Text = "";
 							this.btnShowCertInfo.Enabled = true;
