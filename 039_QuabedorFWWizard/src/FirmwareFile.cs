@@ -218,6 +218,8 @@ namespace Quabedor.FWWizard
 			// This page enables Next only while a row is selected, so item 0 exists. Column 1
 			// holds the bare file name, e.g. folder C:\fw and a.bin give C:\fw\a.bin; column 0
 			// holds the version.
+			if (listView1.SelectedItems[0].SubItems.Count < 2)
+				return null;
 			Globals.FirmwareFile = CurrentPath + "\\" + listView1.SelectedItems[0].SubItems[1].Text;
 			Globals.FirmwareVersion = listView1.SelectedItems[0].SubItems[0].Text;
 
