@@ -40,7 +40,7 @@ namespace Quabedor.FWWizard
 		private string m_NextPage = "";
 		private System.ComponentModel.IContainer components = null;
 		/// <summary>
-		/// True from starting a check until its result arrives or the page is entered again. Only
+		/// True from starting a check until its result arrives or the page is left. Only
 		/// while it is true does TaskCleanup abort tasks held by the progress manager.
 		/// </summary>
 		private bool _doAbort = false;
@@ -198,6 +198,7 @@ namespace Quabedor.FWWizard
 			// Leaving the page drops the handlers and aborts progress tasks if a check is still
 			// running.
 			TaskCleanup();
+			_doAbort = false;
 
 			//We are about to set focus away from this page.  Let's 
 			//validate our controls.
@@ -253,10 +254,12 @@ namespace Quabedor.FWWizard
 
 		private void Login_Enter(object sender, System.EventArgs e)
 		{
-			// This is cleared first so the cleanup below only unsubscribes and never aborts. The
-			// back-target bookkeeping matches FirmwareFile's Enter handler.
-			_doAbort = false;
-			TaskCleanup();
+			// The cleanup below runs only while no check is in progress, so it only unsubscribes
+			// and never aborts. The back-target bookkeeping matches FirmwareFile's Enter handler.
+			if (!_doAbort)
+			{
+				TaskCleanup();
+			}
 			if (this.Name != Globals.LastPage)
 			{
 				if (Globals.LastPage != m_NextPage)
