@@ -76,7 +76,7 @@ namespace Quabedor.AlnoVik.ESCP1230.Configuration.Option
 
 		public double ResolutionDotsPerInch
 		{
-			get { return 203.2;
+			get { return 300.0;
 		    }
 		}
 
