@@ -56,7 +56,7 @@ namespace Quabedor.AlnoVik.ESCP1230.Configuration.Option
     
         public int Size
         {			
-            get { return 16; }
+            get { return 128; }
         }
     
         #endregion
