@@ -36,11 +36,12 @@ namespace Quabedor.Shared.ImageConverter
             }
             else
             {
+                Leadtools.Codecs.RasterCodecs rasCodec = null;
+                Leadtools.RasterImage image = null;
                 try
                 {
                     Leadtools.Codecs.RasterCodecs.Startup();
-                    Leadtools.Codecs.RasterCodecs rasCodec = new Leadtools.Codecs.RasterCodecs();
-                    Leadtools.RasterImage image = null;
+                    rasCodec = new Leadtools.Codecs.RasterCodecs();
                     Leadtools.Codecs.CodecsImageInfo imageInfo = null;
 
                     // Read before loading so that PCX output keeps the source's bits per pixel.
@@ -64,6 +65,10 @@ namespace Quabedor.Shared.ImageConverter
                 }
                 finally
                 {
+                    if (image != null)
+                        image.Dispose();
+                    if (rasCodec != null)
+                        rasCodec.Dispose();
                     Leadtools.Codecs.RasterCodecs.Shutdown();
                 }
             }

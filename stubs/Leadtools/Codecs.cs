@@ -26,7 +26,7 @@ namespace Leadtools.Codecs
         public int BitsPerPixel { get; private set; }
     }
 
-    public class RasterCodecs
+    public class RasterCodecs : IDisposable
     {
         /// <summary>Nothing to start: the codecs are plain code.</summary>
         public static void Startup()
@@ -34,6 +34,11 @@ namespace Leadtools.Codecs
         }
 
         public static void Shutdown()
+        {
+        }
+
+        /// <summary>Nothing to release: the codecs hold no images.</summary>
+        public void Dispose()
         {
         }
 

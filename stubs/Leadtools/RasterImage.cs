@@ -11,7 +11,7 @@ namespace Leadtools
         Pcx
     }
 
-    public class RasterImage
+    public class RasterImage : System.IDisposable
     {
         internal RasterImage(Bitmap bitmap)
         {
@@ -19,5 +19,10 @@ namespace Leadtools
         }
 
         internal Bitmap Bitmap { get; private set; }
+
+        public void Dispose()
+        {
+            Bitmap.Dispose();
+        }
     }
 }
