@@ -142,8 +142,14 @@ namespace Quabedor.Carnival.IPL1152.Parameter
 							_eventFired = true;
 							_changed=true;
 							_value = value;
-							OnChange();
-							_eventFired = false;
+							try
+							{
+								OnChange();
+							}
+							finally
+							{
+								_eventFired = false;
+							}
 						}
 						else
 						{
