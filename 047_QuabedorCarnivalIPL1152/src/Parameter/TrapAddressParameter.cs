@@ -64,8 +64,11 @@ namespace Quabedor.Carnival.IPL1152.Parameter
 			string expr=expression.Replace(", ",",");
 			try
 			{
-				// Sub-addresses are set one by one. A failure part way leaves the earlier ones
-				// already changed.
+				// Sub-addresses are set one by one, after all four parts have been checked on
+				// spare instances, so a bad part changes none of them.
+				string[] parts=expr.Split(',');
+				for (int i=0;i<4;i++)
+					new TrapAddressBaseParameter("0.0.0.0").FromString(parts[i]);
 				TrapAddress1.FromString(expr.Split(',')[0]);
 				TrapAddress2.FromString(expr.Split(',')[1]);
 				TrapAddress3.FromString(expr.Split(',')[2]);
