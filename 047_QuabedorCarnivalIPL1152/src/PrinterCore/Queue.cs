@@ -19,9 +19,9 @@ namespace Quabedor.Carnival.IPL1152.PrinterCore
 
         public int Add(Message msgObj)
         {
-            // Trims to one below capacity first, so the list holds at most Capacity items after
-            // the add.
-            adjustNumOfElements(_capacity - 1);
+            // Trims to one below capacity first, so the list holds at most Capacity items (and
+            // never fewer than the new one) after the add.
+            adjustNumOfElements(_capacity > 0 ? _capacity - 1 : 0);
             return _list.Add(msgObj);
         }
 
