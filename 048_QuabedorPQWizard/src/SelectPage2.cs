@@ -246,7 +246,7 @@ namespace Quabedor.PQWizard
 		/// index equals the label number. For example, LabelsInBatch2 = 4 gives five items, and
 		/// index 3 is "Label 3". Setting SelectedIndex to 0 raises SelectedIndexChanged, so
 		/// LabelSelected sets the buttons right away. If anything in the try throws, the error is
-		/// swallowed and only the placeholder is listed with SelectedIndex left at -1.
+		/// shown and only the placeholder is listed with SelectedIndex left at -1.
 		/// </summary>
 		private void SelectPage2_Load(object sender, System.EventArgs e)
 		{
@@ -269,7 +269,10 @@ namespace Quabedor.PQWizard
 				cboSelection.SelectedIndex = 0;
 
 			}
-			catch (Exception) {}
+			catch (Exception ex)
+			{
+				MessageBox.Show(this, "Error (" + ex.Message + ") when loading the label list.", "Error") ;
+			}
 		}
 
 		/// <summary>
