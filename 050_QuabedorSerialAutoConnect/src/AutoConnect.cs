@@ -221,8 +221,8 @@ KILL""tmp:X.SUP""
 		/// <summary>
 		/// Result fields, comma-separated: 0 baud, 1 parity, 2 data bits, 3 stop bits, 4 onward
 		/// flow-control fields. How those fields are read depends on the firmware prefix. Any
-		/// exception, such as a short field array or a bad port name, is swallowed, and no event is
-		/// raised.
+		/// exception, such as a short field array or a bad port name, is raised as a result that
+		/// is not connected, carrying the exception message.
 		/// </summary>
 		private void _sacObj_ScanResultEvent(object sender, ScanResultEventArgs e)		
 		{
@@ -350,8 +350,8 @@ KILL""tmp:X.SUP""
 					    else
 						{
 							// For other firmware, field 4 holds hardware flow and fields 6 or 7
-							// hold software flow; fields 6 and 7 must exist or an exception ends
-							// the handler silently.
+							// hold software flow; fields 6 and 7 must exist or an exception is
+							// reported as not connected.
 							if ( strArr[4].StartsWith("ENABLE") & (strArr[6].StartsWith("ENABLE") | strArr[7].StartsWith("ENABLE")) )
 							{
 								res.ConnectionData.FlowControl = FlowControl.Both;
@@ -396,8 +396,13 @@ KILL""tmp:X.SUP""
 					OnScanResult(this, res);
 				}
 			}
-			catch (Exception)
+			catch (Exception ex)
 			{
+				ConnectedEventArgs fail = new ConnectedEventArgs();
+				fail.Connected = false;
+				fail.ErrorMessage = ex.Message;
+				fail.UserBreak = e.UserBreak;
+				OnScanResult(this, fail);
 			}
 		}
 		
@@ -418,7 +423,8 @@ KILL""tmp:X.SUP""
 			if(ConnectedEvent != null)
 			{
 				//raise event and send EventArgs but copy because EventArgs gets sent by ref
-				ConnectedEvent.BeginInvoke(sender, new ConnectedEventArgs(e), new AsyncCallback(ScanResultReceived), null);
+				foreach (ConnectedEventHandler handler in ConnectedEvent.GetInvocationList())
+					handler.BeginInvoke(sender, new ConnectedEventArgs(e), new AsyncCallback(ScanResultReceived), null);
 			}
 		}
 	
