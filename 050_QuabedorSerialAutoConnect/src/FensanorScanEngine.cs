@@ -232,6 +232,8 @@ namespace Quabedor.SerialAutoConnect
 					// is in progress.
 					// - Just ignore the error
 				}
+				else
+					throw;
 			} 
 		}
 		protected override void WriteData(byte[] outputData)
