@@ -590,7 +590,7 @@ namespace Quabedor.SerialAutoConnect
 			}
 			catch (Exception)
 			{
-				match = receiveUntilMatch.Match("xyz");
+				match = (receiveUntilMatch != null) ? receiveUntilMatch.Match("xyz") : null;
 			}
 			finally
 			{
