@@ -306,7 +306,7 @@ namespace Quabedor.Tests
 				var results = new List<AsyncResultEventArgs>();
 				d.UpdateFirmwareAsyncResultEvent += (s, e) => { lock (results) results.Add(e); };
 				d.AbortFirmwareUpdate();
-				// The aborted upgrade's result (failed), then the reboot's, once the printer said Hello.
+				// The reboot's result, once the printer said Hello (the aborted upgrade reports none).
 				end = DateTime.Now.AddSeconds(90);
 				while (!results.ToArray().Any(r => r.Result))
 				{

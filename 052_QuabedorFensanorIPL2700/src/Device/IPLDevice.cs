@@ -342,15 +342,16 @@ namespace Quabedor.Fensanor.IPL2700.Device
 		}
 		
 		/// <summary>
-		/// The slot is cleared right after the abort so the reboot below can claim it. Without
+		/// The slot is cleared before the abort so the reboot below can claim it. Without
 		/// that, StartThreadDeviceReboot would see a busy slot and do nothing.
 		/// </summary>
 		public void AbortFirmwareUpdate()
 		{
 			if (_workerThread!=null)
 			{
-				_workerThread.Abort();
+				Thread aborted = _workerThread;
 				_workerThread=null;
+				aborted.Abort();
 			}
 			
 			StartThreadDeviceReboot();				
@@ -3682,8 +3683,11 @@ namespace Quabedor.Fensanor.IPL2700.Device
 			}
 			finally
 			{
-				_workerThread = null;
-				AsyncFWResultEvent(this, new AsyncResultEventArgs(result, ex));
+				if (_workerThread == Thread.CurrentThread)
+				{
+					_workerThread = null;
+					AsyncFWResultEvent(this, new AsyncResultEventArgs(result, ex));
+				}
 			}
 		}
 		
