@@ -225,11 +225,13 @@ namespace Quabedor.Fensanor.IPL2700
 		public bool Equals(object obj)
 		{
 			bool retStatus = true;
-			if (obj is Parameters)
+			if (obj is Options)
 			{
 				IParameter param1,param2;
 				foreach(PropertyInfo p in GetProperties())
 				{
+					if (!(p.GetValue(this, null) is IParameter))
+						continue;
 					param1 = (IParameter) p.GetValue(this, null);
 					param2 = (IParameter) p.GetValue(obj, null);
 					if (!param1.ToString().Equals(param2.ToString()))
@@ -243,11 +245,13 @@ namespace Quabedor.Fensanor.IPL2700
 			return retStatus;
 		}
 
-		public void Copy(Parameters parameters)
+		public void Copy(Options parameters)
 		{
 			IParameter param1,param2;
 			foreach(PropertyInfo p in GetProperties())
 			{
+				if (!(p.GetValue(this, null) is IParameter))
+					continue;
 				param1 = (IParameter) p.GetValue(this, null);
 				param2 = (IParameter) p.GetValue(parameters, null);
 				param1.FromString(param2.ToString());
