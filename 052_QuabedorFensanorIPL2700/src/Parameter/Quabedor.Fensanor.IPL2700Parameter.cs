@@ -294,7 +294,7 @@ namespace Quabedor.Fensanor.IPL2700.Parameter
         /// This array is matched to enumedValueList by position, like the other code arrays.
         /// Reordering either one changes which code is sent for OFF and ON.
         /// </summary>
-        private string[] _printerValues = new string[]{"ENABLE", "DISABLE"};
+        private string[] _printerValues = new string[]{"DISABLE", "ENABLE"};
         public enum enumedValueList
         {
             OFF,
