@@ -25,14 +25,16 @@ namespace Quabedor.Fensanor.IPL2700.Shared
 		/// </summary>
 		public void Show(object sender)
 		{
-			System.Windows.Forms.SaveFileDialog saveFD = new System.Windows.Forms.SaveFileDialog();
 			string fileName = "";
-			// The HTML entry comes first, so it is the default filter. The "All files" entry lets
-			// the user keep another extension.
-			saveFD.Filter = "HTML files (*.html)|*.html|All files (*.*)|*.*";
-			if (saveFD.ShowDialog((System.Windows.Forms.IWin32Window)sender) == System.Windows.Forms.DialogResult.OK)
+			using (System.Windows.Forms.SaveFileDialog saveFD = new System.Windows.Forms.SaveFileDialog())
 			{
-				fileName = saveFD.FileName;
+				// The HTML entry comes first, so it is the default filter. The "All files" entry lets
+				// the user keep another extension.
+				saveFD.Filter = "HTML files (*.html)|*.html|All files (*.*)|*.*";
+				if (saveFD.ShowDialog((System.Windows.Forms.IWin32Window)sender) == System.Windows.Forms.DialogResult.OK)
+				{
+					fileName = saveFD.FileName;
+				}
 			}
 			_device.Report(fileName);
 		}
