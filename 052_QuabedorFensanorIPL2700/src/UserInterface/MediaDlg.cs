@@ -462,6 +462,7 @@ namespace Quabedor.Fensanor.IPL2700.UserInterface
 			this.PaperType.Name = "PaperType";
 			this.PaperType.Size = new System.Drawing.Size(192, 21);
 			this.PaperType.TabIndex = 60;
+			this.PaperType.SelectedIndexChanged += new System.EventHandler(this.PaperType_SelectedIndexChanged);
 			// 
 			// ultraButton4
 			// 
@@ -1213,7 +1214,7 @@ namespace Quabedor.Fensanor.IPL2700.UserInterface
 		private void MediaType_SelectedIndexChanged(object sender, System.EventArgs e)
 		{
 			// Ribbon low is shown or hidden from PaperType, not MediaType: index 0 hides it and
-			// any other index shows it. It is updated only when the media type changes.
+			// any other index shows it. It is also updated when the paper type changes.
 			if (PaperType.SelectedIndex == 0)
 			{
 				RibbonLow.Visible = false;
@@ -1225,6 +1226,20 @@ namespace Quabedor.Fensanor.IPL2700.UserInterface
 				ultraLabel2.Visible = true;
 			}
 			setMediaImage();
+		}
+
+		private void PaperType_SelectedIndexChanged(object sender, System.EventArgs e)
+		{
+			if (PaperType.SelectedIndex == 0)
+			{
+				RibbonLow.Visible = false;
+				ultraLabel2.Visible = false;
+			}
+			else
+			{
+				RibbonLow.Visible = true;
+				ultraLabel2.Visible = true;
+			}
 		}
 
 		private void PrintSpeed_ValueChanged(object sender, System.EventArgs e)
