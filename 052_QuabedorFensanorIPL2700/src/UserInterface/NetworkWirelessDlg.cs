@@ -1601,8 +1601,8 @@ namespace Quabedor.Fensanor.IPL2700.UserInterface
 			SetFactorydefaultPSK();
 			// Certificate
 			SetFactorydefaultCertificate();
-			// These three must be captured before any SetDefault call. Otherwise the restore below
-			// would put the defaults back instead of the user's values.
+			// These three are captured after the page resets above and before the SetDefault
+			// calls below, so the restore undoes only what SetValueSecurity writes.
 			string EAPType = _device.UserConfig.Parameters.EAPType.ToString();
 			string WPA = _device.UserConfig.Parameters.WPA.ToString();
 			string Auth = _device.UserConfig.Parameters.Auth.ToString();
@@ -1861,6 +1861,10 @@ namespace Quabedor.Fensanor.IPL2700.UserInterface
 					EnableCertificate(false);
 				}
 				ultraButton4.Enabled = true;
+				if(comboBoxWPA.Text.Equals("TTLS") || comboBoxWPA.Text.Equals("PEAP"))
+				{
+					groupBox3.Enabled = checkBoxServerCertificateValidation.Checked;
+				}
 				_device.UserConfig.Parameters.WepOnOff.FromString("OFF");
 				_device.UserConfig.Parameters.WPA.FromString("ON");
 				_device.UserConfig.Parameters.ActiveWepKey.FromString("0");
