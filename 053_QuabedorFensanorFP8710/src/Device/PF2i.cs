@@ -35,6 +35,7 @@ namespace Quabedor.Fensanor.FP8710.Device
         {
             IUiElement[] elements = base.GetUiElements();
             int i = -1;
+            bool found = false;
             foreach (IUiElement se in elements)
             {
                 i++;
@@ -42,6 +43,7 @@ namespace Quabedor.Fensanor.FP8710.Device
                 // type matches, not a subclass of it.
                 if (se.GetType().FullName.Equals(typeof(Fingerprint.Core.UserInterface.MediaSubsystem).FullName))
                 {
+                    found = true;
                     break;
                 }
             }
@@ -49,7 +51,7 @@ namespace Quabedor.Fensanor.FP8710.Device
             // With five entries and a match at index 2, i is 2 and entry 2 is replaced. If nothing
             // matches, i ends at Length - 1 (or stays -1 for an empty array), and the array is
             // returned unchanged.
-            if (i > -1 && i < (elements.Length - 1))
+            if (found)
             {
                 // The replacement is written into the array returned by the base class.
                 elements.SetValue(new MediaSubsystem(this), i);
