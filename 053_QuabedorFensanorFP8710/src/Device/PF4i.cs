@@ -36,6 +36,7 @@ namespace Quabedor.Fensanor.FP8710.Device
         {
             IUiElement[] elements = base.GetUiElements();
             int i = -1;
+            bool found = false;
             foreach (IUiElement se in elements)
             {
                 i++;
@@ -43,14 +44,14 @@ namespace Quabedor.Fensanor.FP8710.Device
                 // MediaSubsystem matches.
                 if (se.GetType().FullName.Equals(typeof(Fingerprint.Core.UserInterface.MediaSubsystem).FullName))
                 {
+                    found = true;
                     break;
                 }
             }
 
             // With four entries and a match at index 1, i is 1 and that entry is replaced. If
-            // nothing matches, i ends at Length - 1, or stays -1 when the array is empty, and
-            // nothing changes.
-            if (i > -1 && i < (elements.Length - 1))
+            // nothing matches, found stays false and nothing changes.
+            if (found)
             {
                 elements.SetValue(new MediaSubsystem(this), i);
             }
