@@ -217,13 +217,14 @@ namespace Quabedor.NetworkAutoConnect
 						_sb.Append(Encoding.Default.GetString(buffer, 0, bytesRead));
 						if (_currentQuery.Parse(_sb.ToString()))
 						{
-							if (_dataAvailableHandler != null)
-							{
-								_dataAvailableHandler(this, new DataReceivedEventArgs(_currentQuery));
-							}
+							Query parsedQuery = _currentQuery;
 							_currentQuery = null;
 							// Cleared so the next query parses only its own response.
 							_sb.Remove(0, _sb.Length);
+							if (_dataAvailableHandler != null)
+							{
+								_dataAvailableHandler(this, new DataReceivedEventArgs(parsedQuery));
+							}
 						}
 					}
 					// Checked only while a query is pending, and clearing _currentQuery first
