@@ -56,7 +56,7 @@ namespace Quabedor.CarnivalX.ESCP1121.Configuration.Option
     
         public int Size
         {			
-            get { return 16; }
+            get { return 128; }
         }
     
         #endregion
