@@ -129,18 +129,20 @@ namespace Quabedor.Communication
             try
             {
 
-                // A busy port only raises Error here; the send is still started below.
+                // A busy port raises Error and the new send is not started.
                 if (_busy || _port.IsBusy())
                 {
                     if (Error != null)
                         Error(this, new ErrorEventArgs(new PortBusyException()));
+                    return;
                 }
 
                 // Set before the background call starts, so a second Send sees the busy flag right
                 // away.
                 _busy = true;
+                _abort = false;
                 SendDelegate del = new SendDelegate(SendA);
-                del.BeginInvoke(dataToSend, new AsyncCallback(SendingNotifyCompleted), null);
+                del.BeginInvoke(dataToSend, new AsyncCallback(SendingNotifyCompleted), del);
             }
             catch
             {
@@ -332,6 +334,7 @@ namespace Quabedor.Communication
 
         void SendingNotifyCompleted(IAsyncResult ar)
         {
+            ((SendDelegate)ar.AsyncState).EndInvoke(ar);
         } // SendingNotifyCompleted
 
         void _port_PortOpen(object sender, EventArgs e)
