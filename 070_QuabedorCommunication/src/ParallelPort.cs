@@ -71,7 +71,13 @@ namespace Quabedor.Communication
                 _parallelHandle = NativeMethods.CreateFile(_port, 0x03, System.IO.FileShare.None, new IntPtr(0),
                     FileMode.Open, 0x80000000, new IntPtr(0));
 
-                // PortOpen is raised only when a non-zero handle comes back from CreateFile.
+                // An invalid handle is reset to zero and reported; PortOpen is raised only for a
+                // usable handle.
+                if (_parallelHandle == new IntPtr(-1))
+                {
+                    _parallelHandle = IntPtr.Zero;
+                    throw new ParallelPortException(Globals.GetString("Port_Failed_To_Open_Exception"), 0);
+                }
                 if (_parallelHandle != IntPtr.Zero)
                     if (PortOpen != null)
                         PortOpen(this, new EventArgs());
@@ -130,6 +136,8 @@ namespace Quabedor.Communication
                 System.Threading.NativeOverlapped test2 = new NativeOverlapped();
 
                 NativeMethods.WriteFile(_parallelHandle, dataToSend, (uint)dataToSend.Length, out test, ref test2);
+                if (test != (uint)dataToSend.Length)
+                    throw new ParallelPortException("Write to port failed", 0);
                 NativeMethods.FlushFileBuffers(_parallelHandle);
 
                 Close();
