@@ -216,10 +216,10 @@ namespace Quabedor.Communication
 					{
 						this.Error(this, new ErrorEventArgs(new PortBusyException()));
 					}
+					return;
 				}
-				// The flag is set and then cleared again in the finally block as soon as the
-				// background send has been queued, so IsBusy relies on the port's own IsBusy while
-				// the send is running.
+				// The flag is cleared when the background send has completed, so IsBusy reports
+				// the send while it is running.
 				_busy = true;
 
 				SendDelegateByteArray s = new SendDelegateByteArray(this.SendB);
@@ -234,10 +234,6 @@ namespace Quabedor.Communication
 					this.Error(this, new ErrorEventArgs(ex));
 				}
 			}
-      finally
-      { 
-			  _busy = false;
-      }
 		}
 
 		/// <summary>
@@ -263,6 +259,7 @@ namespace Quabedor.Communication
 					{
 						this.Error(this, new ErrorEventArgs(new PortBusyException()));
 					}
+					return;
 				}
 				_busy = true;
 
@@ -276,10 +273,6 @@ namespace Quabedor.Communication
 					this.Error(this, new ErrorEventArgs(ex));
 				}
 			}
-      finally
-      { 
-        _busy = false;
-      }
 		}
 
     /// <summary>
@@ -416,6 +409,7 @@ namespace Quabedor.Communication
 
     private void SendingNotifyCompleted(IAsyncResult ar)
 		{
+			_busy = false;
 		}
 
 		private void _port_PortOpen(object sender, EventArgs e)
