@@ -62,6 +62,7 @@ namespace Quabedor.Communication
         /// </summary>
         private System.Diagnostics.BooleanSwitch _coreUSBPort = new System.Diagnostics.BooleanSwitch("USBPortSwitch", "Debug usb communication");
         private bool _isBusy;
+        private readonly object _sendLock = new object();
         private bool _open;
         private string _windowsPrinterName = string.Empty;        
         /// <summary>
@@ -261,16 +262,18 @@ namespace Quabedor.Communication
 
         /// <summary>
         /// Sends raw bytes and blocks until the printer replies, fails or the port is closed. Only
-        /// one call may run at a time; a second call throws PortBusyException. The busy check and
-        /// set are not atomic.
+        /// one call may run at a time; a second call throws PortBusyException.
         /// </summary>
         public void Send(byte[] dataToSend)
         {
-            if (_isBusy)
+            lock (_sendLock)
             {
-                throw new PortBusyException(Globals.GetString("Port_Is_Busy_Exception"));
+                if (_isBusy)
+                {
+                    throw new PortBusyException(Globals.GetString("Port_Is_Busy_Exception"));
+                }
+                _isBusy = true;
             }
-            _isBusy = true;
             string responseData = string.Empty;
 
             try
