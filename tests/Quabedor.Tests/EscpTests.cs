@@ -92,6 +92,8 @@ namespace Quabedor.Tests
 				Assert.Equal(new[] { "127.0.0.153", "Warehouse 2" }, Dialog(d, "wlanSubsystem", "lblIPAddress", "ApplyButton", "Ssid"));
 				Assert.Equal(new[] { "25" }, Dialog(d, "mailSubsystem", "SmtpPort"));
 				Assert.Equal(new[] { "PB21", "ESC/P 12.3.0" }, Dialog(d, "systemSubsystem", "lblModel", "lblFirmware"));
+				// The printer reports its 128 MB RAM module (RS:128), and the system dialog shows that size.
+				Assert.Equal(new[] { "128 MB" }, Dialog(d, "systemSubsystem", "lblRam"));
 				foreach (string subsystem in new[] { "serialcommSubsystem", "bluetoothSubsystem", "alertsSubsystem", "avalancheSubsystem" })
 					Dialog(d, subsystem);
 				var p = d.UserConfig.Parameters;
