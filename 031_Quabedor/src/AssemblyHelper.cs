@@ -47,8 +47,16 @@ namespace Quabedor
 
 			foreach (Assembly myAssembly in myAssemblies)
 			{
-				// An exception from GetTypes on any assembly is not caught and ends the search.
-				Type[] assembly_types = myAssembly.GetTypes();
+				// An assembly whose types cannot all be loaded is skipped.
+				Type[] assembly_types;
+				try
+				{
+					assembly_types = myAssembly.GetTypes();
+				}
+				catch (System.Reflection.ReflectionTypeLoadException)
+				{
+					continue;
+				}
 				Type interplugInType = null;
 				foreach (Type foundtype in assembly_types)
 				{
