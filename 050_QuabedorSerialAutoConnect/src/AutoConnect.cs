@@ -434,7 +434,8 @@ KILL""tmp:X.SUP""
 			if(ProgressEvent != null)
 			{
 				//raise event and send EventArgs but copy because EventArgs gets sent by ref
-				ProgressEvent.BeginInvoke(sender, new ProgressEventArgs(e), new AsyncCallback(ProgressReceived), null);
+				foreach (ProgressEventHandler handler in ProgressEvent.GetInvocationList())
+					handler.BeginInvoke(sender, new ProgressEventArgs(e), new AsyncCallback(ProgressReceived), null);
 			}
 		}
 	
