@@ -221,7 +221,7 @@ KILL""tmp:X.SUP""
 					args.Connected = true;
 					// Takes the characters after the first three, e.g. "com1" gives 1 and "COM12"
 					// gives 12. Non-digits there make Int32.Parse throw, and the catch below then
-					// ends the handler without raising an event.
+					// raises a result that is not connected, carrying the exception message.
 					args.ConnectionData.CommPort = Int32.Parse(_comport.Substring(3));
 					string settingsStr;
 					settingsStr = e.LastScanResult.ScanSettings[e.LastScanResult.ScanSettingsIndex];
@@ -300,9 +300,9 @@ KILL""tmp:X.SUP""
 						else
 						{
 							// The non-short-circuit & and | always read fields 4, 6 and 7, so a
-							// string with fewer than eight fields throws and no event is raised.
-							// Example: 4 ENABLE with 7 ENABLE gives Both; 4 DISABLE with 6 ENABLE
-							// gives Software.
+							// string with fewer than eight fields throws and is reported as not
+							// connected. Example: 4 ENABLE with 7 ENABLE gives Both; 4 DISABLE with
+							// 6 ENABLE gives Software.
 							if (settings[4].StartsWith("ENABLE") & (settings[6].StartsWith("ENABLE") | settings[7].StartsWith("ENABLE")))
 								args.ConnectionData.FlowControl = Quabedor.SerialAutoConnect.FlowControl.Both;
 							else if (settings[4].StartsWith("ENABLE"))
@@ -336,8 +336,14 @@ KILL""tmp:X.SUP""
 					this.OnScanResult(this,args);
 				}				
 			}
-			catch (Exception)
-			{}
+			catch (Exception ex)
+			{
+				ConnectedEventArgs fail = new ConnectedEventArgs();
+				fail.Connected = false;
+				fail.ErrorMessage = ex.Message;
+				fail.UserBreak = e.UserBreak;
+				this.OnScanResult(this,fail);
+			}
 		}
 
 		//--------------------------------------------------------------------------------
