@@ -313,7 +313,8 @@ namespace Quabedor.SerialAutoConnect
 			}
 			catch(Exception exObj)
 			{
-				string retEx = exObj.Message.StartsWith("Object refer") == true ? "" : "";
+				if (!exObj.Message.StartsWith("Object refer"))
+					throw;
 			}
 		}
 
