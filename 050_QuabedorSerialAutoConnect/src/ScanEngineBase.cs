@@ -688,11 +688,15 @@ namespace Quabedor.SerialAutoConnect
 		{
             if (inputData.Length > 0)
             {
-                Byte[] localCopy = new Byte[_receivedData.Length];
-                Buffer.BlockCopy(_receivedData, 0, localCopy, 0, _receivedData.Length);
-                _receivedData = new Byte[_receivedData.Length + inputData.Length];
-                Buffer.BlockCopy(localCopy, 0, _receivedData, 0, localCopy.Length);
-                Buffer.BlockCopy(inputData, 0, _receivedData, localCopy.Length, inputData.Length);
+                Byte[] localCopy;
+                Byte[] combined;
+                do
+                {
+                    localCopy = _receivedData;
+                    combined = new Byte[localCopy.Length + inputData.Length];
+                    Buffer.BlockCopy(localCopy, 0, combined, 0, localCopy.Length);
+                    Buffer.BlockCopy(inputData, 0, combined, localCopy.Length, inputData.Length);
+                } while (Interlocked.CompareExchange(ref _receivedData, combined, localCopy) != localCopy);
             }
 		}
 	}
