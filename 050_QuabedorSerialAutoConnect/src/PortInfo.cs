@@ -78,10 +78,12 @@ namespace Quabedor.SerialAutoConnect
 				try
 				{
 					port.Open();
+					bool cts = port.CtsHolding;
+					port.Close();
 
 					this._statusArray.Add(true);
 					// The value added to the DSR list comes from CTS, not DSR.
-					if ( port.CtsHolding )
+					if ( cts )
 					{
 						this._statusDSRArray.Add(true);
 					}
@@ -89,7 +91,6 @@ namespace Quabedor.SerialAutoConnect
 					{
 						this._statusDSRArray.Add(false);
 					}
-					port.Close();						
 				}
 				catch (Exception)
 				{
