@@ -80,11 +80,11 @@ namespace Quabedor.AddPrinterWizard
 				try
 				{
 					TestPort.Open();				
+					TestPort.Close();
 					_statusArray.Add(true);
 					// The second flag records the CTS line, which the stand-in's line (a pseudo-terminal)
 					// does not have.
 					_statusDSRArray.Add(false);
-					TestPort.Close();
 
 				}
 				catch (Exception)
