@@ -164,11 +164,11 @@ namespace Quabedor.Discovery
 					if(ai < bi)
 					{
 						ArrayList list = new ArrayList();
-						// Hex formatting is lowercase with no padding, so "fe80::a" to "fe80::c"
-						// gives ::a, ::b, ::c.
+						// Hex formatting is lowercase, so "fe80::a" to "fe80::c" gives ::a, ::b, ::c;
+						// it is padded to two digits when the prefix does not end with a colon.
 						for(int i=ai;i<=bi;i++)
 						{
-							list.Add(new UnicastEndpoint(a + i.ToString("x"), this.ReadCommunity, this.WriteCommunity, this.Port));
+							list.Add(new UnicastEndpoint(a + i.ToString(a.EndsWith(":") ? "x" : "x2"), this.ReadCommunity, this.WriteCommunity, this.Port));
 						}
 						
 						return (UnicastEndpoint[])list.ToArray(typeof(UnicastEndpoint));
