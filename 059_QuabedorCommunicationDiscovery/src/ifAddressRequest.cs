@@ -74,9 +74,9 @@ namespace Quabedor.Communication.Discovery
             get
             {
                 // The stored value must be a string. A null throws ArgumentNullException and any
-                // other type throws InvalidCastException. Bytes come from the system default code
-                // page.
-                var byteRep = System.Text.Encoding.Default.GetBytes((string) base.Value);
+                // other type throws InvalidCastException. Code page 28591 maps each character
+                // 0-255 to the byte of the same value.
+                var byteRep = System.Text.Encoding.GetEncoding(28591).GetBytes((string) base.Value);
                 var str = "";
                 for (var i = 0; i < byteRep.Length; i++)
                 {
