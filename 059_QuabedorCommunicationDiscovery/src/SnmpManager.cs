@@ -125,8 +125,14 @@ namespace Quabedor.Communication.Discovery
                 _notificationThread.Abort();
                 _notificationThread = null;
             }
-            _notificationQueue.Clear();
-            _queryQueue.Clear();
+            lock (_notificationQueue.SyncRoot)
+            {
+                _notificationQueue.Clear();
+            }
+            lock (_queryQueue.SyncRoot)
+            {
+                _queryQueue.Clear();
+            }
         }
 
         /// <summary>
@@ -198,11 +204,16 @@ namespace Quabedor.Communication.Discovery
 
                         // Peek first: with no engine free, the request stays at the head of the
                         // queue and this tick ends.
-                        var nextEngine = GetNextEngine(((Request) _queryQueue.Peek()).RequestType);
-                        if (nextEngine == -1) return;
+                        int nextEngine;
+                        Request request;
+                        lock (_queryQueue.SyncRoot)
+                        {
+                            nextEngine = GetNextEngine(((Request) _queryQueue.Peek()).RequestType);
+                            if (nextEngine == -1) return;
+                            request = (Request) _queryQueue.Dequeue();
+                        }
                         var snmpEngine = (SnmpEngine) _engines[nextEngine];
                         
-                        var request = (Request) _queryQueue.Dequeue();
                         var sendRequest = false;
                         lock (_alreadyReadQueue.SyncRoot)
                         {
