@@ -377,6 +377,19 @@ namespace Quabedor.Communication.Discovery
 		/// <param name="ar">The async result</param>
 		public void ReplyReceivedFinished(System.IAsyncResult ar)
 		{
+			try
+			{
+				object handler = ((System.Runtime.Remoting.Messaging.AsyncResult)ar).AsyncDelegate;
+				if (handler is ReplyReceivedHandler)
+					((ReplyReceivedHandler)handler).EndInvoke(ar);
+				else if (handler is ExpiredRequestHandler)
+					((ExpiredRequestHandler)handler).EndInvoke(ar);
+			}
+			catch (Exception ex)
+			{
+				Debug.WriteIf(Quabedor.Communication.Discovery.DebugSwitches.coreDiscoverySwitch.Enabled,
+					Quabedor.Communication.Discovery.Utilities.GetTimeStamp() + " snmpEngine: " + _engineId + " handler error: " + ex.Message);
+			}
 		}
 		#region Cleanup
 
