@@ -56,6 +56,20 @@ namespace Quabedor.Tests
 			});
 		}
 
+		/// <summary>
+		/// An IPv6 range row of the search (FindPrinters) whose last group has four hex digits: the
+		/// counter keeps its leading zero, so every address of the range is queried.
+		/// </summary>
+		[Fact]
+		public void AnIpv6RangeKeepsTheLeadingZeroOfItsLastGroup()
+		{
+			InProgram.Run(() =>
+			{
+			UnicastEndpoint[] endPoints = new UnicastEndpointRange("fe80::1a0e", "fe80::1a10", "public").ToArray();
+			Assert.Equal(new[] { "fe80::1a0e", "fe80::1a0f", "fe80::1a10" }, endPoints.Select(p => p.UnicastAddress).ToArray());
+			});
+		}
+
 		private static Dictionary<InfoType, string> Infos(DeviceFoundInfo info)
 		{
 			var infos = new Dictionary<InfoType, string>();
