@@ -86,8 +86,7 @@ namespace Quabedor.Discovery
 
         /// <summary>
         /// Accepts only items implementing IDiscoveryInfo or IDeviceInfoAlias. _supportedDevices is
-        /// reassigned after each accepted item, so an exception leaves the items before the bad one
-        /// in place. An empty array leaves the previous value unchanged.
+        /// assigned once all items are accepted, so an exception leaves the previous value in place.
         /// </summary>
         public void SetSupportedDevices(IDeviceInfo[] supportedDevices)
         {
@@ -105,13 +104,13 @@ namespace Quabedor.Discovery
                     {
                         throw new Exception("An item in the provided IDeviceInfo array did not implement IDiscoveryInfo");
                     }
-                    _supportedDevices = (IDeviceInfo[])list.ToArray(typeof(IDeviceInfo));
                 }
                 catch
                 {
                     throw;
                 }
             }
+            _supportedDevices = (IDeviceInfo[])list.ToArray(typeof(IDeviceInfo));
         }
 
         public IDeviceInfo[] SupportedDevices
@@ -512,9 +511,12 @@ namespace Quabedor.Discovery
                                     deviceFoundInfo = host.DeviceFoundInfoList[device.GetType().FullName];
                                 }
                             }
-                            lock (deviceFoundInfo)
+                            if (deviceFoundInfo != null)
                             {
-                                deviceFoundInfo.Evaluations.Add(evaluation);
+                                lock (deviceFoundInfo)
+                                {
+                                    deviceFoundInfo.Evaluations.Add(evaluation);
+                                }
                             }
                             if (OnAdditionalInfo != null)
                             {
@@ -538,9 +540,12 @@ namespace Quabedor.Discovery
                                     deviceFoundInfo = host.DeviceFoundInfoList[device.GetType().FullName];
                                 }
                             }
-                            lock (deviceFoundInfo)
+                            if (deviceFoundInfo != null)
                             {
-                                deviceFoundInfo.Evaluations.Add(evaluation);
+                                lock (deviceFoundInfo)
+                                {
+                                    deviceFoundInfo.Evaluations.Add(evaluation);
+                                }
                             }
                             if (OnAdditionalInfo != null)
                             {
