@@ -97,8 +97,9 @@ namespace Quabedor
 				{
 					if(ContainsIDeviceInfo(currfileinfo.Name))
 					{
-						// Files that are not managed assemblies are skipped. Any other failure
-						// unloads the temporary domain and rethrows.
+						// Files that are not managed assemblies, or whose dependencies or types
+						// cannot be loaded, are skipped. Any other failure unloads the temporary
+						// domain and rethrows.
 						try
 						{
 							Assembly currassembly=null;
@@ -131,6 +132,18 @@ namespace Quabedor
 							}
 						}
 						catch(BadImageFormatException)
+						{
+						}
+						catch(FileNotFoundException)
+						{
+						}
+						catch(FileLoadException)
+						{
+						}
+						catch(ReflectionTypeLoadException)
+						{
+						}
+						catch(TypeLoadException)
 						{
 						}
 						catch (Exception)
