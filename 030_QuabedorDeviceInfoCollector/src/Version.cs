@@ -79,6 +79,9 @@ namespace Quabedor.DeviceInfoCollector
 		{
 			// Example: "3.2 1" becomes "3.2.1", giving 3, 2, 1 and 0.
 			string[] numbers = _versionString.Replace(" ", ".").Split('.');
+			_minor = 0;
+			_revision = 0;
+			_build = 0;
 			_major = StringToInt(numbers[0]);
 			if (numbers.GetUpperBound(0) > 0)
 				_minor = StringToInt(numbers[1]);
