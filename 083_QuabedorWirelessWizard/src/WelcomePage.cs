@@ -745,13 +745,15 @@ namespace Quabedor.WirelessWizard
 			this.Cursor = Cursors.WaitCursor;
 			base.Wizard.Cursor = Cursors.WaitCursor;
 
+			// Hook the event; the timer unhooks it on each result, so it is hooked again here
+			Globals.gobjDevice.WWAsyncResultEvent -= new Quabedor.Shared.Async.AsyncResultEventHandler(gobjDevice_WWAsyncResultEvent);
+			Globals.gobjDevice.WWAsyncResultEvent += new Quabedor.Shared.Async.AsyncResultEventHandler(gobjDevice_WWAsyncResultEvent);
+
 			//Check out a safe progressprovider
 			if (_pm.PrivateProgress == false)
 			{
 				try 
 				{
-					// Hook the event
-					Globals.gobjDevice.WWAsyncResultEvent += new Quabedor.Shared.Async.AsyncResultEventHandler(gobjDevice_WWAsyncResultEvent);
 					_pm.PrivateProgress = true;
 
 					// Hook to know when dialog is cancelled from tray
