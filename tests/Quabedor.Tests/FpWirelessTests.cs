@@ -45,5 +45,42 @@ namespace Quabedor.Tests
 				p.Stop();
 			});
 		}
+
+		/// <summary>
+		/// Back from the address page to the first page and Next again: the login check's result is
+		/// awaited again and the wizard goes on.
+		/// </summary>
+		[Fact]
+		public void WirelessWizardGoesOnAfterBackToTheFirstPage()
+		{
+			InProgram.Run(() =>
+			{
+				StandInPrinter p = new StandInPrinter(PrinterOptions.Parse(new[] { "--model", "PX4i", "--address", "127.0.0.7", "--snmp-port", "0", "--ftp-port", "0" }));
+				p.SetSetting("Fingerprint.Interfaces", "WLAN");
+				p.Start();
+				Quabedor.Application app = StartProgram();
+				app.ShowForm += (s, e) => e.Form.ShowDialog();
+				Quabedor.Device d = Quabedor.Device.CreateDevice(new Quabedor.Fensanor.FP860.Device.PX4iInfo(), new NetworkInfo("127.0.0.7", 9100));
+				app.DeviceSystem.AddDevice(d);
+				DateTime end = DateTime.Now.AddSeconds(60);
+				while (!d.Tools.Cast<Tool>().Any(t => t.Name == "Wireless Wizard"))
+				{
+					Assert.True(DateTime.Now < end, "no wireless tool");
+					Pump(50);
+				}
+				bool back = false;
+				List<string> pages = Drive((f, page) =>
+				{
+					if (page.Name != "IPSettings" || back) return SetWireless(f, page);
+					back = true;
+					Button b = (Button)typeof(Quabedor.WizardTemplate.WizardForm).GetField("m_backButton", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).GetValue(f);
+					b.BeginInvoke(new Action(b.PerformClick));
+					return true;
+				});
+				Invoke(d, "Wireless Wizard");
+				Assert.Equal(new[] { "WelcomePage", "IPSettings", "WelcomePage", "IPSettings", "SSID", "Authentication", "PresharedKey", "Download", "FinishedPage" }, pages.ToArray());
+				p.Stop();
+			});
+		}
 	}
 }
