@@ -157,7 +157,8 @@ namespace Quabedor.AddPrinterWizard
 			{
 				// BeginInvoke on a delegate needs exactly one subscriber; a multicast delegate
 				// throws here. The handler runs on a thread-pool thread.
-				IAsyncResult cookie = OnAddDevice.BeginInvoke(null, e,new AsyncCallback(Update), null);
+				AddDevice handler = OnAddDevice;
+				IAsyncResult cookie = handler.BeginInvoke(null, e,new AsyncCallback(Update), null);
                 // Polls every 100 ms and pumps messages so the dialog keeps painting while the
                 // host adds the device. Other UI events can run re-entrantly during this wait.
                 while (!cookie.IsCompleted) // while the method is executing...
@@ -165,6 +166,7 @@ namespace Quabedor.AddPrinterWizard
                     System.Threading.Thread.Sleep(100);
                     System.Windows.Forms.Application.DoEvents();
                 }
+				handler.EndInvoke(cookie);
 			}
 		}
 		static void Update(IAsyncResult ar)
