@@ -329,6 +329,8 @@ namespace Quabedor.AddPrinterWizard
 								break;
 							}
 						}
+						if (portComboBox.SelectedIndex == -1)
+							portComboBox.SelectedIndex = 0;
 					}
 
 					// Keeps the text up to and including the first colon. For example, "COM3:
