@@ -148,6 +148,7 @@ namespace Quabedor.AddPrinterWizard
 				// The dialogs hide themselves rather than close, so Close is called only after Tag
 				// has been read.
 				fp.Close();
+				fp.Dispose();
 			} else if( rdoBtnManually.Checked ) {
 				// The dialog's secure attempt sets IsSecurePort; one that found no printer leaves it as it was.
 				bool securePort = Quabedor.Shared.SecureCommunicationInfo.Instance.IsSecurePort;
