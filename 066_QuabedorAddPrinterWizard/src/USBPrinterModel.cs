@@ -456,6 +456,9 @@ namespace Quabedor.AddPrinterWizard
                 ModelCol.Text = Quabedor.Shared.AppCfg.Globals.GetString("APWizard_Label_Model");
                 FirmwareCol.Text = Quabedor.Shared.AppCfg.Globals.GetString("APWizard_Label_Firmware");
                 WindowsPrinterNameCol.Text = Quabedor.Shared.AppCfg.Globals.GetString("APWizard_Label_PrinterName");
+                // A scan stopped by leaving the page is run again when the page is entered.
+                if (_autoconnect == null && SaveUSBDevices != null && SaveUSBDevices.Count != 0)
+                    SaveUSBDevices = null;
                 CreatePrinterList();
             }
             // Records which page led here, unless the user came back from the next page. In that
