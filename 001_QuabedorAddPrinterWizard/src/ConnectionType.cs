@@ -266,23 +266,38 @@ namespace Quabedor.AddPrinterWizard
 		{
             Shared.Images.MultiIcon icons = new Shared.Images.MultiIcon("NetworkWiz");
             Icon icon = icons.buildIcon(2);
+            System.Drawing.Image old = this.networkPictureBox.Image;
             this.networkPictureBox.Image = icon.ToBitmap();
+            icon.Dispose();
+            if (old != null) old.Dispose();
 
             icons = new Shared.Images.MultiIcon("Serial");
             icon = icons.buildIcon(2);
+            old = this.serialPictureBox.Image;
             this.serialPictureBox.Image = icon.ToBitmap();
+            icon.Dispose();
+            if (old != null) old.Dispose();
 
             icons = new Shared.Images.MultiIcon("Parallel");
             icon = icons.buildIcon(2);
+            old = this.parallelPictureBox.Image;
             this.parallelPictureBox.Image = icon.ToBitmap();
+            icon.Dispose();
+            if (old != null) old.Dispose();
 
             icons = new Shared.Images.MultiIcon("USB");
             icon = icons.buildIcon(2);
+            old = this.usbPictureBox.Image;
             this.usbPictureBox.Image = icon.ToBitmap();
+            icon.Dispose();
+            if (old != null) old.Dispose();
 
             icons = new Shared.Images.MultiIcon("Disconnected");
             icon = icons.buildIcon(2);
+            old = this.disconnectedPictureBox.Image;
             this.disconnectedPictureBox.Image = icon.ToBitmap();
+            icon.Dispose();
+            if (old != null) old.Dispose();
 
             // Network is the default choice each time the page loads.
             this.networkRadioButton.Checked = true;
