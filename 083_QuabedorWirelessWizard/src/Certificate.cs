@@ -268,7 +268,7 @@ namespace Quabedor.WirelessWizard
 				Globals.CertificateAction = "2";
 				// Save path to Globals
 				Globals.CertificatePath = pathTextBox.Text.Trim();
-				Globals.CertificatePassword = passwordTextBox.Text.Trim();
+				Globals.CertificatePassword = passwordTextBox.Text;
 			}
 
 			// Set before any early return so the next page's Enter handler sees that it was
@@ -277,7 +277,7 @@ namespace Quabedor.WirelessWizard
 			m_NextPage = "Download";
 
 			// Check that password works
-			if (downloadRadioButton.Checked && passwordTextBox.Enabled && passwordTextBox.Text.Trim().Length != 0 && pathTextBox.Text.Trim().Length != 0 && !CertificateUtil.IsValidPassword(pathTextBox.Text.Trim(), passwordTextBox.Text.Trim()))
+			if (downloadRadioButton.Checked && passwordTextBox.Enabled && passwordTextBox.Text.Trim().Length != 0 && pathTextBox.Text.Trim().Length != 0 && !CertificateUtil.IsValidPassword(pathTextBox.Text.Trim(), passwordTextBox.Text))
 			{
 				// The check runs only when the file needs a password and neither field is blank.
 				// The rejected password is already stored in Globals. Clearing the box re-runs
@@ -404,7 +404,7 @@ namespace Quabedor.WirelessWizard
 				{
 					passwordTextBox.Enabled = false;
 				}
-				viewButton.Enabled = true;
+				viewButton.Enabled = pathTextBox.Text.Length > 0;
 			}
 		}
 
