@@ -84,7 +84,7 @@ namespace Quabedor.PQWizard
 			// 
 			// helpProvider1
 			// 
-			this.helpProvider1.HelpNamespace = "E:\\dev\\MediaWiz1\\WizardTest\\PQWizard.chm";
+			this.helpProvider1.HelpNamespace = System.IO.Path.Combine(System.Windows.Forms.Application.StartupPath, "PQWizard.chm");
 			// 
 			// checkBox8
 			// 
