@@ -245,6 +245,9 @@ namespace Quabedor.FWWizard
 		///</returns>
 		protected override string OnWizardNext()
 		{
+			// The designer's blank rows have no Filename column.
+			if (listView1.SelectedItems[0].SubItems.Count < 2)
+				return null;
 			try
 			{
 				Cursor.Current = Cursors.WaitCursor;
