@@ -754,6 +754,9 @@ namespace Quabedor.AddPrinterWizard
                         System.Threading.Thread.Sleep(100);
                     }
                     createAliasDelegate.EndInvoke(ref deviceInfo, createResult);
+                    // Cancel during the wait has already ended the search.
+                    if (_discoverer == null)
+                        return;
                     // No alias names an HCD model: a printer the search matched by the HCD
                     // definition gets that definition, as the manual route builds it, and is
                     // reached at its HCD port.
@@ -780,6 +783,8 @@ namespace Quabedor.AddPrinterWizard
                     }
 
                     runAutoConnectDelegate.EndInvoke(ref id, ref runException, result);
+                    if (_discoverer == null)
+                        return;
 
                     // RunAutoConnect does not throw. Query failures come back through
                     // runException.
