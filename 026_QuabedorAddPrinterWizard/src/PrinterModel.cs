@@ -181,14 +181,14 @@ namespace Quabedor.AddPrinterWizard
 
 		protected override string OnWizardBack()
 		{
-			// A value of 1 goes back to SerialCableInfo; other values return the target recorded
+			// A value of 2 goes back to SerialCableInfo; other values return the target recorded
 			// by the Enter handler.
 			switch(Globals.ConnectionType)
 			{
-				case 1 :
+				case 2 :
 					m_LastPage = "SerialCableInfo";
 					break;
-				case 2 :
+				case 1 :
 					break;
 			}
 			return m_LastPage;
