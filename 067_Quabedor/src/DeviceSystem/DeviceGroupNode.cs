@@ -137,6 +137,11 @@ namespace Quabedor.DeviceSystem
 
 		internal override bool EvaluateMove(DeviceNodeBase node)
 		{
+			for (DeviceGroupNode p = this; p != null; p = p.ParentNode)
+			{
+				if (p == node)
+					return false;
+			}
 			return true;
 		}
 
