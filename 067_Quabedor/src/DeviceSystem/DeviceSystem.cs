@@ -307,13 +307,13 @@ namespace Quabedor.DeviceSystem
         {
             //	save devices file
             string file = Path.Combine(_devicesWorkingDirectory, "devices.xml");
-            if (File.Exists(file))
-                File.Delete(file);
 
             XmlDocument doc = new XmlDocument();
             // Passing the string through XmlDocument rejects malformed output before it is
-            // written.
+            // written, and before the old file is deleted.
             doc.LoadXml(Serialize());
+            if (File.Exists(file))
+                File.Delete(file);
             doc.Save(file);
         }
 
@@ -626,7 +626,7 @@ namespace Quabedor.DeviceSystem
         }
 
         /// <summary>
-        /// Device cleanup and group removal below happen only inside the subscriber check. Each
+        /// Device cleanup and group removal below happen on every removal, listeners or not. Each
         /// removal ends in a Save, so removing a group with n descendants writes the file about n +
         /// 1 times.
         /// </summary>
@@ -638,8 +638,6 @@ namespace Quabedor.DeviceSystem
             if (_movingNodes.ContainsKey(e.Node.Id))
                 return;
 
-            //	propagate the event
-            if (_nodeRemoved != null)
             {
                 if (e.Node is DeviceNode)
                 {
@@ -666,7 +664,9 @@ namespace Quabedor.DeviceSystem
                 {
                     _groups.Remove(e.Node.Id);
                 }
-                _nodeRemoved(sender, e);
+                //	propagate the event
+                if (_nodeRemoved != null)
+                    _nodeRemoved(sender, e);
             }
 
             Save();
@@ -836,6 +836,7 @@ namespace Quabedor.DeviceSystem
                         _managedDevices = null;
                     }
 
+                    Device.OnDeviceDataPathRequest -= new Device.DeviceDataRequestHandler(this.Device_OnDeviceDataPathRequest);
                     _groups = null;
                     _movingNodes = null;
 
