@@ -86,9 +86,9 @@ namespace Quabedor.Shared
 
 			try 
 			{
-				// The bound Count-1 skips the last entry in iconsInfo. Only 8-bit entries with a
-				// height of 16, 32, 48 or 64 are used; a later match overwrites an earlier one.
-				for (int i=0; i<mi.iconsInfo.Count-1; i++)
+				// Only 8-bit entries with a height of 16, 32, 48 or 64 are used; a later match
+				// overwrites an earlier one.
+				for (int i=0; i<mi.iconsInfo.Count; i++)
 				{
 					MultiIcon.iconEntry info = (MultiIcon.iconEntry) mi.iconsInfo[i];
 
@@ -162,7 +162,7 @@ namespace Quabedor.Shared
 
 			try 
 			{
-				for (int i=0; i<mi.iconsInfo.Count-1; i++)
+				for (int i=0; i<mi.iconsInfo.Count; i++)
 				{
 					MultiIcon.iconEntry info = (MultiIcon.iconEntry) mi.iconsInfo[i];
 
