@@ -175,14 +175,14 @@ namespace Quabedor.Shared
 		/// </summary>
 		public void AddUiElement(IUiElement element)
 		{
-			ArrayList list = new ArrayList(_elements);
+			ArrayList list = new ArrayList(GetUiElements());
 			list.Add(element);
 			_elements = (IUiElement[])list.ToArray(typeof(IUiElement));
 		}
 
 		public void RemoveUiElement(IUiElement element)
 		{
-			ArrayList list = new ArrayList(_elements);
+			ArrayList list = new ArrayList(GetUiElements());
 			list.Remove(element);
 			_elements = (IUiElement[])list.ToArray(typeof(IUiElement));
 		}
@@ -352,12 +352,9 @@ namespace Quabedor.Shared
 			_elements = (IUiElement[])list.ToArray(typeof(IUiElement));
 		}
 
-		/// <summary>
-		/// Unlike AddUiElement, this does not guard against a null element array.
-		/// </summary>
 		public void RemoveUiElement(IUiElement element)
 		{
-			ArrayList list = new ArrayList(_elements);
+			ArrayList list = new ArrayList(GetUiElements());
 			list.Remove(element);
 			_elements = (IUiElement[])list.ToArray(typeof(IUiElement));
 		}
