@@ -28,7 +28,7 @@ namespace Quabedor.Shared
 				{
 					string del = value;
 
-					Match m = Regex.Match(del, @"[\w:]+");
+					Match m = Regex.Match(del, @"[\w:.]+");
 					if(m.Success)
 						del = m.Value;
 					
