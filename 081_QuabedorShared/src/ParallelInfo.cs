@@ -25,8 +25,9 @@ namespace Quabedor.Shared
 			{
 				//  Enumerate all printers on the system & return the first
 				//  supported printer whose port matches this connection's port.
-				System.Management.ManagementObjectSearcher searcher = new System.Management.ManagementObjectSearcher("root\\CIMV2", "SELECT * FROM Win32_Printer");
-				foreach (System.Management.ManagementObject printer in searcher.Get())
+				using (System.Management.ManagementObjectSearcher searcher = new System.Management.ManagementObjectSearcher("root\\CIMV2", "SELECT * FROM Win32_Printer"))
+				using (System.Management.ManagementObjectCollection printers = searcher.Get())
+				foreach (System.Management.ManagementObject printer in printers)
 				{
 					if (printer["DriverName"].ToString().StartsWith("Intermec") || printer["DriverName"].ToString().StartsWith("Honeywell"))
 					{
