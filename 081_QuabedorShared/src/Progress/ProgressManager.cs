@@ -277,8 +277,11 @@ namespace Quabedor.Shared.Progress
 		#region public methods
 		public void ClearAllTasks()
 		{
-			_taskList.Clear();
-
+			lock (_taskList)
+			{
+				_taskList.Clear();
+				Stop();
+			}
 		}
 		#endregion
 
