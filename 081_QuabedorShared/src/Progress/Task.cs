@@ -73,10 +73,10 @@ namespace Quabedor.Shared.Progress
 		{
 			get 
 			{ 
-				// Uses _value directly, not _value - MinValue, so the result assumes MinValue is
-				// 0. With Min 0, Max 200 and Value 150 this gives 75; MaxValue equal to MinValue
-				// divides by zero.
-				int temp = (int)(100*_value/(MaxValue - MinValue));
+				// The value is shifted by MinValue, so with Min 0, Max 200 and Value 150 this gives
+				// 75; MaxValue equal to MinValue counts as 100%.
+				long range = MaxValue - MinValue;
+				int temp = range == 0 ? 100 : (int)(100*(_value - MinValue)/range);
 				// Reading the percentage has a side effect: 99 or more marks the task completed,
 				// which then freezes Value.
 				if (temp >= 99 && !_completed)
