@@ -128,7 +128,7 @@ namespace Quabedor.Delta.IPL1060.Shared
 		/// Example: "ABC 1.2.3 beta (x)" gives name "ABC", ver "1.2.3" and subname "beta". Subname
 		/// stops before the first '('.
 		/// </summary>
-		private string _nameFilterExpr = @"(?<name>\w*)\s+(?<ver>[\w.]+)\s*(?<subname>[^\(]*)";
+		private string _nameFilterExpr = @"(?<name>\w*)(?:\s+Version)?\s+(?<ver>[\w.]+)\s*(?<subname>[^\(]*)";
 
 		private string _filename;
 
