@@ -232,6 +232,16 @@ namespace Quabedor.Tests
 					EditSetting(settings, "System Name", "Dock 8");
 					Descendants(form.panel2).OfType<Button>().Single(b => b.Text == Text("Dialog_Button_Cancel")).PerformClick();
 					Assert.Contains("System Name = Dock 7", All(settings.Nodes).Select(n => n.Text));
+
+					// Enter on the tree while the clicked setting's box is open (a click gives it no focus)
+					// opens the box again on the same value.
+					TreeNode name = All(settings.Nodes).First(n => n.Text.StartsWith("System Name ="));
+					settings.SelectedNode = name;
+					Invoke(settings, "OnNodeMouseClick", new TreeNodeMouseClickEventArgs(name, MouseButtons.Left, 1, name.Bounds.X + 2, name.Bounds.Y + 2));
+					Invoke(settings, "OnKeyDown", new KeyEventArgs(Keys.Return));
+					Assert.Equal("Dock 7", Descendants(settings).OfType<TextBox>().Single().Text);
+					settings.HideTextBox();
+					Assert.Contains("System Name = Dock 7", All(settings.Nodes).Select(n => n.Text));
 					Stop(form);
 				}
 				finally
