@@ -358,11 +358,6 @@ namespace Quabedor.Fensanor.FP860.Configuration.Option
 				parameters.RfidTagAdjust.Active = active;
 				parameters.RfidVoidText.Active = active;
 				#endregion
-
-				// These run last, so after ManageParameters returns HP JetAdmin and setup key are
-				// always inactive, whatever the firmware number.
-				parameters.HpJetAdmin.Active = false;
-				parameters.SetupKey.Active = false;
 			}
 			catch(Exception e)
 			{
