@@ -366,9 +366,6 @@ namespace Quabedor.Fensanor.FP860.Configuration.Option
 					parameters.RfidRetries.Active = active;
 					parameters.RfidTagAdjust.Active = active;
 					parameters.RfidVoidText.Active = active;
-
-				parameters.HpJetAdmin.Active = false;
-				parameters.SetupKey.Active = false;
 			}
 			catch (Exception ex)
 			{
