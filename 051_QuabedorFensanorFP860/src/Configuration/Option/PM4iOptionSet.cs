@@ -385,10 +385,6 @@ namespace Quabedor.Fensanor.FP860.Configuration.Option
                 parameters.RfidTagAdjust.Active = active;
                 parameters.RfidVoidText.Active = active;
 
-                // These run last, so they override the series-based setting above for HpJetAdmin
-                // and SetupKey.
-                parameters.HpJetAdmin.Active = false;
-                parameters.SetupKey.Active = false;
                 parameters.AlertDoorOpen.Active = false;
             }
             catch(Exception e)
