@@ -49,6 +49,6 @@ namespace Quabedor.Fensanor.FP860.Configuration.Option
 
         public int XstartDefault { get { return 36; } }
 
-        public int LengthDefault { get { return 1200; } }
+        public int LengthDefault { get { return 1800; } }
     }
 }
