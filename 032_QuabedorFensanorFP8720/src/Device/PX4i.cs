@@ -38,9 +38,9 @@ namespace Quabedor.Fensanor.FP8720.Device
 				if(item.GetType().Name.Equals(typeof(Quabedor.Fingerprint.Core.UserInterface.WlanSubsystem).Name)) break;
 			}
 			// With five elements and the wireless one at index 3, count stops at 3 and that slot
-			// is overwritten. When nothing matches count ends at Length - 1, which the test
-			// excludes; an empty array keeps it at -1.
-			if(count != (parentElements.Length - 1) && count > -1) parentElements.SetValue(new Quabedor.Fensanor.FP8720.UserInterface.WlanSubsystem(this), count);
+			// is overwritten. When nothing matches count ends at Length - 1, whose element the test
+			// checks again; an empty array keeps it at -1.
+			if(count > -1 && parentElements[count].GetType().Name.Equals(typeof(Quabedor.Fingerprint.Core.UserInterface.WlanSubsystem).Name)) parentElements.SetValue(new Quabedor.Fensanor.FP8720.UserInterface.WlanSubsystem(this), count);
 			return parentElements;
     }
 
