@@ -38,9 +38,9 @@ namespace Quabedor.Fensanor.FP8720.Device
 				if(item.GetType().Name.Equals(typeof(Quabedor.Fingerprint.Core.UserInterface.WlanSubsystem).Name)) break;
 			}
 			// With four elements and the wireless one at index 1, count stops at 1 and that slot
-			// is overwritten. With no match count finishes at Length - 1, which the test excludes,
-			// and an empty array leaves -1.
-			if(count != (parentElements.Length - 1) && count > -1) parentElements.SetValue(new Quabedor.Fensanor.FP8720.UserInterface.WlanSubsystem(this), count);
+			// is overwritten. With no match count finishes at Length - 1, whose element the test
+			// checks again, and an empty array leaves -1.
+			if(count > -1 && parentElements[count].GetType().Name.Equals(typeof(Quabedor.Fingerprint.Core.UserInterface.WlanSubsystem).Name)) parentElements.SetValue(new Quabedor.Fensanor.FP8720.UserInterface.WlanSubsystem(this), count);
 			return parentElements;
     }
 
