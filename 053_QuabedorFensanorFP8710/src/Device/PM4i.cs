@@ -36,6 +36,7 @@ namespace Quabedor.Fensanor.FP8710.Device
         {
             IUiElement[] elements = base.GetUiElements();
             int i = -1;
+            bool found = false;
             foreach (IUiElement se in elements)
             {
                 i++;
@@ -43,14 +44,14 @@ namespace Quabedor.Fensanor.FP8710.Device
                 // replaced.
                 if (se.GetType().FullName.Equals(typeof(Fingerprint.Core.UserInterface.MediaSubsystem).FullName))
                 {
+                    found = true;
                     break;
                 }
             }
 
-            // If there is no match, the loop leaves i at Length - 1, or -1 for an empty array, so
-            // the array is returned as is. With six entries and a match at index 3, entry 3 is
-            // replaced.
-            if (i > -1 && i < (elements.Length - 1))
+            // If there is no match, found stays false, so the array is returned as is. With six
+            // entries and a match at index 3, entry 3 is replaced.
+            if (found)
             {
                 // The new entry is written into the base class's array in place.
                 elements.SetValue(new MediaSubsystem(this), i);
