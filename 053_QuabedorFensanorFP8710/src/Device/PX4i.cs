@@ -36,6 +36,7 @@ namespace Quabedor.Fensanor.FP8710.Device
         {
             IUiElement[] elements = base.GetUiElements();
             int i = -1;
+            bool found = false;
             foreach (IUiElement se in elements)
             {
                 i++;
@@ -43,14 +44,14 @@ namespace Quabedor.Fensanor.FP8710.Device
                 // MediaSubsystem type counts as a match.
                 if (se.GetType().FullName.Equals(typeof(Fingerprint.Core.UserInterface.MediaSubsystem).FullName))
                 {
+                    found = true;
                     break;
                 }
             }
 
             // With three entries and a match at index 0, i is 0 and entry 0 is replaced. With no
-            // match, i finishes at Length - 1, or -1 for an empty array, and the array is returned
-            // unchanged.
-            if (i > -1 && i < (elements.Length - 1))
+            // match, found stays false and the array is returned unchanged.
+            if (found)
             {
                 elements.SetValue(new MediaSubsystem(this), i);
             }
