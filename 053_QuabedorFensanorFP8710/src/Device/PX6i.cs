@@ -36,6 +36,7 @@ namespace Quabedor.Fensanor.FP8710.Device
         {
             IUiElement[] elements = base.GetUiElements();
             int i = -1;
+            bool found = false;
             foreach (IUiElement se in elements)
             {
                 i++;
@@ -43,14 +44,14 @@ namespace Quabedor.Fensanor.FP8710.Device
                 // subclass does not.
                 if (se.GetType().FullName.Equals(typeof(Fingerprint.Core.UserInterface.MediaSubsystem).FullName))
                 {
+                    found = true;
                     break;
                 }
             }
 
-            // With five entries and a match at index 4, i is 4, which is not less than 4, so
-            // nothing is replaced. With a match at index 2, entry 2 is replaced. With no match, i
-            // is Length - 1, or -1 when empty.
-            if (i > -1 && i < (elements.Length - 1))
+            // With a match at index 2, entry 2 is replaced; a match at the last index is replaced
+            // too. With no match, found stays false and nothing is replaced.
+            if (found)
             {
                 elements.SetValue(new MediaSubsystem(this), i);
             }
