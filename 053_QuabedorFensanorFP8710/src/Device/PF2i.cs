@@ -64,12 +64,12 @@ namespace Quabedor.Fensanor.FP8710.Device
 
         protected override OptionSetBase CreateOptionSet()
         {
-            return new Quabedor.Fensanor.FP8701.Configuration.Option.PF2iOptionSet();
+            return new Quabedor.Fensanor.FP8710.Configuration.Option.PF2iOptionSet();
         }
 
         protected override Configset CreateConfigSet(string key)
         {
-            Quabedor.Fensanor.FP8701.Configuration.Option.PF2iOptionSet os = new FP8701.Configuration.Option.PF2iOptionSet();
+            Quabedor.Fensanor.FP8710.Configuration.Option.PF2iOptionSet os = new FP8710.Configuration.Option.PF2iOptionSet();
             // The option set gets this device's info before it goes into the configuration set;
             // CreateOptionSet does not set it.
             os.DeviceInfo = this.DeviceInfo;
