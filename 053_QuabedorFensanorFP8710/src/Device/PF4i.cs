@@ -61,12 +61,12 @@ namespace Quabedor.Fensanor.FP8710.Device
 
         protected override OptionSetBase CreateOptionSet()
         {
-            return new Quabedor.Fensanor.FP8701.Configuration.Option.PF4iOptionSet();
+            return new Quabedor.Fensanor.FP8710.Configuration.Option.PF4iOptionSet();
         }
 
         protected override Configset CreateConfigSet(string key)
         {
-            Quabedor.Fensanor.FP8701.Configuration.Option.PF4iOptionSet os = new FP8701.Configuration.Option.PF4iOptionSet();
+            Quabedor.Fensanor.FP8710.Configuration.Option.PF4iOptionSet os = new FP8710.Configuration.Option.PF4iOptionSet();
             // The device info is copied onto the option set before the set is wrapped.
             os.DeviceInfo = this.DeviceInfo;
             // This collection carries the clip default parameter that the core collection type
