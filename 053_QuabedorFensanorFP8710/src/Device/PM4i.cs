@@ -74,12 +74,12 @@ namespace Quabedor.Fensanor.FP8710.Device
         // Protected Methods (3) 
         protected override OptionSetBase CreateOptionSet()
         {
-            return new Quabedor.Fensanor.FP8701.Configuration.Option.PM4iOptionSet();
+            return new Quabedor.Fensanor.FP8710.Configuration.Option.PM4iOptionSet();
         }
 
         protected override Configset CreateConfigSet(string key)
         {
-            Quabedor.Fensanor.FP8701.Configuration.Option.PM4iOptionSet os = new FP8701.Configuration.Option.PM4iOptionSet();
+            Quabedor.Fensanor.FP8710.Configuration.Option.PM4iOptionSet os = new FP8710.Configuration.Option.PM4iOptionSet();
             // The option set receives this device's info before it is placed in the configuration
             // set.
             os.DeviceInfo = this.DeviceInfo;
