@@ -71,12 +71,12 @@ namespace Quabedor.Fensanor.FP8710.Device
 
         protected override OptionSetBase CreateOptionSet()
         {
-            return new Quabedor.Fensanor.FP8701.Configuration.Option.PX4iOptionSet();
+            return new Quabedor.Fensanor.FP8710.Configuration.Option.PX4iOptionSet();
         }
 
         protected override Configset CreateConfigSet(string key)
         {
-            Quabedor.Fensanor.FP8701.Configuration.Option.PX4iOptionSet os = new FP8701.Configuration.Option.PX4iOptionSet();
+            Quabedor.Fensanor.FP8710.Configuration.Option.PX4iOptionSet os = new FP8710.Configuration.Option.PX4iOptionSet();
             // The device info is set on the option set before the set goes into the configuration
             // set.
             os.DeviceInfo = this.DeviceInfo;
