@@ -71,12 +71,12 @@ namespace Quabedor.Fensanor.FP8710.Device
 
         protected override OptionSetBase CreateOptionSet()
         {
-            return new Quabedor.Fensanor.FP8701.Configuration.Option.PX6iOptionSet();
+            return new Quabedor.Fensanor.FP8710.Configuration.Option.PX6iOptionSet();
         }
 
         protected override Configset CreateConfigSet(string key)
         {
-            Quabedor.Fensanor.FP8701.Configuration.Option.PX6iOptionSet os = new FP8701.Configuration.Option.PX6iOptionSet();
+            Quabedor.Fensanor.FP8710.Configuration.Option.PX6iOptionSet os = new FP8710.Configuration.Option.PX6iOptionSet();
             // This device's info is set on the option set before it is wrapped.
             os.DeviceInfo = this.DeviceInfo;
             // This release's collection adds clip default and is passed as the core type.
