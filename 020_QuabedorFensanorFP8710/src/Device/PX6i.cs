@@ -41,7 +41,7 @@ namespace Quabedor.Fensanor.FP8710.Device
 
         protected override OptionSetBase CreateOptionSet()
         {
-            return new Quabedor.Fensanor.FP8701.Configuration.Option.PX6iOptionSet();
+            return new Quabedor.Fensanor.FP8710.Configuration.Option.PX6iOptionSet();
         }
 
         /// <summary>
@@ -51,7 +51,7 @@ namespace Quabedor.Fensanor.FP8710.Device
         protected override Configset CreateConfigSet(string key)
         {
             // Create option set
-            Quabedor.Fensanor.FP8701.Configuration.Option.PX6iOptionSet optionSet = new Quabedor.Fensanor.FP8701.Configuration.Option.PX6iOptionSet();
+            Quabedor.Fensanor.FP8710.Configuration.Option.PX6iOptionSet optionSet = new Quabedor.Fensanor.FP8710.Configuration.Option.PX6iOptionSet();
             // The option set gets this device's info before it is wrapped under the given key.
             optionSet.DeviceInfo = this.DeviceInfo;
 
