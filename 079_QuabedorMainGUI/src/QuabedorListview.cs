@@ -1003,6 +1003,8 @@ namespace Quabedor.MainGUI
 					pop.ShowPopup();
 
 			}
+			else
+				ResumeLayout( false );
 			
 	
 		}
@@ -1152,9 +1154,9 @@ namespace Quabedor.MainGUI
 					}
 				}
 			}
-			catch
+			catch ( Exception ex )
 			{
-				return;
+				MessageBox.Show( this, ex.Message, "Error", MessageBoxButtons.OK, MessageBoxIcon.Error );
 			}
 			finally
 			{
@@ -1363,7 +1365,7 @@ namespace Quabedor.MainGUI
 		{
 			// Each selected device is confirmed and removed on its own. Selected groups and other
 			// items are left alone.
-			if ( (e.KeyCode & Keys.Delete ) == Keys.Delete && listView1.SelectedItems.Count > 0 )
+			if ( e.KeyCode == Keys.Delete && listView1.SelectedItems.Count > 0 )
 			{
 				foreach ( ListViewItem item in listView1.SelectedItems )
 				{
@@ -1391,8 +1393,8 @@ namespace Quabedor.MainGUI
 			try
 			{
 				listView1.BeginUpdate();
-				listView1.Left			=	this.Left;
-				listView1.Top			=	this.Top;
+				listView1.Left			=	0;
+				listView1.Top			=	0;
 				listView1.Width			=	this.Width;
 				listView1.Height		=	this.Height;
 			}
@@ -1513,8 +1515,8 @@ namespace Quabedor.MainGUI
 		#region *** Clipboard ***
 		internal void Paste()
 		{   
-			// With nothing selected, paste does nothing.
-			if ( listView1.SelectedItems.Count == 0 )
+			// With nothing selected, paste goes into the group shown.
+			if ( listView1.SelectedItems.Count == 0 && !( _currentNode is DeviceGroupNode ) )
 				return;
 			SelectionData selection				=	null;
 			string[] files						=	null;
@@ -1532,12 +1534,12 @@ namespace Quabedor.MainGUI
 			}
 
 		
-			ListViewItem dest		=	listView1.SelectedItems[0];
+			ListViewItem dest		=	listView1.SelectedItems.Count > 0 ? listView1.SelectedItems[0] : null;
 
 			// If the destination item been selected
 			DeviceNodeBase target	=	null;
-			// The first selected item is the paste target. The fallback to the current group
-			// applies only when that item's Tag is not a node.
+			// The first selected item is the paste target. The current group is the target when
+			// nothing is selected or that item's Tag is not a node.
 			if ( dest != null && dest.Tag is DeviceNodeBase )
 				target				=	(DeviceNodeBase)dest.Tag;
 			else if ( _currentNode != null && _currentNode is DeviceGroupNode )
