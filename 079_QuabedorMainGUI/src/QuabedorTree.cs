@@ -1788,9 +1788,8 @@ namespace Quabedor.MainGUI
 		private void pop_AfterToolCloseup(object sender, ToolDropdownEventArgs e)
 		{
 			_popUpMenuVisible = false;
-			// This subscribes again on every closeup, so the number of handlers on the tool grows
-			// with each use.
-			e.Tool.AfterToolCloseup +=new ToolDropdownEventHandler(pop_AfterToolCloseup);
+			// This unsubscribes on every closeup, since each right click subscribes it again.
+			e.Tool.AfterToolCloseup -=new ToolDropdownEventHandler(pop_AfterToolCloseup);
 		}
 		private void ultraTree1_MouseLeaveElement(object sender, Infragistics.Win.UIElementEventArgs e)
 		{
