@@ -35,6 +35,7 @@ namespace Quabedor.MainGUI
 				{
 					Splash splashForm = new Splash();
 					splashForm.ShowDialog(this);
+					splashForm.Dispose();
 					break;
 				}
 
@@ -42,6 +43,7 @@ namespace Quabedor.MainGUI
 				{
 					Options opt =new Options();
 					opt.ShowDialog(this);
+					opt.Dispose();
 					break;
 				}
 
