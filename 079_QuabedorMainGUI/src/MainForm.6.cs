@@ -157,6 +157,7 @@ namespace Quabedor.MainGUI {
          // With a 500 ms delay, work that finishes within half a second never shows a dialog,
          // because ShowProgressForm checks IsRunning first.
          timer1.Interval = 500;
+         timer1.Tick-=new EventHandler(timer1_Tick);
          timer1.Tick+=new EventHandler(timer1_Tick);
          timer1.Start();
       }
