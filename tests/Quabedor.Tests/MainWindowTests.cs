@@ -206,6 +206,30 @@ namespace Quabedor.Tests
 		}
 
 		/// <summary>
+		/// A printer selected in the list view is not removed by a key other than Delete: the period,
+		/// whose key code holds Delete's bits, asks nothing and leaves it.
+		/// </summary>
+		[Fact]
+		public void APrinterInTheListIsKeptWhenAKeyOtherThanDeleteIsPressed()
+		{
+			InProgram.Run(() =>
+			{
+				MainForm form = Start();
+				AddDevice(new Quabedor.Fensanor.FP860.Device.PF2iInfo());
+				TreeView tree = Tree(form);
+				tree.SelectedNode = tree.Nodes[0];
+				ListView list = Descendants(form).OfType<QuabedorListview>().Single().Controls.OfType<ListView>().Single();
+				list.Items[0].Selected = true;
+				Timer yes = Answer("Yes");
+				Invoke(list, "OnKeyDown", new KeyEventArgs(Keys.OemPeriod));
+				System.Windows.Forms.Application.DoEvents();
+				yes.Stop();
+				Assert.Equal(new[] { "Printers", "  PF2i (offline)" }, Lines(tree.Nodes));
+				Stop(form);
+			});
+		}
+
+		/// <summary>
 		/// An HCD printer's settings tree: an edit saved and applied from the Device menu reaches the
 		/// printer.
 		/// </summary>
