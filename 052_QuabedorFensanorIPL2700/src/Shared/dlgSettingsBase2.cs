@@ -427,12 +427,14 @@ namespace Quabedor.Fensanor.IPL2700.Shared
 		protected virtual void ultraButton1_Click(object sender, System.EventArgs e)
 		{
 			Changed();
-			_device.AcceptConfigurationChanges();
+			if (_device!=null)
+				_device.AcceptConfigurationChanges();
 			Close();
 		}
 		protected virtual void ultraButton2_Click(object sender, System.EventArgs e)
 		{
-			_device.DiscardConfiguartionChanges();
+			if (_device!=null)
+				_device.DiscardConfiguartionChanges();
 			Close();
 		}
 		protected virtual void Changed()
@@ -447,6 +449,10 @@ namespace Quabedor.Fensanor.IPL2700.Shared
 		/// </summary>
 		private void dlgSettingsBase_Closing(object sender, System.ComponentModel.CancelEventArgs e)
 		{
+			if (e.Cancel)
+			{
+				return;
+			}
 			foreach (Relation p in _relations)
 			{
 				p.Ctl.Validated -= new EventHandler(Ctl_Validated);
