@@ -144,6 +144,8 @@ namespace Quabedor.Fensanor.IPL2700.UserInterface
 		///  Required designer variable.
 		/// </summary>
 		private System.ComponentModel.Container components = null;
+		private int _appliedWidthChange;
+		private int _appliedTabWidthChange;
 
 		public NetworkWiredDlg()
 		{
@@ -1838,18 +1840,20 @@ namespace Quabedor.Fensanor.IPL2700.UserInterface
 		private void IPAddress_SizeChanged(object sender, System.EventArgs e)
 		{
 			// Growth beyond the control's minimum width is added to the form, the address group
-			// and the trap tabs. For example, width 148 with minimum 108 gives 40, and all three
-			// grow by 40. From 100 up, the trap tabs get only half, so 120 adds 60 to them.
+			// and the trap tabs, less what earlier resizes added. For example, width 148 with
+			// minimum 108 gives 40, and all three end up 40 wider. From 100 up, the trap tabs get
+			// only half, so 120 makes them 60 wider.
 			int widthChange = IPAddress.Size.Width - IPAddress.MinimumSize.Width;
+			int delta = widthChange - _appliedWidthChange;
+			_appliedWidthChange = widthChange;
 	
-			this.Size = new System.Drawing.Size(this.Size.Width + widthChange, this.Size.Height);
-			groupBox3.Size = new Size(groupBox3.Size.Width + widthChange, groupBox3.Size.Height);
+			this.Size = new System.Drawing.Size(this.Size.Width + delta, this.Size.Height);
+			groupBox3.Size = new Size(groupBox3.Size.Width + delta, groupBox3.Size.Height);
 
 			// sometimes one or both of the tab controls get cut off with large changes
-			if (widthChange < 100)	
-				tabControl2.Size = new System.Drawing.Size(tabControl2.Size.Width + widthChange, tabControl2.Size.Height);
-			else
-				tabControl2.Size = new System.Drawing.Size(tabControl2.Size.Width + (widthChange / 2), tabControl2.Size.Height);
+			int tabWidthChange = (widthChange < 100) ? widthChange : widthChange / 2;
+			tabControl2.Size = new System.Drawing.Size(tabControl2.Size.Width + tabWidthChange - _appliedTabWidthChange, tabControl2.Size.Height);
+			_appliedTabWidthChange = tabWidthChange;
 		}
 	}
 }
