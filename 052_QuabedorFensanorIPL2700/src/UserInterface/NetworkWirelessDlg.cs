@@ -2596,7 +2596,7 @@ namespace Quabedor.Fensanor.IPL2700.UserInterface
 		}
 
 		/// <summary>
-		/// Shows the authentication combo for all modes except None. Static WEP adds a "Shared"
+		/// Shows the authentication combo for all modes except None. Static WEP adds a "SHARED"
 		/// entry if missing. Dynamic WEP removes it and turns a stored SHARED into AUTO. WPA fixes
 		/// the value at OPEN and locks the combo.
 		/// </summary>
@@ -2615,7 +2615,7 @@ namespace Quabedor.Fensanor.IPL2700.UserInterface
 				bool exist = false;
 				foreach(string _item in cmbAuth.Items)
 				{
-					if(_item == "Shared")
+					if(_item == "SHARED")
 					{
 						exist = true;
 						break;
@@ -2623,7 +2623,7 @@ namespace Quabedor.Fensanor.IPL2700.UserInterface
 				}
 				if(!exist)
 				{
-					cmbAuth.Items.Add("Shared");
+					cmbAuth.Items.Add("SHARED");
 				}
 				cmbAuth.Text = _device.UserConfig.Parameters.Auth.ToString();
 			}
@@ -2635,11 +2635,11 @@ namespace Quabedor.Fensanor.IPL2700.UserInterface
 				// The loop stops right after the removal because the item collection has changed.
 				foreach(string _item in cmbAuth.Items)
 				{
-					if(_item == "Shared")
+					if(_item == "SHARED")
 					{
 						try
 						{
-							cmbAuth.Items.Remove("Shared");
+							cmbAuth.Items.Remove("SHARED");
 							if(_device.UserConfig.Parameters.Auth.ToString().Equals("SHARED"))
 							{
 								cmbAuth.Text = "AUTO";
