@@ -747,7 +747,7 @@ namespace Quabedor.Fensanor.IPL2700.UserInterface
       // example, "COM3" becomes "COMCOM3" and then "3". The replace is case-sensitive, so the
       // remaining text must be digits or int.Parse throws.
       string                      sComSet     = "COM"+this.comboBox1.Text;
-      int                         iStrippedComSet = int.Parse(sComSet.Replace("COM", ""));
+      int                         iStrippedComSet = this.comboBox1.Text.Length > 0 ? int.Parse(sComSet.Replace("COM", "")) : _device.UserConfig.CommPort;
       Quabedor.Shared.SerialInfo      newSerial   = new Quabedor.Shared.SerialInfo(sPort,brMem,dbMem,sbMem,pMem,fcMem);
       
       newSerial.CommPort = iStrippedComSet;
