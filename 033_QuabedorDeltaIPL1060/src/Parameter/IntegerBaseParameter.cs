@@ -104,8 +104,14 @@ namespace Quabedor.Delta.IPL1060.Parameter
 							_eventFired = true;
 							_changed = true;
 							_value = value;
-							OnChange();
-							_eventFired = false;
+							try
+							{
+								OnChange();
+							}
+							finally
+							{
+								_eventFired = false;
+							}
 						}
 						else
 						{
