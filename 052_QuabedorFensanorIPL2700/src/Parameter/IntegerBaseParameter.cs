@@ -103,8 +103,14 @@ namespace Quabedor.Fensanor.IPL2700.Parameter
 							_eventFired = true;
 							_changed = true;
 							_value = value;
-							OnChange();
-							_eventFired = false;
+							try
+							{
+								OnChange();
+							}
+							finally
+							{
+								_eventFired = false;
+							}
 						}
 						else
 						{
