@@ -42,12 +42,17 @@ namespace Quabedor.Fensanor.IPL2700.Parameter
 							// to avoid that setting a value in the OnChange event initiate
 							_eventFired = true;
 							// The value is stored before OnChange, so handlers read the new value.
-							// If a handler throws, _eventFired stays true and later sets never
-							// fire.
+							// If a handler throws, _eventFired is still cleared, so later sets fire.
 							_changed = true;
 							_value = value;
-							OnChange();
-							_eventFired = false;
+							try
+							{
+								OnChange();
+							}
+							finally
+							{
+								_eventFired = false;
+							}
 						}
 						else
 						{
