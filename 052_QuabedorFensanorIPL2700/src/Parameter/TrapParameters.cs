@@ -63,6 +63,11 @@ namespace Quabedor.Fensanor.IPL2700.Parameter
             string expTemp = expression.Replace(", ", ",");
             try
             {
+                // All four parts are checked on spare instances first, so a bad part changes
+                // none of the sub-values.
+                string[] parts = expTemp.Split(',');
+                for (int i = 0; i < 4; i++)
+                    new TrapAddressBaseParameter("0.0.0.0").FromString(parts[i]);
                 TrapAddress1.FromString(expTemp.Split(',')[0]);
                 TrapAddress2.FromString(expTemp.Split(',')[1]);
                 TrapAddress3.FromString(expTemp.Split(',')[2]);
