@@ -13,7 +13,7 @@ namespace Quabedor.Fensanor.IPL2770.PrinterCore
 		public int Add(Message msgObj)
 		{
 			// Trims to one below capacity before adding so the count never exceeds capacity.
-			adjustNumOfElements(_capacity - 1);
+			adjustNumOfElements(_capacity > 0 ? _capacity - 1 : 0);
 			return _list.Add(msgObj);
 		}
 
