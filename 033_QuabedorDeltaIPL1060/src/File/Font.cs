@@ -333,9 +333,9 @@ namespace Quabedor.Delta.IPL1060.File
 			// printHead is a percentage scale, e.g. point size 10 with printHead 200 gives 20; the
 			// result is rounded to a short.
 			fnode.wPtSize = Convert.ToInt16(float.Parse(FontPtSize.ToString()) * float.Parse(printHead.ToString()) / 100d);
-			// Width is taken from FontHeight and height from FontWidth.
-			fnode.fWidth = float.Parse(FontHeight.ToString()) * (printHead / 100f);
-			fnode.fHeight = float.Parse(FontWidth.ToString()) * (printHead / 100f);
+			// Width is taken from FontWidth and height from FontHeight.
+			fnode.fWidth = float.Parse(FontWidth.ToString()) * (printHead / 100f);
+			fnode.fHeight = float.Parse(FontHeight.ToString()) * (printHead / 100f);
 
 			// e.g. path C:\app and font 3 give C:\app\font3.IBF; an existing file of that name is
 			// handed to the converter under the same name.
