@@ -1108,11 +1108,11 @@ namespace Quabedor.Delta.IPL1060.UserInterface
 
 		/// <summary>
 		/// Picks one radio button by priority: an enabled cutter wins, then self-strip "1", then a
-		/// rest point of "0" gives Batch and anything else Tear off. For example, Cutter DISABLED,
+		/// rest point of "0" gives Batch and anything else Tear off. For example, Cutter DISABLE,
 		/// Selfstrip "0" and rest point "5" select Tear off.
 		/// </summary>
 		private void setMediaHandling(){
-			if(_device.UserConfig.Parameters.Cutter.ToString().ToUpper().Equals("ENABLED"))
+			if(_device.UserConfig.Parameters.Cutter.ToString().ToUpper().Equals("ENABLE"))
 			{
 				radioButtonCut.Checked = true;
 			}
@@ -1242,11 +1242,11 @@ namespace Quabedor.Delta.IPL1060.UserInterface
 				this.checkBoxReprintLastLabel.Checked = false;
 			}
 			//doesn't go to default "None", it should be "Disable" when click "Factory Default"
-			if (_device.UserConfig.Parameters.Cutter.ToString().ToUpper().Equals("ENABLED"))
+			if (_device.UserConfig.Parameters.Cutter.ToString().ToUpper().Equals("ENABLE"))
 			{
 				// Turning an enabled cutter off here makes setMediaHandling skip Cut and fall
 				// through to the self-strip and rest-point tests.
-				_device.UserConfig.Parameters.Cutter.FromString("DISABLED");
+				_device.UserConfig.Parameters.Cutter.FromString("DISABLE");
 			}
 			setMediaHandling();
 		}
