@@ -169,6 +169,27 @@ namespace Quabedor.Tests
 		}
 
 		/// <summary>
+		/// A PD41 the program saved comes back at the next start from its stored connection (the
+		/// device is made without connection details, as Application does with the saved devices);
+		/// its System page opens on the network it is connected to.
+		/// </summary>
+		[Fact]
+		public void APD41ReopenedAtStartOpensItsSystemPage()
+		{
+			InProgram.Run(() =>
+			{
+				StandInPrinter a = Printer("127.0.0.193", "PD41", "IPL 10.6.0");
+				StartProgram();
+				var t = (Quabedor.Delta.IPL1060.Device.IPLDevice)Add(new Quabedor.Delta.IPL1060.Device.PD41Info(), "127.0.0.193");
+				var again = (Quabedor.Delta.IPL1060.Device.IPLDevice)new Quabedor.Delta.IPL1060.Device.PD41Info().CreateDevice(t.WorkingDirectory, t.DeviceInfo);
+				WaitIdle(again);
+				Assert.Contains("127.0.0.193", Dialog(again, "systemSubsystem")["ultraLabel14"]);
+				Assert.Empty(Messages);
+				a.Stop();
+			});
+		}
+
+		/// <summary>
 		/// A graphic added in the Add Graphic dialog and a format file are downloaded by Apply; the
 		/// printer lists them on the next refresh, and the Test Print dialog prints the format and
 		/// the graphic. (The font download, through the IPLConverter.dll stand-in, is DownloadsAFontAddedInTheAddFontDialog.)
