@@ -477,6 +477,40 @@ namespace Quabedor.Tests
 			});
 		}
 
+		/// <summary>
+		/// A fixed font sized by height and width in the Add Font dialog is converted with that
+		/// width and that height.
+		/// </summary>
+		[Fact]
+		public void DownloadsAFixedFontWithTheHeightAndWidthGiven()
+		{
+			InProgram.Run(() =>
+			{
+				StandInPrinter a = Printer("127.0.0.194", "PF2i", "IPL 2.70.0");
+				StartProgram();
+				var d = (IPL2700.Device.IPLDevice)Add(new IPL2700.Device.PF2iInfo(), "127.0.0.194");
+				using (var dlg = new IPL2700.UserInterface.AddFontDlg(d, "Add Font"))
+				{
+					Invoke(dlg, "dlg_Load", null, EventArgs.Empty);
+					Field<System.Windows.Forms.TextBox>(dlg, "textBoxSelected").Text = System.IO.Path.Combine(d.WorkingDirectory, "swiss.ttf");
+					Field<System.Windows.Forms.Control>(dlg, "Description").Text = "swiss";
+					Field<System.Windows.Forms.RadioButton>(dlg, "Fixed").Checked = true;
+					Field<System.Windows.Forms.RadioButton>(dlg, "HeightWidth").Checked = true;
+					Field<System.Windows.Forms.TextBox>(dlg, "TextBoxFontHeight").Text = "30";
+					Field<System.Windows.Forms.TextBox>(dlg, "FontWidth").Text = "20";
+					Field<System.Windows.Forms.ComboBox>(dlg, "ComboBoxLocation").SelectedIndex = 1;
+					Invoke(dlg, "ultraButton4_Click", null, EventArgs.Empty);
+				}
+				d.AcceptConfigurationChanges();
+				Run(d, "AcceptAndApplyConfiguartionChanges");
+				// Storage (fixed), size option (height and width), width, height.
+				string[] values = a.GetSetting("IPL.Font.4.Data").Split(',');
+				Assert.Equal(new[] { "1", "2", "20", "30" }, new[] { values[2], values[4], values[6], values[7] });
+				Assert.Empty(Messages);
+				a.Stop();
+			});
+		}
+
 		// ---- helpers ----
 
 		static StandInPrinter Printer(string address, string model, string firmware, params string[] options)
