@@ -75,7 +75,7 @@ namespace Quabedor.Delta.IPL1060
 			// Files is rebuilt instead of reset, so every font, format and image entry and every
 			// Change subscription is dropped.
 			Parameters.FactoryDefault(keepsettings);
-			if (_files != null) { _files.Dispose(); }
+			Files.Dispose();
 			_files = null;
 			_files = new Files();
 		}
