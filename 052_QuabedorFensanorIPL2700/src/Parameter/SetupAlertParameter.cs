@@ -48,11 +48,9 @@ namespace Quabedor.Fensanor.IPL2700.Parameter
                 Setting.FromString(expression.Split(new char[] { ',' })[0]);
                 DelayRepeat.FromString(expression.Split(new char[] { ',' })[1]);
                 DelayUnit.FromString(expression.Split(new char[] { ',' })[2]);
-                // The message offset is the summed lengths of the three re-serialized leading
-                // parts plus three commas, so a message containing commas stays whole.
-                Message.FromString(expression.Substring(this.Setting.ToString().Length + 1
-                                                        + this.DelayRepeat.ToString().Length + 1
-                                                        + this.DelayUnit.ToString().Length + 1));
+                // The text is split into at most four pieces, so the last piece holds the whole
+                // message, commas included.
+                Message.FromString(expression.Split(new char[] { ',' }, 4)[3]);
                 base.FromString(expression);
             }
             catch
