@@ -48,7 +48,7 @@ namespace Quabedor.Delta.IPL1060.PrinterCore
 		private bool _messTimout = false;
 		/// <summary>
 		/// ExecuteAndForget sets this false so Execute's wait loop makes one pass and returns
-		/// without a reply; Execute sets it back to true when it finishes normally.
+		/// without a reply; Execute sets it back to true whenever it returns or throws.
 		/// </summary>
 		private bool _WaitForAnswaer = true;
 		private bool _error = false;
@@ -78,6 +78,7 @@ namespace Quabedor.Delta.IPL1060.PrinterCore
 			_messTimer.Elapsed -= new System.Timers.ElapsedEventHandler(this._messTimer_Elapsed);
 			_comm.DataReceive -= new DataReceiveHandler(this._comm_DataReceive);
 			_comm.Error -= new ErrorHandler(this._comm_Error);
+			_comm.DataSent -= new DataSendHandler(this._comm_DataSent);
 			_messTimer.Dispose();
 			_responseTimer.Dispose();
 
@@ -262,6 +263,7 @@ namespace Quabedor.Delta.IPL1060.PrinterCore
 				}
 				_responseTimer.Enabled = false;
 				_messTimer.Enabled = false;
+				_WaitForAnswaer = true;
 			}
 
 			return msgObj;
@@ -597,7 +599,8 @@ namespace Quabedor.Delta.IPL1060.PrinterCore
 		}
 
 		/// <summary>
-		/// Runs one classification pass per received chunk and acts only on NoMessage, Restarted
+		/// Runs a classification pass per received chunk, and again after dropping text up to a
+		/// second header, and acts only on NoMessage, Restarted
 		/// and MessageReady. Pending states leave the buffer untouched until more data arrives.
 		/// </summary>
 		private void ProcessBuffer(FifoBuffer buffer)
@@ -639,6 +642,7 @@ namespace Quabedor.Delta.IPL1060.PrinterCore
 							if (i2 != -1)
 							{
 								_recBuffer.Remove(i2);
+								ProcessBuffer(buffer);
 							}
 						}
 						break;
@@ -671,9 +675,9 @@ namespace Quabedor.Delta.IPL1060.PrinterCore
 							}
 						}
 
-						// Drops the handled reply from the front of the buffer, up to the EOT
-						// marker.
-						_recBuffer.Remove(eotPos + 1);
+						// Drops the handled reply from the front of the buffer, up to and including
+						// the EOT marker.
+						_recBuffer.Remove(eotPos + _constEOT.Length);
 						break;
 				}
 			}
