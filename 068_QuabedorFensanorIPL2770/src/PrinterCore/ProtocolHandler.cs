@@ -67,7 +67,7 @@ namespace Quabedor.Fensanor.IPL2770.PrinterCore
         private bool _datasent;
 		private bool _bufferFull;
 		/// <summary>
-		/// Reset to true after every Execute that leaves the wait loop normally, so
+		/// Reset to true after every Execute, whether it returns or throws, so
 		/// ExecuteAndForget affects a single call only.
 		/// </summary>
 		bool _WaitForAnswaer=true;
@@ -255,6 +255,7 @@ namespace Quabedor.Fensanor.IPL2770.PrinterCore
                 if (wasalreadyopen==false) _comm.Close();
 			    _responseTimer.Enabled = false;
 			    _messTimer.Enabled=false;
+			    _WaitForAnswaer=true;
 			   
             }
             return msgObj;
@@ -521,6 +522,7 @@ namespace Quabedor.Fensanor.IPL2770.PrinterCore
 									lastmess.LeadingGarbage += _recBuffer.ToString(skipPos);
 									_recBuffer.Remove(skipPos);
 								}
+								ProcessBuffer(buffer);
 							}
 						}
 
