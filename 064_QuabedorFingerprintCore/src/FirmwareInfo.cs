@@ -137,10 +137,15 @@ namespace Quabedor.Fingerprint.Core
 					return null;
 
 				IntPtr buffer = Marshal.AllocHGlobal(rawsize);
-				Marshal.Copy(rawdatas, offset, buffer, rawsize);
-				object retobj = Marshal.PtrToStructure(buffer, anytype);
-				Marshal.FreeHGlobal(buffer);
-				return retobj;
+				try
+				{
+					Marshal.Copy(rawdatas, offset, buffer, rawsize);
+					return Marshal.PtrToStructure(buffer, anytype);
+				}
+				finally
+				{
+					Marshal.FreeHGlobal(buffer);
+				}
 			}
 
 			public static byte[] RawSerialize(object anything) 
@@ -175,10 +180,15 @@ namespace Quabedor.Fingerprint.Core
 					return null;
 
 				IntPtr buffer = Marshal.AllocHGlobal(rawsize);
-				Marshal.Copy(rawdatas, offset, buffer, rawsize);
-				object retobj = Marshal.PtrToStructure(buffer, anytype);
-				Marshal.FreeHGlobal(buffer);
-				return retobj;
+				try
+				{
+					Marshal.Copy(rawdatas, offset, buffer, rawsize);
+					return Marshal.PtrToStructure(buffer, anytype);
+				}
+				finally
+				{
+					Marshal.FreeHGlobal(buffer);
+				}
 			}
 
 			public static byte[] RawSerialize(object anything) 
@@ -239,6 +249,8 @@ namespace Quabedor.Fingerprint.Core
 						// The name must end with a NUL within these 100 bytes, because the string
 						// is cut at the first one.
 						int strEnd = LocateStr("\x00", data);
+						if (strEnd < 0)
+							throw new ApplicationException("Firmware file not recognized.");
 						_fullName = Encoding.ASCII.GetString(data, 0, strEnd);
 					}
 
