@@ -37,15 +37,16 @@ namespace Quabedor.Fensanor.IPL2700.Shared
 			{
 				try
 				{
-					string test=this.ReadFile(file);
+					string test=System.Text.Encoding.GetEncoding(28591).GetString(System.IO.File.ReadAllBytes(file));
 					int CI1 = test.IndexOf("@(#)KERN",0,1000);
 						if (CI1>-1)
 						{
-							FileStream FS = new FileStream( file.ToString(),FileMode.Open, FileAccess.Read);
-							BinaryReader B= new BinaryReader(FS);
+							using (FileStream FS = new FileStream( file.ToString(),FileMode.Open, FileAccess.Read))
+							using (BinaryReader B= new BinaryReader(FS))
+							{
 							if (CI1 > 0)
 							{
-								B.ReadChars(CI1);
+								B.BaseStream.Position = CI1;
 							}
 							B.ReadChars(4);
 							B.ReadChars(4);
@@ -75,6 +76,7 @@ namespace Quabedor.Fensanor.IPL2700.Shared
 									IsFirmware=true;
 								else if(temp2.IndexOf("FP_FT")>-1)
 									IsFirmware=true;
+							}
 							}
 						}
                         else
@@ -137,6 +139,7 @@ namespace Quabedor.Fensanor.IPL2700.Shared
 			catch(Exception e)
 			{
 				Console.WriteLine(e.Message);
+				throw;
 			}
 		}
 
@@ -291,7 +294,7 @@ namespace Quabedor.Fensanor.IPL2700.Shared
                 PropName = item.Name;
                 if (item.CanWrite)
                 {
-                    PropValue = item.GetValue(local, null).ToString();
+                    PropValue = Convert.ToString(item.GetValue(local, null));
                     ChangedStatus = "False";
                     Encrypted = "False";
                 }
@@ -637,7 +640,10 @@ namespace Quabedor.Fensanor.IPL2700.Shared
                 // First we are going to open the file streams 
                 FileStream fsIn = new FileStream(fileIn,
                     FileMode.Open, FileAccess.Read);
-                FileStream fsOut = new FileStream(fileOut,
+                FileStream fsOut = null;
+                try
+                {
+                fsOut = new FileStream(fileOut,
                     FileMode.Create, FileAccess.Write);
 
                 // Then we are going to derive a Key and an IV from
@@ -670,7 +676,13 @@ namespace Quabedor.Fensanor.IPL2700.Shared
 
                 // close everything 
                 cs.Close(); // this will also close the unrelying fsOut stream 
-                fsIn.Close();
+                }
+                finally
+                {
+                    fsIn.Close();
+                    if (fsOut != null)
+                        fsOut.Close();
+                }
             }
 
             /// <summary>
@@ -764,7 +776,10 @@ namespace Quabedor.Fensanor.IPL2700.Shared
                 // First we are going to open the file streams 
                 FileStream fsIn = new FileStream(fileIn,
                     FileMode.Open, FileAccess.Read);
-                FileStream fsOut = new FileStream(fileOut,
+                FileStream fsOut = null;
+                try
+                {
+                fsOut = new FileStream(fileOut,
                     FileMode.Create, FileAccess.Write);
 
                 // Then we are going to derive a Key and an IV from
@@ -799,7 +814,13 @@ namespace Quabedor.Fensanor.IPL2700.Shared
 
                 // this will also close the unrelying fsOut stream 
                 cs.Close();
-                fsIn.Close();
+                }
+                finally
+                {
+                    fsIn.Close();
+                    if (fsOut != null)
+                        fsOut.Close();
+                }
             }
         }
         #endregion
