@@ -65,6 +65,7 @@ namespace Quabedor.Fensanor.IPL2700.UserInterface
 		/// Required designer variable.
 		/// </summary>
 		private System.ComponentModel.Container components = null;
+		private bool _addFailed = false;
 		#endregion
 
 		public AddGraphicDlg()
@@ -575,6 +576,7 @@ namespace Quabedor.Fensanor.IPL2700.UserInterface
 
 		private void ultraButton4_Click(object sender, System.EventArgs e)
 		{
+			_addFailed = false;
 			// Location.Text is empty only when no slot is selected.
 			if(this.Location.Text.Length > 0)
 			{
@@ -633,12 +635,14 @@ namespace Quabedor.Fensanor.IPL2700.UserInterface
 				try
 				{
 					// Conversion runs before Add, so an image whose conversion throws is never
-					// added. The exception is swallowed, and the lists are still rebuilt.
+					// added. The error is shown to the user, and the lists are still rebuilt.
 					image.ConvertToFile();
 					_device.UserConfig.Files.Images.Add(image);
 				}
-				catch
+				catch(Exception ex)
 				{
+					_addFailed = true;
+					MessageBox.Show(this, ex.Message, this.Text, MessageBoxButtons.OK, MessageBoxIcon.Error);
 				}
 
 				FillListview();
@@ -719,6 +723,8 @@ namespace Quabedor.Fensanor.IPL2700.UserInterface
 		protected override void ultraButton1_Click(object sender, System.EventArgs e)
 		{
 			this.ultraButton4_Click(sender, e);
+			if(_addFailed)
+				return;
 			base.ultraButton1_Click (sender, e);
 			return;
 		}
