@@ -1157,6 +1157,15 @@ namespace Quabedor.Delta.IPL1060.UserInterface
 			{
 				_device.UserConfig.Parameters.MediaFaultRecovery.FromString("1");
 			}
+
+			if(this.radioButtonCut.Checked){
+				_device.UserConfig.Parameters.Cutter.FromString("ENABLE");
+			}
+			else if(_device.UserConfig.Parameters.Cutter.ToString().ToUpper().Equals("ENABLE"))
+			{
+				_device.UserConfig.Parameters.Cutter.FromString("DISABLE");
+			}
+			_device.UserConfig.Parameters.Selfstrip.FromString(this.radioButtonSelfstrip.Checked ? "1" : "0");
 		}
 
 		/// <summary>
