@@ -747,7 +747,7 @@ namespace Quabedor.Delta.IPL1060.UserInterface
       // "COM" is prefixed and then every "COM" is removed, so both "3" and "COM3" reduce to 3. For
       // example, "COM3" becomes "COMCOM3" and then "3". The replace is case-sensitive, so the
       // remaining text must be digits or int.Parse throws.
-      string                      sComSet     = "COM"+this.comboBox1.Text;
+      string                      sComSet     = "COM"+(this.comboBox1.Text.Length > 0 ? this.comboBox1.Text : _device.UserConfig.CommPort.ToString());
       int                         iStrippedComSet = int.Parse(sComSet.Replace("COM", ""));
       Quabedor.Shared.SerialInfo      newSerial   = new Quabedor.Shared.SerialInfo(sPort,brMem,dbMem,sbMem,pMem,fcMem);
       
