@@ -576,12 +576,12 @@ namespace Quabedor.Delta.IPL1060.UserInterface
 			}
 			else if(this.radioButton5.Checked)
 			{
-				if(Font1.Text.Length > 2)	//..font index
+				if(Font1.Text.Length > 2 && Point.Text.Length > 0)	//..font index
 				{
 					string szFontI = Font1.Text.Substring(0, 2);
 					// The text from index 3 is the friendly name after the digits and space, so
 					// "03 Swiss" gives szFontI "03" and szFontV "Swiss". Point has no initial
-					// selection, so szPoint is empty until a size is picked.
+					// selection, so this branch runs only once a size is picked.
 					string szFontV = Font1.Text.Substring(3, Font1.Text.Length - 3);
 					string szPoint = Point.Text;
 
