@@ -535,7 +535,7 @@ namespace Quabedor.Fensanor.IPL2700.UserInterface
 			}
 			else if(radioButton5.Checked)
 			{
-				if(Font1.Text.Length > 2)
+				if(Font1.Text.Length > 2 && Point.Text.Length > 0)
 				{
 					string font = Font1.Text.Substring(0,2);
 					// Everything after "NN " is the friendly name, which is printed as the sample
