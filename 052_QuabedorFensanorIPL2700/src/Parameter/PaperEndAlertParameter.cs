@@ -52,10 +52,9 @@ namespace Quabedor.Fensanor.IPL2700.Parameter
 				Setting.FromString(expression.Split(',')[0]);
 				DelayRepeat.FromString(expression.Split(',')[1]);
 				DelayUnit.FromString(expression.Split(',')[2]);
-				// The message starts after the first three fields as the children write them back,
-				// plus three commas, so it may itself hold commas. For "enabled,1,occurrences,Out,
-				// reload" that is 7+1+11+3=22, leaving "Out, reload".
-				Message.FromString(expression.Substring(Setting.ToString().Length + DelayRepeat.ToString().Length + DelayUnit.ToString().Length + 3));
+				// The text is split into at most four pieces, so the last piece holds the whole
+				// message, commas included.
+				Message.FromString(expression.Split(new char[] { ',' }, 4)[3]);
 				base.FromString(expression);
 			}
 			catch
