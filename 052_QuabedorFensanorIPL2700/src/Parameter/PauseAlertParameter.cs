@@ -60,11 +60,9 @@ namespace Quabedor.Fensanor.IPL2700.Parameter
                 Setting.FromString(expression.Split(new char[] { ',' })[0]);
                 DelayRepeat.FromString(expression.Split(new char[] { ',' })[1]);
                 DelayUnit.FromString(expression.Split(new char[] { ',' })[2]);
-                // The message is everything after the third comma, so it may contain commas
-                // itself. The offset is rebuilt from the parts' rendered lengths. Example:
-                // "disabled,1,occurrences,Pause Mode" gives 8+1+1+1+11+1 = 23, and Substring(23)
-                // is "Pause Mode".
-                Message.FromString(expression.Substring(Setting.ToString().Length + 1 + DelayRepeat.ToString().Length + 1 + DelayUnit.ToString().Length + 1));
+                // The text is split into at most four pieces, so the last piece holds the whole
+                // message, commas included.
+                Message.FromString(expression.Split(new char[] { ',' }, 4)[3]);
 
                 base.FromString(expression);
             }
