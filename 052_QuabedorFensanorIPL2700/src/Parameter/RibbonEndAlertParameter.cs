@@ -60,10 +60,9 @@ namespace Quabedor.Fensanor.IPL2700.Parameter
                 Setting.FromString(expression.Split(new char[] { ',' })[0]);
                 DelayRepeat.FromString(expression.Split(new char[] { ',' })[1]);
                 DelayUnit.FromString(expression.Split(new char[] { ',' })[2]);
-                // Takes the message as the rest of the text after the third comma, so commas
-                // inside it survive. Example: "enabled,1,occurrences,Error - Out of Ribbon" gives
-                // 7+1+1+1+11+1 = 22, and Substring(22) is "Error - Out of Ribbon".
-                Message.FromString(expression.Substring(Setting.ToString().Length + 1 + DelayRepeat.ToString().Length + 1 + DelayUnit.ToString().Length + 1));
+                // The text is split into at most four pieces, so the last piece holds the whole
+                // message, commas included.
+                Message.FromString(expression.Split(new char[] { ',' }, 4)[3]);
 
                 base.FromString(expression);
             }
