@@ -61,12 +61,9 @@ namespace Quabedor.Fensanor.IPL2700.Parameter
                 Setting.FromString(expression.Split(new char[] { ',' })[0]);
                 DelayRepeat.FromString(expression.Split(new char[] { ',' })[1]);
                 DelayUnit.FromString(expression.Split(new char[] { ',' })[2]);
-                // The message starts after the first three parts as they re-serialize, plus one
-                // comma each. Example: "enabled,10,occurrences," is 7+1+2+1+11+1 = 23 characters,
-                // so the message starts at index 23.
-                Message.FromString(expression.Substring(this.Setting.ToString().Length + 1
-                                                        + this.DelayRepeat.ToString().Length + 1
-                                                        + this.DelayUnit.ToString().Length + 1));
+                // The text is split into at most four pieces, so the last piece holds the whole
+                // message, commas included.
+                Message.FromString(expression.Split(new char[] { ',' }, 4)[3]);
                 base.FromString(expression);
             }
             catch
