@@ -310,6 +310,10 @@ namespace Quabedor.Tests
 				string wrong = System.IO.Path.Combine(d.WorkingDirectory, "wrong.bin");
 				System.IO.File.WriteAllBytes(wrong, Firmware("XX__", "IPL 2.71"));
 				Assert.Throws<ArgumentException>(() => d.FirmwareFile = wrong);
+				// Header bytes that are not ASCII before the marker: the file is still taken.
+				string prefixed = System.IO.Path.Combine(d.WorkingDirectory, "ipl271b.bin");
+				System.IO.File.WriteAllBytes(prefixed, new byte[] { 0xC3, 0xA9 }.Concat(Firmware("AX__", "IPL 2.71")).ToArray());
+				d.FirmwareFile = prefixed;
 				string file = System.IO.Path.Combine(d.WorkingDirectory, "ipl271.bin");
 				byte[] data = Firmware("AX__", "IPL 2.71");
 				System.IO.File.WriteAllBytes(file, data);
