@@ -117,8 +117,11 @@ namespace Quabedor.PrireVex.Core.Configuration.Parameter
 							_eventFired=true;
 							_changed=true;
 							_value=value;
-							this.OnChange();
-							_eventFired=false;
+							try {
+								this.OnChange();
+							} finally {
+								_eventFired=false;
+							}
 						} else {
 							_value=value;
 							_changed=true;
