@@ -115,8 +115,14 @@ namespace Quabedor.Fingerprint.Core.Configuration.Parameter
 						_eventFired = true;
 						_changed = true;
 						_value = value;
-						OnChange();
-						_eventFired = false;
+						try
+						{
+							OnChange();
+						}
+						finally
+						{
+							_eventFired = false;
+						}
 					}
 					else
 					{
