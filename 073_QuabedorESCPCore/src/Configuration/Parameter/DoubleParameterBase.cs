@@ -126,10 +126,14 @@ namespace Quabedor.ESCP.Core.Configuration.Parameter
                             _value = value;
                             // The value is stored before handlers run, so handlers read the new
                             // value.
-                            OnChange();
-                            // If a handler throws, this flag stays true and later changes raise no
-                            // event.
-                            _eventFired = false;
+                            try
+                            {
+                                OnChange();
+                            }
+                            finally
+                            {
+                                _eventFired = false;
+                            }
                         }
                         else
                         {
