@@ -105,8 +105,14 @@ namespace Quabedor.ESCP.Core.Configuration.Parameter
 							_eventFired = true;
 							_changed = true;
 							_value = value;
-							this.OnChange();
-							_eventFired = false;
+							try
+							{
+								this.OnChange();
+							}
+							finally
+							{
+								_eventFired = false;
+							}
 						}
 						else
 						{
