@@ -64,8 +64,14 @@ namespace Quabedor.ESCP.Core.Configuration.Parameter
 							_changed = true;
 
 							_value = value;
-							OnChange();
-							_eventFired = false;
+							try
+							{
+								OnChange();
+							}
+							finally
+							{
+								_eventFired = false;
+							}
 						}
 						else
 						{
