@@ -79,8 +79,14 @@ namespace Quabedor.HCD.Core.Configuration.Parameter
                             _eventFired = true;
                             _changed = true;
                             _value = value;
-                            OnChange();
-                            _eventFired = false;
+                            try
+                            {
+                                OnChange();
+                            }
+                            finally
+                            {
+                                _eventFired = false;
+                            }
                         }
                         else
                         {
