@@ -113,8 +113,14 @@ namespace Quabedor.HCD.Core.Configuration.Parameter
                             _eventFired = true;
                             _changed = true;
                             _value = Convert.ToDecimal(value, CultureInfo.InvariantCulture);
-                            OnChange();
-                            _eventFired = false;
+                            try
+                            {
+                                OnChange();
+                            }
+                            finally
+                            {
+                                _eventFired = false;
+                            }
                         }
                         else
                         {
