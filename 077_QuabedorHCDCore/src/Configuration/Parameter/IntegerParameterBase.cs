@@ -115,8 +115,14 @@ namespace Quabedor.HCD.Core.Configuration.Parameter
                             // A value that passed the range check still goes through
                             // Convert.ToInt32 here.
                             _value = Convert.ToInt32(value);
-                            OnChange();
-                            _eventFired = false;
+                            try
+                            {
+                                OnChange();
+                            }
+                            finally
+                            {
+                                _eventFired = false;
+                            }
                         }
                         else
                         {
