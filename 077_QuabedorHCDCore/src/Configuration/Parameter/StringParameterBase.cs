@@ -83,15 +83,20 @@ namespace Quabedor.HCD.Core.Configuration.Parameter
 					{
 						// The guard stops re-entrancy. If a Change handler assigns Value again,
 						// the value is stored and marked changed, but OnChange is not raised a
-						// second time. If a handler throws, _eventFired stays true, and later
-						// changes never raise the event.
+						// second time.
 						if (!_eventFired)
 						{
 							_eventFired = true;
 							_changed = true;
 							_value = value;
-							OnChange();
-							_eventFired = false;
+							try
+							{
+								OnChange();
+							}
+							finally
+							{
+								_eventFired = false;
+							}
 						}
 						else
 						{
