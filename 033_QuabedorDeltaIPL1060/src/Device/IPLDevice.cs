@@ -2383,6 +2383,10 @@ namespace Quabedor.Delta.IPL1060.Device
                         if (e.Message.Equals("Login failed"))
                         {
                             retry = !LoginDlg();
+                            if (retry)
+                            {
+                                throw e;
+                            }
                         }
                         else
                         {
