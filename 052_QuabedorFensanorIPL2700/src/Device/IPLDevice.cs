@@ -2600,7 +2600,8 @@ namespace Quabedor.Fensanor.IPL2700.Device
 		/// <summary>
 		/// The retry pattern used by the printer calls below. A "Login failed" message opens the
 		/// login dialog and the call repeats while the user presses OK. Cancel ends the loop
-		/// quietly without an exception. Any other error is rethrown.
+		/// quietly without an exception, except in WritePrinter, which rethrows the login failure.
+		/// Any other error is rethrown.
 		/// </summary>
 		private void VerfiyPrinter()
 		{
@@ -2721,6 +2722,10 @@ namespace Quabedor.Fensanor.IPL2700.Device
 						if (x.Message.Equals("Login failed"))
 						{
 							die = !LoginDlg();
+							if (die)
+							{
+								throw x;
+							}
 						}
 						else
 						{
