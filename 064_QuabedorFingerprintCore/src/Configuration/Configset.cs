@@ -26,6 +26,8 @@ namespace Quabedor.Fingerprint.Core.Configuration
 
 		public void Dispose()
 		{
+			_options.Change -= new ChangeEventHandler(_options_Change);
+			_parameters.Change -= new ChangeEventHandler(_parameters_Change);
 		}
 
 		public void BeginBatchUpdate()
@@ -152,6 +154,8 @@ namespace Quabedor.Fingerprint.Core.Configuration
 		public void CopyData(Configset source, bool excludeProtectedData)
 		{
 			BeginBatchUpdate();
+			try
+			{
 			Options.ResetChangedStatus();
 			Options.CopyData(source.Options);
 			if (Options.Changed)
@@ -161,7 +165,11 @@ namespace Quabedor.Fingerprint.Core.Configuration
 			Resources.CopyData(source.Resources);
 			// copy all available parameter values
 			Parameters.CopyData(source.Parameters, excludeProtectedData);
-			EndBatchUpdate();
+			}
+			finally
+			{
+				EndBatchUpdate();
+			}
 		}
 
 		public string GetXML()
@@ -207,6 +215,7 @@ namespace Quabedor.Fingerprint.Core.Configuration
 			} 
 			catch (Exception) 
 			{
+				throw;
 			} 
 			finally 
 			{
@@ -218,10 +227,16 @@ namespace Quabedor.Fingerprint.Core.Configuration
 		public void LoadXml(string xml)
 		{
 			BeginBatchUpdate();
+			try
+			{
 			this._options.LoadXml(xml);
 			this._parameters.LoadXml(xml);
 			this.Resources.LoadXml(xml);
-			EndBatchUpdate();
+			}
+			finally
+			{
+				EndBatchUpdate();
+			}
 		}
 
 		public void ManageParameters()
