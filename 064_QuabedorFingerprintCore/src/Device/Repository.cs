@@ -100,8 +100,9 @@ namespace Quabedor.Fingerprint.Core.Device
 		/// <param name="filename"></param>
 		public void WriteXMLfile( string filename )
 		{
+			string xml = GetXML();
 			StreamWriter sw = new StreamWriter( filename );
-			sw.Write( GetXML() );
+			sw.Write( xml );
 			sw.Close();
 
 			Configset.ResetChangedStatus();
@@ -180,7 +181,7 @@ namespace Quabedor.Fingerprint.Core.Device
 			}
 			catch( Exception )
 			{
-				
+				throw;
 			}
 			finally
 			{
