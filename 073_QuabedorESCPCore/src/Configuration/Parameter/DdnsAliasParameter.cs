@@ -15,7 +15,7 @@ namespace Quabedor.ESCP.Core.Configuration.Parameter
 		}
 
 
-		public DdnsAliasParameter( string expression )
+		public DdnsAliasParameter( string expression ) : base( expression )
 		{
 		}
 
