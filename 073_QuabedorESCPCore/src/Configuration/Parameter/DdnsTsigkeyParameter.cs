@@ -15,7 +15,7 @@ namespace Quabedor.ESCP.Core.Configuration.Parameter
 		}
 
 
-		public DdnsTsigkeyParameter( string expression )
+		public DdnsTsigkeyParameter( string expression ) : base( expression )
 		{
 		}
 
