@@ -15,7 +15,7 @@ namespace Quabedor.ESCP.Core.Configuration.Parameter
 		}
 
 
-		public DdnsTsigkeynameParameter( string expression )
+		public DdnsTsigkeynameParameter( string expression ) : base( expression )
 		{
 		}
 
