@@ -15,7 +15,7 @@ namespace Quabedor.ESCP.Core.Configuration.Parameter
 		}
 
 
-		public DdnsZoneParameter( string expression )
+		public DdnsZoneParameter( string expression ) : base( expression )
 		{
 		}
 
