@@ -11,7 +11,7 @@ namespace Quabedor.Fingerprint.Core.Configuration.Parameter
         }
 
 		public TimeServerParameter(string expression)
-            : base()
+            : base(expression)
         {
         }
 
