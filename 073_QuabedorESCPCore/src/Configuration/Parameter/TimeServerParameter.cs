@@ -15,7 +15,7 @@ namespace Quabedor.ESCP.Core.Configuration.Parameter
 		}
 
 
-		public TimeServerParameter( string expression )
+		public TimeServerParameter( string expression ) : base( expression )
 		{
 		}
 
