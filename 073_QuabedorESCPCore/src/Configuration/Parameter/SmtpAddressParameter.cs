@@ -12,7 +12,7 @@ namespace Quabedor.ESCP.Core.Configuration.Parameter
 		}
 
 
-		public SmtpAddressParameter( string expression )
+		public SmtpAddressParameter( string expression ) : base( expression )
 		{
 		}
 
