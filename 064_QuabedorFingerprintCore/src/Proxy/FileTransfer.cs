@@ -138,6 +138,7 @@ namespace Quabedor.Fingerprint.Core.Proxy
                     //clear all tasks
                     foreach(Task task in _progressTaskHashtable.Values)
                         killTask(task);
+                    _progressTaskHashtable.Clear();
 
                     //wrap-up async result
                     if(AsyncResultEvent != null) //async support available
