@@ -144,6 +144,7 @@ namespace Quabedor.PrireVex.Core.Proxy
 					{
 						this.killTask(t);
 					}
+					this._progressTaskHashtable.Clear();
 					// With a subscriber, a failure is only reported through the event and is not
 					// rethrown. The exception is thrown only when nobody subscribes.
 					if (this.AsyncResultEvent != null)
