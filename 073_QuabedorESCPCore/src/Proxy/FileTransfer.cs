@@ -155,6 +155,7 @@ namespace Quabedor.ESCP.Core.Proxy
 				    // Kill all threads
                     foreach (Quabedor.Shared.Progress.Task task in _progressTaskHashtable.Values)
 					    killTask(task);
+                    _progressTaskHashtable.Clear();
                     // Without a subscriber the error is rethrown here, after every task has been
                     // killed.
                     if (AsyncResultEvent != null)
