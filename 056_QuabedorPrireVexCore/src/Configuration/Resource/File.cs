@@ -119,7 +119,7 @@ namespace Quabedor.PrireVex.Core.Configuration.Resource
             get
             {
                 byte[] data = null;
-                if (_sourceFile != null)
+                if (_sourceFile != null && _sourceFile.Length > 0)
                 {
                     if (new FileInfo(_sourceFile).Exists)
                     {
