@@ -58,9 +58,8 @@ namespace Quabedor.ESCP.Core.Configuration.Resource
             get
             {
                 byte[] fontdata = null;
-                // SourceFullPath is never null, so an empty path reaches FileInfo, which throws
-                // ArgumentException.
-                if(this.SourceFullPath != null)
+                // An empty path, as in a file built without a source, gives null.
+                if(this.SourceFullPath != null && this.SourceFullPath.Length > 0)
                 {
                     System.IO.FileInfo fi = new System.IO.FileInfo(this.SourceFullPath);
                     if (fi.Exists)
