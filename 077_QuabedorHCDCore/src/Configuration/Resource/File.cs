@@ -114,7 +114,7 @@ namespace Quabedor.HCD.Core.Configuration.Resource
             {
                 byte[] buffer = null;
 
-                if (_sourceFile != null)
+                if (_sourceFile != null && _sourceFile.Length > 0)
                 {
                     FileInfo f = new FileInfo(_sourceFile);
                     if (f.Exists)
