@@ -258,6 +258,7 @@ namespace Quabedor.Fingerprint.Core.Configuration.Resource
 
                 if (col.Count == this.Count)
                 {
+                    ret = true;
                     foreach (ResourceBase item in this)
                     {
                         if ((col.ExistsByID(item.GetID()) == false))
