@@ -54,7 +54,7 @@ namespace Quabedor.Fingerprint.Core.Proxy
 				// Lines that don't match, such as totals and blank lines, are skipped. The date is
 				// three tokens (word, number, number), and the name is the rest of the line,
 				// spaces included.
-				match = Regex.Match(line, @"^(?<type>[\w\-])(?<perm>[rwx\-]{9})\s+(?<links>\d+)\s+(?<owner>\w+)\s+(?<group>\w+)\s+(?<size>\d+)\s+(?<date>\w+\s+\d+\s+\d+)\s+(?<name>.+)$");
+				match = Regex.Match(line, @"^(?<type>[\w\-])(?<perm>[rwx\-]{9})\s+(?<links>\d+)\s+(?<owner>\w+)\s+(?<group>\w+)\s+(?<size>\d+)\s+(?<date>\w+\s+\d+\s+\d+(:\d+)?)\s+(?<name>.+)$");
 				if(match.Success)
 				{
 					switch(match.Groups["name"].Value)
