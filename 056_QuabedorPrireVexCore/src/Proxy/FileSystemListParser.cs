@@ -110,7 +110,7 @@ namespace Quabedor.PrireVex.Core.Proxy
                 else
                 {
                     // Separate groups in line.
-                    match = Regex.Match(line, @"^(?<type>[\w\-])(?<perm>[rwx\-]{9})\s+(?<links>\d+)\s+(?<owner>\w+)\s+(?<group>\w+)\s+(?<size>\d+)\s+(?<date>\w+\s+\d+\s+\d+)\s+(?<name>.+)$");
+                    match = Regex.Match(line, @"^(?<type>[\w\-])(?<perm>[rwx\-]{9})\s+(?<links>\d+)\s+(?<owner>\w+)\s+(?<group>\w+)\s+(?<size>\d+)\s+(?<date>\w+\s+\d+\s+\d+(:\d+)?)\s+(?<name>.+)$");
                     if (match.Success)
                     {
                         switch (match.Groups["name"].Value)
