@@ -13,7 +13,7 @@ namespace Quabedor.Fingerprint.Core.Proxy.ParameterParserCore
 			{
 				// Anchored to a "# STATE" comment, so only the ACTIVE key that follows it on the
 				// same or next line matches.
-				return @"# STATE.+\s(?<tag>ACTIVE) (?<value>\w*)";
+				return @"(?<=# STATE.+\s)(?<tag>ACTIVE) (?<value>\w*)";
 			}
 		}
 		public override string ReplaceRegEx
