@@ -13,7 +13,7 @@ namespace Quabedor.ESCP.Core.Proxy.ParameterParserCore
 		/// Finds "# STATE" on a line, then ACTIVE after whitespace. The value may be empty.
 		/// </summary>
 		public override string CaptureRegEx
-		{ get { return @"# STATE.+\s(?<tag>ACTIVE) (?<value>\w*)";} }
+		{ get { return @"(?<=# STATE.+\s)(?<tag>ACTIVE) (?<value>\w*)";} }
 
 		public override string ReplaceRegEx
 		{ get { return "${tag} " + this.PropertyValue;} }
