@@ -13,7 +13,7 @@ namespace Quabedor.DALDEBEX.Core.Proxy.ParameterParserCore
         {
             // Only word characters are matched, so an SSID containing spaces or punctuation is
             // matched only up to the first such character.
-            get { return @"(?<tag>SSID) (?<value>\w+)"; }
+            get { return @"(?<tag>SSID) (?<value>[^\r\n]+)"; }
         }
 
         public override string ReplaceRegEx
