@@ -317,6 +317,9 @@ namespace Quabedor.ESCP.Core.UserInterface
 
 		private void Form_Closing(object sender, System.ComponentModel.CancelEventArgs e)
 		{
+			// A close already cancelled (for example by validation) leaves the dialog open and bound.
+			if (e.Cancel)
+				return;
 			foreach (Relation rel in _relations)
 			{
 				rel.Ctl.Validated -= new EventHandler(Control_Validated);
