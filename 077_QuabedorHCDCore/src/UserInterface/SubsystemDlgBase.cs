@@ -358,6 +358,9 @@ namespace Quabedor.HCD.Core.UserInterface
         /// </summary>
 		private void Form_Closing(object sender, System.ComponentModel.CancelEventArgs e)
 		{
+			// A close already cancelled (for example by validation) leaves the dialog open and bound.
+			if (e.Cancel)
+				return;
 			foreach( Relation relation in _relations )
 			{
 				relation.Ctl.Validated -= new System.EventHandler( this.Control_Validated );
