@@ -95,6 +95,7 @@ namespace Quabedor.Fingerprint.Core.Device
         _fwFile = fwFile;
         _username = username;
         _password = password;
+        _userAbort = false;
 
         // The file length is cast to int, so files larger than int.MaxValue bytes wrap to a wrong
         // or negative size.
@@ -120,6 +121,8 @@ namespace Quabedor.Fingerprint.Core.Device
           _printerLanguage = fi.PrinterLanguage;
 
         this.UploadFW();                   // upload flash file to TMP:
+        if ( _userAbort )
+          throw new UserAbortException( "User abort." );
 
         this.FlakeFile(printerModel);
 
@@ -166,6 +169,7 @@ namespace Quabedor.Fingerprint.Core.Device
         _fwFile = bootloaderFile;
         _username = username;
         _password = password;
+        _userAbort = false;
 
         int fs = (int) new FileInfo( _fwFile ).Length;
 
@@ -178,6 +182,8 @@ namespace Quabedor.Fingerprint.Core.Device
         addTask( _flashTask );
 
         this.UploadFW();                   // upload flash file to TMP:
+        if ( _userAbort )
+          throw new UserAbortException( "User abort." );
 
         this.FlashBootloader(_fwFile);
 
@@ -883,9 +889,10 @@ namespace Quabedor.Fingerprint.Core.Device
     public void Abort()
     {
       _userAbort = true;
-      if ( null != _abortHandler )
+      AbortDelegate handler = _abortHandler;
+      if ( null != handler )
       {
-        _abortHandler();
+        handler();
       }
     }
 
