@@ -98,8 +98,8 @@ namespace Quabedor.Fingerprint.Core.Device {
 
         /// <summary>
         /// The worker thread is suspended before the printer object is disposed, so the thread
-        /// cannot use a connection that has been released. The finalizer also calls this with true,
-        /// so the managed objects are released there as well.
+        /// cannot use a connection that has been released. The finalizer calls this with false,
+        /// so it leaves the managed objects alone.
         /// </summary>
         protected virtual void Dispose(bool disposing) {
             if (!disposed) {
@@ -131,7 +131,7 @@ namespace Quabedor.Fingerprint.Core.Device {
             disposed = true;
         }
 
-        ~FpDevice() { Dispose(true); }
+        ~FpDevice() { Dispose(false); }
         #endregion
         #region DeviceBase
 
@@ -1327,7 +1327,8 @@ namespace Quabedor.Fingerprint.Core.Device {
                         // comparison is done on the string forms.
                         SerialInfo serialInfoDeviceUsed = ExtractSerialInfo(this.UserConfig, curStdio, ((SerialInfo)this.ConnectionInfo).CommPort.ToString());
                         if (!serialInfoDeviceUsed.ToString().Equals(((SerialInfo)this.ConnectionInfo).ToString()))
-                            ChangeConnection(serialInfoDeviceUsed);
+                            if (ChangeConnection(serialInfoDeviceUsed))
+                                ConnectionInfo = serialInfoDeviceUsed;
                     }
                     
                     // The stored copy and the data file are updated only when something actually
@@ -1788,7 +1789,7 @@ namespace Quabedor.Fingerprint.Core.Device {
         public bool CanApply() {
             bool isOk = false;
 
-            if (_repositorty.PreferConnectedMode && GetPrinterObj().CanConnect())
+            if (_repositorty.PreferConnectedMode && GetPrinterObj() != null && GetPrinterObj().CanConnect())
                 isOk = true;
 
             return isOk;
@@ -2862,13 +2863,13 @@ namespace Quabedor.Fingerprint.Core.Device {
         }
 
         /// <summary>
-        /// The result handler is set before the thread check, so a rejected call still replaces the
-        /// handler of any operation already running.
+        /// The result handler is set only when the thread slot is free, so a rejected call leaves
+        /// the handler of any operation already running.
         /// </summary>
         public void SetFactoryDefault()
         {
-            this._currentAsyncResultHandler = this.onFactoryDefaultWizardResultEvent;
             if (_workerThread == null) {
+                this._currentAsyncResultHandler = this.onFactoryDefaultWizardResultEvent;
                 _workerThread = new Thread(new ThreadStart(RunAsync_SetFactoryDefault));
                 _workerThread.Name = "Fingerprint SetFactoryDefault Thread";
                 _workerThread.Start();
@@ -3032,7 +3033,10 @@ namespace Quabedor.Fingerprint.Core.Device {
 
                     this.GetPrinterObj().Command.Execute(request);
                 }
-                catch (Exception) { }
+                catch (Exception sendEx) {
+                    isOk = false;
+                    err = sendEx;
+                }
                 finally {
                     // Before closing a port that this method opened, it waits two seconds so the
                     // script can finish leaving the link.
@@ -3041,7 +3045,7 @@ namespace Quabedor.Fingerprint.Core.Device {
                         this.GetPrinterObj().Command.PortClose();
                     }
                     // Accept saves any local changes no matter whether the script was sent. Errors
-                    // from sending are swallowed above.
+                    // from sending are reported as a failure.
                     this.Accept();
                 }
 
