@@ -127,10 +127,7 @@ namespace Quabedor.Fingerprint.Core.Device
 				_device.OnKillTask( this, new ProgressProviderEventArgs( task ) );
 
 				_device._workerThread = null;
-				if( af != null )
-				{
-					af.BeginInvoke( this, new AsyncResultEventArgs(success, exception), new AsyncCallback(ScanResultReceived), null );
-				}
+				RaiseResultEvent( success, exception );
 			}
 		}
 
@@ -202,10 +199,7 @@ namespace Quabedor.Fingerprint.Core.Device
 				_device.OnKillTask( this, new ProgressProviderEventArgs( task ) );
 
 				_device._workerThread = null;
-				if( af != null )
-				{
-					af.BeginInvoke( this, new AsyncResultEventArgs(success, exception), new AsyncCallback(ScanResultReceived), null );
-				}
+				RaiseResultEvent( success, exception );
 			}
 		}
 
@@ -236,8 +230,9 @@ namespace Quabedor.Fingerprint.Core.Device
 
 				_device.UpdateAsync( af );
 			}
-			catch( Exception )
+			catch( Exception ex )
 			{
+				RaiseResultEvent( false, ex );
 			}
 		}
 
@@ -252,6 +247,20 @@ namespace Quabedor.Fingerprint.Core.Device
 
 		private void ScanResultReceived( IAsyncResult ar )
 		{
+		}
+
+		/// <summary>
+		/// Starts each subscribed handler of ResultEvent asynchronously with the given outcome.
+		/// </summary>
+		private void RaiseResultEvent( bool success, Exception exception )
+		{
+			AsyncResultEventHandler handler = af;
+			if( handler == null )
+				return;
+			foreach( AsyncResultEventHandler single in handler.GetInvocationList() )
+			{
+				single.BeginInvoke( this, new AsyncResultEventArgs(success, exception), new AsyncCallback(ScanResultReceived), null );
+			}
 		}
 
 		#region Local support Methods
