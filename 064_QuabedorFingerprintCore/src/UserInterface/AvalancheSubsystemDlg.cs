@@ -51,8 +51,8 @@ namespace Quabedor.Fingerprint.Core.UserInterface
         }
 
         /// <summary>
-        /// Hooked to the password's ValueChanged. Once the field is emptied the mask is cleared so
-        /// new input shows in plain text; it is not restored when text is typed again.
+        /// Hooked to the password's ValueChanged. Once the field is emptied the mask is cleared; it
+        /// is restored as soon as text is typed again.
         /// </summary>
         private void DisablePasswordChars(object sender, EventArgs e)
         {
@@ -66,6 +66,8 @@ namespace Quabedor.Fingerprint.Core.UserInterface
                         // A zero PasswordChar turns masking off.
                         p.PasswordChar = (char) 0;
                     }
+                    else
+                        p.PasswordChar = '*';
                 }
                 else if (sender is System.Windows.Forms.TextBox)
                 {
@@ -74,6 +76,8 @@ namespace Quabedor.Fingerprint.Core.UserInterface
                     {
                         p.PasswordChar = (char) 0;
                     }
+                    else
+                        p.PasswordChar = '*';
                 }
             }
             catch
