@@ -321,6 +321,7 @@ namespace Quabedor.Fingerprint.Core.UserInterface
             this.chkRTCAdjust.BackColor = System.Drawing.Color.Transparent;
             this.chkRTCAdjust.BackColorInternal = System.Drawing.Color.Transparent;
             this.chkRTCAdjust.Name = "chkRTCAdjust";
+            this.chkRTCAdjust.CheckedChanged += new System.EventHandler(this.chkRTCAdjust_CheckedChanged);
             // 
             // RemoveOptionButton
             // 
@@ -1003,6 +1004,7 @@ namespace Quabedor.Fingerprint.Core.UserInterface
             Icon icon = multiIcon.buildIcon(2);
             networkPictureBox.Image = icon.ToBitmap();
             networkIPv6PictureBox.Image = icon.ToBitmap();
+            icon.Dispose();
 
             // Set up the USB logo pictureboxes
             multiIcon = new Shared.Images.MultiIcon( "USB" );
@@ -1018,17 +1020,20 @@ namespace Quabedor.Fingerprint.Core.UserInterface
                 USBPictureBox.Visible = false;
                 rbUSBConn.Visible = false;
             }
+            icon.Dispose();
             
 
 			// Set up the Serial logo pictureboxes
 			multiIcon = new Shared.Images.MultiIcon( "Serial" );
 			icon = multiIcon.buildIcon(2);
 			serialPictureBox.Image = icon.ToBitmap();
+			icon.Dispose();
 
 			// Set up the Disconnected logo picturebox
 			multiIcon = new Shared.Images.MultiIcon( "Disconnected" );
 			icon = multiIcon.buildIcon(2);
 			disconnectedPictureBox.Image = icon.ToBitmap();
+			icon.Dispose();
 
 			LoadAvailableOptionsList();
 
@@ -1491,7 +1496,8 @@ namespace Quabedor.Fingerprint.Core.UserInterface
             }
             else if (rbSerialConn.Checked)
             {
-                if (device.ConnectionInfo.CommType != CommType.Serial)
+                if (device.ConnectionInfo.CommType != CommType.Serial ||
+                    ((SerialInfo)device.ConnectionInfo).CommPort != _serialInfo.CommPort)
                 {
                     if (!device.ChangeConnection(_serialInfo))
                     {
@@ -1499,6 +1505,8 @@ namespace Quabedor.Fingerprint.Core.UserInterface
                         rbDisconnected.Checked = true;
                         returnValue = false;
                     }
+                    else
+                        device.ConnectionInfo = _serialInfo;
                 }
             }
             else if (rbUSBConn.Checked)
