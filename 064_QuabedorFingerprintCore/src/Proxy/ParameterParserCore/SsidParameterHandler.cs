@@ -18,7 +18,7 @@ namespace Quabedor.Fingerprint.Core.Proxy.ParameterParserCore
             get
             {
                 // Since this wizard is not refreshing the device results to the properties behind the scenes, use ' *' instead of ' {0,}' to allow an empty name and avoid an infinite loop
-                string pattern = "(?<tag>SSID) (?<value>[\\w\\!\\@\\#\\$\\%\\^\\&\\*\\(\\)\\+\\-\\s]*)";
+                string pattern = "(?<tag>SSID) (?<value>[\\w\\!\\@\\#\\$\\%\\^\\&\\*\\(\\)\\+\\-\\.\\s]*)";
                 return pattern;
             }
         }
