@@ -236,6 +236,20 @@ namespace Quabedor.Tests
 		}
 
 		[Fact]
+		public void ADisconnectedPrinterOffersNoApply()
+		{
+			InProgram.Run(() =>
+			{
+				StartProgram();
+				Quabedor.Device device = Quabedor.Device.CreateDevice(new Quabedor.Fensanor.FP860.Device.PF2iInfo(), new DisconnectedInfo());
+				Quabedor.Application.Instance.DeviceSystem.AddDevice(device);
+				FpDevice d = (FpDevice)Inner(device);
+
+				Assert.False(d.CanApply());
+			});
+		}
+
+		[Fact]
 		public void PrintsTheTestLabelsAndSetsTheChosenLabelConstant()
 		{
 			InProgram.Run(() =>
