@@ -3266,15 +3266,13 @@ namespace Quabedor.Fingerprint.Core.UserInterface
                 UpdateClientCertificateDetails();
                 UpdateClientKeyDetails();
 
-                // The matching ResumeLayout runs only on success. If the load fails, the earlier
-                // SuspendLayout stays in effect.
-                this.ResumeLayout();
             }
             catch
             {}
             finally
             {
                 loadData = false;
+                this.ResumeLayout();
             }
         }
 
@@ -3417,6 +3415,8 @@ namespace Quabedor.Fingerprint.Core.UserInterface
 
                     errorProvider.SetError(CertPassword, "Given password was not excepted.");
                 }
+                else
+                    errorProvider.SetError(CertPassword, "");
                 UpdateCertificateShowInfo();
             }
             catch (Exception)
