@@ -2439,7 +2439,6 @@ namespace Quabedor.DALDEBEX.Core.UserInterface
                 UpdateCertificateDetails();
                 UpdateCertificateShowInfo();
                 UpdatePACDetails();
-                this.ResumeLayout();
             }
             catch
             {
@@ -2447,6 +2446,7 @@ namespace Quabedor.DALDEBEX.Core.UserInterface
             finally
             {
                 loadData = false;
+                this.ResumeLayout();
             }
         }
 
@@ -2602,6 +2602,8 @@ namespace Quabedor.DALDEBEX.Core.UserInterface
                         e.Cancel = true;
                         errorProvider.SetError(this.CertPassword, "Given password was not excepted.");
                     }
+                    else
+                        errorProvider.SetError(this.CertPassword, "");
                 }
                 UpdateCertificateShowInfo();
             }
