@@ -559,9 +559,7 @@ namespace Quabedor.ESCP.Core.UserInterface
 
 		protected override void LoadDataToControls()
 		{
-			// Layout stays suspended until the ResumeLayout call at the end of the inner try. If
-			// anything in between throws, the empty catch swallows the error and layout is never
-			// resumed.
+			// Layout stays suspended until the finally block resumes it.
 			this.SuspendLayout();
 			// loadData stays true while controls are filled, so change handlers can tell a
 			// programmatic load from a user edit. The finally block always clears it, even when
@@ -820,14 +818,13 @@ namespace Quabedor.ESCP.Core.UserInterface
 					// The PAP-free and PAC state depend on the certificate and key details, so PAC
 					// is refreshed last.
 					this.UpdatePACDetails();
-
-					this.ResumeLayout();
 				} 
 				catch {}
 			}
 			finally
 			{
 				this.loadData = false;
+				this.ResumeLayout();
 			}
 		}
 
