@@ -47,6 +47,8 @@ namespace Quabedor.ESCP.Core.UserInterface
                     e.Cancel = true;
                     errorProvider.SetError(CertPassword, "Given password was not excepted.");
                 }
+                else
+                    errorProvider.SetError(CertPassword, "");
 
                 UpdateCertificateShowInfo();
             }
