@@ -39,6 +39,9 @@ namespace Quabedor.PrireVex.Core.Configuration.Parameter
 		public IntegerParameterBase(int expression) {
 			// Setting the value here validates it and can raise Change, unlike the string base
 			// constructor.
+			if (!IsValid(expression)) {
+				throw new ArgumentOutOfRangeException();
+			}
 			this.Value=expression;
 		}
 
@@ -47,6 +50,9 @@ namespace Quabedor.PrireVex.Core.Configuration.Parameter
 		/// </summary>
 		/// <param name="expression"></param>
 		public IntegerParameterBase(string expression) {
+			if (!IsValid(expression)) {
+				throw new ArgumentOutOfRangeException();
+			}
 			this.FromString(expression);
 		}
 		#endregion
