@@ -31,11 +31,19 @@ namespace Quabedor.ESCP.Core.Configuration.Parameter
 
 		public IntegerParameterBase(int expression)
 		{
+			if (!IsValid(expression))
+			{
+				throw new ArgumentOutOfRangeException();
+			}
 			Value = expression;
 		}
 
 		public IntegerParameterBase(string expression)
 		{
+			if (!IsValid(expression))
+			{
+				throw new ArgumentOutOfRangeException();
+			}
 			FromString(expression);
 		}
 		#endregion
