@@ -365,14 +365,14 @@ namespace Quabedor.PrireVex.Core.Configuration.Resource
 		public bool CompareEquals(object obj)
 		{
 			bool retValue = false;
-			// Types must match exactly, so a derived collection never equals a base one. Two empty
-			// collections return false, because only a visited item sets the result to true.
+			// Types must match exactly, so a derived collection never equals a base one.
 			if(obj.GetType() == this.GetType() &&
 				obj is ResourceCol)
 			{
 				ResourceCol objTemp = (ResourceCol)obj;
 				if(objTemp.Count == this.Count)
 				{
+					retValue = true;
 					foreach(ResourceBase res in this)
 					{
 						if(objTemp.ExistsByID(res.GetID()))    //the same ID
