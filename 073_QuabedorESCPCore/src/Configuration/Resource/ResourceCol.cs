@@ -242,8 +242,8 @@ namespace Quabedor.ESCP.Core.Configuration.Resource
 		{
 			bool val = false;
 
-			// Items in the RESIDENT state are skipped. An empty collection, or one holding only RESIDENT
-			// items, therefore compares as not equal, because val stays false.
+			// Items in the RESIDENT state are skipped, so an empty collection, or one holding only
+			// RESIDENT items, equals another of the same count.
 			if (this.GetType() == obj.GetType())
 			{
 				if (obj is ResourceCol)
@@ -252,6 +252,7 @@ namespace Quabedor.ESCP.Core.Configuration.Resource
 
 					if (col.Count == Count)
 					{
+						val = true;
 						foreach (ResourceBase res in this)
 						{
 							if (res.ResourceStatus != ResourceBase.ResourceState.RESIDENT)
