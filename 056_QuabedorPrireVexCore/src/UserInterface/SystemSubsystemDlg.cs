@@ -840,22 +840,27 @@ namespace Quabedor.PrireVex.Core.UserInterface
 			Quabedor.Shared.Images.MultiIcon pIcon = new Quabedor.Shared.Images.MultiIcon("NetworkWiz");
 			System.Drawing.Icon networkIcon = pIcon.buildIcon(2);
 			this.networkPictureBox.Image = networkIcon.ToBitmap();
+			networkIcon.Dispose();
 
 			pIcon = new Quabedor.Shared.Images.MultiIcon("USB");
 			System.Drawing.Icon usbIcon = pIcon.buildIcon(2);
 			this.USBPictureBox.Image = usbIcon.ToBitmap();
+			usbIcon.Dispose();
 
 			pIcon = new Quabedor.Shared.Images.MultiIcon("Parallel");
 			System.Drawing.Icon parallelIcon = pIcon.buildIcon(2);
 			this.ParallelPictureBox.Image = parallelIcon.ToBitmap();
+			parallelIcon.Dispose();
 
 			pIcon = new Quabedor.Shared.Images.MultiIcon("Serial");
 			System.Drawing.Icon serialIcon = pIcon.buildIcon(2);
 			this.serialPictureBox.Image = serialIcon.ToBitmap();
+			serialIcon.Dispose();
 
 			pIcon = new Quabedor.Shared.Images.MultiIcon("Disconnected");
 			System.Drawing.Icon disconnectedIcon = pIcon.buildIcon(2);
 			this.disconnectedPictureBox.Image = disconnectedIcon.ToBitmap();
+			disconnectedIcon.Dispose();
 
 			this.LoadAvailableOptionsList();
 			this.LoadInstalledOptionsList();
@@ -1123,8 +1128,8 @@ namespace Quabedor.PrireVex.Core.UserInterface
 			DALDEBEXDevice device = _device as DALDEBEXDevice;
 			if (this.rbDisconnected.Checked)
 			{
-				// A connection is changed only when the type differs, so re-accepting the same
-				// type keeps the current link and its settings.
+				// A connection is changed only when the type differs (or, for serial, the port),
+				// so re-accepting the same type keeps the current link and its settings.
 				if (device.ConnectionInfo.CommType != Quabedor.Shared.CommType.Disconnected)
 				{
 					device.ChangeConnection(new Quabedor.Shared.DisconnectedInfo());
@@ -1147,7 +1152,8 @@ namespace Quabedor.PrireVex.Core.UserInterface
 			}
 			else if (this.rbSerialConn.Checked)
 			{
-				if (device.ConnectionInfo.CommType != Quabedor.Shared.CommType.Serial)
+				if (device.ConnectionInfo.CommType != Quabedor.Shared.CommType.Serial ||
+					((Quabedor.Shared.SerialInfo)device.ConnectionInfo).CommPort != _serialInfo.CommPort)
 				{
 					bool x = device.ChangeConnection(_serialInfo);
 
@@ -1157,6 +1163,8 @@ namespace Quabedor.PrireVex.Core.UserInterface
 						rbDisconnected.Checked = true;
 						success = false;
 					}
+					else
+						device.ConnectionInfo = _serialInfo;
 				}
 			}
 			else if (this.rbUSBConn.Checked)
