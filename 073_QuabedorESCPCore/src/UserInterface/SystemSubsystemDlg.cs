@@ -1028,18 +1028,22 @@ namespace Quabedor.ESCP.Core.UserInterface
             Shared.Images.MultiIcon icon = new Shared.Images.MultiIcon("NetworkWiz");
             System.Drawing.Icon ot = icon.buildIcon(2);
             networkPictureBox.Image = ot.ToBitmap();
+            ot.Dispose();
             
             icon = new Shared.Images.MultiIcon("USB");
             ot = icon.buildIcon(2);
             USBPictureBox.Image = ot.ToBitmap();
+            ot.Dispose();
 
             icon = new Shared.Images.MultiIcon("Serial");
             ot = icon.buildIcon(2);
             serialPictureBox.Image = ot.ToBitmap();
+            ot.Dispose();
 
             icon = new Shared.Images.MultiIcon("Disconnected");
             ot = icon.buildIcon(2);
             disconnectedPictureBox.Image = ot.ToBitmap();
+            ot.Dispose();
 
             LoadAvailableOptionsList();
             LoadInstalledOptionsList();
@@ -1230,9 +1234,9 @@ namespace Quabedor.ESCP.Core.UserInterface
             return Communication.Utilities.GetSerialPort();
         }
         /// <summary>
-        /// Reconnects only when the selected type differs from the current one. If a change fails,
-        /// the device is set to Disconnected, the Disconnected radio is checked and false is
-        /// returned. Choosing Disconnected always returns true.
+        /// Reconnects only when the selected type, or for serial the port, differs from the current
+        /// one. If a change fails, the device is set to Disconnected, the Disconnected radio is
+        /// checked and false is returned. Choosing Disconnected always returns true.
         /// </summary>
         private bool SetConnection()
         {
@@ -1255,13 +1259,16 @@ namespace Quabedor.ESCP.Core.UserInterface
             }
             else if (rbSerialConn.Checked)
             {
-                if (escp.ConnectionInfo.CommType != CommType.Serial)
+                if (escp.ConnectionInfo.CommType != CommType.Serial ||
+                    ((SerialInfo)escp.ConnectionInfo).CommPort != _serialInfo.CommPort)
                     if (!escp.ChangeConnection(_serialInfo))
                     {
                         escp.ChangeConnection(new Shared.DisconnectedInfo());
                         rbDisconnected.Checked = true;
                         sucessfully = false;
                     }
+                    else
+                        escp.ConnectionInfo = _serialInfo;
             }
             else if (rbUSBConn.Checked)
             {
