@@ -123,18 +123,22 @@ namespace Quabedor.HCD.Core.UserInterface
             MultiIcon ipConnIcon = new MultiIcon("Network");
             Icon printerChangeIcon = ipConnIcon.buildIcon(2);
             this.picBoxEthernet.Image = printerChangeIcon.ToBitmap();
+            printerChangeIcon.Dispose();
 
             ipConnIcon = new MultiIcon("Serial");
             printerChangeIcon = ipConnIcon.buildIcon(2);
             this.picBoxSerial.Image = printerChangeIcon.ToBitmap();
+            printerChangeIcon.Dispose();
 
             ipConnIcon = new MultiIcon("wireless");
             printerChangeIcon = ipConnIcon.buildIcon(2);
             this.picBoxWireless.Image = printerChangeIcon.ToBitmap();
+            printerChangeIcon.Dispose();
 
             ipConnIcon = new MultiIcon("USB");
             printerChangeIcon = ipConnIcon.buildIcon(2);
             this.picBoxUSB.Image = printerChangeIcon.ToBitmap();
+            printerChangeIcon.Dispose();
 
             // A DirectPrint connection cannot be switched here, so the Connection tab (index 1,
             // tabPage2) is removed entirely.
