@@ -31,6 +31,9 @@ namespace Quabedor.PrireVex.Core.Configuration
 		#region IDisposable Member
 
 		public void Dispose() {
+			_options.Change -= new ChangeEventHandler(_options_Change);
+			_parameters.Change -= new ChangeEventHandler(_parameters_Change);
+			_resources.Change -= new ChangeEventHandler(_resources_Change);
 		}
 		#endregion
 		#region Update Block
@@ -130,6 +133,7 @@ namespace Quabedor.PrireVex.Core.Configuration
 
 		public void CopyData(Configset source, bool excludeProtectedData) {
 			this.BeginBatchUpdate();
+			try {
 			// The option flags are cleared first so that Options.Changed below shows only what
 			// this copy did.
 			this.Options.ResetChangedStatus();
@@ -144,7 +148,9 @@ namespace Quabedor.PrireVex.Core.Configuration
 			// Parameters are copied after options and resources, so no later step overwrites the
 			// copied values.
 			this.Parameters.CopyData(source.Parameters,excludeProtectedData);
-			this.EndBatchUpdate();
+			} finally {
+				this.EndBatchUpdate();
+			}
 		}
 
 		/// <summary>
@@ -193,14 +199,16 @@ namespace Quabedor.PrireVex.Core.Configuration
 
 		public void LoadXml(string xml) {
 			this.BeginBatchUpdate();
+			try {
 
 			// Options load first, and their change handler rebuilds the parameters, so parameter
 			// values are read into the updated set.
 			Options.LoadXml(xml);
 			Parameters.LoadXml(xml);
 			Resources.LoadXml(xml);
-
-			this.EndBatchUpdate();
+			} finally {
+				this.EndBatchUpdate();
+			}
 		}
 		#endregion
 		#region ManageParameters
