@@ -26,6 +26,9 @@ namespace Quabedor.ESCP.Core.Configuration
 
 		public void Dispose()
 		{
+			_options.Change -= new ChangeEventHandler(_options_Change);
+			_parameters.Change -= new ChangeEventHandler(_parameters_Change);
+			_resources.Change -= new ChangeEventHandler(_resources_Change);
 		}
 
 		public void BeginBatchUpdate()
@@ -152,6 +155,8 @@ namespace Quabedor.ESCP.Core.Configuration
 		public void CopyData(Configset source, bool excludeProtectedData)
 		{
 			BeginBatchUpdate();
+			try
+			{
 			Options.ResetChangedStatus();
 			Options.CopyData(source.Options);
 			if (Options.Changed)
@@ -161,7 +166,11 @@ namespace Quabedor.ESCP.Core.Configuration
 			Resources.CopyData(source.Resources);
 			// copy all available parameter values
 			Parameters.CopyData(source.Parameters, excludeProtectedData);
-			EndBatchUpdate();
+			}
+			finally
+			{
+				EndBatchUpdate();
+			}
 		}
 
 		public string GetXML()
@@ -218,10 +227,16 @@ namespace Quabedor.ESCP.Core.Configuration
 		public void LoadXml(string xml)
 		{
 			BeginBatchUpdate();
+			try
+			{
 			this._options.LoadXml(xml);
 			this._parameters.LoadXml(xml);
 			this.Resources.LoadXml(xml);
-			EndBatchUpdate();
+			}
+			finally
+			{
+				EndBatchUpdate();
+			}
 		}
 
 		/// <summary>
