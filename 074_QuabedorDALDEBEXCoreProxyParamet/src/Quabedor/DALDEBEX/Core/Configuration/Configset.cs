@@ -32,6 +32,8 @@ namespace Quabedor.DALDEBEX.Core.Configuration
 
 		public void Dispose()
 		{
+			_options.Change -= new ChangeEventHandler(_options_Change);
+			_parameters.Change -= new ChangeEventHandler(_parameters_Change);
 		}
 
 		public void BeginBatchUpdate()
@@ -133,6 +135,8 @@ namespace Quabedor.DALDEBEX.Core.Configuration
 		public void CopyData(Configset source, bool excludeProtectedData)
 		{
 			BeginBatchUpdate();
+			try
+			{
 			Options.ResetChangedStatus();
 			Options.CopyData(source.Options);
 			if (Options.Changed)
@@ -141,7 +145,11 @@ namespace Quabedor.DALDEBEX.Core.Configuration
 			}
 			Resources.CopyData(source.Resources);
 			Parameters.CopyData(source.Parameters, excludeProtectedData);
-			EndBatchUpdate();
+			}
+			finally
+			{
+				EndBatchUpdate();
+			}
 		}
 
 		public string GetXML()
@@ -192,10 +200,16 @@ namespace Quabedor.DALDEBEX.Core.Configuration
 		public void LoadXml(string xml)
 		{
 			BeginBatchUpdate();
+			try
+			{
 			_options.LoadXml(xml);
 			_parameters.LoadXml(xml);
 			Resources.LoadXml(xml);
-			EndBatchUpdate();
+			}
+			finally
+			{
+				EndBatchUpdate();
+			}
 		}
 
 		/// <summary>
