@@ -36,6 +36,8 @@ namespace Quabedor.HCD.Core.Configuration
 
         public void Dispose()
         {
+            _parameters.Change -= new ChangeEventHandler(_parameters_Change);
+            _resources.Change -= new ChangeEventHandler(_resources_Change);
         }
 
         /// <summary>
@@ -157,13 +159,18 @@ namespace Quabedor.HCD.Core.Configuration
         {
             BeginBatchUpdate();
 
+            try
+            {
             Resources.CopyData(source.Resources);
             Parameters.CopyData(source.Parameters, excludeProtectedData);
             SI.CopyData(source.SI);
             this._testLabelList = source._testLabelList;
             XmlSchema = source.XmlSchema;
-
-            EndBatchUpdate();
+            }
+            finally
+            {
+                EndBatchUpdate();
+            }
         }
 
         public void CopyDeviceData(PrinterSettings source)
@@ -258,10 +265,15 @@ namespace Quabedor.HCD.Core.Configuration
         {
             BeginBatchUpdate();
 
+            try
+            {
             Parameters.ReadConfigSchema(xmlSchema);
             Parameters.LoadXml(xml, ref deviceValue);
-
-            EndBatchUpdate();
+            }
+            finally
+            {
+                EndBatchUpdate();
+            }
         }
 
         public void ManageParameters()
