@@ -190,6 +190,7 @@ namespace Quabedor.PrireVex.Core.Configuration
 				XMLWriter.WriteEndElement();
 				XMLWriter.WriteEndDocument();
 			} catch (Exception) {
+				throw;
 			} finally {
 				stringWriter.Close();
 			}
