@@ -119,6 +119,9 @@ namespace Quabedor.PrireVex.Core.Configuration.Option
 			}
 			// If no holder is compatible at all, optionHolderToInstall is still null at this
 			// point.
+			if (optionHolderToInstall == null) {
+				return;
+			}
 			if (!optionHolderToInstall.IsFree) {
 				optionHolderToInstall.UnInstall();
 			}
