@@ -169,10 +169,10 @@ namespace Quabedor.PrireVex.Core.Configuration.Option
 		public bool IsSerialActive => true;
 
     /// <summary>
-    /// Matches are found with a regex on substrings, so "LAN" also matches inside "WLAN"; with a
-    /// WLAN option installed, the LAN count is 2 and this becomes false.
+    /// Matches are found with a regex on substrings, so "LAN" also matches inside "WLAN"; the
+    /// WLAN matches are subtracted so that only plain LAN contributions are counted.
     /// </summary>
-    public bool IsLanActive => CountOccurences(GetContribution(),"LAN") == 1;
+    public bool IsLanActive => CountOccurences(GetContribution(),"LAN") - CountOccurences(GetContribution(),"WLAN") == 1;
     
 
     public bool IsWlanActive =>CountOccurences(GetContribution(),"WLAN") == 1;
@@ -285,12 +285,13 @@ namespace Quabedor.PrireVex.Core.Configuration.Option
 								if ( option != null ) {
 									this.OptionHolders.ForcedInstall(option);
 								}
-							} catch (Exception) {}
+							} catch (Exception) { throw; }
 						}
 						node = node.NextSibling;
 					}
 				}
-			} catch (Exception) {
+			} catch (Exception e) {
+				throw new ApplicationException(string.Format("Error: Can't load options.\n{0}", e));
 			} finally {
 				EndBatchUpdate();
 			}
