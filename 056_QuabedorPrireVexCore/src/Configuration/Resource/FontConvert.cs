@@ -74,6 +74,16 @@ namespace Quabedor.PrireVex.Core.Configuration.Resource
        
         public void Dispose()
         {
+            if (g != null)
+            {
+                g.Dispose();
+                g = null;
+            }
+            if (bitmapColor != null)
+            {
+                bitmapColor.Dispose();
+                bitmapColor = null;
+            }
         }
         /// <summary>
         /// Creates the Memory form 
@@ -88,10 +98,13 @@ namespace Quabedor.PrireVex.Core.Configuration.Resource
 
             try
             {
-                CreateFontArray();
+                if (CreateFontArray() == 0)
+                {
+                    return Created;
+                }
 
-                // The file receives exactly the bytes left in rStream, so a failed CreateFontArray
-                // writes an empty file rather than stopping here.
+                // The file receives exactly the bytes left in rStream; a failed CreateFontArray
+                // returns 0 and stops here before any file is written.
                 FileStream fontStream = new FileStream(FileName, FileMode.Create, FileAccess.Write);
                 fontStream.Write(this.rStream.ToArray(), 0, (int)this.rStream.Length);
                 fontStream.Close();
@@ -157,6 +170,7 @@ namespace Quabedor.PrireVex.Core.Configuration.Resource
             bool rotation = Rotated;
             Rotated = false;
             CharStruct ch;
+            this._effectsRow = null;
 
             //
             // Get information about the space character
@@ -469,6 +483,7 @@ namespace Quabedor.PrireVex.Core.Configuration.Resource
                 // The cell height of the space sets the height for every glyph; it has to fit in
                 // one byte of the command.
                 _cellHeight = TextRenderer.MeasureText(strChar, f).Height;
+                f.Dispose();
                 if (_cellHeight > 255)
                 {
                     throw new ApplicationException("'Size' is too big.");
@@ -515,6 +530,7 @@ namespace Quabedor.PrireVex.Core.Configuration.Resource
                     // strokes are not clipped.
                     TextRenderer.DrawText(g, strChar, f, new Point(_spaceCharWidth, 0), Color.White, Color.Black);
                 }
+                f.Dispose();
 
                 if (this.Rotated)
                 {
@@ -537,6 +553,7 @@ namespace Quabedor.PrireVex.Core.Configuration.Resource
                     }
 
                     monoBitmap = ConvertToBitonal(bitmapScale);
+                    bitmapScale.Dispose();
                 }
                 else
                 {
@@ -602,6 +619,7 @@ namespace Quabedor.PrireVex.Core.Configuration.Resource
                         }
                     }
 
+                    monoBitmap.Dispose();
                     return;
                 }
 
@@ -733,15 +751,17 @@ namespace Quabedor.PrireVex.Core.Configuration.Resource
 
                     int maxbit = -1;
                     mask = 1;
-                    if (maxLeftbyte == bytesPerRow)
+                    int startBit = 8;
+                    if (maxLeftbyte == bytesPerRow && appendedBytes != 0)
                     {
                         // In a partial last byte, the rightmost valid bit sits 8 - appendedBytes
                         // places above bit 0, e.g. 3 valid bits start the mask at 0x20.
                         mask <<= (8 - appendedBytes);
+                        startBit = appendedBytes;
                     }
 
                     // In the discovered right byte, discover the right most non-zero bit.
-                    for (int bitIndex = 8; bitIndex > 0 && maxbit == -1; bitIndex--)
+                    for (int bitIndex = startBit; bitIndex > 0 && maxbit == -1; bitIndex--)
                     {
                         for (int row = 0; row < b.Height && maxbit == -1; row++)
                         {
@@ -759,6 +779,7 @@ namespace Quabedor.PrireVex.Core.Configuration.Resource
                     // is one pixel and not zero pixels wide).
                     b.Width = (maxbit - minbit) + 1;
                 }
+                monoBitmap.Dispose();
 
                 // Width goes into a single byte of the command; wider glyphs are rejected.
                 if (b.Width > 255)
@@ -875,10 +896,12 @@ namespace Quabedor.PrireVex.Core.Configuration.Resource
 
             try
             {
-                Bitmap bmp = CopyDataToBitmap(ref this.mStream, bytesPerRow);
-                // A debug copy of each glyph is saved; any failure, such as a missing folder, is
-                // ignored.
-                bmp.Save(@"c:\temp\bitmaps\Character -" + b.Index.ToString() + ".bmp");
+                using (Bitmap bmp = CopyDataToBitmap(ref this.mStream, bytesPerRow))
+                {
+                    // A debug copy of each glyph is saved; any failure, such as a missing folder, is
+                    // ignored.
+                    bmp.Save(@"c:\temp\bitmaps\Character -" + b.Index.ToString() + ".bmp");
+                }
             }
             catch
             {
@@ -974,6 +997,7 @@ namespace Quabedor.PrireVex.Core.Configuration.Resource
             // turned on fully.  Shades of grey will be represented as on / off with the center of the cell
             // determining if it is written.
             //
+            Dispose();
             bitmapColor = new Bitmap(this.Height * 3, this.Height * 3, PixelFormat.Format32bppPArgb);
             g = Graphics.FromImage(bitmapColor);
             g.SmoothingMode = System.Drawing.Drawing2D.SmoothingMode.AntiAlias;
