@@ -708,9 +708,8 @@ namespace Quabedor.PrireVex.Core.Configuration.Resource
 
 									// Values are space separated, as written by GetXML, for
 									// example "32 65 66" gives {32, 65, 66}. An empty attribute
-									// yields one empty item and Convert.ToInt32 throws, so such a
-									// font is skipped.
-									string[] items = resultUnicodeIndexes.Split(' ');
+									// yields an empty array.
+									string[] items = resultUnicodeIndexes.Split(new char[] { ' ' }, StringSplitOptions.RemoveEmptyEntries);
 									int count = items.GetLength(0);
 									int[] unicodeIndexes = new int[count];
 									for(int i = 0; i < count; i++)
@@ -719,7 +718,7 @@ namespace Quabedor.PrireVex.Core.Configuration.Resource
 									}
 
 									string resultMapCodes = rootNode.Attributes.GetNamedItem("MapCodes").Value;
-									items = resultMapCodes.Split(' ');
+									items = resultMapCodes.Split(new char[] { ' ' }, StringSplitOptions.RemoveEmptyEntries);
 									count = items.GetLength(0);
 									int[] mapCodes = new int[count];
 									for(int i = 0; i < count; i++)
