@@ -109,13 +109,15 @@ namespace Quabedor.PrireVex.Core.Device
                 // earlier package are never picked up.
                 DirectoryInfo di = Directory.CreateDirectory( Path.Combine( Path.GetTempPath(), Path.GetRandomFileName() ) );
                 string extractDir = di.FullName;
+                _ethernetFW = null;
 
                 // A file without the .ufz suffix is not unpacked. BoardFW.bin and Bootload.bin
                 // must then already be in the new, empty folder, so the checks below throw
                 // FileNotFoundException.
                 if ( fwFile.EndsWith( ".ufz" ) )
                 {
-                    ZipFile zf = ZipFile.Read( fwFile );
+                    using ( ZipFile zf = ZipFile.Read( fwFile ) )
+                    {
                     // The trailing separator makes the prefix test below match whole folder names
                     // only. For example, entries under "tmp\abc" are accepted, but "tmp\abcd\x"
                     // does not pass as inside "tmp\abc".
@@ -136,6 +138,7 @@ namespace Quabedor.PrireVex.Core.Device
                         {
                             _ethernetFW = extractDir + "\\" + e.FileName;
                         }
+                    }
                     }
                 }
 
@@ -403,7 +406,7 @@ namespace Quabedor.PrireVex.Core.Device
                 _uploadEthernetFWTask.MaxValue = new FileInfo( _ethernetFW ).Length;
                 wc.OnTransfer += new Quabedor.Communication.FileTransfers.TransferEventHandler( network_OnEthernetFWTransfer );
 
-                wc.Login( "admin", "pass" );
+                wc.Login( _username, _password );
                 wc.EthernetUpgrade( _ethernetFW );
 
                 _uploadEthernetFWTask.Completed = true;
@@ -570,7 +573,7 @@ namespace Quabedor.PrireVex.Core.Device
                                 connected = true;
                                 break;
                             }
-                            else if ( !_userAbort )
+                            else if ( _userAbort )
                             {
                                 break;
                             }
@@ -1191,9 +1194,10 @@ namespace Quabedor.PrireVex.Core.Device
         public void Abort()
         {
             _userAbort = true;
-            if ( _abortHandler != null )
+            AbortDelegate handler = _abortHandler;
+            if ( handler != null )
             {
-                _abortHandler();
+                handler();
             }
         }
 

@@ -10,7 +10,8 @@ namespace Quabedor.PrireVex.Core.Configuration.Parameter
 
 		/// <summary>
 		/// The printer's factory password, the one the code sends where it logs in without asking
-		/// (FileTransfer.TransferFiles, FirmwareInstaller's Ethernet upgrade: "admin", "pass").
+		/// (FileTransfer.TransferFiles before any login, FirmwareInstaller's Ethernet upgrade while
+		/// this value is unchanged: "admin", "pass").
 		/// </summary>
 		public override string DefaultValue
 		{
