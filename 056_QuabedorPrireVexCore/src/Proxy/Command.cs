@@ -159,7 +159,7 @@ namespace Quabedor.PrireVex.Core.Proxy
 			public int FindString(int firstIndex, int lastIndex, String chars)
 			{
 				char[] charr = chars.ToCharArray();
-				for(int i=firstIndex; i<=lastIndex-charr.Length; i++)
+				for(int i=firstIndex; i<=lastIndex-charr.Length+1; i++)
 				{
 					for(int j=0; j<charr.Length; j++)
 					{
@@ -320,7 +320,7 @@ namespace Quabedor.PrireVex.Core.Proxy
 
 				// The buffer is cleared after opening and before sending, so earlier traffic
 				// cannot satisfy the Reply pattern.
-				_buffer.Clear();
+				lock (_buffer) { _buffer.Clear(); }
 
 				if (request.Text != null) 
 				{
@@ -356,11 +356,14 @@ namespace Quabedor.PrireVex.Core.Proxy
 					
 					Thread.Sleep(50);
 
+					String received;
+					lock (_buffer) { received = _buffer.ToString(); }
+
 					if(request.Reply.Length!=0)
 					{
-						if(Regex.Match(_buffer.ToString(), request.Reply).Success)
+						if(Regex.Match(received, request.Reply).Success)
 						{
-							response._response = _buffer.ToString();
+							response._response = received;
 							break;
 						}
 					}
@@ -372,27 +375,27 @@ namespace Quabedor.PrireVex.Core.Proxy
 					{
 						//check for the error:
 						//	<CR><CR>000<CR>
-						if(Regex.Match(_buffer.ToString(), @"000\r").Success)
+						if(Regex.Match(received, @"000\r").Success)
 						{
-							response._response = _buffer.ToString();
+							response._response = received;
 							break;
 						}
 
 						//done:
 						//	<CR><CR><count><CR><CR>[one or more lines]This is a test<CR>
-						else if(Regex.Match(_buffer.ToString(), @"\r").Success)
+						else if(Regex.Match(received, @"\r").Success)
 						{
 							try
 							{
-								int count = Int32.Parse(Regex.Match(_buffer.ToString(), @"\d+").Value);
+								int count = Int32.Parse(Regex.Match(received, @"\d+").Value);
 								int lines = 0;
-								for(int i=0; i<_buffer.Length; i++)
+								for(int i=0; i<received.Length; i++)
 								{
-									if(_buffer[i].Equals('\r')) lines++;
+									if(received[i].Equals('\r')) lines++;
 								}
 								if(count == lines-1)
 								{
-									response._response = _buffer.ToString();
+									response._response = received;
 									break;
 								}
 							}
@@ -404,7 +407,7 @@ namespace Quabedor.PrireVex.Core.Proxy
 					// cached below.
 					if(_responseTimeout)
 					{						
-						response._response = _buffer.ToString();
+						response._response = received;
 						break;
 					}
 
@@ -437,7 +440,7 @@ namespace Quabedor.PrireVex.Core.Proxy
 			// Replies are cached only when one was expected, and never for the keys "^ee" and
 			// "UV", so those always reach the device. Hashtable.Add throws on a duplicate key; the
 			// early return above keeps the key absent here.
-			if(!request.NoResponseExpected)
+			if(request.Text!=null && !request.NoResponseExpected)
 				if(!key.Equals("^ee"))
 					if(!key.Equals("UV"))
 						_requests.Add(key, response.Text);
