@@ -19,10 +19,10 @@ namespace Quabedor.PrireVex.Core.Proxy.ParameterParserCore
 		public override string CaptureRegEx
 		{
 			// The '=' right after the index keeps "Alert1=" from matching "Alert10=". The value
-			// may hold letters, digits, underscore, '+', whitespace, '-' and parentheses, and ends
+			// may hold letters, digits, underscore, '+', whitespace other than line breaks, '-' and parentheses, and ends
 			// at the first other character. "Alert2=Door open (rear);" captures "Door open
 			// (rear)", and an empty value still matches.
-			get{return String.Format(@"(?<tag>Alert{0}=)(?<value>[\w+\s\-\(\)]*)",_index.ToString());}
+			get{return String.Format(@"(?<tag>Alert{0}=)(?<value>[\w+\s\-\(\)-[\r\n]]*)",_index.ToString());}
 		}
 
 		public override string ReplaceRegEx
