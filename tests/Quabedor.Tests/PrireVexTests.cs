@@ -157,6 +157,23 @@ namespace Quabedor.Tests
 			});
 		}
 
+		/// <summary>A nameserver change alone, with the same TCP port and IP selection, is written.</summary>
+		[Fact]
+		public void ApplyingANameServerAloneWritesIt()
+		{
+			InProgram.Run(() =>
+			{
+				StandInPrinter p = Printer("127.0.0.179", "PF8t", false);
+				StartProgram();
+				DALDEBEXDevice d = Add(new Quabedor.Gallarex.DaldeBex710.Device.PF8tInfo(), "127.0.0.179");
+				d.UserConfig.Parameters.NameServer.FromString("127.0.0.53");
+				d.Accept();
+				Apply(d);
+				Assert.Equal("127.0.0.53", p.GetSetting("PrireVex.nameserver"));
+				p.Stop();
+			});
+		}
+
 		[Fact]
 		public void PrintsTheConfigurationLabelAndSetsFactoryDefaults()
 		{

@@ -743,7 +743,7 @@ namespace Quabedor.PrireVex.Core.Proxy
                         Command.PortClose();
                     }
 
-                    trans.TransferFiles("admin", "pass");
+                    trans.TransferFiles("admin", _password ?? "pass");
                 }
 
 
@@ -1332,16 +1332,17 @@ namespace Quabedor.PrireVex.Core.Proxy
                     // Close port when IpSelection become DHCP and save/back the printer.
                     if (!wasOpen)
                     {
-                        // The nameserver is written only inside this block. A nameserver change
-                        // alone, with the same TCP port and IP selection, is not sent.
+                        // The nameserver is written whenever it differs or the IP selection
+                        // changed, independent of the TCP port.
+                        if (needNetReset || !userConfig.Parameters.NameServer.ToString().Equals(deviceConfig.Parameters.NameServer.ToString()))
+                        {
+                            Command.Execute(new Request("! U1 setvar \"nameserver\" \"" + userConfig.Parameters.NameServer.ToString() + "\"\r", true));
+                            System.Threading.Thread.Sleep(2000);
+                            needWaitReset = true;
+                        }
+
                         if (needNetReset || userConfig.Parameters.TcpPort.Value != deviceConfig.Parameters.TcpPort.Value)
                         {
-                            if (needNetReset || !userConfig.Parameters.NameServer.ToString().Equals(deviceConfig.Parameters.NameServer.ToString()))
-                            {
-                                Command.Execute(new Request("! U1 setvar \"nameserver\" \"" + userConfig.Parameters.NameServer.ToString() + "\"\r", true));
-                                System.Threading.Thread.Sleep(2000);
-                                needWaitReset = true;
-                            }
                             
                             // This uses a 5000 ms timeout request so the "System reboot" text can
                             // be checked. The same check and 15 s wait as for the IP selection
