@@ -112,6 +112,7 @@ namespace Quabedor.PrireVex.Core.Proxy
             _commCompleted = false;
             _loginSuccess = false;
             _userAbort = false;
+            _exception = string.Empty;
 
             string reason = string.Format("username_value={0}&password_value={1}", WebUtility.UrlEncode(admin), WebUtility.UrlEncode(password));
             ASCIIEncoding encoding = new ASCIIEncoding();
@@ -129,6 +130,11 @@ namespace Quabedor.PrireVex.Core.Proxy
                         throw new UserAbortException(string.Format("User abort."));
                     }
                     Thread.Sleep(50);
+                }
+
+                if (_exception.Length != 0)
+                {
+                    throw new Exception(_exception);
                 }
 
                 if (!_loginSuccess)
@@ -163,8 +169,9 @@ namespace Quabedor.PrireVex.Core.Proxy
                     _loginSuccess = true;
                 }
             }
-            catch
+            catch (Exception ex)
             {
+                _exception = "WebCommunication, client_LoginCompleted exception:" + ex.ToString();
             }
             finally
             {
@@ -191,6 +198,11 @@ namespace Quabedor.PrireVex.Core.Proxy
                         throw new UserAbortException("User abort.");
                     }
                     Thread.Sleep(50);
+                }
+
+                if (_userAbort)
+                {
+                    throw new UserAbortException("User abort.");
                 }
             }
             catch
@@ -310,6 +322,11 @@ namespace Quabedor.PrireVex.Core.Proxy
                     }
                     Thread.Sleep(50);
                 }
+
+                if (_userAbort)
+                {
+                    throw new UserAbortException("User abort.");
+                }
             }
             catch
             {
@@ -386,6 +403,11 @@ namespace Quabedor.PrireVex.Core.Proxy
                         throw new UserAbortException("User abort.");
                     }
                     Thread.Sleep(50);
+                }
+
+                if (_userAbort)
+                {
+                    throw new UserAbortException("User abort.");
                 }
             }
             catch
@@ -465,6 +487,11 @@ namespace Quabedor.PrireVex.Core.Proxy
                     }
                     Thread.Sleep(50);
                 }
+
+                if (_userAbort)
+                {
+                    throw new UserAbortException("User abort.");
+                }
             }
             catch
             {
@@ -513,6 +540,7 @@ namespace Quabedor.PrireVex.Core.Proxy
         {
            
             _commCompleted = false;
+            _exception = string.Empty;
             try
             {  
                 client.UploadFileCompleted += new UploadFileCompletedEventHandler(client_UploadFileCompleted);
@@ -526,6 +554,16 @@ namespace Quabedor.PrireVex.Core.Proxy
                         throw new UserAbortException(string.Format("User abort."));
                     }
                     Thread.Sleep(50);
+                }
+
+                if (_userAbort)
+                {
+                    throw new UserAbortException(string.Format("User abort."));
+                }
+
+                if (_exception.Length != 0)
+                {
+                    throw new Exception(_exception);
                 }
 
                 if (!_commCompleted)
@@ -565,7 +603,8 @@ namespace Quabedor.PrireVex.Core.Proxy
                 }
                 catch (Exception ex)
                 {
-                    throw new Exception(string.Format("WebCommunication, client_UploadStringCompleted() error:{0}.", ex.ToString()));
+                    _exception = string.Format("WebCommunication, client_UploadStringCompleted() error:{0}.", ex.ToString());
+                    return;
                 }
                 finally
                 {
