@@ -702,6 +702,9 @@ namespace Quabedor.PrireVex.Core.UserInterface
 
             }
 
+            // Commits the toggled checkbox value so the next click reads the state it leaves.
+            dgvAlert.CommitEdit(DataGridViewDataErrorContexts.Commit);
+
             // Clears the highlight after each click so that the checked state, not the selection
             // colour, is what stays visible. This runs for every column, including the description
             // column and header clicks.
