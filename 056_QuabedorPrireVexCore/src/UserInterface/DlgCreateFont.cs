@@ -491,13 +491,15 @@ namespace Quabedor.PrireVex.Core.UserInterface
 		private void FillStylesList()
 		{
 			cmbStyle.Items.Clear();
-			FontFamily tmpFF = new FontFamily(cmbFont.Text);
-			if (tmpFF.IsStyleAvailable(System.Drawing.FontStyle.Regular))
-				cmbStyle.Items.Add("Regular");
-			if (tmpFF.IsStyleAvailable(System.Drawing.FontStyle.Italic))
-				cmbStyle.Items.Add("Italic");
-			if (tmpFF.IsStyleAvailable(System.Drawing.FontStyle.Bold))
-				cmbStyle.Items.Add("Bold");
+			using (FontFamily tmpFF = new FontFamily(cmbFont.Text))
+			{
+				if (tmpFF.IsStyleAvailable(System.Drawing.FontStyle.Regular))
+					cmbStyle.Items.Add("Regular");
+				if (tmpFF.IsStyleAvailable(System.Drawing.FontStyle.Italic))
+					cmbStyle.Items.Add("Italic");
+				if (tmpFF.IsStyleAvailable(System.Drawing.FontStyle.Bold))
+					cmbStyle.Items.Add("Bold");
+			}
 			// "Bold Italic" is always offered. The list position, not a FontStyle value, goes to
 			// fc.Style, so a style's index shifts when the family lacks an earlier one.
 			cmbStyle.Items.Add("Bold Italic");
@@ -654,7 +656,8 @@ namespace Quabedor.PrireVex.Core.UserInterface
 			{
 				sWidth = cmbWidth.Text;
 				cmbWidth.SelectionStart = cmbWidth.Text.Length;
-				if (sWidth.Length > 0 && Convert.ToInt16(sWidth) > 0)
+				short nWidth;
+				if (sWidth.Length > 0 && short.TryParse(sWidth, out nWidth) && nWidth > 0)
 				{
 					fWidth = (float)(Convert.ToDouble(sWidth) / 100);
 					RefreshPic();
@@ -812,9 +815,12 @@ namespace Quabedor.PrireVex.Core.UserInterface
 			// Size - convert to points
 			double dFontSize = 12;	// default size
 			// check for text, zero value, and max value
-			if((cmbSize.Text != string.Empty) && (Convert.ToDecimal(cmbSize.Text, NumberFormatInfo.InvariantInfo) > 0))
+			decimal dSizeValue;
+			if((cmbSize.Text != string.Empty) && decimal.TryParse(cmbSize.Text, NumberStyles.Float | NumberStyles.AllowThousands, NumberFormatInfo.InvariantInfo, out dSizeValue) && (dSizeValue > 0))
 				dFontSize = Convert.ToDouble(ConvertToPoints(), NumberFormatInfo.InvariantInfo);
 			// Create the font with set the settings
+			if(drawFont != null)
+				drawFont.Dispose();
 			drawFont = new System.Drawing.Font(cmbFont.Text, (float)dFontSize, fs, GraphicsUnit.Point);
 			// Center the default string
 			int x_pos, y_pos;
@@ -824,12 +830,14 @@ namespace Quabedor.PrireVex.Core.UserInterface
 			// stretches the text about its own centre. The text is drawn centred on the origin.
 			e.Graphics.ScaleTransform(fWidth, 1, System.Drawing.Drawing2D.MatrixOrder.Append);
 			e.Graphics.TranslateTransform(x_pos, y_pos, System.Drawing.Drawing2D.MatrixOrder.Append);
-			SolidBrush drawBrush = new SolidBrush(Color.Black);
-			StringFormat stringFormat = new StringFormat();
-			stringFormat.FormatFlags = StringFormatFlags.NoWrap;
-			stringFormat.Alignment = StringAlignment.Center;
-			stringFormat.LineAlignment = StringAlignment.Center;
-			e.Graphics.DrawString(strPrint, drawFont, drawBrush, 0, 0, stringFormat);
+			using(SolidBrush drawBrush = new SolidBrush(Color.Black))
+			using(StringFormat stringFormat = new StringFormat())
+			{
+				stringFormat.FormatFlags = StringFormatFlags.NoWrap;
+				stringFormat.Alignment = StringAlignment.Center;
+				stringFormat.LineAlignment = StringAlignment.Center;
+				e.Graphics.DrawString(strPrint, drawFont, drawBrush, 0, 0, stringFormat);
+			}
 			e.Graphics.ResetTransform();
 		} // end of pictureBox1_PAint
 
@@ -892,7 +900,7 @@ namespace Quabedor.PrireVex.Core.UserInterface
 			char[] chars = enc.GetChars(bytes);
 			for(int i = 0; i < chars.Length; ++i)
 			{
-				values[i] += Convert.ToInt16(chars[i]);
+				values[i] += Convert.ToInt32(chars[i]);
 			}
 			return(values);
 		}
@@ -1036,6 +1044,7 @@ namespace Quabedor.PrireVex.Core.UserInterface
 			dcs.CodePage = cmbCodePage.Text;
 			dcs.UnicodeValues = GetAllUnicodeValues();
 			dcs.ShowDialog();
+			dcs.Dispose();
 		}
 
 		// Custom selection screen is closing, so we know if a custom range hasn't been selected
@@ -1585,6 +1594,7 @@ namespace Quabedor.PrireVex.Core.UserInterface
 			this.cmbSize.SelectedIndexChanged += new System.EventHandler(this.cmbSize_SelectedIndexChanged);
 			this.cmbSize.KeyPress += new System.Windows.Forms.KeyPressEventHandler(this.cmbSize_KeyPress);
 			this.cmbSize.KeyUp += new System.Windows.Forms.KeyEventHandler(this.cmbSize_KeyUp);
+			this.cmbSize.GotFocus += new System.EventHandler(this.cmbSize_GotFocus);
 			// 
 			// lblSize
 			// 
