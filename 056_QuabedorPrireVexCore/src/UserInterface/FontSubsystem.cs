@@ -126,9 +126,9 @@ namespace Quabedor.PrireVex.Core.UserInterface
 
 		private void AddFontSet(string folderPath)
 		{
+			OpenFileDialog openFileDialog = new OpenFileDialog();
 			try
 			{
-				OpenFileDialog openFileDialog = new OpenFileDialog();
 				openFileDialog.InitialDirectory = "c:\\";
 				openFileDialog.Filter = "Font set files (*.ifg)|*.ifg|All files (*.*)|*.*";
 				openFileDialog.FilterIndex = 1;
@@ -173,11 +173,11 @@ namespace Quabedor.PrireVex.Core.UserInterface
 						// line break StoreFontSet writes before it; if no closing tag remains, num
 						// is -1 and Substring throws into the outer catch.
 						value2 = text.Substring(0, num - 1);
-						Match match = Regex.Match(value2, "<Font>(?<font>\\w*)");
+						Match match = Regex.Match(value2, "<Font>(?<font>[^\\r\\n]*)");
 						input = match.Groups["font"].Value;
-						// This pattern captures a single word character, so only the first letter
-						// of the device font name is kept.
-						match = Regex.Match(value2, "<DeviceFontName>(?<fontName>\\w)");
+						// This pattern captures everything up to the closing tag, so the whole
+						// device font name is kept.
+						match = Regex.Match(value2, "<DeviceFontName>(?<fontName>[^<]*)");
 						value = match.Groups["fontName"].Value;
 						// A record without a selected font is reported and skipped, but the loop
 						// still advances past it so later records are read.
@@ -224,9 +224,8 @@ namespace Quabedor.PrireVex.Core.UserInterface
 							};
 							string value3 = text3;
 							char[] separator2 = separator;
-							// An empty list splits to one empty string, which Convert.ToInt32
-							// rejects, so a font with no Unicode indexes cannot be re-imported.
-							string[] array3 = value3.Split(separator2);
+							// Empty entries are dropped, so an empty list yields an empty array.
+							string[] array3 = value3.Split(separator2, StringSplitOptions.RemoveEmptyEntries);
 							int length = array3.GetLength(0);
 							array = new int[length];
 							int j;
@@ -240,7 +239,7 @@ namespace Quabedor.PrireVex.Core.UserInterface
 							};
 							string value4 = text4;
 							separator2 = separator3;
-							array3 = value4.Split(separator2);
+							array3 = value4.Split(separator2, StringSplitOptions.RemoveEmptyEntries);
 							length = array3.GetLength(0);
 							array2 = new int[length];
 							for (j = 0; j < length; j++)
@@ -275,6 +274,10 @@ namespace Quabedor.PrireVex.Core.UserInterface
 			catch (Exception)
 			{
 				MessageBox.Show("Invaid font set file.", "Error", MessageBoxButtons.OK, MessageBoxIcon.Hand);
+			}
+			finally
+			{
+				openFileDialog.Dispose();
 			}
 		}
 
@@ -370,8 +373,14 @@ namespace Quabedor.PrireVex.Core.UserInterface
 					fontConvert.Rotation = ((font.Rotation != 0) ? true : false);
 					fontConvert.UnicodeIndexes = font.UnicodeIndexes;
 					fontConvert.MapCodes = font.MapCodes;
-					fontConvert.CreateFontFile(text);
-					fontConvert.Dispose();
+					try
+					{
+						fontConvert.CreateFontFile(text);
+					}
+					finally
+					{
+						fontConvert.Dispose();
+					}
 					fontConvert = null;
 				}
 			}
@@ -438,7 +447,7 @@ namespace Quabedor.PrireVex.Core.UserInterface
 							{
 								array[num] = text3;
 								// The Font tag is not closed on its line; the importer reads the
-								// selected font as the word characters right after it.
+								// selected font as the rest of that line.
 								text2 = text2 + "<Font>" + font.SelectedFont + "\r\n";
 								text2 = text2 + "<DeviceFontName>" + font.Name + "</DeviceFontName>\r\n";
 								text2 = text2 + "<Size>" + font.Size + "</Size>\r\n";
