@@ -134,6 +134,7 @@ namespace Quabedor.PrireVex.Core.UserInterface
 		private Infragistics.Win.Misc.UltraLabel EthernetFirmwareLabel;
 		private Infragistics.Win.Misc.UltraLabel EthernetFirmwareVersionLabel;
 		private System.ComponentModel.IContainer components;
+		private int _lastIpAddressWidth;
 
 		public LanSubsystemDlg1()
 		{
@@ -842,6 +843,7 @@ namespace Quabedor.PrireVex.Core.UserInterface
 			resources.ApplyResources(this, "$this");
 			this.Name = "LanSubsystemDlg1";
 			this.Load += new System.EventHandler(this.LanSubsystemDlg1_Load);
+			this.TabControl.SelectedTabChanged += new Infragistics.Win.UltraWinTabControl.SelectedTabChangedEventHandler(this.TabControl_SelectedTabChanged);
 			((System.ComponentModel.ISupportInitialize)(this.TabControl)).EndInit();
 			this.TabControl.ResumeLayout(false);
 			((System.ComponentModel.ISupportInitialize)(this.errorProvider)).EndInit();
@@ -1012,7 +1014,9 @@ namespace Quabedor.PrireVex.Core.UserInterface
 
 		private void ipAddress_SizeChanged(object sender, EventArgs e)
 		{
-			int diff = IpAddress.Size.Width - IpAddress.MinimumSize.Width;
+			int previous = (_lastIpAddressWidth == 0) ? IpAddress.MinimumSize.Width : _lastIpAddressWidth;
+			int diff = IpAddress.Size.Width - previous;
+			_lastIpAddressWidth = IpAddress.Size.Width;
 
 			this.Size = new Size(this.Size.Width + diff, this.Size.Height);
 			this.ultraGroupBox3.Size = new System.Drawing.Size(this.ultraGroupBox3.Size.Width + diff, this.ultraGroupBox3.Size.Height);
