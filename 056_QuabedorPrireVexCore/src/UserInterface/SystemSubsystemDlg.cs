@@ -664,10 +664,10 @@ namespace Quabedor.PrireVex.Core.UserInterface
 			//Get the free flash memory to two decimal points (i.e. 27.23 Mb)
 			float flashMegs = ((float)device.UserConfig.Parameters.FlashFree.Value / 1024);
 			string temp = flashMegs.ToString("0.00");
-			// The check assumes a single digit before the decimal point: "5.00" becomes "5", but
-			// "27.00" keeps its digits since Substring(2,2) reads ".0" and not "00".
-			if(temp.Substring(2,2) == "00")
-				temp = temp.Substring(0,1);
+			// Drops a ".00" suffix so whole sizes show as "5" rather than "5.00", for any number
+			// of integer digits.
+			if(temp.Substring(temp.Length-2,2) == "00")
+				temp = temp.Substring(0,temp.Length-3);
 			if(device.UserConfig.Parameters.CFCard.Active)
 			{
 				// Flash details are hidden only when the CF card is active with value 0 and the CF
@@ -1035,8 +1035,8 @@ namespace Quabedor.PrireVex.Core.UserInterface
 					this.LoadDeviceInfo();
 				}
 				// A new printhead resets the label length to that printhead's default; this runs
-				// even when no free holder took the option.
-				if(option is IPrinthead)
+				// only when a free holder took the option.
+				if(holder != null && option is IPrinthead)
 				{
 					Configset configSet = ((DALDEBEXDevice)_device).UserConfig;
 					configSet.Parameters.Length.Value = ((IPrinthead)option).LengthDefault;
@@ -1298,6 +1298,7 @@ namespace Quabedor.PrireVex.Core.UserInterface
 			{
 				serialSettings = serialSettings.Replace("Flow control" , "Handshake");
 			}
+			this.lblSerialSettings.Text = serialSettings;
 		}
 
 		private void TabControl_SelectedTabChanged(object sender, Infragistics.Win.UltraWinTabControl.SelectedTabChangedEventArgs e)
@@ -1308,7 +1309,7 @@ namespace Quabedor.PrireVex.Core.UserInterface
 			// removing the LAN option changes whether it is allowed.
 			if(e.Tab.Key.Equals("Connection"))
 			{
-				rbNetworkConn.Enabled = device.UserConfig.Options.IsLanActive;
+				rbNetworkConn.Enabled = device.UserConfig.Options.IsLanActive && device.ConnectionInfo.CommType != CommType.Parallel;
 				if(!rbNetworkConn.Enabled && rbNetworkConn.Checked)
 				{
 					rbDisconnected.Checked = true;
