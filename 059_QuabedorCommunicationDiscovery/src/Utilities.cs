@@ -17,12 +17,13 @@ namespace Quabedor.Communication.Discovery
 		/// <returns>A time stamp</returns>
 		public static string GetTimeStamp()
 		{
-			// No zero padding: 9:05:03.007 becomes "9:5:3 +7". Each part reads the clock
-			// separately.
-			return DateTime.Now.Hour + ":" + 
-				DateTime.Now.Minute + ":" + 
-				DateTime.Now.Second + " +" + 
-				DateTime.Now.Millisecond;
+			// No zero padding: 9:05:03.007 becomes "9:5:3 +7". The clock is read once
+			// for all parts.
+			DateTime now = DateTime.Now;
+			return now.Hour + ":" + 
+				now.Minute + ":" + 
+				now.Second + " +" + 
+				now.Millisecond;
 		}
 	}
 }
