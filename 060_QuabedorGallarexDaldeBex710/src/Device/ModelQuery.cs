@@ -31,7 +31,7 @@ namespace Quabedor.Gallarex.DaldeBex710.Device
             // CRLF pairs are stripped so the model text is found even if a line break falls inside
             // it.
             string strmData = data.Replace("\r\n", "");
-            Regex r = new Regex("(?:PF8t)");
+            Regex r = new Regex("(?:PF8t|PF8d)");
             Match m = r.Match(strmData);
             if (m.Success)
             {
