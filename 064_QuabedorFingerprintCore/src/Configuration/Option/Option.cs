@@ -194,6 +194,11 @@ namespace Quabedor.Fingerprint.Core.Configuration.Option
 				optionHolder = compatibleHolders[0];
 			}
 
+			if (optionHolder == null)
+			{
+				return;
+			}
+
 			if (!optionHolder.IsFree)
 			{
 				optionHolder.UnInstall();
@@ -849,8 +854,9 @@ namespace Quabedor.Fingerprint.Core.Configuration.Option
 					}
 				}
 			}
-			catch(Exception) 
+			catch(Exception e) 
 			{
+				throw new OptionException("Can't load options.", e);
 			} 		
 			finally
 			{
