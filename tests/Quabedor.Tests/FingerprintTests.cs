@@ -52,11 +52,13 @@ namespace Quabedor.Tests
 				StandInPrinter a = Printer("127.0.0.142", "PF2i", "--baud", "19200");
 				a.SetSetting("MEDIA,MEDIA SIZE,XSTART", "40");
 				a.SetSetting("NETWORK,NETMASK", "255.255.0.0");
+				a.SetSetting("paperend", "enabled,1,occurrences,Error, Out of Paper");
 				StartProgram();
 				FpDevice d = Add(new Quabedor.Fensanor.FP860.Device.PF2iInfo(), "127.0.0.142");
 
 				var p = d.UserConfig.Parameters;
 				Assert.Equal("40", p.Xstart.ToString());
+				Assert.Equal("Error, Out of Paper", p.AlertOutOfPaper.AlertText.ToString());
 				Assert.Equal("127.0.0.142", p.IpAddress.ToString());
 				Assert.Equal("255.255.0.0", p.Netmask.ToString());
 				Assert.Equal("19200", p.Baudrate1.ToString());

@@ -91,7 +91,7 @@ namespace Quabedor.Fingerprint.Core.Configuration.Parameter
 				// A value with fewer than four fields throws IndexOutOfRangeException once it
 				// reaches the missing index. Fields parsed before that point keep their new
 				// values.
-				string[] valueSplit = value.Split(",".ToCharArray());
+				string[] valueSplit = value.Split(",".ToCharArray(), 4);
 				_alertEnabled.FromString(valueSplit[0]);
 				_alertRepeat.FromString(valueSplit[1]);
 				_alertUnit.FromString(valueSplit[2]);
@@ -169,7 +169,7 @@ namespace Quabedor.Fingerprint.Core.Configuration.Parameter
 		public class AlertTextParameter: Parameter.StringParameterBase
 		{
 			internal AlertTextParameter(){}
-			internal AlertTextParameter(string expression){}
+			internal AlertTextParameter(string expression):base(expression){}
 		
 			public override string DefaultValue{get {return "";} }
 			public override string ValidateExp{get{return "";}}
@@ -255,8 +255,9 @@ namespace Quabedor.Fingerprint.Core.Configuration.Parameter
 		/// </summary>
 		public virtual void OnChange()
 		{
-			if (Change_mtd!=null)
-				Change_mtd(this, new ParameterEventArgs(this));
+			ParameterEventHandler handler = Change_mtd;
+			if (handler!=null)
+				handler(this, new ParameterEventArgs(this));
 		}
 
 		#endregion
@@ -354,31 +355,31 @@ namespace Quabedor.Fingerprint.Core.Configuration.Parameter
 		/// </summary>
 		public class AlertApplicationBreakParameter: AlertParameterBase{
 			public AlertApplicationBreakParameter():base(){}
-			public AlertApplicationBreakParameter(string expression){}
+			public AlertApplicationBreakParameter(string expression):base(expression){}
 			public override string DefaultValue{get {return "disabled,1,occurrences,Error - Application Break";}}
 			public static implicit operator string(AlertApplicationBreakParameter parameter){return parameter.ToString();}
 		}
 		public class AlertCutterErrorParameter: AlertParameterBase{
 			public AlertCutterErrorParameter():base(){}
-			public AlertCutterErrorParameter(string expression){}
+			public AlertCutterErrorParameter(string expression):base(expression){}
 			public override string DefaultValue{get {return "disabled,1,occurrences,Error - Cutter Error";}}
 			public static implicit operator string(AlertCutterErrorParameter parameter){return parameter.ToString();}
 		}
 		public class AlertErrorConditionParameter: AlertParameterBase{
 			public AlertErrorConditionParameter():base(){}
-			public AlertErrorConditionParameter(string expression){}
+			public AlertErrorConditionParameter(string expression):base(expression){}
 			public override string DefaultValue{get {return "disabled,1,occurrences,Warning - Error Condition";}}
 			public static implicit operator string(AlertErrorConditionParameter parameter){return parameter.ToString();}
 		}
 		public class AlertHeadLiftedParameter: AlertParameterBase{
 			public AlertHeadLiftedParameter():base(){}
-			public AlertHeadLiftedParameter(string expression){}
+			public AlertHeadLiftedParameter(string expression):base(expression){}
 			public override string DefaultValue{get {return "disabled,1,occurrences,Error - Head Lifted";}}
 			public static implicit operator string(AlertHeadLiftedParameter parameter){return parameter.ToString();}
 		}
 		public class AlertLabelNotTakenParameter: AlertParameterBase{
 			public AlertLabelNotTakenParameter():base(){}
-			public AlertLabelNotTakenParameter(string expression){}
+			public AlertLabelNotTakenParameter(string expression):base(expression){}
 			public override string DefaultValue{get {return "disabled,1,occurrences,Label Not Taken";}}
 			public static implicit operator string(AlertLabelNotTakenParameter parameter){return parameter.ToString();}
 		}
@@ -418,56 +419,56 @@ namespace Quabedor.Fingerprint.Core.Configuration.Parameter
 		/// </summary>
 		public class AlertOdometerCount1Parameter: AlertParameterBase{
 			public AlertOdometerCount1Parameter():base(){}
-			public AlertOdometerCount1Parameter(string expression){}
+			public AlertOdometerCount1Parameter(string expression):base(expression){}
 			public override string DefaultValue{get {return "disabled,10,occurrences,Warning - Odometer1";}}
 			public static implicit operator string(AlertOdometerCount1Parameter parameter){return parameter.ToString();}
 		}
 		public class AlertOutOfPaperParameter: AlertParameterBase{
 			public AlertOutOfPaperParameter():base(){}
-			public AlertOutOfPaperParameter(string expression){}
+			public AlertOutOfPaperParameter(string expression):base(expression){}
 			public override string DefaultValue{get {return "disabled,1,occurrences,Error - Out of Paper";}}
 			public static implicit operator string(AlertOutOfPaperParameter parameter){return parameter.ToString();}
 		}
 		public class AlertOutOfRibbonParameter: AlertParameterBase{
 			public AlertOutOfRibbonParameter():base(){}
-			public AlertOutOfRibbonParameter(string expression){}
+			public AlertOutOfRibbonParameter(string expression):base(expression){}
 			public override string DefaultValue{get {return "disabled,1,occurrences,Error - Out of Ribbon";}}
 			public static implicit operator string(AlertOutOfRibbonParameter parameter){return parameter.ToString();}
 		}
 		public class AlertPauseModeParameter: AlertParameterBase{
 			public AlertPauseModeParameter():base(){}
-			public AlertPauseModeParameter(string expression){}
+			public AlertPauseModeParameter(string expression):base(expression){}
 			public override string DefaultValue{get {return "disabled,1,occurrences,Pause Mode";}}
 			public static implicit operator string(AlertPauseModeParameter parameter){return parameter.ToString();}
 		}
 		public class AlertPrintJobCompleteParameter: AlertParameterBase{
 			public AlertPrintJobCompleteParameter():base(){}
-			public AlertPrintJobCompleteParameter(string expression){}
+			public AlertPrintJobCompleteParameter(string expression):base(expression){}
 			public override string DefaultValue{get {return "disabled,1,occurrences,Print Job Complete";}}
 			public static implicit operator string(AlertPrintJobCompleteParameter parameter){return parameter.ToString();}
 		}
 		public class AlertRibbonLowParameter: AlertParameterBase{
 			public AlertRibbonLowParameter():base(){}
-			public AlertRibbonLowParameter(string expression){}
+			public AlertRibbonLowParameter(string expression):base(expression){}
 			public override string DefaultValue{get {return "disabled,1,occurrences,Warning - Ribbon Low";}}
 			public static implicit operator string(AlertRibbonLowParameter parameter){return parameter.ToString();}
 		}
 		public class AlertSetupModeParameter: AlertParameterBase{
 			public AlertSetupModeParameter():base(){}
-			public AlertSetupModeParameter(string expression){}
+			public AlertSetupModeParameter(string expression):base(expression){}
 			public override string DefaultValue{get {return "disabled,1,occurrences,Setup Mode";}}
 			public static implicit operator string(AlertSetupModeParameter parameter){return parameter.ToString();}
 		}
 		public class AlertDoorOpenParameter: AlertParameterBase{
 			public AlertDoorOpenParameter():base(){}
-			public AlertDoorOpenParameter(string expression){}
+			public AlertDoorOpenParameter(string expression):base(expression){}
 			public override string DefaultValue{get {return "disabled,1,occurrences,Error - Door Open";}}
 			public static implicit operator string(AlertDoorOpenParameter parameter){return parameter.ToString();}
 		}
 		public class AvalancheAgentAddressParameter: Parameter.StringParameterBase
 		{
 			public AvalancheAgentAddressParameter():base(){}
-			public AvalancheAgentAddressParameter(string expression){}
+			public AvalancheAgentAddressParameter(string expression):base(expression){}
 		
 			public override string DefaultValue
 			{
@@ -503,7 +504,7 @@ namespace Quabedor.Fingerprint.Core.Configuration.Parameter
 		public class AvalancheAgentPasswordParameter: Parameter.StringParameterBase
 		{
 			public AvalancheAgentPasswordParameter():base(){}
-			public AvalancheAgentPasswordParameter(string expression){}
+			public AvalancheAgentPasswordParameter(string expression):base(expression){}
 		
 			public override string DefaultValue
 			{
@@ -576,7 +577,7 @@ namespace Quabedor.Fingerprint.Core.Configuration.Parameter
 		public class AvalancheAgentUserParameter: Parameter.StringParameterBase
 		{
 			public AvalancheAgentUserParameter():base(){}
-			public AvalancheAgentUserParameter(string expression){}
+			public AvalancheAgentUserParameter(string expression):base(expression){}
 		
 			public override string DefaultValue
 			{
