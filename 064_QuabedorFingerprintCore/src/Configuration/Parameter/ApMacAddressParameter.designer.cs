@@ -8,7 +8,7 @@ public class ApMacAddressParameter
 	{
 	}
 
-	public ApMacAddressParameter( string expression )
+	public ApMacAddressParameter( string expression ) : base( expression )
 	{
 	}
 
