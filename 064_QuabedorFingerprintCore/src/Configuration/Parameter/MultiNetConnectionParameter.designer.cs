@@ -31,7 +31,7 @@ public class MultiNetConnectionParameter
 	{
 	}
 
-	public MultiNetConnectionParameter( string expression ) : base()
+	public MultiNetConnectionParameter( string expression ) : base( expression )
 	{
 	}
 
