@@ -12,7 +12,7 @@ namespace Quabedor.Fingerprint.Core.Configuration.Parameter
         }
 
 		public RemoteHostAddressParameter(string expression)
-            : base()
+            : base(expression)
         {
         }
 
