@@ -10,10 +10,10 @@ namespace Quabedor.Fingerprint.Core.Configuration.Parameter
         }
 
         /// <summary>
-        /// The expression is not passed on, so the key starts at the base default.
+        /// The expression is passed on to the base as the key.
         /// </summary>
         public WpaPresharedKeyParameter(string expression)
-            : base()
+            : base(expression)
         {
 		}
 
