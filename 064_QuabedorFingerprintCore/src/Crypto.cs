@@ -62,10 +62,10 @@ namespace Quabedor.Fingerprint.Core
 		public static void Encrypt( string fileIn, string fileOut, string Password )
 		{
 			// First we are going to open the file streams.
-			FileStream fsIn = new FileStream(fileIn, 
-				FileMode.Open, FileAccess.Read);
+			using( FileStream fsIn = new FileStream(fileIn, 
+				FileMode.Open, FileAccess.Read) )
 			using( FileStream fsOut = new FileStream(fileOut, 
-					   FileMode.OpenOrCreate, FileAccess.Write) )
+					   FileMode.Create, FileAccess.Write) )
 			{
 				// We are using Salt to make it harder to guess our key
 				// using a dictionary attack.
@@ -156,10 +156,10 @@ namespace Quabedor.Fingerprint.Core
 		public static void Decrypt( string fileIn, string fileOut, string Password )
 		{
 			// First we are going to open the file streams.
-			FileStream fsIn = new FileStream(fileIn, 
-				FileMode.Open, FileAccess.Read);
+			using( FileStream fsIn = new FileStream(fileIn, 
+				FileMode.Open, FileAccess.Read) )
 			using( FileStream fsOut = new FileStream(fileOut, 
-					   FileMode.OpenOrCreate, FileAccess.Write)	)
+					   FileMode.Create, FileAccess.Write)	)
 			{
 				// We are using Salt to make it harder to guess our key
 				// using a dictionary attack.
