@@ -21,7 +21,7 @@ namespace Quabedor.Fingerprint.Core
 				@"(?<name>Fingerprint)\s+(?<ver>[\d\.]+)\s*(?<subname>[^\(]*)",
 				@"(?<name>IPL)\s+(?<ver>[\d\.]+)\s*(?<subname>[^\(]*)",
 				@"(?<name>IPL_FT)\s+(?<ver>[\d\.]+)\s*(?<subname>[^\(]*)",
-				@"(?<name>FP_FT)\s+(?<ver>[\w.]+)\s+(?<subname>[^\(]*)",
+				@"(?<name>FP_FT)\s+(?<ver>[\w.]+)\s*(?<subname>[^\(]*)",
 				@"(?<name>FP)\s+(?<ver>[\w.]+)\s*(?<subname>[^\(]*)",
 			};
 
