@@ -345,10 +345,6 @@ namespace Quabedor.Fingerprint.Core.Proxy
 			}
 			finally
 			{
-				// close the port if it was closed at the beginning
-				if (!wasOpen)
-					this.PortClose();
-
 				// clear the event handlers
 				_conn.DataReceive -= new DataReceiveHandler(_conn_DataReceive);
 				_conn.DataSent -= new DataSendHandler(_conn_DataSent);
@@ -357,6 +353,10 @@ namespace Quabedor.Fingerprint.Core.Proxy
 				// cleanup
 				responseTimer.Dispose();
 				headerTimer.Dispose();
+
+				// close the port if it was closed at the beginning
+				if (!wasOpen)
+					this.PortClose();
 			}
 			return response;
 		}
@@ -813,7 +813,8 @@ namespace Quabedor.Fingerprint.Core.Proxy
 				}
 				catch (Exception)
 				{
-					// debug: eat exception for testing purpose only
+					// pass parse failures on to the caller
+					throw;
 				}
 			}
 
@@ -860,6 +861,7 @@ namespace Quabedor.Fingerprint.Core.Proxy
 							if (!m.Success)
 							{
 								// header doesn't match
+								pInfo.ProtocolHeaderStart++;
 								status = enumProtocolStatus.ProtocolNotFound;
 							}
 							else
@@ -972,6 +974,7 @@ namespace Quabedor.Fingerprint.Core.Proxy
 			internal Logger(int capacity) : this()
 			{
 				_capacity = capacity;
+				_loggedMessages = new Command.ProtocolHandler[_capacity];
 			}
 
 			internal void Add(Command.ProtocolHandler message)
