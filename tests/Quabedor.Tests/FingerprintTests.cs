@@ -105,6 +105,7 @@ namespace Quabedor.Tests
 			{
 				StandInPrinter a = FtpPrinter("127.0.0.200");
 				a.Files.Put("/c/AUTOEXEC.BAT", new byte[] { 65, 13, 10 }, false);
+				a.Files.Put("/c/LABELS/OLD.PRG", new byte[] { 65 }, false);
 				StartProgram();
 				FpDevice d = Add(new Quabedor.Fensanor.FP860.Device.PF2iInfo(), "127.0.0.200");
 				string prg = HostFile("LABEL.PRG", 300), ttf = HostFile("MyFont.ttf", 2000), pcx = HostFile("LOGO.PCX", 1000);
@@ -112,6 +113,8 @@ namespace Quabedor.Tests
 				// The file system's folder tools, each with its file dialog, as a user picks a file.
 				PickFile(prg);
 				FolderTool(d, "/c/", "addFileToFolder").Execute(null);
+				PickFile(prg);
+				FolderTool(d, "/c/LABELS/", "addFileToFolder").Execute(null);
 				PickFile(ttf);
 				FolderTool(d, "/c/", "AddFont").Execute(null);
 				PickFile(pcx);
@@ -119,6 +122,7 @@ namespace Quabedor.Tests
 				Idle(() => d.Apply());
 				Refresh(d);
 				Assert.Equal(System.IO.File.ReadAllBytes(prg), a.ReceivedFiles["/c/LABEL.PRG"]);
+				Assert.Equal(System.IO.File.ReadAllBytes(prg), a.ReceivedFiles["/c/LABELS/LABEL.PRG"]);
 				Assert.Equal(System.IO.File.ReadAllBytes(ttf), a.ReceivedFiles["/c/MyFont.ttf"]);
 				Assert.Equal(System.IO.File.ReadAllBytes(pcx), a.ReceivedFiles["/c/LOGO.PCX"]);
 				string[] names = d.UserConfig.Resources.Cast<Quabedor.Fingerprint.Core.Configuration.Resource.ResourceBase>().Select(r => r.GetType().Name + ":" + r.Name).ToArray();

@@ -117,7 +117,7 @@ namespace Quabedor.Fingerprint.Core.Proxy
                             fileSize,
                             new Task.AbortDelegate(Abort));
 
-                        _progressTaskHashtable.Add(file.SourceFullName, task);
+                        _progressTaskHashtable.Add(file.Name, task);
                         addTask(task);
                     }
 
@@ -477,8 +477,9 @@ namespace Quabedor.Fingerprint.Core.Proxy
 		/// </summary>
 		public void Abort()
 		{
-			if(this._abortHandler != null)
-				this._abortHandler();
+			AbortDelegate handler = this._abortHandler;
+			if(handler != null)
+				handler();
 		}
 		#endregion
 
