@@ -12,9 +12,10 @@ namespace Quabedor.Fingerprint.Core.Proxy
 	{
 		/// <summary>
 		/// Static, so it is shared by every Request: each construction bumps it, and ID reports the
-		/// latest count, not this instance's.
+		/// count taken when this instance was constructed.
 		/// </summary>
 		private static int _id = 0;
+		private readonly int _instanceId;
 		public readonly string Text;
 		public readonly bool NoResponseExpected = false;
 		public readonly int ExtendedTimeout = 0;
@@ -24,6 +25,7 @@ namespace Quabedor.Fingerprint.Core.Proxy
 		{
 			this.Text = text;
 			_id++;
+			_instanceId = _id;
 		}
 
 		public Request(string text, bool noResponseExpected) : this(text)
@@ -63,7 +65,7 @@ namespace Quabedor.Fingerprint.Core.Proxy
 
 		public int ID
 		{
-			get { return _id; }
+			get { return _instanceId; }
 		}
 
 		public override string ToString()
