@@ -11,9 +11,9 @@ namespace Quabedor.Fingerprint.Core.Proxy.ParameterParserCore
 		{
 			get
 			{
-				// \s also matches line breaks, so the value can run onto following lines until
-				// another character appears.
-				return "(?<tag>CA_CERT) (?<value>[\\w\\s]*)";
+				// Only spaces and tabs are matched as whitespace, so the value stays on its own
+				// line.
+				return "(?<tag>CA_CERT) (?<value>[\\w \\t]*)";
 			}
 		}
 		public override string ReplaceRegEx
