@@ -9,13 +9,13 @@ namespace Quabedor.Fingerprint.Core.Proxy.ParameterParserCore
 
         public override string CaptureRegEx
         {
-            // The replacement inserts a comma after the "=" that the captured text does not have.
+            // The replacement keeps the captured "Paper Type=" tag and substitutes the value after it.
             get { return @"(?<tag>Paper\s+Type=)(?<value>\w+)"; }
         }
 
         public override string ReplaceRegEx
         {
-            get { return @"${tag}," + PropertyValue; }
+            get { return @"${tag}" + PropertyValue; }
         }
     }
 }
