@@ -7,8 +7,8 @@ namespace Quabedor.Fingerprint.Core.Proxy.ParameterParserCore
 
         public override string CaptureRegEx
         {
-            // Same pattern as NetworkTypeParameterHandler; both act on the same line.
-            get { return @"(?<tag>NETWORK,NETWORK TYPE),(?<value>\w+\s*\d*\.*\d*)"; }
+            // Acts on the same line as NetworkTypeParameterHandler.
+            get { return @"(?<tag>NETWORK,NETWORK TYPE),(?<value>\w+[ \t]*\d*\.*\d*)"; }
         }
 
         public override string ReplaceRegEx
