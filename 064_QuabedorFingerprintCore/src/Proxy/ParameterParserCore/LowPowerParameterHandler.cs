@@ -14,7 +14,7 @@ namespace Quabedor.Fingerprint.Core.Proxy.ParameterParserCore
 
         public override string ReplaceRegEx
         {
-            get { return @"${tag}," + PropertyValue; }
+            get { return @"${tag}," + PropertyValue + "V"; }
         }
     }
 }
