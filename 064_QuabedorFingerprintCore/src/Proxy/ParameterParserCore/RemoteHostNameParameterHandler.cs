@@ -6,8 +6,8 @@ namespace Quabedor.Fingerprint.Core.Proxy.ParameterParserCore
 
         public override string CaptureRegEx
         {
-            // Only word characters are captured, so a host name stops at the first dot or hyphen.
-            get { return @"(?<tag>NET1_REMOTE_HOST) (?<value>\w+)"; }
+            // Word characters, dots and hyphens are captured, so the whole host name is matched.
+            get { return @"(?<tag>NET1_REMOTE_HOST) (?<value>[\w.-]+)"; }
         }
 
         public override string ReplaceRegEx
