@@ -22,12 +22,18 @@ namespace Quabedor.Fingerprint.Core.UserInterface
 		public void StartWiz(object sender)
 		{
 			System.Windows.Forms.Form form = base.GetForm();
-			_device.OnShowForm(this, new ShowFormEventArgs(form));
-			// Changes left by the wizard are accepted only if the device reports some pending,
-			// after the form has closed.
-			if (_device.PendingChanges)
-				_device.Accept();
-			form.Dispose();
+			try
+			{
+				_device.OnShowForm(this, new ShowFormEventArgs(form));
+				// Changes left by the wizard are accepted only if the device reports some pending,
+				// after the form has closed.
+				if (_device.PendingChanges)
+					_device.Accept();
+			}
+			finally
+			{
+				form.Dispose();
+			}
 		}
 
 		// execute
