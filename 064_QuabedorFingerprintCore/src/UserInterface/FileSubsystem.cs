@@ -511,6 +511,7 @@ namespace Quabedor.Fingerprint.Core.UserInterface
 					_resources.Add(fileResource);
 				}
 			}
+			fd.Dispose();
 
 			// tell the parent we changed a folder this will update our list of files
 			_device.Accept();
@@ -591,6 +592,8 @@ namespace Quabedor.Fingerprint.Core.UserInterface
 				
 				
 			}
+
+			fd.Dispose();
 
 			// tell the parent we changed a folder this will update our list of files
 			_device.Accept();
