@@ -443,6 +443,7 @@ namespace Quabedor.Fingerprint.Core.UserInterface
                 this.cbAuthentation.Enabled = false;
 
                 //Allow only Bluetooth print
+                if (((FpDevice)_device).UserConfig.Parameters.BTReserve.Active) this.cbReservePrinter.SelectedIndex = 0;
                 ((FpDevice)_device).UserConfig.Parameters.BTReserve.FromString("Disable");
                 this.cbReservePrinter.Enabled = false;
             }
