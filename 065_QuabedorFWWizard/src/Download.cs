@@ -32,6 +32,7 @@ namespace Quabedor.FWWizard
         private System.Windows.Forms.Button abortButton;
         private bool _firmwareUpdateResult = true;
         private Exception _firmwareExc = null;
+        private bool _updateStarted = false;
 
 		public Download()
 		{
@@ -49,6 +50,12 @@ namespace Quabedor.FWWizard
 				if(components != null)
 				{
 					components.Dispose();
+				}
+				if (_pm != null)
+				{
+					IProgressProvider prov = (IProgressProvider)Globals.gobjDevice;
+					prov.AddTask -= new ProgressProviderEventHandler(_prov_AddTask);
+					prov.KillTask -= new ProgressProviderEventHandler(_prov_KillTask);
 				}
 			}
 
@@ -206,6 +213,7 @@ namespace Quabedor.FWWizard
 		protected override bool OnKillActive()
 		{
 			TaskCleanup();
+			_updateStarted = false;
 
 			return(Validate());
 
@@ -264,6 +272,10 @@ namespace Quabedor.FWWizard
 
         private void Download_Enter(object sender, System.EventArgs e)
         {
+            if (_updateStarted)
+                return;
+            _updateStarted = true;
+
             if (this.Name != Globals.LastPage)
             {
 				if (Globals.LastPage != m_NextPage)
