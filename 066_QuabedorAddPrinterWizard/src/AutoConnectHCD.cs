@@ -46,6 +46,10 @@ namespace Quabedor.AddPrinterWizard
             }
             if (_conn != null)
             {
+                if (_portOpen == true)
+                {
+                    _conn.Close();
+                }
                 _conn.PortOpen -= new PortOpenHandler(_conn_PortOpen);
                 _conn.PortClose -= new PortCloseHandler(_conn_PortClose);
                 _conn.DataReceive -= new DataReceiveHandler(_conn_DataReceive);
@@ -53,6 +57,7 @@ namespace Quabedor.AddPrinterWizard
                 _conn.Error -= new ErrorHandler(_conn_Error);
             }
             _responseTimer.Elapsed -= new ElapsedEventHandler(_responseTimer_Elapsed);
+            _responseTimer.Dispose();
         }
 
 		public void Run()
