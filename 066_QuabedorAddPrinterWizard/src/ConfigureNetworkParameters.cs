@@ -41,6 +41,7 @@ namespace Quabedor.AddPrinterWizard
 		/// fire the earlier ones.
 		/// </summary>
 		private NetworkAutoConnect _networkAutoConnect = new NetworkAutoConnect();
+		private int _appliedGrowth = 0;
 		public ConfigureNetworkParameters()
 		{
 			InitializeComponent();
@@ -286,7 +287,18 @@ namespace Quabedor.AddPrinterWizard
 				this.Cursor = Cursors.WaitCursor;
 				ConnectUnsecurePrinter();
 			}
-			catch(Exception){}
+			catch(Exception)
+			{
+				_networkAutoConnect.OnErrorConnected					-=new EventHandler(_networkAutoConnect_ErrorConnected);
+				_networkAutoConnect.OnSSLServerAuthentication			-=new OnSSLConnectedHandler(NetworkAutoConnect_OnSSLConnected);
+				_networkAutoConnect.OnUserAuthenticationSuccess			-=new OnUserAuthenticationSuccessHandler(NetworkAutoConnect_OnUserAuthenticationSuccess);
+				_networkAutoConnect.OnErrorSSLConnected					-=new OnErrorSSLConnectionHandler( _networkAutoConnect_ErrorSSLConnected );
+				_networkAutoConnect.Close();
+				// A secure retry that ran (IsSecurePort set) has already told the user its outcome.
+				if( !SecureCommunicationInfo.Instance.IsSecurePort )
+					ShowMessage(Quabedor.Shared.AppCfg.Globals.GetString("Dialog_Message_ConnectPrinterError"), Quabedor.Shared.AppCfg.Globals.GetString("General_String_Error"), Quabedor.Shared.AppCfg.Globals.GetString("Dialog_Button_OK"));
+				SetCursorDefault();
+			}
 		}
 
 		/// <summary>
@@ -599,16 +611,17 @@ namespace Quabedor.AddPrinterWizard
 		}
 
 		/// <summary>
-		/// Widens the form and shifts both buttons by the amount the address control exceeds its
-		/// minimum width. For example, a width of 128 against a minimum of 108 gives 20, which
-		/// moves OK from 128 to 148 and Cancel from 218 to 238.
+		/// Widens the form and shifts both buttons by the part of the address control's excess over
+		/// its minimum width not applied yet. For example, a first width of 128 against a minimum of
+		/// 108 gives 20, which moves OK from 128 to 148 and Cancel from 218 to 238.
 		/// </summary>
 		private void ipAddressControl1_SizeChanged(object sender, EventArgs e)
 		{
 			int GroWth_Control_Width;
 			Size Text_Box_Size=ipAddressControl1.Size;
 
-			GroWth_Control_Width=Text_Box_Size.Width - ipAddressControl1.MinimumSize.Width;
+			GroWth_Control_Width=Text_Box_Size.Width - ipAddressControl1.MinimumSize.Width - _appliedGrowth;
+			_appliedGrowth+=GroWth_Control_Width;
 			this.Size=new Size(this.Size.Width+GroWth_Control_Width,this.Size.Height);
 			this.okButton.Location=new Point(this.okButton.Location.X+GroWth_Control_Width,this.okButton.Location.Y);
 			this.cancelButton.Location=new Point(this.cancelButton.Location.X+GroWth_Control_Width,this.cancelButton.Location.Y);
