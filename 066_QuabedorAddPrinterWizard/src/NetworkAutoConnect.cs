@@ -25,6 +25,7 @@ namespace Quabedor.AddPrinterWizard
         private string _response = string.Empty;
 
         private object _responseLock = new object();
+        private Decoder _decoder = Encoding.UTF8.GetDecoder();
         private bool _abort;
 
         private bool _isSystemInforSuccess = false;
@@ -506,9 +507,11 @@ namespace Quabedor.AddPrinterWizard
         {
             lock (_responseLock)
             {
-                // Each chunk is decoded on its own, so a multi-byte UTF-8 character split across
-                // two chunks decodes as replacement characters.
-                _response += Encoding.UTF8.GetString(e.Data);
+                // A stateful decoder keeps the trailing bytes of a multi-byte UTF-8 character split
+                // across two chunks until the rest arrives.
+                char[] chars = new char[_decoder.GetCharCount(e.Data, 0, e.Data.Length)];
+                _decoder.GetChars(e.Data, 0, e.Data.Length, chars, 0);
+                _response += new string(chars);
             }
         }
 
@@ -523,6 +526,7 @@ namespace Quabedor.AddPrinterWizard
                 lock (_responseLock)
                 {
                     _response = string.Empty;
+                    _decoder.Reset();
                 }
                 // _response is cleared under the lock before sending, so a reply to this query is
                 // never matched against text left over from an earlier one; chunks arriving after
