@@ -61,6 +61,7 @@ namespace Quabedor.AddPrinterWizard
 					_currPrinter.Firmware = string.Empty;
 					_currPrinter.Connected = false;
 
+					usbPort = null;
 					usbPort = new USBPort(_currPrinter.WindowsPrinterName);
 					usbPort.DataReceive += new DataReceiveHandler(usbPort_DataReceive);
 					usbPort.Open();
@@ -134,11 +135,14 @@ namespace Quabedor.AddPrinterWizard
 				}
 				finally
 				{
-					usbPort.Close();
-					usbPort.DataReceive -= new DataReceiveHandler(usbPort_DataReceive);
+					if (usbPort != null)
+					{
+						usbPort.Close();
+						usbPort.DataReceive -= new DataReceiveHandler(usbPort_DataReceive);
+					}
 
 					// Reports every printer, including failures. If the USBPort constructor threw,
-					// usbPort still points to the previous printer's port or is null.
+					// usbPort is null and no port is closed.
 					OnResult(this, _currPrinter);
 				}
 			}
@@ -149,10 +153,11 @@ namespace Quabedor.AddPrinterWizard
 		{
 			if (ConnectedEvent != null)
 			{
-				// BeginInvoke runs the handlers on a thread-pool thread, so subscribers must
+				// BeginInvoke runs each handler on a thread-pool thread, so subscribers must
 				// marshal to the UI thread themselves. A copy of the arguments is passed because
 				// _currPrinter is reused for the next printer.
-				ConnectedEvent.BeginInvoke(sender, new ConnectedEventArgs(e), new AsyncCallback(ScanResultReceived), null);
+				foreach (ConnectedEventHandler handler in ConnectedEvent.GetInvocationList())
+					handler.BeginInvoke(sender, new ConnectedEventArgs(e), new AsyncCallback(ScanResultReceived), null);
 			}
 		}
 
