@@ -33,6 +33,10 @@ namespace Quabedor.AddPrinterWizard
         /// </summary>
         private int _nConnectedEventCnt;
         /// <summary>
+        /// Bumped whenever probing stops, so callbacks queued by an earlier run are ignored.
+        /// </summary>
+        private volatile int _nProbeRun;
+        /// <summary>
         /// Device list from the last scan. CreatePrinterList compares against it to skip a rebuild
         /// when nothing changed. OnWizardBack nulls it so the next entry always rescans.
         /// </summary>
@@ -263,6 +267,8 @@ namespace Quabedor.AddPrinterWizard
                     {
                         Quabedor.Shared.Images.MultiIcon m = new Quabedor.Shared.Images.MultiIcon("SearchFinished");
 
+                        AutoConnectStop();
+                        this.Cursor = Cursors.Default;
                         Icon i = m.buildIcon(2);
                         findPictureBox.Image = i.ToBitmap();
      
@@ -288,6 +294,7 @@ namespace Quabedor.AddPrinterWizard
 
         private void AutoConnectStop()
         {
+            _nProbeRun++;
             if (_autoconnect != null)
             {
                 _autoconnect.ConnectedEvent -= new ConnectedEventHandler(_autoconnect_ConnectedEvent);
@@ -306,7 +313,14 @@ namespace Quabedor.AddPrinterWizard
             if (InvokeRequired)
             {
                 ConnectedEventDelegate d = new ConnectedEventDelegate(ConnectedEvent);
-                BeginInvoke(d, new object[] {sender, e});
+                int run = _nProbeRun;
+                BeginInvoke((MethodInvoker)delegate
+                {
+                    if (run == _nProbeRun)
+                    {
+                        d(sender, e);
+                    }
+                });
             }
             else
             {
@@ -450,7 +464,6 @@ namespace Quabedor.AddPrinterWizard
         {
             if (!cancelManagedDevice)
             {
-                InitializeComponent();
                 m_titleLabel.Text = Quabedor.Shared.AppCfg.Globals.GetString("APWizard_Label_USB");
                 m_subtitleLabel.Text = Quabedor.Shared.AppCfg.Globals.GetString("APWizard_Label_SelectUSB");
                 ModelCol.Text = Quabedor.Shared.AppCfg.Globals.GetString("APWizard_Label_Model");
