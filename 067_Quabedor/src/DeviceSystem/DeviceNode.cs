@@ -166,6 +166,7 @@ namespace Quabedor.DeviceSystem
 		public override void Dispose()
 		{
 			Dispose(true);
+			base.Dispose();
 			GC.SuppressFinalize(this);
 		}
 		/// <summary>
