@@ -258,15 +258,21 @@ namespace Quabedor
 					}
 					catch (SystemException) { }
 					
-					while((input=sr.ReadLine())!=null)
+					try
 					{
-						// Takes exactly four characters after "LanguageID=", so "LanguageID=2052"
-						// gives "2052". Fewer than four characters throws, which no catch here
-						// handles. With several matching lines the last one wins.
-						if (input.IndexOf("LanguageID=")>=0)
-							langid=input.Substring(input.IndexOf("LanguageID=")+11,4);
+						while((input=sr.ReadLine())!=null)
+						{
+							// Takes exactly four characters after "LanguageID=", so "LanguageID=2052"
+							// gives "2052". Fewer than four characters throws, which no catch here
+							// handles. With several matching lines the last one wins.
+							if (input.IndexOf("LanguageID=")>=0)
+								langid=input.Substring(input.IndexOf("LanguageID=")+11,4);
+						}
 					}
-					sr.Close();
+					finally
+					{
+						sr.Close();
+					}
 				}
 				else //Create language.ini file
 				{
