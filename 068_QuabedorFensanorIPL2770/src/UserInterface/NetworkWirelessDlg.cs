@@ -3043,9 +3043,9 @@ namespace Quabedor.Fensanor.IPL2770.UserInterface
 				{
 					try
 					{
-						// The combo shows text such as "Wep Key 2 Active", which int.Parse
-						// rejects, so the catch puts the exception text in _strError.
-						switch(int.Parse(comboBoxActiveWepKey.Text))
+						// The combo items run from "Wep Key 1 Active" to "Wep Key 4 Active", so
+						// the selected index plus one is the key number; no selection gives 0.
+						switch(comboBoxActiveWepKey.SelectedIndex + 1)
 						{
 							case 0:
 								_strError = "Please select an Active WEP Key.";
@@ -3188,19 +3188,19 @@ namespace Quabedor.Fensanor.IPL2770.UserInterface
 						try
 						{
 							cmbAuth.Items.Remove("Shared");
-							if(_device.UserConfig.Parameters.Auth.ToString().Equals("SHARED"))
-							{
-								cmbAuth.Text = "AUTO";
-								_device.UserConfig.Parameters.Auth.FromString(cmbAuth.Text);
-							}
-							else
-								cmbAuth.Text = _device.UserConfig.Parameters.Auth.ToString();
 							break;
 						}
 						catch
 						{}
 					}
 				}
+				if(_device.UserConfig.Parameters.Auth.ToString().Equals("SHARED"))
+				{
+					cmbAuth.Text = "AUTO";
+					_device.UserConfig.Parameters.Auth.FromString(cmbAuth.Text);
+				}
+				else
+					cmbAuth.Text = _device.UserConfig.Parameters.Auth.ToString();
 			}
 			else if(radioButtonWPA.Checked)
 			{
@@ -3265,11 +3265,15 @@ namespace Quabedor.Fensanor.IPL2770.UserInterface
 				radioButtonWPA.Enabled = false;
 				cmbWPAopt.Enabled = false;
 				comboBoxWPA.Enabled = false;
+				lblChannel.Enabled = true;
+				cmbChannel.Enabled = true;
 			}
 			else
 			{
 				radioButtonDynamicWEP.Enabled = true;
 				radioButtonWPA.Enabled = true;
+				lblChannel.Enabled = false;
+				cmbChannel.Enabled = false;
 			}
 		}
 
