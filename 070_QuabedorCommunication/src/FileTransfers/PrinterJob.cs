@@ -284,12 +284,12 @@ namespace Quabedor.Communication.FileTransfers
             {
                 // WMI
                 string wmiQuery = "SELECT * FROM Win32_PrintJob";
-                ManagementObjectSearcher wmiSearcher = new ManagementObjectSearcher(wmiQuery);
-                ManagementObjectCollection wmiCollection = wmiSearcher.Get();
+                using (ManagementObjectSearcher wmiSearcher = new ManagementObjectSearcher(wmiQuery))
+                using (ManagementObjectCollection wmiCollection = wmiSearcher.Get())
                 foreach (ManagementObject wmiJob in wmiCollection)
                 {
                     //description of print job is like 'printername,N'
-                    if (wmiJob.Properties["Description"].Value.ToString().IndexOf(_printerName) == 0)
+                    if (wmiJob.Properties["Description"].Value.ToString().IndexOf(_printerName + ",") == 0)
                         if (wmiJob.Properties["Document"].Value.ToString() == document)
                             size = int.Parse(wmiJob.Properties["Size"].Value.ToString());
                 }
@@ -310,8 +310,8 @@ namespace Quabedor.Communication.FileTransfers
             if (PrintJobsExist())
             {
                 string wmiQuery = "SELECT * FROM Win32_PrintJob";
-                ManagementObjectSearcher wmiSearcher = new ManagementObjectSearcher(wmiQuery);
-                ManagementObjectCollection wmiCollection = wmiSearcher.Get();
+                using (ManagementObjectSearcher wmiSearcher = new ManagementObjectSearcher(wmiQuery))
+                using (ManagementObjectCollection wmiCollection = wmiSearcher.Get())
 
                 foreach (ManagementObject wmiJob in wmiCollection)
                 {
@@ -340,7 +340,7 @@ namespace Quabedor.Communication.FileTransfers
                     count++;
                 }
 
-                return PrintJobsExist();
+                return !PrintJobsExist();
             }
 
             return true;
