@@ -132,8 +132,8 @@ namespace Quabedor.Communication
             if (!e.Accept && e.CertIssuer != null && e.CertIssuer.Contains(HONEYWELL_CERT_ISSUER))
             {
                 e.Accept = true;
-                _sslAccepted = true;
             }
+            _sslAccepted = e.Accept;
         }
 
         public string RemoteHost
@@ -463,6 +463,7 @@ namespace Quabedor.Communication
             if (_abort)
             {
                 _isBusy = false;
+                _abort = false;
                 throw new ApplicationException(Globals.GetString("IPWorksNetworkPort_Send_PortFailure_ApplicationException"));
             }
 
