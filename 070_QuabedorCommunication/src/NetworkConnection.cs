@@ -139,7 +139,8 @@ namespace Quabedor.Communication
         [DebuggerStepThrough()]
         public void Abort()
         {
-            _abort = true;
+            if (_busy)
+                _abort = true;
         }
 
         [DebuggerStepThrough()]
@@ -167,16 +168,20 @@ namespace Quabedor.Communication
             // The send runs on a thread pool thread through BeginInvoke, so Send returns before
             // any data is written and failures arrive only through the Error event.
             SendDelegate del = new SendDelegate(SendA);
-            // Only a send already under way is rejected; two calls made close together can both
-            // pass this check because the flag is set on the worker thread.
-            if (_busy)
-                throw new ApplicationException(Globals.GetString("Port_Is_Busy_Exception"));
-            del.BeginInvoke(dataToSend, new AsyncCallback(SendingNotifyCompleted), null);
+            // A send already under way or already queued is rejected; the flag is set here under
+            // the lock so two calls made close together cannot both pass this check.
+            lock (this)
+            {
+                if (_busy)
+                    throw new ApplicationException(Globals.GetString("Port_Is_Busy_Exception"));
+                _busy = true;
+            }
+            del.BeginInvoke(dataToSend, new AsyncCallback(SendingNotifyCompleted), del);
         } // Send
 
         /// <summary>
-        /// Text is sent as UTF-8. Any exception from encoding or from the busy check is swallowed,
-        /// so this overload never throws.
+        /// Text is sent as UTF-8. Any exception from encoding or from the busy check is reported
+        /// through the Error event, so this overload never throws.
         /// </summary>
         public void Send(string dataToSend)
         {
@@ -185,8 +190,10 @@ namespace Quabedor.Communication
                 byte[] buf = System.Text.Encoding.UTF8.GetBytes(dataToSend);
                 Send(buf);
             }
-            catch (Exception)
+            catch (Exception ex)
             {
+                if (Error != null)
+                    Error(this, new ErrorEventArgs(ex));
             }
         }
 
@@ -258,9 +265,10 @@ namespace Quabedor.Communication
                             this.DataSent(this, new DataSendEventArgs((int)memoryStreamLength, _bytesSent));
                         }
 
-                        // Waits with no timeout for the port to accept more data; if ReadyToSend
-                        // never fires, the loop and the busy flag stay set.
-                        while (!_readyToSend)
+                        // Waits with no timeout for the port to accept more data or to close; if
+                        // ReadyToSend never fires while the port stays open, the loop and the busy
+                        // flag stay set.
+                        while (!_readyToSend && _port.IsOpen())
                         {
                             System.Threading.Thread.Sleep(20);
                         }
@@ -349,6 +357,7 @@ namespace Quabedor.Communication
 
         void SendingNotifyCompleted(IAsyncResult ar)
         {
+            ((SendDelegate)ar.AsyncState).EndInvoke(ar);
         } // SendingNotifyCompleted
 
         /// <summary>
