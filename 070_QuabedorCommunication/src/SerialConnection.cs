@@ -155,10 +155,13 @@ namespace Quabedor.Communication
 		[System.Diagnostics.DebuggerStepThrough]
 		public void Abort()
 		{
-			// Only sets a flag: SendA checks it before each block, so the block already handed to
-			// the port still goes out and the abort shows up as an Error event, not as an
-			// exception to the caller.
-			_abort = true;
+			// Only sets a flag while a send is running: SendA checks it before each block, so the
+			// block already handed to the port still goes out and the abort shows up as an Error
+			// event, not as an exception to the caller.
+			if (_busy)
+			{
+				_abort = true;
+			}
 		}
 
 		/// <summary>
@@ -169,21 +172,21 @@ namespace Quabedor.Communication
 		{
 			try
 			{
-				// A busy port only raises an Error event; execution falls through and a second
-				// send is still started alongside the first.
+				// A busy port only raises an Error event and no second send is started.
 				if (_busy || _port.IsBusy())
 				{
 					if (this.Error != null)
 					{
 						this.Error(this, new ErrorEventArgs(new PortBusyException()));
 					}
+					return;
 				}
 
 				_busy = true;
 				SendDelegate s = new SendDelegate(this.SendA);
 				// SendA runs on a thread pool thread; the completion callback does nothing, so
 				// failures reach the caller only through the Error event.
-				s.BeginInvoke(dataToSend, new AsyncCallback(this.SendingNotifyCompleted), null);
+				s.BeginInvoke(dataToSend, new AsyncCallback(this.SendingNotifyCompleted), s);
 			}
 			catch
 			{
@@ -407,6 +410,7 @@ namespace Quabedor.Communication
 				// Runs on every exit path, including abort, timeout and errors, so IsBusy no
 				// longer counts this send after any of them.
 				_busy = false;
+				_abort = false;
 				_timer.Enabled = false;
 			}
 		}
@@ -434,6 +438,7 @@ namespace Quabedor.Communication
 		private delegate void SendDelegate(byte[] dataToSend); 
 		private void SendingNotifyCompleted(IAsyncResult ar)
 		{
+			((SendDelegate)ar.AsyncState).EndInvoke(ar);
 		}
 
 		private void _port_PortOpen(object sender, EventArgs e)
