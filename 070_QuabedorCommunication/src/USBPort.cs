@@ -406,6 +406,10 @@ namespace Quabedor.Communication
                             {
                                 throw new Exception("USB Query Command: No Response");
                             }
+                            if (response.Failed == true)
+                            {
+                                throw new Exception("USB Query Command: Failed");
+                            }
                         }
                     }
                 }
