@@ -47,7 +47,7 @@ namespace Quabedor.Communication.Discovery
         }
 
         protected Request(string ipAddress, RequestType queryType, int port, string readCommunity, object objectValue, object objectType)
-            : this(ipAddress, queryType, readCommunity)
+            : this(ipAddress, queryType, port, readCommunity)
         {
             this._objectValue = objectValue;
             this._objectValueType = objectType;
