@@ -29,6 +29,7 @@ namespace Quabedor.Communication.Discovery
         int _engineId;
         bool _stop;
         bool disposed = false;
+        private readonly object _engineSync = new object();
         Request _request;
         public bool BroadCastType;
 
@@ -134,6 +135,8 @@ namespace Quabedor.Communication.Discovery
         /// </summary>
         public void ProcessQuery(Request request)
         {
+            lock (_engineSync)
+            {
             this._stop = false;
             this._request = request;
             BroadCastType = request.RequestType == RequestType.Broadcast;
@@ -194,6 +197,7 @@ namespace Quabedor.Communication.Discovery
             catch
             {
             }
+            }
         }
 
         public bool Running
@@ -212,6 +216,8 @@ namespace Quabedor.Communication.Discovery
         /// </summary>
         private void _snmp_OnResponse(object sender, SnmpmgrResponseEventArgs e)
         {
+            lock (_engineSync)
+            {
             if (_stop)
             {
                 return;
@@ -250,6 +256,7 @@ namespace Quabedor.Communication.Discovery
             catch (System.Exception ex)
             {
             }
+            }
         }
 
         /// <summary>
@@ -259,6 +266,8 @@ namespace Quabedor.Communication.Discovery
         /// </summary>
         void _timer_Elapsed(object sender, System.Timers.ElapsedEventArgs e)
         {
+            lock (_engineSync)
+            {
             if (_stop)
             {
                 return;
@@ -283,6 +292,7 @@ namespace Quabedor.Communication.Discovery
                 }
                 _stop = true;
                 return;
+            }
             }
         }
 
@@ -311,6 +321,18 @@ namespace Quabedor.Communication.Discovery
 
         public void ReplyReceivedFinished(IAsyncResult ar)
         {
+            try
+            {
+                object handler = ((System.Runtime.Remoting.Messaging.AsyncResult)ar).AsyncDelegate;
+                if (handler is ReplyReceivedHandler)
+                    ((ReplyReceivedHandler)handler).EndInvoke(ar);
+                else if (handler is ExpiredRequestHandler)
+                    ((ExpiredRequestHandler)handler).EndInvoke(ar);
+            }
+            catch (System.Exception ex)
+            {
+                System.Diagnostics.Debug.WriteLine("snmpEngine: " + _engineId + " handler error: " + ex.Message);
+            }
         }
 
         //Implement IDisposable.
