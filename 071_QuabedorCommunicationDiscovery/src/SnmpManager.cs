@@ -65,6 +65,7 @@ namespace Quabedor.Communication.Discovery
       _readingArray.Clear();
       _readingQueue.Clear();
       _alreadyReadQueue.Clear();
+      _idleCnt = 0;
       // The idle count grows by 2000 on each idle tick. Completion needs 6000, so it takes three
       // idle ticks in a row.
       _watchTimer.Interval = _idleCnt_max;
@@ -143,7 +144,7 @@ namespace Quabedor.Communication.Discovery
           _notificationThread.Start();
         }//end if
 
-        _resetIdleCnt = false;
+        if (_idleCnt == 0) _resetIdleCnt = false;
 
         while (_queryQueue.Count > 0 )
         {
@@ -162,11 +163,16 @@ namespace Quabedor.Communication.Discovery
 		      {
             // Peek rather than Dequeue, so the request stays queued when no engine is free and is
             // tried again on the next tick.
-            int engineNumber = GetNextEngine(((Request)_queryQueue.Peek()).RequestType);
-            if (engineNumber == -1)
-              break;
-            SnmpEngine engine = (SnmpEngine)_engines[engineNumber];
-            Request req = ((Request)_queryQueue.Dequeue());
+            SnmpEngine engine;
+            Request req;
+            lock (_queryQueue.SyncRoot)
+            {
+              int engineNumber = GetNextEngine(((Request)_queryQueue.Peek()).RequestType);
+              if (engineNumber == -1)
+                break;
+              engine = (SnmpEngine)_engines[engineNumber];
+              req = ((Request)_queryQueue.Dequeue());
+            }
 
             bool readReplyReceivedFromNetwork = false;
             lock(_alreadyReadQueue.SyncRoot)
@@ -197,7 +203,14 @@ namespace Quabedor.Communication.Discovery
 
             if(readReplyReceivedFromNetwork)
             {
-              engine.ProcessQuery(req);
+              try
+              {
+                engine.ProcessQuery(req);
+              }
+              catch (Exception)
+              {
+                snmpEngine_OnExpiredRequest(engine, new ExpiredRequestEventArgs(req));
+              }
             }
           }
           catch (Exception)
@@ -337,10 +350,36 @@ namespace Quabedor.Communication.Discovery
     {
       SnmpEngine snmpEngine=(SnmpEngine)sender;
 
+      ArrayList expired = new ArrayList();
+      expired.Add(e.Request);
+      lock(_alreadyReadQueue.SyncRoot)
+      {
+        object key = e.Request.ObjectId + e.Request.IpAddress + e.Request.AdapterIpAddress;
+        _readingQueue.Remove(key);
+        ArrayList newArray = new ArrayList();
+        foreach (object obj in _readingArray)
+        {
+          Request parked = (Request)obj;
+          object parkedKey = parked.ObjectId + parked.IpAddress + parked.AdapterIpAddress;
+          if (parkedKey.Equals(key))
+          {
+            expired.Add(parked);
+          }
+          else
+          {
+            newArray.Add(obj);
+          }
+        }
+        _readingArray = newArray;
+      }//end lock
+
       if (OnExpiredRequest != null)
       {
         // The event is raised again with the manager as sender and a new args object.
-        OnExpiredRequest(this, new ExpiredRequestEventArgs(e.Request));
+        foreach (Request expiredRequest in expired)
+        {
+          OnExpiredRequest(this, new ExpiredRequestEventArgs(expiredRequest));
+        }
       }
     }
 
