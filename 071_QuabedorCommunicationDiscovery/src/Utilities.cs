@@ -13,7 +13,8 @@ namespace Quabedor.Communication.Discovery
 		public static string GetTimeStamp()
 		{
 			// Fields are not zero-padded: 9:05:03.007 gives "9:5:3 +7".
-			return DateTime.Now.Hour + ":" + DateTime.Now.Minute + ":" + DateTime.Now.Second + " +" + DateTime.Now.Millisecond;
+			DateTime now = DateTime.Now;
+			return now.Hour + ":" + now.Minute + ":" + now.Second + " +" + now.Millisecond;
 		}//end GetTimeStamp()
 	}//end Utilities
 }
