@@ -54,13 +54,13 @@ namespace Quabedor.Communication.Discovery
         /// </summary>
         public override object Value
         {
-            // The stored value must be a string, because it is cast. Each UTF-8 byte becomes two
+            // The stored value must be a string, because it is cast. Each Latin-1 byte becomes two
             // uppercase hex digits, and bytes below 16 get a leading zero. For example, bytes 10
             // and 200 give "0AC8".
             get
             {
                 // Special conversion required for this value.
-                byte[] bytes = Encoding.UTF8.GetBytes((string)base.Value);
+                byte[] bytes = Encoding.GetEncoding(28591).GetBytes((string)base.Value);
                 string hex = "";
                 for (int i = 0; i < bytes.Length; i++)
                     hex += bytes[i] > 15 ? (bytes[i]).ToString("X") : "0" + (bytes[i]).ToString("X");
