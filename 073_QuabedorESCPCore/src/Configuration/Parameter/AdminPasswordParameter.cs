@@ -8,14 +8,14 @@ namespace Quabedor.ESCP.Core.Configuration.Parameter
 	public class AdminPasswordParameter : StringParameterBase
 	{
 		/// <summary>
-		/// The string constructor does not pass expression on to the base class.
+		/// The string constructor passes expression on to the base class.
 		/// </summary>
 		public AdminPasswordParameter()
 		{
 		}
 
 
-		public AdminPasswordParameter( string expression )
+		public AdminPasswordParameter( string expression ) : base( expression )
 		{
 		}
 
