@@ -12,7 +12,7 @@ namespace Quabedor.ESCP.Core.Configuration.Parameter
 		}
 
 
-		public AlertMailFromAddressParameter( string expression )
+		public AlertMailFromAddressParameter( string expression ) : base( expression )
 		{
 		}
 
