@@ -9,7 +9,7 @@ namespace Quabedor.ESCP.Core.Configuration.Parameter
 		}
 
 
-		public AlertMailToAddressParameter( string expression )
+		public AlertMailToAddressParameter( string expression ) : base( expression )
 		{
 		}
 
