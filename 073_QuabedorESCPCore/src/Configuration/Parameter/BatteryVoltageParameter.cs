@@ -9,6 +9,7 @@ namespace Quabedor.ESCP.Core.Configuration.Parameter
         {
         }
         public BatteryVoltageParameter(string expression)
+            : base(expression)
         {
         }
 
