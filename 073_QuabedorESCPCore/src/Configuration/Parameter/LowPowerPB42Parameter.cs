@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 
 namespace Quabedor.ESCP.Core.Configuration.Parameter
 {
@@ -95,7 +96,7 @@ namespace Quabedor.ESCP.Core.Configuration.Parameter
             // The "#0.0" format gives one decimal place, rounded, with a leading zero kept: 7.25
             // becomes "7.3" and 0.5 becomes "0.5". This matches the single digit after the point
             // in the handler's capture pattern.
-            return Value.ToString("#0.0");
+            return Value.ToString("#0.0", CultureInfo.InvariantCulture);
         }
 
         #endregion
