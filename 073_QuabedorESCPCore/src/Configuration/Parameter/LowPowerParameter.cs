@@ -10,19 +10,21 @@ namespace Quabedor.ESCP.Core.Configuration.Parameter
             Init();
         }
         /// <summary>
-        /// The base constructor sets Value before Init, so it is checked against limits that are
-        /// still 0.
+        /// Init sets the limits before Value is assigned, so it is checked against the real
+        /// limits.
         /// </summary>
         public LowPowerParameter(int expression)
-            : base(expression)
+            : base()
         {
             Init();
+            Value = expression;
         }
 
         public LowPowerParameter(string expression)
-            : base(expression)
+            : base()
         {
             Init();
+            FromString(expression);
         }
 
         /// <summary>
