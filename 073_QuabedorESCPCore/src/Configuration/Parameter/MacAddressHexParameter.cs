@@ -8,7 +8,7 @@ namespace Quabedor.ESCP.Core.Configuration.Parameter
         public MacAddressHexParameter()
         {
         }
-        public MacAddressHexParameter(string expression)
+        public MacAddressHexParameter(string expression) : base(expression)
         {
         }
 
