@@ -241,6 +241,8 @@ namespace Quabedor.Tests
 				System.IO.File.Copy(da.Export(), profile, true);
 				db.Import(profile);
 				Assert.Equal(new[] { "Profile", "5757" }, new[] { db.UserConfig.Parameters.Ssid.ToString(), db.Id });
+				// A file that is no profile is refused, not taken as imported.
+				Assert.Throws<System.Xml.XmlException>(() => db.Import(Temp(".xml", System.Text.Encoding.ASCII.GetBytes("not a profile"))));
 
 				AsyncResultEventArgs language = null, defaults = null, firmware = null, bootloader = null;
 				db.UpdateLanguageAsyncResultEvent += (s, e) => language = e;

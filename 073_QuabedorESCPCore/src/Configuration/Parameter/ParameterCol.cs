@@ -463,9 +463,10 @@ namespace Quabedor.ESCP.Core.Configuration.Parameter
 		/// </summary>
 		protected void OnChange(object sender, ChangeEventArgs e)
 		{
-			if (Event != null)
+			ChangeEventHandler handler = Event;
+			if (handler != null)
 			{
-				Event(sender,e);
+				handler(sender,e);
 			}
 		}
 
@@ -712,7 +713,7 @@ namespace Quabedor.ESCP.Core.Configuration.Parameter
 				}
 			}
 			catch(Exception)
-			{}
+			{ throw; }
 			finally
 			{
 				this.EndBatchUpdate();
@@ -824,7 +825,7 @@ namespace Quabedor.ESCP.Core.Configuration.Parameter
 				}
 			}
 			catch(Exception)
-			{}
+			{ throw; }
 			finally
 			{
 				this.EndBatchUpdate();
