@@ -11,6 +11,7 @@ namespace Quabedor.ESCP.Core.Configuration.Parameter
 		}
 
 		public RfidVoidTextParameter(string expression)
+			: base(expression)
 		{
 		}
 
