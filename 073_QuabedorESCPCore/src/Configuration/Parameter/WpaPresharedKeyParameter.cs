@@ -27,9 +27,8 @@ namespace Quabedor.ESCP.Core.Configuration.Parameter
         {
             get
             {
-                // Accepts empty, any 8 to 63 characters, or exactly 64 hex digits. Note that the
-                // class A-f also matches a few punctuation characters.
-                return @"^.{8,63}$|^.{0}$|^[0-9a-fA-f]{64}$";
+                // Accepts empty, any 8 to 63 characters, or exactly 64 hex digits.
+                return @"^.{8,63}$|^.{0}$|^[0-9a-fA-F]{64}$";
             }
         }
 
