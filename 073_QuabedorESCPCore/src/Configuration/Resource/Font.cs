@@ -124,15 +124,24 @@ namespace Quabedor.ESCP.Core.Configuration.Resource
                 System.IO.FileInfo fi = new System.IO.FileInfo(sourceFullPath);
                 if (fi.Exists)
                 {
-                    System.IO.Stream fs = new System.IO.FileStream(sourceFullPath, System.IO.FileMode.Open, System.IO.FileAccess.Read, System.IO.FileShare.Read);
+                    using (System.IO.Stream fs = new System.IO.FileStream(sourceFullPath, System.IO.FileMode.Open, System.IO.FileAccess.Read, System.IO.FileShare.Read))
+                    {
                     System.IO.BinaryReader br = new System.IO.BinaryReader(fs);
-                    // A file shorter than 54 bytes makes PtrToStructure read past the array; the
-                    // catch returns the empty header.
+                    // A file shorter than 54 bytes returns the empty header.
                     byte[] fontHeaderData = br.ReadBytes(54);
                     fs.Close();
+                    if (fontHeaderData.Length < 54)
+                        return fontHeader;
                     GCHandle handle = GCHandle.Alloc(fontHeaderData, GCHandleType.Pinned);
-                    fontHeader = (FontHeader)Marshal.PtrToStructure(handle.AddrOfPinnedObject(), typeof(FontHeader));
-                    handle.Free();
+                    try
+                    {
+                        fontHeader = (FontHeader)Marshal.PtrToStructure(handle.AddrOfPinnedObject(), typeof(FontHeader));
+                    }
+                    finally
+                    {
+                        handle.Free();
+                    }
+                    }
                 }
             }
             catch {
