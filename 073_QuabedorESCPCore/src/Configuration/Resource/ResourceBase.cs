@@ -40,12 +40,13 @@ namespace Quabedor.ESCP.Core.Configuration.Resource
         }
 
         /// <summary>
-        /// This constructor leaves _sourcePath null, so SourceAvailable throws until SourcePath is
+        /// This constructor leaves _sourcePath empty, so SourceAvailable is false until SourcePath is
         /// set.
         /// </summary>
         public ResourceBase(string name, int size, string description, bool haveSourceFile)
         {
             _name = name;
+            _sourcePath = "";
             _size = size;
             _description = description;
             _haveHostSideInfo = haveSourceFile;
