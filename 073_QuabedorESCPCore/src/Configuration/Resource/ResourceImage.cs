@@ -99,9 +99,11 @@ namespace Quabedor.ESCP.Core.Configuration.Resource
                 {
                     System.IO.Stream fs = new System.IO.FileStream(sourceFullPath, System.IO.FileMode.Open, System.IO.FileAccess.Read, System.IO.FileShare.Read);
                     System.IO.BinaryReader br = new System.IO.BinaryReader(fs);
-                    // If the file is shorter than 128 bytes, the marshal reads beyond the array.
+                    // A file shorter than 128 bytes cannot hold a full header and is reported as not valid.
                     byte[] imageHeaderData = br.ReadBytes(128);
                     fs.Close();
+                    if (imageHeaderData.Length < 128)
+                        return false;
                     GCHandle handle = GCHandle.Alloc(imageHeaderData, GCHandleType.Pinned);
                     imageHeader = (ImageHeader)Marshal.PtrToStructure(handle.AddrOfPinnedObject(), typeof(ImageHeader));
                     handle.Free();
