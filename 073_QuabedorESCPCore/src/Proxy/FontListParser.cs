@@ -21,7 +21,7 @@ namespace Quabedor.ESCP.Core.Proxy
 		public static ArrayList Parse(string expression)
 		{
 			ArrayList list = new ArrayList();
-			string data = expression.Replace("{FN!", "").Replace("}","").Replace("\r\n","").Replace("\r","");
+			string data = expression.Replace("{FN!", "").Replace("}","").Replace("\r\n","").Replace("\r","").Replace("\n","");
 			string[] items = Regex.Split(data, ";");
 			if (data.Length != 0)
 			{
