@@ -11,7 +11,7 @@ namespace Quabedor.ESCP.Core.Proxy.ParameterParserCore
 		{
 			get
 			{
-				return "(?<tag>{QST:TC:[^}]*T:)(?<value>[H|P])";
+				return "(?<tag>{QST:TC:[^}]*(?<![A-Za-z])T:)(?<value>[H|P])";
 			}
 		}
 
