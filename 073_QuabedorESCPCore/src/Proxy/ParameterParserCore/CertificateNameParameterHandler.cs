@@ -13,7 +13,7 @@ namespace Quabedor.ESCP.Core.Proxy.ParameterParserCore
 		/// Reads CA: in the {QST:TC: block. The value may hold word characters and whitespace.
 		/// </summary>
 		public override string CaptureRegEx
-		{ get { return @"(?<tag>{QST:TC:[^}]*CA:)(?<value>[\w\s]*)";} }
+		{ get { return @"(?<tag>{QST:TC:[^}]*CA:)(?<value>[\w\s]*?)(?=\s+\w+:|[^\w\s]|$)";} }
 
 		public override string ReplaceRegEx
 		{ get { return "${tag} " + this.PropertyValue;} }
