@@ -11,9 +11,9 @@ namespace Quabedor.ESCP.Core.Proxy.ParameterParserCore
 
 		public override string CaptureRegEx
 		{
-			// Matches CC: anywhere, not only in a QST block. \s lets the value run onto later
-			// lines.
-			get { return @"(?<tag>CC:)(?<value>[\w\.\s]*)"; }
+			// Matches CC: anywhere, not only in a QST block. The value stays on the tag's own
+			// line.
+			get { return @"(?<tag>CC:)(?<value>[\w\. \t]*)"; }
 		}
 
 		public override string ReplaceRegEx
