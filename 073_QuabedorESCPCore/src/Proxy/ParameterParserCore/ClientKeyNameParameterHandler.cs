@@ -11,9 +11,9 @@ namespace Quabedor.ESCP.Core.Proxy.ParameterParserCore
 
 		public override string CaptureRegEx
 		{
-			// Matches CK: anywhere. The value takes word characters, dots and whitespace,
-			// including line breaks.
-			get { return @"(?<tag>CK:)(?<value>[\w\.\s]*)"; }
+			// Matches CK: anywhere. The value takes word characters, dots, spaces and tabs,
+			// but stops at a line break.
+			get { return @"(?<tag>CK:)(?<value>[\w\. \t]*)"; }
 		}
 
 		public override string ReplaceRegEx
