@@ -10,11 +10,11 @@ namespace Quabedor.ESCP.Core.Proxy.ParameterParserCore
 		{}
 
 		/// <summary>
-		/// The value may be empty and stops at the first non-word character, so only that prefix is
-		/// captured.
+		/// The value may be empty and runs up to the ';' that ends the field, so the whole password
+		/// is captured.
 		/// </summary>
 		public override string CaptureRegEx
-		{ get { return @"(?<tag>{QST:TC:[^}]*PW:)(?<value>\w*)"; } }
+		{ get { return @"(?<tag>{QST:TC:[^}]*PW:)(?<value>[^;}]*)"; } }
 
 		public override string ReplaceRegEx
 		{ get { return "${tag} " + this.PropertyValue;} }
