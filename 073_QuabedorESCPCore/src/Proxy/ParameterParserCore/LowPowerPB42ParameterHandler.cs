@@ -26,7 +26,7 @@ namespace Quabedor.ESCP.Core.Proxy.ParameterParserCore
             get
             {
                 // The captured tag is written back unchanged, followed by the new formatted value.
-                return @"${tag}," + PropertyValue;
+                return @"${tag}" + PropertyValue;
             }
         }
 
