@@ -13,9 +13,9 @@ namespace Quabedor.ESCP.Core.Proxy.ParameterParserCore
 		/// Needs ;IA: after the value. The greedy [^}]* takes the last TU: that satisfies this.
 		/// </summary>
 		public override string CaptureRegEx
-		{get { return @"(?<tag>{QST:TC:[^}]*TU:)(?<value>[a-zA-Z0-9.,_%+-@()&!#\*\$\^\'<>\\\[\]\{\}\/]*);IA:.*";} }
+		{get { return @"(?<tag>{QST:TC:[^}]*TU:)(?<value>[a-zA-Z0-9.,_%+-@()&!#\*\$\^\'<>\\\[\]\{\}\/]*)(?<rest>;IA:.*)";} }
 
 		public override string ReplaceRegEx
-		{ get { return "${tag} " + this.PropertyValue;} }
+		{ get { return "${tag} " + this.PropertyValue + "${rest}";} }
 	}
 }
