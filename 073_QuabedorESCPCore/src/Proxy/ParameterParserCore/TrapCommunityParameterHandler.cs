@@ -21,16 +21,16 @@ namespace Quabedor.ESCP.Core.Proxy.ParameterParserCore
                     case 1:
                         // The character class [\w+] also admits a literal plus, so a value may
                         // contain plus signs next to the separator.
-                        retVal = "(?<tag>TRAP_COM=)((?<value>[\\w+]+)+%2C\\+(?<value1>[\\w+]+)+%2C\\+(?<value2>[\\w+]+)+%2C\\+(?<value3>[\\w+]+))";
+                        retVal = "(?<tag>TRAP_COM=)((?<value>[\\w+]+)%2C\\+(?<value1>[\\w+]+)%2C\\+(?<value2>[\\w+]+)%2C\\+(?<value3>[\\w+]+))";
                         break;
                     case 2:
-                        retVal = "(?<tag>TRAP_COM=)((?<value1>[\\w+]+)+%2C\\+(?<value>[\\w+]+)+%2C\\+(?<value2>[\\w+]+)+%2C\\+(?<value3>[\\w+]+))";
+                        retVal = "(?<tag>TRAP_COM=)((?<value1>[\\w+]+)%2C\\+(?<value>[\\w+]+)%2C\\+(?<value2>[\\w+]+)%2C\\+(?<value3>[\\w+]+))";
                         break;
                     case 3:
-                        retVal = "(?<tag>TRAP_COM=)((?<value1>[\\w+]+)+%2C\\+(?<value2>[\\w+]+)+%2C\\+(?<value>[\\w+]+)+%2C\\+(?<value3>[\\w+]+))";
+                        retVal = "(?<tag>TRAP_COM=)((?<value1>[\\w+]+)%2C\\+(?<value2>[\\w+]+)%2C\\+(?<value>[\\w+]+)%2C\\+(?<value3>[\\w+]+))";
                         break;
                     case 4:
-                        retVal = "(?<tag>TRAP_COM=)((?<value1>[\\w+]+)+%2C\\+(?<value2>[\\w+]+)+%2C\\+(?<value3>[\\w+]+)+%2C\\+(?<value>[\\w+]+))";
+                        retVal = "(?<tag>TRAP_COM=)((?<value1>[\\w+]+)%2C\\+(?<value2>[\\w+]+)%2C\\+(?<value3>[\\w+]+)%2C\\+(?<value>[\\w+]+))";
                         break;
                 }
 
