@@ -74,15 +74,21 @@ namespace Quabedor.ESCP.Core.Proxy
 			#region Public Methods
 			public virtual void Append(string data)
 			{
-				_buffer.EnsureCapacity(_buffer.Length + data.Length);
-				_buffer.Append(data);
+				lock (_buffer)
+				{
+					_buffer.EnsureCapacity(_buffer.Length + data.Length);
+					_buffer.Append(data);
+				}
 			}
 			public virtual void Append(byte[] data)
 			{
 				// ASCII decoding turns every byte above 0x7F into '?'.
 				string _stringData = System.Text.Encoding.ASCII.GetString(data);
-				_buffer.EnsureCapacity(_buffer.Length + _stringData.Length);
-				_buffer.Append(_stringData);
+				lock (_buffer)
+				{
+					_buffer.EnsureCapacity(_buffer.Length + _stringData.Length);
+					_buffer.Append(_stringData);
+				}
 			}
 			public virtual void Remove(int length)
 			{
@@ -90,7 +96,10 @@ namespace Quabedor.ESCP.Core.Proxy
 			}
 			public virtual void Clear()
 			{
-				_buffer.Remove(0, _buffer.Length);
+				lock (_buffer)
+				{
+					_buffer.Remove(0, _buffer.Length);
+				}
 			}
 
 			public char this[int index]
@@ -107,7 +116,10 @@ namespace Quabedor.ESCP.Core.Proxy
 
 			public override string ToString()
 			{
-				return _buffer.ToString();
+				lock (_buffer)
+				{
+					return _buffer.ToString();
+				}
 			}
 			public virtual string ToString(int length)
 			{
@@ -375,17 +387,17 @@ namespace Quabedor.ESCP.Core.Proxy
 			}
 			finally
 			{
-				// The port is closed only if this call opened it, so a caller that opened it first
-				// keeps it open.
-				if (!_preOpenned)
-					this.PortClose();
-
 				// The handlers are added on every call, so they must be removed here or data would
 				// be appended twice on the next call.
 				_conn.DataReceive -= new DataReceiveHandler(_conn_DataReceive);
 				_conn.DataSent -= new DataSendHandler(_conn_DataSent);
 				_conn.Error -= new ErrorHandler(_conn_Error);
 				_responseTimer.Dispose();
+
+				// The port is closed only if this call opened it, so a caller that opened it first
+				// keeps it open.
+				if (!_preOpenned)
+					this.PortClose();
 			}
 		}
 
