@@ -109,7 +109,8 @@ namespace Quabedor.ESCP.Core.UserInterface
 		public void ContextMenu_AddFont(object sender)
 		{
 			// show open file dialog
-			OpenFileDialog openFileDialog1 = new OpenFileDialog();
+			using (OpenFileDialog openFileDialog1 = new OpenFileDialog())
+			{
             openFileDialog1.InitialDirectory = "c:\\";
             openFileDialog1.Filter = "font files (*.fon)|*.fon|All files (*.*)|*.*";
             openFileDialog1.FilterIndex = 1;
@@ -152,6 +153,7 @@ namespace Quabedor.ESCP.Core.UserInterface
                 this._resources.BeginBatchUpdate();
                 this._device.UserConfig.Resources.Add(new Quabedor.ESCP.Core.Configuration.Resource.Font(fontHeader.Name, fontHeader.CharName, fontHeader.Description, openFileDialog1.FileName, ResourceBase.ResourceState.NOTINSTALLED));
                 this._resources.EndBatchUpdate();
+			}
 			}
 			this._device.Accept();
 		}
