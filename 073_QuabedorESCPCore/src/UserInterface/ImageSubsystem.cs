@@ -99,11 +99,15 @@ namespace Quabedor.ESCP.Core.UserInterface
                 ImageInformationDlg iid = new ImageInformationDlg(name, shortName, description);
 
                 if(iid.ShowDialog() == DialogResult.Cancel) // Display image information dialog
+                {
+                    iid.Dispose();
                     return; // User canceled download
+                }
 
                 name = iid.ImageName;
                 shortName = iid.ShortName;
                 description = iid.Description;
+                iid.Dispose();
 
                 string fontFN;
                 char unqfid;
@@ -114,7 +118,7 @@ namespace Quabedor.ESCP.Core.UserInterface
                 {
                     // The short name is shown with its character code in hex, e.g. 'A' is shown as
                     // "A(41)".
-                    if(MessageBox.Show(String.Format(String.Format("The graphics name \"{0}\" or short name \"{1}({2})\" is already in use by a download font on the printer.\r\n\r\nOverride existing font on the printer?", name, shortName, ((int)shortName[0]).ToString("x"))), "", MessageBoxButtons.YesNo)
+                    if(MessageBox.Show(String.Format("The graphics name \"{0}\" or short name \"{1}({2})\" is already in use by a download font on the printer.\r\n\r\nOverride existing font on the printer?", name, shortName, ((int)shortName[0]).ToString("x")), "", MessageBoxButtons.YesNo)
                         == DialogResult.No) // Override existing font or graphic?
                         return;
 
