@@ -621,8 +621,9 @@ namespace Quabedor.ESCP.Core.UserInterface
                         }
                     }
             }
-            catch (Exception)
+            catch (Exception ex)
             {
+                MessageBox.Show(this, ex.Message, this.Text, MessageBoxButtons.OK, MessageBoxIcon.Error);
             }
         }
         private void EnableTTLS()
