@@ -78,8 +78,9 @@ namespace Quabedor.ESCP.Core.UserInterface
             {
                 CertificateUtil.ShowCert(CertificatePath.Text, CertPassword.Text);
             }
-            catch
+            catch (Exception ex)
             {
+                MessageBox.Show(ex.Message);
             }
         } 
 
@@ -280,11 +281,10 @@ namespace Quabedor.ESCP.Core.UserInterface
                 }
                 else
                 {
-                    AuthenticationDWEP.Enabled = true;
-                    cmbProtocolDwep.Enabled = true;
-                    AuthenticationWPA.Enabled = true;
-                    cmbWPA.Enabled = true;
-                    cmbProtocolWpa.Enabled = true;
+                    SupplicantDependent();
+                    cmbProtocolDwep.Enabled = AuthenticationDWEP.Checked && AuthenticationDWEP.Enabled;
+                    cmbWPA.Enabled = AuthenticationWPA.Checked && AuthenticationWPA.Enabled;
+                    cmbProtocolWpa.Enabled = AuthenticationWPA.Checked && AuthenticationWPA.Enabled;
                 }
             }
 
