@@ -11,9 +11,9 @@ namespace Quabedor.DALDEBEX.Core.Proxy.ParameterParserCore
 
         public override string CaptureRegEx 
         {
-            // Matches only one digit, so channel 11 would match as 1, and the replacement would
-            // leave the second 1 in place.
-            get { return @"(?<tag>CHANNEL) (?<value>[\d])"; }
+            // Matches one or more digits, so channel 11 is captured whole and the replacement
+            // writes the complete new value.
+            get { return @"(?<tag>CHANNEL) (?<value>[\d]+)"; }
         }
 
         public override string ReplaceRegEx
