@@ -20,9 +20,9 @@ namespace Quabedor.DALDEBEX.Core.Proxy.ParameterParserCore
 
 		override public string ReplaceRegEx
 		{
-			// The replacement puts a comma after the tag, which already ends in "=", so "Paper
-			// Type=X" is written as "Paper Type=,NEW".
-			get { return @"${tag}," + PropertyValue; }
+			// The replacement puts the new value directly after the tag, which already ends in "=", so "Paper
+			// Type=X" is written as "Paper Type=NEW".
+			get { return @"${tag}" + PropertyValue; }
 		}
 	}
 }
