@@ -13,9 +13,9 @@ namespace Quabedor.DALDEBEX.Core.Proxy.ParameterParserCore
 
 		override public string CaptureRegEx
 		{
-			// Same pattern as the last-network-type handler, so both read the first match of the
-			// same line.
-			get { return @"(?<tag>NETWORK,NETWORK TYPE),(?<value>\w+\s*\d*\.*\d*)"; }
+			// Matches the same line as the last-network-type handler, so both read the first match of
+			// that line.
+			get { return @"(?<tag>NETWORK,NETWORK TYPE),(?<value>\w+[ \t]*\d*\.*\d*)"; }
 		}
 
 		override public string ReplaceRegEx
