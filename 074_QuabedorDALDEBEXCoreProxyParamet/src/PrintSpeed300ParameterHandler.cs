@@ -34,7 +34,7 @@ namespace Quabedor.DALDEBEX.Core.Proxy.ParameterParserCore
 				// parts; "3\r\n" becomes "3".
 				string v1	 = value.TrimEnd('\r','\n');
 				// A captured speed of "0" or "1" is stored as "2", so "1" captures as "2".
-				if (v1.Equals("0") || v1.Equals("1"))
+				if (v1.TrimEnd(' ').Equals("0") || v1.TrimEnd(' ').Equals("1"))
 				{
 					v1="2";
 				}
