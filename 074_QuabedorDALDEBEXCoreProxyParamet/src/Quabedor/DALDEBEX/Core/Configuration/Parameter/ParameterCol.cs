@@ -231,9 +231,10 @@ namespace Quabedor.DALDEBEX.Core.Configuration.Parameter
 		/// <param name="e">The ParameterEventArgs.</param>
 		protected void OnChange(object sender, ChangeEventArgs e)
 		{
-			if (this.Change != null)
+			ChangeEventHandler handler = this.Change;
+			if (handler != null)
 			{
-				this.Change(sender, e);
+				handler(sender, e);
 			}
 		}
 
@@ -376,7 +377,7 @@ namespace Quabedor.DALDEBEX.Core.Configuration.Parameter
 			}
 			catch (Exception ex)
 			{
-				throw new ApplicationException(String.Format("Failed to copy parameter value. Parameter: {0} = {1}\n{2}", currParam.GetType().Name, otherParam.ToString(), ex));
+				throw new ApplicationException(String.Format("Failed to copy parameter value. Parameter: {0} = {1}\n{2}", (currParam == null) ? String.Empty : currParam.GetType().Name, (otherParam == null) ? String.Empty : otherParam.ToString(), ex));
 			}
 			finally
 			{
@@ -658,6 +659,7 @@ namespace Quabedor.DALDEBEX.Core.Configuration.Parameter
 							}
 							catch (Exception)
 							{
+								throw;
 							}
 						}
 					
@@ -665,8 +667,9 @@ namespace Quabedor.DALDEBEX.Core.Configuration.Parameter
 					}
 				}						
 			}
-			catch (Exception)
+			catch (Exception ex)
 			{
+				throw new ApplicationException("Failed to import parameter settings.", ex);
 			}
 			finally
 			{
