@@ -71,6 +71,7 @@ namespace Quabedor.Tests
 				pd42.SetSetting("MEDIA  ,MEDIA TYPE", "TICKET (w MARK)");
 				pd42.SetSetting("PRINT DEFS  ,PRINT DEFS  ,PRINT SPEED", "4");
 				pd42.SetSetting("headlifted", "enabled,3,occurrences,Error - Head Lifted");
+				pd42.SetSetting("ALERT_SRV", "trap & mail");
 				StartProgram();
 				DALDEBEXDevice d = Add(new Quabedor.Delta.DALDEBEX1060.Device.PD42Info(), "127.0.0.162");
 
@@ -78,6 +79,8 @@ namespace Quabedor.Tests
 				Assert.Equal(new[] { "12", "Ticket (w Mark)", "4", "832" }, Dialog(d, "mediaSubsystem", "Density", "MediaType", "PrintSpeed", "LabelWidth"));
 				Assert.Equal(new[] { "19200", "XON/XOFF" }, Dialog(d, "serialcommSubsystem", "Baudrate", "HostHandshake"));
 				Assert.Equal(new[] { "True", "3", "Error - Head Lifted" }, Dialog(d, "alertsSubsystem", "chkEnabled", "txtRepeat", "txtText"));
+				// Opening the dialog leaves the notification method as it was read.
+				Assert.Equal("trap & mail", d.UserConfig.Parameters.AlertNotificationMethod.ToString());
 				pd42.Stop();
 			});
 		}

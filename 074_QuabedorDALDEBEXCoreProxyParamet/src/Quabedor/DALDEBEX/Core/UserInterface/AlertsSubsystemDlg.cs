@@ -405,7 +405,9 @@ namespace Quabedor.DALDEBEX.Core.UserInterface
 					this.chkSnmpNot.Checked = true;
         			break;
                 case 2:
+                    this.chkSnmpNot.CheckedChanged -= new System.EventHandler(this.chkSnmpNot_CheckedChanged);
                     this.chkSnmpNot.Checked = true;
+                    this.chkSnmpNot.CheckedChanged += new System.EventHandler(this.chkSnmpNot_CheckedChanged);
         			break;
                 default:
                     break;
