@@ -1051,6 +1051,7 @@ namespace Quabedor.DALDEBEX.Core.UserInterface
             // 
             resources.ApplyResources(this.rbPACUpload, "rbPACUpload");
             this.rbPACUpload.Name = "rbPACUpload";
+            this.rbPACUpload.CheckedChanged += new System.EventHandler(this.rbPACUpload_CheckedChanged);
             // 
             // rbPACCurrent
             // 
@@ -1058,6 +1059,7 @@ namespace Quabedor.DALDEBEX.Core.UserInterface
             resources.ApplyResources(this.rbPACCurrent, "rbPACCurrent");
             this.rbPACCurrent.Name = "rbPACCurrent";
             this.rbPACCurrent.TabStop = true;
+            this.rbPACCurrent.CheckedChanged += new System.EventHandler(this.rbPACCurrent_CheckedChanged);
             // 
             // ultraLabel7
             // 
@@ -2311,14 +2313,14 @@ namespace Quabedor.DALDEBEX.Core.UserInterface
                     if (cfg.Parameters.WpaEnable.ToString().Equals("ON"))
                     {
                         AuthenticationWPA.Checked = true;
-                        cmbProtocolWpa.SelectedIndex = 3;
+                        cmbProtocolWpa.SelectedIndex = cmbProtocolWpa.Items.Count - 1;
                         cmbWPA.SelectedText = "WPA";
                         cmbWPA.Text = "WPA";
                     }
                     else if (cfg.Parameters.Wpa2Enable.ToString().Equals("ON"))
                     {
                         AuthenticationWPA.Checked = true;
-                        cmbProtocolWpa.SelectedIndex = 3;
+                        cmbProtocolWpa.SelectedIndex = cmbProtocolWpa.Items.Count - 1;
                         cmbWPA.SelectedText = "WPA2";
                         cmbWPA.Text = "WPA2";
                     }
@@ -2786,11 +2788,10 @@ namespace Quabedor.DALDEBEX.Core.UserInterface
             }
             else
             {
-                AuthenticationDWEP.Enabled = true;
-                cmbProtocolDwep.Enabled = true;
-                AuthenticationWPA.Enabled = true;
-                cmbWPA.Enabled = true;
-                cmbProtocolWpa.Enabled = true;
+                SupplicantDependent();
+                cmbProtocolDwep.Enabled = AuthenticationDWEP.Checked && AuthenticationDWEP.Enabled;
+                cmbWPA.Enabled = AuthenticationWPA.Checked && AuthenticationWPA.Enabled;
+                cmbProtocolWpa.Enabled = AuthenticationWPA.Checked && AuthenticationWPA.Enabled;
             }
         }
 
