@@ -12,9 +12,9 @@ namespace Quabedor.DALDEBEX.Core.Proxy.ParameterParserCore
 
         public override string CaptureRegEx 
         {
-            // Only word characters are matched, so dots or hyphens in a host name end the match
-            // early.
-            get { return @"(?<tag>NET1_REMOTE_HOST) (?<value>\w+)"; }
+            // Word characters, dots and hyphens are matched, so a full host name or IPv4 address
+            // is captured.
+            get { return @"(?<tag>NET1_REMOTE_HOST) (?<value>[\w.\-]+)"; }
         }
 
         public override string ReplaceRegEx
