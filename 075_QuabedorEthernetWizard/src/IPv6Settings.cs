@@ -253,7 +253,11 @@ namespace Quabedor.EthernetWizard
                         Globals.IPv6Selection = Globals.IPv6AssignmentMethodsPositions[IPv6SelectionComboBox.SelectedIndex];
                     }
                 }
-                // If the box is unticked, this is the only Globals value written here.
+                else
+                {
+                    Globals.SetIPv6Setting = false;
+                }
+                // If the box is unticked, only the setting flag and this value are written here.
                 Globals.LastPage = this.Name;
                 m_NextPage = "Download";
             }
