@@ -46,6 +46,7 @@ namespace Quabedor.FWWizard
 		private string m_NextPage = "";
         private Exception _firmwareExc = null;
 		private bool _firmwareUpdateResult = true;
+		private bool _updateStarted = false;
 
         public Download()
 		{
@@ -250,6 +251,7 @@ namespace Quabedor.FWWizard
 			// Unhooking before leaving stops a late result or progress event from changing this
 			// page after navigation.
 			this.TaskCleanup();
+			this._updateStarted = false;
 			return this.Validate();
 		}
 
@@ -280,6 +282,8 @@ namespace Quabedor.FWWizard
 				// Handlers are removed before they are added again. Enter and Stop both add them,
 				// and this keeps exactly one subscription of each.
 				this.TaskCleanup();
+				((IProgressProvider)Globals.gobjDevice).AddTask +=new ProgressProviderEventHandler(this._prov_AddTask);
+				((IProgressProvider)Globals.gobjDevice).KillTask +=new ProgressProviderEventHandler(this._prov_KillTask);
 				this._pm.QuitPresentation +=new ProgressManager.PresentationEventHandler(this.pm_QuitPresentation);
 				this._pm.Changed +=new ProgressManager.PresentationEventHandler(this.pm_Changed);
 				Globals.gobjDevice.UpdateFirmwareAsyncResultEvent +=new Quabedor.Shared.Async.AsyncResultEventHandler(this.gobjDevice_UpdateFirmwareAsyncResultEvent);
@@ -299,6 +303,9 @@ namespace Quabedor.FWWizard
 
 		private void Download_Enter(object sender, System.EventArgs e)
 		{
+			if (this._updateStarted)
+				return;
+			this._updateStarted = true;
 			// If we came back from the page Next led to, the remembered Back target is restored.
 			// Otherwise the page we came from becomes the Back target. Re-entering from this page
 			// changes neither.
@@ -312,6 +319,8 @@ namespace Quabedor.FWWizard
 			try
 			{
 				this.TaskCleanup();
+				((IProgressProvider)Globals.gobjDevice).AddTask +=new ProgressProviderEventHandler(this._prov_AddTask);
+				((IProgressProvider)Globals.gobjDevice).KillTask +=new ProgressProviderEventHandler(this._prov_KillTask);
 				this._pm.QuitPresentation +=new ProgressManager.PresentationEventHandler(this.pm_QuitPresentation);
 				this._pm.Changed +=new ProgressManager.PresentationEventHandler(this.pm_Changed);
 				Globals.gobjDevice.UpdateFirmwareAsyncResultEvent +=new Quabedor.Shared.Async.AsyncResultEventHandler(this.gobjDevice_UpdateFirmwareAsyncResultEvent);
@@ -519,6 +528,8 @@ namespace Quabedor.FWWizard
 			if (this._pm != null)
 			{
 				Globals.gobjDevice.UpdateFirmwareAsyncResultEvent -=new Quabedor.Shared.Async.AsyncResultEventHandler(this.gobjDevice_UpdateFirmwareAsyncResultEvent);
+				((IProgressProvider)Globals.gobjDevice).AddTask -=new ProgressProviderEventHandler(this._prov_AddTask);
+				((IProgressProvider)Globals.gobjDevice).KillTask -=new ProgressProviderEventHandler(this._prov_KillTask);
 				this._pm.PrivateProgress = false;
 				this._pm.QuitPresentation -=new ProgressManager.PresentationEventHandler(this.pm_QuitPresentation);
 				this._pm.Changed -=new ProgressManager.PresentationEventHandler(this.pm_Changed);
