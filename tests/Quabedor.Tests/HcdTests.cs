@@ -97,6 +97,9 @@ namespace Quabedor.Tests
 				System.IO.File.WriteAllBytes(file, data);
 				d.UserConfig.Resources.AddFont(new Font(System.IO.Path.GetFileName(file), file, "TTF", data.Length, "Pending"));
 				d.Accept();
+				System.Xml.XmlDocument stored = new System.Xml.XmlDocument();
+				stored.LoadXml(System.IO.File.ReadAllText(d.DataFilename));
+				Assert.NotNull(stored.SelectSingleNode("//Fonts/Font[@Name='" + System.IO.Path.GetFileName(file) + "']"));
 				d.Apply();
 				Refresh(d);
 				Assert.Equal(data, a.ReceivedFiles["/c/fonts/" + System.IO.Path.GetFileName(file)]);

@@ -101,7 +101,14 @@ namespace Quabedor.HCD.Core.Configuration
         public PrinterSettings Parameters
         {
             get { return _parameters; }
-            set { _parameters = value; }
+            set
+            {
+                if (_parameters != null)
+                    _parameters.Change -= new ChangeEventHandler(_parameters_Change);
+                _parameters = value;
+                if (_parameters != null)
+                    _parameters.Change += new ChangeEventHandler(_parameters_Change);
+            }
         }
 
         public ResourceCol Resources
@@ -219,7 +226,7 @@ namespace Quabedor.HCD.Core.Configuration
                 // The last two characters of the hardware platform are worked out here but not
                 // used below.
                 string hardware = SI[SystemInfoType.HardwarePlatform];
-                if (hardware.Length >= 2)
+                if (hardware != null && hardware.Length >= 2)
                     hardware = hardware.Substring(hardware.Length - 2, 2).Trim();
 
                 plainXml.LoadXml(Resources.WriteImagesToPC(this));
@@ -241,6 +248,7 @@ namespace Quabedor.HCD.Core.Configuration
             }
             catch (Exception)
             {
+                throw;
             }
             finally
             {

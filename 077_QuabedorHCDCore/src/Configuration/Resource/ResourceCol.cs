@@ -1053,12 +1053,12 @@ namespace Quabedor.HCD.Core.Configuration.Resource
 							xmlWriter.WriteAttributeString("ShortName",((Font)res).ShortName);
 							xmlWriter.WriteAttributeString("Language",((Font)res).Language);
 						}
-						xmlWriter.WriteAttributeString("DaldebexPointSize",((Font)res).DaldeBexPointSize.ToString());
-						xmlWriter.WriteAttributeString("DaldebexWidth",((Font)res).DaldebexWidth.ToString());
-						xmlWriter.WriteAttributeString("DaldebexRotate",((Font)res).DaldebexRotate.ToString());
-						xmlWriter.WriteAttributeString("IPLPointSize",((Font)res).IPLPointSize.ToString());
-						xmlWriter.WriteAttributeString("IPLHeight",((Font)res).IPLHeight.ToString());
-						xmlWriter.WriteAttributeString("IPLWidth",((Font)res).IPLWidth.ToString());
+						xmlWriter.WriteAttributeString("DaldebexPointSize",((Font)res).DaldeBexPointSize);
+						xmlWriter.WriteAttributeString("DaldebexWidth",((Font)res).DaldebexWidth);
+						xmlWriter.WriteAttributeString("DaldebexRotate",((Font)res).DaldebexRotate);
+						xmlWriter.WriteAttributeString("IPLPointSize",((Font)res).IPLPointSize);
+						xmlWriter.WriteAttributeString("IPLHeight",((Font)res).IPLHeight);
+						xmlWriter.WriteAttributeString("IPLWidth",((Font)res).IPLWidth);
 						
 						if(((Font)res).RemoveFromPrinter)
 						{
