@@ -144,8 +144,7 @@ namespace Quabedor.HCD.Core.Configuration.Parameter
 
         public virtual bool IsValid(object obj)
         {
-            // A value that fails to parse keeps this sentinel, so it counts as valid when the
-            // range includes -9999999.
+            // A value that fails to parse is never valid, even when the range includes -9999999.
             decimal num = -9999999;
             try
             {
@@ -158,7 +157,7 @@ namespace Quabedor.HCD.Core.Configuration.Parameter
             }
             catch (Exception)
             {
-                // don't care
+                return false;
             }
             bool retVal = ((num >= MinValue) && (num <= MaxValue));
             return (retVal);
