@@ -145,8 +145,8 @@ namespace Quabedor.HCD.Core.Configuration.Parameter
 
         public virtual bool IsValid(object obj)
         {
-            // A value that fails to parse, such as "abc" or one that overflows int, keeps -9999999
-            // and passes only when MinValue is at or below it.
+            // A value that fails to parse, such as "abc" or one that overflows int, is judged
+            // invalid.
             int num = -9999999;
             try
             {
@@ -159,7 +159,7 @@ namespace Quabedor.HCD.Core.Configuration.Parameter
             }
             catch (Exception)
             {
-                // don't care
+                return false;
             }
             // Because MaxValue is a double, a limit of 10.5 accepts 10 and rejects 11.
             bool retVal = ((num >= MinValue) && (num <= MaxValue));
