@@ -189,7 +189,7 @@ namespace Quabedor.HCD.Core.Configuration.Parameter
 				throw e;
 			}
 			// Both collections are replaced only after the parse succeeds. Any later failure
-			// leaves a partly built schema, because the outer catch swallows the exception.
+			// leaves a partly built schema, and the outer catch passes the exception on.
 			this.ht = new Hashtable();
 			schemaOrder = new ArrayList();
 			try
@@ -587,7 +587,8 @@ namespace Quabedor.HCD.Core.Configuration.Parameter
 				}
 			}
 			catch (System.Exception e)
-			{						
+			{
+				throw;
 			}
 		}
 
@@ -619,8 +620,8 @@ namespace Quabedor.HCD.Core.Configuration.Parameter
 					{
 						// The current value is a position number. It is mapped to its index in
 						// Positions, and that index gives the field value text. A value not among
-						// the positions gives index -1 and throws, and the outer catch then skips
-						// the whole load.
+						// the positions gives index -1 and throws, and the outer catch then passes
+						// the error on, so the whole load is skipped.
 						int value = int.Parse(enumObjEthernet.Value);
 						int index = Array.IndexOf(enumObjEthernet.Positions, value.ToString());
 						string indexedField = enumObjEthernet.EnumeratedFieldValues[index];
@@ -734,6 +735,7 @@ namespace Quabedor.HCD.Core.Configuration.Parameter
 			}
 			catch (System.Exception e)
 			{
+				throw;
 			}
 		}
 		/// <summary>
@@ -823,8 +825,8 @@ namespace Quabedor.HCD.Core.Configuration.Parameter
 
 						// PAC is sent only for EAP-FAST security with PAC Action "1" and a
 						// non-blank PAC Path. This code throws a cast or null error when either of
-						// those two entries is missing; the outer catch then ends the method with
-						// an empty result.
+						// those two entries is missing; the outer catch then passes the error on to
+						// the caller.
 						if (indexedField == "EAP-FAST")
 						{
 							EnumeratedParameterBase enumAPCAction = (EnumeratedParameterBase)ht[@"Printer Settings,Communications,Wireless 802.11,Security,PAC Action"];
@@ -1060,10 +1062,10 @@ namespace Quabedor.HCD.Core.Configuration.Parameter
 													foreach (XmlNode xnode in nodeList)
 													{
 													
-														// Among the elements at this depth, the one whose
-														// Name matches this level becomes the current node,
-														// and the walk continues from it.
-														if (xnode.Attributes["Name"].Value == XMLPath[flag])
+														// Among the elements at this depth, the one under the
+														// current node whose Name matches this level becomes the
+														// current node, and the walk continues from it.
+														if (xnode.Attributes["Name"].Value == XMLPath[flag] && xnode.ParentNode == currentNode)
 														{
 															node = xnode;
 															if (node == null)
@@ -1217,7 +1219,7 @@ namespace Quabedor.HCD.Core.Configuration.Parameter
 											{
 												foreach (XmlNode xnode in nodeList)
 												{					
-													if (xnode.Attributes["Name"].Value == XMLPath[flag])
+													if (xnode.Attributes["Name"].Value == XMLPath[flag] && xnode.ParentNode == currentNode)
 													{
 														node = xnode;
 														if (node == null)
@@ -1307,6 +1309,7 @@ namespace Quabedor.HCD.Core.Configuration.Parameter
 			}
 			catch (System.Exception e)
 			{
+				throw;
             }
 
             // Returns the XML only when the root element has at least one child, so an empty
@@ -1549,8 +1552,8 @@ namespace Quabedor.HCD.Core.Configuration.Parameter
 			{
 				if(param.Active == true)
 				{
-					// The format asks for two arguments but gets one, so this call throws.
-					sb.Append(string.Format("{0} = {1}\n", (param).ToString()));
+					// The format is given the parameter's type name and its text.
+					sb.Append(string.Format("{0} = {1}\n", param.GetType().Name, (param).ToString()));
 				}
 			}
 			return(sb.ToString());
@@ -1565,7 +1568,7 @@ namespace Quabedor.HCD.Core.Configuration.Parameter
 			StringBuilder sb = new StringBuilder();
 			foreach (IParameter param in GetParameters())
 			{
-				sb.Append(string.Format("{0} = {1} ({2})\n", (param).ToString(), param.Active.ToString()));
+				sb.Append(string.Format("{0} = {1} ({2})\n", param.GetType().Name, (param).ToString(), param.Active.ToString()));
 			}
 			return(sb.ToString());
 		}
@@ -1588,11 +1591,12 @@ namespace Quabedor.HCD.Core.Configuration.Parameter
 			IParameter param2 = null;
 			PrinterSettings prn2 = null;
 			string key = "";
-			bool flag = true;
+			bool flag = false;
 			try
 			{
 				if (obj.GetType() == GetType())
 				{
+					flag = true;
 					foreach (object o in ht.Keys)
 					{
 						try
@@ -1628,7 +1632,7 @@ namespace Quabedor.HCD.Core.Configuration.Parameter
 								continue;
 							}
 						}
-						catch{}
+						catch{ flag = false; break; }
 					}
 				}
 			}
@@ -2122,11 +2126,11 @@ namespace Quabedor.HCD.Core.Configuration.Parameter
 							catch {}
 						}		
 					}
-					catch(System.Exception e){}
+					catch(System.Exception e){ throw; }
 				
 				}
 			}
-			catch(System.Exception e){}
+			catch(System.Exception e){ throw; }
 			finally
 			{
 				EndBatchUpdate();
