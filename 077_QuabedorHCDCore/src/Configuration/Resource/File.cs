@@ -37,6 +37,7 @@ namespace Quabedor.HCD.Core.Configuration.Resource
             : this(file.Name, file.Path, file.Size, file.Location, file.SourceFullName)
         {
             _fsi = file.Info;
+            if (!_haveHostSideInfo) _size = file.Size;
             // A copy of a font or image file is shown as a plain file again.
             if (file.Location.Equals("Font") || file.Location.Equals("Image")) _location = "File";
         }
