@@ -285,6 +285,10 @@ namespace Quabedor.HCD.Core.Configuration.Resource
 					compareResult=false;
 				}
 			}
+			else
+			{
+				compareResult=false;
+			}
 
 			return compareResult;
 		}
@@ -331,13 +335,22 @@ namespace Quabedor.HCD.Core.Configuration.Resource
 			try
 			{
 				BeginBatchUpdate();
+				ArrayList oldList=new ArrayList(_list);
 				//Clear current object's resource list.
 				_list.Clear();
 
 				//Search if there is same ID with the object,if there is the same ID then replace it.
 				foreach(ResourceBase res in col)
 				{
-					ResourceBase tmpRes=GetItem(res.GetID());
+					ResourceBase tmpRes=null;
+					foreach(ResourceBase oldRes in oldList)
+					{
+						if(oldRes.GetID()==res.GetID())
+						{
+							tmpRes=oldRes;
+							break;
+						}
+					}
 					if(tmpRes!=null)
 					{
 						if(tmpRes is File && res is File)
@@ -601,8 +614,8 @@ namespace Quabedor.HCD.Core.Configuration.Resource
 			try
 			{
 				// The handler is outside the loop, so the first bad node, such as a missing
-				// attribute, a non-numeric size or a duplicate ID, silently stops the read and
-				// keeps only the fonts added before it.
+				// attribute, a non-numeric size or a duplicate ID, stops the read and is passed
+				// to the caller, keeping only the fonts added before it.
 				foreach(XmlNode node in tmpNode.FirstChild.ChildNodes)
 				{
 					fontName=node.Attributes["Name"].Value;
@@ -634,6 +647,7 @@ namespace Quabedor.HCD.Core.Configuration.Resource
 			}
 			catch(Exception)
 			{
+				throw;
 			}
 		}
 		/// <summary>
@@ -660,7 +674,7 @@ namespace Quabedor.HCD.Core.Configuration.Resource
 			string location="";
 			try
 			{
-				// As with fonts, one bad node ends the whole read silently.
+				// As with fonts, one bad node ends the whole read and is passed to the caller.
 				foreach(XmlNode node in tmpNode.FirstChild.ChildNodes)
 				{
 					imageName=node.Attributes["Name"].Value;
@@ -675,6 +689,7 @@ namespace Quabedor.HCD.Core.Configuration.Resource
 			}
 			catch(Exception)
 			{
+				throw;
 			}
 		}
 		/// <summary>
@@ -711,6 +726,7 @@ namespace Quabedor.HCD.Core.Configuration.Resource
 			}
 			catch(Exception)
 			{
+				throw;
 			}
 		}
 		/// <summary>
@@ -1198,10 +1214,13 @@ namespace Quabedor.HCD.Core.Configuration.Resource
 				xmlWriter.Formatting=Formatting.Indented;
 				xmlWriter.WriteStartDocument();
 				xmlWriter.WriteStartElement("Fonts");
-				// Each pass closes an element and never opens one, so any non-empty list makes the
-				// writer throw; the error is swallowed and the output is cut short.
+				// Each pass writes one element per resource, named by its type, with its name and ID.
 				for(int i=0;i<_list.Count;i++)
 				{
+					ResourceBase res=(ResourceBase)_list[i];
+					xmlWriter.WriteStartElement(res.GetType().Name);
+					xmlWriter.WriteAttributeString("Name",res.Name);
+					xmlWriter.WriteAttributeString("ID",res.GetID());
 					xmlWriter.WriteEndElement();
 				}
 
