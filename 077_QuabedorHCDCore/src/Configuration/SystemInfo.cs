@@ -189,7 +189,7 @@ namespace Quabedor.HCD.Core.Configuration
 			string strKey					= "";
 			string strValue					= "";
 
-			xmlNodeList						= doc.SelectNodes("/SystemInfo");
+			xmlNodeList						= doc.SelectNodes("/SystemInfo/*");
 
 			try
 			{
@@ -198,7 +198,7 @@ namespace Quabedor.HCD.Core.Configuration
 					foreach (XmlNode node in xmlNodeList)
 					{
 						strKey				= node.Name;
-						strValue			= node.Value;
+						strValue			= node.InnerText;
 						
 						_paramList[strKey]	= strValue;
 					}
@@ -242,7 +242,7 @@ namespace Quabedor.HCD.Core.Configuration
 			}
 			catch(Exception e)
 			{
-				throw new ApplicationException(string.Format(Globals.GetString("SystemInfo_FailedToCopyParameterError") + " {0} = {1}\n{2}", strKey.GetType().Name, strValue.ToString(), e));
+				throw new ApplicationException(string.Format(Globals.GetString("SystemInfo_FailedToCopyParameterError") + " {0} = {1}\n{2}", strKey, strValue.ToString(), e));
 			}
 		}
 
