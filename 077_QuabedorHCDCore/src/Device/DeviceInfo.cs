@@ -175,7 +175,7 @@ namespace Quabedor.HCD.Core.Device
 
         /// <summary>
         /// Maps one answered query to an Evaluation; any request type not listed here gives null. A
-        /// non-numeric value makes the int.Parse calls in the port and status branches throw.
+        /// non-numeric value makes the int.Parse call in the status branch throw.
         /// </summary>
         public Evaluation EvaluateRequest(Quabedor.Communication.Discovery.Request request)
         {
@@ -193,7 +193,8 @@ namespace Quabedor.HCD.Core.Device
             if (request is RTelnetPortRequest)
             {
                 // Zero or a negative port counts as not answered.
-                if (int.Parse((string)request.Value) > 0)
+                int port;
+                if (int.TryParse((string)request.Value, out port) && port > 0)
                 {
                     return new Evaluation(request, ReturnLevel.Success, (string)(request.Value), InfoType.TCPPort);
                 }
