@@ -118,6 +118,7 @@ namespace Quabedor.HCD.Core.Device
 		public void Flash(string fwFile, string printerFilename, string selectedTask)
 		{
 			_printerFWFileName = printerFilename;
+			_userAbort = false;
 			if (!File.Exists(fwFile))
 			{
 				throw new FileNotFoundException(AppCfg.Globals.GetString("FirmwareInstaller_Flash_FileNotFoundException"), fwFile);
@@ -209,9 +210,9 @@ namespace Quabedor.HCD.Core.Device
 				// Bits per byte on the wire, e.g. 8 data + 1 stop + no parity = 9; a start bit is
 				// not counted.
 				int bitsPerByte = (int)((SerialInfo)_connInfo).DataBits + (int)((SerialInfo)_connInfo).StopBits + (((SerialInfo)_connInfo).Parity==Parity.None?0:1);
-				// Divides by baud rate then by bits per byte, e.g. 115200 bytes at 9600 baud and 9
-				// bits gives 1; a zero baud rate throws.
-				estTransferTime = (int)fileSize / ((SerialInfo)_connInfo).BaudRate /bitsPerByte;
+				// Multiplies by bits per byte then divides by baud rate, e.g. 115200 bytes at 9600
+				// baud and 9 bits gives 108; a zero baud rate throws.
+				estTransferTime = (int)(fileSize * bitsPerByte / ((SerialInfo)_connInfo).BaudRate);
 			}
 
 			return estTransferTime;
@@ -307,9 +308,10 @@ namespace Quabedor.HCD.Core.Device
 		public void Abort()
 		{
 			_userAbort = true;
-			if (_abortHandler!=null)
+			AbortDelegate abortHandler = _abortHandler;
+			if (abortHandler!=null)
 			{
-				_abortHandler();
+				abortHandler();
 			}
 		}
 
