@@ -2,6 +2,7 @@ using System;
 using System.Threading;
 using System.Windows.Forms;
 using System.Collections;
+using System.Globalization;
 
 using Quabedor.Shared;
 using Quabedor.Shared.Progress;
@@ -436,12 +437,12 @@ namespace Quabedor.HCD.Core.Device
 
         /// <summary>
         /// An HCD version that is not numeric or is missing is treated as 0, so it counts as below
-        /// 5. Parsing uses the current culture.
+        /// 5. Parsing uses the invariant culture.
         /// </summary>
         float GetHCDVersion()
         {
             float objResult;
-            if (!float.TryParse(this.HCDVersion, out objResult))
+            if (!float.TryParse(this.HCDVersion, NumberStyles.Float, CultureInfo.InvariantCulture, out objResult))
             {
                 objResult = 0;
             }
