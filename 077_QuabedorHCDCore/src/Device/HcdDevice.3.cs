@@ -129,7 +129,7 @@ namespace Quabedor.HCD.Core.Device
                         // the user configuration, because the link has to be re-established at the
                         // new settings. For example, 9600 baud with changed settings gives 50 + 50
                         // = 100, so the apply task runs for 200.
-                        if (serialInfo != ExtractSerialInfo(this.UserConfig, 1, "COM1"))
+                        if (!serialInfo.IsEqual(ExtractSerialInfo(this.UserConfig, 1, serialInfo.CommPort.ToString())))
                         {
                             i = 50;
                         }
