@@ -177,6 +177,7 @@ namespace Quabedor.HCD.Core.Device
 
            // Attaches to AsyncResultEvent, so fwInstaller_AsyncResultEvent clears _workerThread
            // and forwards the result to UpdateFirmwareAsyncResultEvent subscribers.
+           this.AsyncResultEvent -= new AsyncResultEventHandler(fwInstaller_AsyncResultEvent);
            this.AsyncResultEvent += new AsyncResultEventHandler(fwInstaller_AsyncResultEvent);
            
 
@@ -251,7 +252,8 @@ namespace Quabedor.HCD.Core.Device
                 }
                 catch (Exception)
                 {
-                    //Ignore.  Boot Failure will trigger the error message.
+                    // Treated as a boot failure, which triggers the error message.
+                    canConnect = false;
                 }
                 finally
                 {
@@ -468,7 +470,8 @@ namespace Quabedor.HCD.Core.Device
         {
             if (z != null)
             {
-                z.BeginInvoke(sender, e, new AsyncCallback(ScanResultReceived), null);
+                foreach (AsyncResultEventHandler h in z.GetInvocationList())
+                    h.BeginInvoke(sender, e, new AsyncCallback(ScanResultReceived), null);
             }
         }
 
@@ -524,7 +527,8 @@ namespace Quabedor.HCD.Core.Device
         {
             if (aa != null)
             {
-                aa.BeginInvoke(sender, e, new AsyncCallback(ScanResultReceived), null);
+                foreach (AsyncResultEventHandler h in aa.GetInvocationList())
+                    h.BeginInvoke(sender, e, new AsyncCallback(ScanResultReceived), null);
             }
         }
         private void languageInstaller_AsyncResultEvent(object sender, AsyncResultEventArgs e)
