@@ -223,14 +223,17 @@ namespace Quabedor.HCD.Core.Device
 
 		/// <summary>
 		/// Forwards a scan result to subscribers asynchronously through BeginInvoke, so the raising
-		/// thread does not wait for handlers. ScanResultReceived runs when the invocation
+		/// thread does not wait for handlers. ScanResultReceived runs when each handler's invocation
 		/// completes. The null check skips the call when nobody is subscribed.
 		/// </summary>
 		private void onWWAsyncResultEvent(object sender, AsyncResultEventArgs e)
 		{
 			if (ac != null)
 			{
-				ac.BeginInvoke(sender, e, new AsyncCallback(ScanResultReceived), null);
+				foreach (AsyncResultEventHandler handler in ac.GetInvocationList())
+				{
+					handler.BeginInvoke(sender, e, new AsyncCallback(ScanResultReceived), null);
+				}
 			}
 		}
 		/// <summary>
