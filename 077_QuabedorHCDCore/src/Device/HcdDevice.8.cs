@@ -594,10 +594,10 @@ namespace Quabedor.HCD.Core.Device
                                             {
                                                 foreach (System.Xml.XmlNode tempPathNode in tempPathNodes)
                                                 {
-                                                    // Only an existing node whose Name matches the key
-                                                    // part at this level is reused. Names are compared
-                                                    // untrimmed here.
-                                                    if (tempPathNode.Attributes["Name"].Value == targetNames[i])
+                                                    // Only an existing node under the current parent whose
+                                                    // Name matches the key part at this level is reused.
+                                                    // Names are compared untrimmed here.
+                                                    if (tempPathNode.Attributes["Name"].Value == targetNames[i] && tempPathNode.ParentNode == fatherNode)
                                                     {
                                                         //aim to find the same layer node
                                                         aimNode = tempPathNode;
