@@ -25,6 +25,7 @@ namespace Quabedor.Tests
 	{
 		const string Darkness = "Printer Settings,Printing,Print Quality,Darkness";
 		const string Baud = "Printer Settings,Communications,Serial,COM1,Baud Rate";
+		const string SystemName = "Printer Settings,System Settings,General,System Name";
 
 		[Fact]
 		public void ReadsIdentityAndSettingsOfTwoPrinters()
@@ -196,6 +197,11 @@ namespace Quabedor.Tests
 				string specific = System.IO.File.ReadAllText(da.WorkDirectory + "\\SpecificSettingFiles\\some.xml");
 				Assert.Contains("<Field Name=\"Darkness\">-2</Field>", specific);
 				Assert.Contains("<Field Name=\"Baud Rate\">4</Field>", specific);
+
+				da.ExportSpecificSettings("markup.xml", new System.Collections.Hashtable { { SystemName, "R&D" } });
+				System.Xml.XmlDocument markup = new System.Xml.XmlDocument();
+				markup.LoadXml(System.IO.File.ReadAllText(da.WorkDirectory + "\\SpecificSettingFiles\\markup.xml"));
+				Assert.Equal("R&D", markup.SelectSingleNode("//Field[@Name='System Name']").InnerText);
 				a.Stop();
 				b.Stop();
 			});

@@ -33,9 +33,10 @@ namespace Quabedor.HCD.Core.Device
             XmlDocument xmlDoc = new XmlDocument();
 
             // The tree is built downward from here: each new element is appended under rootNode,
-            // and rootNode then moves to that element. It is reset to the document after every
-            // key.
-            XmlNode rootNode = xmlDoc;
+            // and rootNode then moves to that element. It is reset to the export container after
+            // every key.
+            XmlNode exportRoot = xmlDoc.AppendChild(xmlDoc.CreateElement("Settings"));
+            XmlNode rootNode = exportRoot;
             XmlAttribute xmlAttr;
             string strXmlData = string.Empty;
             string key = "";
@@ -121,13 +122,13 @@ namespace Quabedor.HCD.Core.Device
                                             Xpath = Xpath + "/" + arrKey.Trim();
 
                                             // get the nodelist for the current path in Xml file 
-                                            XmlNodeList nodeList = xmlDoc.SelectNodes(Xpath);
+                                            XmlNodeList nodeList = rootNode.SelectNodes(arrKey.Trim());
 
                                             // if the nodelist size is 0  then Node are not present in Xml file 
                                             if (nodeList.Count == 0)
                                             {
 
-                                                currentNode = xmlDoc.SelectSingleNode(Xpath);
+                                                currentNode = rootNode.SelectSingleNode(arrKey.Trim());
 
                                                 // create a Node with the name same as in the Xpath
                                                 if (currentNode == null)
@@ -143,7 +144,7 @@ namespace Quabedor.HCD.Core.Device
 
                                                     if (currentNode.Name == "Field")
                                                     {
-                                                        currentNode.InnerText = val;
+                                                        currentNode.InnerXml = val;
                                                     }
                                                     rootNode.AppendChild(currentNode);
                                                     rootNode = currentNode;
@@ -173,7 +174,7 @@ namespace Quabedor.HCD.Core.Device
                                                             currentNode.Attributes.Append(xmlAttr);
                                                             if (currentNode.Name == "Field")
                                                             {
-                                                                currentNode.InnerText = val;
+                                                                currentNode.InnerXml = val;
                                                                 rootNode.AppendChild(currentNode);
                                                                 rootNode = currentNode;
                                                                 found = true;
@@ -190,7 +191,7 @@ namespace Quabedor.HCD.Core.Device
                                                                 currentNode.Attributes.Append(xmlAttr);
                                                                 if (currentNode.Name == "Field")
                                                                 {
-                                                                    currentNode.InnerText = val;
+                                                                    currentNode.InnerXml = val;
                                                                 }
                                                                 rootNode.AppendChild(currentNode);
                                                                 rootNode = currentNode;
@@ -235,7 +236,7 @@ namespace Quabedor.HCD.Core.Device
                                                     // then appent the text value
                                                     if (currentNode.Name == "Field")
                                                     {
-                                                        currentNode.InnerText = val;
+                                                        currentNode.InnerXml = val;
                                                     }
                                                     rootNode.AppendChild(currentNode);
                                                     rootNode = currentNode;
@@ -251,13 +252,13 @@ namespace Quabedor.HCD.Core.Device
                                     // reset the variables 
                                     testXpath = GetXPath(key);
                                     // The state is reset so the next key starts its path search
-                                    // from the document root again.
+                                    // from the export container again.
                                     i = 0;
                                     Xpath = "";
                                     testXKeys = testXpath.Split('/');
                                     arrKeys = key.Split(',');
                                     currentNode = null;
-                                    rootNode = xmlDoc;
+                                    rootNode = exportRoot;
                                     found = false;
                                 }
                             }
@@ -274,7 +275,7 @@ namespace Quabedor.HCD.Core.Device
 
 
             //CREATING THE XMLFILE
-            strXmlData = xmlDoc.InnerXml.ToString();
+            strXmlData = exportRoot.InnerXml.ToString();
 
             using (StringWriter stringWriter = new StringWriter())
             {
@@ -323,12 +324,14 @@ namespace Quabedor.HCD.Core.Device
                         string exportFile = Path.Combine(_workingDirectory + "\\SpecificSettingFiles\\", fileName);
 
                         // save the xmlfile 
-                        StreamWriter objWriter = new StreamWriter(exportFile);
-                        // A StringWriter is UTF-16, so the declaration says utf-16. StreamWriter
-                        // writes UTF-8 by default, so the declaration is rewritten to match the
-                        // file's real encoding.
-                        objWriter.Write(stringWriter.ToString().Replace("=\"utf-16\"", "=\"utf-8\""));
-                        objWriter.Close();
+                        using (StreamWriter objWriter = new StreamWriter(exportFile))
+                        {
+                            // A StringWriter is UTF-16, so the declaration says utf-16. StreamWriter
+                            // writes UTF-8 by default, so the declaration is rewritten to match the
+                            // file's real encoding.
+                            objWriter.Write(stringWriter.ToString().Replace("=\"utf-16\"", "=\"utf-8\""));
+                            objWriter.Close();
+                        }
                     }
 
                 }
@@ -378,20 +381,21 @@ namespace Quabedor.HCD.Core.Device
         private void onFactoryDefaultWizardResultEvent(object sender, AsyncResultEventArgs e)
         {
             if (FactoryDefaultWizardResultEvent != null)
-                FactoryDefaultWizardResultEvent.BeginInvoke(sender, e, new AsyncCallback(this.ScanResultReceived), null);
+                foreach (AsyncResultEventHandler handler in FactoryDefaultWizardResultEvent.GetInvocationList())
+                    handler.BeginInvoke(sender, e, new AsyncCallback(this.ScanResultReceived), null);
         }
 
         public void SetFactoryDefault()
         {
-            // The result handler is stored before the thread check, so the worker reports through
+            // The result handler is stored after the thread check, so the worker reports through
             // the factory-default event.
-            _currentAsyncResultHandler =
-            new AsyncResultEventHandler(this.onFactoryDefaultWizardResultEvent);
 
             // Only one background operation may run per device at a time. _workerThread is cleared
             // in the worker's finally block.
             if (_workerThread == null)
             {
+                _currentAsyncResultHandler =
+                new AsyncResultEventHandler(this.onFactoryDefaultWizardResultEvent);
                 _workerThread = new Thread(new ThreadStart(this.RunAsync_SetFactoryDefault));
                 _workerThread.Name = "HCD SetFactoryDefault Thread";
                 _workerThread.Start();
@@ -547,6 +551,7 @@ namespace Quabedor.HCD.Core.Device
                 }
                 catch (Exception)
                 {
+                    throw;
                 }
                 finally
                 {
@@ -648,7 +653,8 @@ namespace Quabedor.HCD.Core.Device
         private void onPrintQualityWizardResultEvent(object sender, AsyncResultEventArgs e)
         {
             if (PrintQualityWizardResultEvent != null)
-                PrintQualityWizardResultEvent.BeginInvoke(sender, e, new AsyncCallback(this.ScanResultReceived), null);
+                foreach (AsyncResultEventHandler handler in PrintQualityWizardResultEvent.GetInvocationList())
+                    handler.BeginInvoke(sender, e, new AsyncCallback(this.ScanResultReceived), null);
         }
 
         /// <summary>
