@@ -197,11 +197,11 @@ namespace Quabedor.HCD.Core.Device
                     }
                     if (_printer != null)
                     {
-                        // The worker thread is suspended before the printer is disposed, so it
+                        // The worker thread is stopped before the printer is disposed, so it
                         // does not keep using the printer while it is torn down.
                         if (_workerThread != null)
                         {
-                            _workerThread.Suspend();
+                            _workerThread.Abort();
                         }
                         _printer.Dispose();
                         _printer = null;
@@ -217,9 +217,9 @@ namespace Quabedor.HCD.Core.Device
         // does not get called.
         ~HcdDevice()
         {
-            // The finalizer passes true, so managed objects are disposed from the finalizer thread
-            // as well.
-            Dispose(true);
+            // The finalizer passes false, so managed objects are not touched from the finalizer
+            // thread.
+            Dispose(false);
         }
 
         protected virtual void Init()
@@ -471,7 +471,10 @@ namespace Quabedor.HCD.Core.Device
 					if (newConnInfo is DisconnectedInfo)
 					{
 						ConnectionInfo = newConnInfo;
-						_printer.Dispose();
+						if (_printer != null)
+						{
+							_printer.Dispose();
+						}
 						_printer = null;
 						retStatus = true;
 					}
@@ -528,7 +531,7 @@ namespace Quabedor.HCD.Core.Device
 					// Value is matched against Positions, and the index found selects the real
 					// setting from EnumeratedValues, so the two arrays must line up entry for
 					// entry. If Value is absent, IndexOf gives -1 and the indexer below throws;
-					// the catch swallows it and baud rate stays 0.
+					// the catch passes it on to the caller.
 					int baudRateIndex = Array.IndexOf(((EnumeratedParameterBase)config.Parameters[config.Parameters.keyValueOf(Parameter.ParamType.BaudRate1)]).Positions, baudRateString);
 					baudRate = Convert.ToInt32(((EnumeratedParameterBase)config.Parameters[config.Parameters.keyValueOf(Parameter.ParamType.BaudRate1)]).EnumeratedValues[baudRateIndex]);
 					count++;
@@ -580,13 +583,14 @@ namespace Quabedor.HCD.Core.Device
                 }
                 // Each of the six blocks bumps count only when it finishes, so reaching this check
                 // means count is 6. Any earlier failure jumps straight to the catch. The catch
-                // swallows the exception, so fields not yet read keep their zero defaults in the
-                // returned SerialInfo.
+                // passes the exception on, so no SerialInfo is returned with fields left at their
+                // zero defaults.
                 if (count != 6)
                     throw new ApplicationException(Globals.GetString("HCDDevice_ExtractSerialInfo_Exception"), null);
             }
             catch (Exception)
             {
+                throw;
             }
             // Every path reaches this line, so the RTS/CTS and XON/XOFF bits set above never reach
             // the result and the returned SerialInfo always carries FlowControl.None.
