@@ -138,7 +138,10 @@ namespace Quabedor.HCD.Core.Device
 
         public void WriteXMLfile(string filename)
         {
+            PrinterSettings devicePrinterSettings = DevicePrinterSetting;
+            string xml = this.GetXML(ref devicePrinterSettings);
             StreamWriter writer = new StreamWriter(filename);
+            writer.Write(xml);
             writer.Close();
             this.Configset.ResetChangedStatus();
             _dirty = false;
@@ -160,8 +163,9 @@ namespace Quabedor.HCD.Core.Device
             _dirty = false;
 
 
+			string xml = this.GetXML(ref devicePrinterSettings);
 			StreamWriter writer = new StreamWriter(filename);
-			writer.Write(this.GetXML(ref devicePrinterSettings));
+			writer.Write(xml);
 			writer.Close();
             Configset.ResetChangedStatus();
             _dirty = false;
@@ -183,8 +187,7 @@ namespace Quabedor.HCD.Core.Device
         }
 
         /// <summary>
-        /// Builds the settings document; any failure while writing is swallowed and a partial
-        /// document is returned.
+        /// Builds the settings document; any failure while writing is passed on to the caller.
         /// </summary>
         public string GetXML(ref PrinterSettings deviceValue)
         {
@@ -226,8 +229,9 @@ namespace Quabedor.HCD.Core.Device
 					PropertyInfo[] props = this.ConnectionInfo.GetType().GetProperties();
 					foreach(PropertyInfo info in props){
 						// Writes every public property as an attribute, so LoadXml must find
-						// CommType and the type-specific names here; a null property value throws.
-						writer.WriteAttributeString(info.Name,info.GetValue(this.ConnectionInfo, null).ToString());
+						// CommType and the type-specific names here; a null property value is written as "".
+						object value = info.GetValue(this.ConnectionInfo, null);
+						writer.WriteAttributeString(info.Name,value!=null ? value.ToString() : "");
 					}
 					writer.WriteEndElement();
 				}
@@ -250,6 +254,7 @@ namespace Quabedor.HCD.Core.Device
 
             catch(Exception)
             {
+                throw;
             }
             finally
             {
