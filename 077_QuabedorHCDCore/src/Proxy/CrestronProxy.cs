@@ -270,12 +270,11 @@ namespace Quabedor.HCD.Core.Proxy
 						{
 							// For the schema query a pattern match is not enough; the last 15
 							// characters must also contain the closing tag, so a partial schema is
-							// never returned. This Substring throws if the buffer is shorter than
-							// 15 characters.
+							// never returned. A buffer shorter than 15 characters is checked whole.
 							if (request.Query == "<DevInfo Action=\"GetConfigSchema\"></DevInfo>\n")
 							{
 								// wait until the closing tag of the schema has been received
-								if (Encoding.UTF8.GetString(_buffer).Substring(Encoding.UTF8.GetString(_buffer).Length - 15).IndexOf("</DevInfo>") != -1)
+								if (Encoding.UTF8.GetString(_buffer).Substring(Math.Max(0, Encoding.UTF8.GetString(_buffer).Length - 15)).IndexOf("</DevInfo>") != -1)
 								{
 									response.Text = Encoding.UTF8.GetString(_buffer);
 									break;
