@@ -174,6 +174,7 @@ namespace Quabedor.HCD.Core.Proxy
 					{
 						this.killTask(task);
 					}
+					this._progressTaskHashtable.Clear();
 
 					// With a subscriber, a failure is delivered through the event and not thrown.
 					// Without one, it is rethrown here.
