@@ -9,7 +9,7 @@ namespace Quabedor.Fingerprint.Core.Proxy.ParameterParserCore
         {
             // The empty alternative lets a line with no certificate name still match, capturing an
             // empty value.
-            get { return @"(?<tag>CLIENT_CERT) (?<value>.+|)"; }
+            get { return @"(?<tag>CLIENT_CERT) (?<value>[^\r\n]+|)"; }
         }
 
         public override string ReplaceRegEx
