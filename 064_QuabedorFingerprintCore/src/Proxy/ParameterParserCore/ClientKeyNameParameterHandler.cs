@@ -7,7 +7,7 @@ namespace Quabedor.Fingerprint.Core.Proxy.ParameterParserCore
         public override string CaptureRegEx
         {
             // The empty alternative lets an empty key name match, so capture does not throw.
-            get { return @"(?<tag>CLIENT_KEY) (?<value>.+|)"; }
+            get { return @"(?<tag>CLIENT_KEY) (?<value>[^\r\n]+|)"; }
         }
 
         public override string ReplaceRegEx
