@@ -20,7 +20,7 @@ namespace Quabedor.Fingerprint.Core.Proxy.ParameterParserCore
 		{
 			get
 			{
-				return "${tag} " + PropertyValue;
+				return "${tag} " + ("" + PropertyValue).Replace("$", "$$");
 			}
 		}
 	}
