@@ -23,8 +23,14 @@ namespace Quabedor.Fingerprint.Core.UserInterface
 		{
 			// The form comes from the wizard base class and is disposed after OnShowForm returns.
 			System.Windows.Forms.Form form = base.GetForm();
-			_device.OnShowForm(this, new ShowFormEventArgs(form));
-			form.Dispose();
+			try
+			{
+				_device.OnShowForm(this, new ShowFormEventArgs(form));
+			}
+			finally
+			{
+				form.Dispose();
+			}
 		}
 
 		// execute
