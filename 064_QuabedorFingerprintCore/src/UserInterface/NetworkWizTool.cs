@@ -30,8 +30,14 @@ namespace Quabedor.Fingerprint.Core.UserInterface
 		public void StartWiz(object sender)
 		{
 			Form dlg = GetForm();
-			_device.OnShowForm(this, new ShowFormEventArgs(dlg));
-			dlg.Dispose();
+			try
+			{
+				_device.OnShowForm(this, new ShowFormEventArgs(dlg));
+			}
+			finally
+			{
+				dlg.Dispose();
+			}
 		}
 
 		public override UiElementExecute Execute
