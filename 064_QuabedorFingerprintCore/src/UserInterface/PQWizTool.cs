@@ -30,15 +30,21 @@ namespace Quabedor.Fingerprint.Core.UserInterface
 		public void StartWiz(object sender)
 		{
 			Form dlg = GetForm();
-			_device.OnShowForm(this, new ShowFormEventArgs(dlg));
-			// Changes the wizard left on the device are accepted at once, with no further
-			// confirmation.
-			if(_device.PendingChanges)
+			try
 			{
-				_device.Accept();
+				_device.OnShowForm(this, new ShowFormEventArgs(dlg));
+				// Changes the wizard left on the device are accepted at once, with no further
+				// confirmation.
+				if(_device.PendingChanges)
+				{
+					_device.Accept();
+				}
 			}
-			// Disposing after Accept keeps the form alive while the changes are taken over.
-			dlg.Dispose();
+			finally
+			{
+				// Disposing after Accept keeps the form alive while the changes are taken over.
+				dlg.Dispose();
+			}
 		}
 		#region Properties
 		public override UiElementExecute Execute
