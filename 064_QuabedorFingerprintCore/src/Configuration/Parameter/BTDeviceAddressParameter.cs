@@ -10,7 +10,7 @@ namespace Quabedor.Fingerprint.Core.Configuration.Parameter
 		/// no pattern.
 		/// </summary>
 		public BTDeviceAddressParameter():base(){}
-		public BTDeviceAddressParameter(string expression){}
+		public BTDeviceAddressParameter(string expression):base(expression){}
 		
 		public override string DefaultValue
 		{
