@@ -6,7 +6,7 @@ namespace Quabedor.Fingerprint.Core.Configuration.Parameter
 	public class BTDeviceNameParameter: StringParameterBase
 	{
 		public BTDeviceNameParameter():base(){}
-		public BTDeviceNameParameter(string expression){}
+		public BTDeviceNameParameter(string expression):base(expression){}
 		
 		public override string DefaultValue
 		{
