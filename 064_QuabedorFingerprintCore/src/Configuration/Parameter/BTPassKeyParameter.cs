@@ -3,7 +3,7 @@ namespace Quabedor.Fingerprint.Core.Configuration.Parameter
 	public class BTPassKeyParameter: StringParameterBase
 	{
 		public BTPassKeyParameter():base(){}
-		public BTPassKeyParameter(string expression){}
+		public BTPassKeyParameter(string expression):base(expression){}
 		
 		public override string DefaultValue
 		{
