@@ -8,7 +8,7 @@ namespace Quabedor.Fingerprint.Core.Configuration.Parameter
 	public class BatteryChargingStatusParameter: StringParameterBase
 	{
 		public BatteryChargingStatusParameter():base(){}
-		public BatteryChargingStatusParameter(string expression){}
+		public BatteryChargingStatusParameter(string expression):base(expression){}
 		
 		public override string DefaultValue
 		{
@@ -45,7 +45,7 @@ namespace Quabedor.Fingerprint.Core.Configuration.Parameter
 	public class BatteryStatusParameter: StringParameterBase
 	{
 		public BatteryStatusParameter():base(){}
-		public BatteryStatusParameter(string expression){}
+		public BatteryStatusParameter(string expression):base(expression){}
 		
 		public override string DefaultValue
 		{
@@ -81,7 +81,7 @@ namespace Quabedor.Fingerprint.Core.Configuration.Parameter
 	public class BatteryVoltageParameter: StringParameterBase
 	{
 		public BatteryVoltageParameter():base(){}
-		public BatteryVoltageParameter(string expression){}
+		public BatteryVoltageParameter(string expression):base(expression){}
 		
 		public override string DefaultValue
 		{
