@@ -82,7 +82,7 @@ namespace Quabedor.Fingerprint.Core.Configuration.Parameter
     public class LastTcomTimeParameter : StringParameterBase
     {
         public LastTcomTimeParameter() : base() { }
-        public LastTcomTimeParameter(string expression) : base() { }
+        public LastTcomTimeParameter(string expression) : base(expression) { }
 
         #region StringParameterBase implementation
 
@@ -1055,7 +1055,7 @@ namespace Quabedor.Fingerprint.Core.Configuration.Parameter
     public class AdminPasswordParameter : StringParameterBase
     {
         public AdminPasswordParameter() : base() { }
-        public AdminPasswordParameter(string expression) : base() { }
+        public AdminPasswordParameter(string expression) : base(expression) { }
 
         #region StringParameterBase implementation
 
@@ -1186,7 +1186,7 @@ namespace Quabedor.Fingerprint.Core.Configuration.Parameter
     {
 
         public LanguagesParameter() : base() { }
-        public LanguagesParameter(string expression) : base() { }
+        public LanguagesParameter(string expression) : base(expression) { }
 
         #region StringParameterBase implementation
 
@@ -1445,7 +1445,7 @@ namespace Quabedor.Fingerprint.Core.Configuration.Parameter
     public class AlertMailFromAddressParameter : StringParameterBase
     {
         public AlertMailFromAddressParameter() : base() { }
-        public AlertMailFromAddressParameter(string expression) : base() { }
+        public AlertMailFromAddressParameter(string expression) : base(expression) { }
 
         #region StringParameterBase implementation
 
@@ -1504,7 +1504,7 @@ namespace Quabedor.Fingerprint.Core.Configuration.Parameter
     public class AlertMailToAddressParameter : StringParameterBase
     {
         public AlertMailToAddressParameter() : base() { }
-        public AlertMailToAddressParameter(string expression) : base() { }
+        public AlertMailToAddressParameter(string expression) : base(expression) { }
 
         #region StringParameterBase implementation
 
@@ -1558,7 +1558,7 @@ namespace Quabedor.Fingerprint.Core.Configuration.Parameter
     public class SmtpAddressParameter : StringParameterBase
     {
         public SmtpAddressParameter() : base() { }
-        public SmtpAddressParameter(string expression) : base() { }
+        public SmtpAddressParameter(string expression) : base(expression) { }
 
         #region StringParameterBase implementation
 
@@ -1861,7 +1861,7 @@ namespace Quabedor.Fingerprint.Core.Configuration.Parameter
     public class DTOnlyParameter : StringParameterBase
     {
         public DTOnlyParameter() : base() { }
-        public DTOnlyParameter(string expression) : base() { }
+        public DTOnlyParameter(string expression) : base(expression) { }
 
         #region StringParameterBase implementation
 
