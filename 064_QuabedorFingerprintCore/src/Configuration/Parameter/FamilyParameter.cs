@@ -9,7 +9,7 @@ namespace Quabedor.Fingerprint.Core.Configuration.Parameter
 		{
 		}
 
-		public FamilyParameter(string expression)
+		public FamilyParameter(string expression) : base(expression)
 		{
 		}
 
