@@ -8,7 +8,7 @@ public class Ipv6AddressParameter
 	{
 	}
 
-	public Ipv6AddressParameter( string expression )
+	public Ipv6AddressParameter( string expression ) : base( expression )
 	{
 	}
 
