@@ -8,7 +8,7 @@ public class Ipv6NameServerParameter
 	{
 	}
 
-	public Ipv6NameServerParameter( string expression )
+	public Ipv6NameServerParameter( string expression ) : base( expression )
 	{
 	}
 
