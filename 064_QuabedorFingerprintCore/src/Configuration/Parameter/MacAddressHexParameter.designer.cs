@@ -8,7 +8,7 @@ public class MacAddressHexParameter
 	{
 	}
 
-	public MacAddressHexParameter( string expression )
+	public MacAddressHexParameter( string expression ) : base( expression )
 	{
 	}
 
