@@ -12,7 +12,7 @@ namespace Quabedor.Fingerprint.Core.Configuration.Parameter
         }
 
 		public NetStatusParameter(string expression)
-            : base()
+            : base(expression)
         {
         }
 
