@@ -9,7 +9,7 @@ namespace Quabedor.Fingerprint.Core.Configuration.Parameter
 		{
 		}
 
-		public PrinterNameParameter(string expression)
+		public PrinterNameParameter(string expression) : base(expression)
 		{
 		}
 
