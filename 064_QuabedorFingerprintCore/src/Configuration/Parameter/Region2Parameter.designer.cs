@@ -8,7 +8,7 @@ public class Region2Parameter
 	{
 	}
 
-	public Region2Parameter( string expression )
+	public Region2Parameter( string expression ) : base( expression )
 	{
 	}
 
