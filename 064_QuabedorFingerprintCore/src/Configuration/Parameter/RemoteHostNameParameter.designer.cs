@@ -8,7 +8,7 @@ public class RemoteHostNameParameter
 	{
 	}
 
-	public RemoteHostNameParameter( string expression )
+	public RemoteHostNameParameter( string expression ) : base( expression )
 	{
 	}
 
