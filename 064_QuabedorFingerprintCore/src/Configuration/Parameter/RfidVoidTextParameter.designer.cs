@@ -8,7 +8,7 @@ public class RfidVoidTextParameter
 	{
 	}
 
-	public RfidVoidTextParameter( string expression )
+	public RfidVoidTextParameter( string expression ) : base( expression )
 	{
 	}
 
