@@ -8,7 +8,7 @@ public class SnmpReadCommunityParameter
 	{
 	}
 
-	public SnmpReadCommunityParameter( string expression )
+	public SnmpReadCommunityParameter( string expression ) : base( expression )
 	{
 	}
 
