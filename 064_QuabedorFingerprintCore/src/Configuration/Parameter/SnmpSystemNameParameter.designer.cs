@@ -8,7 +8,7 @@ public class SnmpSystemNameParameter
 	{
 	}
 
-	public SnmpSystemNameParameter( string expression )
+	public SnmpSystemNameParameter( string expression ) : base( expression )
 	{
 	}
 
