@@ -8,7 +8,7 @@ public class SnmpWriteCommunityParameter
 	{
 	}
 
-	public SnmpWriteCommunityParameter( string expression )
+	public SnmpWriteCommunityParameter( string expression ) : base( expression )
 	{
 	}
 
