@@ -11,11 +11,10 @@ namespace Quabedor.Fingerprint.Core.Configuration.Parameter
         }
 
         /// <summary>
-        /// The expression argument is not passed to the base, so this overload builds the same
-        /// object as the parameterless one.
+        /// The expression is passed on to the base as the value.
         /// </summary>
         public SsidParameter(string expression)
-			: base()
+			: base(expression)
 		{
 		}
 
