@@ -10,7 +10,7 @@ namespace Quabedor.Fingerprint.Core.Configuration.Parameter
 		{
 		}
 
-		public SystemContactParameter(string expression)
+		public SystemContactParameter(string expression) : base(expression)
 		{
 		}
 
