@@ -10,7 +10,7 @@ namespace Quabedor.Fingerprint.Core.Configuration.Parameter
 		{
 		}
 
-		public SystemLocationParameter(string expression)
+		public SystemLocationParameter(string expression) : base(expression)
 		{
 		}
 
