@@ -8,7 +8,7 @@ public class TrapCommunityParameter
 	{
 	}
 
-	public TrapCommunityParameter( string expression )
+	public TrapCommunityParameter( string expression ) : base( expression )
 	{
 	}
 
