@@ -8,7 +8,7 @@ public class TrapNameParameter
 	{
 	}
 
-	public TrapNameParameter( string expression )
+	public TrapNameParameter( string expression ) : base( expression )
 	{
 	}
 
