@@ -10,10 +10,10 @@ namespace Quabedor.Fingerprint.Core.Configuration.Parameter
         }
 
         /// <summary>
-        /// The expression is not handed to the base, as in the other string parameters.
+        /// The expression is passed on to the base as the value.
         /// </summary>
         public WepParameter(string expression)
-            : base()
+            : base(expression)
         {
         }
 
