@@ -460,8 +460,8 @@ namespace Quabedor.Fingerprint.Core.Configuration.Resource
 
         public void RemovePrinterFiles()
         {
-            // Same reverse walk, again leaving index 0 in place.
-            for (int i = this._list.Count - 1; i > 0; i--)
+            // Same reverse walk.
+            for (int i = this._list.Count - 1; i >= 0; i--)
             {
                 ResourceBase item = (ResourceBase)this._list[i];
 
@@ -546,6 +546,10 @@ namespace Quabedor.Fingerprint.Core.Configuration.Resource
                                     if ((item is File) && (fsInfo.Length > 0))
                                     {
                                         ((File)item).Info = new Quabedor.Fingerprint.Core.Configuration.Resource.FileSystemItemInfo(fsInfo);
+                                    }
+                                    else if ((item is Folder) && (fsInfo.Length > 0))
+                                    {
+                                        ((Folder)item).Info = new Quabedor.Fingerprint.Core.Configuration.Resource.FileSystemItemInfo(fsInfo);
                                     }
                                     this.Add(item);
                                 }
