@@ -295,9 +295,13 @@ namespace Quabedor.Tests
 				FpDevice d = Add(new Quabedor.Fensanor.FP860.Device.PF2iInfo(), "127.0.0.204");
 				AsyncResultEventArgs result = null;
 				d.UpdateLanguageAsyncResultEvent += (s, e) => result = e;
+				// A second listener: each one gets the result.
+				AsyncResultEventArgs second = null;
+				d.UpdateLanguageAsyncResultEvent += (s, e) => second = e;
 
 				d.CheckLanguageLogin("admin", "pass");
 				Assert.True(Wait(() => result, 30).Result);
+				Assert.True(Wait(() => second, 30).Result);
 				result = null;
 				d.NewLanguage = "IPL";
 				d.SetLanguage();

@@ -97,7 +97,7 @@ namespace Quabedor.Fingerprint.Core.Device {
         }
 
         /// <summary>
-        /// The worker thread is suspended before the printer object is disposed, so the thread
+        /// The worker thread is aborted before the printer object is disposed, so the thread
         /// cannot use a connection that has been released. The finalizer calls this with false,
         /// so it leaves the managed objects alone.
         /// </summary>
@@ -122,7 +122,7 @@ namespace Quabedor.Fingerprint.Core.Device {
                     }
                     if (_printer != null) {
                         if (_workerThread != null)
-                            _workerThread.Suspend();
+                            _workerThread.Abort();
                         _printer.Dispose();
                         _printer = null;
                     }
@@ -262,7 +262,8 @@ namespace Quabedor.Fingerprint.Core.Device {
                 }
                 else if (newConnInfo is DisconnectedInfo) {
                     ConnectionInfo = newConnInfo;
-                    _printer.Dispose();
+                    if (_printer != null)
+                        _printer.Dispose();
                     _printer = null;
                     connectionOk = true;
                 }
@@ -342,11 +343,11 @@ namespace Quabedor.Fingerprint.Core.Device {
                     }
                 }
                 
-                // Parse errors and missing settings are both swallowed. The caller then gets a
-                // SerialInfo in which any setting that was not read keeps its zero value.
+                // Parse errors and missing settings are both passed on to the caller, so no
+                // SerialInfo is built with a setting left at its zero value.
                 if (uartFoundCnt != 6) throw new ApplicationException("Can't parse serial communications parameters");
             }
-            catch (Exception) { }
+            catch (Exception) { throw; }
 			
             SerialInfo SerialInfo = new SerialInfo(commPortName, baudrate, databits, stopbits, parity, flowCtrl);
             return SerialInfo;
@@ -674,11 +675,12 @@ namespace Quabedor.Fingerprint.Core.Device {
                 tasks.Add(task);
                 OnAddTask(this, new ProgressProviderEventArgs(task));
 
-                // wasLoggedIn does two jobs. At first it records whether the port was already
-                // open, which decides whether the port is closed at the end. After a successful
-                // AdminLogin it is set to true so that the finally block logs out. After a reboot
+                // wasPortOpen records whether the port was already open, which decides whether
+                // the port is closed at the end. After a successful AdminLogin wasLoggedIn is set
+                // to true so that the finally block logs out. After a reboot
                 // it is cleared so that no logout is sent to a printer that is restarting.
                 bool wasLoggedIn = false;
+                bool wasPortOpen = false;
                 bool needRebootToMakeActive = false;
                 bool needRefreshSettingsAfterReboot = false;
 
@@ -712,8 +714,8 @@ namespace Quabedor.Fingerprint.Core.Device {
                     loginTask.Started = true;
                     // If the port was already open, this call leaves it open, so a session owned
                     // by someone else is not closed underneath them.
-                    wasLoggedIn = this.GetPrinterObj().Command.IsPortOpen();
-                    if (!wasLoggedIn)
+                    wasPortOpen = this.GetPrinterObj().Command.IsPortOpen();
+                    if (!wasPortOpen)
                         this.GetPrinterObj().Command.PortOpen();
 
                     if (this.GetPrinterObj().CanConnect()) {
@@ -880,8 +882,8 @@ namespace Quabedor.Fingerprint.Core.Device {
                                 this.GetPrinterObj().Command.Execute(req);
                                 System.Threading.Thread.Sleep(1000);
 
-                                // The printer is restarting, so no logout is sent. Because
-                                // wasLoggedIn is now false, the finally block closes the port.
+                                // The printer is restarting, so no logout is sent. The finally
+                                // block still closes the port if this method opened it.
                                 wasLoggedIn = false;
                             } catch {
                                 throw;
@@ -953,7 +955,7 @@ namespace Quabedor.Fingerprint.Core.Device {
                             }
                         } catch (Exception) { }
                     } finally {
-                        if (!wasLoggedIn)
+                        if (!wasPortOpen)
                             this.GetPrinterObj().Command.PortClose();
 
                         // A failed apply keeps the device marked as having pending changes.
@@ -2071,7 +2073,7 @@ namespace Quabedor.Fingerprint.Core.Device {
 		}
 
 		private void OnUpdateFirmwareAsyncResultEvent(object sender, AsyncResultEventArgs e) {
-			if (this._updateFirmwareAsyncResult != null) this._updateFirmwareAsyncResult.BeginInvoke(sender, e, new AsyncCallback(ScanResultReceived), null);
+			if (this._updateFirmwareAsyncResult != null) foreach (AsyncResultEventHandler handler in this._updateFirmwareAsyncResult.GetInvocationList()) handler.BeginInvoke(sender, e, new AsyncCallback(ScanResultReceived), null);
 		}
 
 		/// <summary>
@@ -2171,7 +2173,7 @@ namespace Quabedor.Fingerprint.Core.Device {
 		}
 
 		private void OnUpdateLanguageAsyncResultEvent(object sender, AsyncResultEventArgs e) {
-			if (this._updateLanguageAsyncResult != null) this._updateLanguageAsyncResult.BeginInvoke(sender, e, new AsyncCallback(ScanResultReceived), null);
+			if (this._updateLanguageAsyncResult != null) foreach (AsyncResultEventHandler handler in this._updateLanguageAsyncResult.GetInvocationList()) handler.BeginInvoke(sender, e, new AsyncCallback(ScanResultReceived), null);
 		}
 
 		private void languageInstaller_AsyncResultEvent(object sender, AsyncResultEventArgs e) {
@@ -2201,7 +2203,7 @@ namespace Quabedor.Fingerprint.Core.Device {
 		}
 
 		private void _pqWizSupport_ResultEvent(object sender, AsyncResultEventArgs e) {
-			if (this._pqWizardResult != null) this._pqWizardResult.BeginInvoke(sender, e, new AsyncCallback(ScanResultReceived), null);
+			if (this._pqWizardResult != null) foreach (AsyncResultEventHandler handler in this._pqWizardResult.GetInvocationList()) handler.BeginInvoke(sender, e, new AsyncCallback(ScanResultReceived), null);
         }
 
 		public int LabelsInBatch1 { get { return PQWizardSupportObj.LabelsInBatch1; } }
@@ -2330,7 +2332,7 @@ namespace Quabedor.Fingerprint.Core.Device {
         }
 
         private void onWWAsyncResultEvent(object sender, AsyncResultEventArgs e) {
-            if (this._networkWizardResult != null) this._networkWizardResult.BeginInvoke(sender, e, new System.AsyncCallback(ScanResultReceived), null);
+            if (this._networkWizardResult != null) foreach (AsyncResultEventHandler handler in this._networkWizardResult.GetInvocationList()) handler.BeginInvoke(sender, e, new System.AsyncCallback(ScanResultReceived), null);
         }
 
         public string WEPKey1 {
@@ -2859,7 +2861,7 @@ namespace Quabedor.Fingerprint.Core.Device {
 
         private void onFactoryDefaultWizardResultEvent(object sender, AsyncResultEventArgs e)
         {
-            if (this._factoryDefaultWizardResult != null) this._factoryDefaultWizardResult.BeginInvoke(sender, e, new System.AsyncCallback(ScanResultReceived), null);
+            if (this._factoryDefaultWizardResult != null) foreach (AsyncResultEventHandler handler in this._factoryDefaultWizardResult.GetInvocationList()) handler.BeginInvoke(sender, e, new System.AsyncCallback(ScanResultReceived), null);
         }
 
         /// <summary>
