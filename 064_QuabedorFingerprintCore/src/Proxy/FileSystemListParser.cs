@@ -52,9 +52,9 @@ namespace Quabedor.Fingerprint.Core.Proxy
 				}
 
 				// Lines that don't match, such as totals and blank lines, are skipped. The date is
-				// three tokens (word, number, number), and the name is the rest of the line,
-				// spaces included.
-				match = Regex.Match(line, @"^(?<type>[\w\-])(?<perm>[rwx\-]{9})\s+(?<links>\d+)\s+(?<owner>\w+)\s+(?<group>\w+)\s+(?<size>\d+)\s+(?<date>\w+\s+\d+\s+\d+(:\d+)?)\s+(?<name>.+)$");
+				// three tokens (word, number, year or hour:minute), and the name is the rest of the
+				// line, spaces included.
+				match = Regex.Match(line, @"^(?<type>[\w\-])(?<perm>[rwxsStT\-]{9})\s+(?<links>\d+)\s+(?<owner>[\w\-.]+)\s+(?<group>[\w\-.]+)\s+(?<size>\d+)\s+(?<date>\w+\s+\d+\s+\d+(:\d+)?)\s+(?<name>.+)$");
 				if(match.Success)
 				{
 					switch(match.Groups["name"].Value)
@@ -92,7 +92,7 @@ namespace Quabedor.Fingerprint.Core.Proxy
 		/// </summary>
 		private static enumAccessPermissions ParseAccessPermissions(string literals)
 		{
-			if(!Regex.IsMatch(literals, @"[r-][w-][x-]"))
+			if(!Regex.IsMatch(literals, @"[r-][w-][xsStT-]"))
 				throw new ApplicationException(string.Format("Parsing error on data '{0}'.", literals));
 
 			string strINT = literals;
@@ -100,6 +100,10 @@ namespace Quabedor.Fingerprint.Core.Proxy
 			strINT = strINT.Replace("r", "4");
 			strINT = strINT.Replace("w", "2");
 			strINT = strINT.Replace("x", "1");
+			strINT = strINT.Replace("s", "1");
+			strINT = strINT.Replace("t", "1");
+			strINT = strINT.Replace("S", "0");
+			strINT = strINT.Replace("T", "0");
 
 			char[] chrs = strINT.ToCharArray();
 			int i = 0;
