@@ -96,6 +96,27 @@ namespace Quabedor.Tests
 			});
 		}
 
+		/// <summary>A new SSID is written alone, though the setup listing goes on after its line.</summary>
+		[Fact]
+		public void AppliesANetworkNameFollowedByOtherSetupLines()
+		{
+			InProgram.Run(() =>
+			{
+				StandInPrinter a = Printer("127.0.0.144", "PX4i");
+				a.SetSetting("Fingerprint.Interfaces", "WLAN");
+				a.SetSetting("Fingerprint.Languages", "FP,IPL");
+				StartProgram();
+				FpDevice d = Add(new Quabedor.Fensanor.FP860.Device.PX4iInfo(), "127.0.0.144");
+
+				d.UserConfig.Parameters.Ssid.FromString("Dock5");
+				d.Accept();
+				Idle(() => d.Apply());
+				Refresh(d);
+				Assert.Equal("Dock5", a.GetSetting("SSID"));
+				a.Stop();
+			});
+		}
+
 		// ---- issue 6, jobs 4..6 (stand-ins on 127.0.0.200 .. 127.0.0.206) ----
 
 		[Fact]

@@ -18,7 +18,7 @@ namespace Quabedor.Fingerprint.Core.Proxy.ParameterParserCore
             get
             {
                 // Since this wizard is not refreshing the device results to the properties behind the scenes, use ' *' instead of ' {0,}' to allow an empty name and avoid an infinite loop
-                string pattern = "(?<tag>SSID) (?<value>[\\w\\!\\@\\#\\$\\%\\^\\&\\*\\(\\)\\+\\-\\.\\s]*)";
+                string pattern = "(?<tag>SSID) (?<value>[\\w\\!\\@\\#\\$\\%\\^\\&\\*\\(\\)\\+\\-\\. \\t]*)";
                 return pattern;
             }
         }
@@ -27,9 +27,9 @@ namespace Quabedor.Fingerprint.Core.Proxy.ParameterParserCore
         {
             get
             {
-                // The whole captured run is replaced; because the value allows any whitespace,
-                // text after the name on following lines can be captured too.
-                string replaceStr = "${tag} " + this.PropertyValue;
+                // The whole captured run is replaced; the value allows spaces and tabs only,
+                // so the capture ends at the end of the line.
+                string replaceStr = "${tag} " + ("" + this.PropertyValue).Replace("$", "$$");
                 return replaceStr;
             }
         }
