@@ -1298,9 +1298,8 @@ namespace Quabedor.Fingerprint.Core.UserInterface
                 }
 
                 #region If printhead is installed, setup default parameters for Printspeed, Xstart, Length and Width
-                // This applies whenever a printhead is selected, even if no free holder was found
-                // and nothing was installed.
-                if (option is Option.IPrinthead)
+                // This applies only when a printhead was actually installed in a free holder.
+                if (holder != null && option is Option.IPrinthead)
                 {
                     Configset cs = ((FpDevice)_device).UserConfig;
                     cs.Parameters.Printspeed.Value = ((Option.IPrinthead)option).PrintSpeedDefault;
