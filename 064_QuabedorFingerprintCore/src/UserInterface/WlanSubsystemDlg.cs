@@ -157,7 +157,10 @@ namespace Quabedor.Fingerprint.Core.UserInterface
             this.InitializeComponent();
 			
             this.DisplayTab(1);
-            this.SetFlowButtons();
+            if (this._device != null)
+            {
+                this.SetFlowButtons();
+            }
 
             this.BackButton.Visible = true;
         }
@@ -2369,14 +2372,14 @@ namespace Quabedor.Fingerprint.Core.UserInterface
 							}
 							else
 							{
-								this.InnerAuthentication.SelectedItem = config.Parameters.InnerAuthentication;
+								this.InnerAuthentication.SelectedItem = config.Parameters.InnerAuthentication.ToString();
 							}
 						}
 					}
 					
 					else
 					{
-						this.InnerAuthentication.SelectedItem = config.Parameters.InnerAuthentication;
+						this.InnerAuthentication.SelectedItem = config.Parameters.InnerAuthentication.ToString();
 					}
                }
             }
@@ -3642,11 +3645,10 @@ namespace Quabedor.Fingerprint.Core.UserInterface
                 }
                 else
                 {
-                    this.AuthenticationDWEP.Enabled = true;
-                    this.cmbProtocolDwep.Enabled = true;
-                    this.AuthenticationWPA.Enabled = true;
-                    this.cmbWPA.Enabled = true;
-                    this.cmbProtocolWpa.Enabled = true;
+                    this.SupplicantDependent();
+                    this.cmbProtocolDwep.Enabled = this.AuthenticationDWEP.Checked && this.AuthenticationDWEP.Enabled;
+                    this.cmbWPA.Enabled = this.AuthenticationWPA.Checked && this.AuthenticationWPA.Enabled;
+                    this.cmbProtocolWpa.Enabled = this.AuthenticationWPA.Checked && this.AuthenticationWPA.Enabled;
                 }
             }
         }
