@@ -151,6 +151,11 @@ namespace Quabedor.Tests
 					.Invoke(d, new object[] { "0", "127.0.0.1", "25", "printer@example.com", "admin@example.com" });
 				Assert.Equal("0,127.0.0.1,25,printer@example.com,admin@example.com", a.GetSetting("TestMail.Sent"));
 				Assert.Equal("", EscpSession.Mibconf(a, "SMTP_ADDR"));
+				// On a machine whose numbers take a decimal comma, the printer's 7.4 is read as 7.4.
+				System.Globalization.CultureInfo.DefaultThreadCurrentCulture = new System.Globalization.CultureInfo("de-DE");
+				a.SetSetting("ESCP.SSC.V", "7.4");
+				Refresh(d);
+				Assert.Equal("7.4", d.UserConfig.Parameters.LowPower.ToString());
 				a.Stop();
 			});
 		}

@@ -169,7 +169,7 @@ namespace Quabedor.ESCP.Core.Configuration.Parameter
             try
             {
                 if (obj is double) number = (double)obj;
-                else if (obj is string) number = Double.Parse((string)obj);
+                else if (obj is string) number = Double.Parse((string)obj, System.Globalization.CultureInfo.InvariantCulture);
                 else
                 {
                     // Caught below, so wrong types return false instead of throwing.
@@ -197,9 +197,9 @@ namespace Quabedor.ESCP.Core.Configuration.Parameter
         {
             try
             {
-                // Double.Parse uses the current culture, so the decimal separator depends on the
-                // machine settings.
-                Value = Double.Parse(printerValue);
+                // Printer values use a dot decimal separator, so parsing ignores the machine
+                // culture.
+                Value = Double.Parse(printerValue, System.Globalization.CultureInfo.InvariantCulture);
             }
             catch
             {
