@@ -47,7 +47,7 @@ namespace Quabedor.ESCP.Core.Configuration.Parameter
         public override string ToString()
         {
             // One decimal place always shown: 13.5 becomes "13.5", and 12 becomes "12.0".
-            return Value.ToString("#0.0");
+            return Value.ToString("#0.0", System.Globalization.CultureInfo.InvariantCulture);
         }
     }
 }
