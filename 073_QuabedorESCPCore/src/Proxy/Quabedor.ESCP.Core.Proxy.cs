@@ -446,13 +446,13 @@ namespace Quabedor.ESCP.Core.Proxy
 			}
 			finally
 			{
-				if (_preOpenned == false)
-					this.PortClose();
-
 				_conn.DataReceive -= new DataReceiveHandler(_conn_DataReceive);
 				_conn.DataSent -= new DataSendHandler(_conn_DataSent);
 				_conn.Error -= new ErrorHandler(_conn_Error);
 				_file.Close();
+
+				if (_preOpenned == false)
+					this.PortClose();
 			}
 
 		}
