@@ -70,7 +70,8 @@ namespace Quabedor.ESCP.Core.UserInterface
         /// </summary>
         public void ContextMenu_AddImage(object sender)
         {
-            OpenFileDialog ofd = new OpenFileDialog();
+            using (OpenFileDialog ofd = new OpenFileDialog())
+            {
 
             ofd.InitialDirectory = "c:\\";
             ofd.Filter = "pcx files (*.pcx)|*.pcx|All files (*.*)|*.*";
@@ -136,6 +137,7 @@ namespace Quabedor.ESCP.Core.UserInterface
                 // removed without any prompt.
                 _resources.Add(new Image(name, shortName[0], description, ofd.FileName, Quabedor.ESCP.Core.Configuration.Resource.ResourceBase.ResourceState.NOTINSTALLED));
                 _resources.EndBatchUpdate();
+            }
             }
             _device.Accept(); //Apply changes to device
         }
