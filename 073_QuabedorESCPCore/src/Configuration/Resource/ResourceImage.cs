@@ -97,7 +97,8 @@ namespace Quabedor.ESCP.Core.Configuration.Resource
                 System.IO.FileInfo fi = new System.IO.FileInfo(sourceFullPath);
                 if (fi.Exists)
                 {
-                    System.IO.Stream fs = new System.IO.FileStream(sourceFullPath, System.IO.FileMode.Open, System.IO.FileAccess.Read, System.IO.FileShare.Read);
+                    using (System.IO.Stream fs = new System.IO.FileStream(sourceFullPath, System.IO.FileMode.Open, System.IO.FileAccess.Read, System.IO.FileShare.Read))
+                    {
                     System.IO.BinaryReader br = new System.IO.BinaryReader(fs);
                     // A file shorter than 128 bytes cannot hold a full header and is reported as not valid.
                     byte[] imageHeaderData = br.ReadBytes(128);
@@ -105,8 +106,15 @@ namespace Quabedor.ESCP.Core.Configuration.Resource
                     if (imageHeaderData.Length < 128)
                         return false;
                     GCHandle handle = GCHandle.Alloc(imageHeaderData, GCHandleType.Pinned);
-                    imageHeader = (ImageHeader)Marshal.PtrToStructure(handle.AddrOfPinnedObject(), typeof(ImageHeader));
-                    handle.Free();
+                    try
+                    {
+                        imageHeader = (ImageHeader)Marshal.PtrToStructure(handle.AddrOfPinnedObject(), typeof(ImageHeader));
+                    }
+                    finally
+                    {
+                        handle.Free();
+                    }
+                    }
                 }
             }
             catch
