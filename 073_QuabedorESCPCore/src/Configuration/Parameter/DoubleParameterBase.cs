@@ -80,9 +80,10 @@ namespace Quabedor.ESCP.Core.Configuration.Parameter
         /// </summary>
         public virtual void OnChange()
         {
-            if (_changeHandler != null)
+            ParameterEventHandler handler = _changeHandler;
+            if (handler != null)
             {
-                _changeHandler(this, new ParameterEventArgs(this));
+                handler(this, new ParameterEventArgs(this));
             }
         }
 
