@@ -81,6 +81,7 @@ namespace Quabedor.Tests
 				a.SetSetting(EscpSession.InterfacesKey, "WLAN,BT");
 				a.Files.Put("/d/GRAPHIC/LOGO.PCX", new byte[1234], false);
 				a.SetSetting(EscpSession.ModeKey, "EZ");
+				a.SetSetting("ESCP.Alert.paperend", "enabled,1,occurrences,Error, Out of Paper");
 				StartProgram();
 				ESCPDevice d = Add(new Quabedor.AlnoVik.ESCP1230.Device.PB21Info(), "127.0.0.153");
 
@@ -98,6 +99,7 @@ namespace Quabedor.Tests
 					Dialog(d, subsystem);
 				var p = d.UserConfig.Parameters;
 				Assert.Equal(new[] { "3", "ESCP,FP" }, new[] { p.EapType.ToString(), p.Languages.ToString() });
+				Assert.Equal("Error, Out of Paper", p.AlertOutOfPaper.AlertText.ToString());
 				Assert.Contains("BluetoothInterface", Options(d));
 				Assert.Equal(new[] { "lanSubsystem", "wlanSubsystem", "bluetoothSubsystem", "mailSubsystem", "alertsSubsystem", "avalancheSubsystem" },
 					d.GetUiElements().Select(u => u.Name).Where(n => n.StartsWith("lan") || n.StartsWith("wlan") || n.StartsWith("blue") || n.StartsWith("mail") || n.StartsWith("alerts") || n.StartsWith("avalanche")).ToArray());

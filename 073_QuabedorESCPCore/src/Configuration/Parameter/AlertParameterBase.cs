@@ -91,7 +91,7 @@ namespace Quabedor.ESCP.Core.Configuration.Parameter
 				// A value with fewer than four fields throws IndexOutOfRangeException once it
 				// reaches the missing index. Fields parsed before that point keep their new
 				// values.
-				string[] valueSplit = value.Split(",".ToCharArray());
+				string[] valueSplit = value.Split(",".ToCharArray(), 4);
 				_alertEnabled.FromString(valueSplit[0]);
 				_alertRepeat.FromString(valueSplit[1]);
 				_alertUnit.FromString(valueSplit[2]);
@@ -169,7 +169,7 @@ namespace Quabedor.ESCP.Core.Configuration.Parameter
 		public class AlertTextParameter: Parameter.StringParameterBase
 		{
 			internal AlertTextParameter(){}
-			internal AlertTextParameter(string expression){}
+			internal AlertTextParameter(string expression):base(expression){}
 		
 			public override string DefaultValue{get {return "";} }
 			public override string ValidateExp{get{return "";}}
@@ -255,8 +255,9 @@ namespace Quabedor.ESCP.Core.Configuration.Parameter
 		/// </summary>
 		public virtual void OnChange()
 		{
-			if (Change_mtd!=null)
-				Change_mtd(this, new ParameterEventArgs(this));
+			ParameterEventHandler handler = Change_mtd;
+			if (handler!=null)
+				handler(this, new ParameterEventArgs(this));
 		}
 
 		#endregion
@@ -350,37 +351,37 @@ namespace Quabedor.ESCP.Core.Configuration.Parameter
 	#region Functions for Decendant Class
 		public class AlertApplicationBreakParameter: AlertParameterBase{
 			public AlertApplicationBreakParameter():base(){}
-			public AlertApplicationBreakParameter(string expression){}
+			public AlertApplicationBreakParameter(string expression):base(expression){}
 			public override string DefaultValue{get {return "disabled,1,occurrences,Error - Application Break";}}
 			public static implicit operator string(AlertApplicationBreakParameter parameter){return parameter.ToString();}
 		}
 		public class AlertCutterErrorParameter: AlertParameterBase{
 			public AlertCutterErrorParameter():base(){}
-			public AlertCutterErrorParameter(string expression){}
+			public AlertCutterErrorParameter(string expression):base(expression){}
 			public override string DefaultValue{get {return "disabled,1,occurrences,Error - Cutter Error";}}
 			public static implicit operator string(AlertCutterErrorParameter parameter){return parameter.ToString();}
 		}
 		public class AlertErrorConditionParameter: AlertParameterBase{
 			public AlertErrorConditionParameter():base(){}
-			public AlertErrorConditionParameter(string expression){}
+			public AlertErrorConditionParameter(string expression):base(expression){}
 			public override string DefaultValue{get {return "disabled,1,occurrences,Warning - Error Condition";}}
 			public static implicit operator string(AlertErrorConditionParameter parameter){return parameter.ToString();}
 		}
 		public class AlertHeadLiftedParameter: AlertParameterBase{
 			public AlertHeadLiftedParameter():base(){}
-			public AlertHeadLiftedParameter(string expression){}
+			public AlertHeadLiftedParameter(string expression):base(expression){}
 			public override string DefaultValue{get {return "disabled,1,occurrences,Error - Head Lifted";}}
 			public static implicit operator string(AlertHeadLiftedParameter parameter){return parameter.ToString();}
 		}
 		public class AlertLabelNotTakenParameter: AlertParameterBase{
 			public AlertLabelNotTakenParameter():base(){}
-			public AlertLabelNotTakenParameter(string expression){}
+			public AlertLabelNotTakenParameter(string expression):base(expression){}
 			public override string DefaultValue{get {return "disabled,1,occurrences,Label Not Taken";}}
 			public static implicit operator string(AlertLabelNotTakenParameter parameter){return parameter.ToString();}
 		}
 		public class AlertDoorOpenParameter: AlertParameterBase{
 			public AlertDoorOpenParameter():base(){}
-			public AlertDoorOpenParameter(string expression){}
+			public AlertDoorOpenParameter(string expression):base(expression){}
 			public override string DefaultValue{get {return "disabled,1,occurrences,Error - Door Open";}}
 			public static implicit operator string(AlertDoorOpenParameter parameter){return parameter.ToString();}
 		}
