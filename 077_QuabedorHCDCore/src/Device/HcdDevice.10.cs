@@ -241,7 +241,8 @@ namespace Quabedor.HCD.Core.Device
 		private void OnPQWizardResultEvent(object sender, AsyncResultEventArgs e)
 		{
 			if (ab != null)
-				ab.BeginInvoke(sender, e, new AsyncCallback(this.ScanResultReceived), null);
+				foreach (AsyncResultEventHandler handler in ab.GetInvocationList())
+					handler.BeginInvoke(sender, e, new AsyncCallback(this.ScanResultReceived), null);
 		}
 
 		/// <summary>
