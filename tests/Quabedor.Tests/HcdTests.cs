@@ -76,6 +76,12 @@ namespace Quabedor.Tests
 				((IntegerParameterBase)d.UserConfig.Parameters[Darkness]).Value = "-3";
 				d.Discard();
 				Assert.Equal("7", Value(d, Darkness));
+
+				((StringParameterBase)d.UserConfig.Parameters[SystemName]).Value = "R&D";
+				d.Accept();
+				d.Apply();
+				Refresh(d);
+				Assert.Equal("R&D", Value(d, SystemName));
 				a.Stop();
 			});
 		}

@@ -1009,7 +1009,7 @@ namespace Quabedor.HCD.Core.Configuration.Parameter
                                         {
                                             ValueField = ((IParameter)tempObj).Value;
                                             // Values holding markup characters are wrapped in
-                                            // CDATA text before being assigned to InnerText.
+                                            // a CDATA section, set through InnerXml.
                                             if (ValueField.Contains(">") == true || ValueField.Contains("<") == true 
                                                 || ValueField.Contains("&") == true)
                                                 ValueField = "<![CDATA[" + ValueField + "]]>";
@@ -1051,7 +1051,7 @@ namespace Quabedor.HCD.Core.Configuration.Parameter
 														node.Attributes.Append(xmlAttr);
 														if (node.Name == "Field")
 														{
-															node.InnerText = ValueField;
+															node.InnerXml = ValueField;
 														}								
 														currentNode.AppendChild(node);
 														currentNode = node;								   								  
@@ -1076,7 +1076,7 @@ namespace Quabedor.HCD.Core.Configuration.Parameter
 																node.Attributes.Append(xmlAttr);
 																if (node.Name == "Field")
 																{
-																	node.InnerText = ValueField;
+																	node.InnerXml = ValueField;
 																	currentNode.AppendChild(node);
 																	currentNode = node;	
 																	xPathAttributeFlag = true;
@@ -1093,7 +1093,7 @@ namespace Quabedor.HCD.Core.Configuration.Parameter
 																	node.Attributes.Append(xmlAttr);
 																	if (node.Name == "Field")
 																	{
-																		node.InnerText = ValueField;
+																		node.InnerXml = ValueField;
 																	}
 																	currentNode.AppendChild(node);
 																	currentNode = node;				   							  
@@ -1135,7 +1135,7 @@ namespace Quabedor.HCD.Core.Configuration.Parameter
 														node.Attributes.Append(xmlAttr);
 														if (node.Name == "Field")
 														{
-															node.InnerText = ValueField;
+															node.InnerXml = ValueField;
 														}
 														currentNode.AppendChild(node);
 														currentNode = node;
