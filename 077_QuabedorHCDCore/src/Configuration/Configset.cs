@@ -133,8 +133,7 @@ namespace Quabedor.HCD.Core.Configuration
         {
             bool returnValue = true;
 
-            // An object of another type gives true, because returnValue starts out true; obj must
-            // not be null.
+            // An object of another type gives false; obj must not be null.
             if (obj.GetType() == this.GetType())
             {
                 Configset tempConfigset = (Configset)obj;
@@ -149,6 +148,8 @@ namespace Quabedor.HCD.Core.Configuration
                 else
                     returnValue = false;
             }
+            else
+                returnValue = false;
             return (returnValue);
         }
 
