@@ -32,7 +32,7 @@ namespace Quabedor.DALDEBEX.Core.Proxy.ParameterParserCore
 				// Same rule as the 300 handler: trailing CR/LF removed, then "0" or "1" become
 				// "2".
 				string v1 = value.TrimEnd('\r', '\n');
-				if (v1.Equals("0") || v1.Equals("1"))
+				if (v1.TrimEnd(' ').Equals("0") || v1.TrimEnd(' ').Equals("1"))
 				{
 					v1 = "2";
 				}
