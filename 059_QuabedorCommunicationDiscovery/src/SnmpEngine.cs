@@ -36,6 +36,8 @@ namespace Quabedor.Communication.Discovery
 
 		private				bool			         _stop;
 
+		private readonly	Object			         _stateLock	= new object();
+
 							bool				     disposed;
 
 		private				Request			         _request;
@@ -142,6 +144,8 @@ namespace Quabedor.Communication.Discovery
 			Debug.WriteIf(Quabedor.Communication.Discovery.DebugSwitches.coreDiscoverySwitch.Enabled,
 				Quabedor.Communication.Discovery.Utilities.GetTimeStamp() + " snmpEngine: " + _engineId + " Processing Request " + 
 						request.Id + ", ip: " + request.IpAddress + ", object: " +	request.ObjectId +  ", RetryCount: " + request.RetryCount);
+			lock(_stateLock)
+			{
 			// Clearing the flag makes Running true and lets replies and timer ticks act on this
 			// request.
 			_stop				= false;
@@ -219,6 +223,7 @@ namespace Quabedor.Communication.Discovery
 			catch
 			{
 			}
+			}
 		}
 
 		/// <summary>
@@ -245,6 +250,8 @@ namespace Quabedor.Communication.Discovery
 
 		private void _snmp_OnResponse(object sender, nsoftware.IPWorksSSNMP.SnmpmgrResponseEventArgs e)
 		{
+			lock(_stateLock)
+			{
 			// Once stopped, late replies are ignored.
 			if(_stop)
 				return;
@@ -302,6 +309,7 @@ namespace Quabedor.Communication.Discovery
 			catch(Exception)
 			{
 			}
+			}
 		}
 
 		private void _timer_Elapsed(object sender, System.Timers.ElapsedEventArgs e)
@@ -309,6 +317,8 @@ namespace Quabedor.Communication.Discovery
 			Debug.WriteIf(Quabedor.Communication.Discovery.DebugSwitches.coreDiscoverySwitch.Enabled,
 				Quabedor.Communication.Discovery.Utilities.GetTimeStamp() + " snmpEngine: " + _engineId + " _timer_Elapsed, _stop =" + _stop);
 
+			lock(_stateLock)
+			{
 			if(_stop)
 				return;
 
@@ -346,6 +356,7 @@ namespace Quabedor.Communication.Discovery
 				}
 				// Marks the engine idle, so the manager can hand it another request.
 				_stop				 = true;
+			}
 			}
 		}
 
