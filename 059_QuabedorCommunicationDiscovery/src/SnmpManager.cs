@@ -99,6 +99,7 @@ namespace Quabedor.Communication.Discovery
             _readingArray.Clear();
             _readingQueue.Clear();
             _alreadyReadQueue.Clear();
+            _idleCnt = 0;
 
             // Every 2 s. With the 6000 threshold, completion needs three idle ticks in a row.
             _watchTimer.Interval = 2000;
@@ -189,9 +190,9 @@ namespace Quabedor.Communication.Discovery
                     _notificationThread.Name = "Discovery Notification";
                     _notificationThread.Start();
                 }
-                // Cleared every tick and set when work is taken while an idle count is running, so
-                // the watch timer restarts its count.
-                _resetIdleCnt = false;
+                // Cleared once the idle count is back at zero and set when work is taken while an
+                // idle count is running, so the watch timer restarts its count.
+                if (_idleCnt == 0) _resetIdleCnt = false;
                 while (_queryQueue.Count > 0)
                 {
                     if (!_processTimer.Enabled) break;
@@ -419,11 +420,29 @@ namespace Quabedor.Communication.Discovery
         private void snmpEngine_OnExpiredRequest(object sender, ExpiredRequestEventArgs e)
         {
             var snmpEngine = (SnmpEngine)sender;
+            var expired = new ArrayList();
+            lock (_alreadyReadQueue.SyncRoot)
+            {
+                _readingQueue.Remove(e.Request.ObjectId + e.Request.IpAddress + e.Request.AdapterIpAddress);
+                var remaining = new ArrayList();
+                foreach (Request request in _readingArray)
+                {
+                    if ((request.ObjectId + request.IpAddress + request.AdapterIpAddress).Equals(e.Request.ObjectId + e.Request.IpAddress + e.Request.AdapterIpAddress))
+                        expired.Add(request);
+                    else
+                        remaining.Add(request);
+                }
+                _readingArray = remaining;
+            }
             if (OnExpiredRequest != null)
             {
                 // Re-raised synchronously on the engine's callback thread, with new args around
                 // the same request.
                 OnExpiredRequest(this, new ExpiredRequestEventArgs(e.Request));
+                foreach (Request request in expired)
+                {
+                    OnExpiredRequest(this, new ExpiredRequestEventArgs(request));
+                }
             }
         }
         #region Cleanup
