@@ -225,7 +225,7 @@ namespace Quabedor.Communication
 				SendDelegateByteArray s = new SendDelegateByteArray(this.SendB);
 				// SendB runs on a thread pool thread; errors come back only as Error events from
 				// SendB or from the port.
-				s.BeginInvoke(dataToSend, new AsyncCallback(this.SendingNotifyCompleted), null);
+				s.BeginInvoke(dataToSend, new AsyncCallback(this.SendingNotifyCompleted), s);
 			}
 			catch(Exception ex)
 			{
@@ -264,7 +264,7 @@ namespace Quabedor.Communication
 				_busy = true;
 
 				SendDelegateString s = new SendDelegateString(this.SendA);
-				s.BeginInvoke(dataToSend, new AsyncCallback(this.SendingNotifyCompleted), null);
+				s.BeginInvoke(dataToSend, new AsyncCallback(this.SendingNotifyCompleted), s);
 			}
 			catch(Exception ex)
 			{
@@ -410,6 +410,10 @@ namespace Quabedor.Communication
     private void SendingNotifyCompleted(IAsyncResult ar)
 		{
 			_busy = false;
+			if (ar.AsyncState is SendDelegateByteArray)
+				((SendDelegateByteArray)ar.AsyncState).EndInvoke(ar);
+			else if (ar.AsyncState is SendDelegateString)
+				((SendDelegateString)ar.AsyncState).EndInvoke(ar);
 		}
 
 		private void _port_PortOpen(object sender, EventArgs e)
