@@ -398,11 +398,14 @@ namespace Quabedor.AddPrinterWizard
 
 							// Parity must stay in the order None, Even, Odd, because OnWizardNext
 							// maps it by index rather than by text.
-							parityComboBox.Sorted = false;
-							parityComboBox.Items.Add(Quabedor.Shared.AppCfg.Globals.GetString("AutoConnect_ConnectedEvent_Parity_None"));
-							parityComboBox.Items.Add(Quabedor.Shared.AppCfg.Globals.GetString("AutoConnect_ConnectedEvent_Parity_Even"));
-							parityComboBox.Items.Add(Quabedor.Shared.AppCfg.Globals.GetString("AutoConnect_ConnectedEvent_Parity_Odd"));
-							parityComboBox.SelectedText = Quabedor.Shared.AppCfg.Globals.GetString("AutoConnect_ConnectedEvent_Parity_None");
+							if (parityComboBox.Items.Count == 0)
+							{
+								parityComboBox.Sorted = false;
+								parityComboBox.Items.Add(Quabedor.Shared.AppCfg.Globals.GetString("AutoConnect_ConnectedEvent_Parity_None"));
+								parityComboBox.Items.Add(Quabedor.Shared.AppCfg.Globals.GetString("AutoConnect_ConnectedEvent_Parity_Even"));
+								parityComboBox.Items.Add(Quabedor.Shared.AppCfg.Globals.GetString("AutoConnect_ConnectedEvent_Parity_Odd"));
+								parityComboBox.SelectedText = Quabedor.Shared.AppCfg.Globals.GetString("AutoConnect_ConnectedEvent_Parity_None");
+							}
 						}
 					}
 				}

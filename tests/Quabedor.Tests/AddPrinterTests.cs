@@ -132,6 +132,30 @@ namespace Quabedor.Tests
 		}
 
 		/// <summary>
+		/// The serial page lists each parity once, however many printer families support serial
+		/// lines, as its Next maps the parity by index. (COM5 names no device here, so the page
+		/// first says that there is no port.)
+		/// </summary>
+		[Fact]
+		public void TheSerialPageListsEachParityOnce()
+		{
+			InProgram.Run(() =>
+			{
+			Environment.SetEnvironmentVariable("QUABEDOR_COM5", System.IO.Path.Combine(InProgram.NewHome(), "none"));
+			MainForm form = StartProgram();
+			string[] parities = null;
+			RunWizard(form,
+				() => Press("m_nextButton", "WelcomePage"),
+				() => Check("serialRadioButton") && Press("m_nextButton", "ConnectionType"),
+				() => Press("btnMsgBox2OK", "CustomMessageBox1"),
+				() => Find<Control>("CustomMessageBox1") == null && (parities = Find<ComboBox>("parityComboBox").Items.Cast<string>().ToArray()) != null
+					&& Click(Find<Button>("m_cancelButton")));
+			Assert.Equal(new[] { "None", "Even", "Odd" }.Select(p => Quabedor.Shared.AppCfg.Globals.GetString("AutoConnect_ConnectedEvent_Parity_" + p)).ToArray(), parities);
+			form.Close();
+			});
+		}
+
+		/// <summary>
 		/// A USB printer: the wizard lists the printers on this machine's USB ports, reads each
 		/// through the USB stand-in (HCD on the printer's endpoint) and adds the chosen one.
 		/// </summary>
