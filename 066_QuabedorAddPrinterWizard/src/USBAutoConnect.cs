@@ -24,6 +24,7 @@ namespace Quabedor.AddPrinterWizard
 		private Thread _readThread;
 		private ArrayList _printers;
 		private string _response;
+		private System.Text.Decoder _decoder = System.Text.Encoding.UTF8.GetDecoder();
 
 		public USBAutoConnect(ArrayList printers)
 		{
@@ -167,14 +168,17 @@ namespace Quabedor.AddPrinterWizard
 
 		private void usbPort_DataReceive(object sender, DataReceiveEventArgs e)
 		{
-			// Chunks are appended until SendQuery resets the buffer. Decoding each chunk
-			// separately could split a multi-byte UTF-8 character at a chunk boundary.
-			_response += System.Text.Encoding.UTF8.GetString(e.Data);   // Under Win 7 64 bit OS use UTF8 to process returning string.
+			// Chunks are appended until SendQuery resets the buffer. The stateful decoder keeps the
+			// bytes of a multi-byte UTF-8 character split at a chunk boundary until the rest arrives.
+			char[] chars = new char[_decoder.GetCharCount(e.Data, 0, e.Data.Length)];
+			_decoder.GetChars(e.Data, 0, e.Data.Length, chars, 0);
+			_response += new string(chars);   // Under Win 7 64 bit OS use UTF8 to process returning string.
 		}
 
 		private string SendQuery(string query, string responsePattern)
 		{
 			_response = string.Empty;
+			_decoder.Reset();
 			try
 			{
 				usbPort.ResponsePattern = responsePattern;
