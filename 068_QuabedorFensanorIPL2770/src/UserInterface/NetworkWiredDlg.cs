@@ -14,6 +14,8 @@ namespace Quabedor.Fensanor.IPL2770.UserInterface
   public class NetworkWiredDlg : Shared.dlgSettingsBase2
   {
     private System.ComponentModel.Container components = null;
+    private int _appliedIncrease = 0;
+    private int _appliedTabIncrease = 0;
 
     #region Public Properties and Methods
     public NetworkWiredDlg()
@@ -2410,23 +2412,27 @@ namespace Quabedor.Fensanor.IPL2770.UserInterface
       int increase;
       //the minimum size is 106 in designer
       increase = IPAddress.Size.Width - IPAddress.MinimumSize.Width;
-      this.Size = new Size(this.Size.Width + increase,
+      // Each resize adds only what earlier resizes have not added yet.
+      this.Size = new Size(this.Size.Width + increase - _appliedIncrease,
         this.Size.Height);
-      this.groupBox3.Size = new Size(this.groupBox3.Size.Width + increase,
+      this.groupBox3.Size = new Size(this.groupBox3.Size.Width + increase - _appliedIncrease,
         this.groupBox3.Size.Height);
+      _appliedIncrease = increase;
 
       // For small growth the nested trap tab control widens by the full increase; from 100 pixels
       // on it grows by only half. For example, an increase of 40 widens it by 40, while an
       // increase of 120 widens it by 60.
       if (increase < 100)
       {
-        this.tabControl2.Size = new Size(this.tabControl2.Size.Width + increase,
+        this.tabControl2.Size = new Size(this.tabControl2.Size.Width + increase - _appliedTabIncrease,
           this.tabControl2.Size.Height);
+        _appliedTabIncrease = increase;
       }
       else
       {
-        this.tabControl2.Size = new Size(this.tabControl2.Size.Width + (increase / 2),
+        this.tabControl2.Size = new Size(this.tabControl2.Size.Width + (increase / 2) - _appliedTabIncrease,
           this.tabControl2.Size.Height);
+        _appliedTabIncrease = increase / 2;
       }
     }
   }
