@@ -110,11 +110,13 @@ namespace Quabedor.PrireVex.Core.Proxy
                 else
                 {
                     // Separate groups in line.
-                    match = Regex.Match(line, @"^(?<type>[\w\-])(?<perm>[rwx\-]{9})\s+(?<links>\d+)\s+(?<owner>\w+)\s+(?<group>\w+)\s+(?<size>\d+)\s+(?<date>\w+\s+\d+\s+\d+(:\d+)?)\s+(?<name>.+)$");
+                    match = Regex.Match(line, @"^(?<type>[\w\-])(?<perm>[rwxsStT\-]{9})\s+(?<links>\d+)\s+(?<owner>[\w\-.]+)\s+(?<group>[\w\-.]+)\s+(?<size>\d+)\s+(?<date>\w+\s+\d+\s+\d+(:\d+)?)\s+(?<name>.+)$");
                     if (match.Success)
                     {
                         switch (match.Groups["name"].Value)
                         {
+                            case ".":
+                            case "..":
                             case "./":
                             case "../":
                                 break;
@@ -146,7 +148,7 @@ namespace Quabedor.PrireVex.Core.Proxy
         /// <returns></returns>
         private static enumAccessPermissions ParseAccessPermissions(string literals)
         {
-            if (!Regex.IsMatch(literals, "[r-][w-][x-]"))
+            if (!Regex.IsMatch(literals, "[r-][w-][xsStT-]"))
             {
                 throw new ApplicationException(string.Format("Parsing error on data '{0}'.", literals));
             }
@@ -157,6 +159,10 @@ namespace Quabedor.PrireVex.Core.Proxy
             tmp = tmp.Replace("r".ToString(), "4");
             tmp = tmp.Replace("w".ToString(), "2");
             tmp = tmp.Replace("x".ToString(), "1");
+            tmp = tmp.Replace("s".ToString(), "1");
+            tmp = tmp.Replace("t".ToString(), "1");
+            tmp = tmp.Replace("S".ToString(), "0");
+            tmp = tmp.Replace("T".ToString(), "0");
 
             // Sum each value.
             try
