@@ -854,6 +854,7 @@ namespace Quabedor.PrireVex.Core.Proxy
                 fontconvert.MapCodes = font.MapCodes;
 
                 fontconvert.CreateFontFile(fontFileName);
+                fontconvert.Dispose();
                 // Success means only that the file exists after conversion. Any exception returns
                 // false.
                 if (File.Exists(fontFileName))
