@@ -765,6 +765,7 @@ namespace Quabedor.PrireVex.Core.Configuration.Resource
 										fontConvert.MapCodes = mapCodes;
 										fontConvert.CreateFontArray();
 										resultFontWidth = fontConvert.PrinterFontWidth;
+										fontConvert.Dispose();
 									}
 
                                     // The order must match the public Font-derived constructor
