@@ -194,6 +194,11 @@ namespace Quabedor.ESCP.Core.Configuration.Option
 				optionHolder = compatibleHolders[0];
 			}
 
+			if (optionHolder == null)
+			{
+				return;
+			}
+
 			if (!optionHolder.IsFree)
 			{
 				optionHolder.UnInstall();
