@@ -833,8 +833,9 @@ namespace Quabedor.ESCP.Core.Configuration.Option
 					}
 				}
 			}
-			catch(Exception) 
+			catch(Exception e) 
 			{
+				throw new OptionException("Can't load options.", e);
 			} 		
 			finally
 			{
