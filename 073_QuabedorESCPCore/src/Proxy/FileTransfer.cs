@@ -130,7 +130,7 @@ namespace Quabedor.ESCP.Core.Proxy
                         // The task runs from 0 to the file size in bytes, and its abort callback
                         // is this.Abort.
                         Quabedor.Shared.Progress.Task task = new Quabedor.Shared.Progress.Task(string.Format("Transferring {0}", file.Name), 0, size, new Quabedor.Shared.Progress.Task.AbortDelegate(this.Abort) );
-						_progressTaskHashtable.Add(file.SourceFullPath, task);
+						_progressTaskHashtable.Add(file.Name, task);
 						// Every task is announced before any transfer starts. Tasks and transfer
 						// entries come from the same unchanged Hashtable enumeration, so both
 						// lists are in the same order.
