@@ -21,14 +21,20 @@ namespace Quabedor.ESCP.Core.UserInterface
 
 			System.Windows.Forms.Form dlg = GetForm();
 
-			// Changes the wizard left pending are accepted only after the form has been shown, and
-			// the form is disposed last.
-			this._device.OnShowForm(this, new Quabedor.Shared.ShowFormEventArgs(dlg));
-            if (this._device.PendingChanges)
-            {
-                this._device.Accept();
-            }
-            dlg.Dispose();
+			try
+			{
+				// Changes the wizard left pending are accepted only after the form has been shown, and
+				// the form is disposed last.
+				this._device.OnShowForm(this, new Quabedor.Shared.ShowFormEventArgs(dlg));
+				if (this._device.PendingChanges)
+				{
+					this._device.Accept();
+				}
+			}
+			finally
+			{
+				dlg.Dispose();
+			}
 		}
 	
 		public override Quabedor.Shared.UiElementExecute Execute
