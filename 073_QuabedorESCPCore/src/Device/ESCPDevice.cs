@@ -148,11 +148,11 @@ namespace Quabedor.ESCP.Core.Device
                     }
                     if (_printer != null)
                     {
-                        // The worker thread is suspended before the printer proxy it may be using
-                        // is disposed. The thread is not resumed afterwards.
+                        // The worker thread is stopped before the printer proxy it may be using
+                        // is disposed.
                         if (_workerThread != null)
                         {
-                            _workerThread.Suspend();
+                            _workerThread.Abort();
                         }
                         _printer.Dispose();
                         _printer = null;
@@ -164,9 +164,9 @@ namespace Quabedor.ESCP.Core.Device
 
         ~ESCPDevice()
         {
-            // The finalizer passes true, so managed members are also disposed when the object is
-            // collected without an explicit Dispose call.
-            Dispose(true);
+            // The finalizer passes false, so managed members are not touched from the finalizer
+            // thread.
+            Dispose(false);
         }
 
         #endregion
@@ -2539,7 +2539,10 @@ namespace Quabedor.ESCP.Core.Device
         {
             if (this.UpdateFirmwareAsyncResultEvent != null)
             {
-                this.UpdateFirmwareAsyncResultEvent.BeginInvoke(sender, e, new AsyncCallback(this.ScanResultReceived), null);
+                foreach (AsyncResultEventHandler handler in this.UpdateFirmwareAsyncResultEvent.GetInvocationList())
+                {
+                    handler.BeginInvoke(sender, e, new AsyncCallback(this.ScanResultReceived), null);
+                }
             }
         }
 
@@ -2676,7 +2679,10 @@ namespace Quabedor.ESCP.Core.Device
         {
             if (this.UpdateLanguageAsyncResultEvent != null)
             {
-                this.UpdateLanguageAsyncResultEvent.BeginInvoke(sender, e, new AsyncCallback(this.ScanResultReceived), null);
+                foreach (AsyncResultEventHandler handler in this.UpdateLanguageAsyncResultEvent.GetInvocationList())
+                {
+                    handler.BeginInvoke(sender, e, new AsyncCallback(this.ScanResultReceived), null);
+                }
             }
         }
 
@@ -2871,7 +2877,10 @@ namespace Quabedor.ESCP.Core.Device
         {
             if (this.WWAsyncResultEvent != null)
             {
-                this.WWAsyncResultEvent.BeginInvoke(sender, e, new AsyncCallback(this.ScanResultReceived), null);
+                foreach (AsyncResultEventHandler handler in this.WWAsyncResultEvent.GetInvocationList())
+                {
+                    handler.BeginInvoke(sender, e, new AsyncCallback(this.ScanResultReceived), null);
+                }
             }
         }
 
@@ -3891,7 +3900,10 @@ namespace Quabedor.ESCP.Core.Device
         {
             if (this.FactoryDefaultWizardResultEvent != null)
             {
-                this.FactoryDefaultWizardResultEvent.BeginInvoke(sender, e, new AsyncCallback(this.ScanResultReceived), null);
+                foreach (AsyncResultEventHandler handler in this.FactoryDefaultWizardResultEvent.GetInvocationList())
+                {
+                    handler.BeginInvoke(sender, e, new AsyncCallback(this.ScanResultReceived), null);
+                }
             }
         }
 
