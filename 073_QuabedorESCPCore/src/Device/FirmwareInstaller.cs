@@ -962,9 +962,10 @@ namespace Quabedor.ESCP.Core.Device
 
             // Between steps no handler is set and only the flag is raised; the flag is what
             // SendSUP polls.
-            if (_abortHandler != null)
+            AbortDelegate handler = _abortHandler;
+            if (handler != null)
             {
-                _abortHandler();
+                handler();
             }
         }
     }
