@@ -1058,8 +1058,8 @@ namespace Quabedor.DALDEBEX.Core.Proxy
 			internal void ParseDeviceResponse(string data, ProtocolInfo pInfo)
 			{
 				// ResponseTextEncap is set before any check, so even a tag mismatch or a parse
-				// failure marks the handler as responded. Nothing thrown inside ever leaves this
-				// method.
+				// failure marks the handler as responded. A parse failure is passed on to the
+				// caller.
 				try
 				{
 					//NOTE: whenever this is changed, update encapmessage
@@ -1116,6 +1116,7 @@ namespace Quabedor.DALDEBEX.Core.Proxy
 				}
 				catch(Exception)
 				{
+					throw;
 				}
 			}
 
@@ -1174,10 +1175,11 @@ namespace Quabedor.DALDEBEX.Core.Proxy
 							Match headerMatch = Regex.Match(msg.ToString(pInfo.ProtocolHeaderStart,
 								headerTestEnd - pInfo.ProtocolHeaderStart + 1),
 								@"" + constSOH + "(CMD\\d\\d)" + constSTX + "");
-							// A SOH not followed by a well-formed header leaves the start pointing
-							// at the SOH itself.
+							// A SOH not followed by a well-formed header is skipped: the start
+							// moves one past it, so the caller drops it with the noise before it.
 							if(!headerMatch.Success)
 							{
+								pInfo.ProtocolHeaderStart++;
 								returnStatus =
 									enumProtocolStatus.ProtocolNotFound;
 							}
