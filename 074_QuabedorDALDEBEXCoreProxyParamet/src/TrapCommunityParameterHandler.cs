@@ -29,16 +29,16 @@ namespace Quabedor.DALDEBEX.Core.Proxy.ParameterParserCore
 					case 1:
 						// [\w+]+ allows '+' inside a community, so an encoded space stays in the
 						// slot.
-						rtnValue = @"(?<tag>TRAP_COM=)((?<value>[\w+]+)+%2C\+(?<value1>[\w+]+)+%2C\+(?<value2>[\w+]+)+%2C\+(?<value3>[\w+]+))";
+						rtnValue = @"(?<tag>TRAP_COM=)((?<value>[\w+]+)%2C\+(?<value1>[\w+]+)%2C\+(?<value2>[\w+]+)%2C\+(?<value3>[\w+]+))";
 						break;
 					case 2:
-						rtnValue = @"(?<tag>TRAP_COM=)((?<value1>[\w+]+)+%2C\+(?<value>[\w+]+)+%2C\+(?<value2>[\w+]+)+%2C\+(?<value3>[\w+]+))";
+						rtnValue = @"(?<tag>TRAP_COM=)((?<value1>[\w+]+)%2C\+(?<value>[\w+]+)%2C\+(?<value2>[\w+]+)%2C\+(?<value3>[\w+]+))";
 						break;
 					case 3:
-						rtnValue = @"(?<tag>TRAP_COM=)((?<value1>[\w+]+)+%2C\+(?<value2>[\w+]+)+%2C\+(?<value>[\w+]+)+%2C\+(?<value3>[\w+]+))";
+						rtnValue = @"(?<tag>TRAP_COM=)((?<value1>[\w+]+)%2C\+(?<value2>[\w+]+)%2C\+(?<value>[\w+]+)%2C\+(?<value3>[\w+]+))";
 						break;
 					case 4:
-						rtnValue = @"(?<tag>TRAP_COM=)((?<value1>[\w+]+)+%2C\+(?<value2>[\w+]+)+%2C\+(?<value3>[\w+]+)+%2C\+(?<value>[\w+]+))";
+						rtnValue = @"(?<tag>TRAP_COM=)((?<value1>[\w+]+)%2C\+(?<value2>[\w+]+)%2C\+(?<value3>[\w+]+)%2C\+(?<value>[\w+]+))";
 						break;
 
 				}

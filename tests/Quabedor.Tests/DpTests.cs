@@ -72,6 +72,8 @@ namespace Quabedor.Tests
 				pd42.SetSetting("PRINT DEFS  ,PRINT DEFS  ,PRINT SPEED", "4");
 				pd42.SetSetting("headlifted", "enabled,3,occurrences,Error - Head Lifted");
 				pd42.SetSetting("ALERT_SRV", "trap & mail");
+				// A long trap community before an empty one is read without the read hanging.
+				pd42.SetSetting("TRAP_COM", "warehousedockprintercommunitynumber7%2C+%2C+public%2C+public");
 				StartProgram();
 				DALDEBEXDevice d = Add(new Quabedor.Delta.DALDEBEX1060.Device.PD42Info(), "127.0.0.162");
 
