@@ -19,11 +19,17 @@ namespace Quabedor.HCD.Core.UserInterface
 		public void StartWiz(object sender)
 		{
 			Form form = base.GetForm();
-			_device.OnShowForm(this, new ShowFormEventArgs(form));
-			//apply the changes made by the wizard
-			if (_device.PendingChanges)
-				_device.Accept();
-			form.Dispose();
+			try
+			{
+				_device.OnShowForm(this, new ShowFormEventArgs(form));
+				//apply the changes made by the wizard
+				if (_device.PendingChanges)
+					_device.Accept();
+			}
+			finally
+			{
+				form.Dispose();
+			}
 		}
 
 		//Execute part of IUiElement
