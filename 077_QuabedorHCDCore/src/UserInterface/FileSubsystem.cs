@@ -222,6 +222,7 @@ namespace Quabedor.HCD.Core.UserInterface
 					_resources.Add(resource);
 				}
 			}
+			openFileDialog1.Dispose();
 			// Accept runs even when the dialog is cancelled.
 			_device.Accept();
 		}
@@ -270,6 +271,7 @@ namespace Quabedor.HCD.Core.UserInterface
 								AppCfg.Globals.GetString("Dialog_Button_OK"));
 				}
 			}
+			openFileDialog1.Dispose();
 
 			_device.Accept();
 		}
