@@ -36,7 +36,7 @@ namespace Quabedor.Fingerprint.Core.Proxy
 		private ITask _currentFileTranfserTask;
 
 		/// <summary>
-		/// Progress tasks keyed by source file path. TransferFiles fills it and kills every entry
+		/// Progress tasks keyed by File.Name. TransferFiles fills it and kills every entry
 		/// in its finally block.
 		/// </summary>
 		private Hashtable _progressTaskHashtable = new Hashtable();
@@ -156,7 +156,7 @@ namespace Quabedor.Fingerprint.Core.Proxy
 
 						// Registered before any transfer begins, so every file shows a progress
 						// entry up front. Each task's abort callback is this.Abort.
-						_progressTaskHashtable.Add(file.SourceFullName, task);
+						_progressTaskHashtable.Add(file.Name, task);
 						addTask(task);
 
 					}
@@ -437,8 +437,9 @@ namespace Quabedor.Fingerprint.Core.Proxy
 		{
 			_userAbort = true;
 
-			if (_abortHandler != null)
-				_abortHandler();
+			AbortDelegate handler = _abortHandler;
+			if (handler != null)
+				handler();
 		}
 
 		/// <summary>
