@@ -19,12 +19,18 @@ namespace Quabedor.Fingerprint.Core.UserInterface
 		public void StartWiz(object sender)
 		{
 			Form f = GetForm();
-			_device.OnShowForm(this, new ShowFormEventArgs(f));
-			if (_device.PendingChanges)
+			try
 			{
-				_device.Accept();
+				_device.OnShowForm(this, new ShowFormEventArgs(f));
+				if (_device.PendingChanges)
+				{
+					_device.Accept();
+				}
 			}
-			f.Dispose();
+			finally
+			{
+				f.Dispose();
+			}
 		}
 
 		public override UiElementExecute Execute 
