@@ -36,9 +36,10 @@ namespace Quabedor.Fingerprint.Core.Configuration.Resource
 		public File(File file): this(file.Name, file.Size, file.Description, file.SourceFullName)
 		{
 			// The chained constructor assigns SourceFullName before _fsi is copied here, so a
-			// missing source file leaves the size at 0; font and image copies are relabelled as
-			// plain files.
+			// missing source file would leave the size at 0; the copied size is kept instead.
+			// Font and image copies are relabelled as plain files.
 			_fsi = file.Info;
+			if(!_haveHostSideInfo) _size = file.Size;
 			if(file.Description.Equals("Font") || file.Description.Equals("Image"))
 			{	// don't want identification issues
 				_description = "File";			
