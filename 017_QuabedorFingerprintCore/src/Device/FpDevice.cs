@@ -2210,7 +2210,8 @@ namespace Quabedor.Fingerprint.Core.Device
         {
             if (_updateFirmwareResult != null)
             {
-                _updateFirmwareResult.BeginInvoke(sender, e, new System.AsyncCallback(ScanResultReceived), null);
+                foreach (AsyncResultEventHandler handler in _updateFirmwareResult.GetInvocationList())
+                    handler.BeginInvoke(sender, e, new System.AsyncCallback(ScanResultReceived), null);
             }
         }
 
@@ -2252,7 +2253,8 @@ namespace Quabedor.Fingerprint.Core.Device
         {
             if(_pqWizardResult!=null)
             {
-                _pqWizardResult.BeginInvoke( sender, e, new System.AsyncCallback(ScanResultReceived), null);
+                foreach (AsyncResultEventHandler handler in _pqWizardResult.GetInvocationList())
+                    handler.BeginInvoke( sender, e, new System.AsyncCallback(ScanResultReceived), null);
             }
         }
 
@@ -2415,7 +2417,8 @@ namespace Quabedor.Fingerprint.Core.Device
         {
             if(_networkWizardResult != null)
             {
-                _networkWizardResult.BeginInvoke( sender, e, new System.AsyncCallback(ScanResultReceived), null);
+                foreach (AsyncResultEventHandler handler in _networkWizardResult.GetInvocationList())
+                    handler.BeginInvoke( sender, e, new System.AsyncCallback(ScanResultReceived), null);
             }
         }
 
@@ -2897,7 +2900,8 @@ namespace Quabedor.Fingerprint.Core.Device
         {
             if(_factoryDefaultResult != null)
             {
-                _factoryDefaultResult.BeginInvoke( sender, e, new System.AsyncCallback(ScanResultReceived), null);
+                foreach (AsyncResultEventHandler handler in _factoryDefaultResult.GetInvocationList())
+                    handler.BeginInvoke( sender, e, new System.AsyncCallback(ScanResultReceived), null);
             }
         }
 
