@@ -350,6 +350,10 @@ namespace Quabedor.Tests
 
 				d.Import(profile);
 				Assert.Equal("30", d.UserConfig.Parameters.Xstart.ToString());
+				// A file that is no profile is refused, not taken as imported.
+				string bad = System.IO.Path.GetTempFileName();
+				System.IO.File.WriteAllText(bad, "not a profile");
+				Assert.Throws<System.Xml.XmlException>(() => d.Import(bad));
 				Idle(() => d.Apply());
 				Refresh(d);
 				Assert.Equal("30", a.GetSetting("MEDIA,MEDIA SIZE,XSTART"));

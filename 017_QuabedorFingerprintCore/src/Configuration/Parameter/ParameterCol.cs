@@ -560,9 +560,10 @@ namespace Quabedor.Fingerprint.Core.Configuration.Parameter
 		/// </summary>
 		protected void OnChange(object sender, ChangeEventArgs e)
 		{
-			if (_changeHandler != null)
+			ChangeEventHandler handler = _changeHandler;
+			if (handler != null)
 			{
-				_changeHandler(sender, e);
+				handler(sender, e);
 			}
 		}
 
@@ -700,7 +701,7 @@ namespace Quabedor.Fingerprint.Core.Configuration.Parameter
 			{
 				// Wraps any failure with the target parameter's type name and the source value.
 				// Parameters copied before the failure keep their new values.
-				throw new ApplicationException(String.Format("Failed to copy parameter value. Parameter: {0} = {1}\n{2}", param1.GetType().Name, param2.ToString(), ex));
+				throw new ApplicationException(String.Format("Failed to copy parameter value. Parameter: {0} = {1}\n{2}", (param1 == null) ? String.Empty : param1.GetType().Name, (param2 == null) ? String.Empty : param2.ToString(), ex));
 			}
 			finally
 			{
@@ -955,6 +956,7 @@ namespace Quabedor.Fingerprint.Core.Configuration.Parameter
 			}
 			catch (Exception)
 			{
+				throw;
 			}
 			finally
 			{
