@@ -379,7 +379,8 @@ namespace Quabedor.TALRETOR.IPL1000.Device
         {
             if (this.UpdateFirmwareAsyncResultEvent != null)
             {
-                this.UpdateFirmwareAsyncResultEvent.BeginInvoke(sender, e, new AsyncCallback(this.ScanResultReceived), null);
+                foreach (AsyncResultEventHandler handler in this.UpdateFirmwareAsyncResultEvent.GetInvocationList())
+                    handler.BeginInvoke(sender, e, new AsyncCallback(this.ScanResultReceived), null);
             }
         }
         #endregion
@@ -476,7 +477,8 @@ namespace Quabedor.TALRETOR.IPL1000.Device
         {
             if (this.ResultEvent != null)
             {
-                this.ResultEvent.BeginInvoke(sender, e, new AsyncCallback(this.ScanResultReceived), null);
+                foreach (AsyncResultEventHandler handler in this.ResultEvent.GetInvocationList())
+                    handler.BeginInvoke(sender, e, new AsyncCallback(this.ScanResultReceived), null);
             }
         }
         /// <summary>
@@ -649,7 +651,8 @@ namespace Quabedor.TALRETOR.IPL1000.Device
         {
             if (this.WWAsyncResultEvent != null)
             {
-                this.WWAsyncResultEvent.BeginInvoke(sender, e, new AsyncCallback(this.ScanResultReceived), null);
+                foreach (AsyncResultEventHandler handler in this.WWAsyncResultEvent.GetInvocationList())
+                    handler.BeginInvoke(sender, e, new AsyncCallback(this.ScanResultReceived), null);
             }
         }
         /// <summary>
@@ -1093,7 +1096,8 @@ namespace Quabedor.TALRETOR.IPL1000.Device
         {
             if (this.FactoryDefaultWizardResultEvent != null)
             {
-                this.FactoryDefaultWizardResultEvent.BeginInvoke(sender, e, new AsyncCallback(this.ScanResultReceived), null);
+                foreach (AsyncResultEventHandler handler in this.FactoryDefaultWizardResultEvent.GetInvocationList())
+                    handler.BeginInvoke(sender, e, new AsyncCallback(this.ScanResultReceived), null);
             }
         }
 
