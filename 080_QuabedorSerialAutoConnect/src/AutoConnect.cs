@@ -252,8 +252,9 @@ namespace Quabedor.SerialAutoConnect
 			{
 				// Raised asynchronously with a copy of the arguments, so handlers run on
 				// thread-pool threads and must marshal to the UI themselves.
-				ConnectedEvent.BeginInvoke(sender, new ConnectedEventArgs(e), 
-					new AsyncCallback(ScanResultReceived), null);
+				foreach (ConnectedEventHandler handler in ConnectedEvent.GetInvocationList())
+					handler.BeginInvoke(sender, new ConnectedEventArgs(e), 
+						new AsyncCallback(ScanResultReceived), null);
 			}
 		}
 		
@@ -261,8 +262,9 @@ namespace Quabedor.SerialAutoConnect
 		{
 			if (ProgressEvent != null)
 			{
-				ProgressEvent.BeginInvoke(sender, new ProgressEventArgs(e),
-					new AsyncCallback(ProgressReceived), null);
+				foreach (ProgressEventHandler handler in ProgressEvent.GetInvocationList())
+					handler.BeginInvoke(sender, new ProgressEventArgs(e),
+						new AsyncCallback(ProgressReceived), null);
 			}
 		}
 
