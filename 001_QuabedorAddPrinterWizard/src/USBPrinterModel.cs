@@ -229,6 +229,8 @@ namespace Quabedor.AddPrinterWizard
 					}
 					else
 					{
+						AutoConnectStop();
+						this.Cursor = Cursors.Default;
 						MessageBox.Show(this, "No printer found", "Warning", MessageBoxButtons.OK, MessageBoxIcon.Warning);
 					}
 				}
