@@ -117,9 +117,8 @@ namespace Quabedor.PrireVex.Core.Proxy
 						// The task's abort delegate is this.Abort, so aborting from the progress
 						// display cancels the running link transfer.
 						taskFileSize = new Task(string.Format("Transferring font, image or form"), 0, totalBytes, new Task.AbortDelegate(Abort));
-						// Keyed by source path, so two queued files with the same source path make
-						// Add throw.
-						this._progressTaskHashtable.Add(file.SourceFullName, taskFileSize);
+						// Keyed by Name, as the queued files are.
+						this._progressTaskHashtable.Add(file.Name, taskFileSize);
 						this.addTask(taskFileSize);
 					}
 
@@ -675,7 +674,7 @@ namespace Quabedor.PrireVex.Core.Proxy
 
 		#region Fields
 		/// <summary>
-		/// File.SourceFullName, Task
+		/// File.Name, Task
 		/// </summary>
 		private Hashtable _progressTaskHashtable = new Hashtable();
 
@@ -754,9 +753,10 @@ namespace Quabedor.PrireVex.Core.Proxy
 		/// </summary>
 		public void Abort()
 		{
-			if (this._abortHandler != null)
+			AbortDelegate handler = this._abortHandler;
+			if (handler != null)
 			{
-				this._abortHandler();
+				handler();
 			}
 		}
 
