@@ -23,14 +23,20 @@ namespace Quabedor.PrireVex.Core.UserInterface
 		public void StartWiz(object sender)
 		{
 			Form form = GetForm();
-			_device.OnShowForm(this, new ShowFormEventArgs(form));
-			// Changes made in the wizard are accepted only when the device reports pending
-			// changes, before the form is disposed.
-			if(_device.PendingChanges)
+			try
 			{
-				_device.Accept();
+				_device.OnShowForm(this, new ShowFormEventArgs(form));
+				// Changes made in the wizard are accepted only when the device reports pending
+				// changes, before the form is disposed.
+				if(_device.PendingChanges)
+				{
+					_device.Accept();
+				}
 			}
-			form.Dispose();
+			finally
+			{
+				form.Dispose();
+			}
 		}
 		public override Quabedor.Shared.UiElementExecute Execute
 		{
