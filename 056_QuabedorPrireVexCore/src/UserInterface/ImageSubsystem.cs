@@ -147,6 +147,7 @@ namespace Quabedor.PrireVex.Core.UserInterface
 					if(resource is Quabedor.PrireVex.Core.Configuration.Resource.Image ||resource is ImageFile) // if same image
 					{
 						MessageBox.Show("Same image name already exists.", "Add Image Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
+						openFileDialog.Dispose();
 						return;
 					}
 					else // if different type we just change to image
@@ -164,6 +165,7 @@ namespace Quabedor.PrireVex.Core.UserInterface
 					_resources.Add(imageFile);
 				}
 			}
+			openFileDialog.Dispose();
 			// Accept runs even when the dialog was cancelled or a duplicate returned early; on
 			// that early return it is skipped.
 			_device.Accept();
