@@ -156,12 +156,14 @@ namespace Quabedor.PrireVex.Core.UserInterface
 					if (item is Form || item is FormFile)
 					{
 						MessageBox.Show("Same form name already exists.", "Add Form Error", MessageBoxButtons.OK, MessageBoxIcon.Hand);
+						openFileDialog.Dispose();
 						return;
 					}
 					FormFile resource2 = new FormFile(name, (int)new System.IO.FileInfo(openFileDialog.FileName).Length, "Host", openFileDialog.FileName);
 					_resources.Add(resource2);
 				}
 			}
+			openFileDialog.Dispose();
 			// Runs even when the dialog is cancelled.
 			_device.Accept();
 		}
