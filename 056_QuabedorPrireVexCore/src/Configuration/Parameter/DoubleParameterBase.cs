@@ -71,8 +71,9 @@ namespace Quabedor.PrireVex.Core.Configuration.Parameter
 
 		public virtual void OnChange()
 		{
-			if (Change_mtd!=null)
-				Change_mtd(this, new ParameterEventArgs(this));
+			ParameterEventHandler handler = Change_mtd;
+			if (handler!=null)
+				handler(this, new ParameterEventArgs(this));
 		}
 		#endregion
 		//#################################################################################
