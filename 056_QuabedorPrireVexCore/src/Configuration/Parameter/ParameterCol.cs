@@ -361,9 +361,10 @@ namespace Quabedor.PrireVex.Core.Configuration.Parameter
 		/// </summary>
 		protected void OnChange(object sender, ChangeEventArgs e)
 		{
-			if(_changeHandler != null)
+			ChangeEventHandler handler = _changeHandler;
+			if(handler != null)
 			{
-				_changeHandler(sender, e);
+				handler(sender, e);
 			}
 		}
 		#endregion
@@ -483,7 +484,7 @@ namespace Quabedor.PrireVex.Core.Configuration.Parameter
 			catch(Exception ex)
 			{
 				throw new System.ApplicationException(
-					String.Format("Failed to copy parameter value. Parameter: {0} = {1}\n{2}", param1.GetType().Name, param2.ToString(), ex));
+					String.Format("Failed to copy parameter value. Parameter: {0} = {1}\n{2}", (param1 == null) ? String.Empty : param1.GetType().Name, (param2 == null) ? String.Empty : param2.ToString(), ex));
 			}
 			finally
 			{
@@ -622,7 +623,8 @@ namespace Quabedor.PrireVex.Core.Configuration.Parameter
 
 		/// <summary>
 		/// Works like LoadXml but skips values the printer reports itself, and may skip addressing.
-		/// importIPOption "NotImport" always skips the addresses.
+		/// importIPOption "NotImport" always skips the addresses. A document that fails to parse
+		/// throws.
 		/// </summary>
 		public void ImportXml(string xml, bool objectRestore, string importIPOption)
 		{
@@ -734,6 +736,7 @@ namespace Quabedor.PrireVex.Core.Configuration.Parameter
 			}
 			catch(Exception)
 			{
+				throw;
 			}
 			finally
 			{
