@@ -175,11 +175,11 @@ namespace Quabedor.PrireVex.Core.Device {
                         _deviceConfig.Dispose();
                         _deviceConfig = null;
                     }
-                    // The worker thread is suspended before the printer is disposed, so it does
+                    // The worker thread is aborted before the printer is disposed, so it does
                     // not keep using the connection.
                     if (_printer != null) {
                         if (_workerThread != null) 
-                            _workerThread.Suspend();
+                            _workerThread.Abort();
                         _printer.Dispose();
                         _printer = null;
                     }
@@ -189,11 +189,10 @@ namespace Quabedor.PrireVex.Core.Device {
         }
 
 		/// <summary>
-		/// The finalizer also passes true, so the managed objects are disposed from the finalizer
-		/// thread as well.
+		/// The finalizer passes false, so it leaves the managed objects alone.
 		/// </summary>
 		~DALDEBEXDevice() {
-			Dispose (true);
+			Dispose (false);
 		}
 		#endregion
 
