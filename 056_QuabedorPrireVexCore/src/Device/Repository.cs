@@ -164,7 +164,8 @@ namespace Quabedor.PrireVex.Core.Device
 					foreach( PropertyInfo info in prop )
 					{
 						// write value
-						writer.WriteAttributeString( info.Name, info.GetValue( ConnectionInfo, null ).ToString() );
+						object value = info.GetValue( ConnectionInfo, null );
+						writer.WriteAttributeString( info.Name, value != null ? value.ToString() : "" );
 					}
 					writer.WriteEndElement();
 				}
