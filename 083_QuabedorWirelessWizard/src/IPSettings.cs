@@ -27,6 +27,7 @@ namespace Quabedor.WirelessWizard
         private RadioButton manualRadioButton;
         private string m_LastPage = "";
         private string m_NextPage = "";
+        private int _appliedGrowth = 0;
 
         public IPSettings()
 		{
@@ -408,9 +409,10 @@ namespace Quabedor.WirelessWizard
         private void ipAddress_SizeChanged(object sender, System.EventArgs e)
         {
             System.Drawing.Size size = ipAddressControl.Size;
-            // The group box grows by however much the IP control exceeds its minimum width. For
-            // example, a width of 130 against 108 adds 22.
-            int widthAdj = size.Width - ipAddressControl.MinimumSize.Width;
+            // The group box grows by however much the IP control exceeds its minimum width, less the
+            // growth already applied. For example, a width of 130 against 108 adds 22 once.
+            int widthAdj = size.Width - ipAddressControl.MinimumSize.Width - _appliedGrowth;
+            _appliedGrowth += widthAdj;
             this.groupBox1.Size = new Size(groupBox1.Size.Width + widthAdj, groupBox1.Size.Height);
         }
 	}
