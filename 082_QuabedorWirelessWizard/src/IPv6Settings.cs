@@ -279,6 +279,8 @@ namespace Quabedor.WirelessWizard
                         else
                             Globals.IPv6Selection = Globals.IPv6AssignmentMethodsPositions[IPv6SelectionComboBox.SelectedIndex];
                     }
+                    else
+                        Globals.SetIPv6Setting = false;
                     
                     Globals.LastPage = Name;
                     m_NextPage = "SSID";
