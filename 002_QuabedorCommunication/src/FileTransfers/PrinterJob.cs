@@ -314,14 +314,14 @@ namespace Quabedor.Communication.FileTransfers
 			try 
 			{ 
 				string         SQLQuery = "SELECT * FROM Win32_PrintJob";
-				System.Management.ManagementObjectSearcher searcher = new System.Management.ManagementObjectSearcher(SQLQuery);   
-				System.Management.ManagementObjectCollection colDiskDrives = searcher.Get(); 
+				using(System.Management.ManagementObjectSearcher searcher = new System.Management.ManagementObjectSearcher(SQLQuery))
+				using(System.Management.ManagementObjectCollection colDiskDrives = searcher.Get())
 				
 				foreach(System.Management.ManagementObject oDisk in colDiskDrives) 
 				{					
-					// Description must begin with the printer name, a prefix match, and Document
-					// must equal the name exactly.
-					if(oDisk.Properties["Description"].Value.ToString().IndexOf(_printerName) == 0 && 
+					// Description must begin with the printer name and a comma ("printer,N"), and
+					// Document must equal the name exactly.
+					if(oDisk.Properties["Description"].Value.ToString().IndexOf(_printerName + ",") == 0 && 
 						oDisk.Properties["Document"].Value.ToString() == document)
 					{							
 						bytesRemaining	= int.Parse(oDisk.Properties["Size"].Value.ToString());
@@ -346,8 +346,8 @@ namespace Quabedor.Communication.FileTransfers
 				{
 					// do an extra check to verify
 					string SQLQuery = "SELECT * FROM Win32_PrintJob";
-					System.Management.ManagementObjectSearcher searcher = new System.Management.ManagementObjectSearcher(SQLQuery);   
-					System.Management.ManagementObjectCollection colDiskDrives = searcher.Get(); 
+					using(System.Management.ManagementObjectSearcher searcher = new System.Management.ManagementObjectSearcher(SQLQuery))
+					using(System.Management.ManagementObjectCollection colDiskDrives = searcher.Get())
 				
 					foreach(System.Management.ManagementObject oDisk in colDiskDrives) 
 					{					
