@@ -167,7 +167,7 @@ namespace Quabedor.Communication.Connection2
 				SendDelegateString send = new SendDelegateString(this.SendA);
 				// The write runs on a thread-pool thread, so this returns before the data is sent
 				// and failures reach callers only through the Error event.
-				send.BeginInvoke(dataToSend, new AsyncCallback(this.SendingNotifyCompleted), null);
+				send.BeginInvoke(dataToSend, new AsyncCallback(this.SendingNotifyCompleted), send);
 			}
 			catch(Exception e)
 			{
@@ -274,6 +274,7 @@ namespace Quabedor.Communication.Connection2
 		private void SendingNotifyCompleted(IAsyncResult ar)
 		{
 			_busy = false;
+			((SendDelegateString)ar.AsyncState).EndInvoke(ar);
 		}
 
 		private void _port_PortOpen(object sender, EventArgs e)
