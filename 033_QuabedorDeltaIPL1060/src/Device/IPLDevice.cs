@@ -333,7 +333,8 @@ namespace Quabedor.Delta.IPL1060.Device
                 // Wizard results are raised on a pool thread through BeginInvoke.
                 // ScanResultReceived ignores completion, so exceptions from handlers are not
                 // observed.
-                UpdateFirmwareAsyncResultEvent.BeginInvoke(sender, e, new AsyncCallback(ScanResultReceived), null);
+                foreach (AsyncResultEventHandler handler in UpdateFirmwareAsyncResultEvent.GetInvocationList())
+                    handler.BeginInvoke(sender, e, new AsyncCallback(ScanResultReceived), null);
             }
         }
 
@@ -442,7 +443,8 @@ namespace Quabedor.Delta.IPL1060.Device
         {
             if (UpdateLanguageAsyncResultEvent != null)
             {
-                UpdateLanguageAsyncResultEvent.BeginInvoke(sender, e, new AsyncCallback(ScanResultReceived), null);
+                foreach (AsyncResultEventHandler handler in UpdateLanguageAsyncResultEvent.GetInvocationList())
+                    handler.BeginInvoke(sender, e, new AsyncCallback(ScanResultReceived), null);
             }
         }
 
@@ -516,7 +518,8 @@ namespace Quabedor.Delta.IPL1060.Device
         {
             if (ResultEvent != null)
             {
-                ResultEvent.BeginInvoke(sender, e, new AsyncCallback(ScanResultReceived), null);
+                foreach (AsyncResultEventHandler handler in ResultEvent.GetInvocationList())
+                    handler.BeginInvoke(sender, e, new AsyncCallback(ScanResultReceived), null);
             }
         }
 
@@ -712,7 +715,8 @@ namespace Quabedor.Delta.IPL1060.Device
         {
             if (WWAsyncResultEvent != null)
             {
-                WWAsyncResultEvent.BeginInvoke(sender, e, new AsyncCallback(ScanResultReceived), null);
+                foreach (AsyncResultEventHandler handler in WWAsyncResultEvent.GetInvocationList())
+                    handler.BeginInvoke(sender, e, new AsyncCallback(ScanResultReceived), null);
             }
         }
 
@@ -1545,7 +1549,8 @@ namespace Quabedor.Delta.IPL1060.Device
         {
             if (FactoryDefaultWizardResultEvent != null)
             {
-                FactoryDefaultWizardResultEvent.BeginInvoke(sender, e, new AsyncCallback(ScanResultReceived), null);
+                foreach (AsyncResultEventHandler handler in FactoryDefaultWizardResultEvent.GetInvocationList())
+                    handler.BeginInvoke(sender, e, new AsyncCallback(ScanResultReceived), null);
             }
 
         }
