@@ -337,7 +337,8 @@ namespace Quabedor.Fensanor.IPL2700.Device
 		{
 			if (UpdateFirmwareAsyncResultEvent != null)
 			{
-				UpdateFirmwareAsyncResultEvent.BeginInvoke(sender, e, new AsyncCallback(ScanResultReceived), null);
+				foreach (AsyncResultEventHandler handler in UpdateFirmwareAsyncResultEvent.GetInvocationList())
+					handler.BeginInvoke(sender, e, new AsyncCallback(ScanResultReceived), null);
 			} 
 		}
 		
@@ -431,7 +432,8 @@ namespace Quabedor.Fensanor.IPL2700.Device
 		{
 			if (ResultEvent != null)
 			{
-				ResultEvent.BeginInvoke(sender, e, new AsyncCallback(ScanResultReceived), null);
+				foreach (AsyncResultEventHandler handler in ResultEvent.GetInvocationList())
+					handler.BeginInvoke(sender, e, new AsyncCallback(ScanResultReceived), null);
 			} 
 		}
 	
@@ -1074,7 +1076,8 @@ namespace Quabedor.Fensanor.IPL2700.Device
 		{
 			if (WWAsyncResultEvent != null)
 			{
-				WWAsyncResultEvent.BeginInvoke(sender, e, new AsyncCallback(ScanResultReceived), null);
+				foreach (AsyncResultEventHandler handler in WWAsyncResultEvent.GetInvocationList())
+					handler.BeginInvoke(sender, e, new AsyncCallback(ScanResultReceived), null);
 			} 
 		}
 		#region - NW Properties -
@@ -1949,7 +1952,8 @@ namespace Quabedor.Fensanor.IPL2700.Device
 		{
 			if (FactoryDefaultWizardResultEvent != null)
 			{
-				FactoryDefaultWizardResultEvent.BeginInvoke(sender, e, new AsyncCallback(ScanResultReceived), null);
+				foreach (AsyncResultEventHandler handler in FactoryDefaultWizardResultEvent.GetInvocationList())
+					handler.BeginInvoke(sender, e, new AsyncCallback(ScanResultReceived), null);
 			} 
 		}
 		#endregion
