@@ -8,7 +8,7 @@ namespace Quabedor.Fingerprint.Core.Proxy.ParameterParserCore
         {
             // Spaces, signs and percent are allowed in the value; the replacement drops the space
             // after the colon.
-            get { return "(?<tag>BATTERY VOLTAGE:)\\s*(?<value>[\\w\\+\\-\\%'\\x20]*)"; }
+            get { return "(?<tag>BATTERY VOLTAGE:)\\s*(?<value>[\\w\\+\\-\\%'\\x20\\.]*)"; }
         }
 
         public override string ReplaceRegEx
