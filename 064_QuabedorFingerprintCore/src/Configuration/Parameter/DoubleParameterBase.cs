@@ -71,8 +71,9 @@ namespace Quabedor.Fingerprint.Core.Configuration.Parameter
 
 		public virtual void OnChange()
 		{
-			if (Change_mtd!=null)
-				Change_mtd(this, new ParameterEventArgs(this));
+			ParameterEventHandler handler = Change_mtd;
+			if (handler!=null)
+				handler(this, new ParameterEventArgs(this));
 		}
 		#endregion
 		//#################################################################################
@@ -159,7 +160,7 @@ namespace Quabedor.Fingerprint.Core.Configuration.Parameter
 				// Other argument types throw inside the try, and the catch swallows it, so they
 				// are reported as invalid.
 				if(obj is double) { test_value = (double)obj; }
-				else if(obj is System.String) { test_value = double.Parse((System.String)obj); }
+				else if(obj is System.String) { test_value = double.Parse((System.String)obj, System.Globalization.CultureInfo.InvariantCulture); }
 				else { throw new ArgumentException("Argument must be of string or double type."); }
 			}
 			catch(Exception) {}
@@ -178,7 +179,7 @@ namespace Quabedor.Fingerprint.Core.Configuration.Parameter
 		{
 			try
 			{
-				Value = System.Double.Parse(printerValue);
+				Value = System.Double.Parse(printerValue, System.Globalization.CultureInfo.InvariantCulture);
 			}
 			catch
 			{
