@@ -36,7 +36,7 @@ namespace Quabedor.Fingerprint.Core.Configuration.Parameter
 		public override string ToString()
 		{
 			// Always one decimal place: 13.5 gives "13.5" and 5 gives "5.0".
-			return this.Value.ToString("#0.0");
+			return this.Value.ToString("#0.0", System.Globalization.CultureInfo.InvariantCulture);
 		}
 	}
 
