@@ -11,8 +11,8 @@ namespace Quabedor.Fingerprint.Core.Proxy.ParameterParserCore
 		{
 			get
 			{
-				// Same character set as EAP_TYPE; any other punctuation ends the value there.
-				return "(?<tag>EAP_PASS) (?<value>[\\w\\+\\- ]*)";
+				// The value runs to the end of its line, so a password with punctuation is captured whole.
+				return "(?<tag>EAP_PASS) (?<value>[^\\r\\n]*)";
 			}
 		}
 		public override string ReplaceRegEx
