@@ -45,6 +45,7 @@ namespace Quabedor.Fingerprint.Core.Configuration.Resource
             : this(file.Name, file.Size, file.Description, file.SourceFullName)
         {
             this._fsi = file.Info;
+            if (!this._haveHostSideInfo) this._size = file.Size;
             if (file.Description.Equals("Font") || file.Description.Equals("Image"))
             {
                 _description = "File";
