@@ -2209,6 +2209,7 @@ namespace Quabedor.Fingerprint.Core.UserInterface
         }
         #endregion
 
+        private int _appliedGrowth = 0;
         private void ipAddress_SizeChanged(object sender, EventArgs e)
         {
             int delta;
@@ -2218,8 +2219,9 @@ namespace Quabedor.Fingerprint.Core.UserInterface
             // half of it otherwise. Example: a width of 158 gives 50 pixels, and a width of 308
             // gives 200, of which 100 is added to the trap pages.
             delta = s.Width - IpAddress.MinimumSize.Width;
-            Size = new System.Drawing.Size(Size.Width + delta, Size.Height);
-            ultraGroupBox3.Size = new System.Drawing.Size(ultraGroupBox3.Size.Width + delta, ultraGroupBox3.Size.Height);
+            Size = new System.Drawing.Size(Size.Width + delta - _appliedGrowth, Size.Height);
+            ultraGroupBox3.Size = new System.Drawing.Size(ultraGroupBox3.Size.Width + delta - _appliedGrowth, ultraGroupBox3.Size.Height);
+            _appliedGrowth = delta;
             if (delta < 100)
             {
                 TrapAddresses.TabPageSize = new Size(TrapAddresses.Size.Width + delta, TrapAddresses.TabPageSize.Height);
