@@ -81,11 +81,13 @@ namespace Quabedor.HCD.Core.UserInterface
 		}
 
 		/// <summary>
-		/// Only the "Description" header yields a value; any other header, including null, gives an
+		/// Only the "Description" header or its localized grid header yields a value; any other header, including null, gives an
 		/// empty string.
 		/// </summary>
 		public string GetValue(string header)
 		{
+			if (header != null && header == Globals.GetString("APWizard_Grid_Description"))
+				return Description;
 			switch (header)
 			{
 				case "Description":
