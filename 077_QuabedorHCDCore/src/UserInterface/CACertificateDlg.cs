@@ -82,7 +82,7 @@ namespace Quabedor.HCD.Core.UserInterface
             {
                 ((EnumeratedParameterBase) configset.Parameters[ParamType.CACertificateAction]).Value = "2";
                 ((StringParameterBase) configset.Parameters[ParamType.CACertificatePath]).Value = txtPathCertificate.Text.Trim();
-                ((StringParameterBase) configset.Parameters[ParamType.CACertificatePassword]).Value = txtPassphraseCertificate.Text.Trim();
+                ((StringParameterBase) configset.Parameters[ParamType.CACertificatePassword]).Value = txtPassphraseCertificate.Text;
                 // The stored certificate name is the file name up to its first dot, plus ".pem".
                 // For example, "C:\certs\root.ca.crt" becomes "root.pem". With no backslash, i is
                 // -1 and the whole text is used.
