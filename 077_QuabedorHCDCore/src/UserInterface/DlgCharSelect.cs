@@ -80,7 +80,7 @@ namespace Quabedor.HCD.Core.UserInterface
       fName = Name;
       fStyle = fs;
     }
-    private void btnOK_Click(object sender, System.EventArgs e) {Close();}
+    private void btnOK_Click(object sender, System.EventArgs e) {DialogResult = DialogResult.OK; Close();}
     private void pictureBox1_Paint(object sender, System.Windows.Forms.PaintEventArgs e) {
     }
     private void pictureBox1_MouseDown(object sender, System.Windows.Forms.MouseEventArgs e) {
@@ -107,9 +107,6 @@ namespace Quabedor.HCD.Core.UserInterface
       // update the textbox during moves over the text box by calculating the letter position
       if (nStepHeight > 0 && nStepWidth > 0) { // if we don't check this we risk a divide by zero when DLGCharSelect is first shown
         int nChar = 14 * (e.Y/nStepHeight) + (e.X/nStepWidth) ;
-        if (e.Button == System.Windows.Forms.MouseButtons.Right) {
-          ShowBigChar(e.X, e.Y);
-        }
 
         if ((nChar < nUnicodes.Length) && nChar >= 0) {
           // The shown code is the cell index plus 32, so cell 0 is shown as 32 and cell 16 as 48.
@@ -119,6 +116,9 @@ namespace Quabedor.HCD.Core.UserInterface
         }
         else
           txtASCII.Text = String.Empty;  //clear if not a current character
+        if (e.Button == System.Windows.Forms.MouseButtons.Right) {
+          ShowBigChar(e.X, e.Y);
+        }
       }
     }
     private void pictureBox1_MouseUp(object sender, System.Windows.Forms.MouseEventArgs e) {
@@ -184,6 +184,9 @@ namespace Quabedor.HCD.Core.UserInterface
         e.Graphics.DrawString(nUnicodes[nSel].ToString(), fFont, s, 0, 0, f2);
       }
       e.Graphics.ResetTransform(); // reset our transforms back to the default
+      f.Dispose();
+      s.Dispose();
+      f2.Dispose();
     }
     private void btnStandard_Click(object sender, System.EventArgs e) { // select all 96 standard ASCII
       for (int i = 0; i < 96; i++) bSelected[i] = true;
