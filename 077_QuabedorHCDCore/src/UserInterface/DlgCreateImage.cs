@@ -24,6 +24,7 @@ namespace Quabedor.HCD.Core.UserInterface
         private System.Windows.Forms.Button btnAddImage;
         private System.Windows.Forms.Button btnClose;
         private string filepath = "";
+        private bool _added = false;
         /// <summary>
         /// Greedy groups split an alias line, e.g.
         /// "&lt;ID&gt;3&lt;NAME&gt;LOGO1&lt;IMAGE&gt;LOGO.PCX" gives id "3", name "LOGO1" and image
@@ -275,6 +276,7 @@ namespace Quabedor.HCD.Core.UserInterface
                 Configuration.Resource.Image img = new Configuration.Resource.Image(szImageName, szPath, extension, iSize, "Pending", _printerImagesID);
                 _resources.AddImage(img);
                 _device.Accept();
+                _added = true;
             }
         }
 
@@ -285,8 +287,13 @@ namespace Quabedor.HCD.Core.UserInterface
 
         private void btnOK_Click(object sender, System.EventArgs e)
         {
-            // Add runs before the dialog closes.
+            // Add runs before the dialog closes; a refused add keeps it open.
+            _added = false;
             btnAddImage_Click(sender, e);
+            if (!_added)
+            {
+                return;
+            }
             Close();
         }
 
