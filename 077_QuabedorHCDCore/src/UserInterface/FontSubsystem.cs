@@ -343,8 +343,9 @@ namespace Quabedor.HCD.Core.UserInterface
                             }
 
                             // This guard keeps the Substring below in range. A name shorter than
-                            // the entry's font cannot start with it, so the line is kept.
-                            if (font.Name.Length < sf.Length)
+                            // the entry's font cannot start with it, so the line is kept, as is a
+                            // line that does not match the pattern.
+                            if (!m1.Success || font.Name.Length < sf.Length)
                             {
                                 alias_text += ln + "\r\n";
                                 
@@ -453,7 +454,7 @@ namespace Quabedor.HCD.Core.UserInterface
                                 sAliasName = m1.Groups["id"].Value;
                             }
 
-                            if (font.Name.Length < sf.Length)
+                            if (!m1.Success || font.Name.Length < sf.Length)
                             {
                                 alias_text += ln + "\r\n";                                
                             }
@@ -553,7 +554,7 @@ namespace Quabedor.HCD.Core.UserInterface
 
                             }
 
-                            if (font.Name.Length < sf.Length)
+                            if (!m1.Success || font.Name.Length < sf.Length)
                             {
                                 alias_text += ln + "\r\n";;
                             }
@@ -760,7 +761,7 @@ namespace Quabedor.HCD.Core.UserInterface
                                 sAliasName = m1.Groups["id"].Value;
                             }
 
-                            if (font.Name.Length < sf.Length)
+                            if (!m1.Success || font.Name.Length < sf.Length)
                             {
                                 alias_text += ln + "\r\n";                               
                             }
@@ -888,7 +889,7 @@ namespace Quabedor.HCD.Core.UserInterface
                                 sAliasName = m1.Groups["id"].Value;
                             }
 
-                            if (font.Name.Length < sf.Length)
+                            if (!m1.Success || font.Name.Length < sf.Length)
                             {
                                 alias_text += ln + "\r\n";                               
                             }
@@ -1314,7 +1315,7 @@ namespace Quabedor.HCD.Core.UserInterface
 												id = m1.Groups["id"].ToString();												
 											}
 
-											if (id == _relatedItem.Aliasname)
+											if (id == _relatedItem.Aliasname && id != "")
 											{
 												isExist = true;
 												break;
@@ -1345,7 +1346,7 @@ namespace Quabedor.HCD.Core.UserInterface
 												id = m1.Groups["id"].ToString();												
 											}
 
-											if (id == _relatedItem.Aliasname)
+											if (id == _relatedItem.Aliasname && id != "")
 											{
 												isExist = true;
 												break;
