@@ -945,12 +945,12 @@ namespace Quabedor.HCD.Core.UserInterface
             }
             lblFeedDirection.Text = Quabedor.Shared.AppCfg.Globals.GetString("PageMedia_Label_Feed");
 
-            if (configSet.Parameters[ParamType.UnitOfMeasure] != null)
+            if (configSet.Parameters[ParamType.UnitOfMeasure] != null && set.Parameters[ParamType.UnitOfMeasure] != null)
             {
                 short index = System.Convert.ToInt16(((EnumeratedParameterBase)set.Parameters[ParamType.UnitOfMeasure]).Value);
                 int pos = System.Array.IndexOf(((EnumeratedParameterBase)set.Parameters[ParamType.UnitOfMeasure]).Positions, index.ToString());
 
-                string fieldValue = ((EnumeratedParameterBase)set.Parameters[ParamType.UnitOfMeasure]).EnumeratedFieldValues[pos];
+                string fieldValue = pos >= 0 ? ((EnumeratedParameterBase)set.Parameters[ParamType.UnitOfMeasure]).EnumeratedFieldValues[pos] : null;
                 if (fieldValue == "in." || fieldValue == "Inch")
                 {
                     this.lblPrintingSpeedUnit.Text = Quabedor.Shared.AppCfg.Globals.GetString("PageMedia_Label_PrintSpeedUnit") + "/s";
