@@ -508,8 +508,14 @@ namespace Quabedor.HCD.Core.UserInterface
 			}
 			else
 			{
-				lblPriWINSServer.Text = ((StringParameterBase)userConfig.Parameters[ParamType.WINSServerPrimaryAddress]).DisplayName;
-				lblSecWINSServer.Text = ((StringParameterBase)userConfig.Parameters[ParamType.WINSServerSecondaryAddress]).DisplayName;
+				if (userConfig.Parameters[ParamType.WINSServerPrimaryAddress] != null)
+				{
+					lblPriWINSServer.Text = ((StringParameterBase)userConfig.Parameters[ParamType.WINSServerPrimaryAddress]).DisplayName;
+				}
+				if (userConfig.Parameters[ParamType.WINSServerSecondaryAddress] != null)
+				{
+					lblSecWINSServer.Text = ((StringParameterBase)userConfig.Parameters[ParamType.WINSServerSecondaryAddress]).DisplayName;
+				}
 			}
 
 			//select the Net1 Tab page,
@@ -2659,14 +2665,14 @@ namespace Quabedor.HCD.Core.UserInterface
 		}
 
 		/// <summary>
-		/// Enabling depends on the stored mode Value, not on the current cmbMode selection, so a
-		/// mode changed in the combo but not yet saved is not seen here.
+		/// Enabling depends on the current cmbMode selection, and on the stored mode Value only
+		/// while the combo has no selection.
 		/// </summary>
 		private void rdoBtnIPv4Mail_CheckedChanged(object sender, EventArgs e)
 		{
 			Configset userConfig = ((HcdDevice)_device).UserConfig;
 			string sValue = ((EnumeratedParameterBase)userConfig.Parameters[ParamType.MailServerSMTPMode]).Value;
-			int enumIndex = Array.IndexOf(((EnumeratedParameterBase)userConfig.Parameters[ParamType.MailServerSMTPMode]).Positions, sValue);
+			int enumIndex = cmbMode.SelectedIndex >= 0 ? cmbMode.SelectedIndex : Array.IndexOf(((EnumeratedParameterBase)userConfig.Parameters[ParamType.MailServerSMTPMode]).Positions, sValue);
 			string sEnum = ((EnumeratedParameterBase)userConfig.Parameters[ParamType.MailServerSMTPMode]).EnumeratedFieldValues[enumIndex];
 			if (sEnum == "Manual")
 			{
@@ -2689,7 +2695,7 @@ namespace Quabedor.HCD.Core.UserInterface
 		{
 			Configset userConfig = ((HcdDevice)_device).UserConfig;
 			string sValue = ((EnumeratedParameterBase)userConfig.Parameters[ParamType.MailServerSMTPMode]).Value;
-			int enumIndex = Array.IndexOf(((EnumeratedParameterBase)userConfig.Parameters[ParamType.MailServerSMTPMode]).Positions, sValue);
+			int enumIndex = cmbMode.SelectedIndex >= 0 ? cmbMode.SelectedIndex : Array.IndexOf(((EnumeratedParameterBase)userConfig.Parameters[ParamType.MailServerSMTPMode]).Positions, sValue);
 			string sEnum = ((EnumeratedParameterBase)userConfig.Parameters[ParamType.MailServerSMTPMode]).EnumeratedFieldValues[enumIndex];
 			if (sEnum == "Manual")
 			{
