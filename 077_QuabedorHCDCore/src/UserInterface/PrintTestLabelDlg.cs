@@ -141,9 +141,8 @@ namespace Quabedor.HCD.Core.UserInterface
 			this.btnTestLabelPrint.Text = Globals.GetString("PTLWizard_Button_Print");
 			this.btnTestLabelCancel.Text = Globals.GetString("Dialog_Button_Cancel");
 
-            // When the device holds no stored test label string, the localization key text itself
-            // is split and listed as the only entry.
-            string testLabelStr = "PTLWizard_Button_Print";
+            // When the device holds no stored test label string, no label is listed.
+            string testLabelStr = "";
             if (((HcdDevice)_device).StoredConfig.TestLabelString != null)
 				testLabelStr = ((HcdDevice)_device).StoredConfig.TestLabelString;
 
