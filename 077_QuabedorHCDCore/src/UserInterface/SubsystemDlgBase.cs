@@ -185,7 +185,7 @@ namespace Quabedor.HCD.Core.UserInterface
                             // For these two combos the stored value is treated as 1-based, so a
                             // stored "1" selects index 0; a value of 0 or a non-number throws and
                             // leaves the control unset.
-                            comboBox.SelectedIndex = (int.Parse(param.Value)) - 1;
+                            comboBox.SelectedIndex = (int.Parse(param.Value) == 4) ? 2 : (int.Parse(param.Value)) - 1;
                         }
                         else
                         {
@@ -419,9 +419,9 @@ namespace Quabedor.HCD.Core.UserInterface
 				}
 				else if( ctrl.Name == "chkSetDateTimeSystemClock" )
 				{
-					// This check reads Enabled while Control_Validated reads Checked, so the value
-					// checked can differ from the value saved.
-					if( ((System.Windows.Forms.CheckBox)ctrl).Enabled ) value = "1";
+					// This check reads Checked, as Control_Validated does, so the value checked
+					// matches the value saved.
+					if( ((System.Windows.Forms.CheckBox)ctrl).Checked ) value = "1";
 					else value = "0";
 				}
 				else if ( ctrl.Tag != null && ctrl.Tag is string )
