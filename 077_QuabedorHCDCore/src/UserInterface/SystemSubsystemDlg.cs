@@ -209,7 +209,7 @@ namespace Quabedor.HCD.Core.UserInterface
                 if (_hcddevice.HasEthernet && _hcddevice.HasWireless)
                 { 
                     if ((((NetworkInfo)_device.CurrentConnection).IPAddress == _ipv4NetworkInfo.IPAddress) ||
-                       ((((NetworkInfo)_device.CurrentConnection).IPAddress == _ipv6NetworkInfo.IPAddress)))
+                       (_ipv6NetworkInfo != null && ((NetworkInfo)_device.CurrentConnection).IPAddress == _ipv6NetworkInfo.IPAddress))
                     {
                         this.radioBtnEthernet.Checked = true;
                         if (((NetworkInfo)_device.CurrentConnection).IPAddress == _ipv4NetworkInfo.IPAddress)
@@ -222,7 +222,7 @@ namespace Quabedor.HCD.Core.UserInterface
                         }
                     }
                     else if ((((NetworkInfo)_device.CurrentConnection).IPAddress == _ipv4WirelessInfo.IPAddress) ||
-                        ((((NetworkInfo)_device.CurrentConnection).IPAddress == _ipv6WirelessInfo.IPAddress)))
+                        (_ipv6WirelessInfo != null && ((NetworkInfo)_device.CurrentConnection).IPAddress == _ipv6WirelessInfo.IPAddress))
                     {
                         this.radioBtnWireless.Checked = true;
                         if (((NetworkInfo)_device.CurrentConnection).IPAddress == _ipv4WirelessInfo.IPAddress)
