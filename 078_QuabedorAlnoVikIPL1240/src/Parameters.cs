@@ -1076,7 +1076,7 @@ namespace Quabedor.AlnoVik.IPL1240
 		/// values count as equal when their text matches. Any object that is not a Parameters gives
 		/// false. The loop does not stop at the first difference; it always visits every property.
 		/// </summary>
-		public bool Equals(object obj)
+		public override bool Equals(object obj)
 		{
 			bool result = true;
 			if (obj is Quabedor.AlnoVik.IPL1240.Parameters ) {
