@@ -185,8 +185,8 @@ namespace Quabedor.MainGUI
                 ToolStripMenuItem cmsDelete = new ToolStripMenuItem(AppCfg.Globals.GetString("APWizard_PopupMenu_DeleteRow"));
                 cmsDelete.Click += new EventHandler(cmsDelete_Click);
                 m.Items.AddRange(new ToolStripItem[] { cmsDelete });
+                m.Closed += delegate { this.BeginInvoke(new MethodInvoker(m.Dispose)); };
 
-                m.Show(this.editSettingTable, e.Location);
                 m.Show(Cursor.Position);
             }
         }
@@ -382,7 +382,7 @@ namespace Quabedor.MainGUI
         //Regular expression for 12 Hour format (HH:MM). Leading zeroes are required.
         //  Valid examples: 10:59
 
-        static Regex regTime12 = new Regex(@"^\b(0[0-9]|1[0-1])\:([0-5][0-9])\b$", RegexOptions.CultureInvariant);
+        static Regex regTime12 = new Regex(@"^\b(0[1-9]|1[0-2])\:([0-5][0-9])\b$", RegexOptions.CultureInvariant);
 
         //Regular expression for 24 Hour format (HH:MM). Leading zeroes are required.
         //  Valid examples: 12:01  08:02  20:59
