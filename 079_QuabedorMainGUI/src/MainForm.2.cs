@@ -245,10 +245,11 @@ namespace Quabedor.MainGUI
 			// Checks run only while the edit table is placed in panel2.
 			if (this.panel2.Contains(this.editSettingTable))
 			{
-				// When checkEditTable returns false, focus goes back to the table; the
-				// CancelEventArgs is left as it came in.
+				// When checkEditTable returns false, closing is cancelled and focus goes back
+				// to the table.
 				if (!checkEditTable())
 				{
+					e.Cancel = true;
 					this.editSettingTable.Focus();
 				}
 			}
