@@ -754,7 +754,11 @@ namespace Quabedor.MainGUI
                         quabedorTree1.SetCurrentSelection((Quabedor.DeviceSystem.DeviceNodeBase)sender);
                     }
 
-                    SelectNode((Quabedor.DeviceSystem.DeviceNode)sender);
+                    Quabedor.DeviceSystem.DeviceNode deviceNode = sender as Quabedor.DeviceSystem.DeviceNode;
+                    if (deviceNode != null)
+                    {
+                        SelectNode(deviceNode);
+                    }
                 }
             }
             catch (Exception)
