@@ -448,7 +448,7 @@ namespace Quabedor.MainGUI
                             bitmap2.MakeTransparent(System.Drawing.Color.FromArgb(0, 0, 0));
 
                             bt3.InstanceProps.AppearancesSmall.Appearance.Image = bitmap2;
-                            bt3.InstanceProps.AppearancesLarge.Appearance.Image = bitmap2;
+                            bt3.InstanceProps.AppearancesLarge.Appearance.Image = bitmap;
                         }
                         catch (Exception)
                         {
