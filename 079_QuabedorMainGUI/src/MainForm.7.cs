@@ -374,6 +374,8 @@ namespace Quabedor.MainGUI
 							else if (this.htUser[key] is StringParameterBase)
 							{
 								string val = ((StringParameterBase)this.htUser[key]).Value;
+								if (((StringParameterBase)this.htUser[key]).Type == StringParameterBase.StringType.Password)
+									val = new string('*', val.Length);
 								TreeNode n = new TreeNode(path[level] + " = " + val);
 								n.Name=key;
 								newParent.Nodes.Add(n);
