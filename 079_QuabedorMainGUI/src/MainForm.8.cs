@@ -633,9 +633,9 @@ namespace Quabedor.MainGUI
 		private void ChangeSerialConnection(ref bool ret)
 		{
 			// Ports are tried in the order returned, and the first one that connects stays in
-			// _serialInfo.CommPort. With no ports the loop never runs, and ret keeps the value
-			// passed in, which is true from SetNewConnection.
+			// _serialInfo.CommPort. With no ports the loop never runs, and ret stays false.
 			int[] portNumbers = SerialInfo.GetPortNumbers();
+			ret = false;
 			for (int i = 0; i < portNumbers.Length; i++)
 			{
 				_serialInfo.CommPort = portNumbers[i];
