@@ -502,8 +502,8 @@ namespace Quabedor.MainGUI
         }
 
         /// <summary>
-        /// Unlike the other connection handlers, this one does not set the wait cursor. Exceptions
-        /// are swallowed, so a throw shows neither the success nor the failure box.
+        /// Unlike the other connection handlers, this one does not set the wait cursor. An exception
+        /// shows the failure box with the exception message.
         /// </summary>
         private void radioBtnUSB_Click(object sender, System.EventArgs e)
         {
@@ -519,12 +519,14 @@ namespace Quabedor.MainGUI
                         CustomMessageBox1.ShowBox(this, true, Globals.GetString("Connection_Switch_String_USB_Fail") + "\n" + Globals.GetString("Connect_USB_No_InterDriver_Failed"), Globals.GetString("General_String_Error"), Globals.GetString("Dialog_Button_OK"));
                     }
             }
-            catch (Exception)
-            {}
+            catch (Exception ex)
+            {
+                CustomMessageBox1.ShowBox(this, true, Globals.GetString("Connection_Switch_String_USB_Fail") + "\n" + ex.Message, Globals.GetString("General_String_Error"), Globals.GetString("Dialog_Button_OK"));
+            }
         }
 
         /// <summary>
-        /// Exceptions are swallowed, and the finally block restores the cursor in every case.
+        /// An exception shows the failure box, and the finally block restores the cursor in every case.
         /// </summary>
         private void radioBtnSerial_Click(object sender, System.EventArgs e)
         {
@@ -541,8 +543,10 @@ namespace Quabedor.MainGUI
                         CustomMessageBox1.ShowBox(this, true, Globals.GetString("Connection_Switch_String_Serial_Fail"), Globals.GetString("General_String_Error"), Globals.GetString("Dialog_Button_OK"));
                     }
             }
-            catch (Exception)
-            {}
+            catch (Exception ex)
+            {
+                CustomMessageBox1.ShowBox(this, true, Globals.GetString("Connection_Switch_String_Serial_Fail") + "\n" + ex.Message, Globals.GetString("General_String_Error"), Globals.GetString("Dialog_Button_OK"));
+            }
             finally { Device_OnSetCursorDefault(null, e); }
         }
 
@@ -563,8 +567,10 @@ namespace Quabedor.MainGUI
                         CustomMessageBox1.ShowBox(this, true, Globals.GetString("Connection_Switch_String_Wireless_Fail"), Globals.GetString("General_String_Error"), Globals.GetString("Dialog_Button_OK"));
                     }
             }
-            catch (Exception)
-            { }
+            catch (Exception ex)
+            {
+                CustomMessageBox1.ShowBox(this, true, Globals.GetString("Connection_Switch_String_Wireless_Fail") + "\n" + ex.Message, Globals.GetString("General_String_Error"), Globals.GetString("Dialog_Button_OK"));
+            }
             finally { Device_OnSetCursorDefault(sender, e); }
         }
 
@@ -585,8 +591,10 @@ namespace Quabedor.MainGUI
                         CustomMessageBox1.ShowBox(this, true, Globals.GetString("Connection_Switch_String_Ethernet_Fail"), Globals.GetString("General_String_Error"), Globals.GetString("Dialog_Button_OK"));
                     }
             }
-            catch (Exception)
-            { }
+            catch (Exception ex)
+            {
+                CustomMessageBox1.ShowBox(this, true, Globals.GetString("Connection_Switch_String_Ethernet_Fail") + "\n" + ex.Message, Globals.GetString("General_String_Error"), Globals.GetString("Dialog_Button_OK"));
+            }
             finally { Device_OnSetCursorDefault(sender, e); }
         }
 
