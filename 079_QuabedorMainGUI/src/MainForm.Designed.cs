@@ -440,7 +440,7 @@ namespace Quabedor.MainGUI
 				myHcdInfo.getHcdDevice(currentDeviceID).HasWireless)
 			{
 				if (_ipv4NetworkInfo.IPAddress == ((Quabedor.Shared.NetworkInfo)(myHcdInfo.getHcdDevice(currentDeviceID).ConnectionInfo)).IPAddress ||
-					_ipv6NetworkInfo.IPAddress == ((Quabedor.Shared.NetworkInfo)(myHcdInfo.getHcdDevice(currentDeviceID).ConnectionInfo)).IPAddress)
+					(_ipv6NetworkInfo != null && _ipv6NetworkInfo.IPAddress == ((Quabedor.Shared.NetworkInfo)(myHcdInfo.getHcdDevice(currentDeviceID).ConnectionInfo)).IPAddress))
 				{
 					if (_ipv4NetworkInfo.IPAddress == myHcdInfo.getHcdDevice(currentDeviceID).IPAddress)
 					{
@@ -452,7 +452,7 @@ namespace Quabedor.MainGUI
 					}
 				}
 				else if (_ipv4WirelessInfo.IPAddress == ((Quabedor.Shared.NetworkInfo)(myHcdInfo.getHcdDevice(currentDeviceID).ConnectionInfo)).IPAddress ||
-					_ipv6WirelessInfo.IPAddress == ((Quabedor.Shared.NetworkInfo)(myHcdInfo.getHcdDevice(currentDeviceID).ConnectionInfo)).IPAddress)
+					(_ipv6WirelessInfo != null && _ipv6WirelessInfo.IPAddress == ((Quabedor.Shared.NetworkInfo)(myHcdInfo.getHcdDevice(currentDeviceID).ConnectionInfo)).IPAddress))
 				{
 					if (_ipv4WirelessInfo.IPAddress == ((Quabedor.Shared.NetworkInfo)(myHcdInfo.getHcdDevice(currentDeviceID).ConnectionInfo)).IPAddress)
 					{
@@ -467,7 +467,7 @@ namespace Quabedor.MainGUI
 			else if (myHcdInfo.getHcdDevice(currentDeviceID).HasEthernet &&
 					(!myHcdInfo.getHcdDevice(currentDeviceID).HasWireless))
 			{
-				if (_ipv4NetworkInfo.IPAddress == sourceAddress)
+				if (_ipv4NetworkInfo.IPAddress == sourceAddress || !myHcdInfo.getHcdDevice(currentDeviceID).HasEthernetIPv6)
 				{
 					myConnectedInfo = _ipv4NetworkInfo;
 				}
@@ -479,7 +479,7 @@ namespace Quabedor.MainGUI
 			else if ((!myHcdInfo.getHcdDevice(currentDeviceID).HasEthernet) &&
 					myHcdInfo.getHcdDevice(currentDeviceID).HasWireless)
 			{
-				if (_ipv4WirelessInfo.IPAddress == sourceAddress)
+				if (_ipv4WirelessInfo.IPAddress == sourceAddress || !myHcdInfo.getHcdDevice(currentDeviceID).HasWirelessIPv6)
 				{
 					myConnectedInfo = _ipv4WirelessInfo;
 				}
@@ -491,7 +491,7 @@ namespace Quabedor.MainGUI
 
 			// The port is overridden only when a secure port exists and the secure channel is on.
 			// Int32.Parse then needs securePort to be a decimal integer, e.g. "443" becomes 443.
-			if (isSecurePortExisted && Quabedor.Shared.SecureCommunicationInfo.Instance.IsSecureChannel)
+			if (isSecurePortExisted && Quabedor.Shared.SecureCommunicationInfo.Instance.IsSecureChannel && myConnectedInfo != null)
 			{
 				Quabedor.Shared.SecureCommunicationInfo.Instance.IsSecurePort = true;
 				myConnectedInfo.Port = Int32.Parse(securePort);
