@@ -12,8 +12,8 @@ namespace Quabedor.MainGUI
 			global::Infragistics.Win.UltraWinToolbars.PopupMenuTool popOption = new global::Infragistics.Win.UltraWinToolbars.PopupMenuTool("popOption");
 			global::Infragistics.Win.UltraWinToolbars.PopupMenuTool popHelp = new global::Infragistics.Win.UltraWinToolbars.PopupMenuTool("popHelp");
 			global::Infragistics.Win.UltraWinToolbars.ButtonTool btnUpdates = new global::Infragistics.Win.UltraWinToolbars.ButtonTool("Options");
-			global::Infragistics.Win.UltraWinToolbars.ButtonTool ButtonTool3 = new global::Infragistics.Win.UltraWinToolbars.ButtonTool("Options");
-			global::Infragistics.Win.UltraWinToolbars.ButtonTool btnLanguage = new global::Infragistics.Win.UltraWinToolbars.ButtonTool("Options");
+			global::Infragistics.Win.UltraWinToolbars.ButtonTool ButtonTool3 = new global::Infragistics.Win.UltraWinToolbars.ButtonTool("Preferences");
+			global::Infragistics.Win.UltraWinToolbars.PopupMenuTool btnLanguage = new global::Infragistics.Win.UltraWinToolbars.PopupMenuTool("popLanguages");
 			global::Infragistics.Win.Appearance appearance1 = new global::Infragistics.Win.Appearance();
 			global::Infragistics.Win.UltraWinToolbars.UltraToolbar ultraToolbar2 = new global::Infragistics.Win.UltraWinToolbars.UltraToolbar("GeneralTools");
 			global::Infragistics.Win.Appearance appearance2 = new global::Infragistics.Win.Appearance();
