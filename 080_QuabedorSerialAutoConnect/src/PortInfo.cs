@@ -82,9 +82,9 @@ namespace Quabedor.SerialAutoConnect
 				try 
 				{
 					serialPort.Open();
-					// Open succeeded, so the port is marked available before its CTS line is read.
+					// Open succeeded, so the port is marked available before its DSR line is read.
 					_statusArray.Add(true);
-					if (serialPort.CtsHolding)
+					if (serialPort.DsrHolding)
 					{
 						_statusDSRArray.Add(true);
 					}
