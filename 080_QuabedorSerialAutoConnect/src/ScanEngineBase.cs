@@ -484,9 +484,9 @@ namespace Quabedor.SerialAutoConnect
 			catch (ThreadAbortException){}
 			catch (Exception)
 			{
-				// Matching a fixed string gives the caller a Match object after a failure instead
-				// of null.
-				retMatch = receiveUntilMatch.Match("xyz");
+				// Gives the caller an unsuccessful Match object after a failure instead of null,
+				// unless no regex was passed.
+				retMatch = (receiveUntilMatch == null) ? null : Match.Empty;
 			}
 			finally 
 			{
