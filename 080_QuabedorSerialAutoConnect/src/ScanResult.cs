@@ -27,14 +27,14 @@ namespace Quabedor.SerialAutoConnect
 			bool detectedPrinter)
 		{
 			_continueScan = scanToContinue;
-			_commport = scanResult.Commport;			
+			_commport = scanResult.CommportName;			
 			// SerialSettings is filled from ResponseText, and AutoConnect splits it on commas as
 			// the detected settings.
 			_serialSettings = scanResult.ResponseText;
 			_model = scanResult.Model;
 
 			_printerVersion = scanResult.PrinterVersion;;
-			_firmwareVersions = scanResult.FirmwareVersions;;
+			_firmwareVersions = scanResult.Firmware;;
 			_customizationTag = scanResult.CustomizationTag;;
 			_serialNo = scanResult.SerialNo;;
 			_stationID = scanResult.StationID;
