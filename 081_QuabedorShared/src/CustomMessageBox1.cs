@@ -18,15 +18,22 @@ namespace Quabedor.Shared
         /// </summary>
         static CustomMessageBox1 newMessageBox;
         /// <summary>
-        /// This box has no other button, so it is only ever set to "1". It is never cleared, so
-        /// closing through the title bar returns the value from an earlier call, or null if OK was
-        /// never clicked.
+        /// This box has no other button, so it is only ever set to "1". Each new box clears it, so
+        /// closing through the title bar returns null.
         /// </summary>
         static string Button_id;
 
         public CustomMessageBox1()
         {
             InitializeComponent();
+            Button_id = null;
+            Disposed += (sender, e) =>
+            {
+                if (pictureBox2Icon.Image != null)
+                {
+                    pictureBox2Icon.Image.Dispose();
+                }
+            };
         }
 
         /// <summary>
@@ -45,6 +52,7 @@ namespace Quabedor.Shared
             newMessageBox.pictureBox2Icon.Image = Bitmap.FromHicon(SystemIcons.Warning.Handle);
 
             newMessageBox.ShowDialog(owner);
+            newMessageBox.Dispose();
             return Button_id;
         }
 
@@ -68,6 +76,7 @@ namespace Quabedor.Shared
             newMessageBox.btnMsgBox2OK.Text = OKbuttonText;
 
             newMessageBox.ShowDialog(owner);
+            newMessageBox.Dispose();
             return Button_id;
         }
 
@@ -111,6 +120,7 @@ namespace Quabedor.Shared
             }
 
             newMessageBox.ShowDialog(owner);
+            newMessageBox.Dispose();
             return Button_id;
         }
 
@@ -129,6 +139,7 @@ namespace Quabedor.Shared
             // Without an owner, ShowDialog uses the currently active window as owner, so
             // CenterParent centers the box over that window.
             newMessageBox.ShowDialog();
+            newMessageBox.Dispose();
             return Button_id;
         }
 
@@ -149,6 +160,7 @@ namespace Quabedor.Shared
             newMessageBox.btnMsgBox2OK.Text = OKbuttonText;
 
             newMessageBox.ShowDialog();
+            newMessageBox.Dispose();
             return Button_id;
         }
 
@@ -182,6 +194,7 @@ namespace Quabedor.Shared
             }
 
             newMessageBox.ShowDialog();
+            newMessageBox.Dispose();
             return Button_id;
         }
 
@@ -215,6 +228,7 @@ namespace Quabedor.Shared
             }
 
             newMessageBox.ShowDialog(owner);
+            newMessageBox.Dispose();
             return Button_id;
         }
 
@@ -254,6 +268,7 @@ namespace Quabedor.Shared
             }
 
             newMessageBox.ShowDialog();
+            newMessageBox.Dispose();
             return Button_id;
         }
 
