@@ -17,15 +17,15 @@ namespace Quabedor.Shared
         /// </summary>
         static CustomMessageBox2 newMessageBox;
         /// <summary>
-        /// Only the button handlers set this, and it is never cleared between calls. If the window
-        /// is closed with its title bar button, the caller gets the value from an earlier call, or
-        /// null if no button was ever clicked.
+        /// The button handlers set this. Each new box starts it at "2", the Cancel answer, so closing
+        /// through the title bar answers as Cancel does.
         /// </summary>
         static string Button_id;
 
         public CustomMessageBox2()
         {
             InitializeComponent();
+            Button_id = "2";
         }
 
         /// <summary>
@@ -45,6 +45,7 @@ namespace Quabedor.Shared
             // ShowDialog blocks until a click handler disposes the form. Its DialogResult is
             // ignored, and the answer is read from Button_id.
             newMessageBox.ShowDialog();
+            newMessageBox.Dispose();
             return Button_id;
         }
 
@@ -70,6 +71,7 @@ namespace Quabedor.Shared
             newMessageBox.pictureBox1Icon.Image = Bitmap.FromHicon(SystemIcons.Warning.Handle);
 
             newMessageBox.ShowDialog();
+            newMessageBox.Dispose();
             return Button_id;
         }
 
@@ -114,6 +116,7 @@ namespace Quabedor.Shared
             }
 
             newMessageBox.ShowDialog();
+            newMessageBox.Dispose();
             return Button_id;
         }
 
@@ -134,6 +137,7 @@ namespace Quabedor.Shared
             // With an owner, the designer's CenterParent start position centers the box over
             // owner.
             newMessageBox.ShowDialog(owner);
+            newMessageBox.Dispose();
             return Button_id;
         }
 
@@ -158,6 +162,7 @@ namespace Quabedor.Shared
             newMessageBox.pictureBox1Icon.Image = Bitmap.FromHicon(SystemIcons.Warning.Handle);
 
             newMessageBox.ShowDialog(owner);
+            newMessageBox.Dispose();
             return Button_id;
         }
 
@@ -200,6 +205,7 @@ namespace Quabedor.Shared
             }
 
             newMessageBox.ShowDialog(owner);
+            newMessageBox.Dispose();
             return Button_id;
         }
 
