@@ -61,6 +61,8 @@ namespace Quabedor.Shared
             object[] myarray = new object[2];
             myarray[0] = Button_id;
             myarray[1] = newOpenFileDialog.SelectedFilePath;
+            newOpenFileDialog.Dispose();
+            newOpenFileDialog = null;
             return myarray;
 		} 
 
