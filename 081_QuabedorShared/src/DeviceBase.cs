@@ -26,12 +26,13 @@ namespace Quabedor.Shared
 		}
 
 		/// <summary>
-		/// This overload stores only the device info and working directory.
+		/// This overload stores the device info, working directory and connection info.
 		/// </summary>
 		public DeviceBase(string workingDirectory, IDeviceInfo deviceInfo, IConnectionInfo connectionInfo)
 		{
 			_deviceInfo = deviceInfo;
 			_workingDirectory = workingDirectory;
+			_connectionInfo = connectionInfo;
 		}
 
 		#endregion
@@ -49,8 +50,8 @@ namespace Quabedor.Shared
 		}
 
 		/// <summary>
-		/// Returns the protected field, which only derived classes assign. It is null until they
-		/// do.
+		/// Returns the protected field, which a constructor overload or derived classes assign. It is
+		/// null until one of them does.
 		/// </summary>
 		public virtual IConnectionInfo CurrentConnection
 		{
