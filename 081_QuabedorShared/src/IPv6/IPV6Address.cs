@@ -8,8 +8,9 @@ namespace Quabedor.Shared.IPv6
 	{
 		/// <summary>
 		/// Each ValidAddress call resets this and may set it. ValidAddressWithPrefix reads it
-		/// straight after its own call. It is static, so all callers share it.
+		/// straight after its own call. It is thread-static, so each thread has its own copy.
 		/// </summary>
+		[ThreadStatic]
 		private static bool _prefixFound = false;
 
 		#region Static methods
@@ -30,7 +31,7 @@ namespace Quabedor.Shared.IPv6
 
 				// The pattern is not anchored and can match only part of the input. Example:
 				// "fe80::1/64%3" gives addr "fe80::1", prefixLength 64 and adapter 3.
-				Match match = Regex.Match(address, @"(?<addr>[\w:]+)(/(?<prefixLength>\d+)|)(%(?<adapter>\d+)|)");
+				Match match = Regex.Match(address, @"(?<addr>[\w:.]+)(/(?<prefixLength>\d+)|)(%(?<adapter>\d+)|)");
 				if (match.Success)
 				{
 					int prefixLength = 0;
@@ -128,9 +129,9 @@ namespace Quabedor.Shared.IPv6
 			if (!ValidAddress(address))
 				return string.Empty;
 
-			// Takes the first run of word characters and colons. Example: "fe80::1/64%3" gives
+			// Takes the first run of word characters, colons and dots. Example: "fe80::1/64%3" gives
 			// "fe80::1".
-			Match match = Regex.Match(address, @"(?<addr>[\w:]+)");
+			Match match = Regex.Match(address, @"(?<addr>[\w:.]+)");
 			if (match.Success)
 			{
 				return match.Groups["addr"].Value;
