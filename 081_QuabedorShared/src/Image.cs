@@ -43,11 +43,12 @@ namespace Quabedor.Shared
                     ImagePath = System.Windows.Forms.Application.StartupPath + @"\" + @"Resources\GenericPrinterImage.png";
                 }
 
-                FileStream Stream = File.Open(ImagePath, FileMode.Open, FileAccess.Read);
-
-                System.Drawing.Image _image = new Bitmap(Stream);
-
-                Stream.Close();
+                System.Drawing.Image _image;
+                using (FileStream Stream = File.Open(ImagePath, FileMode.Open, FileAccess.Read))
+                using (Bitmap Source = new Bitmap(Stream))
+                {
+                    _image = new Bitmap(Source);
+                }
 
                 return _image;
             }
@@ -81,11 +82,12 @@ namespace Quabedor.Shared
                     ImagePath = System.Windows.Forms.Application.StartupPath + @"\Resources\GenericPrinterImage.png";
                 }
 
-                FileStream Stream = File.Open(ImagePath, FileMode.Open, FileAccess.Read);
-
-                System.Drawing.Image _image = new Bitmap(Stream);
-
-                Stream.Close();
+                System.Drawing.Image _image;
+                using (FileStream Stream = File.Open(ImagePath, FileMode.Open, FileAccess.Read))
+                using (Bitmap Source = new Bitmap(Stream))
+                {
+                    _image = new Bitmap(Source);
+                }
 
                 return _image;
 
