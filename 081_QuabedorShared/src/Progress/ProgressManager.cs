@@ -374,7 +374,9 @@ namespace Quabedor.Shared.Progress
 					double result = 0;
 					try 
 					{
-						result = this._elapsedMilliSecs / this.PercentageCompleted;
+						int pct = this.PercentageCompleted;
+						if (pct > 0)
+							result = this._elapsedMilliSecs / pct * (100 - pct);
 					}
 					catch 
 					{
