@@ -34,7 +34,7 @@ namespace Quabedor.Shared.Progress
 		{
 			_timeElapsed += _timer.Interval;
 			Value = (int)_timeElapsed/1000;
-			if (Completed)
+			if (Completed || Value >= MaxValue)
 				Started = false;
 		}
 
