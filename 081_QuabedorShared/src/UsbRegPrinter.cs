@@ -172,9 +172,9 @@ namespace Quabedor.Shared
 
             // WMI gives the printer queues and their offline state, which SetupAPI does not. The
             // port name links the two lists.
-            System.Management.ManagementObjectSearcher mgtObjSearcher = new System.Management.ManagementObjectSearcher("root\\CIMV2", "SELECT * FROM Win32_Printer");
-
-            foreach (ManagementObject printer in mgtObjSearcher.Get())
+            using (System.Management.ManagementObjectSearcher mgtObjSearcher = new System.Management.ManagementObjectSearcher("root\\CIMV2", "SELECT * FROM Win32_Printer"))
+            using (ManagementObjectCollection printers = mgtObjSearcher.Get())
+            foreach (ManagementObject printer in printers)
             {
                 try
                 {
@@ -213,6 +213,10 @@ namespace Quabedor.Shared
                 }
                 catch (Exception)
                 {
+                }
+                finally
+                {
+                    printer.Dispose();
                 }
             }
             return connectedDevices;
