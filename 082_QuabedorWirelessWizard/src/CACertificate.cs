@@ -161,6 +161,7 @@ namespace Quabedor.WirelessWizard
 			this.txtPassphrase.PasswordChar = '*';
 			this.txtPassphrase.Size = new System.Drawing.Size(186, 20);
 			this.txtPassphrase.TabIndex = 4;
+			this.txtPassphrase.TextChanged += new System.EventHandler(this.ButtonStatus);
 			// 
 			// lblPassphrase
 			// 
@@ -289,7 +290,7 @@ namespace Quabedor.WirelessWizard
 			{
 				Globals.CACertificateAction = "2";
 				Globals.CACertificatePath = txtPath.Text.Trim();
-				Globals.CACertificatePassword = txtPassphrase.Text.Trim();
+				Globals.CACertificatePassword = txtPassphrase.Text;
 
 				// Derives the stored name from the chosen file: the text after the last backslash,
 				// cut at its first dot, plus ".pem". For example, "C:\certs\my.ca.der" becomes
