@@ -154,6 +154,7 @@ namespace Quabedor.WirelessWizard
 			this.passwordTextBox.Size = new System.Drawing.Size(208, 20);
 			this.passwordTextBox.TabIndex = 4;
 			this.passwordTextBox.Text = "";
+			this.passwordTextBox.TextChanged += new System.EventHandler(this.ButtonStatus);
 			// 
 			// passwordLabel
 			// 
@@ -333,7 +334,7 @@ namespace Quabedor.WirelessWizard
 			{
 				Globals.CertificateAction = "2";
 				Globals.CertificatePath=pathTextBox.Text.Trim();
-				Globals.CertificatePassword=passwordTextBox.Text.Trim();
+				Globals.CertificatePassword=passwordTextBox.Text;
 			}
 
 
@@ -371,8 +372,8 @@ namespace Quabedor.WirelessWizard
 		}
 
 		/// <summary>
-		/// Wired only to the keep and reinstall buttons. Choosing download still fires it because
-		/// the previously checked button clears.
+		/// Wired to the keep and reinstall buttons and the password box. Choosing download still
+		/// fires it because the previously checked button clears.
 		/// </summary>
 		private void ButtonStatus(object sender, System.EventArgs e)
 		{
@@ -450,9 +451,10 @@ namespace Quabedor.WirelessWizard
 				}
 				catch(Exception)
 				{
+					this.Wizard.SetWizardButtons(WizardButton.Back);
 					passwordTextBox.Enabled=false;
 				}
-				viewButton.Enabled=true;
+				viewButton.Enabled=pathTextBox.Text.Length>0;
 			}
 		}	
 
