@@ -281,7 +281,7 @@ using Quabedor.WizardTemplate;
                 certname = Globals.ClientCertificatePath.Substring(dotIndex + 1);
                 dotIndex = certname.IndexOf(".");
                 string name;
-                name = certname.Substring(0, dotIndex);
+                name = dotIndex < 0 ? certname : certname.Substring(0, dotIndex);
                 Globals.ClientCertificate = name + ".pem";
             }
             // Set before returning so the next page's Enter handler records this page as its
@@ -680,7 +680,7 @@ using Quabedor.WizardTemplate;
                 certname = Globals.ClientKeyPath.Substring(dotIndex + 1);
                 dotIndex = certname.IndexOf(".");
                 string name;
-                name = certname.Substring(0, dotIndex);
+                name = dotIndex < 0 ? certname : certname.Substring(0, dotIndex);
                 Globals.ClientKey = name + "key.pem";
             }
             Globals.LastPage = this.Name;
