@@ -173,8 +173,8 @@ namespace Quabedor.WirelessWizard
 			}
 			
 			
-			// Back is not offered on this page.
-			this.Wizard.SetWizardButtons(WizardButton.Next | WizardButton.Cancel);
+			// Back is offered on this page.
+			this.Wizard.SetWizardButtons(WizardButton.Back | WizardButton.Next | WizardButton.Cancel);
 
 		}
 	}
