@@ -158,10 +158,10 @@ namespace Quabedor.WirelessWizard
 
 		protected override string OnWizardNext()
 		{
-			// Values are stored trimmed, and these are the same trimmed values the Next check
-			// requires to be non-empty.
+			// The user name is stored trimmed and the password exactly as entered; the Next check
+			// requires both to be non-empty after trimming.
 			Globals.EAP_Username = usernameTextBox.Text.Trim();
-			Globals.EAP_Password = passwordTextBox.Text.Trim();
+			Globals.EAP_Password = passwordTextBox.Text;
 
 			// Name is "EAP-FAST", not the class name, so other pages comparing Globals.LastPage
 			// must use that string.
