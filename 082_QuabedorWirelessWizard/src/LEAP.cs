@@ -133,8 +133,8 @@ namespace Quabedor.WirelessWizard
 
 		protected override string OnWizardNext() {
 			Globals.EAP_Username = this.usernameTextBox.Text.Trim();
-			// Both values are trimmed, so spaces at either end of the password are dropped.
-			Globals.EAP_Password = this.passwordTextBox.Text.Trim();
+			// The user name is trimmed; the password is kept exactly as entered.
+			Globals.EAP_Password = this.passwordTextBox.Text;
 			m_NextPage = "Download";
 			Globals.LastPage = this.Name;
 
