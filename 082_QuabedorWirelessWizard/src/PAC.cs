@@ -238,7 +238,7 @@ namespace Quabedor.WirelessWizard
 				else
 				{
 					usecurrentRadioButton.Checked = false;
-					usecurrentRadioButton.Enabled = false;
+					usecurrentRadioButton.Enabled = true;
 					downloadRadioButton.Checked = true;
 				}
 			}
