@@ -273,8 +273,8 @@ namespace Quabedor.WirelessWizard
         {
 			if (cmbBand.Visible)
 			{
-				// Without a network type no position can be looked up, so the page stays open.
-				if (cmbNetworkType.SelectedIndex == -1)
+				// Without a network type or band no position can be looked up, so the page stays open.
+				if (cmbNetworkType.SelectedIndex == -1 || cmbBand.SelectedIndex == -1)
 				{
 					m_NextPage = "SSID";
 					return m_NextPage;
