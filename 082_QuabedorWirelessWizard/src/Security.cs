@@ -690,20 +690,23 @@ namespace Quabedor.WirelessWizard
             Globals.PresharedKey = txtSharedKey.Text;
 
             // These combos are filled only when their lists exist, so they are read only under the
-            // same condition.
-            if (Globals.FastRoaming != null && Globals.FastRoamingPositions != null)
+            // same condition and only when they have a selection.
+            if (Globals.FastRoaming != null && Globals.FastRoamingPositions != null && cmbFastRoaming.SelectedIndex >= 0)
             {
                 Globals.WirelessFastRoaming = Globals.FastRoamingPositions[cmbFastRoaming.SelectedIndex];
             }
 
-			if (Globals.MixedMode != null && Globals.MixedModePositions != null)
+			if (Globals.MixedMode != null && Globals.MixedModePositions != null && cmbMixedMode.SelectedIndex >= 0)
 			{
 				Globals.WirelessMixedMode = Globals.MixedModePositions[cmbMixedMode.SelectedIndex];
 			}
 
             // The inner authentication combo always holds the full list, so its index matches
             // InnerAuthenticationPositions.
-            Globals.WirelessInnerAuthentication = Globals.InnerAuthenticationPositions[cmbInnerAuth.SelectedIndex];
+            if (cmbInnerAuth.SelectedIndex >= 0)
+            {
+                Globals.WirelessInnerAuthentication = Globals.InnerAuthenticationPositions[cmbInnerAuth.SelectedIndex];
+            }
             Globals.AnonymousName = txtAnonymousName.Text;
             // This is saved even when the checkbox is hidden, as for None, WEP, Pre-Shared Key,
             // LEAP and EAP-FAST.
