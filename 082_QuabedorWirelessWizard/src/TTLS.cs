@@ -280,7 +280,7 @@ namespace Quabedor.WirelessWizard
                     if (Globals.NetworkType != Globals.LastNetworkType)
                     {
                         if (MessageBox.Show("Network Type changed!\r\n\r\nYour Printer will be removed from PrintSet.\r\nYou may add it again using the new network type or a serial connection.\r\n\r\nAre you sure you want to continue?", "Warning", MessageBoxButtons.OKCancel, MessageBoxIcon.Warning) == DialogResult.Cancel)
-                            m_NextPage = "PEAP";
+                            m_NextPage = "TTLS";
                         else
                             m_NextPage = "Download";
                     }
@@ -346,7 +346,7 @@ namespace Quabedor.WirelessWizard
             if (Globals.InnerChange == true && (Globals.EAPType.Equals("TTLS") || Globals.EAPType.Equals("PEAP") || Globals.EAPType.Equals("EAP-FAST")))
             {
                 innerauthComboBox.SelectedItem = "MSCHAPv2";
-                Globals.InnerAuthentication.Equals("MSCHAPv2");
+                Globals.InnerAuthentication = "MSCHAPv2";
             }
             else
                 innerauthComboBox.SelectedItem = Globals.InnerAuthentication;
