@@ -248,9 +248,9 @@ namespace Quabedor.WirelessWizard
 
 		protected override string OnWizardNext(){
 			// Values are stored before the checks below, so they are kept even when the page
-			// refuses to move on. Credentials and server names are trimmed.
+			// refuses to move on. The user name and server names are trimmed.
 			Globals.EAP_Username = usernameTextBox.Text.Trim();
-			Globals.EAP_Password = passwordTextBox.Text.Trim();
+			Globals.EAP_Password = passwordTextBox.Text;
 			Globals.InnerAuthentication = innerauthComboBox.Text;
 			Globals.ServerCommonName1 = server1TextBox.Text.Trim();
 			Globals.ServerCommonName2 = server2TextBox.Text.Trim();
