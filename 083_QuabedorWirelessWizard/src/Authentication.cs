@@ -315,7 +315,10 @@ namespace Quabedor.WirelessWizard
                     Globals.Auth = "AUTO";
                 }
                 Globals.WPA = "OFF";
-                Globals.WPA2 = "OFF";
+                if (!Globals.WPA2.Equals(""))
+                {
+                    Globals.WPA2 = "OFF";
+                }
                 if (Globals.Band != "") //5G
                 {
                     Globals.WPAWPA2Mixed = "OFF";
@@ -339,7 +342,10 @@ namespace Quabedor.WirelessWizard
                     Globals.Auth = cmbAuth.Text.Trim();
                 }
                 Globals.WPA = "OFF";
-                Globals.WPA2 = "OFF";
+                if (!Globals.WPA2.Equals(""))
+                {
+                    Globals.WPA2 = "OFF";
+                }
                 if (Globals.Band != "") //5G
                 {
                     Globals.WPAWPA2Mixed = "OFF";
@@ -356,7 +362,10 @@ namespace Quabedor.WirelessWizard
                 Globals.EAPType = dwprotocolComboBox.Text.Trim();
                 Globals.ActiveWEPkey = "0";
                 Globals.WPA = "OFF";
-                Globals.WPA2 = "OFF";
+                if (!Globals.WPA2.Equals(""))
+                {
+                    Globals.WPA2 = "OFF";
+                }
                 Globals.WepOnOff = "ON";
 
                 // Each case stores the mode shown in cmbAuth. SHARED has already been removed from
