@@ -55,9 +55,12 @@ namespace Quabedor.WirelessWizard
                 components.Dispose();
             }
 
-            // TaskCleanup also runs when disposing is false, and it reaches _pm and
-            // Globals.gobjDevice, which must still exist then.
-            TaskCleanup();
+            // TaskCleanup runs only when disposing is true, since it reaches _pm and
+            // Globals.gobjDevice, which are used from the UI thread.
+            if( disposing )
+            {
+                TaskCleanup();
+            }
 			
             base.Dispose( disposing );
 		}
