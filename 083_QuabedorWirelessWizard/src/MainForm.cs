@@ -101,8 +101,10 @@ namespace Quabedor.WirelessWizard
 		/// </summary>
 		public static void Show(object sender, IWin32Window owner)
 		{
-			MyWizardForm wizard = new MyWizardForm();
-			wizard.ShowDialog(owner);
+			using (MyWizardForm wizard = new MyWizardForm())
+			{
+				wizard.ShowDialog(owner);
+			}
 		}
 	}
 }
