@@ -234,7 +234,7 @@ namespace Quabedor.WirelessWizard
             }
             
             
-            Globals.Channel = this.cmbChannel.Text;
+            Globals.Channel = Globals.NewCPUBoard ? this.channelTextBox.Text : this.cmbChannel.Text;
             
             if (Globals.Band != "")
 	        {
@@ -500,7 +500,7 @@ namespace Quabedor.WirelessWizard
                 }
 
                 string strChannelToBeSet = "";
-                if (channelChange)
+                if (channelChange && this.cmbChannel.SelectedItem != null)
                 {
                     strChannelToBeSet = this.cmbChannel.SelectedItem.ToString();
                 }
@@ -622,12 +622,12 @@ namespace Quabedor.WirelessWizard
             {
                 Wizard.SetWizardButtons(WizardButton.Back);
             }
-            else if (this.chkAdHoc.Visible)
+            else
             {
                 try
                 {
                     Globals.gobjDevice.ValidateSSID(this.ssidTextBox.Text);
-                    if (this.chkAdHoc.Checked && (this.cmbChannel.SelectedIndex < 0))
+                    if (this.chkAdHoc.Visible && this.chkAdHoc.Checked && (this.cmbChannel.SelectedIndex < 0))
                     {
                         Wizard.SetWizardButtons(WizardButton.Back);
                     }
