@@ -392,7 +392,7 @@ namespace Quabedor.WirelessWizard
 			if(Globals.InnerChange)
 			{
 				innerauthComboBox.SelectedItem = "MSCHAPv2";
-				Globals.InnerAuthentication.Equals("MSCHAPv2");
+				Globals.InnerAuthentication = "MSCHAPv2";
 			}
 			else
 				innerauthComboBox.SelectedItem = Globals.InnerAuthentication;
