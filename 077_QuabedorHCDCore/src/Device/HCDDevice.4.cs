@@ -974,6 +974,8 @@ namespace Quabedor.HCD.Core.Device
 
         public override string GetValue(string header)
         {
+            if (header != null && header == Shared.AppCfg.Globals.GetString("APWizard_Grid_Description"))
+                return this.Description;
             switch (header)
             {
                 case "Description":
