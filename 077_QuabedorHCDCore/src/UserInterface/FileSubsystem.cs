@@ -44,6 +44,7 @@ namespace Quabedor.HCD.Core.UserInterface
 
 			AddValue("Name", this.Text);
 			AddValue("Description", this.Description);
+			AddValue(AppCfg.Globals.GetString("APWizard_Grid_Description"), this.Description);
 
 			//init file and folder icons
 			if (_device.UserConfig.Resources.CountHostFiles() > 0)
