@@ -62,6 +62,8 @@ namespace Quabedor.FWWizard
 
         public string GetValue(string header)
         {
+            if (header != null && header == AppCfg.Globals.GetString("APWizard_Grid_Description"))
+                return Description;
             switch (header)
             {
                 case "Description":
