@@ -248,6 +248,31 @@ namespace Quabedor.Tests
 			});
 		}
 
+		[Fact]
+		public void KeepsTheCACertificatePassphraseAsTyped()
+		{
+			InProgram.Run(() =>
+			{
+				StandInPrinter a = Printer("127.0.0.122");
+				StartProgram();
+				HcdDevice d = Add("127.0.0.122");
+				string file = System.IO.Path.Combine(System.IO.Path.GetTempPath(), "ca" + Guid.NewGuid().ToString("N") + ".pem");
+				System.IO.File.WriteAllText(file, "");
+				using (Quabedor.HCD.Core.UserInterface.CACertificateDlg dialog = new Quabedor.HCD.Core.UserInterface.CACertificateDlg(d))
+				{
+					dialog.Show();
+					Pump(100);
+					Func<string, System.Windows.Forms.Control> c = name => dialog.Controls.Find(name, true).Single();
+					((System.Windows.Forms.RadioButton)c("rdoBtnDownloadCertificate")).Checked = true;
+					c("txtPathCertificate").Text = file;
+					c("txtPassphraseCertificate").Text = "my pass ";
+					((System.Windows.Forms.Button)c("btnOK")).PerformClick();
+				}
+				Assert.Equal("my pass ", d.CACertificatePassword);
+				a.Stop();
+			});
+		}
+
 		// ---- helpers ----
 
 		static StandInPrinter Printer(string address, params string[] options)
