@@ -273,6 +273,24 @@ namespace Quabedor.Tests
 			});
 		}
 
+		[Fact]
+		public void RemovingAFontKeepsTheOtherLinesOfTheAliasFile()
+		{
+			InProgram.Run(() =>
+			{
+				StandInPrinter a = Printer("127.0.0.123");
+				a.SetSetting("Printer Settings,System Settings,General,Command Language", "IPL");
+				StartProgram();
+				HcdDevice d = Add("127.0.0.123");
+				Font font = new Font("Sans.ttf", "Sans.ttf", "TTF", 100, "Pending", "", "0", "0", "0", "0", "0", "0");
+				d.UserConfig.Resources.AddFont(font);
+				System.IO.File.WriteAllText(d.IPLAliasFileName, "My fonts\r\n");
+				new Quabedor.HCD.Core.UserInterface.FontSubsystem.FontSSItem(font, new Quabedor.HCD.Core.UserInterface.FontSubsystem(d)).ContextMenu_RemoveFont(null);
+				Assert.Equal("My fonts\r\n", System.IO.File.ReadAllText(d.IPLAliasFileName));
+				a.Stop();
+			});
+		}
+
 		// ---- helpers ----
 
 		static StandInPrinter Printer(string address, params string[] options)
