@@ -536,10 +536,10 @@ namespace Quabedor.Delta.IPL1060
 
 		/// <summary>
 		/// Compares every property by its ToString text. Any difference makes the result false, and
-		/// the loop still visits all properties. This does not override object.Equals and has no
-		/// matching GetHashCode.
+		/// the loop still visits all properties. This overrides object.Equals but has no matching
+		/// GetHashCode.
 		/// </summary>
-		public Boolean Equals(Object obj)
+		public override Boolean Equals(Object obj)
 		{
 			// return false if comparing object is not same type or null
 			Boolean flag = true;
