@@ -635,10 +635,9 @@ namespace Quabedor.Fensanor.IPL2700
     /// <summary>
     /// Two sets count as equal only when every parameter's ToString text matches, including
     /// read-only status and statistics values. Any other kind of object gives false. This method
-    /// hides object.Equals instead of overriding it, so collections and object-typed calls do not
-    /// use it.
+    /// overrides object.Equals, so collections and object-typed calls use it too.
     /// </summary>
-    public Boolean Equals(object obj)
+    public override Boolean Equals(object obj)
     {
       Boolean returnvalue = true;
 
