@@ -1305,11 +1305,10 @@ namespace Quabedor.TALRETOR.IPL1000
         }
 
         /// <summary>
-        /// Declared with new, so it hides object.Equals and is only chosen when the call is made
-        /// through a Parameters reference; calls through an object reference, and collections that
-        /// use the inherited Equals, still get the reference comparison.
+        /// Overrides object.Equals, so calls through an object reference and collections compare
+        /// the values too.
         /// </summary>
-        public new bool Equals(object obj)
+        public override bool Equals(object obj)
 		{
 			bool retVal = true;
 
