@@ -78,12 +78,11 @@ namespace Quabedor.SerialAutoConnect
 				try
 				{
 					port.Open();
-					bool cts = port.CtsHolding;
+					bool dsr = port.DsrHolding;
 					port.Close();
 
 					this._statusArray.Add(true);
-					// The value added to the DSR list comes from CTS, not DSR.
-					if ( cts )
+					if ( dsr )
 					{
 						this._statusDSRArray.Add(true);
 					}
