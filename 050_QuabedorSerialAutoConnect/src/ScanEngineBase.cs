@@ -590,7 +590,7 @@ namespace Quabedor.SerialAutoConnect
 			}
 			catch (Exception)
 			{
-				match = (receiveUntilMatch != null) ? receiveUntilMatch.Match("xyz") : null;
+				match = (receiveUntilMatch != null) ? Match.Empty : null;
 			}
 			finally
 			{
