@@ -422,7 +422,7 @@ namespace Quabedor.SerialAutoConnect {
             }
             catch(Exception) {
                 if(receiveUntilMatch != null)
-                    match = receiveUntilMatch.Match("xyz");
+                    match = Match.Empty;
             }
             finally {
                 if(IsOpen)
