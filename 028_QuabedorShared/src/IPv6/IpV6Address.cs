@@ -7,6 +7,7 @@ namespace Quabedor.Shared.IPv6
 {
 	public class IPV6Address 
 	{
+		[ThreadStatic]
 		static bool _prefixFound;
 
 		static IPV6Address() 
@@ -28,7 +29,7 @@ namespace Quabedor.Shared.IPv6
 				string sAddress = address;
 				// The pattern is not anchored, so the match is rebuilt below and compared with the
 				// input to reject stray characters.
-				Match m = Regex.Match(address,@"(?<addr>[\w:]+)(/(?<prefixLength>\d+)|)(%(?<adapter>\d+)|)");
+				Match m = Regex.Match(address,@"(?<addr>[\w:.]+)(/(?<prefixLength>\d+)|)(%(?<adapter>\d+)|)");
 				if (m.Success) 
 				{
 					int prefixLength = 0;
@@ -104,9 +105,9 @@ namespace Quabedor.Shared.IPv6
 			{
 				return String.Empty;
 			}
-			// Takes the leading run of word characters and colons, e.g. "fe80::1/64%3" gives
+			// Takes the leading run of word characters, colons and dots, e.g. "fe80::1/64%3" gives
 			// "fe80::1".
-			Match m = Regex.Match(address,@"[\w:]+");
+			Match m = Regex.Match(address,@"[\w:.]+");
 			if (m.Success) 
 			{
 				return m.Value;
