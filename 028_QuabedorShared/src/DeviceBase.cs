@@ -25,6 +25,7 @@ namespace Quabedor.Shared
 		{
 			_deviceInfo = deviceInfo;
 			_workingDirectory = workingDirectory;
+			_connectionInfo = connectionInfo;
 		}
 
 		public IDeviceInfo DeviceInfo
