@@ -26,6 +26,13 @@ namespace Quabedor.Shared
         {
             InitializeComponent();
             Button_id = "2";
+            Disposed += (sender, e) =>
+            {
+                if (pictureBox1Icon.Image != null)
+                {
+                    pictureBox1Icon.Image.Dispose();
+                }
+            };
         }
 
         /// <summary>
