@@ -113,6 +113,11 @@ namespace Quabedor.Tests
 				Answer("OK");
 				Click(DeviceMenu(form), "Remove");
 				Assert.Null(Node(tree, "PM4i (offline)"));
+				// The next question closed by its title bar keeps the device.
+				tree.SelectedNode = Node(tree, "PF4i (offline)");
+				OnDialog(dialog => dialog.Close());
+				Click(DeviceMenu(form), "Remove");
+				Assert.NotNull(Node(tree, "PF4i (offline)"));
 				Stop(form);
 			}, home);
 		}
