@@ -375,8 +375,8 @@ namespace Quabedor.Shared.Progress
 		}
 
 		/// <summary>
-		/// Divides elapsed milliseconds by the percentage; at 0% double division gives infinity
-		/// rather than an exception, so the catch does not cover it.
+		/// Elapsed milliseconds per percent times the percent still to go; 0 while nothing is
+		/// done yet.
 		/// </summary>
 		public double EstimatedRemainingTime
 		{
@@ -385,7 +385,9 @@ namespace Quabedor.Shared.Progress
 				double estimatedRemaining = 0;
 				try
 				{
-					estimatedRemaining = ((_elapsedMilliSecs / PercentageCompleted));
+					int percentage = PercentageCompleted;
+					if (percentage > 0)
+						estimatedRemaining = _elapsedMilliSecs / percentage * (100 - percentage);
 				}
 				catch
 				{
