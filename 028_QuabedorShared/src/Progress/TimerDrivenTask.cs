@@ -50,7 +50,7 @@ namespace Quabedor.Shared.Progress
 			this.Value = (int) _timeElapsed / 1000;
 
 			// The timer stops itself once Value reaches MaxValue.
-			if(this.Completed)
+			if(this.Completed || this.Value >= this.MaxValue)
 				Started = false;
 		}
 	}
