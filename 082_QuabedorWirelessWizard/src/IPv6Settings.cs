@@ -287,12 +287,14 @@ namespace Quabedor.WirelessWizard
                 }
 
 			}
-			catch
+			catch (Exception ex)
 			{
+				CustomMessageBox1.ShowBox(this, ex.Message, AppCfg.Globals.GetString("General_String_Error"),
+					AppCfg.Globals.GetString("Dialog_Button_OK"));
+				return null;
 			}
 			
-			// If an exception occurs before m_NextPage is set on the first visit, this returns "",
-			// not null.
+			// If an exception occurs, the error is shown and null keeps the wizard on this page.
 			return m_NextPage;
 		}
 
@@ -347,9 +349,9 @@ namespace Quabedor.WirelessWizard
         //set IPv6Address enable to true if user selects manually set IPv6 address assignment method
         private void SetControls()
         {
-            // This throws when SelectedIndex is -1, for example when the stored selection was not
-            // found on load.
-            if (Globals.IPv6AssignmentMethodsFieldNames[IPv6SelectionComboBox.SelectedIndex].Equals("Manual"))
+            // When SelectedIndex is -1, for example when the stored selection was not found on
+            // load, the address box is disabled.
+            if (IPv6SelectionComboBox.SelectedIndex >= 0 && Globals.IPv6AssignmentMethodsFieldNames[IPv6SelectionComboBox.SelectedIndex].Equals("Manual"))
                 this.IPv6AddressTextBox.Enabled = true;
             else
                 this.IPv6AddressTextBox.Enabled = false;
@@ -362,7 +364,7 @@ namespace Quabedor.WirelessWizard
                 this.IPv6SelectionComboBox.Enabled = true;
                 // Same rule as SetControls. The address box is enabled only when the checkbox is
                 // ticked and the Manual method is selected.
-                if (Globals.IPv6AssignmentMethodsFieldNames[IPv6SelectionComboBox.SelectedIndex].Equals("Manual"))
+                if (IPv6SelectionComboBox.SelectedIndex >= 0 && Globals.IPv6AssignmentMethodsFieldNames[IPv6SelectionComboBox.SelectedIndex].Equals("Manual"))
                     this.IPv6AddressTextBox.Enabled = true;
                 else
                     this.IPv6AddressTextBox.Enabled = false;
