@@ -260,10 +260,10 @@ namespace Quabedor.WirelessWizard
         protected override string OnWizardNext()
         {
             // Every value is stored before the page is chosen, so it is kept even when the warning
-            // is cancelled. Text fields are trimmed; the inner authentication text is stored as
-            // selected.
+            // is cancelled. Text fields but the password are trimmed; the inner authentication
+            // text is stored as selected.
             Globals.EAP_Username = usernameTextBox.Text.Trim();
-            Globals.EAP_Password = passwordTextBox.Text.Trim();
+            Globals.EAP_Password = passwordTextBox.Text;
             Globals.InnerAuthentication = innerauthComboBox.Text;
             Globals.OuterName = outernameTextBox.Text.Trim();
             Globals.ServerCommonName1 = server1TextBox.Text.Trim();
