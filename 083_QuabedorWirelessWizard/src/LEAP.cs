@@ -160,8 +160,8 @@ namespace Quabedor.WirelessWizard
         protected override string OnWizardNext()
         {
             Globals.EAP_Username = usernameTextBox.Text.Trim();
-            // The password is trimmed too, so leading or trailing spaces are not kept.
-            Globals.EAP_Password = passwordTextBox.Text.Trim();
+            // The password is kept exactly as entered.
+            Globals.EAP_Password = passwordTextBox.Text;
             m_NextPage = "Download";
             Globals.LastPage = this.Name;
             // Warns only on a new CPU board whose network type differs from the last one. Cancel
@@ -206,7 +206,7 @@ namespace Quabedor.WirelessWizard
                 }
             }
             // These are refilled on every Enter, so edits not yet saved by Next are replaced by
-            // the stored, trimmed values.
+            // the stored values.
             this.usernameTextBox.Text = Globals.EAP_Username;
             this.passwordTextBox.Text = Globals.EAP_Password;
         }
