@@ -277,7 +277,7 @@ namespace Quabedor.WirelessWizard
 		protected override string OnWizardNext()
 		{
 			Globals.EAP_Username = usernameTextBox.Text.Trim();
-			Globals.EAP_Password = passwordTextBox.Text.Trim();
+			Globals.EAP_Password = passwordTextBox.Text;
 			if (Globals.Band != "")
 			{
 				// With Band set, inner authentication is fixed. PEAP_Enter maps "EAP/MSCHAPv2"
