@@ -1,6 +1,6 @@
 /*
  * Collects the LEAP user name and password. Enter fills both boxes from Globals, and Next stores
- * them back trimmed and always moves on to the Download page. It keeps the same LastPage
+ * them back (the user name trimmed) and always moves on to the Download page. It keeps the same LastPage
  * bookkeeping as the TCP/IP page to know where Back leads.
  */
 using System;
@@ -164,9 +164,9 @@ namespace Quabedor.WirelessWizard
 
 		protected override string OnWizardNext()
 		{
-			// Surrounding spaces are dropped, and empty values pass through unchecked.
+			// Surrounding spaces are dropped from the user name, and empty values pass through unchecked.
 			Globals.EAP_Username = usernameTextBox.Text.Trim();
-			Globals.EAP_Password = passwordTextBox.Text.Trim();
+			Globals.EAP_Password = passwordTextBox.Text;
 
 			m_NextPage = "Download";
 			Globals.LastPage = Name;
@@ -194,7 +194,7 @@ namespace Quabedor.WirelessWizard
 				}
 			}
 
-			// Reloaded on every entry, so a return shows the trimmed values stored by Next.
+			// Reloaded on every entry, so a return shows the values stored by Next.
 			usernameTextBox.Text = Globals.EAP_Username;	
 			passwordTextBox.Text = Globals.EAP_Password;	
 		}
