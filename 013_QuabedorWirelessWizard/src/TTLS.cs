@@ -1,6 +1,6 @@
 /*
  * Wizard page for tunnelled authentication settings. It reloads every field from Globals each time
- * it is entered, writes them back on Next (text trimmed, password included) and routes to
+ * it is entered, writes them back on Next (text trimmed, the password as entered) and routes to
  * "Certificate". Back follows the same predecessor tracking as the network-name page, through
  * Globals.LastPage and the page's own m_LastPage and m_NextPage. The inner method list is rebuilt
  * on entry, and MSCHAPv2 is the fallback when the saved method is not one of the five offered.
@@ -277,7 +277,7 @@ namespace Quabedor.WirelessWizard
 		protected override string OnWizardNext()
 		{
 			Globals.EAP_Username = usernameTextBox.Text.Trim();
-			Globals.EAP_Password = passwordTextBox.Text.Trim();
+			Globals.EAP_Password = passwordTextBox.Text;
 			// With a DropDownList this is the selected entry's text, one of the five names, or
 			// empty if nothing is selected.
 			Globals.InnerAuthentication = innerauthComboBox.Text;
