@@ -282,9 +282,9 @@ namespace Quabedor.WirelessWizard
 			{
 				Globals.PACAction = "0";
 			}
-			// The path and passphrase are stored trimmed even when "use current" is selected.
+			// The path is stored trimmed and the passphrase as entered, even when "use current" is selected.
 			Globals.PACPath = txtPath.Text.Trim();
-			Globals.PACPassword = txtPassphrase.Text.Trim();
+			Globals.PACPassword = txtPassphrase.Text;
 			Globals.AcquirePAC = chkAcqPAC.Checked;
 			Globals.LastPage = Name;
 			m_NextPage = "Download";
