@@ -411,15 +411,14 @@ namespace Quabedor.WirelessWizard
 			}
 
 			// Action "0" keeps what is on the printer and "1" uploads the chosen file. Path and
-			// password are stored only for "1". Passwords are trimmed, so leading and trailing
-			// spaces are dropped.
+			// password are stored only for "1". Passwords are stored as entered.
 			if (rdoBtnUseCurrentClientCert.Checked) {
 				Globals.ClientCertificateAction = "0";
 				}
 			else if (rdoBtnDownloadClientCert.Checked) {
 				Globals.ClientCertificateAction = "1";
 				Globals.ClientCertificatePath = txtClientCertPath.Text.Trim();
-				Globals.ClientCertificatePassword = txtClientCertPassword.Text.Trim();
+				Globals.ClientCertificatePassword = txtClientCertPassword.Text;
 				}
 
 			if (rdoBtnUseCurrentClientKey.Checked) {
@@ -428,7 +427,7 @@ namespace Quabedor.WirelessWizard
 			else if (rdoBtnDownloadClientKey.Checked) {
 				Globals.ClientKeyAction = "1";
 				Globals.ClientKeyPath = txtClientKeyPath.Text.Trim();
-				Globals.ClientKeyPassword = txtClientKeyPassword.Text.Trim();
+				Globals.ClientKeyPassword = txtClientKeyPassword.Text;
 				}
 			// Records this page as the previous one, for the next page's Enter handler.
 			Globals.LastPage = this.Name;
