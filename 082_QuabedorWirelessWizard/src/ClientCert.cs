@@ -224,8 +224,8 @@ using Quabedor.WizardTemplate;
             lblPassphrase.Text = Quabedor.Shared.AppCfg.Globals.GetString("Wireless_Label_Passphrase");
             btnBrowse.Text = Quabedor.Shared.AppCfg.Globals.GetString("Wireless_Button_Browse");
 
-            // Keeping the current value is offered only when one exists and the saved action is
-            // "0". Otherwise the file choice is forced and the keep option is disabled.
+            // Keeping the current value is offered whenever one exists, and checked when the saved
+            // action is "0". Otherwise the file choice is forced and the keep option is disabled.
             if (!Globals.ClientCertificate.Equals(""))
             {
                 if (Globals.ClientCertificateAction == "0")
@@ -237,7 +237,7 @@ using Quabedor.WizardTemplate;
                 else
                 {
                     this.usecurrentRadioButton.Checked = false;
-                    this.usecurrentRadioButton.Enabled = false;
+                    this.usecurrentRadioButton.Enabled = true;
                     this.downloadRadioButton.Checked = true;
                 }
                 
@@ -267,10 +267,10 @@ using Quabedor.WizardTemplate;
             else if (this.downloadRadioButton.Checked)
             {
                 Globals.ClientCertificateAction = "1";
-                // Path and passphrase are stored trimmed, matching the trimmed path that SetButton
-                // checked with File.Exists.
+                // The path is stored trimmed, matching the trimmed path that SetButton checked
+                // with File.Exists; the passphrase is stored as entered.
                 Globals.ClientCertificatePath = txtPath.Text.Trim();
-                Globals.ClientCertificatePassword = txtPassphrase.Text.Trim();
+                Globals.ClientCertificatePassword = txtPassphrase.Text;
                 int dotIndex;
                 // Derives the stored name from the chosen file: the text after the last backslash,
                 // cut at its first dot, plus ".pem". E.g. "C:\certs\client.v2.p12" gives
@@ -644,7 +644,7 @@ using Quabedor.WizardTemplate;
                 else
                 {
                     this.usecurrentRadioButton.Checked = false;
-                    this.usecurrentRadioButton.Enabled = false;
+                    this.usecurrentRadioButton.Enabled = true;
                     this.downloadRadioButton.Checked = true;
                 }
                
@@ -671,7 +671,7 @@ using Quabedor.WizardTemplate;
             {
                 Globals.ClientKeyAction = "1";
                 Globals.ClientKeyPath = txtPath.Text.Trim();
-                Globals.ClientKeyPassword = txtPassphrase.Text.Trim();
+                Globals.ClientKeyPassword = txtPassphrase.Text;
                 int dotIndex;
                 // Same derivation as the certificate page, but with "key.pem" appended:
                 // "C:\keys\client.pvk" becomes "clientkey.pem".
