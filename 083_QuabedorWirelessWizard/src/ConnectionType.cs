@@ -167,7 +167,7 @@ namespace Quabedor.WirelessWizard
 					Globals.LastPage = m_LastPage;
 			}
 
-			Wizard.SetWizardButtons((WizardButton)0x42);
+			Wizard.SetWizardButtons((WizardButton)0x42 | WizardButton.Back);
 		}
 	}
 }
