@@ -335,8 +335,7 @@ namespace Quabedor.WirelessWizard
 
 		/// <summary>
 		/// Next is enabled for a download only when the file exists and either needs no password or
-		/// one has been typed. If File.Exists or RequiresPassword throws, the wizard buttons keep
-		/// their previous state.
+		/// one has been typed. If File.Exists or RequiresPassword throws, only Back is offered.
 		/// </summary>
 		private void SetButton()
 		{
@@ -402,6 +401,7 @@ namespace Quabedor.WirelessWizard
 				}
 				catch (Exception)
 				{
+					Wizard.SetWizardButtons(WizardButton.Back);
 					passwordTextBox.Enabled = false;
 				}
 				viewButton.Enabled = pathTextBox.Text.Length > 0;
