@@ -13,7 +13,7 @@ namespace Quabedor.Tests
 {
 	/// <summary>
 	/// The device wizards, started from the tools of an HCD printer as the main window starts them.
-	/// Stand-ins listen on 127.0.0.240, .243, .244, .247 .. .249 (IdentifyTests and FileTransferTests hold .241, .242, .245, .246).
+	/// Stand-ins listen on 127.0.0.240, .243, .244, .247 .. .250 (IdentifyTests and FileTransferTests hold .241, .242, .245, .246).
 	/// </summary>
 	public class WizardTests
 	{
@@ -169,6 +169,30 @@ namespace Quabedor.Tests
 				// The IP settings reach the wireless interface; the wired one keeps its own.
 				Assert.Equal(new[] { "Manual", "10.1.2.3", "255.255.0.0", "10.1.0.1" }, new[] { "IP Assignment Method", "IP Address", "Subnet Mask", "Default Router" }.Select(k => p.GetSetting(Wlan + "Network,IPv4," + k)));
 				Assert.NotEqual("10.1.2.3", p.GetSetting("Printer Settings,Communications,Ethernet,IPv4,IP Address"));
+				p.Stop();
+			});
+		}
+
+		/// <summary>A LEAP password that ends with a space reaches the printer as typed.</summary>
+		[Fact]
+		public void WirelessWizardKeepsTheLeapPasswordAsTyped()
+		{
+			InProgram.Run(() =>
+			{
+				StandInPrinter p = Printer("127.0.0.250");
+				Quabedor.Device d = StartAndAdd("127.0.0.250");
+				List<string> pages = Drive((f, page) =>
+				{
+					if (page.Name == "LEAP") return Type(page, "usernameTextBox", "store") | Type(page, "passwordTextBox", "leap pass ");
+					if (page.Name != "Authentication") return SetWireless(f, page);
+					if (((RadioButton)page.Controls.Find("wpaRadioButton", true)[0]).Checked) return false;
+					((RadioButton)page.Controls.Find("wpaRadioButton", true)[0]).Checked = true;
+					((ComboBox)page.Controls.Find("wpaprotocolComboBox", true)[0]).SelectedItem = "LEAP";
+					return true;
+				});
+				Invoke(d, "Wireless Wizard");
+				Assert.Equal(new[] { "WelcomePage", "IPSettings", "SSID", "Authentication", "LEAP", "Download", "FinishedPage" }, pages.ToArray());
+				Assert.Equal("leap pass ", p.GetSetting("Printer Settings,Communications,Wireless 802.11,Security,Password"));
 				p.Stop();
 			});
 		}
