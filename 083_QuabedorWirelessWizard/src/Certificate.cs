@@ -277,7 +277,7 @@ namespace Quabedor.WirelessWizard
 			m_NextPage = "Download";
 
 			// Check that password works
-			if (downloadRadioButton.Checked && passwordTextBox.Enabled && passwordTextBox.Text.Trim().Length != 0 && pathTextBox.Text.Trim().Length != 0 && !CertificateUtil.IsValidPassword(pathTextBox.Text.Trim(), passwordTextBox.Text))
+			if (downloadRadioButton.Checked && passwordTextBox.Enabled && passwordTextBox.Text.Length != 0 && pathTextBox.Text.Trim().Length != 0 && !CertificateUtil.IsValidPassword(pathTextBox.Text.Trim(), passwordTextBox.Text))
 			{
 				// The check runs only when the file needs a password and neither field is blank.
 				// The rejected password is already stored in Globals. Clearing the box re-runs
