@@ -40,8 +40,8 @@ namespace Quabedor.WirelessWizard
 
 		#region Component Designer generated code
 		/// <summary>
-		/// TaskCleanup runs whether or not disposing is set, so handlers are removed even when
-		/// components is null.
+		/// TaskCleanup runs only when disposing is set, not on the finalizer thread, so handlers
+		/// are removed even when components is null.
 		/// </summary>
 		protected override void Dispose( bool disposing )
 		{
@@ -51,8 +51,8 @@ namespace Quabedor.WirelessWizard
 				{
 					components.Dispose();
 				}
+				TaskCleanup();
 			}
-			TaskCleanup();
 			base.Dispose( disposing );
 		}
 
