@@ -42,10 +42,10 @@ namespace Quabedor.WirelessWizard
                 {
                     components.Dispose();
                 }
+                // Not on the finalizer thread; the handlers are detached even if the page
+                // closes while a check is pending.
+                TaskCleanup();
             }
-            // This runs on every dispose path, so the handlers are detached even if the page
-            // closes while a check is pending.
-            TaskCleanup();
 
             base.Dispose( disposing );
         }
