@@ -55,10 +55,10 @@ namespace Quabedor.WirelessWizard
                 {
                     components.Dispose();
                 }
+                // Not on the finalizer thread; the device and the progress manager drop
+                // their references to this page.
+                TaskCleanup();
             }
-            // Runs whether or not disposing is true, so the device and the progress manager drop
-            // their references to this page.
-            TaskCleanup();
             base.Dispose( disposing );
         }
         #endregion
