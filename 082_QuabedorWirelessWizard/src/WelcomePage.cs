@@ -59,8 +59,8 @@ namespace Quabedor.WirelessWizard
 			{
 				if ( components != null ) 
 					components.Dispose();
+				TaskCleanup();
 			}
-			TaskCleanup();
 			base.Dispose( disposing );
 		}
 
