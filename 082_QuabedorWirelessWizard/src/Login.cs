@@ -39,10 +39,10 @@ namespace Quabedor.WirelessWizard
 				if(components != null){
 					components.Dispose();
 				}
+				// Inside the disposing check, not on the finalizer thread, so the handlers come
+				// off the shared device and progress manager whenever the page is disposed.
+				TaskCleanup();
 			}
-			// This runs outside the disposing check so that the handlers come off the shared
-			// device and progress manager whenever the page is disposed.
-			TaskCleanup();
 			base.Dispose( disposing );
 		}
 		#region Windows Form Designer generated code
