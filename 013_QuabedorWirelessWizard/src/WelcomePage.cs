@@ -83,11 +83,11 @@ namespace Quabedor.WirelessWizard
       {
         if(components != null)
           components.Dispose();
-      }
 
-      // Runs whether or not disposing is true, so the handlers on the shared device and progress
-      // manager are removed before the page goes away.
-      TaskCleanup();
+        // Runs only when disposing is true, not on the finalizer thread, so the handlers on the
+        // shared device and progress manager are removed before the page goes away.
+        TaskCleanup();
+      }
 
       base.Dispose( disposing );
     }
