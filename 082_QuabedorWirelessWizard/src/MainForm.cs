@@ -119,8 +119,10 @@ namespace Quabedor.WirelessWizard
 		/// </summary>
 		public static void Show(object sender, IWin32Window owner)
 		{
-			MyWizardForm aForm=new MyWizardForm();
-			aForm.ShowDialog(owner);      
+			using (MyWizardForm aForm=new MyWizardForm())
+			{
+				aForm.ShowDialog(owner);      
+			}
 		}
 
 	}
