@@ -82,5 +82,40 @@ namespace Quabedor.Tests
 				p.Stop();
 			});
 		}
+
+		/// <summary>
+		/// The network name cleared and typed again on a printer without ad hoc: Next comes back.
+		/// </summary>
+		[Fact]
+		public void WirelessWizardGoesOnAfterTheNetworkNameIsTypedAgain()
+		{
+			InProgram.Run(() =>
+			{
+				StandInPrinter p = new StandInPrinter(PrinterOptions.Parse(new[] { "--model", "PX4i", "--address", "127.0.0.8", "--snmp-port", "0", "--ftp-port", "0" }));
+				p.SetSetting("Fingerprint.Interfaces", "WLAN");
+				p.Start();
+				Quabedor.Application app = StartProgram();
+				app.ShowForm += (s, e) => e.Form.ShowDialog();
+				Quabedor.Device d = Quabedor.Device.CreateDevice(new Quabedor.Fensanor.FP860.Device.PX4iInfo(), new NetworkInfo("127.0.0.8", 9100));
+				app.DeviceSystem.AddDevice(d);
+				DateTime end = DateTime.Now.AddSeconds(60);
+				while (!d.Tools.Cast<Tool>().Any(t => t.Name == "Wireless Wizard"))
+				{
+					Assert.True(DateTime.Now < end, "no wireless tool");
+					Pump(50);
+				}
+				bool cleared = false;
+				List<string> pages = Drive((f, page) =>
+				{
+					if (page.Name != "SSID" || cleared) return SetWireless(f, page);
+					cleared = true;
+					return Type(page, "ssidTextBox", "");
+				}, 60);
+				Invoke(d, "Wireless Wizard");
+				Assert.Equal(new[] { "WelcomePage", "IPSettings", "SSID", "Authentication", "PresharedKey", "Download", "FinishedPage" }, pages.ToArray());
+				Assert.Equal("Store 12", p.GetSetting("SSID"));
+				p.Stop();
+			});
+		}
 	}
 }
