@@ -558,7 +558,10 @@ namespace Quabedor.MainGUI
 								files = (string[])dataObject.GetData(DataFormats.FileDrop);
 							}
 
-							this.InternalImport((DS.DeviceNode)item, (DS.DeviceNode)target, files[0]);
+							if(files != null && files.Length > 0)
+							{
+								this.InternalImport((DS.DeviceNode)item, (DS.DeviceNode)target, files[0]);
+							}
 							return;
 						}
 						else
@@ -1585,7 +1588,10 @@ namespace Quabedor.MainGUI
 									files = (string[])e.Data.GetData(DataFormats.FileDrop);
 								}
 
-								this.InternalImport((DS.DeviceNode)item, (DS.DeviceNode)target, files[0]);
+								if(files != null && files.Length > 0)
+								{
+									this.InternalImport((DS.DeviceNode)item, (DS.DeviceNode)target, files[0]);
+								}
 								return;
 							}
 							else
