@@ -1257,7 +1257,7 @@ namespace Quabedor.MainGUI
 					{
 						this.quabedorTree1.SetCurrentSelection((DeviceNodeBase)sender);
 					}
-					SelectNode((DeviceNode)sender);
+					SelectNode(sender as DeviceNode);
 				}
 			}
 			catch (Exception)
