@@ -218,10 +218,17 @@ namespace Quabedor.Tests
 			return false;
 		}
 
-		/// <summary>Runs the tool of the device's tool collection as the main window's menu does.</summary>
+		/// <summary>Runs the tool of the device's tool collection as the main window's menu does, once the device offers it.</summary>
 		internal static void Invoke(Quabedor.Device d, string name)
 		{
-			Tool tool = d.Tools.Cast<Tool>().First(t => t.Name == name);
+			DateTime end = DateTime.Now.AddSeconds(60);
+			Tool tool;
+			while ((tool = d.Tools.Cast<Tool>().FirstOrDefault(t => t.Name == name)) == null)
+			{
+				Assert.True(DateTime.Now < end, "no tool " + name);
+				System.Windows.Forms.Application.DoEvents();
+				Thread.Sleep(50);
+			}
 			tool.GetType().GetMethod("ToolInvoke").Invoke(tool, new object[] { null });
 		}
 
