@@ -295,7 +295,7 @@ namespace Quabedor.WirelessWizard
 		protected override string OnWizardNext()
 		{
 			Globals.EAP_Username = usernameTextBox.Text.Trim();
-			Globals.EAP_Password = passwordTextBox.Text.Trim();
+			Globals.EAP_Password = passwordTextBox.Text;
 			Globals.InnerAuthentication = innerauthComboBox.Text;
 			// These fields are hidden when Band is set, so their stored Globals values are kept
 			// rather than overwritten.
@@ -314,14 +314,14 @@ namespace Quabedor.WirelessWizard
 			{
 				if ( !validateCheckBox.Checked ) 
 				{
-					// Changing the network type asks for confirmation. Cancel goes to the PEAP
-					// page, and OK goes to Download.
+					// Changing the network type asks for confirmation. Cancel stays on this page,
+					// and OK goes to Download.
 					if ( Globals.NetworkType != Globals.LastNetworkType ) 
 					{
 						if ( MessageBox.Show("Network Type changed!\r\n\r\nYour Printer will be removed from PrintSet.\r\nYou may add it again using the new network type or a serial connection.\r\n\r\nAre you sure you want to continue?","Warning",MessageBoxButtons.OKCancel,MessageBoxIcon.Warning)
 							== DialogResult.Cancel) 
 						{
-							m_NextPage = "PEAP";
+							m_NextPage = "TTLS";
 						}
 						else 
 						{
