@@ -15,7 +15,7 @@ namespace Quabedor.CustomTreeView
         /// </summary>
         private const Int32 WM_HSCROLL = 276; // Horizontal scroll
         private const Int32 WM_VSCROLL = 277; // Vertical scroll
-        private SettingChangedEventHandler SettingChangedEold;
+        private SettingChangedEventHandler settingChangedHandlers;
         /// <summary>
         /// SettingParameter有改变时引发的Event
         /// </summary>
@@ -24,8 +24,8 @@ namespace Quabedor.CustomTreeView
             // The handler list is swapped in with a compare-exchange loop. If another thread
             // changed the list between the read and the swap, the loop retries, so no subscription
             // is lost.
-            add { SettingChangedEventHandler SettingChangedCur = this.SettingChangedEold; SettingChangedEventHandler SettingChangedLoc; do { SettingChangedLoc = SettingChangedCur; SettingChangedEventHandler SettingChangedTmp = (SettingChangedEventHandler)System.Delegate.Combine(SettingChangedLoc, value); SettingChangedCur = System.Threading.Interlocked.CompareExchange(ref this.SettingChangedEold, SettingChangedTmp, SettingChangedLoc); } while ((object)SettingChangedCur != (object)SettingChangedLoc); }
-            remove { SettingChangedEventHandler SettingChangedCur = this.SettingChangedEold; SettingChangedEventHandler SettingChangedLoc; do { SettingChangedLoc = SettingChangedCur; SettingChangedEventHandler SettingChangedTmp = (SettingChangedEventHandler)System.Delegate.Remove(SettingChangedLoc, value); SettingChangedCur = System.Threading.Interlocked.CompareExchange(ref this.SettingChangedEold, SettingChangedTmp, SettingChangedLoc); } while ((object)SettingChangedCur != (object)SettingChangedLoc); }
+            add { SettingChangedEventHandler SettingChangedCur = this.settingChangedHandlers; SettingChangedEventHandler SettingChangedLoc; do { SettingChangedLoc = SettingChangedCur; SettingChangedEventHandler SettingChangedTmp = (SettingChangedEventHandler)System.Delegate.Combine(SettingChangedLoc, value); SettingChangedCur = System.Threading.Interlocked.CompareExchange(ref this.settingChangedHandlers, SettingChangedTmp, SettingChangedLoc); } while ((object)SettingChangedCur != (object)SettingChangedLoc); }
+            remove { SettingChangedEventHandler SettingChangedCur = this.settingChangedHandlers; SettingChangedEventHandler SettingChangedLoc; do { SettingChangedLoc = SettingChangedCur; SettingChangedEventHandler SettingChangedTmp = (SettingChangedEventHandler)System.Delegate.Remove(SettingChangedLoc, value); SettingChangedCur = System.Threading.Interlocked.CompareExchange(ref this.settingChangedHandlers, SettingChangedTmp, SettingChangedLoc); } while ((object)SettingChangedCur != (object)SettingChangedLoc); }
         }
         private DropDownTreeNode m_CurrentDropDownNode;
         private TextTreeNode m_CurrentTextNode;
@@ -342,13 +342,13 @@ namespace Quabedor.CustomTreeView
                 // The event is raised only after the field is cleared. A handler that calls
                 // ReleaseNode or HideComboBox again therefore finds nothing to release and raises
                 // no second event.
-                if (SettingChangedEold != null)
+                if (settingChangedHandlers != null)
                 {
                     SettingChangedEventArgs e = new SettingChangedEventArgs();
                     e.SelectNode = selectNode;
                     e.SettingValue = settingValue;
                     e.SettingName = settingName;
-                    SettingChangedEold(this, e);
+                    settingChangedHandlers(this, e);
                 }
             }
         }
@@ -385,13 +385,13 @@ namespace Quabedor.CustomTreeView
                 // The event is raised after the field is cleared. The LostFocus that follows when
                 // the text box is hidden then finds no current node and does not raise the event a
                 // second time.
-                if (SettingChangedEold != null)
+                if (settingChangedHandlers != null)
                 {
                     SettingChangedEventArgs e = new SettingChangedEventArgs();
                     e.SelectNode = selectNode;
                     e.SettingValue = settingValue;
                     e.SettingName = settingName;
-                    SettingChangedEold(this, e);
+                    settingChangedHandlers(this, e);
                 }
             }
         }
