@@ -44,7 +44,7 @@ namespace Quabedor.MainGUI
                 // the status bar, and stops there.
                 if (_currentSelection == null)
                 {
-                    UltraToolbar mainMenu = ((Infragistics.Win.UltraWinToolbars.UltraToolbar)(ultraToolbarsManager1.Toolbars["mainMenu"]));
+                    UltraToolbar mainMenu = ultraToolbarsManager1.Toolbars["mainMenu"];
                     PopupMenuTool popDevice = (PopupMenuTool)mainMenu.Tools["popDevice"];
                     popDevice.InstanceProps.Visible = Infragistics.Win.DefaultableBoolean.False;
                     popDevice.Tools.Clear();

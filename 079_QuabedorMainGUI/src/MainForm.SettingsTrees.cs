@@ -83,7 +83,7 @@ namespace Quabedor.MainGUI
 								if (settingsTree.Nodes[i].Text == n.Text)
 								{
 									found = true;
-									n = (TreeNode)settingsTree.Nodes[i];
+									n = settingsTree.Nodes[i];
 									break;
 								}
 							}
@@ -115,7 +115,7 @@ namespace Quabedor.MainGUI
 								if (newParent.Nodes[i].Text == n.Text)
 								{
 									found = true;
-									n = (TreeNode) newParent.Nodes[i];
+									n = newParent.Nodes[i];
 									break;
 								}
 							}
@@ -318,7 +318,7 @@ namespace Quabedor.MainGUI
 								if (settingsTreeWithCheck.Nodes[i].Text == n.Text)
 								{
 									found = true;
-									n = (TreeNode)settingsTreeWithCheck.Nodes[i];
+									n = settingsTreeWithCheck.Nodes[i];
 									break;
 								}
 							}
@@ -344,7 +344,7 @@ namespace Quabedor.MainGUI
 								if (newParent.Nodes[i].Text == n.Text)
 								{
 									found = true;
-									n = (TreeNode) newParent.Nodes[i];
+									n = newParent.Nodes[i];
 									break;
 								}
 							}

@@ -167,20 +167,20 @@ namespace Quabedor.MainGUI
 			try
 			{
 				// A tool with no Tag is ignored.
-				if (((Infragistics.Win.UltraWinToolbars.ToolEventArgs)e).Tool.InstanceProps.Tag != null)
+				if (e.Tool.InstanceProps.Tag != null)
 				{
-					Tool tag = ((Infragistics.Win.UltraWinToolbars.ToolEventArgs)e).Tool.InstanceProps.Tag as Tool;
+					Tool tag = e.Tool.InstanceProps.Tag as Tool;
 					// The Tag is set but is not a Tool. For the export, import and setup tools it
 					// is matched by Key instead, and for export and import the Tag holds the
 					// DeviceNode being acted on.
 					if (tag == null)
 					{
 						#region Export and import tool
-						if (((Infragistics.Win.UltraWinToolbars.ToolBase)((Infragistics.Win.UltraWinToolbars.ToolEventArgs)e).Tool).Key == "exportTool")
+						if (e.Tool.Key == "exportTool")
 						{
 							SaveFileDialog openConfigrationFileNameDialog = new SaveFileDialog();
 							openConfigrationFileNameDialog.Filter = "XML files (*.xml)|*.xml|All files (*.*)|*.*";
-							Quabedor.DeviceSystem.DeviceNode selectedDeviceNode = (Quabedor.DeviceSystem.DeviceNode)((Infragistics.Win.UltraWinToolbars.ToolEventArgs)e).Tool.InstanceProps.Tag;
+							Quabedor.DeviceSystem.DeviceNode selectedDeviceNode = (Quabedor.DeviceSystem.DeviceNode)e.Tool.InstanceProps.Tag;
 							openConfigrationFileNameDialog.CheckPathExists = true;
 							if (openConfigrationFileNameDialog.ShowDialog(this) == DialogResult.OK)
 							{
@@ -199,11 +199,11 @@ namespace Quabedor.MainGUI
 								File.Copy(description, fileName, true);
 							}
 						}
-						else if (((Infragistics.Win.UltraWinToolbars.ToolBase)((Infragistics.Win.UltraWinToolbars.ToolEventArgs)e).Tool).Key == "importTool")
+						else if (e.Tool.Key == "importTool")
 						{
 							OpenFileDialog importFileNameDialog = new OpenFileDialog();
 							importFileNameDialog.Filter = "XML files (*.xml)|*.xml|All files (*.*)|*.*";
-							Quabedor.DeviceSystem.DeviceNode selectedDeviceNode = (Quabedor.DeviceSystem.DeviceNode)((Infragistics.Win.UltraWinToolbars.ToolEventArgs)e).Tool.InstanceProps.Tag;
+							Quabedor.DeviceSystem.DeviceNode selectedDeviceNode = (Quabedor.DeviceSystem.DeviceNode)e.Tool.InstanceProps.Tag;
 							importFileNameDialog.CheckFileExists = true;
 							if (importFileNameDialog.ShowDialog(this) == DialogResult.OK)
 							{
@@ -213,7 +213,7 @@ namespace Quabedor.MainGUI
 						}
                         #endregion
                         #region Add setup mpc tool
-                        else if (((Infragistics.Win.UltraWinToolbars.ToolBase)((Infragistics.Win.UltraWinToolbars.ToolEventArgs)e).Tool).Key == "mpcSetupTool")
+                        else if (e.Tool.Key == "mpcSetupTool")
                         {
                             // While the edit table is on screen, checkEditTable must pass before
                             // the panel is replaced. If it fails, focus returns to the table and
@@ -287,7 +287,7 @@ namespace Quabedor.MainGUI
                         }
                         #endregion
                         #region Edit setup mpc tool
-                        else if (((Infragistics.Win.UltraWinToolbars.ToolBase)((Infragistics.Win.UltraWinToolbars.ToolEventArgs)e).Tool).Key == "mpcEditTool")
+                        else if (e.Tool.Key == "mpcEditTool")
                         {
                             // Same guard as the create path: a failing checkEditTable keeps the
                             // edit table and cancels the edit action.
@@ -357,7 +357,7 @@ namespace Quabedor.MainGUI
                         }
                         #endregion
                         #region Add export configuration file tool
-                        else if (((Infragistics.Win.UltraWinToolbars.ToolBase)((Infragistics.Win.UltraWinToolbars.ToolEventArgs)e).Tool).Key == "mpcExportTool")
+                        else if (e.Tool.Key == "mpcExportTool")
                         {
                             // Same guard: the export view is built only after checkEditTable
                             // passes for any edit table on screen.

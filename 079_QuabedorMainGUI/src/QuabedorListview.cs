@@ -1311,7 +1311,7 @@ namespace Quabedor.MainGUI
 							if ( node.Device.CanImport( file ) )
 							{
 								if ( MessageBox.Show( this, 
-										string.Format("Import settings from {0} to {1}?", file, ((DeviceNodeBase)target).Name ),
+										string.Format("Import settings from {0} to {1}?", file, target.Name ),
 										"Confirm import", 
 										MessageBoxButtons.YesNo ) 
 										== DialogResult.Yes )
@@ -1628,7 +1628,7 @@ namespace Quabedor.MainGUI
 							if ( node.Device.CanImport( file ) )
 							{
 								if ( MessageBox.Show( this, 
-									string.Format(Globals.GetString("QuabedorListView_Paste_ImportSettingsFrom") + @" {0} " + Globals.GetString("QuabedorListView_Paste_Import_TransferSettingsTo")+ " {1}?", file, ((DeviceNodeBase)target).Name ),
+									string.Format(Globals.GetString("QuabedorListView_Paste_ImportSettingsFrom") + @" {0} " + Globals.GetString("QuabedorListView_Paste_Import_TransferSettingsTo")+ " {1}?", file, target.Name ),
 									Globals.GetString("QuabedorListView_Paste_ConfirmImport"), 
 									MessageBoxButtons.YesNo ) 
 									== DialogResult.Yes )

@@ -227,7 +227,7 @@ namespace Quabedor.DeviceSystem
                 if (e.ParentNode == null)
                     destinationGroup = (DeviceGroupNode)(DeviceNodes[0]);
                 else
-                    destinationGroup = (DeviceGroupNode)e.ParentNode;
+                    destinationGroup = e.ParentNode;
             }
             else
                 destinationGroup = (DeviceGroupNode)(DeviceNodes[0]);
