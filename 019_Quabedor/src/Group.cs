@@ -169,8 +169,7 @@ namespace Quabedor
             string description = group.Attributes["Description"].Value;
             string text = group.Attributes["Text"].Value;
 
-             Group g = new Group(id , name, description,  text);
-             return g; 
+             return new Group(id , name, description,  text); 
         }
         
         #region IDisposable Members

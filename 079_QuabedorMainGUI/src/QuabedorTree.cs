@@ -88,9 +88,7 @@ namespace Quabedor.MainGUI
 		/// <returns>-1, Zero, or 1</returns>
 		int Compare(string node1, string node2)
 		{
-			int result = string.Compare(node1, node2, StringComparison.Ordinal);
-
-			return result;
+			return string.Compare(node1, node2, StringComparison.Ordinal);
 		}
 
 		/// <summary>

@@ -231,8 +231,7 @@ namespace Quabedor.DeviceInfoCollector
 				// The result is null when no generated type has this name, for example when the
 				// model strings differ. A failure during construction is logged and also gives
 				// null.
-				IDeviceInfo deviceinfoClone = (IDeviceInfo)AliasFactory.asmBuilder.CreateInstance(strFullName);
-				return deviceinfoClone;
+				return (IDeviceInfo)AliasFactory.asmBuilder.CreateInstance(strFullName);
 			}
 			catch (System.Exception ex)
 			{

@@ -40,8 +40,7 @@ namespace Quabedor.DeviceSystem
 		}
 		internal static DeviceRootNode Deserialize(string data)
 		{
-			DeviceRootNode node = new DeviceRootNode(data);
-			return node;
+			return new DeviceRootNode(data);
 		}
 		internal override string  GetObjectData()
 		{
