@@ -76,12 +76,9 @@ namespace Quabedor.Shared.ImageConverter
 
         public static string OpenImageFile()
         {
-            string fileFullName = string.Empty;
             ImageFileLoader imageFile = new ImageFileLoader();
 
-            fileFullName = imageFile.OpenFile();
-
-            return fileFullName;
+            return imageFile.OpenFile();
         }
 
     }
