@@ -104,12 +104,12 @@ namespace Quabedor.HCD.Core.Device
         #endregion public members
 
         /// <summary>
-        /// Raises event r with empty arguments when any listener is attached.
+        /// Raises OnChange with empty arguments when any listener is attached.
         /// </summary>
         protected virtual void onChange()
         {
-            if (r != null)
-                r(this, new EventArgs());
+            if (_onChange != null)
+                _onChange(this, new EventArgs());
 
         }
 

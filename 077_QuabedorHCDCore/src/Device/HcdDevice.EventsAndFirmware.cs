@@ -18,58 +18,58 @@ namespace Quabedor.HCD.Core.Device
         #region Worker Thread Events
         public event ProgressProviderEventHandler AddTask
         {
-            add { s += value; }
-            remove { s -= value; }
+            add { _addTask += value; }
+            remove { _addTask -= value; }
         }
         public event ProgressProviderEventHandler KillTask
         {
-            add { t += value; }
-            remove { t -= value; }
+            add { _killTask += value; }
+            remove { _killTask -= value; }
         }
         protected internal void OnAddTask(object sender, ProgressProviderEventArgs e)
         {
-            if(s!=null)
-                s(sender,e);
+            if(_addTask!=null)
+                _addTask(sender,e);
         }
         protected internal void OnKillTask(object sender, ProgressProviderEventArgs e)
         {
-            if(t!=null)
-                t(sender,e);
+            if(_killTask!=null)
+                _killTask(sender,e);
         }
         #endregion
 
         #region IDialog
         public event MessageHandler Message
         {
-            add { u += value; }
-            remove { u -= value; }
+            add { _message += value; }
+            remove { _message -= value; }
         }
         public void OnMessage(object sender, MessageEventArgs e)
         {
-            if (u != null)
-                u(sender, e);
+            if (_message != null)
+                _message(sender, e);
         }
 
         public event LogMessageHandler LogMessage
         {
-            add { v += value; }
-            remove { v -= value; }
+            add { _logMessage += value; }
+            remove { _logMessage -= value; }
         }
         protected void OnLogMessage(object sender, LogMessageEventArgs e)
         {
-            if (v != null)
-                v(sender, e);
+            if (_logMessage != null)
+                _logMessage(sender, e);
         }
 
         public event ShowFormHandler ShowForm
         {
-            add { w += value; }
-            remove { w -= value; }
+            add { _showForm += value; }
+            remove { _showForm -= value; }
         }
         public void OnShowForm(object sender, ShowFormEventArgs e)
         {
-            if (w != null)
-                w(sender, e);
+            if (_showForm != null)
+                _showForm(sender, e);
         }
         #endregion IDialog
 
@@ -459,8 +459,8 @@ namespace Quabedor.HCD.Core.Device
 
         public event AsyncResultEventHandler UpdateFirmwareAsyncResultEvent
         {
-            add { z += value; }
-            remove { z -= value; }
+            add { _updateFirmwareAsyncResultEvent += value; }
+            remove { _updateFirmwareAsyncResultEvent -= value; }
         }
         /// <summary>
         /// The event is invoked with BeginInvoke, so the worker thread does not wait for the
@@ -468,9 +468,9 @@ namespace Quabedor.HCD.Core.Device
         /// </summary>
         private void OnUpdateFirmwareAsyncResultEvent(object sender, AsyncResultEventArgs e)
         {
-            if (z != null)
+            if (_updateFirmwareAsyncResultEvent != null)
             {
-                foreach (AsyncResultEventHandler h in z.GetInvocationList())
+                foreach (AsyncResultEventHandler h in _updateFirmwareAsyncResultEvent.GetInvocationList())
                     h.BeginInvoke(sender, e, new AsyncCallback(ScanResultReceived), null);
             }
         }
@@ -520,14 +520,14 @@ namespace Quabedor.HCD.Core.Device
         }
         public event AsyncResultEventHandler UpdateLanguageAsyncResultEvent
         {
-            add { aa += value; }
-            remove { aa -= value; }
+            add { _updateLanguageAsyncResultEvent += value; }
+            remove { _updateLanguageAsyncResultEvent -= value; }
         }
         private void OnUpdateLanguageAsyncResultEvent(object sender, AsyncResultEventArgs e)
         {
-            if (aa != null)
+            if (_updateLanguageAsyncResultEvent != null)
             {
-                foreach (AsyncResultEventHandler h in aa.GetInvocationList())
+                foreach (AsyncResultEventHandler h in _updateLanguageAsyncResultEvent.GetInvocationList())
                     h.BeginInvoke(sender, e, new AsyncCallback(ScanResultReceived), null);
             }
         }
@@ -559,8 +559,8 @@ namespace Quabedor.HCD.Core.Device
 
         public event AsyncResultEventHandler ResultEvent
         {
-            add { ab += value; }
-            remove { ab -= value; }
+            add { _resultEvent += value; }
+            remove { _resultEvent -= value; }
         }
         string[] IPQWizard.CurrentMediaSettings
         {

@@ -207,17 +207,17 @@ namespace Quabedor.HCD.Core.Device
 		}
 		#endregion
 		/// <summary>
-		/// The accessors forward subscriptions straight to the ac delegate.
+		/// The accessors forward subscriptions straight to the _wwAsyncResultEvent delegate.
 		/// </summary>
 		public event AsyncResultEventHandler WWAsyncResultEvent
 		{
 			add
 			{
-				ac += value;
+				_wwAsyncResultEvent += value;
 			}
 			remove
 			{
-				ac -= value;
+				_wwAsyncResultEvent -= value;
 			}
 		}
 
@@ -228,9 +228,9 @@ namespace Quabedor.HCD.Core.Device
 		/// </summary>
 		private void onWWAsyncResultEvent(object sender, AsyncResultEventArgs e)
 		{
-			if (ac != null)
+			if (_wwAsyncResultEvent != null)
 			{
-				foreach (AsyncResultEventHandler handler in ac.GetInvocationList())
+				foreach (AsyncResultEventHandler handler in _wwAsyncResultEvent.GetInvocationList())
 				{
 					handler.BeginInvoke(sender, e, new AsyncCallback(ScanResultReceived), null);
 				}

@@ -367,11 +367,11 @@ namespace Quabedor.HCD.Core.Device
         {
             add
             {
-                r = (ChangeEventHandler)MulticastDelegate.Combine(r, value);
+                _onChange = (ChangeEventHandler)MulticastDelegate.Combine(_onChange, value);
             }
             remove
             {
-                r = (ChangeEventHandler)MulticastDelegate.Remove(r, value);
+                _onChange = (ChangeEventHandler)MulticastDelegate.Remove(_onChange, value);
             }
         }
 
@@ -383,8 +383,8 @@ namespace Quabedor.HCD.Core.Device
         {
             try
             {
-                if (r != null)
-                    r(this, e);
+                if (_onChange != null)
+                    _onChange(this, e);
             }
             catch (Exception)
             {

@@ -20,16 +20,16 @@ namespace Quabedor.HCD.Core.Device
 	public abstract partial class HcdDevice : DeviceBase, IDisposable, IDialog, IProgressProvider, INotification, ILanguageWizard, IPQWizard, INetworkWizard, IFWWizard, IDataExchange, IFactoryDefaultWizard
 	{
 		#region Event backing fields
-		private Quabedor.Shared.ChangeEventHandler r;
-		private ProgressProviderEventHandler s;
-		private ProgressProviderEventHandler t;
-		private MessageHandler u;
-		private LogMessageHandler v;
-		private ShowFormHandler w;
-		private AsyncResultEventHandler z;
-		private AsyncResultEventHandler aa;
-		private AsyncResultEventHandler ab;
-		private AsyncResultEventHandler ac;
+		private Quabedor.Shared.ChangeEventHandler _onChange;
+		private ProgressProviderEventHandler _addTask;
+		private ProgressProviderEventHandler _killTask;
+		private MessageHandler _message;
+		private LogMessageHandler _logMessage;
+		private ShowFormHandler _showForm;
+		private AsyncResultEventHandler _updateFirmwareAsyncResultEvent;
+		private AsyncResultEventHandler _updateLanguageAsyncResultEvent;
+		private AsyncResultEventHandler _resultEvent;
+		private AsyncResultEventHandler _wwAsyncResultEvent;
 		#endregion
 
 		#region Login (IFWWizard, ILanguageWizard, INetworkWizard, IFactoryDefaultWizard)
@@ -240,8 +240,8 @@ namespace Quabedor.HCD.Core.Device
 
 		private void OnPQWizardResultEvent(object sender, AsyncResultEventArgs e)
 		{
-			if (ab != null)
-				foreach (AsyncResultEventHandler handler in ab.GetInvocationList())
+			if (_resultEvent != null)
+				foreach (AsyncResultEventHandler handler in _resultEvent.GetInvocationList())
 					handler.BeginInvoke(sender, e, new AsyncCallback(this.ScanResultReceived), null);
 		}
 
