@@ -112,7 +112,7 @@ namespace Quabedor.HCD.Core.Configuration.Parameter
 			}
 		}
 
-		private ParameterEventHandler h;
+		private ParameterEventHandler _change;
 
 		public event ParameterEventHandler Change
 		{
@@ -124,8 +124,8 @@ namespace Quabedor.HCD.Core.Configuration.Parameter
 				// so concurrent subscriptions are not lost.
 				do
 				{
-					hh = h;
-					oldValue = System.Threading.Interlocked.CompareExchange(ref h, (ParameterEventHandler)System.Delegate.Combine(hh, value), hh);
+					hh = _change;
+					oldValue = System.Threading.Interlocked.CompareExchange(ref _change, (ParameterEventHandler)System.Delegate.Combine(hh, value), hh);
 				}
 				while ((object)oldValue != (object)hh);
 			}
@@ -134,8 +134,8 @@ namespace Quabedor.HCD.Core.Configuration.Parameter
 				ParameterEventHandler hh, oldValue;
 				do
 				{
-					hh = h;
-					oldValue = System.Threading.Interlocked.CompareExchange(ref h, (ParameterEventHandler)System.Delegate.Remove(hh, value), hh);
+					hh = _change;
+					oldValue = System.Threading.Interlocked.CompareExchange(ref _change, (ParameterEventHandler)System.Delegate.Remove(hh, value), hh);
 				}
 				while ((object)oldValue != (object)hh);
 			}
@@ -143,10 +143,10 @@ namespace Quabedor.HCD.Core.Configuration.Parameter
 
 		public virtual void OnChange()
 		{
-			// Reading h once into a local would avoid a race with a concurrent remove between the
+			// Reading _change once into a local would avoid a race with a concurrent remove between the
 			// null test and the call.
-			if (h != null)
-				h(this, new ParameterEventArgs(this));
+			if (_change != null)
+				_change(this, new ParameterEventArgs(this));
 		}
 
 		public virtual bool IsValid(string expression)
