@@ -134,7 +134,7 @@ namespace Quabedor.HCD.Core.Configuration
 					
 					if (matchRegex.Success)
 					{
-						_paramList[strKey] = ((string)matchRegex.Groups["value"].Value).Trim();
+						_paramList[strKey] = matchRegex.Groups["value"].Value.Trim();
 					}
 					else
 					{

@@ -395,8 +395,8 @@ namespace Quabedor.HCD.Core.Device
                     // leaving the stored and user configurations untouched.
                     if (devName != filePrefixName)
                     {
-                        string hint = (string)Globals.GetString("HCDDevice_Import_PlatformVersionMismatch_Part1");
-                        CustomMessageBox1.ShowBox(hint, (string)Globals.GetString("General_String_Warning"), "warning", (string)Globals.GetString("Dialog_Button_OK"));
+                        string hint = Globals.GetString("HCDDevice_Import_PlatformVersionMismatch_Part1");
+                        CustomMessageBox1.ShowBox(hint, Globals.GetString("General_String_Warning"), "warning", Globals.GetString("Dialog_Button_OK"));
                         return;
                     }
                     // An empty serial number takes the path that loads the whole document into the
@@ -439,15 +439,15 @@ namespace Quabedor.HCD.Core.Device
                 }
                 catch (Exception)
                 {
-                    string hint = (string)Globals.GetString("HCDDevice_Import_InvalidConfigurationFile");
-                    CustomMessageBox1.ShowBox(hint, (string)Globals.GetString("General_String_Error"), "error", (string)Globals.GetString("Dialog_Button_OK"));
+                    string hint = Globals.GetString("HCDDevice_Import_InvalidConfigurationFile");
+                    CustomMessageBox1.ShowBox(hint, Globals.GetString("General_String_Error"), "error", Globals.GetString("Dialog_Button_OK"));
                 }
 
             }
             else
             {
-                string hint = (string)Globals.GetString("HCDDevice_Import_InvalidConfigurationFile");
-                CustomMessageBox1.ShowBox(hint, (string)Globals.GetString("General_String_Error"), "error", (string)Globals.GetString("Dialog_Button_OK"));
+                string hint = Globals.GetString("HCDDevice_Import_InvalidConfigurationFile");
+                CustomMessageBox1.ShowBox(hint, Globals.GetString("General_String_Error"), "error", Globals.GetString("Dialog_Button_OK"));
             }
         }
         /// <summary>

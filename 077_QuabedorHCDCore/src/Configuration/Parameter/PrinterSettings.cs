@@ -1070,7 +1070,7 @@ namespace Quabedor.HCD.Core.Configuration.Parameter
 															node = xnode;
 															if (node == null)
 															{
-																node = xmldoc.CreateElement((string)s);
+																node = xmldoc.CreateElement(s);
 																xmlAttr = xmldoc.CreateAttribute("Name");
 																xmlAttr.Value = XMLPath[flag].Trim();
 																node.Attributes.Append(xmlAttr);
@@ -1224,7 +1224,7 @@ namespace Quabedor.HCD.Core.Configuration.Parameter
 														node = xnode;
 														if (node == null)
 														{
-															node = xmldoc.CreateElement((string)st);
+															node = xmldoc.CreateElement(st);
 															xmlAttr = xmldoc.CreateAttribute("Name");
 															xmlAttr.Value = XMLPath[flag].Trim();
 															node.Attributes.Append(xmlAttr);
