@@ -82,7 +82,7 @@ namespace Quabedor.HCD.Core.Device
                     {
                         throw new SnMismatchDeviceException(Globals.GetString("HCDDevice_Update_DeviceSerialNumberMismatchException_Part1") + Globals.GetString("HCDDevice_Update_DeviceSerialNumberMismatchException_Part2"));
                     }
-                    ((Task)task2).Completed = true;
+                    task2.Completed = true;
                     // The current index of each language parameter is found by looking its Value
                     // up in Positions. The same index then picks the display name from
                     // EnumeratedFieldValues. If the value is missing from Positions, IndexOf
@@ -426,7 +426,7 @@ namespace Quabedor.HCD.Core.Device
                     }
                     finally
                     {
-                        ((Task)task3).Completed = true;
+                        task3.Completed = true;
                     }
                     // This SerialInfo is built and then discarded.
                     if (this.ConnectionInfo.CommType == CommType.Serial)
@@ -526,7 +526,7 @@ namespace Quabedor.HCD.Core.Device
                         {
                             OnShowWarningMessage1(this, EventArgs.Empty);
                         }
-                        ((Task)task4).Completed = true;
+                        task4.Completed = true;
                         if (!flag4 && !flag5 && !flag6)
                         {
                             Thread.Sleep(5000);
@@ -586,7 +586,7 @@ namespace Quabedor.HCD.Core.Device
                         }
                         finally
                         {
-                            ((Task)task5).Completed = true;
+                            task5.Completed = true;
                         }
                     }
                     else if (flag5)
