@@ -263,8 +263,7 @@ namespace Quabedor.HCD.Core.Configuration
 
         public string GetSystemInfo()
         {
-            string printerSystemInfo = SI.Write();
-            return printerSystemInfo;
+            return SI.Write();
         }
 
         /// <summary>

@@ -85,8 +85,7 @@ namespace Quabedor.HCD.Core.Device
         private string GetFileName(string szPath)
         {
             int iIndex = szPath.LastIndexOfAny(new char[] { '\\', '/' });
-            string szFileName = szPath.Substring(iIndex + 1);
-            return szFileName;
+            return szPath.Substring(iIndex + 1);
         }
         public void UploadResourceFileToPrinter()
         {
@@ -357,8 +356,7 @@ namespace Quabedor.HCD.Core.Device
             {
                 if (_repositorty.SysInfo != null)
                 {
-                    string sValue = _repositorty.SysInfo[SystemInfoType.DataPacketSize];
-                    return sValue;
+                    return _repositorty.SysInfo[SystemInfoType.DataPacketSize];
                 }
                 else return "";
             }
@@ -370,8 +368,7 @@ namespace Quabedor.HCD.Core.Device
             {
                 if (_repositorty.SysInfo != null)
                 {
-                    string sValue = _repositorty.SysInfo[SystemInfoType.SupportsBootloaderUpgrade];
-                    return sValue;
+                    return _repositorty.SysInfo[SystemInfoType.SupportsBootloaderUpgrade];
                 }
                 else return "";
             }
@@ -383,8 +380,7 @@ namespace Quabedor.HCD.Core.Device
             {
                 if (_repositorty.SysInfo != null)
                 {
-                    string sValue = _repositorty.SysInfo[SystemInfoType.SupportsFirmwareUpgrade];
-                    return sValue;
+                    return _repositorty.SysInfo[SystemInfoType.SupportsFirmwareUpgrade];
                 }
                 else return "";
             }

@@ -364,8 +364,7 @@ namespace Quabedor.HCD.Core.Device
         {
             // This only returns the configured file name; the export itself happens in
             // ExportSpecificSettings.
-            string strExportFileName = ExportFilename;
-            return strExportFileName;
+            return ExportFilename;
         }
     #endregion
         
@@ -941,8 +940,7 @@ namespace Quabedor.HCD.Core.Device
                 if (_repositorty.SysInfo != null)
                 {
                     // get the setting availability 
-                    string strSupportVerifier = _repositorty.SysInfo[SystemInfoType.SupportsVerifier];
-                    return strSupportVerifier;
+                    return _repositorty.SysInfo[SystemInfoType.SupportsVerifier];
                 }
                 return "";
             }

@@ -535,8 +535,7 @@ namespace Quabedor.HCD.Core.Device
                 {
                     // The getter reads EnumeratedFieldValues, but the setter writes
                     // EnumeratedValues.
-                    string[] result = ((Parameter.EnumeratedParameterBase)UserConfig.Parameters[UserConfig.Parameters.keyValueOf(Parameter.ParamType.Contrast)]).EnumeratedFieldValues;
-                    return result;
+                    return ((Parameter.EnumeratedParameterBase)UserConfig.Parameters[UserConfig.Parameters.keyValueOf(Parameter.ParamType.Contrast)]).EnumeratedFieldValues;
                 }
                 return null;
             }
@@ -622,8 +621,7 @@ namespace Quabedor.HCD.Core.Device
                 {
                     // This getter returns EnumeratedValues, while ContrastArray returns
                     // EnumeratedFieldValues.
-                    string[] result = ((Parameter.EnumeratedParameterBase)UserConfig.Parameters[UserConfig.Parameters.keyValueOf(Parameter.ParamType.MediaSensitivity)]).EnumeratedValues;
-                    return result;
+                    return ((Parameter.EnumeratedParameterBase)UserConfig.Parameters[UserConfig.Parameters.keyValueOf(Parameter.ParamType.MediaSensitivity)]).EnumeratedValues;
                 }
                 return null;
             }
@@ -648,8 +646,7 @@ namespace Quabedor.HCD.Core.Device
                 // repository config set, under the same key.
                 if (UserConfig.Parameters[UserConfig.Parameters.keyValueOf(Parameter.ParamType.Contrast)] != null)
                 {
-                    string result = ((Parameter.EnumeratedParameterBase)_repositorty.Configset.Parameters[UserConfig.Parameters.keyValueOf(Parameter.ParamType.Contrast)]).DisplayName;
-                    return result;
+                    return ((Parameter.EnumeratedParameterBase)_repositorty.Configset.Parameters[UserConfig.Parameters.keyValueOf(Parameter.ParamType.Contrast)]).DisplayName;
                 }
                 return "";
             }
@@ -671,8 +668,7 @@ namespace Quabedor.HCD.Core.Device
             {
                 if (UserConfig.Parameters[UserConfig.Parameters.keyValueOf(Parameter.ParamType.Darkness)] != null)
                 {
-                    string result = ((Parameter.IntegerParameterBase)_repositorty.Configset.Parameters[UserConfig.Parameters.keyValueOf(Parameter.ParamType.Darkness)]).DisplayName;
-                    return result;
+                    return ((Parameter.IntegerParameterBase)_repositorty.Configset.Parameters[UserConfig.Parameters.keyValueOf(Parameter.ParamType.Darkness)]).DisplayName;
                 }
                 return "";
             }
@@ -989,8 +985,7 @@ namespace Quabedor.HCD.Core.Device
         {
             get
             {
-                ItemHeaders _itemHeader = new ItemHeaders(new string[] { Shared.AppCfg.Globals.GetString("APWizard_Grid_Description") });
-                return _itemHeader;
+                return new ItemHeaders(new string[] { Shared.AppCfg.Globals.GetString("APWizard_Grid_Description") });
             }
         }
 

@@ -105,8 +105,7 @@ public class PQWizardSupport : IPQWizard
 
 		private enumPaperType GetDevicePaperType()
 		{
-			enumPaperType paperType = enumPaperType.PaperTypeTransfer;
-			return paperType;
+			return enumPaperType.PaperTypeTransfer;
 		}
 
 		private string GetLayoutScript_200dpi(enumPaperType paperType, int factor, int[] constantList)

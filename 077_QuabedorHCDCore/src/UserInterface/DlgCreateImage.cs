@@ -376,8 +376,7 @@ namespace Quabedor.HCD.Core.UserInterface
         private string GetFileName(string szPath)
         {
             int iPos = szPath.LastIndexOfAny(new char[] { '\\', '/' });
-            string strTemp = szPath.Substring(iPos + 1);
-            return strTemp;
+            return szPath.Substring(iPos + 1);
         }
 
         private void cmdBrowse_Click(object sender, System.EventArgs e)

@@ -120,8 +120,7 @@ namespace Quabedor.HCD.Core.Configuration.Parameter
 
 		public int Count()
 		{
-			int count = ht.Count;
-			return count;
+			return ht.Count;
 		}
 
 		public bool ExistsKey(string key)

@@ -589,8 +589,7 @@ namespace Quabedor.HCD.Core.Configuration.Resource
 		{
 			// With no "/" the index is -1, so the whole path is returned.
 			int last=szPath.LastIndexOf("/");
-			string filename=szPath.Substring(last+1);
-			return filename;
+			return szPath.Substring(last+1);
 		}
 		/// <summary>
 		/// parse font xml returned by printer.

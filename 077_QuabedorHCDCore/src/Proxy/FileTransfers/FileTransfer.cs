@@ -121,8 +121,7 @@ namespace Quabedor.HCD.Core.Proxy.FileTransfers
             // the whole string. Example: "C:\\fonts\\A.TTF" and "/home/u/fonts/A.TTF" both give
             // "A.TTF".
             int index = szPath.LastIndexOfAny(new char[] { '\\', '/' });
-            string filename = szPath.Substring(index + 1);
-            return filename;
+            return szPath.Substring(index + 1);
         }
 
         /// <summary>

@@ -20,22 +20,19 @@ namespace Quabedor.HCD.Core.Proxy.FileTransfers
                 // Throws InvalidCastException if CommType says Network but the object is not a
                 // NetworkInfo.
                 NetworkInfo connInfo = (NetworkInfo)commInfo;
-                FileTransfer fileXfer = new FileTransfer(connInfo);
-                return fileXfer;
+                return new FileTransfer(connInfo);
             }
 
             if (commInfo.CommType == CommType.Serial)
             {
                 SerialInfo connInfo = (SerialInfo)commInfo;
-                FileTransfer fileXfer = new FileTransfer(connInfo);
-                return fileXfer;
+                return new FileTransfer(connInfo);
             }
 
             if (commInfo.CommType == CommType.USB)
             {
                 USBInfo connInfo = (USBInfo)commInfo;
-                FileTransfer fileXfer = new FileTransfer(connInfo);
-                return fileXfer;
+                return new FileTransfer(connInfo);
             }
 
             return null;
