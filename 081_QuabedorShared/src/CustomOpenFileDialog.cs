@@ -250,8 +250,7 @@ namespace Quabedor.Shared
           // Returns the text after the last backslash, or the whole string if there is none, since
           // -1 + 1 is 0.
           int i=szPath.LastIndexOf("\\");
-          String szReturn = szPath.Substring(i + 1);
-          return szReturn;
+          return szPath.Substring(i + 1);
         }
  
 

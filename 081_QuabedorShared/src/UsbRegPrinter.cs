@@ -261,8 +261,7 @@ namespace Quabedor.Shared
                 RegCloseKey(hDeviceRegistryKey);
             }
 
-            var retStr = lpData.ToString();
-            return retStr;
+            return lpData.ToString();
         }
 
         //read the pnpid of the device
@@ -290,8 +289,7 @@ namespace Quabedor.Shared
             {
 
             }
-            var retStr = prop.ToString();
-            return retStr;
+            return prop.ToString();
         }
 
 
@@ -320,8 +318,7 @@ namespace Quabedor.Shared
             {
 
             }
-            var retStr = prop.ToString();
-            return retStr;
+            return prop.ToString();
         }
 
     }

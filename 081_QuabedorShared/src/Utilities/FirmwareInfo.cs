@@ -58,8 +58,7 @@ namespace Quabedor.Shared.Utilities
 
 		public static FirmwareInfo GetInfo(string filename)
 		{
-			FirmwareInfo info = new FirmwareInfo(filename);
-			return info;
+			return new FirmwareInfo(filename);
 		}
 
 		/// <summary>
