@@ -37,9 +37,7 @@ namespace Quabedor.HCD.Core.Device
             string ipAddress = ((StringParameterBase)config.Parameters[config.Parameters.keyValueOf(Configuration.Parameter.ParamType.IPAddressEthernetIPv4)]).Value;
             int portNumber = int.Parse(((IntegerParameterBase)config.Parameters[config.Parameters.keyValueOf(Configuration.Parameter.ParamType.PortNumber)]).Value);
 
-            NetworkInfo info = new NetworkInfo(ipAddress, portNumber);
-
-            return info;      
+            return new NetworkInfo(ipAddress, portNumber);
         }
         public NetworkInfo ExtractIPv4NetworkInfo(Configset config)
         {
@@ -48,9 +46,7 @@ namespace Quabedor.HCD.Core.Device
             string ipAddress = ((StringParameterBase)config.Parameters[config.Parameters.keyValueOf(Configuration.Parameter.ParamType.IPAddressEthernetIPv4)]).Value;
             int portNumber = int.Parse(((IntegerParameterBase)config.Parameters[config.Parameters.keyValueOf(Configuration.Parameter.ParamType.PortNumber)]).Value);
 
-            NetworkInfo info = new NetworkInfo(ipAddress, portNumber);
-
-            return info;
+            return new NetworkInfo(ipAddress, portNumber);
         }
         /// <summary>
         /// Same as the Ethernet form but reads the wireless IPv4 address; the port parameter is the
@@ -61,9 +57,7 @@ namespace Quabedor.HCD.Core.Device
             string ipAddress = ((StringParameterBase)config.Parameters[config.Parameters.keyValueOf(Configuration.Parameter.ParamType.IPAddressWirelessIPv4)]).Value;
             int portNumber = int.Parse(((IntegerParameterBase)config.Parameters[config.Parameters.keyValueOf(Configuration.Parameter.ParamType.PortNumber)]).Value);
 
-            NetworkInfo info = new NetworkInfo(ipAddress, portNumber);
-
-            return info;
+            return new NetworkInfo(ipAddress, portNumber);
         }
         
         
@@ -73,9 +67,7 @@ namespace Quabedor.HCD.Core.Device
             string ipAddress = ((StringParameterBase)config.Parameters[config.Parameters.keyValueOf(Configuration.Parameter.ParamType.IPAddressEthernetIPv6)]).Value;
             int portNumber = int.Parse(((IntegerParameterBase)config.Parameters[config.Parameters.keyValueOf(Configuration.Parameter.ParamType.PortNumber)]).Value);
 
-            NetworkInfo info = new NetworkInfo(ipAddress, portNumber);
-
-            return info;
+            return new NetworkInfo(ipAddress, portNumber);
         
         }
         public NetworkInfo ExtractIPv6WirelessInfo(Configset config)
@@ -84,9 +76,7 @@ namespace Quabedor.HCD.Core.Device
             string ipAddress = ((StringParameterBase)config.Parameters[config.Parameters.keyValueOf(Configuration.Parameter.ParamType.IPAddressWirelessIPv6)]).Value;
             int portNumber = int.Parse(((IntegerParameterBase)config.Parameters[config.Parameters.keyValueOf(Configuration.Parameter.ParamType.PortNumber)]).Value);
 
-            NetworkInfo info = new NetworkInfo(ipAddress, portNumber);
-
-            return info;
+            return new NetworkInfo(ipAddress, portNumber);
         
         }
         /// <summary>
@@ -94,9 +84,7 @@ namespace Quabedor.HCD.Core.Device
         /// </summary>
         public NetworkInfo ExtractNetworkIPv6Info(Configset config) {
 
-            NetworkInfo info = null;
-
-            return info;
+            return null;
         }
 
 
