@@ -357,9 +357,7 @@ namespace Quabedor.HCD.Core.Device
 		
 					foreach (XmlNode childNode in systemInfoValueList)
 					{
-						string foo = childNode.Name; 
-						string foo1 = childNode.InnerText; 
-						retval[foo] = foo1;
+						retval[childNode.Name] = childNode.InnerText;
 					}
 					si = retval;
 					this.SysInfo = si;

@@ -250,7 +250,6 @@ namespace Quabedor.HCD.Core.UserInterface
                         System.Windows.Forms.TrackBar trackBarCtl = (System.Windows.Forms.TrackBar)relation.Ctl;
                         IntegerParameterBase trackBarParam = (IntegerParameterBase)relation.Param;
                         trackBarCtl.Minimum = trackBarParam.MinValue;
-                        string aa = System.Convert.ToString(trackBarParam.MaxValue);
                         trackBarCtl.Maximum = int.Parse(System.Convert.ToString(trackBarParam.MaxValue));
                         trackBarCtl.Value = int.Parse(trackBarParam.Value);
                         trackBarCtl.TickFrequency = (trackBarCtl.Maximum - trackBarCtl.Minimum) / 10;
