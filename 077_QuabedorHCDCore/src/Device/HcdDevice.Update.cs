@@ -27,7 +27,7 @@ namespace Quabedor.HCD.Core.Device
         {
             // Stays true unless a failure should be reported. The finally block sets
             // PendingChanges to its inverse and passes it to the async result handler.
-            bool flag = true;
+            bool success = true;
             Exception ex = null;
             // Holds every task announced to the progress provider, so the finally block can kill
             // each one whatever path was taken.
@@ -46,23 +46,24 @@ namespace Quabedor.HCD.Core.Device
                 task = new TaskPlaceholder();
                 arrayList.Add(task);
                 this.OnAddTask(this, new ProgressProviderEventArgs(task));
-                // flag3 means the language differs and a reboot is needed. flag4 means the new
-                // language is the combined DaldeBex/ZSim value. flag5 means the USB system mode
-                // changes to composite. flag6 means a USB language switch that drops the link.
-                // When flag4, flag5 or flag6 is set, the printer is not read back afterwards.
-                bool flag2 = false;
-                bool flag3 = false;
-                bool flag4 = false;
-                bool flag5 = false;
-                bool flag6 = false;
+                // languageChanged means the language differs and a reboot is needed. toDaldeBexZSim
+                // means the new language is the combined DaldeBex/ZSim value. toUsbComposite means
+                // the USB system mode changes to composite. usbLanguageSwitch means a USB language
+                // switch that drops the link. When toDaldeBexZSim, toUsbComposite or
+                // usbLanguageSwitch is set, the printer is not read back afterwards.
+                bool isPortOpen = false;
+                bool languageChanged = false;
+                bool toDaldeBexZSim = false;
+                bool toUsbComposite = false;
+                bool usbLanguageSwitch = false;
                 try
                 {
                     Task task2 = new TimerDrivenTask("apply", 5, new Task.AbortDelegate(this.Abort));
                     arrayList.Add(task2);
                     this.OnAddTask(this, new ProgressProviderEventArgs(task2));
                     ((TimerDrivenTask)task2).Started = true;
-                    flag2 = this.GetPrinterObj().Command.IsPortOpen();
-                    if (!flag2)
+                    isPortOpen = this.GetPrinterObj().Command.IsPortOpen();
+                    if (!isPortOpen)
                     {
                         this.GetPrinterObj().Command.PortOpen();
                     }
@@ -113,7 +114,7 @@ namespace Quabedor.HCD.Core.Device
                             && (text2 != printerLanguageDaldeBex
                                 && text2 != printerLanguageDaldeBexZSim))))
                     {
-                        flag6 = true;
+                        usbLanguageSwitch = true;
                         OnShowWarningMessage2(this, EventArgs.Empty);
                     }
 
@@ -187,13 +188,13 @@ namespace Quabedor.HCD.Core.Device
                         // The reboot decision compares raw parameter values, not display names.
                         if (((IParameter)this.UserConfig.Parameters[this.UserConfig.Parameters.keyValueOf(ParamType.PrinterCommandLanguage)]).Value != ((IParameter)this.DeviceConfig.Parameters[this.DeviceConfig.Parameters.keyValueOf(ParamType.PrinterCommandLanguage)]).Value)
                         {
-                            flag3 = true;
+                            languageChanged = true;
                             string value3 = ((EnumeratedParameterBase)this.UserConfig.Parameters[this.UserConfig.Parameters.keyValueOf(ParamType.PrinterCommandLanguage)]).Value;
                             string[] positions3 = ((EnumeratedParameterBase)this.UserConfig.Parameters[this.UserConfig.Parameters.keyValueOf(ParamType.PrinterCommandLanguage)]).Positions;
                             int num4 = Array.IndexOf<string>(positions3, value3);
                             if (((EnumeratedParameterBase)this.UserConfig.Parameters[this.UserConfig.Parameters.keyValueOf(ParamType.PrinterCommandLanguage)]).EnumeratedFieldValues[num4] == printerLanguageDaldeBexZSim)
                             {
-                                flag4 = true;
+                                toDaldeBexZSim = true;
                             }
                         }
                         // SystemMode may be absent from the user configuration, so it is checked
@@ -205,7 +206,7 @@ namespace Quabedor.HCD.Core.Device
                             int num5 = Array.IndexOf<string>(positions4, value4);
                             if (((EnumeratedParameterBase)this.UserConfig.Parameters[this.UserConfig.Parameters.keyValueOf(ParamType.SystemMode)]).EnumeratedFieldValues[num5] == "USB Composite Device")
                             {
-                                flag5 = true;
+                                toUsbComposite = true;
                             }
                         }
                         // The connection and port are closed, and the code waits 2 seconds before
@@ -213,8 +214,8 @@ namespace Quabedor.HCD.Core.Device
                         // WriteResources run with the port closed; the port is reopened only
                         // before WriteParameters.
                         this.GetPrinterObj().EndConnection();
-                        flag2 = this.GetPrinterObj().Command.IsPortOpen();
-                        if (flag2)
+                        isPortOpen = this.GetPrinterObj().Command.IsPortOpen();
+                        if (isPortOpen)
                         {
                             this.GetPrinterObj().Command.PortClose();
                         }
@@ -226,8 +227,8 @@ namespace Quabedor.HCD.Core.Device
                         // requested one, is passed to WriteResources.
                         string item = ((EnumeratedParameterBase)this.DeviceConfig.Parameters[this.DeviceConfig.Parameters.keyValueOf(ParamType.PrinterCommandLanguage)]).EnumeratedFieldValues[num6];
                         this.GetPrinterObj().WriteResources(this.UserConfig, this.HardwarePlatform, this.IPLAliasFileName, this.DaldeBexAliasFileName, this.ESCPAliasFileName, this.XSIMAliasFileName, this.CSimAliasFileName, this.ESCPImageAliasFileName, this.XSimImageAliasFileName, item);
-                        flag2 = this.GetPrinterObj().Command.IsPortOpen();
-                        if (!flag2)
+                        isPortOpen = this.GetPrinterObj().Command.IsPortOpen();
+                        if (!isPortOpen)
                         {
                             this.GetPrinterObj().Command.PortOpen();
                         }
@@ -237,8 +238,8 @@ namespace Quabedor.HCD.Core.Device
                         }
                         this.GetPrinterObj().WriteParameters(this.UserConfig, this.DeviceConfig);
                         this.GetPrinterObj().EndConnection();
-                        flag2 = this.GetPrinterObj().Command.IsPortOpen();
-                        if (flag2)
+                        isPortOpen = this.GetPrinterObj().Command.IsPortOpen();
+                        if (isPortOpen)
                         {
                             this.GetPrinterObj().Command.PortClose();
                         }
@@ -296,8 +297,8 @@ namespace Quabedor.HCD.Core.Device
                         Thread.Sleep(50000);
                         try
                         {
-                            flag2 = this.GetPrinterObj().Command.IsPortOpen();
-                            if (!flag2)
+                            isPortOpen = this.GetPrinterObj().Command.IsPortOpen();
+                            if (!isPortOpen)
                             {
                                 this.GetPrinterObj().Command.PortOpen();
                             }
@@ -315,7 +316,7 @@ namespace Quabedor.HCD.Core.Device
                             }
                             throw ex3;
                         }
-                        bool flag7 = false;
+                        bool reconnected = false;
                         if (anotherConnectionInfo != null)
                         {
                             int j = 0;
@@ -326,7 +327,7 @@ namespace Quabedor.HCD.Core.Device
                                 if (this.ChangeConnection(anotherConnectionInfo))
                                 {
                                     this.ConnectionInfo = anotherConnectionInfo;
-                                    flag7 = true;
+                                    reconnected = true;
                                     break;
                                 }
                                 else
@@ -335,7 +336,7 @@ namespace Quabedor.HCD.Core.Device
                                 }
                             }
                         }
-                        if (!flag7)
+                        if (!reconnected)
                         {
                             throw new ConnectionLostException();
                         }
@@ -381,8 +382,8 @@ namespace Quabedor.HCD.Core.Device
                         Thread.Sleep(50000);
                         try
                         {
-                            flag2 = this.GetPrinterObj().Command.IsPortOpen();
-                            if (!flag2)
+                            isPortOpen = this.GetPrinterObj().Command.IsPortOpen();
+                            if (!isPortOpen)
                             {
                                 this.GetPrinterObj().Command.PortOpen();
                             }
@@ -397,7 +398,7 @@ namespace Quabedor.HCD.Core.Device
                             }
                             throw ex4;
                         }
-                        bool flag8 = false;
+                        bool reconnected = false;
                         if (anotherConnectionInfo2 != null)
                         {
                             int j = 0;
@@ -406,7 +407,7 @@ namespace Quabedor.HCD.Core.Device
                                 if (this.ChangeConnection(anotherConnectionInfo2))
                                 {
                                     this.ConnectionInfo = anotherConnectionInfo2;
-                                    flag8 = true;
+                                    reconnected = true;
                                     break;
                                 }
                                 else
@@ -415,7 +416,7 @@ namespace Quabedor.HCD.Core.Device
                                 }
                             }
                         }
-                        if (!flag8)
+                        if (!reconnected)
                         {
                             throw new ConnectionLostException();
                         }
@@ -433,7 +434,7 @@ namespace Quabedor.HCD.Core.Device
                     {
                         new SerialInfo(((SerialInfo)this.ConnectionInfo).CommPort, ((SerialInfo)this.ConnectionInfo).BaudRate, ((SerialInfo)this.ConnectionInfo).DataBits, ((SerialInfo)this.ConnectionInfo).StopBits, ((SerialInfo)this.ConnectionInfo).Parity, ((SerialInfo)this.ConnectionInfo).FlowControl);
                     }
-                    if (flag3)
+                    if (languageChanged)
                     {
                         // The counter for the reconnect probe. Up to 8 probes are made, with a
                         // 2-second pause only after a probe that throws.
@@ -442,8 +443,8 @@ namespace Quabedor.HCD.Core.Device
                         arrayList.Add(task4);
                         this.OnAddTask(this, new ProgressProviderEventArgs(task4));
                         ((TimerDrivenTask)task4).Started = true;
-                        flag2 = this.GetPrinterObj().Command.IsPortOpen();
-                        if (!flag2)
+                        isPortOpen = this.GetPrinterObj().Command.IsPortOpen();
+                        if (!isPortOpen)
                         {
                             this.GetPrinterObj().Command.PortOpen();
                         }
@@ -458,7 +459,7 @@ namespace Quabedor.HCD.Core.Device
                         // When the combined DaldeBex/ZSim language is chosen, the code does not wait
                         // for the reboot. OnShowWarningMessage1 is raised instead, and the read-back is
                         // skipped.
-                        if (!flag4)
+                        if (!toDaldeBexZSim)
                         {
                             // Reboot waits depend on the platform and the link. Platform "3" waits
                             // 60 seconds. Other platforms wait 150 seconds on Ethernet and 120
@@ -468,8 +469,8 @@ namespace Quabedor.HCD.Core.Device
                                 if (this.ConnectionInfo.CommType == CommType.Network)
                                 {
                                     Thread.Sleep(150000);
-                                    flag2 = this.GetPrinterObj().Command.IsPortOpen();
-                                    if (!flag2)
+                                    isPortOpen = this.GetPrinterObj().Command.IsPortOpen();
+                                    if (!isPortOpen)
                                     {
                                         this.GetPrinterObj().Command.PortOpen();
                                         Thread.Sleep(1000);
@@ -482,8 +483,8 @@ namespace Quabedor.HCD.Core.Device
                                     // so the handle is not left stale after the printer restarts.
                                     if (this.ConnectionInfo.CommType == CommType.Serial)
                                     {
-                                        flag2 = this.GetPrinterObj().Command.IsPortOpen();
-                                        if (flag2)
+                                        isPortOpen = this.GetPrinterObj().Command.IsPortOpen();
+                                        if (isPortOpen)
                                         {
                                             this.GetPrinterObj().Command.PortClose();
                                             Thread.Sleep(3000);
@@ -504,7 +505,7 @@ namespace Quabedor.HCD.Core.Device
                             }
                             // No probing is done for the USB cases, because the printer is not
                             // expected to come back on the same USB connection.
-                            if (!flag5 && !flag6)
+                            if (!toUsbComposite && !usbLanguageSwitch)
                             {
                                 for (num7 = 0; num7 < 8; num7++)
                                 {
@@ -527,19 +528,19 @@ namespace Quabedor.HCD.Core.Device
                             OnShowWarningMessage1(this, EventArgs.Empty);
                         }
                         task4.Completed = true;
-                        if (!flag4 && !flag5 && !flag6)
+                        if (!toDaldeBexZSim && !toUsbComposite && !usbLanguageSwitch)
                         {
                             Thread.Sleep(5000);
                         }
                     }
                     // One more placeholder is added after a reboot, before the refresh.
-                    if (flag3 && !flag4 && !flag5 && !flag6)
+                    if (languageChanged && !toDaldeBexZSim && !toUsbComposite && !usbLanguageSwitch)
                     {
                         task = new TaskPlaceholder();
                         arrayList.Add(task);
                         this.OnAddTask(this, new ProgressProviderEventArgs(task));
                     }
-                    if (!flag4 && !flag5 && !flag6)
+                    if (!toDaldeBexZSim && !toUsbComposite && !usbLanguageSwitch)
                     {
                         if (this.ConnectionInfo.CommType == CommType.Network)
                         {
@@ -557,8 +558,8 @@ namespace Quabedor.HCD.Core.Device
                         ((TimerDrivenTask)task5).Started = true;
                         try
                         {
-                            flag2 = this.GetPrinterObj().Command.IsPortOpen();
-                            if (!flag2)
+                            isPortOpen = this.GetPrinterObj().Command.IsPortOpen();
+                            if (!isPortOpen)
                             {
                                 this.GetPrinterObj().Command.PortOpen();
                             }
@@ -589,22 +590,22 @@ namespace Quabedor.HCD.Core.Device
                             task5.Completed = true;
                         }
                     }
-                    else if (flag5)
+                    else if (toUsbComposite)
                     {
                         // Composite mode is reported as a failure on purpose. PendingChanges is
                         // set, and the message tells the user the USB link will be lost.
-                        flag = false;
+                        success = false;
                         ex = new Exception("You changed System Mode to USB Composite Device,PrintSet will not be able to connect to printer via USB connection when printer is in USB Composite Device mode. PrintSet will be disconnected with printer.");
                     }
                 }
                 catch (UserAbortException ex8)
                 {
-                    flag = false;
+                    success = false;
                     ex = ex8;
                 }
                 catch (ConnectionLostException)
                 {
-                    // A lost connection is only shown as a message. The flag stays true and the
+                    // A lost connection is only shown as a message. success stays true and the
                     // exception is not passed to the result handler.
                     string message = string.Concat(new string[]
                     {
@@ -622,7 +623,7 @@ namespace Quabedor.HCD.Core.Device
                 }
                 catch (Exception ex9)
                 {
-                    flag = false;
+                    success = false;
                     ex = ex9;
                 }
                 finally
@@ -634,7 +635,7 @@ namespace Quabedor.HCD.Core.Device
                             // The connection is not ended when the printer is expected to be
                             // unreachable. Any error while ending it is ignored so that cleanup
                             // still runs.
-                            if (!flag4 && !flag5 && !flag6)
+                            if (!toDaldeBexZSim && !toUsbComposite && !usbLanguageSwitch)
                             {
                                 this.GetPrinterObj().EndConnection();
                             }
@@ -653,17 +654,17 @@ namespace Quabedor.HCD.Core.Device
                         }
                         else
                         {
-                            flag2 = this.GetPrinterObj().Command.IsPortOpen();
-                            if (flag2)
+                            isPortOpen = this.GetPrinterObj().Command.IsPortOpen();
+                            if (isPortOpen)
                             {
                                 this.GetPrinterObj().Command.PortClose();
                             }
                         }
-                        this.PendingChanges = !flag;
+                        this.PendingChanges = !success;
                         // The stored configuration takes the user configuration in every outcome,
                         // so a later Discard returns to the values that were applied.
                         this.StoredConfig.CopyData(this.UserConfig);
-                        if (!flag4 && !flag5 && !flag6)
+                        if (!toDaldeBexZSim && !toUsbComposite && !usbLanguageSwitch)
                         {
                             this._repositorty.DevicePrinterSetting = this.DeviceConfig.Parameters;
                         }
@@ -687,7 +688,7 @@ namespace Quabedor.HCD.Core.Device
                         {
                             // With a handler present, the result goes only to it and no message
                             // box is shown. The handler is cleared so it fires only once.
-                            this._currentAsyncResultHandler.BeginInvoke(this, new AsyncResultEventArgs(flag, ex), new AsyncCallback(this.ScanResultReceived), null);
+                            this._currentAsyncResultHandler.BeginInvoke(this, new AsyncResultEventArgs(success, ex), new AsyncCallback(this.ScanResultReceived), null);
                             this._currentAsyncResultHandler = null;
                         }
                         else
@@ -708,7 +709,7 @@ namespace Quabedor.HCD.Core.Device
                             {
                                 // After a successful USB language switch, OnRemoveDevice is
                                 // raised.
-                                if (flag6)
+                                if (usbLanguageSwitch)
                                 {
                                     Thread.Sleep(30);
                                     OnRemoveDevice(this, EventArgs.Empty);
