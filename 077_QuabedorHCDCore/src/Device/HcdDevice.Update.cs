@@ -94,25 +94,25 @@ namespace Quabedor.HCD.Core.Device
                     string value2 = ((EnumeratedParameterBase)this.DeviceConfig.Parameters[this.DeviceConfig.Parameters.keyValueOf(ParamType.PrinterCommandLanguage)]).Value;
                     string[] positions2 = ((EnumeratedParameterBase)this.DeviceConfig.Parameters[this.DeviceConfig.Parameters.keyValueOf(ParamType.PrinterCommandLanguage)]).Positions;
                     int num2 = Array.IndexOf<string>(positions2, value2);
-                    string text = ((EnumeratedParameterBase)this.DeviceConfig.Parameters[this.DeviceConfig.Parameters.keyValueOf(ParamType.PrinterCommandLanguage)]).EnumeratedFieldValues[num2];
-                    string text2 = ((EnumeratedParameterBase)this.UserConfig.Parameters[this.UserConfig.Parameters.keyValueOf(ParamType.PrinterCommandLanguage)]).EnumeratedFieldValues[num];
+                    string deviceLanguage = ((EnumeratedParameterBase)this.DeviceConfig.Parameters[this.DeviceConfig.Parameters.keyValueOf(ParamType.PrinterCommandLanguage)]).EnumeratedFieldValues[num2];
+                    string userLanguage = ((EnumeratedParameterBase)this.UserConfig.Parameters[this.UserConfig.Parameters.keyValueOf(ParamType.PrinterCommandLanguage)]).EnumeratedFieldValues[num];
                     // On USB, these language pairs make the printer drop off the bus, so no
                     // read-back follows. OnShowWarningMessage2 is raised first, before the write starts.
                     if (this.ConnectionInfo.CommType == CommType.USB
-                        && ((text == printerLanguageFP
-                            || text == printerLanguageDP
-                            || text == printerLanguageZSim
-                            || text == printerLanguageDSim
-                            || text == printerLanguageAutosense)
-                        && (text2 == printerLanguageIPL
-                            || text2 == printerLanguageDaldeBex
-                            || text2 == printerLanguageSmartPrinting)
-                        || ((text == printerLanguageIPL)
-                            && (text2 != printerLanguageIPL
-                                && text2 != printerLanguageDaldeBexZSim))
-                        || ((text == printerLanguageDaldeBex)
-                            && (text2 != printerLanguageDaldeBex
-                                && text2 != printerLanguageDaldeBexZSim))))
+                        && ((deviceLanguage == printerLanguageFP
+                            || deviceLanguage == printerLanguageDP
+                            || deviceLanguage == printerLanguageZSim
+                            || deviceLanguage == printerLanguageDSim
+                            || deviceLanguage == printerLanguageAutosense)
+                        && (userLanguage == printerLanguageIPL
+                            || userLanguage == printerLanguageDaldeBex
+                            || userLanguage == printerLanguageSmartPrinting)
+                        || ((deviceLanguage == printerLanguageIPL)
+                            && (userLanguage != printerLanguageIPL
+                                && userLanguage != printerLanguageDaldeBexZSim))
+                        || ((deviceLanguage == printerLanguageDaldeBex)
+                            && (userLanguage != printerLanguageDaldeBex
+                                && userLanguage != printerLanguageDaldeBexZSim))))
                     {
                         usbLanguageSwitch = true;
                         OnShowWarningMessage2(this, EventArgs.Empty);
@@ -121,7 +121,7 @@ namespace Quabedor.HCD.Core.Device
                     // Base time in seconds for the progress timers. The apply task uses twice this
                     // value and the refresh task uses it once. It stays 20 for any connection type
                     // not listed.
-                    int num3 = 20;
+                    int baseSeconds = 20;
                     if (this.ConnectionInfo.CommType == CommType.Serial)
                     {
                         SerialInfo serialInfo = (SerialInfo)this.ConnectionInfo;
@@ -137,31 +137,31 @@ namespace Quabedor.HCD.Core.Device
                         switch (serialInfo.BaudRate)
                         {
                             case 230400:
-                                num3 = 15 + i;
+                                baseSeconds = 15 + i;
                                 break;
                             case 115200:
-                                num3 = 20 + i;
+                                baseSeconds = 20 + i;
                                 break;
                             case 57600:
-                                num3 = 25 + i;
+                                baseSeconds = 25 + i;
                                 break;
                             case 38400:
-                                num3 = 30 + i;
+                                baseSeconds = 30 + i;
                                 break;
                             case 19200:
-                                num3 = 35 + i;
+                                baseSeconds = 35 + i;
                                 break;
                             case 9600:
-                                num3 = 50 + i;
+                                baseSeconds = 50 + i;
                                 break;
                             case 4800:
-                                num3 = 70 + i;
+                                baseSeconds = 70 + i;
                                 break;
                             case 2400:
-                                num3 = 90 + i;
+                                baseSeconds = 90 + i;
                                 break;
                             default:
-                                num3 = 130 + i;
+                                baseSeconds = 130 + i;
                                 break;
                         }
                     }
@@ -169,17 +169,17 @@ namespace Quabedor.HCD.Core.Device
                     {
                         if (this.ConnectionInfo.CommType == CommType.USB)
                         {
-                            num3 = 60;
+                            baseSeconds = 60;
                         }
                         else
                         {
                             if (this.ConnectionInfo.CommType == CommType.Network)
                             {
-                                num3 = 65;
+                                baseSeconds = 65;
                             }
                         }
                     }
-                    Task task3 = new TimerDrivenTask("apply setting", num3 * 2, new Task.AbortDelegate(this.Abort));
+                    Task task3 = new TimerDrivenTask("apply setting", baseSeconds * 2, new Task.AbortDelegate(this.Abort));
                     arrayList.Add(task3);
                     this.OnAddTask(this, new ProgressProviderEventArgs(task3));
                     ((TimerDrivenTask)task3).Started = true;
@@ -552,7 +552,7 @@ namespace Quabedor.HCD.Core.Device
                                 Thread.Sleep(100);
                             }
                         }
-                        Task task5 = new TimerDrivenTask("Refreshing settings", num3, new Task.AbortDelegate(this.Abort));
+                        Task task5 = new TimerDrivenTask("Refreshing settings", baseSeconds, new Task.AbortDelegate(this.Abort));
                         arrayList.Add(task5);
                         this.OnAddTask(this, new ProgressProviderEventArgs(task5));
                         ((TimerDrivenTask)task5).Started = true;
