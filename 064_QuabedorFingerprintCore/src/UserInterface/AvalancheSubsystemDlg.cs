@@ -40,9 +40,9 @@ namespace Quabedor.Fingerprint.Core.UserInterface
         protected override void RelateControlAndParameters()
         {
 #pragma warning disable SA1129
-            var fpan = (FpDevice) _device;
+            var device = (FpDevice) _device;
 #pragma warning restore SA1129
-            var cs = fpan.UserConfig;
+            var cs = device.UserConfig;
             _relations.Add(AvalancheAgentMode, cs.Parameters.AvalancheAgentMode);
             _relations.Add(AvalancheAgentAddress, cs.Parameters.AvalancheAgentAddress);
             _relations.Add(AvalancheAgentPort, cs.Parameters.AvalancheAgentPort);
