@@ -263,7 +263,7 @@ namespace Quabedor.Fingerprint.Core.Device
       else if ( _connInfo.CommType == CommType.Serial )
       {
         SerialInfo connInfo = (SerialInfo) _connInfo;
-        int bits = (int)( (int)connInfo.DataBits + (int)connInfo.StopBits + ( connInfo.Parity == Parity.None ? 0 : 1 ));
+        int bits = (int)connInfo.DataBits + (int)connInfo.StopBits + ( connInfo.Parity == Parity.None ? 0 : 1 );
         estimatedTTime = (int) fileSize / connInfo.BaudRate / bits;
       }
       return estimatedTTime;
