@@ -30,8 +30,7 @@ namespace Quabedor.Fingerprint.Core
 			cs.Close();
 
 			// Get the Encrypted data.
-			byte[] encryptedData = ms.ToArray();
-			return encryptedData;
+			return ms.ToArray();
 		}
 
 		public static string Encrypt( string clearText, string Password )
@@ -122,8 +121,7 @@ namespace Quabedor.Fingerprint.Core
 			cs.Close();
 
 			// Get the decrypted data.
-			byte[] decryptedData = ms.ToArray();
-			return decryptedData;
+			return ms.ToArray();
 		}
 
 		public static string Decrypt( string cipherText, string Password )

@@ -349,8 +349,7 @@ namespace Quabedor.Fingerprint.Core.Device {
             }
             catch (Exception) { throw; }
 			
-            SerialInfo SerialInfo = new SerialInfo(commPortName, baudrate, databits, stopbits, parity, flowCtrl);
-            return SerialInfo;
+            return new SerialInfo(commPortName, baudrate, databits, stopbits, parity, flowCtrl);
         }
 
         public USBInfo ExtractUSBInfo(Configset config) {
@@ -1771,8 +1770,7 @@ namespace Quabedor.Fingerprint.Core.Device {
         }
         public override ItemHeaders ItemHeaders {
             get {
-                ItemHeaders headers = new ItemHeaders(new string[] { "Description" });
-                return headers;
+                return new ItemHeaders(new string[] { "Description" });
             }
         }
         public override bool Enabled { get { return true; } }

@@ -734,8 +734,7 @@ namespace Quabedor.Fingerprint.Core.Proxy
 				// The whole template goes through string.Format, so any literal brace added to the
 				// lines above must be doubled. The expression is passed as an argument, so braces
 				// inside it need no escaping.
-				string cmd = string.Format(strbldr.ToString(), strIDMod, expression);
-				return cmd;
+				return string.Format(strbldr.ToString(), strIDMod, expression);
 			}
 
 			internal void ParseDeviceResponse(string data, ProtocolInfo pInfo)

@@ -18,8 +18,7 @@ namespace Quabedor.Fingerprint.Core.Proxy.ParameterParserCore
             get
             {
                 // The value may contain colons, so a colon-separated address is captured whole.
-                string pattern = "(?<tag>AP_MAC) (?<value>[\\w\\:]+)";
-                return pattern;
+                return "(?<tag>AP_MAC) (?<value>[\\w\\:]+)";
             }
         }
 
@@ -28,8 +27,7 @@ namespace Quabedor.Fingerprint.Core.Proxy.ParameterParserCore
             get
             {
                 // Keeps the tag and space and writes the new address.
-                string replaceStr = "${tag} " + this.PropertyValue;
-                return replaceStr;
+                return "${tag} " + this.PropertyValue;
             }
         }
 

@@ -29,8 +29,7 @@ namespace Quabedor.Fingerprint.Core.Proxy.ParameterParserCore
             get
             {
                 // Digits only; the comma form of SETUP WRITE.
-                string pattern = "(?<tag>SER-COM,UART" + _index.ToString() + ",BAUDRATE),(?<value>\\d+)";
-                return pattern;
+                return "(?<tag>SER-COM,UART" + _index.ToString() + ",BAUDRATE),(?<value>\\d+)";
             }
         }
 
@@ -39,8 +38,7 @@ namespace Quabedor.Fingerprint.Core.Proxy.ParameterParserCore
             get
             {
                 // Keeps the tag and comma and writes the new rate after them.
-                string replaceStr = "${tag}," + this.PropertyValue;
-                return replaceStr;
+                return "${tag}," + this.PropertyValue;
             }
         }
 

@@ -18,8 +18,7 @@ namespace Quabedor.Fingerprint.Core.Proxy.ParameterParserCore
             get
             {
                 // Captures digits only; an empty value is not matched.
-                string pattern = "(?<tag>CHANNEL) (?<value>\\d+)";
-                return pattern;
+                return "(?<tag>CHANNEL) (?<value>\\d+)";
             }
         }
 
@@ -28,8 +27,7 @@ namespace Quabedor.Fingerprint.Core.Proxy.ParameterParserCore
             get
             {
                 // Keeps the tag and space and writes the new channel.
-                string replaceStr = "${tag} " + this.PropertyValue;
-                return replaceStr;
+                return "${tag} " + this.PropertyValue;
             }
         }
 

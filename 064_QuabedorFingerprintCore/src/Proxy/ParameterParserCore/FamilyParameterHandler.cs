@@ -19,8 +19,7 @@ namespace Quabedor.Fingerprint.Core.Proxy.ParameterParserCore
             {
                 // Captures one word after the tag; matching stops at the first space or
                 // punctuation mark in the current value.
-                string pattern = "(?<tag>FAMILY) (?<value>\\w+)";
-                return pattern;
+                return "(?<tag>FAMILY) (?<value>\\w+)";
             }
         }
 
@@ -29,8 +28,7 @@ namespace Quabedor.Fingerprint.Core.Proxy.ParameterParserCore
             get
             {
                 // Rewrites the value only; the tag and its single space stay as captured.
-                string replaceStr = "${tag} " + this.PropertyValue;
-                return replaceStr;
+                return "${tag} " + this.PropertyValue;
             }
         }
 

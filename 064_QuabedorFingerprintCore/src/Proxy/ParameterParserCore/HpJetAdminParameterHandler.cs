@@ -19,8 +19,7 @@ namespace Quabedor.Fingerprint.Core.Proxy.ParameterParserCore
             {
                 // The value is one word, so only the leading word of a longer current value is
                 // replaced.
-                string pattern = "(?<tag>HPJETADMIN) (?<value>\\w+)";
-                return pattern;
+                return "(?<tag>HPJETADMIN) (?<value>\\w+)";
             }
         }
 
@@ -29,8 +28,7 @@ namespace Quabedor.Fingerprint.Core.Proxy.ParameterParserCore
             get
             {
                 // Keeps the tag and the space, then writes the new value.
-                string replaceStr = "${tag} " + this.PropertyValue;
-                return replaceStr;
+                return "${tag} " + this.PropertyValue;
             }
         }
 

@@ -19,8 +19,7 @@ namespace Quabedor.Fingerprint.Core.Proxy.ParameterParserCore
             {
                 // Captures a single word after the tag; at least one word character is required
                 // for a match.
-                string pattern = "(?<tag>IONC_ENABLE) (?<value>\\w+)";
-                return pattern;
+                return "(?<tag>IONC_ENABLE) (?<value>\\w+)";
             }
         }
 
@@ -29,8 +28,7 @@ namespace Quabedor.Fingerprint.Core.Proxy.ParameterParserCore
             get
             {
                 // Rewrites the value after the tag; the new value is inserted as given.
-                string replaceStr = "${tag} " + this.PropertyValue;
-                return replaceStr;
+                return "${tag} " + this.PropertyValue;
             }
         }
 

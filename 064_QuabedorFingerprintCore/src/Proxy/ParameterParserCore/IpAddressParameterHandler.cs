@@ -19,8 +19,7 @@ namespace Quabedor.Fingerprint.Core.Proxy.ParameterParserCore
             {
                 // Matches word characters and dots, so a dotted address matches; an empty value
                 // does not.
-                string pattern = "(?<tag>NETWORK,IP ADDRESS),(?<value>[\\w\\.]+)";
-                return pattern;
+                return "(?<tag>NETWORK,IP ADDRESS),(?<value>[\\w\\.]+)";
             }
         }
 
@@ -29,8 +28,7 @@ namespace Quabedor.Fingerprint.Core.Proxy.ParameterParserCore
             get
             {
                 // Keeps the tag and comma and writes the new address after them.
-                string replaceStr = "${tag}," + this.PropertyValue;
-                return replaceStr;
+                return "${tag}," + this.PropertyValue;
             }
         }
 

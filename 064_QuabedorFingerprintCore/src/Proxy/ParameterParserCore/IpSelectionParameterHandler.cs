@@ -18,8 +18,7 @@ namespace Quabedor.Fingerprint.Core.Proxy.ParameterParserCore
             get
             {
                 // The value may contain plus signs, so combined choices are captured whole.
-                string pattern = @"(?<tag>NETWORK,IP SELECTION),(?<value>[\w\+]+)";
-                return pattern;
+                return @"(?<tag>NETWORK,IP SELECTION),(?<value>[\w\+]+)";
             }
         }
 
@@ -28,8 +27,7 @@ namespace Quabedor.Fingerprint.Core.Proxy.ParameterParserCore
             get
             {
                 // Keeps the tag and comma and writes the new selection.
-                string replaceStr = "${tag}," + this.PropertyValue;
-                return replaceStr;
+                return "${tag}," + this.PropertyValue;
             }
         }
 

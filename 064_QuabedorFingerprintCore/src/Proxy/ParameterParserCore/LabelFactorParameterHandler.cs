@@ -21,8 +21,7 @@ namespace Quabedor.Fingerprint.Core.Proxy.ParameterParserCore
         {
             get
             {
-                string pattern = "(?<tag>MEDIA,PAPER TYPE,DIRECT THERMAL,LABEL FACTOR),(?<value>\\d+)";
-                return pattern;
+                return "(?<tag>MEDIA,PAPER TYPE,DIRECT THERMAL,LABEL FACTOR),(?<value>\\d+)";
             }
         }
 
@@ -30,8 +29,7 @@ namespace Quabedor.Fingerprint.Core.Proxy.ParameterParserCore
         {
             get
             {
-                string replaceStr = "${tag}," + this.PropertyValue;
-                return replaceStr;
+                return "${tag}," + this.PropertyValue;
             }
         }
 

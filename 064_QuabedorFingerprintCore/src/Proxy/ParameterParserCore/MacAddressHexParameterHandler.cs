@@ -19,8 +19,7 @@ namespace Quabedor.Fingerprint.Core.Proxy.ParameterParserCore
             {
                 // The value is word characters only, so an address with separators matches only up
                 // to the first separator.
-                string pattern = @"(?<tag>NETWORK,MAC ADDRESS),(?<value>\w+)";
-                return pattern;
+                return @"(?<tag>NETWORK,MAC ADDRESS),(?<value>\w+)";
             }
         }
 
@@ -29,8 +28,7 @@ namespace Quabedor.Fingerprint.Core.Proxy.ParameterParserCore
             get
             {
                 // Keeps the tag and comma and writes the new address.
-                string replaceStr = "${tag}," + this.PropertyValue;
-                return replaceStr;
+                return "${tag}," + this.PropertyValue;
             }
         }
 

@@ -18,8 +18,7 @@ namespace Quabedor.Fingerprint.Core.Proxy.ParameterParserCore
             get
             {
                 // Matches word characters and dots; an empty value leaves the line unmatched.
-                string pattern = @"(?<tag>NETWORK,NAMESERVER),(?<value>[\w\.]+)";
-                return pattern;
+                return @"(?<tag>NETWORK,NAMESERVER),(?<value>[\w\.]+)";
             }
         }
 
@@ -28,8 +27,7 @@ namespace Quabedor.Fingerprint.Core.Proxy.ParameterParserCore
             get
             {
                 // Keeps the tag and comma and writes the new server address.
-                string replaceStr = "${tag}," + this.PropertyValue;
-                return replaceStr;
+                return "${tag}," + this.PropertyValue;
             }
         }
 

@@ -18,8 +18,7 @@ namespace Quabedor.Fingerprint.Core.Proxy.ParameterParserCore
             get
             {
                 // The value may contain slashes, so a combined setting is captured whole.
-                string pattern = @"(?<tag>NET-COM,NET1,NEW LINE),(?<value>[\w/]+)";
-                return pattern;
+                return @"(?<tag>NET-COM,NET1,NEW LINE),(?<value>[\w/]+)";
             }
         }
 
@@ -28,8 +27,7 @@ namespace Quabedor.Fingerprint.Core.Proxy.ParameterParserCore
             get
             {
                 // Keeps the tag and comma and writes the new setting.
-                string replaceStr = "${tag}," + this.PropertyValue;
-                return replaceStr;
+                return "${tag}," + this.PropertyValue;
             }
         }
 

@@ -23,8 +23,7 @@ namespace Quabedor.Fingerprint.Core.Proxy.ParameterParserCore
             {
                 // The line that holds only the paper type, not the ones of its label or ribbon
                 // values that follow it.
-                string pattern = "(?<tag>MEDIA,PAPER TYPE),(?<value>DIRECT THERMAL|TRANSFER)(?=\\r|\\n|$)";
-                return pattern;
+                return "(?<tag>MEDIA,PAPER TYPE),(?<value>DIRECT THERMAL|TRANSFER)(?=\\r|\\n|$)";
             }
         }
 
@@ -32,8 +31,7 @@ namespace Quabedor.Fingerprint.Core.Proxy.ParameterParserCore
         {
             get
             {
-                string replaceStr = "${tag}," + this.PropertyValue;
-                return replaceStr;
+                return "${tag}," + this.PropertyValue;
             }
         }
 

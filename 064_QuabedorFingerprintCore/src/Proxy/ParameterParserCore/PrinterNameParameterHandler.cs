@@ -19,8 +19,7 @@ namespace Quabedor.Fingerprint.Core.Proxy.ParameterParserCore
             {
                 // Allows an empty name and names with spaces, plus, minus, percent and apostrophe;
                 // other characters end the match.
-                string pattern = "(?<tag>PS_NAME) (?<value>[\\w\\+\\-\\%'\\x20]*)";
-                return pattern;
+                return "(?<tag>PS_NAME) (?<value>[\\w\\+\\-\\%'\\x20]*)";
             }
         }
 
@@ -29,8 +28,7 @@ namespace Quabedor.Fingerprint.Core.Proxy.ParameterParserCore
             get
             {
                 // The new name replaces the whole captured run, including any spaces in it.
-                string replaceStr = "${tag} " + this.PropertyValue;
-                return replaceStr;
+                return "${tag} " + this.PropertyValue;
             }
         }
 

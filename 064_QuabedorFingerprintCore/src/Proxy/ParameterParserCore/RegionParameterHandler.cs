@@ -19,8 +19,7 @@ namespace Quabedor.Fingerprint.Core.Proxy.ParameterParserCore
             {
                 // The value must be a word, a space, then a word in parentheses; any other form is
                 // not matched.
-                string pattern = "(?<tag>REGION) (?<value>\\w+ \\(\\w+\\))";
-                return pattern;
+                return "(?<tag>REGION) (?<value>\\w+ \\(\\w+\\))";
             }
         }
 
@@ -29,8 +28,7 @@ namespace Quabedor.Fingerprint.Core.Proxy.ParameterParserCore
             get
             {
                 // The new value must carry the same "word (word)" form to be found again.
-                string replaceStr = "${tag} " + this.PropertyValue;
-                return replaceStr;
+                return "${tag} " + this.PropertyValue;
             }
         }
 

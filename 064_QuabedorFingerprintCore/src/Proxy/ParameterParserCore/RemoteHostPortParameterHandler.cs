@@ -17,8 +17,7 @@ namespace Quabedor.Fingerprint.Core.Proxy.ParameterParserCore
 			get
 			{
 				// Captures one word after the tag; at least one character is required.
-				string pattern = @"(?<tag>NET1_REMOTE_PORT) (?<value>\w+)";
-				return pattern;
+				return @"(?<tag>NET1_REMOTE_PORT) (?<value>\w+)";
 			}
 		}
 		
@@ -27,8 +26,7 @@ namespace Quabedor.Fingerprint.Core.Proxy.ParameterParserCore
 			get
 			{
 				// Keeps the tag and space and writes the new port.
-				string replaceStr = "${tag} " + this.PropertyValue;
-				return replaceStr;
+				return "${tag} " + this.PropertyValue;
 			}
 		}
 

@@ -18,8 +18,7 @@ namespace Quabedor.Fingerprint.Core.Proxy.ParameterParserCore
             get
             {
                 // allow mode to be not found as it is shown in the WW/CE versions, but not in the NA
-                string pattern = "(?<tag>RFID)(?:,MODE)*,(?<value>\\w*)";
-                return pattern;
+                return "(?<tag>RFID)(?:,MODE)*,(?<value>\\w*)";
             }
         }
 
@@ -29,8 +28,7 @@ namespace Quabedor.Fingerprint.Core.Proxy.ParameterParserCore
             {
                 // Any ",MODE" parts that were matched are dropped from the rewritten text, since
                 // only the tag and new value are written back.
-                string replaceStr = "${tag}," + this.PropertyValue;
-                return replaceStr;
+                return "${tag}," + this.PropertyValue;
             }
         }
 

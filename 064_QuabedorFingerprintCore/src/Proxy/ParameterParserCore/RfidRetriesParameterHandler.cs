@@ -19,8 +19,7 @@ namespace Quabedor.Fingerprint.Core.Proxy.ParameterParserCore
             {
                 // Matches only a digit count after the comma; a missing value leaves the line
                 // unmatched.
-                string pattern = "(?<tag>RETRIES),(?<value>\\d+)";
-                return pattern;
+                return "(?<tag>RETRIES),(?<value>\\d+)";
             }
         }
 
@@ -29,8 +28,7 @@ namespace Quabedor.Fingerprint.Core.Proxy.ParameterParserCore
             get
             {
                 // Keeps the tag and comma and writes the new count after them.
-                string replaceStr = "${tag}," + this.PropertyValue;
-                return replaceStr;
+                return "${tag}," + this.PropertyValue;
             }
         }
 

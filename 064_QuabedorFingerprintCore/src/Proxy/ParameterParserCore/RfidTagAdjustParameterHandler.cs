@@ -19,8 +19,7 @@ namespace Quabedor.Fingerprint.Core.Proxy.ParameterParserCore
 			{
                 // A leading run of minus signs is allowed, so both positive and negative
                 // adjustments match.
-                string pattern = "(?<tag>TAGADJUST),(?<value>-*\\d+)";
-                return pattern;
+                return "(?<tag>TAGADJUST),(?<value>-*\\d+)";
 			}
 		}
 
@@ -29,8 +28,7 @@ namespace Quabedor.Fingerprint.Core.Proxy.ParameterParserCore
 			get
 			{
                 // The captured minus signs are replaced together with the digits.
-                string replaceStr = "${tag}," + this.PropertyValue;
-                return replaceStr;
+                return "${tag}," + this.PropertyValue;
 			}
 		}
 

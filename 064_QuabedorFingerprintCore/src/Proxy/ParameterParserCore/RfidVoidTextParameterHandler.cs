@@ -18,8 +18,7 @@ namespace Quabedor.Fingerprint.Core.Proxy.ParameterParserCore
             get
             {
                 // The value may be empty and may contain spaces, but stops at any punctuation.
-                string pattern = "(?<tag>VOIDTEXT),(?<value>[\\w ]*)";
-                return pattern;
+                return "(?<tag>VOIDTEXT),(?<value>[\\w ]*)";
             }
         }
 
@@ -28,8 +27,7 @@ namespace Quabedor.Fingerprint.Core.Proxy.ParameterParserCore
             get
             {
                 // Replaces the whole captured text, spaces included, after the comma.
-                string replaceStr = "${tag}," + this.PropertyValue;
-                return replaceStr;
+                return "${tag}," + this.PropertyValue;
             }
         }
 

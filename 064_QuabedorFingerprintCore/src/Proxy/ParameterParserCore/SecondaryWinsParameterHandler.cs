@@ -18,8 +18,7 @@ namespace Quabedor.Fingerprint.Core.Proxy.ParameterParserCore
             get
             {
                 // The value may be empty, so a blank address still matches and can be filled in.
-                string pattern = @"(?<tag>WINS_ADDR2) (?<value>[\w\.]*)";
-                return pattern;
+                return @"(?<tag>WINS_ADDR2) (?<value>[\w\.]*)";
             }
         }
 
@@ -28,8 +27,7 @@ namespace Quabedor.Fingerprint.Core.Proxy.ParameterParserCore
             get
             {
                 // Keeps the tag and space and writes the new address.
-                string replaceStr = "${tag} " + this.PropertyValue;
-                return replaceStr;
+                return "${tag} " + this.PropertyValue;
             }
         }
 

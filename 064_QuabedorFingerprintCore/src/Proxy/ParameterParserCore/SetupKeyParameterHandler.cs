@@ -18,8 +18,7 @@ namespace Quabedor.Fingerprint.Core.Proxy.ParameterParserCore
             get
             {
                 // Captures one word after the tag; an empty value is not matched.
-                string pattern = "(?<tag>SETUPKEY) (?<value>\\w+)";
-                return pattern;
+                return "(?<tag>SETUPKEY) (?<value>\\w+)";
             }
         }
 
@@ -28,8 +27,7 @@ namespace Quabedor.Fingerprint.Core.Proxy.ParameterParserCore
             get
             {
                 // Keeps the tag and space and writes the new value after them.
-                string replaceStr = "${tag} " + this.PropertyValue;
-                return replaceStr;
+                return "${tag} " + this.PropertyValue;
             }
         }
 

@@ -19,8 +19,7 @@ namespace Quabedor.Fingerprint.Core.Proxy.ParameterParserCore
             {
                 // The community string may be empty and may contain spaces, plus, minus, percent
                 // and apostrophe.
-                string pattern = "(?<tag>WRT_COM) (?<value>[\\w\\+\\-\\%'\\x20]*)";
-                return pattern;
+                return "(?<tag>WRT_COM) (?<value>[\\w\\+\\-\\%'\\x20]*)";
             }
         }
 
@@ -29,8 +28,7 @@ namespace Quabedor.Fingerprint.Core.Proxy.ParameterParserCore
             get
             {
                 // Replaces the whole captured string, spaces included, with the new value.
-                string replaceStr = "${tag} " + this.PropertyValue;
-                return replaceStr;
+                return "${tag} " + this.PropertyValue;
             }
         }
 

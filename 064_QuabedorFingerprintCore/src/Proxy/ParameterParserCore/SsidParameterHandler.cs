@@ -18,8 +18,7 @@ namespace Quabedor.Fingerprint.Core.Proxy.ParameterParserCore
             get
             {
                 // Since this wizard is not refreshing the device results to the properties behind the scenes, use ' *' instead of ' {0,}' to allow an empty name and avoid an infinite loop
-                string pattern = "(?<tag>SSID) (?<value>[\\w\\!\\@\\#\\$\\%\\^\\&\\*\\(\\)\\+\\-\\. \\t]*)";
-                return pattern;
+                return "(?<tag>SSID) (?<value>[\\w\\!\\@\\#\\$\\%\\^\\&\\*\\(\\)\\+\\-\\. \\t]*)";
             }
         }
 
@@ -29,8 +28,7 @@ namespace Quabedor.Fingerprint.Core.Proxy.ParameterParserCore
             {
                 // The whole captured run is replaced; the value allows spaces and tabs only,
                 // so the capture ends at the end of the line.
-                string replaceStr = "${tag} " + ("" + this.PropertyValue).Replace("$", "$$");
-                return replaceStr;
+                return "${tag} " + ("" + this.PropertyValue).Replace("$", "$$");
             }
         }
 

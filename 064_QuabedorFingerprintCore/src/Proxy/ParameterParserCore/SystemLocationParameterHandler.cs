@@ -18,8 +18,7 @@ namespace Quabedor.Fingerprint.Core.Proxy.ParameterParserCore
             get
             {
                 // The value may be empty and may hold spaces, plus, minus, percent and apostrophe.
-                string pattern = "(?<tag>SYS_LOC) (?<value>[\\w\\+\\-\\%'\\x20]*)";
-                return pattern;
+                return "(?<tag>SYS_LOC) (?<value>[\\w\\+\\-\\%'\\x20]*)";
             }
         }
 
@@ -28,8 +27,7 @@ namespace Quabedor.Fingerprint.Core.Proxy.ParameterParserCore
             get
             {
                 // Replaces the whole captured location text, spaces included, with the new value.
-                string replaceStr = "${tag} " + this.PropertyValue;
-                return replaceStr;
+                return "${tag} " + this.PropertyValue;
             }
         }
 

@@ -17,8 +17,7 @@ namespace Quabedor.Fingerprint.Core.Proxy.ParameterParserCore
 			get
 			{
 				// Captures digits only; a blank port is not matched.
-				string pattern = @"(?<tag>RTEL_PR1) (?<value>\d+)";
-				return pattern;
+				return @"(?<tag>RTEL_PR1) (?<value>\d+)";
 			}
 		}
 		
@@ -27,8 +26,7 @@ namespace Quabedor.Fingerprint.Core.Proxy.ParameterParserCore
 			get
 			{
 				// Keeps the tag and space and writes the new port.
-				string replaceStr = "${tag} " + this.PropertyValue;
-				return replaceStr;
+				return "${tag} " + this.PropertyValue;
 			}
 		}
 

@@ -17,8 +17,7 @@ namespace Quabedor.Fingerprint.Core.Proxy.ParameterParserCore
 			get
 			{
                 // Captures exactly one digit, so only a single-digit key number is matched.
-                string pattern = "(?<tag>WEP_KEY) (?<value>\\d)";
-				return pattern;
+                return "(?<tag>WEP_KEY) (?<value>\\d)";
 			}
 		}
 		
@@ -27,8 +26,7 @@ namespace Quabedor.Fingerprint.Core.Proxy.ParameterParserCore
 			get
 			{
 				// Keeps the tag and space and writes the new key number.
-				string replaceStr = "${tag} " + this.PropertyValue;
-				return replaceStr;
+				return "${tag} " + this.PropertyValue;
 			}
 		}
 

@@ -28,8 +28,7 @@ namespace Quabedor.Fingerprint.Core.Proxy.ParameterParserCore
 			get
 			{
 				// Example: index 2 gives tag "WEP2"; the value may be empty or hold asterisks.
-				string pattern = string.Format(@"(?<tag>WEP{0}) (?<value>[\w\*]*)", _index.ToString());
-				return pattern;
+				return string.Format(@"(?<tag>WEP{0}) (?<value>[\w\*]*)", _index.ToString());
 			}
 		}
 		
@@ -38,8 +37,7 @@ namespace Quabedor.Fingerprint.Core.Proxy.ParameterParserCore
 			get
 			{
 				// Replaces the whole captured key text, asterisks included.
-				string replaceStr = "${tag} " + this.PropertyValue;
-				return replaceStr;
+				return "${tag} " + this.PropertyValue;
 			}
 		}
 

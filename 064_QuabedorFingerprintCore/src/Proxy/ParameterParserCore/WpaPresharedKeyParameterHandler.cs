@@ -19,8 +19,7 @@ namespace Quabedor.Fingerprint.Core.Proxy.ParameterParserCore
             {
                 // The key may be empty and may contain spaces, plus and minus; other characters
                 // end the match.
-                string pattern = @"(?<tag>PSK) (?<value>[\w\+\- ]*)";
-                return pattern;
+                return @"(?<tag>PSK) (?<value>[\w\+\- ]*)";
             }
         }
 
@@ -29,8 +28,7 @@ namespace Quabedor.Fingerprint.Core.Proxy.ParameterParserCore
             get
             {
                 // Replaces the whole captured key, spaces included, with the new value.
-                string replaceStr = "${tag} " + this.PropertyValue;
-                return replaceStr;
+                return "${tag} " + this.PropertyValue;
             }
         }
 

@@ -19,8 +19,7 @@ namespace Quabedor.Fingerprint.Core.Proxy.ParameterParserCore
             {
                 // Matches the setting line and captures its value; the value must be one or more
                 // digits, so a blank or signed value is not found.
-                string pattern = "(?<tag>MEDIA,MEDIA SIZE,XSTART),(?<value>\\d+)";
-                return pattern;
+                return "(?<tag>MEDIA,MEDIA SIZE,XSTART),(?<value>\\d+)";
             }
         }
 
@@ -29,8 +28,7 @@ namespace Quabedor.Fingerprint.Core.Proxy.ParameterParserCore
             get
             {
                 // Keeps the captured tag text and comma and writes the new value after it.
-                string replaceStr = "${tag}," + this.PropertyValue;
-                return replaceStr;
+                return "${tag}," + this.PropertyValue;
             }
         }
 
