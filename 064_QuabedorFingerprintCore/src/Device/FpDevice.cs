@@ -10,6 +10,7 @@ namespace Quabedor.Fingerprint.Core.Device {
     using Quabedor.Fingerprint.Core.Exceptions;
     using Quabedor.Fingerprint.Core.Configuration;
     using Quabedor.Fingerprint.Core.Configuration.Option;
+    using Quabedor.Fingerprint.Core.Configuration.Parameter;
     using System.Reflection;
     using System.Collections;
     using System.Windows.Forms;
@@ -619,7 +620,7 @@ namespace Quabedor.Fingerprint.Core.Device {
                 // An extra step is counted only when a new server certificate is to be installed,
                 // meaning CertificateAction is 2 and a path is set. This matches the value that
                 // InstallNewCertificate writes.
-                if ((this.UserConfig.Parameters.CertificateAction.Value == 2) && (this.UserConfig.Parameters.CertificatePath.ToString().Length > 0)) {
+                if ((this.UserConfig.Parameters.CertificateAction.Value == (int)ParameterCertificateAction.Upload) && (this.UserConfig.Parameters.CertificatePath.ToString().Length > 0)) {
                     task = new TaskPlaceholder(); // Place holder for 'EAP-TTLS/PEAP Certificate'
                     tasks.Add(task);
                     OnAddTask(this, new ProgressProviderEventArgs(task));
@@ -653,7 +654,7 @@ namespace Quabedor.Fingerprint.Core.Device {
 
                 // A PAC file is counted when PACAction is 1, which is the value InstallNewPAC
                 // writes.
-                if ((this.UserConfig.Parameters.PACAction.Value == 1) && (this.UserConfig.Parameters.PACPath.ToString().Length > 0)) {
+                if ((this.UserConfig.Parameters.PACAction.Value == (int)ParameterPACAction.Upload) && (this.UserConfig.Parameters.PACPath.ToString().Length > 0)) {
                     task = new TaskPlaceholder(); // Place holder for 'EAP-TTLS/PEAP Certificate'
                     tasks.Add(task);
                     OnAddTask(this, new ProgressProviderEventArgs(task));
@@ -2735,45 +2736,45 @@ namespace Quabedor.Fingerprint.Core.Device {
         /// </summary>
         public bool UseDefaultCertificate
         {
-            get { return this.UserConfig.Parameters.CertificateAction.Value == 1; }
+            get { return this.UserConfig.Parameters.CertificateAction.Value == (int)ParameterCertificateAction.Default; }
             set { if (value)
-                    this.UserConfig.Parameters.CertificateAction.Value = 1;
+                    this.UserConfig.Parameters.CertificateAction.Value = (int)ParameterCertificateAction.Default;
                   else
-                      this.UserConfig.Parameters.CertificateAction.Value = 0;
+                      this.UserConfig.Parameters.CertificateAction.Value = (int)ParameterCertificateAction.Current;
                 }
         }
 
         public bool UseCurrentCertificate
         {
-            get { return this.UserConfig.Parameters.CertificateAction.Value == 0; }
+            get { return this.UserConfig.Parameters.CertificateAction.Value == (int)ParameterCertificateAction.Current; }
             set
             {
                 if (value)
-                    this.UserConfig.Parameters.CertificateAction.Value = 0;
+                    this.UserConfig.Parameters.CertificateAction.Value = (int)ParameterCertificateAction.Current;
                 else
-                    this.UserConfig.Parameters.CertificateAction.Value = 0;
+                    this.UserConfig.Parameters.CertificateAction.Value = (int)ParameterCertificateAction.Current;
             }
         }
 
         public bool UseCurrentPAC
         {
-            get { return this.UserConfig.Parameters.PACAction.Value == 0; }
+            get { return this.UserConfig.Parameters.PACAction.Value == (int)ParameterPACAction.Current; }
             set
             {
                 if (value)
-                    this.UserConfig.Parameters.PACAction.Value = 0;
+                    this.UserConfig.Parameters.PACAction.Value = (int)ParameterPACAction.Current;
                 else
-                    this.UserConfig.Parameters.PACAction.Value = 0;
+                    this.UserConfig.Parameters.PACAction.Value = (int)ParameterPACAction.Current;
             }
         }
 
         public bool InstallNewCertificate
         {
-            get { return this.UserConfig.Parameters.CertificateAction.Value == 2; }
+            get { return this.UserConfig.Parameters.CertificateAction.Value == (int)ParameterCertificateAction.Upload; }
             set { if (value)
-                    this.UserConfig.Parameters.CertificateAction.Value = 2;
+                    this.UserConfig.Parameters.CertificateAction.Value = (int)ParameterCertificateAction.Upload;
                   else
-                      this.UserConfig.Parameters.CertificateAction.Value = 0;
+                      this.UserConfig.Parameters.CertificateAction.Value = (int)ParameterCertificateAction.Current;
                 }
         }
 
@@ -2783,13 +2784,13 @@ namespace Quabedor.Fingerprint.Core.Device {
         /// </summary>
         public bool InstallNewPAC
         {
-            get { return this.UserConfig.Parameters.PACAction.Value == 1; }
+            get { return this.UserConfig.Parameters.PACAction.Value == (int)ParameterPACAction.Upload; }
             set
             {
                 if (value)
-                    this.UserConfig.Parameters.PACAction.Value = 1;
+                    this.UserConfig.Parameters.PACAction.Value = (int)ParameterPACAction.Upload;
                 else
-                    this.UserConfig.Parameters.PACAction.Value = 0;
+                    this.UserConfig.Parameters.PACAction.Value = (int)ParameterPACAction.Current;
             }
         }
 
