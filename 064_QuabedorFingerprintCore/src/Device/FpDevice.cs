@@ -909,7 +909,7 @@ namespace Quabedor.Fingerprint.Core.Device {
                                 // The user can cancel, and the settings still remain written.
                                 if (this.UserConfig.Parameters.CPUBoardRev.Value != 2 &&
                                     this.UserConfig.Parameters.CPUBoardRev.Value != 5 &&
-                                    this.UserConfig.Parameters.NetworkType.Value != 1 &&
+                                    this.UserConfig.Parameters.NetworkType.Value != (int)NetworkTypeParameter.enumedValueList.NetworkType_Ethernet &&
                                     this.DeviceConfig.Parameters.A8021xActive.Value == 0) {
                                     
                                     rebootMessage = "This printer has to be rebooted\rto make the new configuartion active.\rPress 'Ok' to reboot now.";

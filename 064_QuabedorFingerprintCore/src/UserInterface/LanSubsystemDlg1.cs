@@ -1915,7 +1915,7 @@ namespace Quabedor.Fingerprint.Core.UserInterface
             if (TabControl.Tabs["type"].Visible)
             {
                 // NetworkType 0 selects wireless and any other value selects Ethernet.
-                if (parameter.NetworkType.Value == 0)
+                if (parameter.NetworkType.Value == (int)NetworkTypeParameter.enumedValueList.NetworkType_Wireless)
                 {
                     rbEthernet.Checked = false;
                     rbWireless.Checked = true;
@@ -2004,7 +2004,7 @@ namespace Quabedor.Fingerprint.Core.UserInterface
             // Per UpdateGeneralInfo, NetworkType 0 means wireless. The write happens only while
             // the stored value is still 1. When UpdateGeneralInfo sets the radio buttons in code,
             // the value already matches, so nothing is written back.
-            if (rbWireless.Checked && parameter.NetworkType.Value == 1)
+            if (rbWireless.Checked && parameter.NetworkType.Value == (int)NetworkTypeParameter.enumedValueList.NetworkType_Ethernet)
             {
                 parameter.NetworkType.FromString("Wireless 802.11");
             }
@@ -2015,7 +2015,7 @@ namespace Quabedor.Fingerprint.Core.UserInterface
             var parameter = ((FpDevice)_device).UserConfig.Parameters;
             // Mirror of the wireless handler: the write happens only while the stored value is
             // still 0, the wireless value.
-            if (rbEthernet.Checked && parameter.NetworkType.Value == 0)
+            if (rbEthernet.Checked && parameter.NetworkType.Value == (int)NetworkTypeParameter.enumedValueList.NetworkType_Wireless)
             {
                 parameter.NetworkType.FromString("Ethernet");
             }

@@ -1735,7 +1735,7 @@ namespace Quabedor.Fingerprint.Core.UserInterface
                     {
                         if (param.CPUBoardRev.Value == 2 || param.CPUBoardRev.Value == 5)
                         {
-                            if (param.NetworkType.Active && param.NetworkType.Value == 1)
+                            if (param.NetworkType.Active && param.NetworkType.Value == (int)NetworkTypeParameter.enumedValueList.NetworkType_Ethernet)
                             {
                                 lblConnected.Text = "Disconnected";
                                 lblSignalStrength.Text = string.Format("{0}%", param.SignalStrength.ToString());
@@ -1814,7 +1814,7 @@ namespace Quabedor.Fingerprint.Core.UserInterface
                     {
                         if (param.CPUBoardRev.Value == 2 || param.CPUBoardRev.Value == 5)
                         {
-                            if (param.NetworkType.Active && param.NetworkType.Value == 1)
+                            if (param.NetworkType.Active && param.NetworkType.Value == (int)NetworkTypeParameter.enumedValueList.NetworkType_Ethernet)
                             {
                                 lblConnected.Text = "Disconnected";
                                 lblSignalStrength.Text = string.Format("{0}%", param.SignalStrength.ToString());
