@@ -228,7 +228,7 @@ namespace Quabedor.Fingerprint.Core.Device
 					_device.UserConfig.Parameters.RibbonConstant.Value = selctedValue;
 				}
 
-				_device.UpdateAsync( af );
+				_device.UpdateAsync( _resultEvent );
 			}
 			catch( Exception ex )
 			{
@@ -236,13 +236,13 @@ namespace Quabedor.Fingerprint.Core.Device
 			}
 		}
 
-		private AsyncResultEventHandler af;
+		private AsyncResultEventHandler _resultEvent;
 		public event AsyncResultEventHandler ResultEvent 
 		{
 			[MethodImpl(MethodImplOptions.Synchronized)]
-			add { af = (AsyncResultEventHandler)Delegate.Combine( af, value ); }
+			add { _resultEvent = (AsyncResultEventHandler)Delegate.Combine( _resultEvent, value ); }
 			[MethodImpl(MethodImplOptions.Synchronized)]
-			remove { af = (AsyncResultEventHandler)Delegate.Remove( af, value ); }
+			remove { _resultEvent = (AsyncResultEventHandler)Delegate.Remove( _resultEvent, value ); }
 		}
 
 		private void ScanResultReceived( IAsyncResult ar )
@@ -254,7 +254,7 @@ namespace Quabedor.Fingerprint.Core.Device
 		/// </summary>
 		private void RaiseResultEvent( bool success, Exception exception )
 		{
-			AsyncResultEventHandler handler = af;
+			AsyncResultEventHandler handler = _resultEvent;
 			if( handler == null )
 				return;
 			foreach( AsyncResultEventHandler single in handler.GetInvocationList() )
