@@ -54,24 +54,24 @@ namespace Quabedor.Fingerprint.Core.Configuration.Parameter
 		//
 		// Implements the IParameter Change event.
 		//
-		private ParameterEventHandler Change_mtd;
+		private ParameterEventHandler _changeHandler;
 		public event ParameterEventHandler Change
 		{
 			[MethodImplAttribute(MethodImplOptions.Synchronized)]
 			add
 			{
-				Change_mtd += value;
+				_changeHandler += value;
 			}
 			[MethodImplAttribute(MethodImplOptions.Synchronized)]
 			remove
 			{
-				Change_mtd -= value;
+				_changeHandler -= value;
 			}
 		}
 
 		public virtual void OnChange()
 		{
-			ParameterEventHandler handler = Change_mtd;
+			ParameterEventHandler handler = _changeHandler;
 			if (handler!=null)
 				handler(this, new ParameterEventArgs(this));
 		}

@@ -233,7 +233,7 @@ namespace Quabedor.ESCP.Core.Configuration.Parameter
 		//
 		// Implements the IParameter Change event.
 		//
-		private ParameterEventHandler Change_mtd;
+		private ParameterEventHandler _changeHandler;
 		public event ParameterEventHandler Change
 		{
 			// Synchronized add and remove lock the instance, so concurrent subscribers do not lose
@@ -241,12 +241,12 @@ namespace Quabedor.ESCP.Core.Configuration.Parameter
 			[MethodImplAttribute(MethodImplOptions.Synchronized)]
 			add
 			{
-				Change_mtd += value;
+				_changeHandler += value;
 			}
 			[MethodImplAttribute(MethodImplOptions.Synchronized)]
 			remove
 			{
-				Change_mtd -= value;
+				_changeHandler -= value;
 			}
 		}
 
@@ -255,7 +255,7 @@ namespace Quabedor.ESCP.Core.Configuration.Parameter
 		/// </summary>
 		public virtual void OnChange()
 		{
-			ParameterEventHandler handler = Change_mtd;
+			ParameterEventHandler handler = _changeHandler;
 			if (handler!=null)
 				handler(this, new ParameterEventArgs(this));
 		}
