@@ -666,13 +666,13 @@ namespace Quabedor.Fingerprint.Core.Proxy
 			{
 				get
 				{
-					bool note = false;
+					bool responded = false;
 
 					if (ResponseTextEncap != null && ResponseTextEncap.Length > 0)
 					{
-						note = true;
+						responded = true;
 					}
-					return note;
+					return responded;
 				}
 			}
 				
