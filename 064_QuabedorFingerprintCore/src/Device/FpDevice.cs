@@ -554,7 +554,7 @@ namespace Quabedor.Fingerprint.Core.Device {
         public void Apply(object sender) {
             try {
                 if (this.UserConfig.Parameters.CPUBoardRev.Active) {
-                    if (this.UserConfig.Parameters.CPUBoardRev.Value == 2 || this.UserConfig.Parameters.CPUBoardRev.Value == 5) {
+                    if (this.UserConfig.Parameters.CPUBoardRev.Value == (int)CPUBoardRevParameter.enumedValueList.FensanorUpgrade || this.UserConfig.Parameters.CPUBoardRev.Value == (int)CPUBoardRevParameter.enumedValueList.DeltaUpgrade) {
                         if (this.UserConfig.Parameters.NetworkType.Active && this.UserConfig.Parameters.NetworkType.ToString() != this.UserConfig.Parameters.LastNetworkType.ToString()) {
                             if (sender != null && MessageBox.Show(
                                                         "Network Type changed!\r\n\r\n" +
@@ -862,7 +862,7 @@ namespace Quabedor.Fingerprint.Core.Device {
                         // different interface. The same check in Apply has already warned the user
                         // that the printer will be removed from the list.
                         if (this.UserConfig.Parameters.CPUBoardRev.Active) {
-                            if (this.UserConfig.Parameters.CPUBoardRev.Value == 2 || this.UserConfig.Parameters.CPUBoardRev.Value == 5) {
+                            if (this.UserConfig.Parameters.CPUBoardRev.Value == (int)CPUBoardRevParameter.enumedValueList.FensanorUpgrade || this.UserConfig.Parameters.CPUBoardRev.Value == (int)CPUBoardRevParameter.enumedValueList.DeltaUpgrade) {
                                 if (this.UserConfig.Parameters.NetworkType.Active && this.UserConfig.Parameters.NetworkType.ToString() != this.UserConfig.Parameters.LastNetworkType.ToString()) {
                                     needRebootToMakeActive = true;
                                 }
@@ -907,8 +907,8 @@ namespace Quabedor.Fingerprint.Core.Device {
                                 // Only printers outside board revisions 2 and 5, with network type
                                 // other than 1 and 802.1x inactive, ask the user about a reboot.
                                 // The user can cancel, and the settings still remain written.
-                                if (this.UserConfig.Parameters.CPUBoardRev.Value != 2 &&
-                                    this.UserConfig.Parameters.CPUBoardRev.Value != 5 &&
+                                if (this.UserConfig.Parameters.CPUBoardRev.Value != (int)CPUBoardRevParameter.enumedValueList.FensanorUpgrade &&
+                                    this.UserConfig.Parameters.CPUBoardRev.Value != (int)CPUBoardRevParameter.enumedValueList.DeltaUpgrade &&
                                     this.UserConfig.Parameters.NetworkType.Value != (int)NetworkTypeParameter.enumedValueList.NetworkType_Ethernet &&
                                     this.DeviceConfig.Parameters.A8021xActive.Value == 0) {
                                     
@@ -976,7 +976,7 @@ namespace Quabedor.Fingerprint.Core.Device {
                             this.OnKillTask(this, new ProgressProviderEventArgs(pendingTask));
                         }
                         if (this.UserConfig.Parameters.CPUBoardRev.Active) {
-                            if (this.UserConfig.Parameters.CPUBoardRev.Value == 2 || this.UserConfig.Parameters.CPUBoardRev.Value == 5) {
+                            if (this.UserConfig.Parameters.CPUBoardRev.Value == (int)CPUBoardRevParameter.enumedValueList.FensanorUpgrade || this.UserConfig.Parameters.CPUBoardRev.Value == (int)CPUBoardRevParameter.enumedValueList.DeltaUpgrade) {
                                 if (this.UserConfig.Parameters.NetworkType.Active) {
                                     // After a network type change on board revisions 2 and 5, the
                                     // device entry is removed, because its connection details are
@@ -2464,14 +2464,14 @@ namespace Quabedor.Fingerprint.Core.Device {
             // 5. Otherwise an empty string is returned and writes are ignored.
             get { if (this.UserConfig.Parameters.Wpa2Enable.Active && ((!this.UserConfig.Parameters.CPUBoardRev.Active) ||
                                                      (this.UserConfig.Parameters.CPUBoardRev.Active &&
-                                                    (   this.UserConfig.Parameters.CPUBoardRev.Value == 2 ||
-														this.UserConfig.Parameters.CPUBoardRev.Value == 5)))) {
+                                                    (   this.UserConfig.Parameters.CPUBoardRev.Value == (int)CPUBoardRevParameter.enumedValueList.FensanorUpgrade ||
+														this.UserConfig.Parameters.CPUBoardRev.Value == (int)CPUBoardRevParameter.enumedValueList.DeltaUpgrade)))) {
                   return this.UserConfig.Parameters.Wpa2Enable.ToString(); } else { return ""; }
                 }
             set { if (this.UserConfig.Parameters.Wpa2Enable.Active  && ((!this.UserConfig.Parameters.CPUBoardRev.Active) || 
                                                     (this.UserConfig.Parameters.CPUBoardRev.Active &&
-                                                    (   this.UserConfig.Parameters.CPUBoardRev.Value == 2 ||
-														this.UserConfig.Parameters.CPUBoardRev.Value == 5))))
+                                                    (   this.UserConfig.Parameters.CPUBoardRev.Value == (int)CPUBoardRevParameter.enumedValueList.FensanorUpgrade ||
+														this.UserConfig.Parameters.CPUBoardRev.Value == (int)CPUBoardRevParameter.enumedValueList.DeltaUpgrade))))
                   { this.UserConfig.Parameters.Wpa2Enable.FromString(value); }
                 }
         }
@@ -3013,7 +3013,7 @@ namespace Quabedor.Fingerprint.Core.Device {
                     if (this._keepConnectionRelatedSettings && // Keep connection related parameters
                         this._repositorty.ConnectionInfo.CommType == CommType.Network &&
                         (!this.UserConfig.Parameters.IpAddress.ToString().Equals("")) && this.UserConfig.Parameters.IpSelection.ToString().ToUpper() == "MANUAL" &&
-                        this.UserConfig.Parameters.CPUBoardRev.Active && (this.UserConfig.Parameters.CPUBoardRev.Value == 2 || this.UserConfig.Parameters.CPUBoardRev.Value == 5) &&
+                        this.UserConfig.Parameters.CPUBoardRev.Active && (this.UserConfig.Parameters.CPUBoardRev.Value == (int)CPUBoardRevParameter.enumedValueList.FensanorUpgrade || this.UserConfig.Parameters.CPUBoardRev.Value == (int)CPUBoardRevParameter.enumedValueList.DeltaUpgrade) &&
                         this.UserConfig.Parameters.NetworkType.Active && this.UserConfig.Parameters.NetworkType.ToString() == "Ethernet") {
 
                         requestBuilder.Append(String.Format("RUN\"su -p {0} admin\"\r", this._tempAdminPassword));

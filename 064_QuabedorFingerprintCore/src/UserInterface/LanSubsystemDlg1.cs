@@ -1672,7 +1672,7 @@ namespace Quabedor.Fingerprint.Core.UserInterface
             // when both parameters are active and the board revision is 2 or 5, and
             // UpdateGeneralInfo drives the radio buttons only while this tab is visible.
             if (!configset.Parameters.CPUBoardRev.Active || !configset.Parameters.NetworkType.Active || 
-                (configset.Parameters.CPUBoardRev.Value != 2 && configset.Parameters.CPUBoardRev.Value != 5))
+                (configset.Parameters.CPUBoardRev.Value != (int)CPUBoardRevParameter.enumedValueList.FensanorUpgrade && configset.Parameters.CPUBoardRev.Value != (int)CPUBoardRevParameter.enumedValueList.DeltaUpgrade))
             {
                 ultraLabel50.Visible = false;
                 lblNetworkType.Visible = false;
@@ -1846,7 +1846,7 @@ namespace Quabedor.Fingerprint.Core.UserInterface
             // only when that tab can be shown.
             if (configset.Parameters.CPUBoardRev.Active)
             {
-                if (configset.Parameters.CPUBoardRev.Value == 2 || configset.Parameters.CPUBoardRev.Value == 5)
+                if (configset.Parameters.CPUBoardRev.Value == (int)CPUBoardRevParameter.enumedValueList.FensanorUpgrade || configset.Parameters.CPUBoardRev.Value == (int)CPUBoardRevParameter.enumedValueList.DeltaUpgrade)
                 {
                     if (configset.Parameters.NetworkType.Active)
                     {

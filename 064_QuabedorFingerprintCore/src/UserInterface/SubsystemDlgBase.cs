@@ -369,8 +369,8 @@ namespace Quabedor.Fingerprint.Core.UserInterface
 				{
 					// The network type warning applies only to board revisions 2 and 5, when the
 					// active network type differs from the last one.
-					if (config.Parameters.CPUBoardRev.Value == 2 ||
-						config.Parameters.CPUBoardRev.Value == 5)
+					if (config.Parameters.CPUBoardRev.Value == (int)CPUBoardRevParameter.enumedValueList.FensanorUpgrade ||
+						config.Parameters.CPUBoardRev.Value == (int)CPUBoardRevParameter.enumedValueList.DeltaUpgrade)
 					{
 						if (config.Parameters.NetworkType.Active == true)
 						{

@@ -6,6 +6,7 @@ using Quabedor.Shared;
 using Hashlist = Quabedor.Shared.Hashlist;
 using Quabedor.Shared.IPv6;
 using Quabedor.Fingerprint.Core.Configuration;
+using Quabedor.Fingerprint.Core.Configuration.Parameter;
 using Quabedor.Fingerprint.Core.Device;
 using Option = Quabedor.Fingerprint.Core.Configuration.Option;
 using System.Text.RegularExpressions;
@@ -942,7 +943,7 @@ namespace Quabedor.Fingerprint.Core.UserInterface
 			if(configSet.Parameters.UsbKeyboard.Active || configSet.Parameters.ComInterface.Active)
 			{
 				//Some CPU boards does not have a USB interface thus the check below
-				if(configSet.Parameters.CPUBoardRev.Active && configSet.Parameters.CPUBoardRev.Value == 3)
+				if(configSet.Parameters.CPUBoardRev.Active && configSet.Parameters.CPUBoardRev.Value == (int)CPUBoardRevParameter.enumedValueList.TALRETOR)
 					RemoveTab(ultraTabPageControl7.Tab);
 				else
 				{

@@ -228,7 +228,7 @@ namespace Quabedor.Fingerprint.Core.UserInterface
             // EAP-FAST is offered on board revisions 2 and 5, or on models whose name contains
             // "PB" and which report PAC parameters. The region unlock code is hidden only for
             // revisions 2 and 5.
-            if ((config.Parameters.CPUBoardRev.Active && config.Parameters.CPUBoardRev.Value == 2) || (config.Parameters.CPUBoardRev.Active && config.Parameters.CPUBoardRev.Value == 5))
+            if ((config.Parameters.CPUBoardRev.Active && config.Parameters.CPUBoardRev.Value == (int)CPUBoardRevParameter.enumedValueList.FensanorUpgrade) || (config.Parameters.CPUBoardRev.Active && config.Parameters.CPUBoardRev.Value == (int)CPUBoardRevParameter.enumedValueList.DeltaUpgrade))
             {
                 this.cmbProtocolDwep.Items.Add("EAP-FAST");
                 this.cmbProtocolWpa.Items.Add("EAP-FAST");
@@ -282,7 +282,7 @@ namespace Quabedor.Fingerprint.Core.UserInterface
             {
                 // WPA2 is offered on other devices only when the device reports it and the board
                 // is revision 2 or 5, or reports no revision.
-                if (config.Parameters.Wpa2Enable.Active && ((config.Parameters.CPUBoardRev.Active && config.Parameters.CPUBoardRev.Value == 2) || (config.Parameters.CPUBoardRev.Active && config.Parameters.CPUBoardRev.Value == 5) || (!config.Parameters.CPUBoardRev.Active)))
+                if (config.Parameters.Wpa2Enable.Active && ((config.Parameters.CPUBoardRev.Active && config.Parameters.CPUBoardRev.Value == (int)CPUBoardRevParameter.enumedValueList.FensanorUpgrade) || (config.Parameters.CPUBoardRev.Active && config.Parameters.CPUBoardRev.Value == (int)CPUBoardRevParameter.enumedValueList.DeltaUpgrade) || (!config.Parameters.CPUBoardRev.Active)))
                 {
                     string[] itmes_1 = { "WPA", "WPA2" };
 
@@ -1548,7 +1548,7 @@ namespace Quabedor.Fingerprint.Core.UserInterface
 
             // Board revisions 2 and 5 use a free-text region field bound to Region2. All other
             // boards use the region combo bound to Region.
-            if ((config.Parameters.CPUBoardRev.Active && config.Parameters.CPUBoardRev.Value == 2) || (config.Parameters.CPUBoardRev.Active && config.Parameters.CPUBoardRev.Value == 5))
+            if ((config.Parameters.CPUBoardRev.Active && config.Parameters.CPUBoardRev.Value == (int)CPUBoardRevParameter.enumedValueList.FensanorUpgrade) || (config.Parameters.CPUBoardRev.Active && config.Parameters.CPUBoardRev.Value == (int)CPUBoardRevParameter.enumedValueList.DeltaUpgrade))
             {
                 this.RegionCode2.Visible = true;
                 _relations.Add(this.RegionCode2, config.Parameters.Region2);
@@ -1659,7 +1659,7 @@ namespace Quabedor.Fingerprint.Core.UserInterface
                     this.chkAdhoc.Checked = false;
                 }
             }
-            else if ((config.Parameters.AdHoc.Active && ((config.Parameters.CPUBoardRev.Active && config.Parameters.CPUBoardRev.Value == 2) || (config.Parameters.CPUBoardRev.Active && config.Parameters.CPUBoardRev.Value == 5))) || (config.Parameters.AdHoc.Active && !config.Parameters.CPUBoardRev.Active))
+            else if ((config.Parameters.AdHoc.Active && ((config.Parameters.CPUBoardRev.Active && config.Parameters.CPUBoardRev.Value == (int)CPUBoardRevParameter.enumedValueList.FensanorUpgrade) || (config.Parameters.CPUBoardRev.Active && config.Parameters.CPUBoardRev.Value == (int)CPUBoardRevParameter.enumedValueList.DeltaUpgrade))) || (config.Parameters.AdHoc.Active && !config.Parameters.CPUBoardRev.Active))
             {
                 _relations.Add(this.chkAdhoc, config.Parameters.AdHoc);
                 _relations.Add(this.cmbChannel, config.Parameters.Channel);
@@ -1672,7 +1672,7 @@ namespace Quabedor.Fingerprint.Core.UserInterface
             }
 
             // Board revisions 2 and 5 never let the channel be edited.
-            if ((config.Parameters.CPUBoardRev.Active && config.Parameters.CPUBoardRev.Value == 2) || (config.Parameters.CPUBoardRev.Active && config.Parameters.CPUBoardRev.Value == 5))
+            if ((config.Parameters.CPUBoardRev.Active && config.Parameters.CPUBoardRev.Value == (int)CPUBoardRevParameter.enumedValueList.FensanorUpgrade) || (config.Parameters.CPUBoardRev.Active && config.Parameters.CPUBoardRev.Value == (int)CPUBoardRevParameter.enumedValueList.DeltaUpgrade))
             {
                 this.cmbChannel.Enabled = false;
             }
@@ -1733,7 +1733,7 @@ namespace Quabedor.Fingerprint.Core.UserInterface
                     // Every other LPD case reports "Connected".
                     if (param.CPUBoardRev.Active)
                     {
-                        if (param.CPUBoardRev.Value == 2 || param.CPUBoardRev.Value == 5)
+                        if (param.CPUBoardRev.Value == (int)CPUBoardRevParameter.enumedValueList.FensanorUpgrade || param.CPUBoardRev.Value == (int)CPUBoardRevParameter.enumedValueList.DeltaUpgrade)
                         {
                             if (param.NetworkType.Active && param.NetworkType.Value == (int)NetworkTypeParameter.enumedValueList.NetworkType_Ethernet)
                             {
@@ -1812,7 +1812,7 @@ namespace Quabedor.Fingerprint.Core.UserInterface
                 {
                     if (param.CPUBoardRev.Active)
                     {
-                        if (param.CPUBoardRev.Value == 2 || param.CPUBoardRev.Value == 5)
+                        if (param.CPUBoardRev.Value == (int)CPUBoardRevParameter.enumedValueList.FensanorUpgrade || param.CPUBoardRev.Value == (int)CPUBoardRevParameter.enumedValueList.DeltaUpgrade)
                         {
                             if (param.NetworkType.Active && param.NetworkType.Value == (int)NetworkTypeParameter.enumedValueList.NetworkType_Ethernet)
                             {
@@ -3548,7 +3548,7 @@ namespace Quabedor.Fingerprint.Core.UserInterface
                 ((FpDevice)_device).DeviceConfig.Parameters.SignalStrength.Change += new ParameterEventHandler(GeneralInfo_Change);
             }
 
-            if (!(config.Parameters.CPUBoardRev.Active && config.Parameters.CPUBoardRev.Value == 2) && !(config.Parameters.CPUBoardRev.Active && config.Parameters.CPUBoardRev.Value == 5))
+            if (!(config.Parameters.CPUBoardRev.Active && config.Parameters.CPUBoardRev.Value == (int)CPUBoardRevParameter.enumedValueList.FensanorUpgrade) && !(config.Parameters.CPUBoardRev.Active && config.Parameters.CPUBoardRev.Value == (int)CPUBoardRevParameter.enumedValueList.DeltaUpgrade))
             {
                 this.SetChannels();
             }
@@ -3622,7 +3622,7 @@ namespace Quabedor.Fingerprint.Core.UserInterface
                 chkAdhoc.Tag = ((UltraCheckEditor)sender).Checked ? "ADHOC" : "INFRA";
             }
             
-            if ((config.Parameters.CPUBoardRev.Active && config.Parameters.CPUBoardRev.Value == 2) || (config.Parameters.CPUBoardRev.Active && config.Parameters.CPUBoardRev.Value == 5))
+            if ((config.Parameters.CPUBoardRev.Active && config.Parameters.CPUBoardRev.Value == (int)CPUBoardRevParameter.enumedValueList.FensanorUpgrade) || (config.Parameters.CPUBoardRev.Active && config.Parameters.CPUBoardRev.Value == (int)CPUBoardRevParameter.enumedValueList.DeltaUpgrade))
             {
                 this.cmbChannel.Enabled = false;
                 this.lblChannel.Enabled = false;
@@ -3666,7 +3666,7 @@ namespace Quabedor.Fingerprint.Core.UserInterface
         {
             Quabedor.Fingerprint.Core.Configuration.Configset config = ((FpDevice)_device).UserConfig;
 
-            if ((config.Parameters.CPUBoardRev.Active && config.Parameters.CPUBoardRev.Value == 2) || (config.Parameters.CPUBoardRev.Active && config.Parameters.CPUBoardRev.Value == 5))
+            if ((config.Parameters.CPUBoardRev.Active && config.Parameters.CPUBoardRev.Value == (int)CPUBoardRevParameter.enumedValueList.FensanorUpgrade) || (config.Parameters.CPUBoardRev.Active && config.Parameters.CPUBoardRev.Value == (int)CPUBoardRevParameter.enumedValueList.DeltaUpgrade))
             {
                 this.cmbChannel.Enabled = false;
                 this.lblChannel.Enabled = false;
@@ -3881,7 +3881,7 @@ namespace Quabedor.Fingerprint.Core.UserInterface
                 {
                     nextTab = true;
                 }
-                else if (((config.Parameters.CPUBoardRev.Active && (config.Parameters.CPUBoardRev.Value == 2 || config.Parameters.CPUBoardRev.Value == 5)) || (config.Parameters.PACName.Active && config.Parameters.PACValidation.Active && ((FpDevice)this._device).Model.Contains("PB"))) || ((config.Parameters.ClientCertificateName.Active && config.Parameters.ClientKeyName.Active)))
+                else if (((config.Parameters.CPUBoardRev.Active && (config.Parameters.CPUBoardRev.Value == (int)CPUBoardRevParameter.enumedValueList.FensanorUpgrade || config.Parameters.CPUBoardRev.Value == (int)CPUBoardRevParameter.enumedValueList.DeltaUpgrade)) || (config.Parameters.PACName.Active && config.Parameters.PACValidation.Active && ((FpDevice)this._device).Model.Contains("PB"))) || ((config.Parameters.ClientCertificateName.Active && config.Parameters.ClientKeyName.Active)))
                 {
                     if ((this.AuthenticationDWEP.Checked && this.cmbProtocolDwep.Text.Equals("EAP-FAST")))
                     {
@@ -4041,7 +4041,7 @@ namespace Quabedor.Fingerprint.Core.UserInterface
 						DisplayTab(this._currTabPage + 1);
 					}
                 }
-                else if (((config.Parameters.CPUBoardRev.Active && (config.Parameters.CPUBoardRev.Value == 2 || config.Parameters.CPUBoardRev.Value == 5)) || (config.Parameters.PACName.Active && config.Parameters.PACValidation.Active && ((FpDevice)this._device).Model.Contains("PB"))) || ((config.Parameters.ClientCertificateName.Active && config.Parameters.ClientKeyName.Active)))
+                else if (((config.Parameters.CPUBoardRev.Active && (config.Parameters.CPUBoardRev.Value == (int)CPUBoardRevParameter.enumedValueList.FensanorUpgrade || config.Parameters.CPUBoardRev.Value == (int)CPUBoardRevParameter.enumedValueList.DeltaUpgrade)) || (config.Parameters.PACName.Active && config.Parameters.PACValidation.Active && ((FpDevice)this._device).Model.Contains("PB"))) || ((config.Parameters.ClientCertificateName.Active && config.Parameters.ClientKeyName.Active)))
                 {
                     if (_currTabPage == 4)
                     {
@@ -4137,7 +4137,7 @@ namespace Quabedor.Fingerprint.Core.UserInterface
                     DisplayTab(this._currTabPage - 1);
                 }
             }
-            else if (((config.Parameters.CPUBoardRev.Active && (config.Parameters.CPUBoardRev.Value == 2 || config.Parameters.CPUBoardRev.Value == 5)) || (config.Parameters.PACName.Active && config.Parameters.PACValidation.Active && ((FpDevice)this._device).Model.Contains("PB"))) || ((config.Parameters.ClientCertificateName.Active && config.Parameters.ClientKeyName.Active)))
+            else if (((config.Parameters.CPUBoardRev.Active && (config.Parameters.CPUBoardRev.Value == (int)CPUBoardRevParameter.enumedValueList.FensanorUpgrade || config.Parameters.CPUBoardRev.Value == (int)CPUBoardRevParameter.enumedValueList.DeltaUpgrade)) || (config.Parameters.PACName.Active && config.Parameters.PACValidation.Active && ((FpDevice)this._device).Model.Contains("PB"))) || ((config.Parameters.ClientCertificateName.Active && config.Parameters.ClientKeyName.Active)))
             {
                 if (this._currTabPage == 6)
                 {
@@ -4334,7 +4334,7 @@ namespace Quabedor.Fingerprint.Core.UserInterface
                 // The PAC file is required only on board revisions 2 and 5, and only when
                 // automatic PAC provisioning is off and an upload is chosen.
                 if (!this.chkAcqPAC.Checked && this.rbPACUpload.Checked && this.PACPath.Enabled && this.PACPath.Text.Trim().Length == 0 &&
-                    (config.Parameters.CPUBoardRev.Value == 2 || config.Parameters.CPUBoardRev.Value == 5))
+                    (config.Parameters.CPUBoardRev.Value == (int)CPUBoardRevParameter.enumedValueList.FensanorUpgrade || config.Parameters.CPUBoardRev.Value == (int)CPUBoardRevParameter.enumedValueList.DeltaUpgrade))
                 {
                     _strError = "Please select .pac file for download.";
                     isValid = false;
