@@ -1548,8 +1548,8 @@ namespace Quabedor.Fingerprint.Core.Device
         public DialogResult ShowLoginDlg(string username,  ref string password, ref bool rememberPassword)
         {
             DeviceLoginDlg dlg = new DeviceLoginDlg(username, password);
-            ShowFormEventArgs npotea = new ShowFormEventArgs(dlg);
-            _showForm(this, npotea);
+            ShowFormEventArgs args = new ShowFormEventArgs(dlg);
+            _showForm(this, args);
 
             DialogResult dr = dlg.DialogResult;
             if(dr == DialogResult.OK)
