@@ -12,12 +12,12 @@ namespace Quabedor.Carnival.FP1132.Device
     public class PB51 : FpDevice
     {
         public PB51(string workingDirectory, IDeviceInfo deviceInfo) : 
-                base((string)workingDirectory, deviceInfo)
+                base(workingDirectory, deviceInfo)
         {
         }
 
         public PB51(string workingDirectory, IDeviceInfo deviceInfo, IConnectionInfo connectionInfo) : 
-                base((string)workingDirectory, deviceInfo, connectionInfo)
+                base(workingDirectory, deviceInfo, connectionInfo)
         {
         }
 
@@ -36,7 +36,7 @@ namespace Quabedor.Carnival.FP1132.Device
 
         protected override OptionSetBase CreateOptionSet()
         {
-            return (OptionSetBase)new PB51OptionSet();
+            return new PB51OptionSet();
         }
 
         /// <summary>

@@ -12,12 +12,12 @@ namespace Quabedor.Carnival.FP1120.Device
     public class PB50 : FpDevice
     {
         public PB50(string workingDirectory, IDeviceInfo deviceInfo) : 
-                base((string)workingDirectory, deviceInfo)
+                base(workingDirectory, deviceInfo)
         {
         }
 
         public PB50(string workingDirectory, IDeviceInfo deviceInfo, IConnectionInfo connectionInfo) : 
-                base((string)workingDirectory, deviceInfo, connectionInfo)
+                base(workingDirectory, deviceInfo, connectionInfo)
         {
         }
 
@@ -36,7 +36,7 @@ namespace Quabedor.Carnival.FP1120.Device
 
         protected override OptionSetBase CreateOptionSet()
         {
-            return (OptionSetBase)new PB50OptionSet();
+            return new PB50OptionSet();
         }
 
         /// <summary>

@@ -12,12 +12,12 @@ namespace Quabedor.AlnoVik.FP1240.Device
     public class PB22 : FpDevice
     {
         public PB22(string workingDirectory, IDeviceInfo deviceInfo) : 
-                base((string)workingDirectory, deviceInfo)
+                base(workingDirectory, deviceInfo)
         {
         }
 
         public PB22(string workingDirectory, IDeviceInfo deviceInfo, IConnectionInfo connectionInfo) : 
-                base((string)workingDirectory, deviceInfo, connectionInfo)
+                base(workingDirectory, deviceInfo, connectionInfo)
         {
         }
 
@@ -36,7 +36,7 @@ namespace Quabedor.AlnoVik.FP1240.Device
 
         protected override OptionSetBase CreateOptionSet()
         {
-            return (OptionSetBase)new PB22OptionSet();
+            return new PB22OptionSet();
         }
 
         /// <summary>

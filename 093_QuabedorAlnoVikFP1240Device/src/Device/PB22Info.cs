@@ -87,12 +87,12 @@ namespace Quabedor.AlnoVik.FP1240.Device
         /// </summary>
         public virtual IDevice CreateDevice(string dataPath, IDeviceInfo deviceInfo)
         {
-            return new PB22((string)dataPath, this);
+            return new PB22(dataPath, this);
         }
 
         public virtual IDevice CreateDevice(string dataPath, IDeviceInfo deviceInfo, IConnectionInfo connectionInfo)
         {
-            return new PB22((string)dataPath, this, connectionInfo);
+            return new PB22(dataPath, this, connectionInfo);
         }
 
         public string Model
@@ -126,11 +126,11 @@ namespace Quabedor.AlnoVik.FP1240.Device
                 // A port of 0 or below counts as not observed.
                 if (int.Parse((string)request.Value) > 0)
                 {
-                    return new Evaluation((Request)request, (ReturnLevel)ReturnLevel.Success, (string)request.Value, (InfoType)InfoType.TCPPort);
+                    return new Evaluation(request, ReturnLevel.Success, (string)request.Value, InfoType.TCPPort);
                 }
                 else
                 {
-                    return new Evaluation((Request)request, (ReturnLevel)ReturnLevel.Error, (string)request.Value, (InfoType)InfoType.TCPPort);
+                    return new Evaluation(request, ReturnLevel.Error, (string)request.Value, InfoType.TCPPort);
                 }
             }
             if (request is SysStatusRequest)
@@ -168,7 +168,7 @@ namespace Quabedor.AlnoVik.FP1240.Device
                         text = "Unknown";
                         break;
                 }
-                return new Evaluation((Request)request, (ReturnLevel)ReturnLevel.Success, text, (InfoType)InfoType.Status);
+                return new Evaluation(request, ReturnLevel.Success, text, InfoType.Status);
             }
             else if (request is SysDescRequest)
             {
@@ -176,9 +176,9 @@ namespace Quabedor.AlnoVik.FP1240.Device
                 // way; only the level differs.
                 if (new Regex("PB22", RegexOptions.IgnoreCase).IsMatch((string)request.Value))
                 {
-                    return new Evaluation((Request)request, (ReturnLevel)ReturnLevel.Success, this.Model, (InfoType)InfoType.Model);
+                    return new Evaluation(request, ReturnLevel.Success, this.Model, InfoType.Model);
                 }
-                return new Evaluation((Request)request, (ReturnLevel)ReturnLevel.Error, this.Model, (InfoType)InfoType.Model);
+                return new Evaluation(request, ReturnLevel.Error, this.Model, InfoType.Model);
             }
             else if (request is InterpreterVersionRequest)
             {
@@ -186,14 +186,14 @@ namespace Quabedor.AlnoVik.FP1240.Device
                 // the pattern.
                 if (new Regex(this.GetFirmware(), RegexOptions.IgnoreCase).IsMatch((string)request.Value))
                 {
-                    return new Evaluation((Request)request, (ReturnLevel)ReturnLevel.Success, (string)request.Value, (InfoType)InfoType.Firmware);
+                    return new Evaluation(request, ReturnLevel.Success, (string)request.Value, InfoType.Firmware);
                 }
-                return new Evaluation((Request)request, (ReturnLevel)ReturnLevel.Error, (string)request.Value, (InfoType)InfoType.Firmware);
+                return new Evaluation(request, ReturnLevel.Error, (string)request.Value, InfoType.Firmware);
             }
             else if (request is NameRequest)
             {
                 // Names are always accepted as observed.
-                return new Evaluation((Request)request, (ReturnLevel)ReturnLevel.Success, (string)request.Value, (InfoType)InfoType.Name);
+                return new Evaluation(request, ReturnLevel.Success, (string)request.Value, InfoType.Name);
             }
             else
             {
@@ -235,7 +235,7 @@ namespace Quabedor.AlnoVik.FP1240.Device
         {
             get
             {
-                return ((int[])new int[] { 1, 2 });
+                return (new int[] { 1, 2 });
             }
         }
 
@@ -243,7 +243,7 @@ namespace Quabedor.AlnoVik.FP1240.Device
         {
             get
             {
-                return ((int[])new int[] { 2400, 4800, 9600, 19200, 38400, 57600, 115200 });
+                return (new int[] { 2400, 4800, 9600, 19200, 38400, 57600, 115200 });
             }
         }
 
@@ -252,7 +252,7 @@ namespace Quabedor.AlnoVik.FP1240.Device
             get
             {
                 // Serial detection sends ?hello and expects the reply hello.
-                return ((string[])new string[] { "?hello" });
+                return (new string[] { "?hello" });
             }
         }
 
@@ -260,7 +260,7 @@ namespace Quabedor.AlnoVik.FP1240.Device
         {
             get
             {
-                return ((string[])new string[] { "hello" });
+                return (new string[] { "hello" });
             }
         }
 
@@ -268,7 +268,7 @@ namespace Quabedor.AlnoVik.FP1240.Device
         {
             get
             {
-                return ((string[])new string[5] { "none", "even", "odd", "mark", "space" });
+                return (new string[5] { "none", "even", "odd", "mark", "space" });
             }
         }
 
@@ -276,7 +276,7 @@ namespace Quabedor.AlnoVik.FP1240.Device
         {
             get
             {
-                return ((int[])new int[2] { 7, 8 });
+                return (new int[2] { 7, 8 });
             }
         }
 
@@ -297,7 +297,7 @@ namespace Quabedor.AlnoVik.FP1240.Device
                 querySet.IdQuery = new IdQuery(this);
                 querySet.ModelQuery = new ModelQuery(this);
 
-                return ((IdentificationQuerySet)querySet);
+                return (querySet);
             }
         }
 
@@ -305,7 +305,7 @@ namespace Quabedor.AlnoVik.FP1240.Device
         {
             get
             {
-                return ((IDeviceInfo)this);
+                return (this);
             }
         }
 
@@ -313,7 +313,7 @@ namespace Quabedor.AlnoVik.FP1240.Device
         {
             get
             {
-                return (HelloQuery)new HelloFPQuery(this);
+                return new HelloFPQuery(this);
             }
         }
 

@@ -12,12 +12,12 @@ namespace Quabedor.AlnoVik.FP1240.Device
     public class PB31 : FpDevice
     {
         public PB31(string workingDirectory, IDeviceInfo deviceInfo) : 
-                base((string)workingDirectory, deviceInfo)
+                base(workingDirectory, deviceInfo)
         {
         }
 
         public PB31(string workingDirectory, IDeviceInfo deviceInfo, IConnectionInfo connectionInfo) : 
-                base((string)workingDirectory, deviceInfo, connectionInfo)
+                base(workingDirectory, deviceInfo, connectionInfo)
         {
         }
 
@@ -36,7 +36,7 @@ namespace Quabedor.AlnoVik.FP1240.Device
 
         protected override OptionSetBase CreateOptionSet()
         {
-            return (OptionSetBase)new PB31OptionSet();
+            return new PB31OptionSet();
         }
 
         /// <summary>

@@ -12,12 +12,12 @@ namespace Quabedor.AlnoVik.FP1200.Device
     public class PB32 : FpDevice
     {
         public PB32(string workingDirectory, IDeviceInfo deviceInfo) : 
-                base((string)workingDirectory, deviceInfo)
+                base(workingDirectory, deviceInfo)
         {
         }
 
         public PB32(string workingDirectory, IDeviceInfo deviceInfo, IConnectionInfo connectionInfo) : 
-                base((string)workingDirectory, deviceInfo, connectionInfo)
+                base(workingDirectory, deviceInfo, connectionInfo)
         {
         }
 
@@ -36,7 +36,7 @@ namespace Quabedor.AlnoVik.FP1200.Device
 
         protected override OptionSetBase CreateOptionSet()
         {
-            return (OptionSetBase)new PB32OptionSet();
+            return new PB32OptionSet();
         }
 
         /// <summary>
