@@ -241,7 +241,7 @@ namespace Quabedor.Fingerprint.Core.Configuration.Option
 			HolderBase h;
 			foreach (HolderBase holder in compatibleOpts)
 			{
-				h = (HolderBase)holder;
+				h = holder;
 				if (h.IsFree)
 				{
 					fbo = h;

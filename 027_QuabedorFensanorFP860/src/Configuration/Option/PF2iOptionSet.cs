@@ -25,19 +25,19 @@ namespace Quabedor.Fensanor.FP860.Configuration.Option
         {
             // Slot order matters. Index 0 must be the printhead holder, because the constructor
             // installs the default printhead through OptionHolders[0].
-            base.OptionHolders.Add((HolderBase)new PrintheadHolder());
-            base.OptionHolders.Add((HolderBase)new RamSimmHolder());
-            base.OptionHolders.Add((HolderBase)new FlashSimmHolder());
+            base.OptionHolders.Add(new PrintheadHolder());
+            base.OptionHolders.Add(new RamSimmHolder());
+            base.OptionHolders.Add(new FlashSimmHolder());
             // Adding FlashSimmHolder twice gives two separate flash slots. Memory options are not
             // capped by installed count in GetInstallableOptions, so both slots can be filled.
-            base.OptionHolders.Add((HolderBase)new FlashSimmHolder());
-            base.OptionHolders.Add((HolderBase)new RtcHolder());
-            base.OptionHolders.Add((HolderBase)new NicBoardHolder());
-            base.OptionHolders.Add((HolderBase)new InterfaceBoardHolder());
+            base.OptionHolders.Add(new FlashSimmHolder());
+            base.OptionHolders.Add(new RtcHolder());
+            base.OptionHolders.Add(new NicBoardHolder());
+            base.OptionHolders.Add(new InterfaceBoardHolder());
             // At most one DualSerialInterface may be installed. GetInstallableOptions stops
             // offering it once the installed count for that type name reaches this value.
             this._maxDualCards = 1;
-            ((HolderBase)base.OptionHolders[0]).Install((IOption)new PrintheadPF2i200());
+            base.OptionHolders[0].Install(new PrintheadPF2i200());
             // Init runs last, after the holders exist and the PrintheadPF2i200 default is fitted,
             // so it sees the complete slot layout.
             base.Init();
