@@ -33,7 +33,7 @@ namespace Quabedor.Fensanor.FP800.Configuration.Option
 			_maxDualCards = 1;
 
 			// load default 
-			OptionHolders[0].Install(new PrintheadPF2i200());
+			OptionHolders[(int)HolderNames.Printhead].Install(new PrintheadPF2i200());
 			// Init runs after the default printhead is installed, so it sees slot 0 occupied.
 			Init();
 		}

@@ -29,7 +29,7 @@ namespace Quabedor.Fensanor.FP800.Configuration.Option
 	
 			// This relies on the printhead holder being added first, at index 0. The 200 dpi head
 			// is fitted before Init runs, so a new set starts as a 200 dpi printer.
-			OptionHolders[0].Install( new PrintheadPF4i200() );	
+			OptionHolders[(int)HolderNames.Printhead].Install( new PrintheadPF4i200() );	
 			Init();
 		}
 		

@@ -39,7 +39,7 @@ namespace Quabedor.Fensanor.FP800.Configuration.Option
 
             // The default head is installed before Init so that Init already sees a printhead in
             // place.
-            this.OptionHolders[0].Install(new PrintheadPM4i200());
+            this.OptionHolders[(int)HolderNames.Printhead].Install(new PrintheadPM4i200());
 
 			this.Init();
 		}

@@ -26,7 +26,7 @@ namespace Quabedor.Fensanor.FP800.Configuration.Option
 			OptionHolders.Add(new Quabedor.Fingerprint.Core.Configuration.Option.InterfaceBoardHolder());
 			// Slot 0 is the PrintheadHolder because it is added first, so the default 200 dpi PX4i
 			// printhead lands there. Reordering the holders would move it into another slot.
-			OptionHolders[0].Install(new PrintheadPX4i200());
+			OptionHolders[(int)HolderNames.Printhead].Install(new PrintheadPX4i200());
 			Init();
 		}
 

@@ -27,7 +27,7 @@ namespace Quabedor.AlnoVik.FP1240.Configuration.Option
 
 			// Holders are filled by index, so these three lines depend on the Add order above: 0
 			// is the printhead, 1 RAM and 2 flash.
-			OptionHolders[0].Install(new PrintheadPB2x());
+			OptionHolders[(int)HolderNames.Printhead].Install(new PrintheadPB2x());
 			OptionHolders[1].Install(new RamSimm16());
             OptionHolders[2].Install(new FlashNand64());
 			

@@ -17,7 +17,7 @@ namespace Quabedor.AlnoVik.FP1240.Configuration.Option
 			OptionHolders.Add(new BluetoothHolder());
 
 			// Put default options on the right holders here!!
-			OptionHolders[0].Install(new PrintheadPB3x());
+			OptionHolders[(int)HolderNames.Printhead].Install(new PrintheadPB3x());
 			OptionHolders[1].Install(new RamSimm16());
 			OptionHolders[2].Install(new FlashNand64());
 

@@ -28,7 +28,7 @@ namespace Quabedor.Carnival.FP1120.Option
             // Carnival-spezifische Voreinstellungen
             // Stante bei der Auslieferung
 
-            this.OptionHolders[0].Install(new Quabedor.Carnival.FP1120.Option.PrintheadPB50200());
+            this.OptionHolders[(int)HolderNames.Printhead].Install(new Quabedor.Carnival.FP1120.Option.PrintheadPB50200());
             this.OptionHolders[1].Install(new Quabedor.Carnival.FP1120.Option.RamSimm16());
             this.OptionHolders[2].Install(new Quabedor.Carnival.FP1120.Option.FlashNand64());
 

@@ -25,7 +25,7 @@ namespace Quabedor.Delta.FP1010.Option
 			this.OptionHolders.Add(new InterfaceBoardHolder());
 			// Index 0 is the print head holder added above, so the Add calls must keep that holder
 			// first.
-			this.OptionHolders[0].Install  (new PrintheadPD41PD42200());
+			this.OptionHolders[(int)HolderNames.Printhead].Install  (new PrintheadPD41PD42200());
 	
 			// Init runs after all holders exist and the print head is installed, so it sees the
 			// complete layout.

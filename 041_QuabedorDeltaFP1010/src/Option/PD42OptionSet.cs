@@ -24,7 +24,7 @@ namespace Quabedor.Delta.FP1010.Option {
       OptionHolders.Add(new RtcHolder());
       OptionHolders.Add(new NicBoardHolder());
       OptionHolders.Add(new InterfaceBoardHolder());
-      OptionHolders[0].Install(new PrintheadPD41PD42200());
+      OptionHolders[(int)HolderNames.Printhead].Install(new PrintheadPD41PD42200());
       Init();
     }
 

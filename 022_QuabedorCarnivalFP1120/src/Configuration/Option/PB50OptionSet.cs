@@ -23,7 +23,7 @@
 			// The indexes match the order in which the holders were added above: 0 is the
 			// printhead, 1 is RAM and 2 is flash. Reordering the Add calls would fit these
 			// defaults into the wrong holders. The NIC and Bluetooth holders start empty.
-			this.OptionHolders[0].Install(new PrintheadPB50200());
+			this.OptionHolders[(int)HolderNames.Printhead].Install(new PrintheadPB50200());
             this.OptionHolders[1].Install(new RamSimm16());
 			this.OptionHolders[2].Install(new FlashNand64());
 

@@ -37,7 +37,7 @@ namespace Quabedor.Fensanor.FP860.Configuration.Option
             // At most one DualSerialInterface may be installed. GetInstallableOptions stops
             // offering it once the installed count for that type name reaches this value.
             this._maxDualCards = 1;
-            base.OptionHolders[0].Install(new PrintheadPF2i200());
+            base.OptionHolders[(int)HolderNames.Printhead].Install(new PrintheadPF2i200());
             // Init runs last, after the holders exist and the PrintheadPF2i200 default is fitted,
             // so it sees the complete slot layout.
             base.Init();

@@ -42,7 +42,7 @@ namespace Quabedor.Fensanor.FP860.Configuration.Option
 			_maxDualCards = 1;
 
 			// install default printhead
-			this.OptionHolders[0].Install(new PrintheadPF4i200());
+			this.OptionHolders[(int)HolderNames.Printhead].Install(new PrintheadPF4i200());
 
 			// Init runs last, after the holders, the dual card limit and the default printhead are
 			// in place, so it sees the finished layout.

@@ -37,7 +37,7 @@ namespace Quabedor.Fensanor.FP860.Configuration.Option
 			OptionHolders.Add(new InterfaceBoardHolder());
 			// Index 0 is the PrintheadHolder only because it is added first, so moving that Add
 			// breaks this line.
-			OptionHolders[0].Install(new PrintheadPM4i200());
+			OptionHolders[(int)HolderNames.Printhead].Install(new PrintheadPM4i200());
 			Init(); //this will account for options installed via config file - we need all the holders in place before calling this
 		}
 		/// <summary>

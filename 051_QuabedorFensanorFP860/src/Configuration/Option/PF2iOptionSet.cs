@@ -28,7 +28,7 @@ namespace Quabedor.Fensanor.FP860.Configuration.Option
 			_maxDualCards = 1;
 			// Slot 0 is the printhead holder added first, so the fixed PF2i 200 head is installed
 			// before Init runs.
-			OptionHolders[0].Install(new PrintheadPF2i200());
+			OptionHolders[(int)HolderNames.Printhead].Install(new PrintheadPF2i200());
 
 			Init();
 		}

@@ -30,7 +30,7 @@ namespace Quabedor.Fensanor.FP860.Configuration.Option
 			_maxDualCards = 1;
 			
 			//printhead
-            OptionHolders[0].Install(new PrintheadPF4i200());			
+            OptionHolders[(int)HolderNames.Printhead].Install(new PrintheadPF4i200());			
 			//Initialize the option set
 			Init();
 		}

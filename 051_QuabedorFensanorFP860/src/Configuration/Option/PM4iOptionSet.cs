@@ -41,7 +41,7 @@ namespace Quabedor.Fensanor.FP860.Configuration.Option
             OptionHolders.Add(new InterfaceBoardHolder()); // free slot
             // A printhead is installed by default so that ManageParameters can read head limits on
             // a fresh set; Init runs after all holders exist.
-            OptionHolders[0].Install(new PrintheadPM4i200());
+            OptionHolders[(int)HolderNames.Printhead].Install(new PrintheadPM4i200());
             Init();
         }
 

@@ -42,7 +42,7 @@ namespace Quabedor.Fensanor.FP860.Configuration.Option
 			// en caso de no añadir ninguna el procesador no funcionaria,
 			// en este caso por hacer el ejemplo solo se suministra una de las posibles.
 
-			OptionHolders[0].Install(new PrintheadPX4i200());
+			OptionHolders[(int)HolderNames.Printhead].Install(new PrintheadPX4i200());
 
 			// Se llama a inicializar para que prepare la lista de opciones contenida internamente en 
 			// el PX4iOptionSet con los elementos de los holders para inicializar el XmlConfiguration order

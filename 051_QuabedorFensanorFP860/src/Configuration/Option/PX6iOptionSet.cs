@@ -36,7 +36,7 @@ namespace Quabedor.Fensanor.FP860.Configuration.Option
             OptionHolders.Add(new InterfaceBoardHolder());
 
             // __Install fixed devices
-            OptionHolders[0].Install(new PrintheadPX6i200());//fixed device!
+            OptionHolders[(int)HolderNames.Printhead].Install(new PrintheadPX6i200());//fixed device!
 
             // Init Option set
             Init();
