@@ -18,8 +18,7 @@ namespace Quabedor.Fensanor.FP8770.Device
         /// </summary>
         protected override Quabedor.Fingerprint.Core.Configuration.Option.OptionSetBase CreateOptionSet()
         {
-            Quabedor.Fensanor.FP8770.Configuration.Option.PF4iOptionSet options = new Quabedor.Fensanor.FP8770.Configuration.Option.PF4iOptionSet();
-            return options;
+            return new Quabedor.Fensanor.FP8770.Configuration.Option.PF4iOptionSet();
         }
         protected override Quabedor.Fingerprint.Core.Configuration.Configset CreateConfigSet(string key)
         {

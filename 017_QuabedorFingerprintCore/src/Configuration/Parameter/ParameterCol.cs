@@ -986,8 +986,7 @@ namespace Quabedor.Fingerprint.Core.Configuration.Parameter
 		internal IParameter GetParameterByName(string name)
 		{
 			Hashtable hash = GetParameterHashtable();
-			IParameter param = (IParameter)hash[name];
-			return param;
+			return (IParameter)hash[name];
 		}
 
 		/// <summary>
