@@ -90,37 +90,37 @@ namespace Quabedor.Fensanor.FP8701.UserInterface {
                 // parameter's string form.
                 foreach (Relation r in _relations) {
                     if (r.Ctl is ComboBox && r.Param is EnumeratedParameterBase) {
-                        ComboBox crl = (ComboBox)r.Ctl;
+                        ComboBox ctl = (ComboBox)r.Ctl;
                         EnumeratedParameterBase param = (EnumeratedParameterBase)r.Param;
                         // The items are rebuilt from the parameter's presentation values before
                         // selecting, so the stored value is used as a position in exactly that
                         // list.
-                        crl.Items.Clear();
-                        crl.Items.AddRange(param.GetPresentationValues());
-                        crl.SelectedIndex = param.Value;
+                        ctl.Items.Clear();
+                        ctl.Items.AddRange(param.GetPresentationValues());
+                        ctl.SelectedIndex = param.Value;
                     } else if (r.Ctl is TrackBar && r.Param is IntegerParameterBase) {
-                        TrackBar sbrl = (TrackBar)r.Ctl;
+                        TrackBar ctl = (TrackBar)r.Ctl;
                         IntegerParameterBase param = (IntegerParameterBase)r.Param;
                         // The range is set before Value because a TrackBar throws when Value falls
                         // outside Minimum to Maximum; for example, min 0 and max 100 then accept
                         // 50.
-                        sbrl.Minimum = param.MinValue;
-                        sbrl.Maximum = param.MaxValue;
-                        sbrl.Value = param.Value;
+                        ctl.Minimum = param.MinValue;
+                        ctl.Maximum = param.MaxValue;
+                        ctl.Value = param.Value;
                     } else if (r.Ctl is Infragistics.Win.UltraWinEditors.UltraOptionSet && r.Param is IntegerParameterBase) {
-                        Infragistics.Win.UltraWinEditors.UltraOptionSet usetctl = (Infragistics.Win.UltraWinEditors.UltraOptionSet)r.Ctl;
+                        Infragistics.Win.UltraWinEditors.UltraOptionSet ctl = (Infragistics.Win.UltraWinEditors.UltraOptionSet)r.Ctl;
                         IntegerParameterBase param = (IntegerParameterBase)r.Param;
                         // The integer value becomes the index of the checked option.
-                        usetctl.CheckedIndex = param.Value;
+                        ctl.CheckedIndex = param.Value;
                     } else if (r.Ctl is Infragistics.Win.UltraWinEditors.UltraTextEditor && r.Param is StringParameterBase) {
-                        Infragistics.Win.UltraWinEditors.UltraTextEditor usetctl = (Infragistics.Win.UltraWinEditors.UltraTextEditor)r.Ctl;
+                        Infragistics.Win.UltraWinEditors.UltraTextEditor ctl = (Infragistics.Win.UltraWinEditors.UltraTextEditor)r.Ctl;
                         StringParameterBase param = (StringParameterBase)r.Param;
                         // An empty masked field has its mask removed, so nothing is shown for it;
                         // a non-empty one stays masked.
-                        if (usetctl.PasswordChar.Equals('*') && param.ToString().Length == 0) {
-                            usetctl.PasswordChar = '\0';
+                        if (ctl.PasswordChar.Equals('*') && param.ToString().Length == 0) {
+                            ctl.PasswordChar = '\0';
                         }
-                        usetctl.Text = param.ToString();
+                        ctl.Text = param.ToString();
                     } else if (r.Ctl is Infragistics.Win.UltraWinEditors.UltraCheckEditor && r.Param is EnumeratedParameterBase) {
                         Infragistics.Win.UltraWinEditors.UltraCheckEditor ctl = (Infragistics.Win.UltraWinEditors.UltraCheckEditor)r.Ctl;
                         IntegerParameterBase param = (IntegerParameterBase)r.Param;
