@@ -74,36 +74,36 @@ namespace Quabedor.Fensanor.FP800.Configuration.Option
 				{
 					foreach(Quabedor.Fingerprint.Core.Configuration.Option.IOption o in oh.SelectCompatibleOptions(supported))
 					{
-						Quabedor.Fingerprint.Core.Configuration.Option.OptionBase room = (Quabedor.Fingerprint.Core.Configuration.Option.OptionBase)o;
+						Quabedor.Fingerprint.Core.Configuration.Option.OptionBase optionBase = (Quabedor.Fingerprint.Core.Configuration.Option.OptionBase)o;
 						// Options are keyed by type name, so a type that fits several free holders
 						// is listed once. Hashtable order is unspecified, so the order of the
 						// returned array is arbitrary.
-						if (!installables.ContainsKey(room.GetType().Name))
+						if (!installables.ContainsKey(optionBase.GetType().Name))
 						{
 							// Memory options are offered whenever a compatible holder is free,
 							// however many are already installed.
-							if (room is Quabedor.Fingerprint.Core.Configuration.Option.IMemory)
+							if (optionBase is Quabedor.Fingerprint.Core.Configuration.Option.IMemory)
 							{
-								installables.Add(room.GetType().Name, room);
+								installables.Add(optionBase.GetType().Name, optionBase);
 							}
-							else if (room is DualSerialInterface)
+							else if (optionBase is DualSerialInterface)
 							{
 								// installed.Contains returns how many options of this type name
 								// are installed. A DualSerialInterface stays installable until
 								// that count reaches _maxDualCards (2).
-								if (installed.Contains(room.GetType().Name)<_maxDualCards)
+								if (installed.Contains(optionBase.GetType().Name)<_maxDualCards)
 								{
-									installables.Add(room.GetType().Name, room);
+									installables.Add(optionBase.GetType().Name, optionBase);
 								}
 							}
-							else if (!(room is RfidModule))
+							else if (!(optionBase is RfidModule))
 							{
 								// Any other option type is offered only while none of that type is
 								// installed. RfidModule never gets here, so it is never offered as
 								// installable.
-								if (installed.Contains(room.GetType().Name)<1)
+								if (installed.Contains(optionBase.GetType().Name)<1)
 								{
-									installables.Add(room.GetType().Name, room);
+									installables.Add(optionBase.GetType().Name, optionBase);
 								}
 							}
 						}
