@@ -45,7 +45,7 @@ namespace Quabedor.Delta.IPL1060.Parameter
 		/// </summary>
 		public override string ToString()
 		{
-			return _printerValues[(int)this.Value];
+			return _printerValues[this.Value];
 		}
 		protected override string[] GetPrinterValueArray()
 		{

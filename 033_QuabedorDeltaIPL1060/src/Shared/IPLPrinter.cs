@@ -871,7 +871,7 @@ namespace Quabedor.Delta.IPL1060.Shared
 			string response = "";
 			try
 			{
-				Quabedor.Delta.IPL1060.PrinterCore.Message res = (Quabedor.Delta.IPL1060.PrinterCore.Message)_pHandler.Execute("\x0b");
+				Quabedor.Delta.IPL1060.PrinterCore.Message res = _pHandler.Execute("\x0b");
 				response = res.LeadingGarbage + res.ResponseText;
 			}
 			catch

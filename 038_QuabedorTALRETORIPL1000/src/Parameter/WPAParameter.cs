@@ -45,7 +45,7 @@ namespace Quabedor.TALRETOR.IPL1000.Parameter
 		/// </summary>
 		public override string ToString()
 		{
-			return _printerValues[(int)this.Value];
+			return _printerValues[this.Value];
 		}
 		protected override string[] GetPrinterValueArray()
 		{

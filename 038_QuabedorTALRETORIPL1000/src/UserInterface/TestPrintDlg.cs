@@ -440,7 +440,7 @@ namespace Quabedor.TALRETOR.IPL1000.UserInterface
 					szNumber = "0" + szNumber;
 				szNumber += ' ' + szDevice;
 				
-				Format.Items.Add((object)szNumber);
+				Format.Items.Add(szNumber);
 			}
 			// SelectedIndex is set only when the list has items, because setting 0 on an empty
 			// ComboBox throws ArgumentOutOfRangeException. An empty list keeps its Text empty.
@@ -461,7 +461,7 @@ namespace Quabedor.TALRETOR.IPL1000.UserInterface
 					szNumber = "0" + szNumber;
 				szNumber += ' ' + szDevice;
 				
-				Font1.Items.Add((object)szNumber);
+				Font1.Items.Add(szNumber);
 			}
 			if(_device.UserConfig.Files.Fonts.Count > 0)
 				Font1.SelectedIndex = 0;
@@ -478,7 +478,7 @@ namespace Quabedor.TALRETOR.IPL1000.UserInterface
 					szNumber = "0" + szNumber;
 				szNumber += ' ' + szDevice;
 				
-				Graphic.Items.Add((object)szNumber);
+				Graphic.Items.Add(szNumber);
 			}
 			if(_device.UserConfig.Files.Images.Count > 0)
 				Graphic.SelectedIndex = 0;

@@ -40,7 +40,7 @@ namespace Quabedor.Fensanor.IPL2700.Parameter
 		/// </summary>
 		public override string ToString()
 		{
-			return _printerValues[(int)this.Value];
+			return _printerValues[this.Value];
 		}
 		protected override string[] GetPrinterValueArray()
 		{

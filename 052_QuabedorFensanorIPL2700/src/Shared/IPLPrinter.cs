@@ -873,7 +873,7 @@ namespace Quabedor.Fensanor.IPL2700.Shared
 			string response = "";
 			try
 			{
-				Quabedor.Fensanor.IPL2770.PrinterCore.Message res = (Quabedor.Fensanor.IPL2770.PrinterCore.Message)_pHandler.Execute("\x0b");
+				Quabedor.Fensanor.IPL2770.PrinterCore.Message res = _pHandler.Execute("\x0b");
 				response = res.LeadingGarbage + res.ResponseText;
 			}
 			catch
