@@ -38,8 +38,7 @@ namespace Quabedor.Fensanor.IPL260.Parameter
 
 		public override string ToString()
 		{
-			string temp = base.ToString();
-			return temp;
+			return base.ToString();
 		}
 
 		protected override Type GetEnumType()

@@ -264,8 +264,7 @@ namespace Quabedor.Delta.IPL1060.Device
         {
             get
             {
-                int[] _list = new int[2] { 1, 2 };
-                return _list;
+                return new int[2] { 1, 2 };
             }
         }
 
@@ -292,8 +291,7 @@ namespace Quabedor.Delta.IPL1060.Device
             {
                 // Serial choices are offered in this order. Each call returns a new array, so a
                 // caller that changes one does not affect later calls.
-                string[] _list = new string[4] { "none", "even", "odd", "space" };
-                return _list;
+                return new string[4] { "none", "even", "odd", "space" };
             }
         }
 
@@ -301,8 +299,7 @@ namespace Quabedor.Delta.IPL1060.Device
         {
             get
             {
-                int[] _list = new int[2] { 7, 8 };
-                return _list;
+                return new int[2] { 7, 8 };
             }
         }
 

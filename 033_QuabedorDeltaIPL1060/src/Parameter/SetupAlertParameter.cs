@@ -71,8 +71,7 @@ namespace Quabedor.Delta.IPL1060.Parameter
                 this.DelayRepeat.SetDefault();
                 this.DelayUnit.SetDefault();
                 this.Message.SetDefault();
-                string defaultValue = this.Setting.ToString() + "," + this.DelayRepeat.ToString() + "," + this.DelayUnit.ToString() + "," + this.Message;
-                return defaultValue;
+                return this.Setting.ToString() + "," + this.DelayRepeat.ToString() + "," + this.DelayUnit.ToString() + "," + this.Message;
             }
         }
         #endregion

@@ -2067,8 +2067,7 @@ namespace Quabedor.TALRETOR.IPL1000.Device
 			// Network connection info from the user's IP address and port; the port must be a
 			// whole number, or int.Parse throws.
 			Parameters param = this._userConfig.Parameters;
-			IConnectionInfo connection = new NetworkInfo (param.IPAddress.ToString(), int.Parse( param.PortNumber.ToString ()));
-			return connection;
+			return new NetworkInfo (param.IPAddress.ToString(), int.Parse( param.PortNumber.ToString ()));
 		}
         private IConnectionInfo ChangeParamterSer()
         {

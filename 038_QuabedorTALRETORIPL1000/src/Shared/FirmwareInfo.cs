@@ -392,8 +392,7 @@ namespace Quabedor.TALRETOR.IPL1000.Shared
 				try
 				{
 					Marshal.Copy(rawdatas, offset, buffer, rawsize);
-					Object retobj=Marshal.PtrToStructure(buffer, anytype);
-					return retobj;
+					return Marshal.PtrToStructure(buffer, anytype);
 				}
 				finally
 				{

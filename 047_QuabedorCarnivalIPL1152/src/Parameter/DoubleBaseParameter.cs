@@ -207,8 +207,7 @@ namespace Quabedor.Carnival.IPL1152.Parameter
 			}
 
 			// The default bounds accept every finite double, and NaN always fails this test.
-			bool ret=( validate >= MinValue && validate <= MaxValue );
-			return ret;
+			return ( validate >= MinValue && validate <= MaxValue );
 		}
 
 		/// <summary>

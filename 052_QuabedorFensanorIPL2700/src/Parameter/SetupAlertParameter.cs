@@ -70,8 +70,7 @@ namespace Quabedor.Fensanor.IPL2700.Parameter
                 this.DelayRepeat.SetDefault();
                 this.DelayUnit.SetDefault();
                 this.Message.SetDefault();
-                string defaultValue = this.Setting.ToString() + "," + this.DelayRepeat.ToString() + "," + this.DelayUnit.ToString() + "," + this.Message;
-                return defaultValue;
+                return this.Setting.ToString() + "," + this.DelayRepeat.ToString() + "," + this.DelayUnit.ToString() + "," + this.Message;
             }
         }
         #endregion
