@@ -1,4 +1,4 @@
-// Joined from 052_QuabedorFensanorIPL2700/src/PrinterCore/IIPLDevice.cs (Quabedor.Fensanor.IPL2700) for the callers of this family.
+// Joined from 052_QuabedorFensanorIPL2700/src/PrinterCore/WriteEventHandler.cs (Quabedor.Fensanor.IPL2700) for the callers of this family.
 namespace Quabedor.Delta.IPL1060.PrinterCore
 {
 	/// <summary>
