@@ -1,5 +1,5 @@
 // Joined from 052_QuabedorFensanorIPL2700/src/Shared/ListItemBase.cs (Quabedor.Fensanor.IPL2700) for the callers of this family.
-// Joined from 038_QuabedorTALRETORIPL1000/src/Shared/IPLDevice.cs (Quabedor.TALRETOR.IPL1000) for the callers of this family.
+// Joined from 038_QuabedorTALRETORIPL1000/src/Shared/ToolsAndSubsystems.cs (Quabedor.TALRETOR.IPL1000) for the callers of this family.
 using System.Collections.Generic;
 using System.ComponentModel;
 using System.Windows.Forms;

@@ -1,4 +1,4 @@
-// Joined from 038_QuabedorTALRETORIPL1000/src/Shared/IPLDevice.cs (Quabedor.TALRETOR.IPL1000) for the callers of this family.
+// Joined from 038_QuabedorTALRETORIPL1000/src/Shared/ToolsAndSubsystems.cs (Quabedor.TALRETOR.IPL1000) for the callers of this family.
 using System.Collections.Generic;
 using System.ComponentModel;
 using System.Windows.Forms;
