@@ -1,38 +1,27 @@
+// Joined from 038_QuabedorTALRETORIPL1000/src/Parameter/LblLengthDotsParameter.cs (Quabedor.TALRETOR.IPL1000) for the callers of this family.
+/*
+ * Holds an integer label length in dots from 0 to 9999, defaulting to 1200. All limits are fixed
+ * getters with no setters.
+ */
 namespace Quabedor.Delta.IPL1060.Parameter
 {
-	/// <summary>
-	/// Only the default changes here; the range comes from LblLengthDotsParameter.
-	/// </summary>
-	public class LblLengthDots_TALRETOR203dpiParameter : LblLengthDotsParameter
-	{
-		public override int DefaultValue
-		{
-			get
-			{
-				return 1200;
-			}
-		}
+    public class LblLengthDotsParameter : IntegerBaseParameter
+    {
+        public LblLengthDotsParameter() { }
+        public LblLengthDotsParameter(int expression) : base(expression) { }
+        public LblLengthDotsParameter(string expression) : base(expression) { }
 
-		public LblLengthDots_TALRETOR203dpiParameter()
-		{
-		}
-	}
-
-	/// <summary>
-	/// Default 1800 versus 1200 for the other resolution, a 1.5 ratio.
-	/// </summary>
-	public class LblLengthDots_TALRETOR300dpiParameter : LblLengthDotsParameter
-	{
-		public override int DefaultValue
-		{
-			get
-			{
-				return 1800;
-			}
-		}
-
-		public LblLengthDots_TALRETOR300dpiParameter()
-		{
-		}
-	}
+        public override int DefaultValue
+        {
+            get { return 1200; }
+        }
+        public override int MinValue
+        {
+            get { return 0; }
+        }
+        public override int MaxValue
+        {
+            get { return 9999; }
+        }
+    }
 }
