@@ -1465,8 +1465,7 @@ namespace Quabedor.Fensanor.IPL2700.Device
 			}
 			set
 			{
-				bool newvalue = value;
-				if (newvalue)
+				if (value)
 				{
 					UserConfig.Parameters.RootCertificateAction.FromString("Current");
 				}
@@ -1487,8 +1486,7 @@ namespace Quabedor.Fensanor.IPL2700.Device
 			}
 			set
 			{
-				bool newvalue = value;
-				if (newvalue)
+				if (value)
 				{
 					UserConfig.Parameters.PACAction.FromString("Current");
 				}
@@ -1509,8 +1507,7 @@ namespace Quabedor.Fensanor.IPL2700.Device
 			}
 			set
 			{
-				bool newvalue = value;
-				if (newvalue)
+				if (value)
 				{
 					UserConfig.Parameters.RootCertificateAction.FromString("Factory Default");
 				}
@@ -1531,8 +1528,7 @@ namespace Quabedor.Fensanor.IPL2700.Device
 			}
 			set
 			{
-				bool newvalue = value;
-				if (newvalue)
+				if (value)
 				{
 					UserConfig.Parameters.RootCertificateAction.FromString("Install New");
 				}
@@ -1553,8 +1549,7 @@ namespace Quabedor.Fensanor.IPL2700.Device
 			}
 			set
 			{
-				bool newvalue = value;
-				if (newvalue)
+				if (value)
 				{
 					UserConfig.Parameters.PACAction.FromString("Install New");
 				}
