@@ -117,7 +117,7 @@ namespace Quabedor.Tests
 			});
 		}
 
-		// ---- issue 6, jobs 4..6 (stand-ins on 127.0.0.200 .. 127.0.0.206) ----
+		// ---- (stand-ins on 127.0.0.200 .. 127.0.0.206) ----
 
 		[Fact]
 		public void DownloadsAFontAnImageAndAFileAndRemovesOne()
@@ -162,8 +162,8 @@ namespace Quabedor.Tests
 		}
 
 		/// <summary>
-		/// Images added from the host reach the printer converted to PCX (issue 21, item 1): a 24-bit BMP,
-		/// which Mono loads with no resolution, and a PNG added with it, in one Apply (issue 28, item 1).
+		/// Images added from the host reach the printer converted to PCX: a 24-bit BMP,
+		/// which Mono loads with no resolution, and a PNG added with it, in one Apply.
 		/// </summary>
 		[Fact]
 		public void ABmpAndAPngReachThePrinterConvertedInOneApply()

@@ -18,7 +18,7 @@ using static Quabedor.Tests.TestProgram;
 namespace Quabedor.Tests
 {
 	/// <summary>
-	/// The Fingerprint printer models (issue 7): Fensanor FP8700 .. FP800, Carnival FP1120 ..
+	/// The Fingerprint printer models: Fensanor FP8700 .. FP800, Carnival FP1120 ..
 	/// FP1152, Delta FP1010/FP1060, AlnoVik FP1200 .. FP1240. Stand-ins listen on 127.0.0.215 ..
 	/// 127.0.0.229 and 127.0.0.234 .. 127.0.0.239.
 	/// </summary>

@@ -12,7 +12,7 @@ using static Quabedor.Tests.TestProgram;
 namespace Quabedor.Tests
 {
 	/// <summary>
-	/// Issue 14 on a plug-in printer: the device wizards of a Fingerprint printer (a PF2i stand-in),
+	/// The device wizards of a plug-in printer, a Fingerprint printer (a PF2i stand-in),
 	/// each started from the device's tool on the main window's device toolbar, the wizard's window
 	/// shown through ShowForm and driven page by page as a user does. Stand-ins listen on
 	/// 127.0.0.207 .. 127.0.0.214.
@@ -79,7 +79,7 @@ namespace Quabedor.Tests
 		}
 
 		/// <summary>
-		/// Issue 18: with the printer selected the list view lists its subsystems, and the first tool
+		/// With the printer selected the list view lists its subsystems, and the first tool
 		/// of one (what a double click runs) opens its dialog with the printer's values.
 		/// </summary>
 		[Fact]

@@ -5,7 +5,7 @@
 // printer's shell: lsdev, uname -p, setup sw, ifstat, echo, rz (a ZMODEM upload),
 // rm, cd, su) and SETUP "path,...,value" (or "KEY value", or an alert "name(value)"), which is
 // kept in the settings and listed again by run "setup sw". Other statements (a label program,
-// commands later issues add) are recorded and not answered.
+// any other command) are recorded and not answered.
 // A Fingerprint printer (not the languages derived from this one) also speaks the program's
 // EncapMessage frame (Proxy/Command.cs: integer variables and SYSVAR(n), PRINT lists with ';',
 // CHR$/STR$, FOR ... NEXT, MAP of its standard I/O channel, RUN"whoami"), su -p <password> admin (setting Fingerprint.AdminPassword, "pass"),

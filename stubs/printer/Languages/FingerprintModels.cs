@@ -1,5 +1,5 @@
 // Stand-in printer for tests and manual runs (it replaces a real printer): what the Fingerprint
-// printer models add to their setup listing (issue 7). The models' own parameters are read from
+// printer models add to their setup listing. The models' own parameters are read from
 // these lines and written back by SETUP; each is listed with its default until SETUP keeps
 // another value. Fingerprint.cs lists them before its own lines: the program's SSID pattern
 // runs on over the lines after SSID up to a comma, so they stay ahead of it:
