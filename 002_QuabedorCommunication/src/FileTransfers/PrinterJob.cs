@@ -315,16 +315,16 @@ namespace Quabedor.Communication.FileTransfers
 			{ 
 				string         SQLQuery = "SELECT * FROM Win32_PrintJob";
 				using(System.Management.ManagementObjectSearcher searcher = new System.Management.ManagementObjectSearcher(SQLQuery))
-				using(System.Management.ManagementObjectCollection colDiskDrives = searcher.Get())
+				using(System.Management.ManagementObjectCollection wmiCollection = searcher.Get())
 				
-				foreach(System.Management.ManagementObject oDisk in colDiskDrives) 
+				foreach(System.Management.ManagementObject wmiJob in wmiCollection) 
 				{					
 					// Description must begin with the printer name and a comma ("printer,N"), and
 					// Document must equal the name exactly.
-					if(oDisk.Properties["Description"].Value.ToString().IndexOf(_printerName + ",") == 0 && 
-						oDisk.Properties["Document"].Value.ToString() == document)
+					if(wmiJob.Properties["Description"].Value.ToString().IndexOf(_printerName + ",") == 0 && 
+						wmiJob.Properties["Document"].Value.ToString() == document)
 					{							
-						bytesRemaining	= int.Parse(oDisk.Properties["Size"].Value.ToString());
+						bytesRemaining	= int.Parse(wmiJob.Properties["Size"].Value.ToString());
 					}
 				}
 			} 
@@ -347,21 +347,21 @@ namespace Quabedor.Communication.FileTransfers
 					// do an extra check to verify
 					string SQLQuery = "SELECT * FROM Win32_PrintJob";
 					using(System.Management.ManagementObjectSearcher searcher = new System.Management.ManagementObjectSearcher(SQLQuery))
-					using(System.Management.ManagementObjectCollection colDiskDrives = searcher.Get())
+					using(System.Management.ManagementObjectCollection wmiCollection = searcher.Get())
 				
-					foreach(System.Management.ManagementObject oDisk in colDiskDrives) 
+					foreach(System.Management.ManagementObject wmiJob in wmiCollection) 
 					{					
-						string printerName = oDisk.Properties["Name"].Value.ToString();
+						string printerName = wmiJob.Properties["Name"].Value.ToString();
 						// WMI job Name has the form "printer, jobId", so the printer name is the
 						// text before the first comma.
 						string[] tokens = printerName.Split(Convert.ToChar(","));;
 						string name = tokens[0];
 						int job = Convert.ToInt32(tokens[1]);
-						string document = oDisk.Properties["Document"].Value.ToString();
+						string document = wmiJob.Properties["Document"].Value.ToString();
 
 						if (String.Compare(name, _printerName, true) == 0)
 						{
-							oDisk.Delete();
+							wmiJob.Delete();
 						}
 					}					
 					int waitCounter = 0;
