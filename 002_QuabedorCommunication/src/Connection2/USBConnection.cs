@@ -189,7 +189,7 @@ namespace Quabedor.Communication.Connection2
 				// and the total amount.
 				dataLength = dataToSend.Length;
 				((USBPort)_port).Timeout = _timeout;
-				((IPort)_port).Send(dataToSend);
+				_port.Send(dataToSend);
 			}
 			catch(Exception e)
 			{
