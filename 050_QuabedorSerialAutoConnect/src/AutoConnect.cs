@@ -212,9 +212,7 @@ SETUP""tmp:X.SUP""
 KILL""tmp:X.SUP""
 ";
 
-			string setupCommand = String.Format(bd, settings);
-
-			return setupCommand;
+			return String.Format(bd, settings);
 		}
 
 

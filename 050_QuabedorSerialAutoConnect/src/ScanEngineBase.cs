@@ -673,8 +673,7 @@ namespace Quabedor.SerialAutoConnect
 		protected String Strip8thDataBit(String data)
 		{
 			byte[] dataBytes = System.Text.Encoding.Default.GetBytes(data);
-			String stripped8thDataBit = System.Text.Encoding.Default.GetString(Strip8thDataBit(dataBytes));
-			return stripped8thDataBit;
+			return System.Text.Encoding.Default.GetString(Strip8thDataBit(dataBytes));
 		}
 		private void Sleep(int intervalMilliSec)
 		{

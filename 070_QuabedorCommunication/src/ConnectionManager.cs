@@ -71,9 +71,7 @@ namespace Quabedor.Communication
             {
                 NetworkInfo nInfo = (NetworkInfo)commInfo;
 
-                NetworkConnection nConn = new NetworkConnection(nInfo.IPAddress, nInfo.Port);
-
-                return nConn;
+                return new NetworkConnection(nInfo.IPAddress, nInfo.Port);
             }else if(commInfo.CommType == CommType.Serial)
             {
                 SerialInfo sInfo = (SerialInfo)commInfo;
@@ -109,9 +107,7 @@ namespace Quabedor.Communication
             {
                 ParallelInfo pInfo = (ParallelInfo)commInfo;
 
-                ParallelConnection pConn = new ParallelConnection(pInfo.Port);
-
-                return pConn;
+                return new ParallelConnection(pInfo.Port);
             }
 
             return null;

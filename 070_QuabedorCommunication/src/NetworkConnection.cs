@@ -315,8 +315,7 @@ namespace Quabedor.Communication
 
         public Shared.IConnectionInfo GetSettings()
         {
-            NetworkInfo networkInfo = new NetworkInfo(_port.RemoteHost, _port.RemotePort);
-            return networkInfo;
+            return new NetworkInfo(_port.RemoteHost, _port.RemotePort);
         } // GetSettings
 
         public PortStates PortState

@@ -181,8 +181,7 @@ namespace Quabedor.Communication
         [DebuggerStepThrough()]
         public Shared.IConnectionInfo GetSettings()
         {
-            Shared.ParallelInfo parallelInfo = new Shared.ParallelInfo(_port.Port);
-            return parallelInfo;
+            return new Shared.ParallelInfo(_port.Port);
         } // GetSettings
 
         public PortStates PortState

@@ -253,8 +253,7 @@ namespace Quabedor.Communication
 		[System.Diagnostics.DebuggerStepThrough]
 		public IConnectionInfo GetSettings()
 		{
-			SerialInfo info = new SerialInfo(_port.CommPort, _port.BaudRate, _port.DataBits, _port.StopBits, _port.Parity, _port.FlowControl);
-			return info;
+			return new SerialInfo(_port.CommPort, _port.BaudRate, _port.DataBits, _port.StopBits, _port.Parity, _port.FlowControl);
 		}
 
 		/// <summary>

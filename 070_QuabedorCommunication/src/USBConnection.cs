@@ -361,8 +361,7 @@ namespace Quabedor.Communication
 		[System.Diagnostics.DebuggerStepThrough]
 		public IConnectionInfo GetSettings()
 		{
-			USBInfo info = new USBInfo(_port.VidPid, _port.CPU);
-			return info;
+			return new USBInfo(_port.VidPid, _port.CPU);
 		}
 
 		/// <summary>

@@ -22,8 +22,7 @@ namespace Quabedor.Communication.Connection2
 			{
 				// Construction only; the connection is returned closed and the caller must call
 				// Open.
-				NetworkConnection net = new NetworkConnection(ipAddress, port);
-				return net;
+				return new NetworkConnection(ipAddress, port);
 			} 
 			catch (Exception ex)
 			{
@@ -42,8 +41,7 @@ namespace Quabedor.Communication.Connection2
 		{
 			try
 			{
-				USBConnection usb = new USBConnection(VidPid, CPU);
-				return usb;
+				return new USBConnection(VidPid, CPU);
 			} 
 			catch (Exception ex)
 			{
@@ -60,8 +58,7 @@ namespace Quabedor.Communication.Connection2
 		{
 			try
 			{
-				USBConnection usb = new USBConnection(windowsPrinterName);
-				return usb;
+				return new USBConnection(windowsPrinterName);
 			} 
 			catch (Exception ex)
 			{
@@ -84,8 +81,7 @@ namespace Quabedor.Communication.Connection2
 		{
 			try
 			{
-				SerialConnection ser = new SerialConnection(commPort, baudRate, dataBits, stopBits, parity, flowControl);
-				return ser;
+				return new SerialConnection(commPort, baudRate, dataBits, stopBits, parity, flowControl);
 			} 
 			catch (Exception ex)
 			{
@@ -105,8 +101,7 @@ namespace Quabedor.Communication.Connection2
 			if (commInfo.CommType == CommType.Network)
 			{
 				NetworkInfo net = (NetworkInfo)commInfo;
-				NetworkConnection network = new NetworkConnection(net.IPAddress, net.Port);
-				return network;
+				return new NetworkConnection(net.IPAddress, net.Port);
 			} 
 			else if (commInfo.CommType == CommType.Serial)
 			{
@@ -135,8 +130,7 @@ namespace Quabedor.Communication.Connection2
 			else if (commInfo.CommType == CommType.Parallel)
 			{
 				ParallelInfo para = (ParallelInfo)commInfo;
-				ParallelConnection parallel = new ParallelConnection(para.Port);
-				return parallel;
+				return new ParallelConnection(para.Port);
 			}
 			// An unrecognised CommType yields null, so callers must check the result before use.
 			return null;  

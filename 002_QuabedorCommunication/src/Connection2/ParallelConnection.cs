@@ -206,8 +206,7 @@ namespace Quabedor.Communication.Connection2
 		[System.Diagnostics.DebuggerStepThrough]
 		public IConnectionInfo GetSettings()
 		{
-			ParallelInfo parallelInfo = new ParallelInfo(_port.Port);
-			return parallelInfo;
+			return new ParallelInfo(_port.Port);
 		}
 		
 		#endregion 

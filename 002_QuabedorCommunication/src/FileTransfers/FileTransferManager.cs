@@ -15,27 +15,21 @@ namespace Quabedor.Communication.FileTransfers
 		public static IFileTransfer CreateSerialFileTransfer(IConnectionInfo commInfo)
 		{
 			SerialInfo serialInfo = (SerialInfo)commInfo;
-			SerialFileTransfer transfer = new SerialFileTransfer(serialInfo.CommPort, 
+			return new SerialFileTransfer(serialInfo.CommPort, 
 				serialInfo.BaudRate, serialInfo.DataBits, serialInfo.StopBits, serialInfo.Parity, 
 				serialInfo.FlowControl);
-
-			return transfer;
 		}
 
 		public static IFileTransfer CreateNetworkFileTransfer(IConnectionInfo commInfo)
 		{
 			NetworkInfo networkInfo = (NetworkInfo)commInfo;
-			NetworkFileTransfer transfer = new NetworkFileTransfer(networkInfo.IPAddress, networkInfo.Port);
-
-			return transfer;
+			return new NetworkFileTransfer(networkInfo.IPAddress, networkInfo.Port);
 		}
 
 		public static IFileTransfer CreateParallelFileTransfer(IConnectionInfo commInfo)
 		{
 			ParallelInfo parallelInfo = (ParallelInfo)commInfo;
-			ParallelFileTransfer transfer = new ParallelFileTransfer(parallelInfo.Port);
-
-			return transfer;
+			return new ParallelFileTransfer(parallelInfo.Port);
 		}
 
 		/// <summary>
@@ -56,21 +50,17 @@ namespace Quabedor.Communication.FileTransfers
 
 			if (commInfo.CommType == CommType.Serial) {
 				SerialInfo serialInfo = (SerialInfo)commInfo;
-				SaxZModemFileTransfer transfer = new SaxZModemFileTransfer(serialInfo);
-
-				return transfer;
+				return new SaxZModemFileTransfer(serialInfo);
 			}
 
 			if (commInfo.CommType == CommType.USB) {
 				USBInfo usbInfo = (USBInfo)commInfo;
-				USBFileTransfer transfer = new USBFileTransfer(usbInfo.WindowsPrinterName);
-				return transfer;
+				return new USBFileTransfer(usbInfo.WindowsPrinterName);
 			}
 
 			if (commInfo.CommType == CommType.Parallel) {
 				ParallelInfo parallelInfo = (ParallelInfo)commInfo;
-				ParallelFileTransfer transfer = new ParallelFileTransfer(parallelInfo.Port);
-				return transfer;
+				return new ParallelFileTransfer(parallelInfo.Port);
 			}
 
 			return null;
