@@ -112,20 +112,20 @@ namespace Quabedor.Communication.Connection2
 			} 
 			else if (commInfo.CommType == CommType.USB)
 			{
-				USBInfo ser = (USBInfo)commInfo;
+				USBInfo usbInfo = (USBInfo)commInfo;
 
-				USBConnection serial;
+				USBConnection usb;
 				// An empty or null printer name falls back to the VidPid/CPU constructor; any
 				// other value takes precedence over VidPid.
-				if (ser.WindowsPrinterName == null || ser.WindowsPrinterName == "")
+				if (usbInfo.WindowsPrinterName == null || usbInfo.WindowsPrinterName == "")
 				{
-					serial = new USBConnection(ser.VidPid, ser.CPU);				
+					usb = new USBConnection(usbInfo.VidPid, usbInfo.CPU);				
 				}
 				else
 				{
-					serial = new USBConnection(ser.WindowsPrinterName);
+					usb = new USBConnection(usbInfo.WindowsPrinterName);
 				}			
-				return serial;
+				return usb;
 			} 
 			else if (commInfo.CommType == CommType.Parallel)
 			{
