@@ -141,7 +141,7 @@ namespace Quabedor.NetworkAutoConnect
 				error = false;
 				try
 				{
-					currentQuery = autoConnect.SendQuery((Query)multiQuery[0]);
+					currentQuery = autoConnect.SendQuery(multiQuery[0]);
 				}
 				catch
 				{

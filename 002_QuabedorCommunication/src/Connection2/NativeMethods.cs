@@ -16,7 +16,7 @@ namespace Quabedor.Communication.Connection2
         /// <summary>
         /// Lets CreateFile open directories, which plain access does not allow.
         /// </summary>
-        internal const int FILE_FLAG_BACKUP_SEMANTICS = unchecked( (int) 0x02000000 );
+        internal const int FILE_FLAG_BACKUP_SEMANTICS = 0x02000000;
         /// <summary>
         /// Existing as a raw constant here, though the import takes FileMode for this parameter.
         /// </summary>
