@@ -44,8 +44,8 @@ namespace Quabedor.Tests
 				discoverer.Dispose();
 
 				Assert.Equal(new[] { "127.0.0.160", "127.0.0.161" }, found.Select(f => f.IpAddress).OrderBy(a => a).ToArray());
-				IDeviceInfo info41 = (IDeviceInfo)found.Single(f => f.IpAddress == "127.0.0.160").Device;
-				IDeviceInfo info42 = (IDeviceInfo)found.Single(f => f.IpAddress == "127.0.0.161").Device;
+				IDeviceInfo info41 = found.Single(f => f.IpAddress == "127.0.0.160").Device;
+				IDeviceInfo info42 = found.Single(f => f.IpAddress == "127.0.0.161").Device;
 				Assert.IsType<Quabedor.Delta.DALDEBEX1060.Device.PD41Info>(info41);
 				Assert.IsType<Quabedor.Delta.DALDEBEX1060.Device.PD42Info>(info42);
 

@@ -54,8 +54,8 @@ namespace Quabedor.Tests
 				Assert.IsType<Quabedor.Gallarex.DaldeBex710.Device.PF8tInfo>(ft.Device);
 				Assert.IsType<Quabedor.Gallarex.DaldeBex711.Device.PF8dInfo>(fd.Device);
 
-				DALDEBEXDevice dt = Add((IDeviceInfo)ft.Device, "127.0.0.170");
-				DALDEBEXDevice dd = Add((IDeviceInfo)fd.Device, "127.0.0.171");
+				DALDEBEXDevice dt = Add(ft.Device, "127.0.0.170");
+				DALDEBEXDevice dd = Add(fd.Device, "127.0.0.171");
 				Assert.IsType<Quabedor.Gallarex.DaldeBex711.Device.PF8d>(dd);
 				Assert.Equal(new[] { "PF8t", "DaldeBex 7.10", "123456" }, new[] { dt.Model, dt.Firmware, dt.Id });
 				Assert.Equal(new[] { "PF8d", "DaldeBex 7.11" }, new[] { dd.Model, dd.Firmware });
