@@ -131,7 +131,7 @@ namespace Quabedor.Communication.Discovery
     {
       lock (lockObject)
       {
-        if ("1.3.6.1.4.1.1963.20.10.30.10.10.1.2.0".Equals(e.Request.ObjectId))
+        if (SecuredChannelCloneRequest.OBJECT_ID.Equals(e.Request.ObjectId))
         {
           string secureChannel = e.Request.Value.ToString();
           if (secureChannel == null || secureChannel.Length == 0 )
@@ -161,7 +161,7 @@ namespace Quabedor.Communication.Discovery
             StoreSecureChannel(_deviceId, _secureChannel);
           }
         }
-        else if ("1.3.6.1.4.1.1963.20.10.30.10.10.1.3.0".Equals(e.Request.ObjectId))
+        else if (HCDPortNumberCloneRequest.OBJECT_ID.Equals(e.Request.ObjectId))
         {
           // The port event reports whichever channel state is current when the port reply arrives.
           string port = e.Request.Value.ToString();
