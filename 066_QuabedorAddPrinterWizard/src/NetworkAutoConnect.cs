@@ -120,7 +120,7 @@ namespace Quabedor.AddPrinterWizard
                                     serialNumber = sysInfo[SystemInfoType.SerialNumber];
                                     commandLanguage = sysInfo[SystemInfoType.CommandLanguage];
 
-                                    // Ticket# 27470 - null serial number
+                                    // Null serial number
                                     if (serialNumber == "")
                                     {
                                         // An empty serial number from a parsed reply is reported
@@ -160,7 +160,7 @@ namespace Quabedor.AddPrinterWizard
                             serialNumber = sysInfo[SystemInfoType.SerialNumber];
                             commandLanguage = sysInfo[SystemInfoType.CommandLanguage];
 
-                            // Ticket# 27470 - null serial number
+                            // Null serial number
                             if (serialNumber == "")
                             {
                                 CustomMessageBox1.ShowBox(strError,
@@ -346,7 +346,7 @@ namespace Quabedor.AddPrinterWizard
             }
         }
 
-        #region Added for Ticket# 27470, Null serial before launching GGA
+        #region Null serial before launching GGA
 
         /// <summary>
         /// Like GetInfo but also returns firmware, model and printer name. Unlike GetInfo, it
@@ -415,7 +415,7 @@ namespace Quabedor.AddPrinterWizard
                                     model = sysInfo[SystemInfoType.ModelName];
                                     printername = sysInfo[SystemInfoType.PrinterName];
 
-                                    // Ticket# 27470 - null serial number
+                                    // Null serial number
                                     if (serialNumber == "")
                                     {
                                         CustomMessageBox1.ShowBox(strError,
@@ -468,7 +468,7 @@ namespace Quabedor.AddPrinterWizard
                             model = sysInfo[SystemInfoType.ModelName];
                             printername = sysInfo[SystemInfoType.PrinterName];
 
-                            // Ticket# 27470 - null serial number
+                            // Null serial number
                             if (serialNumber == "")
                             {
                                 CustomMessageBox1.ShowBox(strError,
@@ -533,7 +533,6 @@ namespace Quabedor.AddPrinterWizard
                 // the clear are appended by _networkPort_DataReceive.
                 _networkPort.Send(query);
 
-                //Modified for Ticket #22206
                 //Waits for the response for some time, and aborts while loop in the event the user cancels
                 //the operation
                 for (int i = 0; i < waitCnt && !_abort; i++)
