@@ -1466,7 +1466,7 @@ namespace Quabedor.AddPrinterWizard
 			if (e.KeyChar == 27 && errorProvider1.GetError((Control) sender).Length > 0)
 			{
 				Control ctrl = (Control) sender;
-				ctrl.Text = (string) _ipv6Address;
+				ctrl.Text = _ipv6Address;
 				errorProvider1.SetError(ctrl, "");
 				ctrl.Select();
 				e.Handled = true;

@@ -400,7 +400,7 @@ namespace Quabedor.FWWizard
 
 						// The binheader's distance from the marker is its array address minus its
 						// load address.
-						Int32 ndx_to_binhdr = (Int32) (binhdr_array - binhdr_addr);
+						Int32 ndx_to_binhdr = binhdr_array - binhdr_addr;
 
 						br.BaseStream.Position = (ndx + ndx_to_binhdr);
 
