@@ -323,8 +323,7 @@ namespace Quabedor.AddPrinterWizard {
             }
             // Disposing first stops any running search before the page loses focus, whatever
             // Validate returns.
-            bool continueWizard = Validate();
-            return continueWizard;
+            return Validate();
         }//end OnKillActive()
 
         /// <summary>

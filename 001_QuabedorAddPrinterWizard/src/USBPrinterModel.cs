@@ -818,8 +818,7 @@ namespace Quabedor.AddPrinterWizard
 				// close the registry key
 				RegCloseKey(hDeviceRegistryKey);
 			}
-			String PortName = PropertyBuffer.ToString();
-			return PortName;
+			return PropertyBuffer.ToString();
 		}
 
 		private static string GetDevicePNPID(IntPtr hDeviceInfoSet, SP_DEVINFO_DATA deviceInfoData)
@@ -842,8 +841,7 @@ namespace Quabedor.AddPrinterWizard
 			catch
 			{
 			}
-			string PnpId = PropertyBuffer.ToString();
-			return PnpId;
+			return PropertyBuffer.ToString();
 		}
 
 		private static string GetDeviceMFG(IntPtr hDeviceInfoSet, SP_DEVINFO_DATA deviceInfoData)
@@ -864,8 +862,7 @@ namespace Quabedor.AddPrinterWizard
 			catch
 			{
 			}
-			string Mfg = PropertyBuffer.ToString();
-			return Mfg;
+			return PropertyBuffer.ToString();
 		}
 		#endregion
 

@@ -347,8 +347,7 @@ namespace Quabedor.WirelessWizard
 
 		protected override bool OnKillActive()
 		{
-			bool success = this.Validate();
-			return success;
+			return this.Validate();
 		}
 
 		private void IPSettings_Enter(object sender, System.EventArgs e)

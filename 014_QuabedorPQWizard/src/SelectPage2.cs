@@ -254,8 +254,7 @@ namespace Quabedor.PQWizard {
 
 		protected override bool OnKillActive() {
 			TaskCleanup();
-			bool result = this.Validate();
-			return result;
+			return this.Validate();
 		}
 
 		/// <summary>

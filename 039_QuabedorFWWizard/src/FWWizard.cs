@@ -31,8 +31,7 @@ namespace Quabedor.FWWizard
 		{
 			get
 			{
-				Icons icons = new Icons("FirmwareWiz");
-				return icons;
+				return new Icons("FirmwareWiz");
 			}
 		}
 

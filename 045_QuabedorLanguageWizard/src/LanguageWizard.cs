@@ -44,8 +44,7 @@ namespace Quabedor.LanguageWizard
 		{
 			get
 			{
-				Shared.Icons icons = new Quabedor.Shared.Icons("LanguageWiz");
-				return icons;
+				return new Quabedor.Shared.Icons("LanguageWiz");
 			}
 		}
 

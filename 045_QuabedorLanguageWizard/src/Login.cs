@@ -200,8 +200,7 @@ namespace Quabedor.LanguageWizard
         protected override bool OnKillActive()
         {
             this.TaskCleanup();
-            bool dataValid = Validate();
-            return dataValid;
+            return Validate();
         }
 
         /// <summary>

@@ -306,8 +306,7 @@ namespace Quabedor.PQWizard
 
 			// Validate returns false when a control's Validating handler cancels, and that value
 			// becomes this page's answer.
-			bool bResult = Validate();
-			return bResult;
+			return Validate();
 		}
 		
 		/// <summary>

@@ -26,8 +26,7 @@ namespace Quabedor.FWWizard
         {
             get
             {
-                Icons icons = new Icons("FirmwareWiz");
-                return icons;
+                return new Icons("FirmwareWiz");
             }
         }
         
@@ -90,8 +89,7 @@ namespace Quabedor.FWWizard
             get
             {
                 // We only want to show the task description in the status view frame.
-                ItemHeaders headers = new ItemHeaders(new string[] { "Description" });
-                return headers;
+                return new ItemHeaders(new string[] { "Description" });
             }
         }
 

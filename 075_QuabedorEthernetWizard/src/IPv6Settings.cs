@@ -281,8 +281,7 @@ namespace Quabedor.EthernetWizard
 
         protected override bool OnKillActive()
         {
-            bool bSuccess = Validate();
-            return bSuccess;
+            return Validate();
         }
 
         /// <summary>

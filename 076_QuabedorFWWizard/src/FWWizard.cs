@@ -22,8 +22,7 @@ namespace Quabedor.FWWizard
             get
             {
                 // Builds a new Icons instance on every read rather than caching one.
-                Icons objIcon = new Icons("FirmwareWiz");
-                return objIcon;
+                return new Icons("FirmwareWiz");
             }
         }
 

@@ -298,8 +298,7 @@ namespace Quabedor.WirelessWizard {
 		}
 
 		protected override bool OnKillActive() {
-			bool validFields = this.Validate();
-			return validFields;
+			return this.Validate();
 		}
 
 		private void IPSettings_Enter(System.Object sender, System.EventArgs e) {

@@ -189,8 +189,7 @@ namespace Quabedor.WirelessWizard
 			// Clean up any threading tasks called by the control in the WizardPage
 			TaskCleanup();
 			// Validate the WizardPage and return its result
-			bool ret = Validate();
-			return ret;
+			return Validate();
 		}
 
 		/// <summary>

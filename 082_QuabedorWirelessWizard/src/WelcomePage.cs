@@ -263,8 +263,7 @@ namespace Quabedor.WirelessWizard
 			else
 				TaskCleanup();
 
-			bool bResult = Validate();
-			return bResult;
+			return Validate();
 		}
 
 		private void WelcomePage_Load(object sender, System.EventArgs e)

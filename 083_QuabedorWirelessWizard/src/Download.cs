@@ -205,8 +205,7 @@ namespace Quabedor.WirelessWizard
         {
             Wizard.SetWizardButtons( WizardButton.Cancel | WizardButton.Back );
             TaskCleanup();
-            bool bRet = Validate();
-            return bRet;
+            return Validate();
         }
         // Called by the Wizard Framework when the user clicks Next
 		protected override string OnWizardNext()

@@ -197,8 +197,7 @@ namespace Quabedor.WirelessWizard
         {
             TaskCleanup();
 
-            bool ret = this.Validate();
-            return ret;
+            return this.Validate();
         }
 
 		/// <summary>
