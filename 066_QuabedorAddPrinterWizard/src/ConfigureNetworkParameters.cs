@@ -380,7 +380,7 @@ namespace Quabedor.AddPrinterWizard
 		/// </summary>
 		private void NetworkAutoConnect_OnSSLConnected(object sender, SSLConnectedEventArgs e)
 		{
-			if( e.Status == 0 ) { //Secure channel created
+			if( e.Status == SSLConnectedEventArgs.SSL_STATUS_OK ) { //Secure channel created
 				if( ShowLoginForm()) {
 					SecureCommunicationInfo.Instance.IsSecureChannel = true;
 					
@@ -413,7 +413,7 @@ namespace Quabedor.AddPrinterWizard
 					_networkAutoConnect.Close();
 					CloseForm();
 				}
-			} else if( e.Status == 1 ) { //Unable to validate CA certificate
+			} else if( e.Status == SSLConnectedEventArgs.SSL_STATUS_ERROR ) { //Unable to validate CA certificate
 				_networkAutoConnect.OnSSLServerAuthentication			-=new OnSSLConnectedHandler(NetworkAutoConnect_OnSSLConnected);
 				_networkAutoConnect.OnUserAuthenticationSuccess			-=new OnUserAuthenticationSuccessHandler(NetworkAutoConnect_OnUserAuthenticationSuccess);
 				_networkAutoConnect.OnErrorSSLConnected					-=new OnErrorSSLConnectionHandler( _networkAutoConnect_ErrorSSLConnected );
