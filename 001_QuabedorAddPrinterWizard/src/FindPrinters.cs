@@ -91,7 +91,7 @@ namespace Quabedor.AddPrinterWizard
 				// previous cell itself.
 				if (msg.Msg == 0x100)
 				{
-					if (msg.WParam.ToInt32() == 9)
+					if (msg.WParam.ToInt32() == (int)Keys.Tab)
 					{
 						// This cast assumes the control is parented directly by FindPrinters. The
 						// constructor adds it to this.Controls, not to the tab page, so that
