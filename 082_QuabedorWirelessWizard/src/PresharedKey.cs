@@ -122,7 +122,7 @@ namespace Quabedor.WirelessWizard
         {
             if (presharedkeyTextBox.Text == "")
             {
-                MessageBox.Show((System.Windows.Forms.IWin32Window)this, "Please enter PSK key.", "Error");
+                MessageBox.Show(this, "Please enter PSK key.", "Error");
                 // Leaves Globals untouched, so an empty key is never stored.
                 return null;
             }
