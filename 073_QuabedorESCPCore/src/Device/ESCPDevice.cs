@@ -1074,9 +1074,9 @@ namespace Quabedor.ESCP.Core.Device
                             // printer does not report then keep the user value and do not show up
                             // as differences.
                             DeviceConfig.Parameters.CopyData(UserConfig.Parameters, true);
-                            ((Proxy.Printer)_printer).ReadOptions(DeviceConfig);
-                            ((Proxy.Printer)_printer).ReadResources(DeviceConfig, UserConfig);
-                            ((Proxy.Printer)_printer).ReadParameters(DeviceConfig);
+                            _printer.ReadOptions(DeviceConfig);
+                            _printer.ReadResources(DeviceConfig, UserConfig);
+                            _printer.ReadParameters(DeviceConfig);
                             //for wlan reboot message
                             if (DeviceConfig.Parameters.A8021xActive.ToString() == "0")
                             {

@@ -21,7 +21,7 @@ namespace Quabedor.ESCP.Core.UserInterface
         protected override void RelateControlAndParameters()
         {
 
-            Configset configset = (Configset)((ESCPDevice)_device).UserConfig;
+            Configset configset = ((ESCPDevice)_device).UserConfig;
 
             _relations.Add( Ssid,                               configset.Parameters.Ssid );
             _relations.Add( RegionCode,                         configset.Parameters.Region );

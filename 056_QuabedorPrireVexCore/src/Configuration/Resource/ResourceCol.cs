@@ -233,7 +233,7 @@ namespace Quabedor.PrireVex.Core.Configuration.Resource
 				{
 					if(resourceArray[i] is Font)
 					{
-						resource = (ResourceBase)resourceArray[i];
+						resource = resourceArray[i];
 						RemoveByID(resource.GetID());
 					}
 				}
@@ -257,7 +257,7 @@ namespace Quabedor.PrireVex.Core.Configuration.Resource
 				{
 					if(resourceArray[i] is Image || resourceArray[i] is ImageFile)
 					{
-						resource = (ResourceBase)resourceArray[i];
+						resource = resourceArray[i];
 						RemoveByID(resource.GetID());
 					}
 				}
@@ -281,7 +281,7 @@ namespace Quabedor.PrireVex.Core.Configuration.Resource
 				{
 					if(resourceArray[i] is Form || resourceArray[i] is FormFile)
 					{
-						resource = (ResourceBase)resourceArray[i];
+						resource = resourceArray[i];
 						RemoveByID(resource.GetID());
 					}
 				}

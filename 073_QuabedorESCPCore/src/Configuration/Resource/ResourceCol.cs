@@ -195,7 +195,7 @@ namespace Quabedor.ESCP.Core.Configuration.Resource
 		{
 			// The indexer throws for a bad index before the null check is reached; the check only
 			// skips a null entry.
-			ResourceBase res = (ResourceBase)this[index];
+			ResourceBase res = this[index];
 
 
 			if (res != null)

@@ -399,7 +399,7 @@ namespace Quabedor.DALDEBEX.Core.Configuration.Parameter
 				xtw.Formatting = System.Xml.Formatting.Indented;
 				xtw.WriteStartDocument();
 				
-				ParameterCol c = (ParameterCol) this;
+				ParameterCol c = this;
 			
 				xtw.WriteStartElement("Parameters");
 
