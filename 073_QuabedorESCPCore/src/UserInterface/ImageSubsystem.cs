@@ -110,12 +110,12 @@ namespace Quabedor.ESCP.Core.UserInterface
                 description = iid.Description;
                 iid.Dispose();
 
-                string fontFN;
-                char unqfid;
+                string existingName;
+                char existingShortName;
 
                 // Only the first character of the short name is used as the one-character ID. The
                 // out values name the resource already using it.
-                if(_resources.DownloadImageExists(name, shortName[0], out fontFN, out unqfid)) // There already is a download font with same name for font or graphic.
+                if(_resources.DownloadImageExists(name, shortName[0], out existingName, out existingShortName)) // There already is a download font with same name for font or graphic.
                 {
                     // The short name is shown with its character code in hex, e.g. 'A' is shown as
                     // "A(41)".
@@ -127,7 +127,7 @@ namespace Quabedor.ESCP.Core.UserInterface
                     _resources.BeginBatchUpdate();
                     // This rebuilds the existing resource's ID as the hash string of "Image" +
                     // short name + name, the same scheme ContextMenu_RemoveImage uses.
-                    _resources.RemoveByID(("Image" + unqfid + fontFN).GetHashCode().ToString());
+                    _resources.RemoveByID(("Image" + existingShortName + existingName).GetHashCode().ToString());
                     _resources.EndBatchUpdate();
                 }
 
