@@ -106,10 +106,10 @@ namespace Quabedor.Delta.DALDEBEX1060.Option
 				//--- printhead:
 				try
 				{
-					((IntegerParameterBase)parameters.Length).DefaultValue=this.GetPrinthead().LengthDefault;
-					((IntegerParameterBase)parameters.Width).DefaultValue=this.GetPrinthead().WidthDots;
-					((IntegerParameterBase)parameters.Width).MaxValue=this.GetPrinthead().WidthDots;
-					((IntegerParameterBase)parameters.TearBarOffset).DefaultValue=this.GetPrinthead().TearBarOffsetDefault;
+					parameters.Length.DefaultValue=this.GetPrinthead().LengthDefault;
+					parameters.Width.DefaultValue=this.GetPrinthead().WidthDots;
+					parameters.Width.MaxValue=this.GetPrinthead().WidthDots;
+					parameters.TearBarOffset.DefaultValue=this.GetPrinthead().TearBarOffsetDefault;
 				}
 				catch{}
 
@@ -121,191 +121,191 @@ namespace Quabedor.Delta.DALDEBEX1060.Option
 
 				//--- UARTs:
 				enableSetting=this.IsUart1Active;
-				((IntegerParameterBase)parameters.Baudrate1).Active=enableSetting;
-				((IntegerParameterBase)parameters.Parity1).Active=enableSetting;
-				((IntegerParameterBase)parameters.Databits1).Active=enableSetting;
-				((IntegerParameterBase)parameters.Stopbits1).Active=enableSetting;
-				((IntegerParameterBase)parameters.HostHandshake1).Active=enableSetting;
-				((IntegerParameterBase)parameters.ReceiveBufferSize1).Active=enableSetting;
-				((IntegerParameterBase)parameters.TransmitBufferSize1).Active=enableSetting;
-				((IntegerParameterBase)parameters.Newline1).Active=enableSetting;
+				parameters.Baudrate1.Active=enableSetting;
+				parameters.Parity1.Active=enableSetting;
+				parameters.Databits1.Active=enableSetting;
+				parameters.Stopbits1.Active=enableSetting;
+				parameters.HostHandshake1.Active=enableSetting;
+				parameters.ReceiveBufferSize1.Active=enableSetting;
+				parameters.TransmitBufferSize1.Active=enableSetting;
+				parameters.Newline1.Active=enableSetting;
 
 				enableSetting = this.IsUart2Active;
-				((IntegerParameterBase)parameters.Baudrate2).Active=enableSetting;
-				((IntegerParameterBase)parameters.Parity2).Active=enableSetting;
-				((IntegerParameterBase)parameters.Databits2).Active=enableSetting;
-				((IntegerParameterBase)parameters.Stopbits2).Active=enableSetting;
-				((IntegerParameterBase)parameters.HostHandshake2).Active=enableSetting;
-				((IntegerParameterBase)parameters.ReceiveBufferSize2).Active=enableSetting;
-				((IntegerParameterBase)parameters.TransmitBufferSize2).Active=enableSetting;
-				((IntegerParameterBase)parameters.Newline2).Active=enableSetting;
+				parameters.Baudrate2.Active=enableSetting;
+				parameters.Parity2.Active=enableSetting;
+				parameters.Databits2.Active=enableSetting;
+				parameters.Stopbits2.Active=enableSetting;
+				parameters.HostHandshake2.Active=enableSetting;
+				parameters.ReceiveBufferSize2.Active=enableSetting;
+				parameters.TransmitBufferSize2.Active=enableSetting;
+				parameters.Newline2.Active=enableSetting;
 
 				enableSetting = this.IsUart3Active;
-				((IntegerParameterBase)parameters.Baudrate3).Active=enableSetting;
-				((IntegerParameterBase)parameters.Parity3).Active=enableSetting;
-				((IntegerParameterBase)parameters.Databits3).Active=enableSetting;
-				((IntegerParameterBase)parameters.Stopbits3).Active=enableSetting;
-				((IntegerParameterBase)parameters.HostHandshake3).Active=enableSetting;
-				((IntegerParameterBase)parameters.ReceiveBufferSize3).Active=enableSetting;
-				((IntegerParameterBase)parameters.TransmitBufferSize3).Active=enableSetting;
-				((IntegerParameterBase)parameters.Newline3).Active=enableSetting;
+				parameters.Baudrate3.Active=enableSetting;
+				parameters.Parity3.Active=enableSetting;
+				parameters.Databits3.Active=enableSetting;
+				parameters.Stopbits3.Active=enableSetting;
+				parameters.HostHandshake3.Active=enableSetting;
+				parameters.ReceiveBufferSize3.Active=enableSetting;
+				parameters.TransmitBufferSize3.Active=enableSetting;
+				parameters.Newline3.Active=enableSetting;
 
 				enableSetting = this.IsUart4Active;
-				((IntegerParameterBase)parameters.Baudrate4).Active=enableSetting;
-				((IntegerParameterBase)parameters.Parity4).Active=enableSetting;
-				((IntegerParameterBase)parameters.Databits4).Active=enableSetting;
-				((IntegerParameterBase)parameters.Stopbits4).Active=enableSetting;
-				((IntegerParameterBase)parameters.HostHandshake4).Active=enableSetting;
-				((IntegerParameterBase)parameters.ReceiveBufferSize4).Active=enableSetting;
-				((IntegerParameterBase)parameters.TransmitBufferSize4).Active=enableSetting;
-				((IntegerParameterBase)parameters.Newline4).Active=enableSetting;
+				parameters.Baudrate4.Active=enableSetting;
+				parameters.Parity4.Active=enableSetting;
+				parameters.Databits4.Active=enableSetting;
+				parameters.Stopbits4.Active=enableSetting;
+				parameters.HostHandshake4.Active=enableSetting;
+				parameters.ReceiveBufferSize4.Active=enableSetting;
+				parameters.TransmitBufferSize4.Active=enableSetting;
+				parameters.Newline4.Active=enableSetting;
 
 				enableSetting = this.IsUart5Active;
-				((IntegerParameterBase)parameters.Baudrate5).Active=enableSetting;
-				((IntegerParameterBase)parameters.Parity5).Active=enableSetting;
-				((IntegerParameterBase)parameters.Databits5).Active=enableSetting;
-				((IntegerParameterBase)parameters.Stopbits5).Active=enableSetting;
-				((IntegerParameterBase)parameters.HostHandshake5).Active=enableSetting;
-				((IntegerParameterBase)parameters.ReceiveBufferSize5).Active=enableSetting;
-				((IntegerParameterBase)parameters.TransmitBufferSize5).Active=enableSetting;
-				((IntegerParameterBase)parameters.Newline5).Active=enableSetting;
+				parameters.Baudrate5.Active=enableSetting;
+				parameters.Parity5.Active=enableSetting;
+				parameters.Databits5.Active=enableSetting;
+				parameters.Stopbits5.Active=enableSetting;
+				parameters.HostHandshake5.Active=enableSetting;
+				parameters.ReceiveBufferSize5.Active=enableSetting;
+				parameters.TransmitBufferSize5.Active=enableSetting;
+				parameters.Newline5.Active=enableSetting;
 
 
 				//--- Ethernet:
 				enableSetting=this.IsLanActive || this.IsWlanActive;
 
 			    
-				((IntegerParameterBase)parameters.MediaType).Active=enableSetting;
-				((IntegerParameterBase)parameters.PointType).Active=enableSetting;				
-				((IntegerParameterBase)parameters.Width).Active=enableSetting;
-				((IntegerParameterBase)parameters.Length).Active=enableSetting;
-				((IntegerParameterBase)parameters.PointX).Active=enableSetting;
-				((IntegerParameterBase)parameters.PointY).Active=enableSetting;
-				((IntegerParameterBase)parameters.Density).Active=enableSetting;
-				((IntegerParameterBase)parameters.PaperType).Active=enableSetting;
-				((IntegerParameterBase)parameters.PowerUp).Active=enableSetting;
-				((IntegerParameterBase)parameters.HeadClose).Active=enableSetting;
-				((IntegerParameterBase)parameters.TopFormBackup).Active=enableSetting;
-				((IntegerParameterBase)parameters.TearBarOffset).Active=enableSetting;
+				parameters.MediaType.Active=enableSetting;
+				parameters.PointType.Active=enableSetting;				
+				parameters.Width.Active=enableSetting;
+				parameters.Length.Active=enableSetting;
+				parameters.PointX.Active=enableSetting;
+				parameters.PointY.Active=enableSetting;
+				parameters.Density.Active=enableSetting;
+				parameters.PaperType.Active=enableSetting;
+				parameters.PowerUp.Active=enableSetting;
+				parameters.HeadClose.Active=enableSetting;
+				parameters.TopFormBackup.Active=enableSetting;
+				parameters.TearBarOffset.Active=enableSetting;
 				// Exactly one speed parameter is active. The 300 one is active only for a 300.0
 				// dpi head. The 200 one is active for any other head, and also when the printhead
 				// lookup throws.
 				try
 				{
-					((IntegerParameterBase)parameters.PrintSpeed300).Active=(this.GetPrinthead().ResolutionDotsPerInch==300.0);
-					((IntegerParameterBase)parameters.PrintSpeed200).Active=(this.GetPrinthead().ResolutionDotsPerInch!=300.0);
+					parameters.PrintSpeed300.Active=(this.GetPrinthead().ResolutionDotsPerInch==300.0);
+					parameters.PrintSpeed200.Active=(this.GetPrinthead().ResolutionDotsPerInch!=300.0);
 				}
 				catch
 				{
-					((IntegerParameterBase)parameters.PrintSpeed300).Active=false;
-					((IntegerParameterBase)parameters.PrintSpeed200).Active=true;
+					parameters.PrintSpeed300.Active=false;
+					parameters.PrintSpeed200.Active=true;
 				}
 							
 
-				((IntegerParameterBase)parameters.PrintDirection).Active=enableSetting;
-				((IntegerParameterBase)parameters.LabelTakenSensor).Active=enableSetting;
+				parameters.PrintDirection.Active=enableSetting;
+				parameters.LabelTakenSensor.Active=enableSetting;
                 
-				((IntegerParameterBase)parameters.Cutter).Active=enableSetting;
-				((IntegerParameterBase)parameters.CutPosition).Active=enableSetting;
-				((IntegerParameterBase)parameters.NewlineNet).Active=enableSetting;
+				parameters.Cutter.Active=enableSetting;
+				parameters.CutPosition.Active=enableSetting;
+				parameters.NewlineNet.Active=enableSetting;
 
-				((IntegerParameterBase)parameters.IpSelection).Active=enableSetting;			
-				((StringParameterBase)parameters.IpAddress).Active=enableSetting;
-				((StringParameterBase)parameters.Netmask).Active=enableSetting;
-				((StringParameterBase)parameters.DefaultRouter).Active=enableSetting;
-				((StringParameterBase)parameters.NameServer).Active=enableSetting;
+				parameters.IpSelection.Active=enableSetting;			
+				parameters.IpAddress.Active=enableSetting;
+				parameters.Netmask.Active=enableSetting;
+				parameters.DefaultRouter.Active=enableSetting;
+				parameters.NameServer.Active=enableSetting;
 				
-				((StringParameterBase)parameters.SystemLocation).Active=enableSetting;
+				parameters.SystemLocation.Active=enableSetting;
 
-				((IntegerParameterBase)parameters.TcpPort).Active=enableSetting;
+				parameters.TcpPort.Active=enableSetting;
 
 				// net only - suppressed
-				((StringParameterBase)parameters.AlertMailToAddress).Active = false;
-				((IntegerParameterBase)parameters.IonClientEnable).Active=enableSetting;	
+				parameters.AlertMailToAddress.Active = false;
+				parameters.IonClientEnable.Active=enableSetting;	
 				// net only - suppressed
-				((StringParameterBase)parameters.AvalancheAgentAddress).Active = false;
-				((IntegerParameterBase)parameters.AlertNotificationMethod).Active=enableSetting;
-				((StringParameterBase)parameters.SystemContact).Active=enableSetting;
-				((StringParameterBase)parameters.SmtpAddress).Active=enableSetting;
-				((IntegerParameterBase)parameters.SmtpFromDhcp).Active=enableSetting;
-				((IntegerParameterBase)parameters.SmtpPort).Active=enableSetting;
-				((StringParameterBase)parameters.PrinterName).Active=enableSetting;
-				((StringParameterBase)parameters.PrimaryWins).Active=enableSetting;
-				((StringParameterBase)parameters.SecondaryWins).Active=enableSetting;
-				((StringParameterBase)parameters.Family).Active=enableSetting;
-				((StringParameterBase)parameters.SnmpSystemName).Active=enableSetting;
-				((IntegerParameterBase)parameters.SnmpAutFailureTrap).Active=enableSetting;
-				((StringParameterBase)parameters.SnmpReadCommunity).Active=enableSetting;
-				((StringParameterBase)parameters.SnmpWriteCommunity).Active=enableSetting;
+				parameters.AvalancheAgentAddress.Active = false;
+				parameters.AlertNotificationMethod.Active=enableSetting;
+				parameters.SystemContact.Active=enableSetting;
+				parameters.SmtpAddress.Active=enableSetting;
+				parameters.SmtpFromDhcp.Active=enableSetting;
+				parameters.SmtpPort.Active=enableSetting;
+				parameters.PrinterName.Active=enableSetting;
+				parameters.PrimaryWins.Active=enableSetting;
+				parameters.SecondaryWins.Active=enableSetting;
+				parameters.Family.Active=enableSetting;
+				parameters.SnmpSystemName.Active=enableSetting;
+				parameters.SnmpAutFailureTrap.Active=enableSetting;
+				parameters.SnmpReadCommunity.Active=enableSetting;
+				parameters.SnmpWriteCommunity.Active=enableSetting;
 			
 
-				((StringParameterBase)parameters.AlertMailFromAddress).Active=false;
-				((IntegerParameterBase)parameters.AvalancheAgentMode).Active=false;
-				((IntegerParameterBase)parameters.AvalancheAgentPort).Active=false;
-				((StringParameterBase)parameters.AvalancheAgentPassword).Active=false;
-				((StringParameterBase)parameters.AvalancheAgentUser).Active=false;
+				parameters.AlertMailFromAddress.Active=false;
+				parameters.AvalancheAgentMode.Active=false;
+				parameters.AvalancheAgentPort.Active=false;
+				parameters.AvalancheAgentPassword.Active=false;
+				parameters.AvalancheAgentUser.Active=false;
 
 				// Dynamic DNS is not active by default
-				((StringParameterBase)parameters.DdnsAlias).Active=false;
-				((StringParameterBase)parameters.DdnsTsigkey).Active=false;
-				((StringParameterBase)parameters.DdnsTsigkeyname).Active=false;				
-				((StringParameterBase)parameters.TimeServer).Active=false;
-				((StringParameterBase)parameters.DdnsZone).Active = false;
-				((IntegerParameterBase)parameters.DdnsRegistered).Active =false;
-				((IntegerParameterBase)parameters.DdnsMode).Active = false;
+				parameters.DdnsAlias.Active=false;
+				parameters.DdnsTsigkey.Active=false;
+				parameters.DdnsTsigkeyname.Active=false;				
+				parameters.TimeServer.Active=false;
+				parameters.DdnsZone.Active = false;
+				parameters.DdnsRegistered.Active =false;
+				parameters.DdnsMode.Active = false;
 				
-				((IntegerParameterBase)parameters.HpJetAdmin).Active=enableSetting;
-				((IntegerParameterBase)parameters.SetupKey).Active=enableSetting;
-				((IntegerParameterBase)parameters.TrapEnable1).Active=enableSetting;
-				((StringParameterBase)parameters.TrapAddress1).Active=enableSetting;
-				((IntegerParameterBase)parameters.TrapPort1).Active=enableSetting;
-				((StringParameterBase)parameters.TrapCommunity1).Active=enableSetting;
-				((StringParameterBase)parameters.TrapName1).Active=enableSetting;
+				parameters.HpJetAdmin.Active=enableSetting;
+				parameters.SetupKey.Active=enableSetting;
+				parameters.TrapEnable1.Active=enableSetting;
+				parameters.TrapAddress1.Active=enableSetting;
+				parameters.TrapPort1.Active=enableSetting;
+				parameters.TrapCommunity1.Active=enableSetting;
+				parameters.TrapName1.Active=enableSetting;
 
-				((IntegerParameterBase)parameters.TrapEnable2).Active=enableSetting;
-				((StringParameterBase)parameters.TrapAddress2).Active=enableSetting;
-				((IntegerParameterBase)parameters.TrapPort2).Active=enableSetting;
-				((StringParameterBase)parameters.TrapCommunity2).Active=enableSetting;
-				((StringParameterBase)parameters.TrapName2).Active=enableSetting;
+				parameters.TrapEnable2.Active=enableSetting;
+				parameters.TrapAddress2.Active=enableSetting;
+				parameters.TrapPort2.Active=enableSetting;
+				parameters.TrapCommunity2.Active=enableSetting;
+				parameters.TrapName2.Active=enableSetting;
 
-				((IntegerParameterBase)parameters.TrapEnable3).Active=enableSetting;
-				((StringParameterBase)parameters.TrapAddress3).Active=enableSetting;
-				((IntegerParameterBase)parameters.TrapPort3).Active=enableSetting;
-				((StringParameterBase)parameters.TrapCommunity3).Active=enableSetting;
-				((StringParameterBase)parameters.TrapName3).Active=enableSetting;
+				parameters.TrapEnable3.Active=enableSetting;
+				parameters.TrapAddress3.Active=enableSetting;
+				parameters.TrapPort3.Active=enableSetting;
+				parameters.TrapCommunity3.Active=enableSetting;
+				parameters.TrapName3.Active=enableSetting;
 
-				((IntegerParameterBase)parameters.TrapEnable4).Active=enableSetting;
-				((StringParameterBase)parameters.TrapAddress4).Active=enableSetting;
-				((IntegerParameterBase)parameters.TrapPort4).Active=enableSetting;
-				((StringParameterBase)parameters.TrapCommunity4).Active=enableSetting;
-				((StringParameterBase)parameters.TrapName4).Active=enableSetting;
+				parameters.TrapEnable4.Active=enableSetting;
+				parameters.TrapAddress4.Active=enableSetting;
+				parameters.TrapPort4.Active=enableSetting;
+				parameters.TrapCommunity4.Active=enableSetting;
+				parameters.TrapName4.Active=enableSetting;
 
 				// RFID is not active by default
-				((IntegerParameterBase)parameters.RfidEnable).Active=false;
-				((IntegerParameterBase)parameters.RfidRetries).Active=false;
-				((IntegerParameterBase)parameters.RfidTagAdjust).Active=false;
-				((StringParameterBase)parameters.RfidVoidText).Active=false;
+				parameters.RfidEnable.Active=false;
+				parameters.RfidRetries.Active=false;
+				parameters.RfidTagAdjust.Active=false;
+				parameters.RfidVoidText.Active=false;
 
-				((AlertParameterBase)parameters.AlertDoorOpen).Active=false;
-				((AlertParameterBase)parameters.AlertCutterError).Active=true;
-				((AlertParameterBase)parameters.AlertHeadLifted).Active=true;
-				((AlertParameterBase)parameters.AlertLabelNotTaken).Active=true;
-				((IntegerParameterBase)parameters.AlertNotificationMethod).Active=true;
-				((AlertParameterBase)parameters.AlertOdometerCount1).Active=true;
-				((AlertParameterBase)parameters.AlertOutOfPaper).Active=true;
-				((AlertParameterBase)parameters.AlertOutOfRibbon).Active=true;
-				((AlertParameterBase)parameters.AlertPauseMode).Active=true;
-				((AlertParameterBase)parameters.AlertPrintJobComplete).Active=true;
-				((AlertParameterBase)parameters.AlertSetupMode).Active=true;
-				((IntegerParameterBase)parameters.UsbKeyboard).Active=true;
+				parameters.AlertDoorOpen.Active=false;
+				parameters.AlertCutterError.Active=true;
+				parameters.AlertHeadLifted.Active=true;
+				parameters.AlertLabelNotTaken.Active=true;
+				parameters.AlertNotificationMethod.Active=true;
+				parameters.AlertOdometerCount1.Active=true;
+				parameters.AlertOutOfPaper.Active=true;
+				parameters.AlertOutOfRibbon.Active=true;
+				parameters.AlertPauseMode.Active=true;
+				parameters.AlertPrintJobComplete.Active=true;
+				parameters.AlertSetupMode.Active=true;
+				parameters.UsbKeyboard.Active=true;
 
-				((IntegerParameterBase)parameters.ComInterface).Active=true;
-				((StringParameterBase)parameters.Languages).Active=true;
-                ((StringParameterBase)parameters.DTOnly).Active = true;
-                ((IntegerParameterBase)parameters.CPUBoardRev).Active = true;
+				parameters.ComInterface.Active=true;
+				parameters.Languages.Active=true;
+                parameters.DTOnly.Active = true;
+                parameters.CPUBoardRev.Active = true;
                 //---NetworkType:
-                ((IntegerParameterBase)parameters.NetworkType).Active = false;
-                ((IntegerParameterBase)parameters.LastNetworkType).Active = false;
+                parameters.NetworkType.Active = false;
+                parameters.LastNetworkType.Active = false;
 
 			}
 

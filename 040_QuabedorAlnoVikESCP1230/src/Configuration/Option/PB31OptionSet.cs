@@ -113,201 +113,201 @@ namespace Quabedor.AlnoVik.ESCP1230.Configuration.Option
 				bool serialActive = false;
 
 				serialActive = this.IsUart1Active;
-				((IntegerParameterBase)parameters.Baudrate).Active = true;
-				((IntegerParameterBase)parameters.Parity).Active = true;
-				((IntegerParameterBase)parameters.Databits).Active = true;
-				((IntegerParameterBase)parameters.Stopbits).Active = true;
-				((IntegerParameterBase)parameters.Handshake).Active = true;			
+				parameters.Baudrate.Active = true;
+				parameters.Parity.Active = true;
+				parameters.Databits.Active = true;
+				parameters.Stopbits.Active = true;
+				parameters.Handshake.Active = true;			
 				// Not the PB42 set: Printer.WriteSerailParameters writes that form while it is active.
-				((IntegerParameterBase)parameters.DatabitsPB42).Active = false;
+				parameters.DatabitsPB42.Active = false;
 
 				// Network, SMTP, SNMP, alert, Avalanche and trap parameters follow the WLAN flag.
 				// Entries set to false stay off whatever the interface.
 				serialActive = this.IsWlanActive;
-				((IntegerParameterBase)parameters.IpSelection).Active = serialActive;
-				((StringParameterBase)parameters.IpAddress).Active = serialActive;
-				((StringParameterBase)parameters.Netmask).Active = serialActive;
-				((StringParameterBase)parameters.DefaultRouter).Active = serialActive;
-				((StringParameterBase)parameters.NameServer).Active = serialActive;
-				((StringParameterBase)parameters.SystemLocation).Active = serialActive;
-				((IntegerParameterBase)parameters.TcpPort).Active = serialActive; 
-				((IntegerParameterBase)parameters.IonClientEnable).Active = serialActive; 
-				((StringParameterBase)parameters.SystemContact).Active = serialActive;
+				parameters.IpSelection.Active = serialActive;
+				parameters.IpAddress.Active = serialActive;
+				parameters.Netmask.Active = serialActive;
+				parameters.DefaultRouter.Active = serialActive;
+				parameters.NameServer.Active = serialActive;
+				parameters.SystemLocation.Active = serialActive;
+				parameters.TcpPort.Active = serialActive; 
+				parameters.IonClientEnable.Active = serialActive; 
+				parameters.SystemContact.Active = serialActive;
 
-				((StringParameterBase)parameters.SmtpAddress).Active = serialActive;
-				((IntegerParameterBase)parameters.SmtpFromDhcp).Active = serialActive;
-				((IntegerParameterBase)parameters.SmtpPort).Active = serialActive;
+				parameters.SmtpAddress.Active = serialActive;
+				parameters.SmtpFromDhcp.Active = serialActive;
+				parameters.SmtpPort.Active = serialActive;
 				
-				((StringParameterBase)parameters.PrinterName).Active = serialActive;
-				((StringParameterBase)parameters.PrimaryWins).Active = serialActive;
-				((StringParameterBase)parameters.SecondaryWins).Active = serialActive;
-				((StringParameterBase)parameters.Family).Active = serialActive;
+				parameters.PrinterName.Active = serialActive;
+				parameters.PrimaryWins.Active = serialActive;
+				parameters.SecondaryWins.Active = serialActive;
+				parameters.Family.Active = serialActive;
 				
-				((StringParameterBase)parameters.SnmpSystemName).Active = serialActive;
-				((IntegerParameterBase)parameters.SnmpAutFailureTrap).Active = serialActive;
-				((StringParameterBase)parameters.SnmpReadCommunity).Active = serialActive;
-				((StringParameterBase)parameters.SnmpWriteCommunity).Active = serialActive;
+				parameters.SnmpSystemName.Active = serialActive;
+				parameters.SnmpAutFailureTrap.Active = serialActive;
+				parameters.SnmpReadCommunity.Active = serialActive;
+				parameters.SnmpWriteCommunity.Active = serialActive;
 				
-				((IntegerParameterBase)parameters.RoamingWithoutRoamingOff).Active = false;
-				((IntegerParameterBase)parameters.Roaming).Active = serialActive;			
-				((IntegerParameterBase)parameters.Channel).Active = serialActive;
-				((IntegerParameterBase)parameters.AdHoc).Active = serialActive;
-				((IntegerParameterBase)parameters.PowerMode).Active = serialActive; 
+				parameters.RoamingWithoutRoamingOff.Active = false;
+				parameters.Roaming.Active = serialActive;			
+				parameters.Channel.Active = serialActive;
+				parameters.AdHoc.Active = serialActive;
+				parameters.PowerMode.Active = serialActive; 
 
-				((AlertParameterBase)parameters.AlertApplicationBreak).Active = serialActive;
-				((AlertParameterBase)parameters.AlertCutterError).Active = false;
-				((AlertParameterBase)parameters.AlertErrorCondition).Active = serialActive;
-				((AlertParameterBase)parameters.AlertDoorOpen).Active = serialActive; 
-				((AlertParameterBase)parameters.AlertHeadLifted).Active = false; 
-				((AlertParameterBase)parameters.AlertLabelNotTaken).Active = serialActive; 		 
-				((IntegerParameterBase)parameters.AlertNotificationMethod).Active = serialActive;
-				((AlertParameterBase)parameters.AlertOdometerCount1).Active = serialActive;
-				((AlertParameterBase)parameters.AlertOutOfPaper).Active = serialActive;  
-				((AlertParameterBase)parameters.AlertOutOfRibbon).Active = false;
-				((AlertParameterBase)parameters.AlertPauseMode).Active = serialActive;
-				((AlertParameterBase)parameters.AlertPrintJobComplete).Active = serialActive;  
-				((AlertParameterBase)parameters.AlertRibbonLow).Active = false;
-				((AlertParameterBase)parameters.AlertSetupMode).Active = serialActive; 
-				((StringParameterBase)parameters.AlertMailFromAddress).Active = serialActive;
-				((StringParameterBase)parameters.AlertMailToAddress).Active = serialActive; 
+				parameters.AlertApplicationBreak.Active = serialActive;
+				parameters.AlertCutterError.Active = false;
+				parameters.AlertErrorCondition.Active = serialActive;
+				parameters.AlertDoorOpen.Active = serialActive; 
+				parameters.AlertHeadLifted.Active = false; 
+				parameters.AlertLabelNotTaken.Active = serialActive; 		 
+				parameters.AlertNotificationMethod.Active = serialActive;
+				parameters.AlertOdometerCount1.Active = serialActive;
+				parameters.AlertOutOfPaper.Active = serialActive;  
+				parameters.AlertOutOfRibbon.Active = false;
+				parameters.AlertPauseMode.Active = serialActive;
+				parameters.AlertPrintJobComplete.Active = serialActive;  
+				parameters.AlertRibbonLow.Active = false;
+				parameters.AlertSetupMode.Active = serialActive; 
+				parameters.AlertMailFromAddress.Active = serialActive;
+				parameters.AlertMailToAddress.Active = serialActive; 
 
-				((StringParameterBase)parameters.AvalancheAgentAddress).Active = serialActive;				
-				((IntegerParameterBase)parameters.AvalancheAgentMode).Active = serialActive;
-				((IntegerParameterBase)parameters.AvalancheAgentPort).Active = serialActive;
-				((StringParameterBase)parameters.AvalancheAgentPassword).Active = serialActive;
-				((StringParameterBase)parameters.AvalancheAgentUser).Active = serialActive;
+				parameters.AvalancheAgentAddress.Active = serialActive;				
+				parameters.AvalancheAgentMode.Active = serialActive;
+				parameters.AvalancheAgentPort.Active = serialActive;
+				parameters.AvalancheAgentPassword.Active = serialActive;
+				parameters.AvalancheAgentUser.Active = serialActive;
 
-				((StringParameterBase)parameters.NetStatus).Active = serialActive;
+				parameters.NetStatus.Active = serialActive;
 
-				((StringParameterBase)parameters.DdnsAlias).Active = false; 
-				((StringParameterBase)parameters.DdnsTsigkey).Active = false; 
-				((StringParameterBase)parameters.DdnsTsigkeyname).Active = false; 
-				((StringParameterBase)parameters.TimeServer).Active = false; 
-				((StringParameterBase)parameters.DdnsZone).Active = false; 
-				((IntegerParameterBase)parameters.DdnsRegistered).Active = false; 
-				((IntegerParameterBase)parameters.DdnsMode).Active = false; 
+				parameters.DdnsAlias.Active = false; 
+				parameters.DdnsTsigkey.Active = false; 
+				parameters.DdnsTsigkeyname.Active = false; 
+				parameters.TimeServer.Active = false; 
+				parameters.DdnsZone.Active = false; 
+				parameters.DdnsRegistered.Active = false; 
+				parameters.DdnsMode.Active = false; 
 
-				((IntegerParameterBase)parameters.HpJetAdmin).Active = serialActive; 
-				((IntegerParameterBase)parameters.SetupKey).Active = serialActive;
+				parameters.HpJetAdmin.Active = serialActive; 
+				parameters.SetupKey.Active = serialActive;
 
-				((IntegerParameterBase)parameters.TrapEnable1).Active = serialActive;
-				((StringParameterBase)parameters.TrapAddress1).Active = serialActive;
-				((IntegerParameterBase)parameters.TrapPort1).Active = serialActive;
-				((StringParameterBase)parameters.TrapCommunity1).Active = serialActive; 
-				((StringParameterBase)parameters.TrapName1).Active = serialActive; 
+				parameters.TrapEnable1.Active = serialActive;
+				parameters.TrapAddress1.Active = serialActive;
+				parameters.TrapPort1.Active = serialActive;
+				parameters.TrapCommunity1.Active = serialActive; 
+				parameters.TrapName1.Active = serialActive; 
 
-				((IntegerParameterBase)parameters.TrapEnable2).Active = serialActive; 
-				((StringParameterBase)parameters.TrapAddress2).Active = serialActive;
-				((IntegerParameterBase)parameters.TrapPort2).Active = serialActive;
-				((StringParameterBase)parameters.TrapCommunity2).Active = serialActive; 
-				((StringParameterBase)parameters.TrapName2).Active = serialActive;			 
+				parameters.TrapEnable2.Active = serialActive; 
+				parameters.TrapAddress2.Active = serialActive;
+				parameters.TrapPort2.Active = serialActive;
+				parameters.TrapCommunity2.Active = serialActive; 
+				parameters.TrapName2.Active = serialActive;			 
 
-				((IntegerParameterBase)parameters.TrapEnable3).Active = serialActive; 
-				((StringParameterBase)parameters.TrapAddress3).Active = serialActive;
-				((IntegerParameterBase)parameters.TrapPort3).Active = serialActive;
-				((StringParameterBase)parameters.TrapCommunity3).Active = serialActive; 
-				((StringParameterBase)parameters.TrapName3).Active = serialActive; 
+				parameters.TrapEnable3.Active = serialActive; 
+				parameters.TrapAddress3.Active = serialActive;
+				parameters.TrapPort3.Active = serialActive;
+				parameters.TrapCommunity3.Active = serialActive; 
+				parameters.TrapName3.Active = serialActive; 
 
-				((IntegerParameterBase)parameters.TrapEnable4).Active = serialActive; 
-				((StringParameterBase)parameters.TrapAddress4).Active = serialActive;
-				((IntegerParameterBase)parameters.TrapPort4).Active = serialActive;
-				((StringParameterBase)parameters.TrapCommunity4).Active = serialActive; 
-				((StringParameterBase)parameters.TrapName4).Active = serialActive;
+				parameters.TrapEnable4.Active = serialActive; 
+				parameters.TrapAddress4.Active = serialActive;
+				parameters.TrapPort4.Active = serialActive;
+				parameters.TrapCommunity4.Active = serialActive; 
+				parameters.TrapName4.Active = serialActive;
 
 				// Radio, WEP/WPA and 802.1x parameters, also gated by the WLAN flag.
 				serialActive = this.IsWlanActive;
-				((StringParameterBase)parameters.Ssid).Active = serialActive;
-				((IntegerParameterBase)parameters.WepOnOff).Active = serialActive;
-				((StringParameterBase)parameters.Wep1).Active = serialActive;
-				((StringParameterBase)parameters.Wep2).Active = serialActive;
-				((StringParameterBase)parameters.Wep3).Active = serialActive;
-				((StringParameterBase)parameters.Wep4).Active = serialActive;
-				((IntegerParameterBase)parameters.WepActiveKey).Active = serialActive;
+				parameters.Ssid.Active = serialActive;
+				parameters.WepOnOff.Active = serialActive;
+				parameters.Wep1.Active = serialActive;
+				parameters.Wep2.Active = serialActive;
+				parameters.Wep3.Active = serialActive;
+				parameters.Wep4.Active = serialActive;
+				parameters.WepActiveKey.Active = serialActive;
 
-				((IntegerParameterBase)parameters.Channel).Active = serialActive;
-				((StringParameterBase)parameters.ApMacAddress).Active = serialActive;
-				((IntegerParameterBase)parameters.SignalStrength).Active = serialActive;
-				((IntegerParameterBase)parameters.Speed).Active = serialActive;
+				parameters.Channel.Active = serialActive;
+				parameters.ApMacAddress.Active = serialActive;
+				parameters.SignalStrength.Active = serialActive;
+				parameters.Speed.Active = serialActive;
 			
-				((IntegerParameterBase)parameters.Region).Active = serialActive;
-				((StringParameterBase)parameters.RegionUnlockCode).Active = serialActive;
+				parameters.Region.Active = serialActive;
+				parameters.RegionUnlockCode.Active = serialActive;
 
-				((StringParameterBase)parameters.WpaPresharedKey).Active = serialActive;
-				((IntegerParameterBase)parameters.WpaEnable).Active = serialActive;
-				((IntegerParameterBase)parameters.Wpa2Enable).Active = serialActive;
-				((IntegerParameterBase)parameters.WlanActive).Active = serialActive;
+				parameters.WpaPresharedKey.Active = serialActive;
+				parameters.WpaEnable.Active = serialActive;
+				parameters.Wpa2Enable.Active = serialActive;
+				parameters.WlanActive.Active = serialActive;
 				
 
-				((IntegerParameterBase)parameters.EapType).Active = serialActive;
-				((StringParameterBase)parameters.EapUser).Active = serialActive;
-				((StringParameterBase)parameters.EapPassword).Active = serialActive;
-				((IntegerParameterBase)parameters.InnerAuthentication).Active = serialActive;
-				((StringParameterBase)parameters.OuterName).Active = serialActive;
-				((IntegerParameterBase)parameters.CertificateAction).Active = serialActive;
-				((StringParameterBase)parameters.CertificatePath).Active = serialActive;
-				((StringParameterBase)parameters.CertificatePassword).Active = serialActive;
-				((StringParameterBase)parameters.CertificateName).Active = serialActive;
-				((IntegerParameterBase)parameters.CertValidation).Active = serialActive;
-				((StringParameterBase)parameters.ServerCommonName1).Active = serialActive;
-				((StringParameterBase)parameters.ServerCommonName2).Active = serialActive;
-				((IntegerParameterBase)parameters.AuthenticationState).Active = serialActive;
-				((IntegerParameterBase)parameters.A8021xActive).Active = serialActive;
+				parameters.EapType.Active = serialActive;
+				parameters.EapUser.Active = serialActive;
+				parameters.EapPassword.Active = serialActive;
+				parameters.InnerAuthentication.Active = serialActive;
+				parameters.OuterName.Active = serialActive;
+				parameters.CertificateAction.Active = serialActive;
+				parameters.CertificatePath.Active = serialActive;
+				parameters.CertificatePassword.Active = serialActive;
+				parameters.CertificateName.Active = serialActive;
+				parameters.CertValidation.Active = serialActive;
+				parameters.ServerCommonName1.Active = serialActive;
+				parameters.ServerCommonName2.Active = serialActive;
+				parameters.AuthenticationState.Active = serialActive;
+				parameters.A8021xActive.Active = serialActive;
 
-				((IntegerParameterBase)parameters.Authentication).Active = serialActive;
+				parameters.Authentication.Active = serialActive;
 
-				((IntegerParameterBase)parameters.RfidEnable).Active = false;
-				((IntegerParameterBase)parameters.RfidRetries).Active = false;
-				((IntegerParameterBase)parameters.RfidTagAdjust).Active = false;
-				((StringParameterBase)parameters.RfidVoidText).Active = false; 
+				parameters.RfidEnable.Active = false;
+				parameters.RfidRetries.Active = false;
+				parameters.RfidTagAdjust.Active = false;
+				parameters.RfidVoidText.Active = false; 
 
 				// Bluetooth settings follow the Bluetooth flag. The lines after them set display,
 				// power, battery, emulation and flash parameters to fixed values that ignore every
 				// interface flag.
 				serialActive = this.IsBluetoothActive;
-				((IntegerParameterBase)parameters.BTAuthenticate).Active = serialActive;
-				((IntegerParameterBase)parameters.BTConnect).Active = serialActive;
-				((StringParameterBase)parameters.BTDeviceAddress).Active = serialActive;
-				((StringParameterBase)parameters.BTDeviceName).Active = serialActive;
-				((IntegerParameterBase)parameters.BTDiscover).Active = serialActive;
-				((IntegerParameterBase)parameters.BTEncrypt).Active = serialActive;
-				((StringParameterBase)parameters.BTPassKey).Active = serialActive;
+				parameters.BTAuthenticate.Active = serialActive;
+				parameters.BTConnect.Active = serialActive;
+				parameters.BTDeviceAddress.Active = serialActive;
+				parameters.BTDeviceName.Active = serialActive;
+				parameters.BTDiscover.Active = serialActive;
+				parameters.BTEncrypt.Active = serialActive;
+				parameters.BTPassKey.Active = serialActive;
 				
-				((IntegerParameterBase)parameters.DisplayContrast).Active = false;				
-				((IntegerParameterBase)parameters.DisplayOrientation).Active = false;
+				parameters.DisplayContrast.Active = false;				
+				parameters.DisplayOrientation.Active = false;
 
-				((IntegerParameterBase)parameters.SleepTimer).Active = true;
-				((IntegerParameterBase)parameters.StandbyTimer).Active = true;
-				((IntegerParameterBase)parameters.BatteryChargingStatus).Active = true;
-				((IntegerParameterBase)parameters.BatteryStatus).Active = true;
-				((StringParameterBase)parameters.BatteryVoltage).Active = true;
-				((DoubleParameterBase)parameters.LowPower).Active = true;
-				((DoubleParameterBase)parameters.LowPower).DefaultValue = 8.2;
-				((DoubleParameterBase)parameters.LowPower).MinValue = 0;
-				((DoubleParameterBase)parameters.LowPower).MaxValue = 8.2;
+				parameters.SleepTimer.Active = true;
+				parameters.StandbyTimer.Active = true;
+				parameters.BatteryChargingStatus.Active = true;
+				parameters.BatteryStatus.Active = true;
+				parameters.BatteryVoltage.Active = true;
+				parameters.LowPower.Active = true;
+				parameters.LowPower.DefaultValue = 8.2;
+				parameters.LowPower.MinValue = 0;
+				parameters.LowPower.MaxValue = 8.2;
 				
-				((IntegerParameterBase)parameters.UsbKeyboard).Active = false;
-				((IntegerParameterBase)parameters.ComInterface).Active = false;
-				((IntegerParameterBase)parameters.Emulation).Active = false;
-				((IntegerParameterBase)parameters.EmulationAdjustBase).Active = false;
-				((IntegerParameterBase)parameters.EmulationAdjustStop).Active = false;
-				((IntegerParameterBase)parameters.SetClock).Active = false;
+				parameters.UsbKeyboard.Active = false;
+				parameters.ComInterface.Active = false;
+				parameters.Emulation.Active = false;
+				parameters.EmulationAdjustBase.Active = false;
+				parameters.EmulationAdjustStop.Active = false;
+				parameters.SetClock.Active = false;
 
-				((IntegerParameterBase)parameters.DownloadFlash).Active = true;
-				((IntegerParameterBase)parameters.DownloadFlashFree).Active = true;
-				((IntegerParameterBase)parameters.DarkAdjust).Active = true;
+				parameters.DownloadFlash.Active = true;
+				parameters.DownloadFlashFree.Active = true;
+				parameters.DarkAdjust.Active = true;
 
-				((StringParameterBase)parameters.HardwareVersion).Active = true;
-				((StringParameterBase)parameters.PrintHeadTemp).Active = true;
-				((StringParameterBase)parameters.Languages).Active = true;
+				parameters.HardwareVersion.Active = true;
+				parameters.PrintHeadTemp.Active = true;
+				parameters.Languages.Active = true;
 
 				// PAC parameters are gated by the WLAN flag again because serialActive held the
 				// Bluetooth state just before.
 				serialActive = this.IsWlanActive;
-				((IntegerParameterBase)parameters.PACAction).Active = serialActive; 
-				((StringParameterBase)parameters.PACPath).Active = serialActive; 
-				((StringParameterBase)parameters.PACPassword).Active = serialActive; 
-				((StringParameterBase)parameters.PACName).Active = serialActive; 
-				((IntegerParameterBase)parameters.PACValidation).Active = serialActive; 
+				parameters.PACAction.Active = serialActive; 
+				parameters.PACPath.Active = serialActive; 
+				parameters.PACPassword.Active = serialActive; 
+				parameters.PACName.Active = serialActive; 
+				parameters.PACValidation.Active = serialActive; 
 
 			}
 			catch(Exception ex)
