@@ -43,8 +43,7 @@ namespace Quabedor.Delta.DALDEBEX1060.Device
 
             ParameterCol pd41ParameterCol = new ParameterCol();
 
-            Configset configset = new Configset(key, pd41OptionSet, pd41ParameterCol);
-            return configset;
+            return new Configset(key, pd41OptionSet, pd41ParameterCol);
         }
 
         protected override Assembly GetDeviceAssembly()

@@ -339,8 +339,7 @@ namespace Quabedor.PrireVex.Core.Device {
 			parity=(Parity) Enum.Parse(typeof(Parity), strParity.ToString(), true);
 			flowcontrol = FlowControl.Hardware;
 
-			SerialInfo updatedSerialInfo = new SerialInfo (commPortName, baudRate, databits, stopbits, parity, flowcontrol);
-			return updatedSerialInfo;	
+			return new SerialInfo (commPortName, baudRate, databits, stopbits, parity, flowcontrol);	
 		}
 		
 		public USBInfo ExtractUSBInfo (Configset config ) {
@@ -359,8 +358,7 @@ namespace Quabedor.PrireVex.Core.Device {
 		}
 
 		public NetworkInfo ExtractNetworkInfo (Configset config) {
-			NetworkInfo networkInfo = new NetworkInfo (config.Parameters.IpAddress.ToString(),int.Parse(config.Parameters.TcpPort.ToString()));
-			return networkInfo;	
+			return new NetworkInfo (config.Parameters.IpAddress.ToString(),int.Parse(config.Parameters.TcpPort.ToString()));	
 		}
 		
 		public ParallelInfo ExtractParallelInfo () {

@@ -489,8 +489,7 @@ namespace Quabedor.ESCP.Core.Device
 
             // This is built even after a swallowed failure. Callers compare it with IsEqual or
             // pass it to ChangeConnection without checking it.
-            SerialInfo ci = new SerialInfo(commPortName, baudrate, dataBits, stopBits, parity, flowControl);
-            return ci;
+            return new SerialInfo(commPortName, baudrate, dataBits, stopBits, parity, flowControl);
         }
 
         public USBInfo ExtractUSBInfo(Configset config)
@@ -513,8 +512,7 @@ namespace Quabedor.ESCP.Core.Device
         public NetworkInfo ExtractNetworkInfo(Configset config)
         {
             // Throws if the TCP port text is not an integer. This method has no catch.
-            NetworkInfo ci = new NetworkInfo(config.Parameters.IpAddress.ToString(), int.Parse(config.Parameters.TcpPort.ToString()));
-            return ci;
+            return new NetworkInfo(config.Parameters.IpAddress.ToString(), int.Parse(config.Parameters.TcpPort.ToString()));
         }
 
         /// <summary>

@@ -405,8 +405,7 @@ namespace Quabedor.ESCP.Core.Proxy
 
 		public string GetWirelessRegion()
 		{
-			string ret = "";
-			return ret;
+			return "";
 		}
 
 		public string SetWirelessRegion(string region, string secret)

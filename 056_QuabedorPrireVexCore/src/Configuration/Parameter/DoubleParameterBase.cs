@@ -165,8 +165,7 @@ namespace Quabedor.PrireVex.Core.Configuration.Parameter
 			}
 			catch(Exception) {}
 
-			bool test_valid = (test_value >= MinValue && test_value <= MaxValue);
-			return test_valid;
+			return (test_value >= MinValue && test_value <= MaxValue);
 		}
 
 		public override string ToString()

@@ -166,8 +166,7 @@ namespace Quabedor.PrireVex.Core.Configuration.Parameter
 					throw new ArgumentException("Argument must be of string or integer type.");
 				}
 			} catch (Exception) { }
-			bool _valid=(val>=MinValue && val<=MaxValue);
-			return _valid;
+			return (val>=MinValue && val<=MaxValue);
 		}
 
 		/// <summary>

@@ -765,8 +765,7 @@ namespace Quabedor.PrireVex.Core.Configuration.Parameter
 		internal IParameter GetParameterByName(string name)
 		{
 			Hashtable ht = GetParameterHashtable();
-			IParameter param = (IParameter)ht[name];
-			return param;
+			return (IParameter)ht[name];
 		}
 
         

@@ -58,8 +58,7 @@ namespace Quabedor.PrireVex.Core.Proxy.ParameterParserCore
 			if(m.Success)
 			{
 				Regex r = new Regex(CaptureRegEx, RegexOptions.Multiline);
-				string replaced = r.Replace(expression, ReplaceRegEx, 1);
-				return replaced;
+				return r.Replace(expression, ReplaceRegEx, 1);
 			}
 			else
 				throw new ApplicationException("Failed to inject data from " + this.GetType().Name);

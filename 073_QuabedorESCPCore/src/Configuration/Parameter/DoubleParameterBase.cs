@@ -181,8 +181,7 @@ namespace Quabedor.ESCP.Core.Configuration.Parameter
             {
             }
             // Bounds are inclusive: with 0 to 16.8, both 0 and 16.8 are valid.
-            bool isValidNumber = (number >= MinValue && number <= MaxValue);
-            return isValidNumber;
+            return (number >= MinValue && number <= MaxValue);
         }
 
         public override string ToString()

@@ -169,8 +169,7 @@ namespace Quabedor.ESCP.Core.Configuration.Parameter
 			{
 			}
 
-			bool retVal = (ex >= min && ex <= max);
-			return retVal;
+			return (ex >= min && ex <= max);
 		}
 
 		#endregion

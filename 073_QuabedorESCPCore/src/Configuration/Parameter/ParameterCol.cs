@@ -855,8 +855,7 @@ namespace Quabedor.ESCP.Core.Configuration.Parameter
 		internal IParameter GetParameterByName(string name)
 		{
 			Hashtable hashtable = this.GetParameterHashtable();
-			IParameter param = (IParameter)hashtable[name];
-			return param;
+			return (IParameter)hashtable[name];
 		}
 
 		#endregion

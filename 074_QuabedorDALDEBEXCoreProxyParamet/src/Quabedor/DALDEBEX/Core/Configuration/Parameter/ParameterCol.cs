@@ -549,8 +549,7 @@ namespace Quabedor.DALDEBEX.Core.Configuration.Parameter
 		internal IParameter GetParameterByName(string name)
 		{
 			Hashtable list = this.GetParameterHashtable();
-			IParameter p = (IParameter) list[name];
-			return p;
+			return (IParameter) list[name];
 		}
 
 		public void ImportXml(string xml, bool objectRestore, string importIPOption)
