@@ -15,11 +15,11 @@ namespace Quabedor.Carnival.FP1152.Configuration.Option
             base.ManageParameters(parameters);
             bool enable = false;
             enable = IsWlanActive;
-            ((IntegerParameterBase)parameters.PACAction).Active = enable;
-            ((StringParameterBase)parameters.PACPath).Active = enable;
-            ((StringParameterBase)parameters.PACPassword).Active = enable;
-            ((StringParameterBase)parameters.PACName).Active = enable;
-            ((IntegerParameterBase)parameters.PACValidation).Active = enable;
+            parameters.PACAction.Active = enable;
+            parameters.PACPath.Active = enable;
+            parameters.PACPassword.Active = enable;
+            parameters.PACName.Active = enable;
+            parameters.PACValidation.Active = enable;
         }
     }
 }

@@ -78,14 +78,14 @@ namespace Quabedor.Fensanor.FP8701.Configuration.Option
                 // made before the failure stays in place, and the interface switching still runs.
                 try
                 {
-                    ((IntegerParameterBase)parameters.Length).DefaultValue = base.GetPrinthead().LengthDefault;
-                    ((IntegerParameterBase)parameters.Width).DefaultValue = base.GetPrinthead().WidthDots - base.GetPrinthead().XstartDefault;
-                    ((IntegerParameterBase)parameters.Width).MaxValue = base.GetPrinthead().WidthDots;
-                    ((IntegerParameterBase)parameters.Xstart).DefaultValue = base.GetPrinthead().XstartDefault;
-                    ((IntegerParameterBase)parameters.Xstart).MaxValue = base.GetPrinthead().WidthDots;
-                    ((IntegerParameterBase)parameters.Printspeed).DefaultValue = base.GetPrinthead().PrintSpeedDefault;
-                    ((IntegerParameterBase)parameters.Printspeed).MinValue = base.GetPrinthead().PrintSpeedMin;
-                    ((IntegerParameterBase)parameters.Printspeed).MaxValue = base.GetPrinthead().PrintSpeedMax;
+                    parameters.Length.DefaultValue = base.GetPrinthead().LengthDefault;
+                    parameters.Width.DefaultValue = base.GetPrinthead().WidthDots - base.GetPrinthead().XstartDefault;
+                    parameters.Width.MaxValue = base.GetPrinthead().WidthDots;
+                    parameters.Xstart.DefaultValue = base.GetPrinthead().XstartDefault;
+                    parameters.Xstart.MaxValue = base.GetPrinthead().WidthDots;
+                    parameters.Printspeed.DefaultValue = base.GetPrinthead().PrintSpeedDefault;
+                    parameters.Printspeed.MinValue = base.GetPrinthead().PrintSpeedMin;
+                    parameters.Printspeed.MaxValue = base.GetPrinthead().PrintSpeedMax;
                 }
                 catch
                 {
@@ -97,181 +97,181 @@ namespace Quabedor.Fensanor.FP8701.Configuration.Option
                 
                 // The eleven settings of each serial port follow that port's own active state.
                 flag = IsUart1Active;
-                ((IntegerParameterBase)parameters.Baudrate1).Active = flag;
-                ((IntegerParameterBase)parameters.Parity1).Active = flag;
-                ((IntegerParameterBase)parameters.Databits1).Active = flag;
-                ((IntegerParameterBase)parameters.Stopbits1).Active = flag;
-                ((IntegerParameterBase)parameters.RtsCtsHandshake1).Active = flag;
-                ((IntegerParameterBase)parameters.EnqAckHandshake1).Active = flag;
-                ((IntegerParameterBase)parameters.XonXoffHandshakeFromHost1).Active = flag;
-                ((IntegerParameterBase)parameters.XonXoffHandshakeToHost1).Active = flag;
-                ((IntegerParameterBase)parameters.ReceiveBufferSize1).Active = flag;
-                ((IntegerParameterBase)parameters.TransmitBufferSize1).Active = flag;
-                ((IntegerParameterBase)parameters.Newline1).Active = flag;
+                parameters.Baudrate1.Active = flag;
+                parameters.Parity1.Active = flag;
+                parameters.Databits1.Active = flag;
+                parameters.Stopbits1.Active = flag;
+                parameters.RtsCtsHandshake1.Active = flag;
+                parameters.EnqAckHandshake1.Active = flag;
+                parameters.XonXoffHandshakeFromHost1.Active = flag;
+                parameters.XonXoffHandshakeToHost1.Active = flag;
+                parameters.ReceiveBufferSize1.Active = flag;
+                parameters.TransmitBufferSize1.Active = flag;
+                parameters.Newline1.Active = flag;
 
                 // Port 2 uses the same eleven settings as port 1.
                 flag = IsUart2Active;
-                ((IntegerParameterBase)parameters.Baudrate2).Active = flag;
-                ((IntegerParameterBase)parameters.Parity2).Active = flag;
-                ((IntegerParameterBase)parameters.Databits2).Active = flag;
-                ((IntegerParameterBase)parameters.Stopbits2).Active = flag;
-                ((IntegerParameterBase)parameters.RtsCtsHandshake2).Active = flag;
-                ((IntegerParameterBase)parameters.EnqAckHandshake2).Active = flag;
-                ((IntegerParameterBase)parameters.XonXoffHandshakeFromHost2).Active = flag;
-                ((IntegerParameterBase)parameters.XonXoffHandshakeToHost2).Active = flag;
-                ((IntegerParameterBase)parameters.ReceiveBufferSize2).Active = flag;
-                ((IntegerParameterBase)parameters.TransmitBufferSize2).Active = flag;
-                ((IntegerParameterBase)parameters.Newline2).Active = flag;
+                parameters.Baudrate2.Active = flag;
+                parameters.Parity2.Active = flag;
+                parameters.Databits2.Active = flag;
+                parameters.Stopbits2.Active = flag;
+                parameters.RtsCtsHandshake2.Active = flag;
+                parameters.EnqAckHandshake2.Active = flag;
+                parameters.XonXoffHandshakeFromHost2.Active = flag;
+                parameters.XonXoffHandshakeToHost2.Active = flag;
+                parameters.ReceiveBufferSize2.Active = flag;
+                parameters.TransmitBufferSize2.Active = flag;
+                parameters.Newline2.Active = flag;
 
                 // Port 3 uses the same eleven settings as port 1.
                 flag = IsUart3Active;
-                ((IntegerParameterBase)parameters.Baudrate3).Active = flag;
-                ((IntegerParameterBase)parameters.Parity3).Active = flag;
-                ((IntegerParameterBase)parameters.Databits3).Active = flag;
-                ((IntegerParameterBase)parameters.Stopbits3).Active = flag;
-                ((IntegerParameterBase)parameters.RtsCtsHandshake3).Active = flag;
-                ((IntegerParameterBase)parameters.EnqAckHandshake3).Active = flag;
-                ((IntegerParameterBase)parameters.XonXoffHandshakeFromHost3).Active = flag;
-                ((IntegerParameterBase)parameters.XonXoffHandshakeToHost3).Active = flag;
-                ((IntegerParameterBase)parameters.ReceiveBufferSize3).Active = flag;
-                ((IntegerParameterBase)parameters.TransmitBufferSize3).Active = flag;
-                ((IntegerParameterBase)parameters.Newline3).Active = flag;
+                parameters.Baudrate3.Active = flag;
+                parameters.Parity3.Active = flag;
+                parameters.Databits3.Active = flag;
+                parameters.Stopbits3.Active = flag;
+                parameters.RtsCtsHandshake3.Active = flag;
+                parameters.EnqAckHandshake3.Active = flag;
+                parameters.XonXoffHandshakeFromHost3.Active = flag;
+                parameters.XonXoffHandshakeToHost3.Active = flag;
+                parameters.ReceiveBufferSize3.Active = flag;
+                parameters.TransmitBufferSize3.Active = flag;
+                parameters.Newline3.Active = flag;
 
                 // Port 4 uses the same eleven settings as port 1.
                 flag = IsUart4Active;
-                ((IntegerParameterBase)parameters.Baudrate4).Active = flag;
-                ((IntegerParameterBase)parameters.Parity4).Active = flag;
-                ((IntegerParameterBase)parameters.Databits4).Active = flag;
-                ((IntegerParameterBase)parameters.Stopbits4).Active = flag;
-                ((IntegerParameterBase)parameters.RtsCtsHandshake4).Active = flag;
-                ((IntegerParameterBase)parameters.EnqAckHandshake4).Active = flag;
-                ((IntegerParameterBase)parameters.XonXoffHandshakeFromHost4).Active = flag;
-                ((IntegerParameterBase)parameters.XonXoffHandshakeToHost4).Active = flag;
-                ((IntegerParameterBase)parameters.ReceiveBufferSize4).Active = flag;
-                ((IntegerParameterBase)parameters.TransmitBufferSize4).Active = flag;
-                ((IntegerParameterBase)parameters.Newline4).Active = flag;
+                parameters.Baudrate4.Active = flag;
+                parameters.Parity4.Active = flag;
+                parameters.Databits4.Active = flag;
+                parameters.Stopbits4.Active = flag;
+                parameters.RtsCtsHandshake4.Active = flag;
+                parameters.EnqAckHandshake4.Active = flag;
+                parameters.XonXoffHandshakeFromHost4.Active = flag;
+                parameters.XonXoffHandshakeToHost4.Active = flag;
+                parameters.ReceiveBufferSize4.Active = flag;
+                parameters.TransmitBufferSize4.Active = flag;
+                parameters.Newline4.Active = flag;
 
                 // Port 5 uses the same eleven settings as port 1.
                 flag = IsUart5Active;
-                ((IntegerParameterBase)parameters.Baudrate5).Active = flag;
-                ((IntegerParameterBase)parameters.Parity5).Active = flag;
-                ((IntegerParameterBase)parameters.Databits5).Active = flag;
-                ((IntegerParameterBase)parameters.Stopbits5).Active = flag;
-                ((IntegerParameterBase)parameters.RtsCtsHandshake5).Active = flag;
-                ((IntegerParameterBase)parameters.EnqAckHandshake5).Active = flag;
-                ((IntegerParameterBase)parameters.XonXoffHandshakeFromHost5).Active = flag;
-                ((IntegerParameterBase)parameters.XonXoffHandshakeToHost5).Active = flag;
-                ((IntegerParameterBase)parameters.ReceiveBufferSize5).Active = flag;
-                ((IntegerParameterBase)parameters.TransmitBufferSize5).Active = flag;
-                ((IntegerParameterBase)parameters.Newline5).Active = flag;
+                parameters.Baudrate5.Active = flag;
+                parameters.Parity5.Active = flag;
+                parameters.Databits5.Active = flag;
+                parameters.Stopbits5.Active = flag;
+                parameters.RtsCtsHandshake5.Active = flag;
+                parameters.EnqAckHandshake5.Active = flag;
+                parameters.XonXoffHandshakeFromHost5.Active = flag;
+                parameters.XonXoffHandshakeToHost5.Active = flag;
+                parameters.ReceiveBufferSize5.Active = flag;
+                parameters.TransmitBufferSize5.Active = flag;
+                parameters.Newline5.Active = flag;
 
-                ((IntegerParameterBase)parameters.LowDiameter).Active = true;
+                parameters.LowDiameter.Active = true;
 
                 // The network, alert, Avalanche and trap settings are shared by wired and wireless
                 // networking. They stay active while either one is installed and are off only when
                 // both are absent.
                 flag = IsLanActive || IsWlanActive;
-                ((IntegerParameterBase)parameters.HpJetAdmin).Active = flag;
-                ((IntegerParameterBase)parameters.SetupKey).Active = flag;
-                ((IntegerParameterBase)parameters.NewlineNet).Active = flag;
-                ((IntegerParameterBase)parameters.IpSelection).Active = flag;
-                ((StringParameterBase)parameters.IpAddress).Active = flag;
-                ((StringParameterBase)parameters.Netmask).Active = flag;
-                ((StringParameterBase)parameters.DefaultRouter).Active = flag;
-                ((StringParameterBase)parameters.NameServer).Active = flag;
-                ((StringParameterBase)parameters.SystemLocation).Active = flag;
-                ((IntegerParameterBase)parameters.TcpPort).Active = flag;
-                ((StringParameterBase)parameters.AlertMailToAddress).Active = flag;
-                ((IntegerParameterBase)parameters.IonClientEnable).Active = flag;
-                ((StringParameterBase)parameters.AvalancheAgentAddress).Active = flag;
-                ((IntegerParameterBase)parameters.AlertNotificationMethod).Active = flag;
-                ((StringParameterBase)parameters.SystemContact).Active = flag;
-                ((StringParameterBase)parameters.SmtpAddress).Active = flag;
-                ((IntegerParameterBase)parameters.SmtpFromDhcp).Active = flag;
-                ((IntegerParameterBase)parameters.SmtpPort).Active = flag;
-                ((StringParameterBase)parameters.PrinterName).Active = flag;
-                ((StringParameterBase)parameters.PrimaryWins).Active = flag;
-                ((StringParameterBase)parameters.SecondaryWins).Active = flag;
-                ((StringParameterBase)parameters.Family).Active = flag;
-                ((StringParameterBase)parameters.SnmpSystemName).Active = flag;
-                ((IntegerParameterBase)parameters.SnmpAutFailureTrap).Active = flag;
-                ((StringParameterBase)parameters.SnmpReadCommunity).Active = flag;
-                ((StringParameterBase)parameters.SnmpWriteCommunity).Active = flag;
-                ((StringParameterBase)parameters.AlertMailFromAddress).Active = flag;
-                ((IntegerParameterBase)parameters.AvalancheAgentMode).Active = flag;
-                ((IntegerParameterBase)parameters.AvalancheAgentPort).Active = flag;
-                ((StringParameterBase)parameters.AvalancheAgentPassword).Active = flag;
-                ((StringParameterBase)parameters.AvalancheAgentUser).Active = flag;
+                parameters.HpJetAdmin.Active = flag;
+                parameters.SetupKey.Active = flag;
+                parameters.NewlineNet.Active = flag;
+                parameters.IpSelection.Active = flag;
+                parameters.IpAddress.Active = flag;
+                parameters.Netmask.Active = flag;
+                parameters.DefaultRouter.Active = flag;
+                parameters.NameServer.Active = flag;
+                parameters.SystemLocation.Active = flag;
+                parameters.TcpPort.Active = flag;
+                parameters.AlertMailToAddress.Active = flag;
+                parameters.IonClientEnable.Active = flag;
+                parameters.AvalancheAgentAddress.Active = flag;
+                parameters.AlertNotificationMethod.Active = flag;
+                parameters.SystemContact.Active = flag;
+                parameters.SmtpAddress.Active = flag;
+                parameters.SmtpFromDhcp.Active = flag;
+                parameters.SmtpPort.Active = flag;
+                parameters.PrinterName.Active = flag;
+                parameters.PrimaryWins.Active = flag;
+                parameters.SecondaryWins.Active = flag;
+                parameters.Family.Active = flag;
+                parameters.SnmpSystemName.Active = flag;
+                parameters.SnmpAutFailureTrap.Active = flag;
+                parameters.SnmpReadCommunity.Active = flag;
+                parameters.SnmpWriteCommunity.Active = flag;
+                parameters.AlertMailFromAddress.Active = flag;
+                parameters.AvalancheAgentMode.Active = flag;
+                parameters.AvalancheAgentPort.Active = flag;
+                parameters.AvalancheAgentPassword.Active = flag;
+                parameters.AvalancheAgentUser.Active = flag;
 
-                ((IntegerParameterBase)parameters.TrapEnable1).Active = flag;
-                ((StringParameterBase)parameters.TrapAddress1).Active = flag;
-                ((IntegerParameterBase)parameters.TrapPort1).Active = flag;
-                ((StringParameterBase)parameters.TrapCommunity1).Active = flag;
-                ((StringParameterBase)parameters.TrapName1).Active = flag;
+                parameters.TrapEnable1.Active = flag;
+                parameters.TrapAddress1.Active = flag;
+                parameters.TrapPort1.Active = flag;
+                parameters.TrapCommunity1.Active = flag;
+                parameters.TrapName1.Active = flag;
 
-                ((IntegerParameterBase)parameters.TrapEnable2).Active = flag;
-                ((StringParameterBase)parameters.TrapAddress2).Active = flag;
-                ((IntegerParameterBase)parameters.TrapPort2).Active = flag;
-                ((StringParameterBase)parameters.TrapCommunity2).Active = flag;
-                ((StringParameterBase)parameters.TrapName2).Active = flag;
+                parameters.TrapEnable2.Active = flag;
+                parameters.TrapAddress2.Active = flag;
+                parameters.TrapPort2.Active = flag;
+                parameters.TrapCommunity2.Active = flag;
+                parameters.TrapName2.Active = flag;
 
-                ((IntegerParameterBase)parameters.TrapEnable3).Active = flag;
-                ((StringParameterBase)parameters.TrapAddress3).Active = flag;
-                ((IntegerParameterBase)parameters.TrapPort3).Active = flag;
-                ((StringParameterBase)parameters.TrapCommunity3).Active = flag;
-                ((StringParameterBase)parameters.TrapName3).Active = flag;
+                parameters.TrapEnable3.Active = flag;
+                parameters.TrapAddress3.Active = flag;
+                parameters.TrapPort3.Active = flag;
+                parameters.TrapCommunity3.Active = flag;
+                parameters.TrapName3.Active = flag;
 
-                ((IntegerParameterBase)parameters.TrapEnable4).Active = flag;
-                ((StringParameterBase)parameters.TrapAddress4).Active = flag;
-                ((IntegerParameterBase)parameters.TrapPort4).Active = flag;
-                ((StringParameterBase)parameters.TrapCommunity4).Active = flag;
-                ((StringParameterBase)parameters.TrapName4).Active = flag;
+                parameters.TrapEnable4.Active = flag;
+                parameters.TrapAddress4.Active = flag;
+                parameters.TrapPort4.Active = flag;
+                parameters.TrapCommunity4.Active = flag;
+                parameters.TrapName4.Active = flag;
                  
                 // Wireless-only settings, including WEP, WPA, EAP and certificate values, follow
                 // the wireless interface alone.
                 flag = IsWlanActive;
-                ((StringParameterBase)parameters.Ssid).Active = flag;
-                ((StringParameterBase)parameters.Wep1).Active = flag;
-                ((StringParameterBase)parameters.Wep2).Active = flag;
-                ((StringParameterBase)parameters.Wep3).Active = flag;
-                ((StringParameterBase)parameters.Wep4).Active = flag;
-                ((IntegerParameterBase)parameters.WepActiveKey).Active = flag;
-                ((IntegerParameterBase)parameters.Channel).Active = flag;
-                ((StringParameterBase)parameters.ApMacAddress).Active = flag;
-                ((IntegerParameterBase)parameters.SignalStrength).Active = flag;
-                ((IntegerParameterBase)parameters.Speed).Active = flag;
-                ((IntegerParameterBase)parameters.Region).Active = flag;
-                ((StringParameterBase)parameters.RegionUnlockCode).Active = flag;
-                ((StringParameterBase)parameters.WpaPresharedKey).Active = flag;
-                ((IntegerParameterBase)parameters.WpaEnable).Active = flag;
-                ((IntegerParameterBase)parameters.Region).Active = flag;
-                ((IntegerParameterBase)parameters.RoamingWithoutRoamingOff).Active = flag;
-                ((IntegerParameterBase)parameters.WlanActive).Active = flag;
-                ((IntegerParameterBase)parameters.EapType).Active = flag;
-                ((StringParameterBase)parameters.EapUser).Active = flag;
-                ((StringParameterBase)parameters.EapPassword).Active = flag;
-                ((IntegerParameterBase)parameters.InnerAuthentication).Active = flag;
-                ((StringParameterBase)parameters.OuterName).Active = flag;
-                ((IntegerParameterBase)parameters.CertificateAction).Active = flag;
-                ((StringParameterBase)parameters.CertificatePath).Active = flag;
-                ((StringParameterBase)parameters.CertificatePassword).Active = flag;
-                ((StringParameterBase)parameters.CertificateName).Active = flag;
-                ((IntegerParameterBase)parameters.CertValidation).Active = flag;
-                ((IntegerParameterBase)parameters.PACValidation).Active = flag;
-                ((StringParameterBase)parameters.ServerCommonName1).Active = flag;
-                ((StringParameterBase)parameters.ServerCommonName2).Active = flag;
-                ((IntegerParameterBase)parameters.AuthenticationState).Active = flag;
-                ((IntegerParameterBase)parameters.A8021xActive).Active = flag;
+                parameters.Ssid.Active = flag;
+                parameters.Wep1.Active = flag;
+                parameters.Wep2.Active = flag;
+                parameters.Wep3.Active = flag;
+                parameters.Wep4.Active = flag;
+                parameters.WepActiveKey.Active = flag;
+                parameters.Channel.Active = flag;
+                parameters.ApMacAddress.Active = flag;
+                parameters.SignalStrength.Active = flag;
+                parameters.Speed.Active = flag;
+                parameters.Region.Active = flag;
+                parameters.RegionUnlockCode.Active = flag;
+                parameters.WpaPresharedKey.Active = flag;
+                parameters.WpaEnable.Active = flag;
+                parameters.Region.Active = flag;
+                parameters.RoamingWithoutRoamingOff.Active = flag;
+                parameters.WlanActive.Active = flag;
+                parameters.EapType.Active = flag;
+                parameters.EapUser.Active = flag;
+                parameters.EapPassword.Active = flag;
+                parameters.InnerAuthentication.Active = flag;
+                parameters.OuterName.Active = flag;
+                parameters.CertificateAction.Active = flag;
+                parameters.CertificatePath.Active = flag;
+                parameters.CertificatePassword.Active = flag;
+                parameters.CertificateName.Active = flag;
+                parameters.CertValidation.Active = flag;
+                parameters.PACValidation.Active = flag;
+                parameters.ServerCommonName1.Active = flag;
+                parameters.ServerCommonName2.Active = flag;
+                parameters.AuthenticationState.Active = flag;
+                parameters.A8021xActive.Active = flag;
 
                 // The RFID settings follow the RFID option. After them, the door-open alert is
                 // always turned off, whatever options are installed.
                 flag = IsRfidActive;
-                ((IntegerParameterBase)parameters.RfidEnable).Active = flag;
-                ((IntegerParameterBase)parameters.RfidRetries).Active = flag;
-                ((IntegerParameterBase)parameters.RfidTagAdjust).Active = flag;
-                ((StringParameterBase)parameters.RfidVoidText).Active = flag;
+                parameters.RfidEnable.Active = flag;
+                parameters.RfidRetries.Active = flag;
+                parameters.RfidTagAdjust.Active = flag;
+                parameters.RfidVoidText.Active = flag;
                 
-                ((AlertParameterBase)parameters.AlertDoorOpen).Active = false;
+                parameters.AlertDoorOpen.Active = false;
             }
             catch (Exception ex)
             {
