@@ -3,8 +3,9 @@
  * or supplies a certificate file and password. Load checks the first option. The radio buttons'
  * change events drive ButtonStatus, which enables the file and password fields only for the file
  * option. Entering the page settles the Back target through the shared Globals.LastPage and shows
- * the printer's current certificate name. Next saves the trimmed path and the password as typed to Globals only
- * for the file option, and always moves to the Download page.
+ * the printer's current certificate name. Next records the chosen option in Globals.CertificateAction, saves
+ * the trimmed path and the password as typed to Globals only for the file option, and always moves to the
+ * Download page.
  */
 namespace Quabedor.WirelessWizard
 {
@@ -242,9 +243,17 @@ namespace Quabedor.WirelessWizard
 		#region Wizard Event Handlers
 
 		protected override string OnWizardNext() {
-			// Path and password are copied only when the file option is selected; the path has
-			// surrounding spaces trimmed, while the password is stored exactly as typed.
-			if (!usecurrentRadioButton.Checked && !reinstallRadioButton.Checked && downloadRadioButton.Checked) {
+			// The chosen option is recorded as CertificateAction "0", "1" or "2". Path and password
+			// are copied only when the file option is selected; the path has surrounding spaces
+			// trimmed, while the password is stored exactly as typed.
+			if (usecurrentRadioButton.Checked) {
+				Globals.CertificateAction = "0";
+			}
+			else if (reinstallRadioButton.Checked) {
+				Globals.CertificateAction = "1";
+			}
+			else if (downloadRadioButton.Checked) {
+				Globals.CertificateAction = "2";
 				Globals.CertificatePath = pathTextBox.Text.Trim();
 				Globals.CertificatePassword = passwordTextBox.Text;
 			}
