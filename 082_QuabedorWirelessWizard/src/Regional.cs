@@ -171,6 +171,9 @@ namespace Quabedor.WirelessWizard
 
         protected override string OnWizardNext()
         {
+            // The region is kept only while the set box is ticked.
+            if (setCheckBox.Checked)
+                Globals.Region = countryComboBox.Text;
             // The empty string is returned until m_NextPage is assigned.
             return m_NextPage;
          }
