@@ -995,14 +995,14 @@ namespace Quabedor.Carnival.IPL1152.UserInterface
 				_device.UserConfig.Parameters.Selfstrip.FromString("0");
 			}
 
-			// LabelRestPoint is written as "0" for batch and "1" for tear-off or self-strip,
-			// matching how setMediaHandling reads it back. The same parameter is also related to
-			// trackBarRestAdjustment.
+			// LabelRestPoint is written as "0" for batch, and as "1" for tear-off only while it is
+			// "0", matching how setMediaHandling reads it back. Otherwise it keeps the value of
+			// trackBarRestAdjustment, which is related to the same parameter.
 			if (radioButtonBatch.Checked)
 			{
 				_device.UserConfig.Parameters.LabelRestPoint.FromString("0");
 			}
-			else
+			else if (radioButtonTearoff.Checked && _device.UserConfig.Parameters.LabelRestPoint.ToString().Equals("0"))
 			{
 				_device.UserConfig.Parameters.LabelRestPoint.FromString("1");
 			}
