@@ -407,6 +407,8 @@ namespace Quabedor.Tests
 				StandInPrinter a = Printer("127.0.0.192", "PX4i", "IPL 2.60");
 				a.SetSetting("IPL.Format.7", "FORMAT7,0,80");
 				a.SetSetting("IPL.Setup.MEDIA ,LBL LENGTH DOTS", "900");
+				a.SetSetting("IPL.SI.t (lower case)", "1");
+				a.SetSetting("IPL.SI.f (lower case)", "-5");
 				Quabedor.MainGUI.MainForm form = MainWindowTests.Start();
 				IDevice inner = Add(new Quabedor.Fensanor.IPL260.Device.PX4iInfo(), "127.0.0.192");
 				var tree = All(form).OfType<Infragistics.Win.UltraWinTree.UltraTree>().Single();
@@ -431,6 +433,8 @@ namespace Quabedor.Tests
 					Invoke(view, "listView1_DoubleClick", list, EventArgs.Empty);
 				}
 				Assert.Equal(new[] { "True 900", "True Connected" }, shown);
+				// OK keeps the rest adjustment of a self-strip printer.
+				Assert.Equal("-5", ((IPL2700.Device.IPLDevice)inner).UserConfig.Parameters.LabelRestPoint.ToString());
 				a.SetSetting("IPL.Setup.MEDIA ,DARKNESS", "6");
 				// The Device menu's Refresh, as clicked.
 				MainWindowTests.Click(MainWindowTests.DeviceMenu(form), "Refresh");

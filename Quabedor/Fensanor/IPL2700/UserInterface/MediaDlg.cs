@@ -1163,13 +1163,13 @@ namespace Quabedor.Fensanor.IPL2700.UserInterface
 				}
 			}
 			
-			// Any mode other than batch stores rest point "1", so the track bar value is replaced
-			// by this write.
+			// Batch stores rest point "0", and tear-off "1" in place of a "0"; any other mode keeps
+			// the track bar value.
 			if(radioButtonBatch.Checked)
 			{
 				_device.UserConfig.Parameters.LabelRestPoint.FromString("0");
 			}
-			else
+			else if(radioButtonTearoff.Checked && _device.UserConfig.Parameters.LabelRestPoint.ToString().Equals("0"))
 			{
 				_device.UserConfig.Parameters.LabelRestPoint.FromString("1");
 			}
