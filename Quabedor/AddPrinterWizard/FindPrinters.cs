@@ -608,10 +608,10 @@ namespace Quabedor.AddPrinterWizard
                 }
                 catch (Exception) { }
 
-				// Index 0 is the "Any" entry. Setting it also triggers
-				// modelsComboBox_SelectedIndexChanged, which rebuilds the firmware list.
-				modelsComboBox.SelectedIndex = 0;
-                firmwaresComboBox.SelectedIndex = 0;
+				// The "Any" entries are selected by their text, as a name may sort before them. Setting
+				// the model also triggers modelsComboBox_SelectedIndexChanged, which rebuilds the firmware list.
+				modelsComboBox.SelectedIndex = modelsComboBox.FindStringExact("Any model");
+                firmwaresComboBox.SelectedIndex = firmwaresComboBox.FindStringExact("Any supported firmware");
 				this.readcommunityTextBox.Text = "public";
 				IPv6TextBox.KeyPress += new KeyPressEventHandler(Control_KeyPress);
 			} 
@@ -1019,13 +1019,13 @@ namespace Quabedor.AddPrinterWizard
 		    try
 		    {
 		        // The filters compare against the selected text only when an entry other than
-		        // "Any" (index 0) is selected. Firmware is compared after the same "FP" to
+		        // "Any" is selected. Firmware is compared after the same "FP" to
 		        // "Fingerprint" rename used when filling the list.
-		        if (modelsComboBox.SelectedIndex > 0 && e.DeviceInfo.Device.Model != (string) modelsComboBox.SelectedItem)
+		        if (modelsComboBox.SelectedIndex >= 0 && (string) modelsComboBox.SelectedItem != "Any model" && e.DeviceInfo.Device.Model != (string) modelsComboBox.SelectedItem)
 		        {
 		            return;
 		        }
-		        if (firmwaresComboBox.SelectedIndex > 0 && e.DeviceInfo.Device.Firmware.Replace("FP", "Fingerprint") != (string) firmwaresComboBox.SelectedItem)
+		        if (firmwaresComboBox.SelectedIndex >= 0 && (string) firmwaresComboBox.SelectedItem != "Any supported firmware" && e.DeviceInfo.Device.Firmware.Replace("FP", "Fingerprint") != (string) firmwaresComboBox.SelectedItem)
 		        {
 		            return;
 		        }

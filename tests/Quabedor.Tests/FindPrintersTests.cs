@@ -69,12 +69,15 @@ namespace Quabedor.Tests
 			StandInPrinter pf2i = Printer("--model", "PF2i", "--address", "127.0.0.75", "--name", "Counter", "--ftp-port", "0");
 			ScanOnly("127.0.0.75");
 			MainForm form = StartProgram();
+			// A supported model whose name sorts before "Any model": the dialog still starts on "Any model", which finds every model.
+			typeof(Quabedor.DeviceInfoCollector.SupportedDeviceCollection).GetMethod("Add", BindingFlags.NonPublic | BindingFlags.Instance)
+				.Invoke(Quabedor.Application.Instance.SupportedDevices, new object[] { "EC4420", new Quabedor.DeviceInfoCollector.SupportedDevice("EC4420", "4420") });
 			RunWizard(form, Network("rdoBtnManually",
 				() => Type("ipAddressControl1", "127.0.0.75") && Press("okButton", "ConfigureNetworkParameters"),
 				() => Find<Label>("lblMsgBox") != null && Press("btnMsgBox2OK", "CustomMessageBox1"),
 				() => Find<Control>("CustomMessageBox1") == null && Click(Find<Button>("cancelButton")),
 				() => Check("rdoBtnAutomatically") && Press("m_nextButton", "PrinterDetectionMethod"),
-				() => Press("findnowButton", "FindPrinters"),
+				() => Find<ComboBox>("modelsComboBox") != null && (string)Find<ComboBox>("modelsComboBox").SelectedItem == "Any model" && Press("findnowButton", "FindPrinters"),
 				() => Find<Button>("findnowButton").Enabled && Pick("printersListView", "127.0.0.75") && Press("okButton", "FindPrinters"),
 				() => Press("m_finishButton", "FinishedPage")));
 			AssertNodes(form, "Counter");
