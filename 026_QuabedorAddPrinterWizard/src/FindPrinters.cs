@@ -528,7 +528,7 @@ namespace Quabedor.AddPrinterWizard
 				{
 				}
 
-				modelsComboBox.SelectedIndex = 0;
+				modelsComboBox.SelectedIndex = modelsComboBox.FindStringExact("Any model");
 				firmwaresComboBox.SelectedIndex = firmwaresComboBox.FindStringExact("Any supported firmware");
 				readcommunityTextBox.Text = "public";
 			}
@@ -917,7 +917,7 @@ namespace Quabedor.AddPrinterWizard
 			try
 			{
 
-				if( modelsComboBox.SelectedIndex > 0 )
+				if( modelsComboBox.SelectedIndex >= 0 && (string) modelsComboBox.SelectedItem != "Any model" )
 				{
 					if ( e.DeviceInfo.Device.Model != (string) modelsComboBox.SelectedItem )
 					{
