@@ -41,6 +41,8 @@ namespace Quabedor.Tests
 				Assert.Equal(new[] { "PM43", "Fingerprint 10.0", "1111" }, new[] { da.Model, da.Firmware, da.Id });
 				Assert.Equal("2222", db.Id);
 				Assert.Contains("Idle", da.Status);
+				// The stand-in has Ethernet and no Bluetooth.
+				Assert.Equal(new[] { true, false }, new[] { da.HasEthernet, da.HasBluetooth });
 				Assert.Equal("Alpha", da.Text);
 				Assert.Equal("4", Value(da, Darkness));
 				Assert.Equal("0", Value(db, Darkness));

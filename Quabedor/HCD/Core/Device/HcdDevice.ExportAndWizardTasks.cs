@@ -863,8 +863,8 @@ namespace Quabedor.HCD.Core.Device
             get {
 
 
-                if (DeviceConfig.Parameters[DeviceConfig.Parameters.keyValueOf(ParamType.IPAssignmentMethodEthernetIPv4)] == null &&
-                  DeviceConfig.Parameters[DeviceConfig.Parameters.keyValueOf(ParamType.IPAddressEthernetIPv4)] == null)
+                if (DeviceConfig.Parameters[DeviceConfig.Parameters.keyValueOf(ParamType.BluetoothSecurity)] == null &&
+                  DeviceConfig.Parameters[DeviceConfig.Parameters.keyValueOf(ParamType.DeviceName)] == null)
                 {
                     return false;
                 }
