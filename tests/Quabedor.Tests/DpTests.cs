@@ -26,6 +26,7 @@ namespace Quabedor.Tests
 			InProgram.Run(() =>
 			{
 				StandInPrinter pd41 = Printer("127.0.0.160", "PD41", true, "--language", "daldebex", "--serial", "4141", "--name", "Dock");
+				pd41.SetSetting("DaldeBex.Flash", "8192");
 				StandInPrinter pd42 = Printer("127.0.0.161", "PD42", true, "--serial", "4242", "--firmware", "DaldeBex 10.6.2");
 				pd42.SetSetting("DaldeBex.Resolution", "300");
 				pd42.SetSetting("DaldeBex.Flash", "4096");
@@ -53,7 +54,7 @@ namespace Quabedor.Tests
 				DALDEBEXDevice d42 = Add(info42, "127.0.0.161");
 				Assert.Equal(new[] { "TALRETOR", "DaldeBex 10.6.1", "4141", "Dock" }, new[] { d41.Model, d41.Firmware, d41.Id, d41.Text });
 				Assert.Equal(new[] { "PD42", "DaldeBex 10.6.2", "4242", "PD42" }, new[] { d42.Model, d42.Firmware, d42.Id, d42.Text });
-				Assert.Equal(new[] { "PrintheadPD41PD42200", "RamSimm16", "WiredNetworkInterface" }, Options(d41));
+				Assert.Equal(new[] { "FlashSimm8", "PrintheadPD41PD42200", "RamSimm16", "WiredNetworkInterface" }, Options(d41));
 				Assert.Equal(new[] { "FlashSimm4", "PrintheadPD41PD42300", "RamSimm8", "WiredNetworkInterface" }, Options(d42));
 				Assert.Equal("1248", d42.UserConfig.Parameters.Width.ToString());
 				pd41.Stop();

@@ -73,7 +73,7 @@ namespace Quabedor.StandIn.Printer.Languages
             if (lower == "partinfo")
             {
                 string flash = Printer.GetSetting("DaldeBex.Flash");
-                return flash == null ? "" : "/dev/flash2 FLASH " + flash + "k 0k " + flash + "k\r\n";
+                return flash == null ? "" : "/dev/flash2             " + (int.Parse(flash) - 1024) + "k + 1024k =     " + flash + "k ()  ext2\r\n";
             }
             return base.Shell(command);
         }

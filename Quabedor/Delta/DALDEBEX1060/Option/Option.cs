@@ -159,13 +159,13 @@ namespace Quabedor.Delta.DALDEBEX1060.Option
 		public	override	int	EvaluateQueryReply(string reply)
 		{
 			// /dev/flash2             3072k + 1024k =     4096k ()  ext2
-			// /dev/(flash\d)(?:[^/])+\s+(\d+)k\s+(\d+)k\s+\d+k
+			// /dev/(flash\d)(?:[^/])+\s+(\d+)k\s+\+\s+(\d+)k\s+=\s+\d+k
 
 			int count = 0;
 
-			// The "+" and "=" come before a slash, so [^/]+ consumes them. The trailing \d+k total
+			// The "+" and "=" stand between the sizes. The trailing \d+k total
 			// is not captured because the sum is recomputed from the two parts.
-			MatchCollection mc = Regex.Matches(reply, @"/dev/(flash\d)(?:[^/])+\s+(\d+)k\s+(\d+)k\s+\d+k");
+			MatchCollection mc = Regex.Matches(reply, @"/dev/(flash\d)(?:[^/])+\s+(\d+)k\s+\+\s+(\d+)k\s+=\s+\d+k");
 
 			foreach(Match m in mc)
 			{ 
@@ -232,11 +232,11 @@ namespace Quabedor.Delta.DALDEBEX1060.Option
 		public	override	int	EvaluateQueryReply(string reply)
 		{
 			// /dev/flash2             7168k + 1024k =     8192k ()  ext2
-			// /dev/(flash\d)(?:[^/])+\s+(\d+)k\s+(\d+)k\s+\d+k
+			// /dev/(flash\d)(?:[^/])+\s+(\d+)k\s+\+\s+(\d+)k\s+=\s+\d+k
 
 			int count = 0;
 
-			MatchCollection mc = Regex.Matches(reply, @"/dev/(flash\d)(?:[^/])+\s+(\d+)k\s+(\d+)k\s+\d+k");
+			MatchCollection mc = Regex.Matches(reply, @"/dev/(flash\d)(?:[^/])+\s+(\d+)k\s+\+\s+(\d+)k\s+=\s+\d+k");
 
 			foreach(Match m in mc)
 			{ 
