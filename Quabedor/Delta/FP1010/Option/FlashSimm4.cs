@@ -22,7 +22,7 @@ namespace Quabedor.Delta.FP1010.Option
 			int result = 0;
 			// Groups 2 and 3 are the first two k-figures after a /dev/flashN entry. Their sum is
 			// compared with Size, so 3000k + 1096k counts as one 4 MB module.
-			MatchCollection mc = Regex.Matches( reply, @"/dev/(flash\d)(?:[^/])+\s+(\d+)k\s+(\d+)k\s+\d+k"  );
+			MatchCollection mc = Regex.Matches( reply, @"/dev/(flash\d)(?:[^/])+\s+(\d+)k\s+\+\s+(\d+)k\s+=\s+\d+k"  );
 			int size = 0;
 			foreach(Match m in mc)
 			{
