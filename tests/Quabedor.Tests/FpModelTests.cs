@@ -200,10 +200,13 @@ namespace Quabedor.Tests
 			InProgram.Run(() =>
 			{
 				StandInPrinter a = Printer("127.0.0.237", "PD42", "--firmware", "Fingerprint 10.1.0", "--snmp-port", "0");
+				a.SetSetting("Fingerprint.Flash", "8192");
 				try
 				{
 					StartProgram();
 					FpDevice d = Add(new Quabedor.Delta.FP1010.Device.PD42Info(), "127.0.0.237");
+					Quabedor.Fingerprint.Core.Configuration.Option.OptionHoldersList holders = d.UserConfig.Options.OptionHolders;
+					Assert.Contains("FlashSimm8", Enumerable.Range(0, holders.Count).Select(i => holders[i].GetInstalledOption()).Where(o => o != null).Select(o => o.GetType().Name));
 					Assert.Equal("DISABLED", Change(d, a, "EMULATION,MODE", "E4", p => p.Emulation));
 				}
 				finally

@@ -441,6 +441,8 @@ namespace Quabedor.StandIn.Printer.Languages
             if (lower == "partinfo")
             {
                 string flash = Printer.GetSetting("Fingerprint.Flash");
+                if (flash != null && DeltaModel)
+                    return "/dev/flash2             " + (int.Parse(flash) - 1024) + "k + 1024k =     " + flash + "k ()  ext2\r\n";
                 return flash == null ? "" : "/dev/flash1 FLASH " + flash + "k 0k 0k\r\n";
             }
             if (lower == "lsdev" && Interfaces.Contains("RFID"))

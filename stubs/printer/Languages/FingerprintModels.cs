@@ -23,7 +23,7 @@ namespace Quabedor.StandIn.Printer.Languages
 {
     public partial class FingerprintSession
     {
-        /// <summary>A Delta model (PD41, PD42): its own setup lines, its wired interface eth0.</summary>
+        /// <summary>A Delta model (PD41, PD42): its own setup lines, its wired interface eth0, its partinfo form.</summary>
         bool DeltaModel
         {
             get { string model = (Options.Model ?? "").ToUpperInvariant(); return model == "PD41" || model == "PD42"; }

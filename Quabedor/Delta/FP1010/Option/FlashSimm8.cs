@@ -19,7 +19,7 @@ namespace Quabedor.Delta.FP1010.Option
 		public override int EvaluateQueryReply (string reply)
 		{
 			int result = 0;
-			MatchCollection mc = Regex.Matches( reply, @"/dev/(flash\d)(?:[^/])+\s+(\d+)k\s+(\d+)k\s+\d+k"  );
+			MatchCollection mc = Regex.Matches( reply, @"/dev/(flash\d)(?:[^/])+\s+(\d+)k\s+\+\s+(\d+)k\s+=\s+\d+k"  );
 			int size = 0;
 			foreach(Match m in mc)
 			{
