@@ -150,6 +150,8 @@ namespace Quabedor.Tests
 				Assert.Contains("Font:MyFont", names);
 				Assert.Contains("Image:LOGO.PCX", names);
 				Assert.Contains("File:/c/LABEL.PRG", names);
+				// The listing info names the file with its folder.
+				Assert.Contains("FSInfo=\"/c/AUTOEXEC.BAT:3:", d.UserConfig.Resources.GetXML());
 
 				FileTool(d, "/c/LABEL.PRG", "removeFile").Execute(null);
 				Idle(() => d.Apply());
