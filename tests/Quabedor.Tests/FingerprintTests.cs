@@ -150,8 +150,9 @@ namespace Quabedor.Tests
 				Assert.Contains("Font:MyFont", names);
 				Assert.Contains("Image:LOGO.PCX", names);
 				Assert.Contains("File:/c/LABEL.PRG", names);
-				// The listing info names the file with its folder.
+				// The listing info names the file with its folder, and a file of 2 GiB or more is listed.
 				Assert.Contains("FSInfo=\"/c/AUTOEXEC.BAT:3:", d.UserConfig.Resources.GetXML());
+				Assert.Single(Quabedor.Fingerprint.Core.Proxy.FileSystemListParser.Parse("/c/:\r\n-rw-r--r--    1 admin    admin    3000000000 Jan 1 2024 BIG.BIN\r\n"));
 
 				FileTool(d, "/c/LABEL.PRG", "removeFile").Execute(null);
 				Idle(() => d.Apply());

@@ -63,8 +63,9 @@ namespace Quabedor.Fingerprint.Core.Proxy
 						case "../":
 							break;
 						default:
-							// A link count or size beyond Int32 range makes Int32.Parse throw
-							// OverflowException, which ends the whole parse.
+							// A link count beyond Int32 range makes Int32.Parse throw
+							// OverflowException, which ends the whole parse; a larger size is
+							// kept as Int32.MaxValue.
 							lists.Add(
 								new FileSystemItem(
 								match.Groups["type"].Value,
@@ -77,7 +78,7 @@ namespace Quabedor.Fingerprint.Core.Proxy
 								match.Groups["group"].Value,
 								match.Groups["date"].Value,
 								Int32.Parse(match.Groups["links"].Value),
-								Int32.Parse(match.Groups["size"].Value)));
+								(int)Math.Min(Int64.Parse(match.Groups["size"].Value), Int32.MaxValue)));
 							break;
 					}
 				}
