@@ -135,14 +135,10 @@ namespace Quabedor.Fingerprint.Core.Configuration.Parameter
         public static implicit operator string(RegionParameter parameter) { return parameter.ToString(); }
     }
 
-    /// <summary>
-    /// The string constructor ignores its argument, so the value stays at the default until set
-    /// some other way.
-    /// </summary>
     public class RegionUnlockCodeParameter : StringParameterBase
     {
         public RegionUnlockCodeParameter() { }
-        public RegionUnlockCodeParameter(string expression) { }
+        public RegionUnlockCodeParameter(string expression) : base(expression) { }
 
         public override string DefaultValue { get { return ""; } }
         /// <summary>
