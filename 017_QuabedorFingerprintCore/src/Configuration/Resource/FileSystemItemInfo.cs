@@ -32,7 +32,7 @@ namespace Quabedor.Fingerprint.Core.Configuration.Resource
 
 		public FileSystemItemInfo(FileSystemListParser.FileSystemItem item)
 		{
-			FullName				= item.Name;
+			FullName				= item.ParentDir + item.Name;
 			Size					= item.Size;
 			UserAccessPermission	= item.UserAccessPermission;
 			GroupAccessPermission	= item.GroupAccessPermission;
