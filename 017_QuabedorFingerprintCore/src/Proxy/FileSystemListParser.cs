@@ -115,8 +115,8 @@ namespace Quabedor.Fingerprint.Core.Proxy
 								break;
 
 							default:
-								// Links and size go through int.Parse, so a value beyond int range
-								// throws OverflowException.
+								// Links go through int.Parse, so a value beyond int range throws
+								// OverflowException; a larger size is kept as int.MaxValue.
 								itemList.Add(new FileSystemItem(
 									m.Groups["type"].Value,
 									m.Groups["name"].Value,
@@ -128,7 +128,7 @@ namespace Quabedor.Fingerprint.Core.Proxy
 									m.Groups["group"].Value,
 									m.Groups["date"].Value,
 									int.Parse(m.Groups["links"].Value),
-									int.Parse(m.Groups["size"].Value)
+									(int)Math.Min(long.Parse(m.Groups["size"].Value), int.MaxValue)
 									)
 									);
 								break;
