@@ -10,7 +10,7 @@ namespace Quabedor.Fingerprint.Core.Configuration.Parameter
 	public class AdminPasswordParameter : StringParameterBase
 	{
 		public AdminPasswordParameter() : base() { }
-		public AdminPasswordParameter(string expression) { }		
+		public AdminPasswordParameter(string expression) : base(expression) { }		
 
 		/// <summary>
 		/// This is the default value.
