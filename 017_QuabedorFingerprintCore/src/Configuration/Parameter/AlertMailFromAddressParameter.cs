@@ -10,7 +10,7 @@ namespace Quabedor.Fingerprint.Core.Configuration.Parameter
 	public class AlertMailFromAddressParameter : StringParameterBase
 	{
 		public AlertMailFromAddressParameter() : base() { }
-		public AlertMailFromAddressParameter(string expression) { }
+		public AlertMailFromAddressParameter(string expression) : base(expression) { }
 
         public override string Description
         {
