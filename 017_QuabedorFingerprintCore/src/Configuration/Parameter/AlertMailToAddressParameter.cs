@@ -14,7 +14,7 @@ namespace Quabedor.Fingerprint.Core.Configuration.Parameter
         {
 
         }
-		public AlertMailToAddressParameter(string expression) { }
+		public AlertMailToAddressParameter(string expression) : base(expression) { }
 
 		public override string Description
         {
