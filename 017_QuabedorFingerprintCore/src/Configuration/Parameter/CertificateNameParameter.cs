@@ -9,7 +9,7 @@ namespace Quabedor.Fingerprint.Core.Configuration.Parameter
 		{
 		}
 
-		public CertificateNameParameter(string expression)
+		public CertificateNameParameter(string expression) : base(expression)
 		{
 		}
 		
