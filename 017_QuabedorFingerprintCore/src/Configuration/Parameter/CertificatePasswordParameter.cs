@@ -10,7 +10,7 @@ namespace Quabedor.Fingerprint.Core.Configuration.Parameter
 		{
 		}
 
-		public CertificatePasswordParameter(string expression)
+		public CertificatePasswordParameter(string expression) : base(expression)
 		{
 		}
 		
