@@ -21,7 +21,7 @@ namespace Quabedor.HCD.Core.Configuration.Resource
         
         public FileSystemItemInfo(FileSystemListParser.FileSystemItem item)
         {
-            FullName = item.Name;
+            FullName = item.ParentDir + item.Name;
             Size = item.Size;
             UserAccessPermission = item.UserAccessPermission;
             GroupAccessPermission = item.GroupAccessPermission;
