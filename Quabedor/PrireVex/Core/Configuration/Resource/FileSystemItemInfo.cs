@@ -22,7 +22,7 @@ namespace Quabedor.PrireVex.Core.Configuration.Resource
 
         public FileSystemItemInfo(FileSystemListParser.FileSystemItem item)
         {
-            this.FullName = item.Name;
+            this.FullName = item.ParentDir + item.Name;
             this.Size = item.Size;
             this.UserAccessPermission = item.UserAccessPermission;
             this.GroupAccessPermission = item.GroupAccessPermission;
