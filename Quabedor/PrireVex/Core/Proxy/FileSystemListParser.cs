@@ -131,7 +131,7 @@ namespace Quabedor.PrireVex.Core.Proxy
                                                               match.Groups["group"].Value,
                                                               match.Groups["date"].Value,
                                                               int.Parse(match.Groups["links"].Value),
-                                                              int.Parse(match.Groups["size"].Value))
+                                                              (int)Math.Min(long.Parse(match.Groups["size"].Value), int.MaxValue))
                                                               );
                                 break;
                         }
