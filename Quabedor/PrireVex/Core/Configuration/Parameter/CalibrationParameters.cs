@@ -284,10 +284,7 @@ namespace Quabedor.PrireVex.Core.Configuration.Parameter
     public class CFCardMemoryAvailableParameter : StringParameterBase
     {
         public CFCardMemoryAvailableParameter() { }
-        /// <summary>
-        /// The expression argument is not passed to the base constructor.
-        /// </summary>
-        public CFCardMemoryAvailableParameter(string expression) { }
+        public CFCardMemoryAvailableParameter(string expression) : base(expression) { }
 
         public override string DefaultValue
         {
@@ -308,7 +305,7 @@ namespace Quabedor.PrireVex.Core.Configuration.Parameter
     public class CFCardMemoryFreeParameter : StringParameterBase
     {
         public CFCardMemoryFreeParameter() { }
-        public CFCardMemoryFreeParameter(string expression) { }
+        public CFCardMemoryFreeParameter(string expression) : base(expression) { }
 
         public override string DefaultValue
         {
@@ -329,7 +326,7 @@ namespace Quabedor.PrireVex.Core.Configuration.Parameter
     public class CFCardMemoryParameter : StringParameterBase
     {
         public CFCardMemoryParameter() { }
-        public CFCardMemoryParameter(string expression) { }
+        public CFCardMemoryParameter(string expression) : base(expression) { }
 
         public override string DefaultValue
         {
@@ -521,7 +518,7 @@ namespace Quabedor.PrireVex.Core.Configuration.Parameter
     public class EthernetFirmwareVersionParameter : StringParameterBase
     {
         public EthernetFirmwareVersionParameter() { }
-        public EthernetFirmwareVersionParameter(string expression) { }
+        public EthernetFirmwareVersionParameter(string expression) : base(expression) { }
 
         public override string DefaultValue
         {
@@ -560,7 +557,7 @@ namespace Quabedor.PrireVex.Core.Configuration.Parameter
     public class PrinterNameParameter : StringParameterBase
     {
         public PrinterNameParameter() { }
-        public PrinterNameParameter(string expression) { }
+        public PrinterNameParameter(string expression) : base(expression) { }
 
         public override string DefaultValue
         {
@@ -591,7 +588,7 @@ namespace Quabedor.PrireVex.Core.Configuration.Parameter
     public class SystemContactParameter : StringParameterBase
     {
         public SystemContactParameter() { }
-        public SystemContactParameter(string expression) { }
+        public SystemContactParameter(string expression) : base(expression) { }
 
         public override string DefaultValue
         {
@@ -622,7 +619,7 @@ namespace Quabedor.PrireVex.Core.Configuration.Parameter
     public class SystemLocationParameter : StringParameterBase
     {
         public SystemLocationParameter() { }
-        public SystemLocationParameter(string expression) { }
+        public SystemLocationParameter(string expression) : base(expression) { }
 
         public override string DefaultValue
         {
