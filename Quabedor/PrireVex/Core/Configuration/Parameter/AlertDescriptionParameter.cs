@@ -4,10 +4,7 @@ namespace Quabedor.PrireVex.Core.Configuration.Parameter
 	{
 		public AlertDescriptionParameter() : base() {}
 
-		/// <summary>
-		/// The expression argument is ignored, and the parameter starts at its default value.
-		/// </summary>
-		public AlertDescriptionParameter(string expression) : base() {}
+		public AlertDescriptionParameter(string expression) : base(expression) {}
 
     /// <summary>
     /// get the default value
