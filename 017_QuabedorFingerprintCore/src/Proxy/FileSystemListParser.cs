@@ -102,8 +102,8 @@ namespace Quabedor.Fingerprint.Core.Proxy
 				else{
 					// search for listed items
 					// drwxrwxrwx  1 guest    users        0 May 13 16:50 tmp
-					m = Regex.Match(line, @"^(?<type>[\w\-])(?<perm>[rwx\-]{9})\s+(?<links>\d+)\s+(?<owner>\w+)\s+(?<group>\w+)\s+(?<size>\d+)\s+(?<date>\w+\s+\d+\s+\d+(:\d+)?)\s+(?<name>.+)$");
-					// Groups in order: a one-character type, nine r/w/x/- characters, link count,
+					m = Regex.Match(line, @"^(?<type>[\w\-])(?<perm>[rwxsStT\-]{9})\s+(?<links>\d+)\s+(?<owner>[\w\-.]+)\s+(?<group>[\w\-.]+)\s+(?<size>\d+)\s+(?<date>\w+\s+\d+\s+\d+(:\d+)?)\s+(?<name>.+)$");
+					// Groups in order: a one-character type, nine r/w/x/s/t/- characters, link count,
 					// owner, group, size, a three-part date, then the rest of the line as the
 					// name.
 					if(m.Success){
@@ -145,11 +145,11 @@ namespace Quabedor.Fingerprint.Core.Proxy
 
 		/// <summary>
 		/// Maps each character to its octal weight and sums them: "rw-" becomes "420", giving 6
-		/// (ReadWrite), and "r-x" gives 5 (ReadExecute). A triple with any other characters throws
-		/// ApplicationException.
+		/// (ReadWrite), and "r-x" gives 5 (ReadExecute); "s" and "t" count as "x", "S" and "T" as
+		/// "-". A triple with any other characters throws ApplicationException.
 		/// </summary>
 		private static enumAccessPermissions ParseAccessPermissions(string literals){
-			if(!Regex.IsMatch(literals, @"[r-][w-][x-]"))
+			if(!Regex.IsMatch(literals, @"[r-][w-][xsStT-]"))
 				throw new ApplicationException(String.Format("Parsing error on data '{0}'.", literals));
 			string literal;
 			literal = literals;
@@ -157,6 +157,10 @@ namespace Quabedor.Fingerprint.Core.Proxy
 			literal = literal.Replace("r", "4");
 			literal = literal.Replace("w", "2");
 			literal = literal.Replace("x", "1");
+			literal = literal.Replace("s", "1");
+			literal = literal.Replace("t", "1");
+			literal = literal.Replace("S", "0");
+			literal = literal.Replace("T", "0");
 			char[] values = literal.ToCharArray();
 			int result = 0;
 			foreach(char v in values){
