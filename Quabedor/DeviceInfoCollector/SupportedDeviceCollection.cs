@@ -2,7 +2,7 @@
  * Keeps the devices found in a plug-in folder, keyed by device id. GetSupportedDevices builds a
  * collection, fills it through Refresh and stores it as the cached instance used by
  * AliasFactory.CanCreateAlias(firmware, model). Refresh gets all IDeviceInfo types from
- * AssemblyHelper, instantiates each one, and groups instances with the same device id under one
+ * AssemblyHelper, instantiates each one it can, and groups instances with the same device id under one
  * SupportedDevice. GetAllInnerDevices flattens these back into one array of instances.
  */
 using Quabedor.Shared;
@@ -67,6 +67,9 @@ namespace Quabedor.DeviceInfoCollector
 			foreach (Type t in types)
 			{
 				iDeviceInfo = (IDeviceInfo)ah.CreateInstance(t);
+				// A type that cannot be created (abstract, no parameterless constructor) is passed by.
+				if (iDeviceInfo == null)
+					continue;
 				try
 				{
 					device = new SupportedDevice(iDeviceInfo.DeviceId, iDeviceInfo.Model);

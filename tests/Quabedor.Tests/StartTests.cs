@@ -22,7 +22,13 @@ namespace Quabedor.Tests
 			app.Settings.LoadSettings();
 			app.SetLanguage(app.Settings.Language);
 			MainForm form = new MainForm();
+			// A plug-in's abstract base of its device infos cannot be created; the scan passes it by.
+			System.Reflection.Emit.ModuleBuilder module = AppDomain.CurrentDomain.DefineDynamicAssembly(new System.Reflection.AssemblyName("AbstractInfo"),
+				System.Reflection.Emit.AssemblyBuilderAccess.Run).DefineDynamicModule("AbstractInfo");
+			module.DefineType("AbstractInfo.InfoBase", System.Reflection.TypeAttributes.Public | System.Reflection.TypeAttributes.Abstract,
+				typeof(object), new[] { typeof(Quabedor.Shared.IDeviceInfo) }).CreateType();
 			app.Init();
+			Assert.NotEmpty(app.SupportedDevices.GetAllInnerDevices());
 			form.Show();
 			System.Windows.Forms.Application.DoEvents();
 
