@@ -168,6 +168,9 @@ namespace Quabedor.DeviceInfoCollector
 			foreach (Type xType in xAssemblies)
 			{
 				IDeviceInfo insDevice = (IDeviceInfo)helper.CreateInstance(xType);
+				// A type that cannot be created (abstract, no parameterless constructor) is passed by.
+				if (insDevice == null)
+					continue;
 				try
 				{
 					SupportedDevice device = new SupportedDevice(insDevice.DeviceId, insDevice.Model);
