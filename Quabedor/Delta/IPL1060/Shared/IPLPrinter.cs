@@ -1247,7 +1247,7 @@ namespace Quabedor.Delta.IPL1060.Shared
 			{
 				CheckConnection();
 		
-				if(!_portOpenStatus)
+				if(!_portOpenStatus && Connection != null)
 				{
 					Connection.Close();
 					do	
