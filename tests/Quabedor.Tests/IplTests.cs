@@ -348,7 +348,8 @@ namespace Quabedor.Tests
 		/// The print quality wizard prints its batch with the candidate sensitivities and applies
 		/// the chosen one; the configuration is exported and imported back; the factory default
 		/// wizard (keeping the connection settings) writes the defaults, waits for the printer's
-		/// restart and reads it again.
+		/// restart and reads it again; not keeping them, it writes the defaults and ends there (also
+		/// on a PD41).
 		/// </summary>
 		[Fact]
 		public void PrintsQualityLabelsExportsAndImportsAndRestoresFactoryDefaults()
@@ -387,8 +388,25 @@ namespace Quabedor.Tests
 				Assert.Equal("0", d.UserConfig.Parameters.Darkness.ToString());
 				Assert.Contains("&FAMILY=fensanor", System.Text.Encoding.ASCII.GetString(a.Files.Get("/c/ADMIN/.mibconf")));
 				Assert.Equal("127.0.0.191", a.GetSetting("IPL.Setup.NETWORK,IP ADDRESS") ?? "127.0.0.191");
+				// Without keeping them, the printer takes its new network settings and drops the
+				// connection; the device is left without one.
+				d.KeepConnectionRelatedSettings = false;
+				DropsItsConnectionAfterASetup(a);
+				d.SetFactoryDefault();
+				Until(() => done.Count == 2, 120);
+				Assert.True(done[1].Result, "" + done[1].Exception);
+				Assert.Null(d.Connection);
+				StandInPrinter b = Printer("127.0.0.195", "PD41", "IPL 10.6.0");
+				var t = (Quabedor.Delta.IPL1060.Device.IPLDevice)Add(new Quabedor.Delta.IPL1060.Device.PD41Info(), "127.0.0.195");
+				t.FactoryDefaultWizardResultEvent += (s, e) => { lock (done) done.Add(e); };
+				DropsItsConnectionAfterASetup(b);
+				t.SetFactoryDefault();
+				Until(() => done.Count == 3, 120);
+				Assert.True(done[2].Result, "" + done[2].Exception);
+				Assert.Null(t.Connection);
 				Assert.Empty(Messages);
 				a.Stop();
+				b.Stop();
 			});
 		}
 
@@ -527,6 +545,21 @@ namespace Quabedor.Tests
 				"--address", address, "--snmp-port", "0", "--ftp-port", "0" }.Concat(options).ToArray()));
 			p.Start();
 			return p;
+		}
+
+		/// <summary>
+		/// Lets the printer drop its connection a moment after the command that applies a setup has
+		/// ended, as a printer taking new network settings does.
+		/// </summary>
+		static void DropsItsConnectionAfterASetup(StandInPrinter printer)
+		{
+			bool applied = false;
+			printer.Log += line =>
+			{
+				applied |= line.Contains("setup rh");
+				if (applied && line.Contains("%!!'"))
+					ThreadPool.QueueUserWorkItem(_ => { Thread.Sleep(100); printer.Stop(); });
+			};
 		}
 
 		/// <summary>

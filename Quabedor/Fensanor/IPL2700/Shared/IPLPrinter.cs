@@ -1249,7 +1249,7 @@ namespace Quabedor.Fensanor.IPL2700.Shared
 			{
 				CheckConnection();
 		
-				if(!_portOpenStatus)
+				if(!_portOpenStatus && Connection != null)
 				{
 					Connection.Close();
 					do	
