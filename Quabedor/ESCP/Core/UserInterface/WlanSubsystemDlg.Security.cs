@@ -741,7 +741,7 @@ namespace Quabedor.ESCP.Core.UserInterface
 							EnumeratedParameterBase e = (EnumeratedParameterBase)r.Param;
 							// The items are rebuilt from the parameter's presentation values, so
 							// SelectedIndex equals the parameter's numeric Value. A Value outside
-							// the item range throws, and the outer catch swallows it, which ends
+							// the item range throws, and the outer catch shows it, which ends
 							// the load.
 							cb.Items.Clear();
 							cb.Items.AddRange(e.GetPresentationValues());
@@ -819,7 +819,10 @@ namespace Quabedor.ESCP.Core.UserInterface
 					// is refreshed last.
 					this.UpdatePACDetails();
 				} 
-				catch {}
+				catch (Exception ex)
+				{
+					MessageBox.Show(this, ex.Message, this.Text, MessageBoxButtons.OK, MessageBoxIcon.Error);
+				}
 			}
 			finally
 			{
