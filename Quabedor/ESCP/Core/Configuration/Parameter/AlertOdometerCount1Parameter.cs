@@ -8,7 +8,7 @@ namespace Quabedor.ESCP.Core.Configuration.Parameter
         public AlertOdometerCount1Parameter()
         {
         }
-        public AlertOdometerCount1Parameter( string expression )
+        public AlertOdometerCount1Parameter( string expression ) : base( expression )
         {
         }
         /// <summary>
