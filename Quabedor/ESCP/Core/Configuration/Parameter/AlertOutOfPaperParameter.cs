@@ -8,7 +8,7 @@ namespace Quabedor.ESCP.Core.Configuration.Parameter
         public AlertOutOfPaperParameter()
         {
         }
-        public AlertOutOfPaperParameter( string expression )
+        public AlertOutOfPaperParameter( string expression ) : base( expression )
         {
         }
         /// <summary>
