@@ -8,7 +8,7 @@ namespace Quabedor.ESCP.Core.Configuration.Parameter
         public AlertOutOfRibbonParameter()
         {
         }
-        public AlertOutOfRibbonParameter( string expression )
+        public AlertOutOfRibbonParameter( string expression ) : base( expression )
         {
         }
         /// <summary>
