@@ -8,7 +8,7 @@ namespace Quabedor.ESCP.Core.Configuration.Parameter
         public AlertPauseModeParameter()
         {
         }
-        public AlertPauseModeParameter( string expression )
+        public AlertPauseModeParameter( string expression ) : base( expression )
         {
         }
         /// <summary>
