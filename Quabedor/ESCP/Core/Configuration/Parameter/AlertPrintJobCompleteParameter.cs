@@ -8,7 +8,7 @@ namespace Quabedor.ESCP.Core.Configuration.Parameter
         public AlertPrintJobCompleteParameter()
         {
         }
-        public AlertPrintJobCompleteParameter( string expression )
+        public AlertPrintJobCompleteParameter( string expression ) : base( expression )
         {
         }
         /// <summary>
