@@ -8,7 +8,7 @@ namespace Quabedor.ESCP.Core.Configuration.Parameter
         public AlertRibbonLowParameter()
         {
         }
-        public AlertRibbonLowParameter( string expression )
+        public AlertRibbonLowParameter( string expression ) : base( expression )
         {
         }
         /// <summary>
