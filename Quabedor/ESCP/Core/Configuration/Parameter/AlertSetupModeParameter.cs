@@ -8,7 +8,7 @@ namespace Quabedor.ESCP.Core.Configuration.Parameter
         public AlertSetupModeParameter()
         {
         }
-        public AlertSetupModeParameter( string expression )
+        public AlertSetupModeParameter( string expression ) : base( expression )
         {
         }
         /// <summary>
