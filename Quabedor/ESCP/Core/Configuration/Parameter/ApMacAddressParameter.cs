@@ -13,7 +13,7 @@ namespace Quabedor.ESCP.Core.Configuration.Parameter
         public ApMacAddressParameter()
         {
         }
-        public ApMacAddressParameter(string expression)
+        public ApMacAddressParameter(string expression) : base(expression)
         {
         }
 
