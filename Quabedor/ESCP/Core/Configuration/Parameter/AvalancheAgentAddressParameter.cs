@@ -8,7 +8,7 @@ namespace Quabedor.ESCP.Core.Configuration.Parameter
         public AvalancheAgentAddressParameter()
         {
         }
-        public AvalancheAgentAddressParameter(string expression)
+        public AvalancheAgentAddressParameter(string expression) : base(expression)
         {
         }
 
