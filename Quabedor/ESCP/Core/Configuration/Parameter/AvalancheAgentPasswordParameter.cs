@@ -8,7 +8,7 @@ namespace Quabedor.ESCP.Core.Configuration.Parameter
         public AvalancheAgentPasswordParameter()
         {
         }
-        public AvalancheAgentPasswordParameter(string expression)
+        public AvalancheAgentPasswordParameter(string expression) : base(expression)
         {
         }
 
