@@ -8,7 +8,7 @@ namespace Quabedor.ESCP.Core.Configuration.Parameter
         public AvalancheAgentUserParameter()
         {
         }
-        public AvalancheAgentUserParameter(string expression)
+        public AvalancheAgentUserParameter(string expression) : base(expression)
         {
         }
 
