@@ -8,7 +8,7 @@ namespace Quabedor.ESCP.Core.Configuration.Parameter
         public BTDeviceAddressParameter()
         {
         }
-        public BTDeviceAddressParameter(string expression)
+        public BTDeviceAddressParameter(string expression) : base(expression)
         {
         }
         public override string DefaultValue { get { return ""; } }
