@@ -8,7 +8,7 @@ namespace Quabedor.ESCP.Core.Configuration.Parameter
         public BTDeviceNameParameter()
         {
         }
-        public BTDeviceNameParameter(string expression)
+        public BTDeviceNameParameter(string expression) : base(expression)
         {
         }
         public override string DefaultValue { get { return ""; } }
