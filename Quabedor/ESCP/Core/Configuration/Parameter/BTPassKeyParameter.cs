@@ -8,7 +8,7 @@ namespace Quabedor.ESCP.Core.Configuration.Parameter
         public BTPassKeyParameter()
         {
         }
-        public BTPassKeyParameter(string expression)
+        public BTPassKeyParameter(string expression) : base(expression)
         {
         }
         public override string DefaultValue { get { return "1234"; } }
