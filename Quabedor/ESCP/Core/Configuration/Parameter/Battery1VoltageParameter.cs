@@ -8,7 +8,7 @@ namespace Quabedor.ESCP.Core.Configuration.Parameter
         public Battery1VoltageParameter()
         {
         }
-        public Battery1VoltageParameter(string expression)
+        public Battery1VoltageParameter(string expression) : base(expression)
         {
         }
 
