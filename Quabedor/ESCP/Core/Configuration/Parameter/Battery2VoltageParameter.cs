@@ -8,7 +8,7 @@ namespace Quabedor.ESCP.Core.Configuration.Parameter
         public Battery2VoltageParameter()
         {
         }
-        public Battery2VoltageParameter(string expression)
+        public Battery2VoltageParameter(string expression) : base(expression)
         {
         }
 
