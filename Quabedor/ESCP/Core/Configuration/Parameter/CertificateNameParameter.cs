@@ -1,8 +1,7 @@
 namespace Quabedor.ESCP.Core.Configuration.Parameter
 {
 	/// <summary>
-	/// Read-only certificate name. Any text is accepted, and the expression passed to the
-	/// constructor is ignored.
+	/// Read-only certificate name. Any text is accepted.
 	/// </summary>
 	public class CertificateNameParameter : StringParameterBase
 	{						
@@ -10,9 +9,9 @@ namespace Quabedor.ESCP.Core.Configuration.Parameter
 		{}
 
 		/// <summary>
-		/// The expression is not stored; the value begins as the empty default.
+		/// The expression is passed on to the base as the value.
 		/// </summary>
-		public CertificateNameParameter(string expression) : base()
+		public CertificateNameParameter(string expression) : base(expression)
 		{}
           
 		public static implicit operator string(CertificateNameParameter parameter)
