@@ -10,9 +10,9 @@ namespace Quabedor.ESCP.Core.Configuration.Parameter
 		{}
 
 		/// <summary>
-		/// The expression is ignored, and the value begins as the empty default.
+		/// The expression is passed on to the base as the value.
 		/// </summary>
-		public CertificatePasswordParameter(string expression) : base()
+		public CertificatePasswordParameter(string expression) : base(expression)
 		{}
 
 		public static implicit operator string(CertificatePasswordParameter properties)
