@@ -9,10 +9,9 @@ namespace Quabedor.ESCP.Core.Configuration.Parameter
         {}
 
         /// <summary>
-        /// The expression is ignored; the value begins empty because the empty default matches the
-        /// pattern.
+        /// The expression is passed on to the base as the value.
         /// </summary>
-        public CertificatePathParameter(string expression) : base()
+        public CertificatePathParameter(string expression) : base(expression)
         {}
 
 		public static implicit operator string(CertificatePathParameter parameter)
