@@ -10,9 +10,9 @@ namespace Quabedor.ESCP.Core.Configuration.Parameter
 		{}
 
 		/// <summary>
-		/// The constructor argument is ignored, and the value begins as the empty default.
+		/// The expression is passed on to the base as the value.
 		/// </summary>
-		public ClientCertificatePasswordParameter(string expression) : base()
+		public ClientCertificatePasswordParameter(string expression) : base(expression)
 		{}
 
 		public static implicit operator string(ClientCertificatePasswordParameter properties)
