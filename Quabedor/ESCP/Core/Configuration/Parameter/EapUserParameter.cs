@@ -10,9 +10,9 @@ namespace Quabedor.ESCP.Core.Configuration.Parameter
 		{}
 
 		/// <summary>
-		/// The argument is ignored; the value begins as "anonymous".
+		/// The expression is passed on to the base as the value.
 		/// </summary>
-		public EapUserParameter(string expression) : base()
+		public EapUserParameter(string expression) : base(expression)
 		{}
           
 		public static implicit operator string(EapUserParameter parameter)
