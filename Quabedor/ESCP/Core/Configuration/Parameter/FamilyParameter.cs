@@ -15,7 +15,7 @@ namespace Quabedor.ESCP.Core.Configuration.Parameter
 		}
 
 
-		public FamilyParameter( string expression )
+		public FamilyParameter( string expression ) : base( expression )
 		{
 		}
 
