@@ -12,7 +12,7 @@ namespace Quabedor.ESCP.Core.Configuration.Parameter
 		}
 
 
-		public HardwareVersionParameter( string expression )
+		public HardwareVersionParameter( string expression ) : base( expression )
 		{
 		}
 
