@@ -9,7 +9,7 @@ namespace Quabedor.ESCP.Core.Configuration.Parameter
     {
 
         public LanguagesParameter() : base() { }
-        public LanguagesParameter(string expression) : base() { }
+        public LanguagesParameter(string expression) : base(expression) { }
 
         #region StringParameterBase implementation
 
