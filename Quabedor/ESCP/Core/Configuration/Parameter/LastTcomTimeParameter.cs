@@ -8,7 +8,7 @@ namespace Quabedor.ESCP.Core.Configuration.Parameter
         public LastTcomTimeParameter()
         {
         }
-        public LastTcomTimeParameter(string expression)
+        public LastTcomTimeParameter(string expression) : base(expression)
         {
         }
 
