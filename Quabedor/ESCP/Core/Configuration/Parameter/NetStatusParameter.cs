@@ -8,7 +8,7 @@ namespace Quabedor.ESCP.Core.Configuration.Parameter
         public NetStatusParameter()
         {
         }
-        public NetStatusParameter(string expression)
+        public NetStatusParameter(string expression) : base(expression)
         {
         }
 
