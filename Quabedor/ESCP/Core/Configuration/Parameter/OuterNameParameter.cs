@@ -9,9 +9,9 @@ namespace Quabedor.ESCP.Core.Configuration.Parameter
 		{}
 
 		/// <summary>
-		/// The argument is ignored; the value begins as "anonymous".
+		/// The expression is passed on to the base as the value.
 		/// </summary>
-		public OuterNameParameter(string expression) : base()
+		public OuterNameParameter(string expression) : base(expression)
 		{}
           
 		public static implicit operator string(OuterNameParameter parameter)
