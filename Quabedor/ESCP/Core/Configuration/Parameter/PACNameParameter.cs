@@ -9,9 +9,9 @@ namespace Quabedor.ESCP.Core.Configuration.Parameter
 		{}
 
 		/// <summary>
-		/// The argument is ignored; the value begins empty.
+		/// The expression is passed on to the base as the value.
 		/// </summary>
-		public PACNameParameter(string expression) : base()
+		public PACNameParameter(string expression) : base(expression)
 		{}
           
 		public static implicit operator string(PACNameParameter parameter)
