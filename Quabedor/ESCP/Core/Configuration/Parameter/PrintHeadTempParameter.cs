@@ -15,7 +15,7 @@ namespace Quabedor.ESCP.Core.Configuration.Parameter
 		}
 
 
-		public PrintHeadTempParameter( string expression )
+		public PrintHeadTempParameter( string expression ) : base( expression )
 		{
 		}
 
