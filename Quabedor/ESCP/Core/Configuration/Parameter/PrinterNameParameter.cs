@@ -15,7 +15,7 @@ namespace Quabedor.ESCP.Core.Configuration.Parameter
 		}
 
 
-		public PrinterNameParameter( string expression )
+		public PrinterNameParameter( string expression ) : base( expression )
 		{
 		}
 
