@@ -9,7 +9,7 @@ namespace Quabedor.ESCP.Core.Configuration.Parameter
         public RegionUnlockCodeParameter()
         {
         }
-        public RegionUnlockCodeParameter(string expression)
+        public RegionUnlockCodeParameter(string expression) : base(expression)
         {
         }
 
