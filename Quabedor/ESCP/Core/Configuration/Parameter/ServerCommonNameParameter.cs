@@ -9,9 +9,9 @@ namespace Quabedor.ESCP.Core.Configuration.Parameter
 		{}
 
 		/// <summary>
-		/// The argument is ignored, and the value begins as the empty default.
+		/// The expression is passed on to the base as the value.
 		/// </summary>
-		public ServerCommonNameParameter(string expression) : base()
+		public ServerCommonNameParameter(string expression) : base(expression)
 		{}
           
 		public static implicit operator string(ServerCommonNameParameter parameter)
