@@ -8,7 +8,7 @@ namespace Quabedor.ESCP.Core.Configuration.Parameter
         public SnmpReadCommunityParameter()
         {
         }
-        public SnmpReadCommunityParameter(string expression)
+        public SnmpReadCommunityParameter(string expression) : base(expression)
         {
         }
 
