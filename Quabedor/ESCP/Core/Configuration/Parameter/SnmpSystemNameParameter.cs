@@ -8,7 +8,7 @@ namespace Quabedor.ESCP.Core.Configuration.Parameter
         public SnmpSystemNameParameter()
         {
         }
-        public SnmpSystemNameParameter(string expression)
+        public SnmpSystemNameParameter(string expression) : base(expression)
         {
         }
 
