@@ -8,7 +8,7 @@ namespace Quabedor.ESCP.Core.Configuration.Parameter
         public SnmpWriteCommunityParameter()
         {
         }
-        public SnmpWriteCommunityParameter(string expression)
+        public SnmpWriteCommunityParameter(string expression) : base(expression)
         {
         }
 
