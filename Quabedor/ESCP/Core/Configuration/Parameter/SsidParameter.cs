@@ -10,11 +10,10 @@ namespace Quabedor.ESCP.Core.Configuration.Parameter
         }
 
         /// <summary>
-        /// The expression argument is not passed to the base constructor, so it does not set the
-        /// value.
+        /// The expression is passed on to the base as the value.
         /// </summary>
         public SsidParameter(string expression)
-            : base()
+            : base(expression)
         {
         }
 
