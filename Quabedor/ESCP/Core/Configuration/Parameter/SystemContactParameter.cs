@@ -8,7 +8,7 @@ namespace Quabedor.ESCP.Core.Configuration.Parameter{
 		public SystemContactParameter() {
 		}
 
-		public SystemContactParameter(string expression) {
+		public SystemContactParameter(string expression) : base(expression) {
 		}
 
 		public override string DefaultValue {
