@@ -8,7 +8,7 @@ namespace Quabedor.ESCP.Core.Configuration.Parameter{
 		public SystemLocationParameter() {
 		}
 
-		public SystemLocationParameter(string expression) {
+		public SystemLocationParameter(string expression) : base(expression) {
 		}
 
 		public override string DefaultValue {
