@@ -8,7 +8,7 @@ namespace Quabedor.ESCP.Core.Configuration.Parameter
         public TrapCommunityParameter()
         {
         }
-        public TrapCommunityParameter(string expression)
+        public TrapCommunityParameter(string expression) : base(expression)
         {
         }
 
