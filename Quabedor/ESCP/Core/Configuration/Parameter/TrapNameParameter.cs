@@ -8,7 +8,7 @@ namespace Quabedor.ESCP.Core.Configuration.Parameter
         public TrapNameParameter()
         {
         }
-        public TrapNameParameter(string expression)
+        public TrapNameParameter(string expression) : base(expression)
         {
         }
 
