@@ -10,10 +10,10 @@ namespace Quabedor.ESCP.Core.Configuration.Parameter
         }
 
         /// <summary>
-        /// The expression argument is ignored here as well; the base is built without it.
+        /// The expression is passed on to the base as the value.
         /// </summary>
         public WepParameter(string expression)
-            : base()
+            : base(expression)
         {
         }
 
