@@ -3270,8 +3270,10 @@ namespace Quabedor.Fingerprint.Core.UserInterface
                 UpdateClientKeyDetails();
 
             }
-            catch
-            {}
+            catch (Exception ex)
+            {
+                MessageBox.Show(this, ex.Message, this.Text, MessageBoxButtons.OK, MessageBoxIcon.Error);
+            }
             finally
             {
                 loadData = false;
