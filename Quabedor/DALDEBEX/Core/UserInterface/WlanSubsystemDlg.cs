@@ -2442,8 +2442,9 @@ namespace Quabedor.DALDEBEX.Core.UserInterface
                 UpdateCertificateShowInfo();
                 UpdatePACDetails();
             }
-            catch
+            catch (Exception ex)
             {
+                MessageBox.Show(this, ex.Message, this.Text, MessageBoxButtons.OK, MessageBoxIcon.Error);
             }
             finally
             {
