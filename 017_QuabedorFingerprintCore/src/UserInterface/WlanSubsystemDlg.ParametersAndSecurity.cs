@@ -729,9 +729,9 @@ namespace Quabedor.Fingerprint.Core.UserInterface
 
                 // The finally block resumes layout and resets loadData in every case.
             }
-            catch
+            catch (Exception ex)
             {
-                // ignore
+                MessageBox.Show(this, ex.Message, this.Text, MessageBoxButtons.OK, MessageBoxIcon.Error);
             }
             finally
             {
