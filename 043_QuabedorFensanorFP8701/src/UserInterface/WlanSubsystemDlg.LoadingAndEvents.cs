@@ -28,8 +28,8 @@ namespace Quabedor.Fensanor.FP8701.UserInterface {
         /// Fills the UI objects with the information from the UserConfig Object.
         /// </summary>
         protected override void LoadDataToControls() {
-            // Batches the many control changes below into one layout pass, which ResumeLayout ends
-            // once loading succeeds.
+            // Batches the many control changes below into one layout pass, which ResumeLayout in
+            // finally ends.
             SuspendLayout();
 
             // loadData is true for the whole load and is cleared in finally whether or not a step
@@ -142,10 +142,11 @@ namespace Quabedor.Fensanor.FP8701.UserInterface {
                 #endregion
                 #endregion
                 
-                ResumeLayout();
-            } catch {
+            } catch (Exception ex) {
+                MessageBox.Show(this, ex.Message, this.Text, MessageBoxButtons.OK, MessageBoxIcon.Error);
             } finally {
                 loadData = false;
+                ResumeLayout();
             }
         }
 
