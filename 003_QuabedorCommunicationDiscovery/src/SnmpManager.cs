@@ -421,6 +421,10 @@ namespace Quabedor.Communication.Discovery
         /// <param name="e"></param>
         private void _watchTimer_Elapsed(object sender, ElapsedEventArgs e)
         {
+            // While replies are still waiting to be raised the timer stays armed and checks again.
+            if (this._notificationQueue.Count != 0)
+                return;
+
             //set the check engine flag to false because we don't
             //need to get called again since we retrieved the 
             //complete flag

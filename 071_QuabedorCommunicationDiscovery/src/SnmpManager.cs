@@ -459,7 +459,7 @@ namespace Quabedor.Communication.Discovery
         return;
       }
 
-      if(_queryQueue.Count != 0)
+      if(_queryQueue.Count != 0 || _notificationQueue.Count != 0)
       {
         _idleCnt = 0;
         return;

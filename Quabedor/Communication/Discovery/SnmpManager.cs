@@ -520,7 +520,8 @@ namespace Quabedor.Communication.Discovery
                 return;
             }
 
-            if (_queryQueue.Count != 0)
+            // Replies still waiting to be raised count as activity, so completion follows them.
+            if (_queryQueue.Count != 0 || _notificationQueue.Count != 0)
             {
                 _idleCnt = 0;
                 return;
