@@ -16,6 +16,10 @@ namespace Quabedor.Communication
 		/// <summary>
 		/// Specifies a USB type connection.
 		/// </summary>
-		USB = 3
+		USB = 3,
+		/// <summary>
+		/// Specifies a parallel type connection.
+		/// </summary>
+		Parallel = 4
 	}
 }

@@ -113,8 +113,7 @@ namespace Quabedor.Communication
         [DebuggerStepThrough()]
         public ConnectionTypes Type()
         {
-            // Reports the serial connection type, not a parallel one.
-            return ConnectionTypes.Serial;
+            return ConnectionTypes.Parallel;
         }
 
         [DebuggerStepThrough()]

@@ -11,6 +11,7 @@ namespace Quabedor.Communication.Connection2
         /// </summary>
         Network = 1,
         Serial = 2,
-        USB = 3
+        USB = 3,
+        Parallel = 4
     }
 }

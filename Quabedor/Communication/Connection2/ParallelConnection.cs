@@ -115,8 +115,7 @@ namespace Quabedor.Communication.Connection2
 		[System.Diagnostics.DebuggerStepThrough]
 		public ConnectionTypes Type()
 		{
-			// Reports Serial, not a parallel type, to callers that branch on Type().
-			return ConnectionTypes.Serial;
+			return ConnectionTypes.Parallel;
 		}
 
 		/// <summary>

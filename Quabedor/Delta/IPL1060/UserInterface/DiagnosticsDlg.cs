@@ -293,7 +293,8 @@ namespace Quabedor.Delta.IPL1060.UserInterface
                 // If there is no connection, or the connection is of any other type, the device is
                 // not queried and the cached values are shown again.
                 if (_device.Connection.Type() == ConnectionTypes.Network ||
-                     _device.Connection.Type() == ConnectionTypes.Serial)
+                     _device.Connection.Type() == ConnectionTypes.Serial ||
+                     _device.Connection.Type() == ConnectionTypes.Parallel)
                 {
                     _device.Diagnostics();
                 }
