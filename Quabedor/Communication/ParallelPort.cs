@@ -78,6 +78,7 @@ namespace Quabedor.Communication
                     _parallelHandle = IntPtr.Zero;
                     throw new ParallelPortException(Globals.GetString("Port_Failed_To_Open_Exception"), 0);
                 }
+                _portState = PortStates.Open;
                 if (_parallelHandle != IntPtr.Zero)
                     if (PortOpen != null)
                         PortOpen(this, new EventArgs());
@@ -95,6 +96,7 @@ namespace Quabedor.Communication
         {
             NativeMethods.CloseHandle(_parallelHandle);
             _parallelHandle = IntPtr.Zero;
+            _portState = PortStates.Closed;
             if (PortClose != null)
                 PortClose(this, new EventArgs());
         } // Close

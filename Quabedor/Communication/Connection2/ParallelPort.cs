@@ -76,6 +76,7 @@ namespace Quabedor.Communication.Connection2
 					_parallelHandle = IntPtr.Zero;
 					throw new ParallelPortException("Port could not be opened", 0);
 				}
+				_portState = PortStates.Open;
 				if (_parallelHandle != IntPtr.Zero)
 				{
 					if (PortOpen != null)
@@ -99,6 +100,7 @@ namespace Quabedor.Communication.Connection2
 			NativeMethods.CloseHandle(_parallelHandle);
 			// Reset after CloseHandle so a later Open is not rejected as already open.
 			_parallelHandle = IntPtr.Zero;
+			_portState = PortStates.Closed;
 			
 			if (PortClose != null)
 			{
