@@ -212,6 +212,13 @@ namespace Quabedor.Communication.Connection2
 						queryCommand.ReceiveStartTimeout = 1500;
 						queryCommand.ReceiveIntervalTimeout = 1500;
 					}
+					// Timeouts set on the port or its connection (-1 when unset) take their place.
+					if (SendTimeout >= 0)
+						queryCommand.SendTimeout = SendTimeout;
+					if (ReceiveStartTimeout >= 0)
+						queryCommand.ReceiveStartTimeout = ReceiveStartTimeout;
+					if (ReceiveIntervalTimeout >= 0)
+						queryCommand.ReceiveIntervalTimeout = ReceiveIntervalTimeout;
 
 
 					if (ResponsePattern != string.Empty)
