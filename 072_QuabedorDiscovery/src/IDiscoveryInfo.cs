@@ -16,10 +16,7 @@ namespace Quabedor.Discovery
 		Name,
 		TCPPort,
 		Status,
-		/// <summary>
-		/// Explicit 5 sets the rest of the numbering: HCDPort is 6 and Secure is 7.
-		/// </summary>
-		HCDVersion=5,
+		HCDVersion,
 		HCDPort,
 		Secure,
 		// always have custom last since my value scheme dictates
