@@ -238,6 +238,10 @@ namespace Quabedor.Tests
 				var files = d.UserConfig.Files;
 				Assert.Equal(new[] { "3 logo" }, Enumerable.Range(0, files.Images.Count).Select(i => files.Images[i].ImageNumber + " " + files.Images[i].ImageFriendlyName));
 				Assert.Equal(new[] { "5" }, Enumerable.Range(0, files.Formats.Count).Select(i => files.Formats[i].FormatNumber.ToString()));
+				// The format read back names no file here: applying again keeps it on the printer.
+				d.AcceptConfigurationChanges();
+				Run(d, "AcceptAndApplyConfiguartionChanges");
+				Assert.Equal("<STX>E5;F5;<ETX><STX>H0;o10,10;f0;c2;d3,SHIP;<ETX>", a.GetSetting("IPL.Format.5.Commands"));
 				using (var dlg = new IPL2700.UserInterface.TestPrintDlg(d, "Test Print"))
 				{
 					Invoke(dlg, "FillListview");

@@ -2424,6 +2424,7 @@ namespace Quabedor.Delta.IPL1060.Shared
 						}
 						catch
 						{
+							content = "";
 						}
 						if(content.Length>0)
 						{
@@ -2526,6 +2527,7 @@ namespace Quabedor.Delta.IPL1060.Shared
 					}
 					catch
 					{
+						content = "";
 					}
 					if(content.Length>0)
 					{
@@ -2563,6 +2565,7 @@ namespace Quabedor.Delta.IPL1060.Shared
 					}
 					catch
 					{
+						content = "";
 					}
 					if(content.Length>0)
 					{

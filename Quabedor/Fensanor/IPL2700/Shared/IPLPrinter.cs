@@ -2426,6 +2426,7 @@ namespace Quabedor.Fensanor.IPL2700.Shared
 						}
 						catch
 						{
+							content = "";
 						}
 						if(content.Length>0)
 						{
@@ -2528,6 +2529,7 @@ namespace Quabedor.Fensanor.IPL2700.Shared
 					}
 					catch
 					{
+						content = "";
 					}
 					if(content.Length>0)
 					{
@@ -2565,6 +2567,7 @@ namespace Quabedor.Fensanor.IPL2700.Shared
 					}
 					catch
 					{
+						content = "";
 					}
 					if(content.Length>0)
 					{
