@@ -139,6 +139,21 @@ namespace Quabedor.Tests
 				// The device now waits minutes for the printer to restart; the wizard's Cancel ends that.
 				d.AbortFirmwareUpdate();
 				a.Stop();
+
+				// A missing file fails with its own error; a packet answered with the previous
+				// packet's OK is sent again.
+				StandInPrinter b = Printer("127.0.0.124", "--serial", "2222");
+				HcdDevice e = Add("127.0.0.124");
+				e.FirmwareFile = file + ".missing";
+				Assert.Throws<System.IO.FileNotFoundException>(() => e.UploadResourceFileToPrinter());
+				b.SetSetting("Hcd.StaleAck", "2");
+				e.FirmwareFile = file;
+				e.FUWizardSelectTask = "Kernel";
+				e.UpdateFirmware();
+				Until(() => b.GetSetting("Upgraded.Kernel") != null);
+				Assert.Equal(data, b.ReceivedFiles[b.GetSetting("Upgraded.Kernel")]);
+				e.AbortFirmwareUpdate();
+				b.Stop();
 			});
 		}
 

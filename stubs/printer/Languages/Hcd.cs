@@ -242,6 +242,14 @@ namespace Quabedor.StandIn.Printer.Languages
             Record(header);
             int sequence = IntAttribute(header, "Sequence"), total = IntAttribute(header, "Total");
             bool last = sequence == total;
+            // Setting Hcd.StaleAck = a sequence: that packet is answered once with the previous
+            // packet's OK and not kept, as a late repeated ACK.
+            if (!last && Printer.GetSetting("Hcd.StaleAck") == sequence.ToString(CultureInfo.InvariantCulture))
+            {
+                Printer.SetSetting("Hcd.StaleAck", null);
+                Reply("<DevInfo Action=\"ACK_PACKET\" Status=\"OK\" Sequence=\"" + (sequence - 1) + "\"></DevInfo>\n");
+                return;
+            }
             bool ok = _upload != null && sequence == _uploadNext
                 && string.Equals(Crc(data).ToString("X", CultureInfo.InvariantCulture), Attribute(header, "CRC"), StringComparison.OrdinalIgnoreCase);
             if (ok)

@@ -681,9 +681,10 @@ namespace Quabedor.HCD.Core.Proxy.FileTransfers
                 }
                 catch
                 {
-                    // If opening fails, br is still null and this Close throws
-                    // NullReferenceException.
-                    br.Close();
+                    // If opening fails, br is still null; the open's own error is passed on.
+                    if (br != null)
+                        br.Close();
+                    throw;
                 }
 
                 string requestMessage = string.Format("<DevInfo Action=\"UploadFile\"><FilePath>{0}</FilePath><Size>{1}</Size></DevInfo>\n", printerFileName, fileSize);
@@ -806,11 +807,12 @@ namespace Quabedor.HCD.Core.Proxy.FileTransfers
                         }
                     }
 
-                    // startOpacket is always 0, so a fresh chunk is read every pass. After a
-                    // mismatched ACK, where index does not advance, the next pass sends the
-                    // following chunk under the same index.
-                    if (startOpacket==0)
+                    // startOpacket is the index of the chunk last read, so a fresh chunk is read
+                    // only once index has moved on. After a mismatched ACK, where index does not
+                    // advance, the next pass sends the same chunk again.
+                    if (startOpacket < index)
                     {
+                        startOpacket = index;
                         if (position + datapacketSize > fileSize)
                         {
                             // Only the final chunk is shorter; PacketSize then stays at that size
@@ -872,8 +874,8 @@ namespace Quabedor.HCD.Core.Proxy.FileTransfers
                     }
 
 
-                    // An OK ACK whose sequence number differs from index leaves index unchanged
-                    // and does not resend the packet.
+                    // An OK ACK whose sequence number differs from index leaves index unchanged,
+                    // so the next pass sends the same packet again.
                     if (res.Text.Contains("<DevInfo Action=\"ACK_PACKET\" Status=\"OK\""))
                     {
 
@@ -962,9 +964,10 @@ namespace Quabedor.HCD.Core.Proxy.FileTransfers
             }
             finally
             {
-                // Also runs after the abort path has already closed br, and throws if the open
-                // failed and br is null.
-                br.Close();
+                // Also runs after the abort path has already closed br; br is null if the open
+                // failed.
+                if (br != null)
+                    br.Close();
             }
             return returnflag;
         }
