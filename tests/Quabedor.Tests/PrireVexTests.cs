@@ -222,6 +222,17 @@ namespace Quabedor.Tests
 				Assert.NotNull(p.Files.Get("/fonts/a"));
 				Assert.Contains("Image LOGO.PCX", Resources(d));
 				Assert.Contains("Font a", Resources(d));
+				// The characters of a custom range: Cancel leaves the choice as it was, OK keeps it.
+				bool[] chosen = new bool[224];
+				foreach (string end in new[] { "btnCancel", "btnOK" })
+				{
+					var select = new Quabedor.HCD.Core.UserInterface.DlgCharSelect(chosen);
+					select.UnicodeValues = Enumerable.Range(32, 224).Select(i => (char)i).ToArray();
+					select.Show();
+					foreach (string button in new[] { "btnUpperCase", end })
+						((System.Windows.Forms.Button)select.Controls.Find(button, true)[0]).PerformClick();
+					Assert.Equal(end == "btnOK" ? 26 : 0, chosen.Count(c => c));
+				}
 
 				string ufz = Path.Combine(dir, "PF8.ufz");
 				using (var zip = new Ionic.Zip.ZipFile())

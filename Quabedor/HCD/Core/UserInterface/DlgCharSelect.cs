@@ -20,6 +20,7 @@ namespace Quabedor.HCD.Core.UserInterface
     static System.Drawing.FontStyle fStyle = FontStyle.Regular;
     static string fName;
     static bool[] bSelected;
+    bool[] bCaller; // the caller's array, written back only on OK
 
     GroupBox groupBox1;
 		private System.ComponentModel.IContainer components;
@@ -49,9 +50,10 @@ namespace Quabedor.HCD.Core.UserInterface
       // the second replaces the height with one sixteenth of the box.
       nStepHeight = nStepWidth = pictureBox1.Bounds.Width/14;
       nStepHeight = pictureBox1.Bounds.Height/16;
-      // The caller's array is kept by reference, so every toggle and preset below writes straight
-      // into it, and Cancel leaves those changes in place.
-      bSelected = SelectedValues; // copy to my local array
+      // Toggles and presets below change a copy; OK writes it back into the caller's array, so
+      // Cancel leaves that array as it was.
+      bCaller = SelectedValues;
+      bSelected = (bool[])SelectedValues.Clone(); // copy to my local array
     }
     /// <summary>
     /// The codepage selected in the dialog
@@ -80,7 +82,7 @@ namespace Quabedor.HCD.Core.UserInterface
       fName = Name;
       fStyle = fs;
     }
-    private void btnOK_Click(object sender, System.EventArgs e) {DialogResult = DialogResult.OK; Close();}
+    private void btnOK_Click(object sender, System.EventArgs e) {Array.Copy(bSelected, bCaller, bCaller.Length); DialogResult = DialogResult.OK; Close();}
     private void pictureBox1_Paint(object sender, System.Windows.Forms.PaintEventArgs e) {
     }
     private void pictureBox1_MouseDown(object sender, System.Windows.Forms.MouseEventArgs e) {
