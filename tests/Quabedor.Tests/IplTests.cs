@@ -190,6 +190,33 @@ namespace Quabedor.Tests
 		}
 
 		/// <summary>
+		/// The font, graphic and format that the stored settings mark for upload (each the last of
+		/// its list) are asked of the PD41 by the next refresh.
+		/// </summary>
+		[Fact]
+		public void ARefreshUploadsTheLastFontGraphicAndFormatMarkedForIt()
+		{
+			InProgram.Run(() =>
+			{
+				StandInPrinter a = Printer("127.0.0.196", "PD41", "IPL 10.6.0");
+				a.SetSetting("IPL.Font.50", "Swiss 721,301,2048");
+				a.SetSetting("IPL.Graphic.2", "logo,0,120");
+				a.SetSetting("IPL.Format.7", "FORMAT7,0,80");
+				a.SetSetting("IPL.Format.7.Commands", "<STX>E7;<ETX>");
+				StartProgram();
+				var t = (Quabedor.Delta.IPL1060.Device.IPLDevice)Add(new Quabedor.Delta.IPL1060.Device.PD41Info(), "127.0.0.196");
+				var files = t.UserConfig.Files;
+				files.Fonts[files.Fonts.Count - 1].FontToFile.FromString("true");
+				files.Images[files.Images.Count - 1].ImageToFile.FromString("true");
+				files.Formats[files.Formats.Count - 1].FormatToFile.FromString("true");
+				t.UserConfig.Serialize();
+				Run(t, "Refresh");
+				Assert.Contains("raw: \x1bv50", a.Commands);
+				a.Stop();
+			});
+		}
+
+		/// <summary>
 		/// A graphic added in the Add Graphic dialog and a format file are downloaded by Apply; the
 		/// printer lists them on the next refresh, and the Test Print dialog prints the format and
 		/// the graphic. (The font download, through the IPLConverter.dll stand-in, is DownloadsAFontAddedInTheAddFontDialog.)

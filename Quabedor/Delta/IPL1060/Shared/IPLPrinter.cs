@@ -1697,7 +1697,7 @@ namespace Quabedor.Delta.IPL1060.Shared
 		{
 			StringBuilder commandString = new StringBuilder();
 
-			for(int i=0; i<config.Files.Fonts.Count-1; i++)
+			for(int i=0; i<config.Files.Fonts.Count; i++)
 			{
 				if((config.Files.Fonts[i]).FontToFile.ToString().Equals("true"))
 				{

@@ -1699,7 +1699,7 @@ namespace Quabedor.Fensanor.IPL2700.Shared
 		{
 			StringBuilder commandString = new StringBuilder();
 
-			for(int i=0; i<config.Files.Fonts.Count-1; i++)
+			for(int i=0; i<config.Files.Fonts.Count; i++)
 			{
 				if((config.Files.Fonts[i]).FontToFile.ToString().Equals("true"))
 				{
