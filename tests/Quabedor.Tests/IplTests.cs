@@ -212,6 +212,7 @@ namespace Quabedor.Tests
 				t.UserConfig.Serialize();
 				Run(t, "Refresh");
 				Assert.Contains("raw: \x1bv50", a.Commands);
+				Assert.Contains("raw: \x1bu2", a.Commands);
 				a.Stop();
 			});
 		}

@@ -1719,7 +1719,7 @@ namespace Quabedor.Delta.IPL1060.Shared
 		{
 			StringBuilder commandString = new StringBuilder();
 
-			for(int i=0; i<config.Files.Images.Count-1; i++)
+			for(int i=0; i<config.Files.Images.Count; i++)
 			{
 				if((config.Files.Images[i]).ImageToFile.ToString().Equals("true"))
 				{
