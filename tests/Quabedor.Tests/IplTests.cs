@@ -213,6 +213,7 @@ namespace Quabedor.Tests
 				Run(t, "Refresh");
 				Assert.Contains("raw: \x1bv50", a.Commands);
 				Assert.Contains("raw: \x1bu2", a.Commands);
+				Assert.Contains("raw: \x1bx7", a.Commands);
 				a.Stop();
 			});
 		}

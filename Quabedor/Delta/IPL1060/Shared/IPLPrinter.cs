@@ -1741,7 +1741,7 @@ namespace Quabedor.Delta.IPL1060.Shared
 		{
 			StringBuilder commandString = new StringBuilder();
 
-			for(int i=0; i<config.Files.Formats.Count-1; i++)
+			for(int i=0; i<config.Files.Formats.Count; i++)
 			{
 				if((config.Files.Formats[i]).FormatToFile.ToString().Equals("true"))
 				{
