@@ -191,7 +191,7 @@ namespace Quabedor.Tests
 
 		/// <summary>
 		/// The font, graphic and format that the stored settings mark for upload (each the last of
-		/// its list) are asked of the PD41 by the next refresh.
+		/// its list) are asked of the PD41 by the next refresh; the format's file keeps its commands.
 		/// </summary>
 		[Fact]
 		public void ARefreshUploadsTheLastFontGraphicAndFormatMarkedForIt()
@@ -214,6 +214,7 @@ namespace Quabedor.Tests
 				Assert.Contains("raw: \x1bv50", a.Commands);
 				Assert.Contains("raw: \x1bu2", a.Commands);
 				Assert.Contains("raw: \x1bx7", a.Commands);
+				Assert.Equal("<STX><ESC>P<ETX><STX>E7;<ETX><STX>R<ETX>\r\n", System.IO.File.ReadAllText(System.IO.Path.Combine(t.WorkingDirectory, "Format07.FMT")));
 				a.Stop();
 			});
 		}

@@ -1784,10 +1784,12 @@ namespace Quabedor.Delta.IPL1060.Shared
 				tempString = text.Replace("\nFormatsUpload=", "\x06");
 				string[] textSplits = tempString.Split('\x06');
 
-				for(int i=1; i<=textSplits.GetUpperBound(0); i++)
+				// The piece after an item's closing marker holds no file.
+				for(int i=1; i<=textSplits.GetUpperBound(0); i+=2)
 				{
 					string fn = textSplits[i].Substring(0,2);
 					textSplits[i]= textSplits[i].Remove(0,2);
+					textSplits[i+1]= textSplits[i+1].Remove(0,2);
 					string filename = "Format" + fn +".FMT";
 					WriteToFile(textSplits[i], config.WorkingDirectory + "\\"  + filename);
 					Format format = config.Files.Formats.Locate(int.Parse(fn));
@@ -1815,10 +1817,12 @@ namespace Quabedor.Delta.IPL1060.Shared
 				tempString = text.Replace("\nImagesUpload=", "\x05");
 				string[] textSplits = tempString.Split('\x05');
 
-				for(int i=1; i<=textSplits.GetUpperBound(0); i++)
+				// The piece after an item's closing marker holds no file.
+				for(int i=1; i<=textSplits.GetUpperBound(0); i+=2)
 				{
 					string cn = textSplits[i].Substring(0,2);
 					textSplits[i]= textSplits[i].Remove(0,2);
+					textSplits[i+1]= textSplits[i+1].Remove(0,2);
 					string filename = "Image"+ cn +".IBI";
 					WriteToFile(textSplits[i], filename);
 
@@ -1846,10 +1850,12 @@ namespace Quabedor.Delta.IPL1060.Shared
 				tempString = text.Replace("\nFontsUpload=", "\x04");
 				string[] textSplits = tempString.Split('\x04');
 
-				for(int i=1; i<=textSplits.GetUpperBound(0); i++)
+				// The piece after an item's closing marker holds no file.
+				for(int i=1; i<=textSplits.GetUpperBound(0); i+=2)
 				{
 					string cn = textSplits[i].Substring(0,2);
 					textSplits[i]= textSplits[i].Remove(0,2);
+					textSplits[i+1]= textSplits[i+1].Remove(0,2);
 					string filename = "Font"+ cn +".IBF";
 					WriteToFile(textSplits[i], filename);
 
