@@ -190,6 +190,29 @@ namespace Quabedor.Tests
 		}
 
 		/// <summary>
+		/// A PD41 that answers the configuration write with an error: Apply reports it and the
+		/// change stays pending.
+		/// </summary>
+		[Fact]
+		public void AnApplyThePrinterAnswersWithAnErrorIsReportedAndStaysPending()
+		{
+			InProgram.Run(() =>
+			{
+				StandInPrinter a = Printer("127.0.0.197", "PD41", "IPL 10.6.0");
+				a.SetSetting("IPL.SetupError", "Error: setup refused");
+				StartProgram();
+				var t = (Quabedor.Delta.IPL1060.Device.IPLDevice)Add(new Quabedor.Delta.IPL1060.Device.PD41Info(), "127.0.0.197");
+				t.UserConfig.Parameters.Darkness.FromString("9");
+				t.AcceptConfigurationChanges();
+				t.AcceptAndApplyConfiguartionChanges();
+				WaitIdle(t);
+				Assert.Contains("Error configuring printer", string.Join("\n", Messages));
+				Assert.True(t.UserConfig.Parameters.Darkness.Changed);
+				a.Stop();
+			});
+		}
+
+		/// <summary>
 		/// The font, graphic and format that the stored settings mark for upload (each the last of
 		/// its list) are asked of the PD41 by the next refresh; the format's file keeps its commands.
 		/// </summary>

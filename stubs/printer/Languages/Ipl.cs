@@ -12,8 +12,8 @@
 // whoami, getlanguage -s (IPL.Languages), restr -a upgrade (IPL.UpgradeAllowed), setup sw (the
 // setup, from the settings IPL.Setup.<SECTION,...,KEY> = value and the serial settings; network
 // lines as "# NETWORK,..."), setup rh <file> (takes a
-// file of "SECTION,...,KEY,value" lines), snmptrap -ms 'name(value)' / -mw (alerts,
-// IPL.Trap.<name>), passwd, dmesg, getenv, meminfo -a, partinfo.
+// file of "SECTION,...,KEY,value" lines; with IPL.SetupError set, answers it and takes nothing),
+// snmptrap -ms 'name(value)' / -mw (alerts, IPL.Trap.<name>), passwd, dmesg, getenv, meminfo -a, partinfo.
 // ESC M and ESC M1 give "<model>,<version>"; ESC m1 the memory "dram,ram,flash" (IPL.Memory);
 // ESC H the print head "width,dot size" (IPL.Printhead); ESC p the SI settings; ESC v, ESC u,
 // ESC x the lists of fonts, graphics and formats ("number,name,type,size"), ESC x<n> a format's
@@ -540,6 +540,9 @@ namespace Quabedor.StandIn.Printer.Languages
             byte[] data = Printer.Files.Get(Path(file));
             if (data == null)
                 return "setup: " + file + ": not found\r\n";
+            // Setting IPL.SetupError = a reply: the printer refuses the file with it and keeps nothing.
+            if (Printer.GetSetting("IPL.SetupError") != null)
+                return Printer.GetSetting("IPL.SetupError") + "\r\n";
             foreach (string line in Latin1.GetString(data).Split(new[] { '\r', '\n' }, StringSplitOptions.RemoveEmptyEntries))
             {
                 int comma = line.LastIndexOf(',');

@@ -752,6 +752,7 @@ namespace Quabedor.Delta.IPL1060.Shared
 						// Error in printer
 						string message = "Error configuring printer:" + response;
 						Quabedor.Shared.Logger.WriteToEventLog(message, EventLogEntryType.Error);
+						throw new Exception(message);
 					}
 				}
 

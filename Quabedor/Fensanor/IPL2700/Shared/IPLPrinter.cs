@@ -754,6 +754,7 @@ namespace Quabedor.Fensanor.IPL2700.Shared
 						// Error in printer
 						string message = "Error configuring printer:" + response;
 						Quabedor.Shared.Logger.WriteToEventLog(message, EventLogEntryType.Error);
+						throw new Exception(message);
 					}
 				}
 
