@@ -561,6 +561,33 @@ namespace Quabedor.Tests
 		}
 
 		/// <summary>
+		/// A font the converter cannot write (a folder stands where its file goes) fails in the Add
+		/// Font dialog and is not added, so no Apply sends it.
+		/// </summary>
+		[Fact]
+		public void AFontTheConverterCannotWriteIsNotAdded()
+		{
+			InProgram.Run(() =>
+			{
+				StandInPrinter a = Printer("127.0.0.196", "PF2i", "IPL 2.70.0");
+				StartProgram();
+				var d = (IPL2700.Device.IPLDevice)Add(new IPL2700.Device.PF2iInfo(), "127.0.0.196");
+				System.IO.Directory.CreateDirectory(System.IO.Path.Combine(d.WorkingDirectory, "font4.IBF"));
+				using (var dlg = new IPL2700.UserInterface.AddFontDlg(d, "Add Font"))
+				{
+					Invoke(dlg, "dlg_Load", null, EventArgs.Empty);
+					Field<System.Windows.Forms.TextBox>(dlg, "textBoxSelected").Text = System.IO.Path.Combine(d.WorkingDirectory, "swiss.ttf");
+					Field<System.Windows.Forms.Control>(dlg, "Description").Text = "swiss";
+					Field<System.Windows.Forms.ComboBox>(dlg, "ComboBoxLocation").SelectedIndex = 1;
+					var e = Assert.Throws<TargetInvocationException>(() => Invoke(dlg, "ultraButton4_Click", null, EventArgs.Empty));
+					Assert.IsType<System.IO.IOException>(e.InnerException);
+				}
+				Assert.Null(d.UserConfig.Files.Fonts.Locate(4));
+				a.Stop();
+			});
+		}
+
+		/// <summary>
 		/// A fixed font sized by height and width in the Add Font dialog is converted with that
 		/// width and that height.
 		/// </summary>

@@ -340,8 +340,11 @@ namespace Quabedor.Fensanor.IPL2700.File
 			// handed to the converter under the same name.
 			this.DownloadFileName = this.DownloadFilePath + "\\font" + FontNumber.ToString() + ".IBF";
 
-			// The converter's return value is ignored.
-			ConvertFile(fnode, this.DownloadFileName);
+			// The converter returns 0 when it cannot write the file; that is thrown, so no font is added.
+			if (ConvertFile(fnode, this.DownloadFileName) == 0)
+			{
+				throw new IOException("The font could not be converted to " + this.DownloadFileName + ".");
+			}
 		}
 	}
 	/// End of Class Font
