@@ -500,8 +500,8 @@ namespace Quabedor.PrireVex.Core.UserInterface
 				if (tmpFF.IsStyleAvailable(System.Drawing.FontStyle.Bold))
 					cmbStyle.Items.Add("Bold");
 			}
-			// "Bold Italic" is always offered. The list position, not a FontStyle value, goes to
-			// fc.Style, so a style's index shifts when the family lacks an earlier one.
+			// "Bold Italic" is always offered. fc.Style takes the style's code from its name, as a
+			// family lacking an earlier style shifts the list positions.
 			cmbStyle.Items.Add("Bold Italic");
 			cmbStyle.SelectedIndex = 0;
 		} // end of FillStylesLiist
@@ -1106,7 +1106,7 @@ namespace Quabedor.PrireVex.Core.UserInterface
 			try { fc.Width = int.Parse(cmbWidth.Text); } 
 			catch {} // default width if conversion fails.
 			// Set stylings if applicable
-			fc.Style = cmbStyle.SelectedIndex;
+			fc.Style = Array.IndexOf(new string[] { "Regular", "Italic", "Bold", "Bold Italic" }, cmbStyle.Text);
 			fc.Strikeout = cbStrike.Checked;
 			fc.Underline = cbUnderline.Checked;
 			// Rotation is only set for 90°/270°.
