@@ -221,6 +221,32 @@ namespace Quabedor.Tests
 		}
 
 		/// <summary>
+		/// An image of every byte value reaches a PB21 on USB as it is (the stand-in takes each USB
+		/// query on a connection of its own, so it does not keep the image; its raw data is read).
+		/// </summary>
+		[Fact]
+		public void DownloadsAnImageOverUsbUnchanged()
+		{
+			InProgram.Run(() =>
+			{
+				StandInPrinter a = Printer("127.0.0.147", "PB21");
+				Environment.SetEnvironmentVariable("QUABEDOR_USB_PB21", "127.0.0.147:9100");
+				StartProgram();
+				Quabedor.Device device = Quabedor.Device.CreateDevice(new Quabedor.AlnoVik.ESCP1230.Device.PB21Info(), new USBInfo("PB21"));
+				Quabedor.Application.Instance.DeviceSystem.AddDevice(device);
+				ESCPDevice d = (ESCPDevice)Inner(device);
+				Read(d);
+				byte[] logo = Enumerable.Range(0, 512).Select(i => (byte)i).ToArray();
+				d.UserConfig.Resources.Add(new Image("LOGO.PCX", 'L', "Logo", Temp(".pcx", logo), ResourceBase.ResourceState.NOTINSTALLED));
+				d.Accept();
+				Idle(() => d.Apply());
+				Read(d);
+				Assert.Contains(BitConverter.ToString(logo), BitConverter.ToString(a.RawData));
+				a.Stop();
+			});
+		}
+
+		/// <summary>
 		/// The device wizards' jobs on four printers at once: the bootloader, the firmware, the
 		/// language (on a printer that first takes another's exported profile) and factory defaults.
 		/// Each ends when the printer is back (HELLO) or the wizard's wait is over.

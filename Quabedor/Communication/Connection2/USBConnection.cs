@@ -137,14 +137,14 @@ namespace Quabedor.Communication.Connection2
 			_abort = true;
 		}
 
-		public void Send(byte[] dataToSend)
+		public void Send(string dataToSend)
 		{
-			Send(System.Text.Encoding.Default.GetString(dataToSend));
+			Send(System.Text.Encoding.Default.GetBytes(dataToSend));
 		}
 
 		private delegate void SendDelegateByteArray(byte[] dataToSend);
 		private delegate void SendDelegateString(string dataToSend);
-		public void Send(string dataToSend)
+		public void Send(byte[] dataToSend)
 		{
 			try
 			{
@@ -164,7 +164,7 @@ namespace Quabedor.Communication.Connection2
 				}
 
 				_busy = true;
-				SendDelegateString send = new SendDelegateString(this.SendA);
+				SendDelegateByteArray send = new SendDelegateByteArray(this.SendA);
 				// The write runs on a thread-pool thread, so this returns before the data is sent
 				// and failures reach callers only through the Error event.
 				send.BeginInvoke(dataToSend, new AsyncCallback(this.SendingNotifyCompleted), send);
@@ -180,12 +180,12 @@ namespace Quabedor.Communication.Connection2
 		/// _readyToSend stays false until the port raises ReadyToSend, which it does after every
 		/// send, including failed ones. A timeout of 0 makes the port use its built-in defaults.
 		/// </summary>
-		public void SendA(string dataToSend)
+		public void SendA(byte[] dataToSend)
 		{
 			try
 			{
 				_readyToSend = false;
-				// Kept for the DataSent event, which reports this character count as both the sent
+				// Kept for the DataSent event, which reports this byte count as both the sent
 				// and the total amount.
 				dataLength = dataToSend.Length;
 				((USBPort)_port).Timeout = _timeout;
@@ -274,7 +274,7 @@ namespace Quabedor.Communication.Connection2
 		private void SendingNotifyCompleted(IAsyncResult ar)
 		{
 			_busy = false;
-			((SendDelegateString)ar.AsyncState).EndInvoke(ar);
+			((SendDelegateByteArray)ar.AsyncState).EndInvoke(ar);
 		}
 
 		private void _port_PortOpen(object sender, EventArgs e)
