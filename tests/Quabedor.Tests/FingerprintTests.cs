@@ -117,6 +117,24 @@ namespace Quabedor.Tests
 			});
 		}
 
+		/// <summary>A printer that stops answering while the settings are written: the changes stay pending.</summary>
+		[Fact]
+		public void AnApplyThatLosesThePrinterKeepsItsChangesPending()
+		{
+			InProgram.Run(() =>
+			{
+				StandInPrinter a = Printer("127.0.0.146", "PF2i");
+				StartProgram();
+				FpDevice d = Add(new Quabedor.Fensanor.FP860.Device.PF2iInfo(), "127.0.0.146");
+				a.Log += line => { if (line.Contains("SETUP\"")) a.Stop(); };
+				d.UserConfig.Parameters.Xstart.FromString("30");
+				d.Accept();
+				Idle(() => d.Apply());
+				Join(d);
+				Assert.True(d.PendingChanges);
+			});
+		}
+
 		// ---- (stand-ins on 127.0.0.200 .. 127.0.0.206) ----
 
 		[Fact]

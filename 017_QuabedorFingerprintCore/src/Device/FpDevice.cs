@@ -1097,9 +1097,10 @@ namespace Quabedor.Fingerprint.Core.Device
                 }
                 catch(ConnectionLostException )
                 {
-                    // A lost connection outside the parameter write is reported to the user here,
-                    // and success and exception are left unchanged.
+                    // A lost connection is reported to the user here and fails the job; exception
+                    // is left unchanged.
                     OnMessage(this, new MessageEventArgs("Connection was lost.\rMake sure your printer is connected to your PC.\rUse Add Printer Wizard to reconnect the printer.", "Message"));
+                    success = false;
                 }
                 catch(Exception ex)
                 {

@@ -821,8 +821,10 @@ namespace Quabedor.Fingerprint.Core.Device {
                             }
                             if (ChangeConnection(connInfo))
                                 ConnectionInfo = connInfo;
-                            else
+                            else {
+                                isOk = false;
                                 throw;
+                            }
                         } catch (Exception) {
                             throw;
                         } finally {
