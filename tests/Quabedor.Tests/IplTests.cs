@@ -315,6 +315,34 @@ namespace Quabedor.Tests
 		}
 
 		/// <summary>
+		/// Factory Defaults on the wireless dialog's Security page puts the mode and the
+		/// authentication back to their defaults.
+		/// </summary>
+		[Fact]
+		public void TheWirelessSecurityPageResetsTheAuthenticationToo()
+		{
+			InProgram.Run(() =>
+			{
+				StandInPrinter a = Printer("127.0.0.196", "PF2i", "IPL 2.70.0");
+				a.SetSetting("IPL.Interfaces", "eth0 wi0");
+				StartProgram();
+				var d = (IPL2700.Device.IPLDevice)Add(new IPL2700.Device.PF2iInfo(), "127.0.0.196");
+				using (var dlg = new IPL2700.UserInterface.NetworkWirelessDlg(d, "Network"))
+				{
+					dlg.Show();
+					Pump(50);
+					Field<System.Windows.Forms.RadioButton>(dlg, "radioButtonStaticWEP").Checked = true;
+					d.UserConfig.Parameters.Auth.FromString("SHARED");
+					Invoke(dlg, "ultraButtonFactoryDefaults_Click", null, EventArgs.Empty);
+					var p = d.UserConfig.Parameters;
+					Assert.Equal(new[] { "True", "TTLS", "OFF", "OPEN" }, new[] { Field<System.Windows.Forms.RadioButton>(dlg, "radioButtonDynamicWEP").Checked.ToString(),
+						p.EAPType.ToString(), p.WPA.ToString(), p.Auth.ToString() });
+				}
+				a.Stop();
+			});
+		}
+
+		/// <summary>
 		/// Diagnostics read the printer's memory, environment, system settings, kernel log and
 		/// network statistics; the report written from the configuration holds them.
 		/// </summary>

@@ -1525,11 +1525,11 @@ namespace Quabedor.TALRETOR.IPL1000.UserInterface
 
 		/// <summary>
 		/// Security page reset. It resets the settings, static WEP, preshared-key and certificate
-		/// groups. It then sets EAPType and WPA to their defaults just long enough for
-		/// SetValueSecurity to check the matching mode radio. Checking that radio runs
+		/// groups. It then sets EAPType and WPA to their defaults and saves them, so that
+		/// SetValueSecurity checks the matching mode radio. Checking that radio runs
 		/// SetEnableOnButtons, which writes EAPType, WPA and other parameters. The two saved
-		/// strings are then written back, so after the call EAPType and WPA hold their earlier
-		/// values while the radio shows the default mode.
+		/// defaults are then written back, so after the call EAPType and WPA hold their defaults
+		/// and the radio shows the default mode.
 		/// </summary>
 		private void SetFactorydefaultSecurity()
 		{
@@ -1538,15 +1538,15 @@ namespace Quabedor.TALRETOR.IPL1000.UserInterface
 			SetFactorydefaultPSK();
 			SetFactorydefaultCertificate();
 
-			string _EAPType = _device.UserConfig.Parameters.EAPType.ToString();
-			string _WPAONOFF = _device.UserConfig.Parameters.WPA.ToString();
 			_device.UserConfig.Parameters.EAPType.SetDefault();
 			_device.UserConfig.Parameters.WPA.SetDefault();
+			string _EAPType = _device.UserConfig.Parameters.EAPType.ToString();
+			string _WPAONOFF = _device.UserConfig.Parameters.WPA.ToString();
 			
 			SetValueSecurity();
 
-			// Restoring must come after SetValueSecurity; moving these lines up would make it read
-			// the saved values instead of the defaults.
+			// Restoring must come after SetValueSecurity, so the defaults replace whatever its
+			// handlers wrote.
 			_device.UserConfig.Parameters.EAPType.FromString(_EAPType);
 			_device.UserConfig.Parameters.WPA.FromString(_WPAONOFF);
 		}

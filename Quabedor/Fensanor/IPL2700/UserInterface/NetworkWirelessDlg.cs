@@ -1587,8 +1587,8 @@ namespace Quabedor.Fensanor.IPL2700.UserInterface
 		}
 
 		/// <summary>
-		/// Resets the Security page. EAPType, WPA and Auth are saved first, set to their defaults
-		/// so SetValueSecurity can show the default mode, and then restored. Checking radio buttons
+		/// Resets the Security page. EAPType, WPA and Auth are set to their defaults and saved, so
+		/// SetValueSecurity can show the default mode, and then restored. Checking radio buttons
 		/// inside SetValueSecurity runs SetEnableOnButtons, which writes device parameters itself,
 		/// so the restore at the end must come after that call.
 		/// </summary>
@@ -1601,15 +1601,15 @@ namespace Quabedor.Fensanor.IPL2700.UserInterface
 			SetFactorydefaultPSK();
 			// Certificate
 			SetFactorydefaultCertificate();
-			// These three are captured after the page resets above and before the SetDefault
-			// calls below, so the restore undoes only what SetValueSecurity writes.
-			string EAPType = _device.UserConfig.Parameters.EAPType.ToString();
-			string WPA = _device.UserConfig.Parameters.WPA.ToString();
-			string Auth = _device.UserConfig.Parameters.Auth.ToString();
 			// Set device config values to default
 			_device.UserConfig.Parameters.EAPType.SetDefault();
 			_device.UserConfig.Parameters.WPA.SetDefault();
 			_device.UserConfig.Parameters.Auth.SetDefault();
+			// These three are captured after the SetDefault calls above, so the restore puts the
+			// defaults back over what SetValueSecurity writes.
+			string EAPType = _device.UserConfig.Parameters.EAPType.ToString();
+			string WPA = _device.UserConfig.Parameters.WPA.ToString();
+			string Auth = _device.UserConfig.Parameters.Auth.ToString();
 			SetValueSecurity();
 			_device.UserConfig.Parameters.EAPType.FromString(EAPType);
 			_device.UserConfig.Parameters.WPA.FromString(WPA);
