@@ -244,7 +244,18 @@ namespace Quabedor.Tests
 				}
 				Assert.Equal(new[] { true, false }, new[] { Flash(d, ufz), Flash(d, image) });
 				Assert.Equal(new[] { 5000, 1200, 700 }, new[] { "BoardFW.bin", "Bootload.bin", "Ethernet.bin" }.Select(f => p.Files.Get("/firmware/" + f).Length).ToArray());
-				p.Stop();
+				// Stopped while the restarting printer does not answer yet, the upgrade fails.
+				var tasks = new List<Quabedor.Shared.Progress.ITask>();
+				d.AddTask += (s, e) => { lock (tasks) tasks.Add(e.Task); };
+				p.Log += line =>
+				{
+					if (line.EndsWith(">> UV") && p.Running)
+					{
+						p.Stop();
+						ThreadPool.QueueUserWorkItem(_ => { Thread.Sleep(500); lock (tasks) tasks[0].Abort(); });
+					}
+				};
+				Assert.False(Flash(d, ufz));
 			});
 		}
 

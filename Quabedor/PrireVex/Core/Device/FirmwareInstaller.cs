@@ -1089,8 +1089,7 @@ namespace Quabedor.PrireVex.Core.Device
 
         /// <summary>
         /// Waits for a restarted device by sending "UV" until Reboot_DataReceive sees the marker.
-        /// An abort noticed inside the loop throws UserAbortException. An abort set before the loop
-        /// starts ends the method quietly.
+        /// An abort, also one set before the loop starts, throws UserAbortException.
         /// </summary>
         private void FirmwareReboot( TimerDrivenTask task )
         {
@@ -1115,7 +1114,7 @@ namespace Quabedor.PrireVex.Core.Device
 
                 Connection.DataReceive += new ComConn2.DataReceiveHandler( Reboot_DataReceive );
 
-                while ( !_rebootSuccess && !_userAbort )
+                while ( !_rebootSuccess )
                 {
                     Thread.Sleep( 250 );
 
